@@ -1,0 +1,23 @@
+using System;
+
+namespace Obvilix.Core.Plugins.ActiveDirectory.Abstractions
+{
+    [System.Runtime.Serialization.DataContract]
+    public class ADPrincipalCore : Obvilix.Core.Plugins.Base.Abstractions.IObvilixPluginResult
+    {
+        [System.Runtime.Serialization.DataMember]
+        public string DistinguishedName { get; set; }
+
+        [System.Runtime.Serialization.DataMember]
+        public Guid? Guid { get; set; }
+
+        [System.Runtime.Serialization.DataMember]
+        public string Name { get; set; }
+
+        [System.Runtime.Serialization.DataMember]
+        public string SamAccountName { get; set; }
+
+        [System.Runtime.Serialization.DataMember]
+        public string Sid { get; set; }
+    }
+}

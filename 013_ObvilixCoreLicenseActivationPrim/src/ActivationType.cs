@@ -1,0 +1,9 @@
+namespace Obvilix.Core.LicenseActivation.Primitives
+{
+    public enum ActivationType
+    {
+        ObvilixRCT,
+        ObvilixShell,
+        EvviBex,
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+using System.Linq;
+namespace MelvoTro.root.cimv2
+{    public class CIM_AllocatedResource
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public IntPtr? Antecedent { get { return ManagementObject["Antecedent"] as IntPtr?; } set { ManagementObject["Antecedent"] = value; } }
+        public IntPtr? Dependent { get { return ManagementObject["Dependent"] as IntPtr?; } set { ManagementObject["Dependent"] = value; } }
+        public CIM_AllocatedResource(System.Management.ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        /// <summary>
+        /// Gets the instances.
+        /// </summary>
+        /// <param name="computerName">Name of the computer.</param>
+        /// <param name="filter">The filter.</param>
+        /// <param name="connectTimeout">The connect timeout.</param>
+         public static IList<CIM_AllocatedResource> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<CIM_AllocatedResource> Collection = new List<CIM_AllocatedResource>();
+
+            ManagementScope WmiScope = new System.Management.ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            WmiScope.Connect();
+
+            string query = "select * from CIM_AllocatedResource";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            ObjectQuery oQuery = new ObjectQuery(query);
+
+            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery);
+            oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+           foreach (ManagementObject item in oSearcher.Get())
+            {
+                Collection.Add(new CIM_AllocatedResource(item));
+            }
+
+            return Collection;
+        }
+    }}

@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    /// <summary>
+    ///     CreationClassName: CIM_BinarySensor
+    ///     Namespace: root\cimv2
+    /// </summary>
+    public class CIM_BinarySensor
+    {
+        public ManagementObject ManagementObject { get; set; } // Holder Class
+
+
+        public CIM_BinarySensor(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+
+        // Gets instances of the WMI class
+
+        public static IList<CIM_BinarySensor> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<CIM_BinarySensor> objList = new List<CIM_BinarySensor>();
+
+            ManagementScope objMS = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+            objMS.Connect();
+
+            string wmiQuery = "select * from CIM_BinarySensor";
+
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wmiQuery = wmiQuery + " where " + filter;
+            }
+
+            ObjectQuery objQ = new ObjectQuery(wmiQuery);
+
+            ManagementObjectSearcher objOQ = new ManagementObjectSearcher(objMS, objQ);
+            objOQ.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject objItem in objOQ.Get())
+            {
+                objList.Add(new CIM_BinarySensor(objItem));
+            }
+
+            return objList;
+        }
+
+
+        public uint? SetPowerState(uint? PowerState, string Time)
+        {
+            var inParams = ManagementObject.GetMethodParameters("SetPowerState");
+            inParams["PowerState"] = PowerState;
+            inParams["Time"] = Time;
+
+            return ManagementObject.InvokeMethod("SetPowerState", inParams, null)["ReturnValue"] as uint?;
+        }
+
+
+        public uint? Reset()
+        {
+            var inParams = ManagementObject.GetMethodParameters("Reset");
+
+            return ManagementObject.InvokeMethod("Reset", inParams, null)["ReturnValue"] as uint?;
+        }
+
+
+
+        public uint? Availability
+        {
+            get
+            {
+                return ManagementObject["Availability"] as uint?;
+            }
+            set
+            {
+                ManagementObject["Availability"] = value;
+            }
+        }
+
+
+
+        public string Caption
+        {
+            get
+            {
+                return ManagementObject["Caption"] as string;
+            }
+            set
+            {
+                ManagementObject["Caption"] = value;
+            }
+        }
+
+
+
+        public uint? ConfigManagerErrorCode
+        {
+            get
+            {
+                return ManagementObject["ConfigManagerErrorCode"] as uint?;
+            }
+            set
+            {
+                ManagementObject["ConfigManagerErrorCode"] = value;
+            }
+        }
+
+
+
+        public bool? ConfigManagerUserConfig
+        {
+            get
+            {
+                return ManagementObject["ConfigManagerUserConfig"] as bool?;
+            }
+            set
+            {
+                ManagementObject["ConfigManagerUserConfig"] = value;
+            }
+        }
+
+
+
+        public string CreationClassName
+        {
+            get
+            {
+                return ManagementObject["CreationClassName"] as string;
+            }
+            set
+            {
+                ManagementObject["CreationClassName"] = value;
+            }
+        }
+
+
+
+        public bool? CurrentReading
+        {
+            get
+            {
+                return ManagementObject["CurrentReading"] as bool?;
+            }
+            set
+            {
+                ManagementObject["CurrentReading"] = value;
+            }
+        }
+
+
+
+        public string Description
+        {
+            get
+            {
+                return ManagementObject["Description"] as string;
+            }
+            set
+            {
+                ManagementObject["Description"] = value;
+            }
+        }
+
+
+
+        public string DeviceID
+        {
+            get
+            {
+                return ManagementObject["DeviceID"] as string;
+            }
+            set
+            {
+                ManagementObject["DeviceID"] = value;
+            }
+        }
+
+
+
+        public bool? ErrorCleared
+        {
+            get
+            {
+                return ManagementObject["ErrorCleared"] as bool?;
+            }
+            set
+            {
+                ManagementObject["ErrorCleared"] = value;
+            }
+        }
+
+
+
+        public string ErrorDescription
+        {
+            get
+            {
+                return ManagementObject["ErrorDescription"] as string;
+            }
+            set
+            {
+                ManagementObject["ErrorDescription"] = value;
+            }
+        }
+
+
+
+        public bool? ExpectedReading
+        {
+            get
+            {
+                return ManagementObject["ExpectedReading"] as bool?;
+            }
+            set
+            {
+                ManagementObject["ExpectedReading"] = value;
+            }
+        }
+
+
+
+        public DateTime? InstallDate
+        {
+            get
+            {
+                if (ManagementObject["InstallDate"] != null)
+                {
+                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
+                }
+                return null;
+            }
+            set
+            {
+                ManagementObject["InstallDate"] = value;
+            }
+        }
+
+
+
+        public string InterpretationOfFalse
+        {
+            get
+            {
+                return ManagementObject["InterpretationOfFalse"] as string;
+            }
+            set
+            {
+                ManagementObject["InterpretationOfFalse"] = value;
+            }
+        }
+
+
+
+        public string InterpretationOfTrue
+        {
+            get
+            {
+                return ManagementObject["InterpretationOfTrue"] as string;
+            }
+            set
+            {
+                ManagementObject["InterpretationOfTrue"] = value;
+            }
+        }
+
+
+
+        public uint? LastErrorCode
+        {
+            get
+            {
+                return ManagementObject["LastErrorCode"] as uint?;
+            }
+            set
+            {
+                ManagementObject["LastErrorCode"] = value;
+            }
+        }
+
+
+
+        public string Name
+        {
+            get
+            {
+                return ManagementObject["Name"] as string;
+            }
+            set
+            {
+                ManagementObject["Name"] = value;
+            }
+        }
+
+
+
+        public string PNPDeviceID
+        {
+            get
+            {
+                return ManagementObject["PNPDeviceID"] as string;
+            }
+            set
+            {
+                ManagementObject["PNPDeviceID"] = value;
+            }
+        }
+
+
+
+        public uint?[] PowerManagementCapabilities
+        {
+            get
+            {
+                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+            }
+            set
+            {
+                ManagementObject["PowerManagementCapabilities"] = value;
+            }
+        }
+
+
+
+        public bool? PowerManagementSupported
+        {
+            get
+            {
+                return ManagementObject["PowerManagementSupported"] as bool?;
+            }
+            set
+            {
+                ManagementObject["PowerManagementSupported"] = value;
+            }
+        }
+
+
+
+        public string Status
+        {
+            get
+            {
+                return ManagementObject["Status"] as string;
+            }
+            set
+            {
+                ManagementObject["Status"] = value;
+            }
+        }
+
+
+
+        public uint? StatusInfo
+        {
+            get
+            {
+                return ManagementObject["StatusInfo"] as uint?;
+            }
+            set
+            {
+                ManagementObject["StatusInfo"] = value;
+            }
+        }
+
+
+
+        public string SystemCreationClassName
+        {
+            get
+            {
+                return ManagementObject["SystemCreationClassName"] as string;
+            }
+            set
+            {
+                ManagementObject["SystemCreationClassName"] = value;
+            }
+        }
+
+
+
+        public string SystemName
+        {
+            get
+            {
+                return ManagementObject["SystemName"] as string;
+            }
+            set
+            {
+                ManagementObject["SystemName"] = value;
+            }
+        }
+
+    }
+}

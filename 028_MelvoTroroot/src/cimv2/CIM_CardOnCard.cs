@@ -1,0 +1,45 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+    using System.Management.Instrumentation;
+    
+    public class CIM_CardOnCard
+    {
+        public ManagementObject ManagementObject {get; set;}
+        public Nullable<System.IntPtr> GroupComponent { get { return ManagementObject["GroupComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["GroupComponent"] = value; } }
+        public string LocationWithinContainer { get { return ManagementObject["LocationWithinContainer"] as string; } set { ManagementObject["LocationWithinContainer"] = value; } }
+        public string MountOrSlotDescription { get { return ManagementObject["MountOrSlotDescription"] as string; } set { ManagementObject["MountOrSlotDescription"] = value; } }
+        public Nullable<System.IntPtr> PartComponent { get { return ManagementObject["PartComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["PartComponent"] = value; } }
+    
+        public CIM_CardOnCard(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<CIM_CardOnCard> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var list = new List<CIM_CardOnCard>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+
+            var queryString = "select * from CIM_CardOnCard";
+            if (!String.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(queryString);
+
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject mo in searcher.Get())
+            {
+                list.Add(new CIM_CardOnCard(mo));
+            }
+            return list;
+        }
+    }
+}

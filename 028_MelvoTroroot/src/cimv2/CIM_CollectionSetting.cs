@@ -1,0 +1,77 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+    using System.ComponentModel.Design.Serialization;
+    using System.Linq;
+
+    // Summary:
+    //     An abstract association representing a setting that is applied to a collection.
+    public class CIM_CollectionSetting
+    {
+        // property.declaration from property.generic
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Collection
+        {
+            get
+            {
+                return ManagementObject["Collection"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Collection"] = value;
+            }
+        }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Setting
+        {
+            get
+            {
+                return ManagementObject["Setting"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Setting"] = value;
+            }
+        }
+
+        // Constructor.declaration
+        public CIM_CollectionSetting(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // Enumerates all the instances of the WMI class.declaration
+        public static IList<CIM_CollectionSetting> GetInstances( string computerName  = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<CIM_CollectionSetting>();
+
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+
+            var queryString = @"select * from CIM_CollectionSetting";
+            if (!String.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var queryObject = new ObjectQuery(queryString);
+
+            var searcher = new ManagementObjectSearcher(managementScope, queryObject);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (System.Management.ManagementObject obj in searcher.Get())
+            {
+                instances.Add(new CIM_CollectionSetting(obj));
+            }
+
+            return instances;
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace MelvoTro.root.cimv2
+{
+    public class CIM_DeviceConnection
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        /// <summary>
+        /// Reference to the device.
+        /// </summary>
+        public IntPtr? Antecedent
+        {
+            get { return this.ManagementObject["Antecedent"] as IntPtr?; }
+            set { this.ManagementObject["Antecedent"] = value; }
+        }
+
+        /// <summary>
+        /// Reference to the Logical Device that is connected to the <PROPERTY>Antecedent</PROPERTY> LogicalDevice.
+        /// </summary>
+        public IntPtr? Dependent
+        {
+            get { return this.ManagementObject["Dependent"] as IntPtr?; }
+            set { this.ManagementObject["Dependent"] = value; }
+        }
+
+        /// <summary>
+        /// Negotiated width of the interface in bits per second.
+        /// </summary>
+        public uint? NegotiatedDataWidth
+        {
+            get { return this.ManagementObject["NegotiatedDataWidth"] as uint?; }
+            set { this.ManagementObject["NegotiatedDataWidth"] = value; }
+        }
+
+        /// <summary>
+        /// Negotiated speed that the interface is using for data transmission, in bits per second. <p>Negotiated speed refers to the bandwidth drawn from a controller by a logical device or one of its components, such as an interface or a core.</p>
+        /// </summary>
+        public ulong? NegotiatedSpeed
+        {
+            get { return this.ManagementObject["NegotiatedSpeed"] as ulong?; }
+            set { this.ManagementObject["NegotiatedSpeed"] = value; }
+        }
+
+        public CIM_DeviceConnection(ManagementObject obj) { ManagementObject = obj; }
+
+        public static IList<CIM_DeviceConnection> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            IList<CIM_DeviceConnection> deviceConnectionList = new List<CIM_DeviceConnection>();
+
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+            scope.Connect();
+
+            string queryString = "select * from CIM_DeviceConnection";
+            if (!string.IsNullOrEmpty(filter)) { queryString += " where " + filter; }
+
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject queryObj in searcher.Get())
+            {
+                deviceConnectionList.Add(new CIM_DeviceConnection(queryObj));
+            }
+
+            return deviceConnectionList;
+        }
+
+    }
+}

@@ -1,0 +1,64 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+
+    public class CIM_ElementConfiguration
+    {
+        
+        public ManagementObject ManagementObject { get; set; }
+        
+        public nint? Configuration
+        {
+            get
+            {
+                return (this.ManagementObject["Configuration"] as nint?);
+            }
+            set
+            {
+                ManagementObject["Configuration"] = value;
+            }
+        }
+        
+        public nint? Element
+        {
+            get
+            {
+                return (this.ManagementObject["Element"] as nint?);
+            }
+            set
+            {
+                ManagementObject["Element"] = value;
+            }
+        }
+
+        public CIM_ElementConfiguration(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<CIM_ElementConfiguration> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<CIM_ElementConfiguration> list = new List<CIM_ElementConfiguration>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+
+            string queryString = "select * from CIM_ElementConfiguration";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString = queryString + " where " + filter;
+            }
+
+            ObjectQuery objQuery = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(scope, objQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (var baseObj in searcher.Get())
+            {
+                list.Add(new CIM_ElementConfiguration((ManagementObject)baseObj));
+            }
+            return list;
+        }
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    // *********************************************************************
+    // WMI Class : CIM_Keyboard
+    // *********************************************************************
+    // Represents a keyboard.
+    public class CIM_Keyboard
+    {
+        #region Properties
+
+        // Wrapped WMI object
+        public ManagementObject ManagementObject { get; set; }
+
+        // Indicates the availability and status of the device.
+        public UInt32? Availability
+        {
+            get { return ManagementObject["Availability"] as UInt32?; }
+            set { ManagementObject["Availability"] = value; }
+        }
+
+        // Short description of an object (a one-line string).
+        public string Caption
+        {
+            get { return ManagementObject["Caption"] as string; }
+            set { ManagementObject["Caption"] = value; }
+        }
+
+        // Win32 Configuration Manager error code.
+        public UInt32? ConfigManagerErrorCode
+        {
+            get { return ManagementObject["ConfigManagerErrorCode"] as UInt32?; }
+            set { ManagementObject["ConfigManagerErrorCode"] = value; }
+        }
+
+        // If True, the device is using a user-defined configuration.
+        public bool? ConfigManagerUserConfig
+        {
+            get { return ManagementObject["ConfigManagerUserConfig"] as bool?; }
+            set { ManagementObject["ConfigManagerUserConfig"] = value; }
+        }
+
+        public string CreationClassName
+        {
+            get { return ManagementObject["CreationClassName"] as string; }
+            set { ManagementObject["CreationClassName"] = value; }
+        }
+
+        // Description of the object.
+        public string Description
+        {
+            get { return ManagementObject["Description"] as string; }
+            set { ManagementObject["Description"] = value; }
+        }
+
+        // Unique identifier of the Keyboard among all the Keyboards on the System Unit
+        public string DeviceID
+        {
+            get { return ManagementObject["DeviceID"] as string; }
+            set { ManagementObject["DeviceID"] = value; }
+        }
+
+        // If True, the error reported in LastErrorCode is now cleared.
+        public bool? ErrorCleared
+        {
+            get { return ManagementObject["ErrorCleared"] as bool?; }
+            set { ManagementObject["ErrorCleared"] = value; }
+        }
+
+        // More information about the error recorded in LastErrorCode, and information about any corrective actions that may be taken.
+        public string ErrorDescription
+        {
+            get { return ManagementObject["ErrorDescription"] as string; }
+            set { ManagementObject["ErrorDescription"] = value; }
+        }
+
+        // Indicates when the object was installed. Lack of a value does not indicate that the object is not installed.
+        public DateTime? InstallDate
+        {
+            get
+            {
+                if (ManagementObject["InstallDate"] != null)
+                {
+                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
+                }
+
+                return null;
+            }
+            set { ManagementObject["InstallDate"] = value; }
+        }
+
+        // If TRUE, the keyboard is locked.
+        public bool? IsLocked
+        {
+            get { return ManagementObject["IsLocked"] as bool?; }
+            set { ManagementObject["IsLocked"] = value; }
+        }
+
+        // Last error code reported on the logical device.
+        public UInt32? LastErrorCode
+        {
+            get { return ManagementObject["LastErrorCode"] as UInt32?; }
+            set { ManagementObject["LastErrorCode"] = value; }
+        }
+
+        // Keyboard Layout - typically used to indicate language support.
+        public string Layout
+        {
+            get { return ManagementObject["Layout"] as string; }
+            set { ManagementObject["Layout"] = value; }
+        }
+
+        // Label by which the object is known.
+        public string Name
+        {
+            get { return ManagementObject["Name"] as string; }
+            set { ManagementObject["Name"] = value; }
+        }
+
+        // Number of function keys on the keyboard.
+        public UInt32? NumberOfFunctionKeys
+        {
+            get { return ManagementObject["NumberOfFunctionKeys"] as UInt32?; }
+            set { ManagementObject["NumberOfFunctionKeys"] = value; }
+        }
+
+        public UInt32? Password
+        {
+            get { return ManagementObject["Password"] as UInt32?; }
+            set { ManagementObject["Password"] = value; }
+        }
+
+        // Windows Plug and Play device identifier of the logical device.
+        public string PNPDeviceID
+        {
+            get { return ManagementObject["PNPDeviceID"] as string; }
+            set { ManagementObject["PNPDeviceID"] = value; }
+        }
+
+        public UInt32?[] PowerManagementCapabilities
+        {
+            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            set { ManagementObject["PowerManagementCapabilities"] = value; }
+        }
+
+        public bool? PowerManagementSupported
+        {
+            get { return ManagementObject["PowerManagementSupported"] as bool?; }
+            set { ManagementObject["PowerManagementSupported"] = value; }
+        }
+
+        // String indicating the current status of the object. Various operational and non-operational statuses are defined. Operational statuses are "OK", "Degraded", and "Pred Fail" (an element, such as a SMART-enabled hard disk drive, may be functioning properly but predicting a failure in the near future). Non-operational statuses are "Error", "Starting", "Stopping", and "Service". The latter, "Service", could apply during mirror-resilvering of a disk, reload of a user permissions list, or other administrative work. Not all such work is online, yet the managed element is neither "OK" nor in one of the other states.
+        public string Status
+        {
+            get { return ManagementObject["Status"] as string; }
+            set { ManagementObject["Status"] = value; }
+        }
+
+        // State of the logical device. If this property does not apply to the logical device, the value 5 (Not Applicable) should be used.
+        public UInt32? StatusInfo
+        {
+            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            set { ManagementObject["StatusInfo"] = value; }
+        }
+
+        public string SystemCreationClassName
+        {
+            get { return ManagementObject["SystemCreationClassName"] as string; }
+            set { ManagementObject["SystemCreationClassName"] = value; }
+        }
+
+        public string SystemName
+        {
+            get { return ManagementObject["SystemName"] as string; }
+            set { ManagementObject["SystemName"] = value; }
+        }
+        #endregion
+
+        #region Constructors
+
+        public CIM_Keyboard(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        #endregion
+
+        #region Methods
+
+        public static IList<CIM_Keyboard> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var collection = new List<CIM_Keyboard>();
+            var wmiScope = new ManagementScope($"\\\\{computerName}\\root\\cimv2");
+            wmiScope.Connect();
+            var wmiQuery = $"select * from CIM_Keyboard";
+
+            if (!String.IsNullOrEmpty(filter))
+            {
+                wmiQuery += $" where {filter}";
+            }
+
+            var searcher = new ManagementObjectSearcher(wmiScope, new ObjectQuery(wmiQuery))
+                           {
+                               Options =
+                               {
+                                   Timeout = new TimeSpan(0, connectTimeout, 0)
+                               }
+                           };
+
+            foreach (ManagementObject item in searcher.Get())
+            {
+                collection.Add(new CIM_Keyboard(item));
+            }
+
+            return collection;
+        }
+
+        // Requests a change of the power state of a device.
+        public UInt32? SetPowerState(UInt32? PowerState, string Time)
+        {
+            var inParameters = ManagementObject.GetMethodParameters("SetPowerState");
+            inParameters["PowerState"] = PowerState;
+            inParameters["Time"] = Time;
+            var outParameters = ManagementObject.InvokeMethod("SetPowerState", inParameters, null);
+
+            return outParameters["ReturnValue"] as UInt32?;
+        }
+
+        // Resets the device.
+        public UInt32? Reset()
+        {
+            var inParameters = ManagementObject.GetMethodParameters("Reset");
+            var outParameters = ManagementObject.InvokeMethod("Reset", inParameters, null);
+
+            return outParameters["ReturnValue"] as UInt32?;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+
+namespace MelvoTro.root.cimv2
+{
+    /// <summary>
+    /// CIM_LinkHasConnector
+    /// </summary>
+    public class CIM_LinkHasConnector
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public IntPtr? GroupComponent
+        {
+            get
+            {
+                return this.ManagementObject["GroupComponent"] as IntPtr?;
+            }
+            set
+            {
+                this.ManagementObject["GroupComponent"] = value;
+            }
+        }
+        public IntPtr? PartComponent
+        {
+            get
+            {
+                return this.ManagementObject["PartComponent"] as IntPtr?;
+            }
+            set
+            {
+                this.ManagementObject["PartComponent"] = value;
+            }
+        }
+        public CIM_LinkHasConnector(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        public static IList<CIM_LinkHasConnector> GetInstances(string computerName = ".", string filter = "", Int32 connectTimeout = 20)
+        {
+            IList<CIM_LinkHasConnector> CIM_LinkHasConnectorList = new List<CIM_LinkHasConnector>();
+            ManagementScope managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+            string queryString = @"select * from CIM_LinkHasConnector";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+            ObjectQuery objectQuery = new ObjectQuery(queryString);
+            ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery);
+            query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
+            ManagementObjectCollection list = query.Get();
+            foreach (ManagementObject item in list)
+            {
+                CIM_LinkHasConnectorList.Add(new CIM_LinkHasConnector(item));
+            }
+            return CIM_LinkHasConnectorList;
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2 {
+    public class CIM_MonitorSetting {
+        public ManagementObject ManagementObject {
+            get;
+            set;
+        }
+
+        public IntPtr? Element {
+            get {
+                return ManagementObject["Element"] as IntPtr?;
+            }
+            set {
+                ManagementObject["Element"] = value;
+            }
+        }
+
+        public IntPtr? Setting {
+            get {
+                return ManagementObject["Setting"] as IntPtr?;
+            }
+            set {
+                ManagementObject["Setting"] = value;
+            }
+        }
+
+        public CIM_MonitorSetting(ManagementObject obj) {
+            ManagementObject = obj;
+        }
+
+        public static IList<CIM_MonitorSetting> GetInstances(String computerName = ".", String filter = "", Int32 connectTimeout = 20) {
+            var result = new List<CIM_MonitorSetting>();
+            var scopePath = @"\\" + computerName + @"\root\cimv2";
+            var scope = new ManagementScope(scopePath);
+            scope.Connect();
+            var queryS = "select * from " + "CIM_MonitorSetting";
+
+            if (!String.IsNullOrEmpty(filter)) {
+                queryS += " where " + filter;
+            }
+
+            var query = new ObjectQuery(queryS);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject instance in searcher.Get()) {
+                result.Add(new CIM_MonitorSetting(instance));
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+
+namespace MelvoTro.root.cimv2
+{
+    /// <summary>
+    /// CIM_ProcessThread
+    /// </summary>
+    public class CIM_ProcessThread
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public IntPtr? GroupComponent
+        {
+            get
+            {
+                return this.ManagementObject["GroupComponent"] as IntPtr?;
+            }
+            set
+            {
+                this.ManagementObject["GroupComponent"] = value;
+            }
+        }
+        public IntPtr? PartComponent
+        {
+            get
+            {
+                return this.ManagementObject["PartComponent"] as IntPtr?;
+            }
+            set
+            {
+                this.ManagementObject["PartComponent"] = value;
+            }
+        }
+        public CIM_ProcessThread(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        public static IList<CIM_ProcessThread> GetInstances(string computerName = ".", string filter = "", Int32 connectTimeout = 20)
+        {
+            IList<CIM_ProcessThread> CIM_ProcessThreadList = new List<CIM_ProcessThread>();
+            ManagementScope managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+            string queryString = @"select * from CIM_ProcessThread";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+            ObjectQuery objectQuery = new ObjectQuery(queryString);
+            ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery);
+            query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
+            ManagementObjectCollection list = query.Get();
+            foreach (ManagementObject item in list)
+            {
+                CIM_ProcessThreadList.Add(new CIM_ProcessThread(item));
+            }
+            return CIM_ProcessThreadList;
+        }
+    }
+}

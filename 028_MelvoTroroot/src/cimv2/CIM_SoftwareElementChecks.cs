@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    public class CIM_SoftwareElementChecks
+    {
+        public ManagementObject ManagementObject { get; set; }
+		public IntPtr? Check
+		{
+			get
+			{
+				return ManagementObject["Check"] as IntPtr?;
+			}
+			set
+			{
+				ManagementObject["Check"] = value;
+			}
+		}
+		public IntPtr? Element
+		{
+			get
+			{
+				return ManagementObject["Element"] as IntPtr?;
+			}
+			set
+			{
+				ManagementObject["Element"] = value;
+			}
+		}
+		public uint? Phase
+		{
+			get
+			{
+				return ManagementObject["Phase"] as uint?;
+			}
+			set
+			{
+				ManagementObject["Phase"] = value;
+			}
+		}
+		public CIM_SoftwareElementChecks(ManagementObject obj) => ManagementObject = obj;
+        public static IList<CIM_SoftwareElementChecks> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var Instances = new List<CIM_SoftwareElementChecks>();
+  
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+            
+            string wmiQuery = "select * from CIM_SoftwareElementChecks";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wmiQuery += " where " + filter;
+            }
+  
+            var query = new ObjectQuery(wmiQuery);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var objectCollection = searcher.Get();
+
+            foreach (ManagementObject obj in objectCollection)
+            {
+                Instances.Add(new CIM_SoftwareElementChecks(obj));
+            }
+            
+            return Instances;
+        }
+    }
+}

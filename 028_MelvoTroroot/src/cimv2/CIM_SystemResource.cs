@@ -1,0 +1,74 @@
+namespace MelvoTro.root.cimv2
+{
+    #region Using
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+    #endregion
+
+    /// <summary>
+    /// Class CIM_SystemResource.
+    /// </summary>
+    public class CIM_SystemResource
+    {
+        /// <summary>
+        /// Gets or sets the management object.
+        /// </summary>
+        /// <value>The management object.</value>
+        public ManagementObject ManagementObject { get; set; }
+
+        /// <summary>
+        /// Gets/Sets the value on Caption
+        /// </summary>
+        public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
+
+        /// <summary>
+        /// Gets/Sets the value on Description
+        /// </summary>
+        public string Description { get { return ManagementObject["Description"] as string; } set { ManagementObject["Description"] = value; } }
+
+        /// <summary>
+        /// Gets/Sets the value on InstallDate
+        /// </summary>
+        public DateTime? InstallDate { get { return ManagementObject["InstallDate"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : (DateTime?)null; } set { ManagementObject["InstallDate"] = value; } }
+
+        /// <summary>
+        /// Gets/Sets the value on Name
+        /// </summary>
+        public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
+
+        /// <summary>
+        /// Gets/Sets the value on Status
+        /// </summary>
+        public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CIM_SystemResource"/> class.
+        /// </summary>
+        /// <param name="obj">The object.</param>
+        public CIM_SystemResource(ManagementObject obj) { ManagementObject = obj; }
+
+        /// <summary>
+        /// Runs the WQL query.
+        /// </summary>
+        /// 
+        /// <param name="computerName">Name of the computer.</param>
+        /// <param name="filter">The filter. (Optional)</param>
+        /// <param name="connectTimeout">The connect timeout. (Optional)</param>
+        /// 
+        /// <returns>IList&lt;CIM_SystemResource&gt;.</returns>
+	    public static IList<CIM_SystemResource> GetInstances (string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<CIM_SystemResource>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+            var param0 = "select * from CIM_SystemResource";
+            if (!(string.IsNullOrEmpty(filter))) { param0 = param0 + " where " + filter; }
+            var objectQuery = new ObjectQuery(param0);
+            var searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject item in searcher.Get()) { instances.Add(new CIM_SystemResource(item)); }
+            return instances;
+        }
+    }
+}

@@ -1,0 +1,385 @@
+namespace MelvoTro.root.cimv2 {
+	using System;
+	using System.ComponentModel;
+	using System.Management;
+	using System.Collections;
+	using System.Collections.Generic;
+
+
+	/// <summary>
+	/// 
+	/// CIM_USBDevice represents Universal Serial Bus (USB) devices that are attached to the system. This object is typically represented by a device object in the operating system. An instance of this class represents both a Physical Device object (PDO) and an associated Functional Device object (FDO) when the FDO exists and is running.
+	///  
+	/// The <b>CIM_USBDevice</b> WMI class inherits from the <b>CIM_LogicalDevice</b> WMI class.
+	/// 
+	/// <para>For more information, see:</para>
+	/// http://msdn.microsoft.com/en-us/library/Aa394300.aspx
+	/// 
+	/// </summary>
+	public class CIM_USBDevice 
+	{
+
+		/// <summary>
+	    /// <para>Currently selected altsettings for each USB interface represented by this device</para>
+		/// </summary>
+		public System.Nullable<Byte>[] CurrentAlternateSettings
+		{
+			get => ManagementObject["CurrentAlternateSettings"] as System.Nullable<Byte>[];
+			set => ManagementObject["CurrentAlternateSettings"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>Current configuration value for this device. Setting the value to 0 will deconfigure the device, returning it to the addressed but not configured state. Non-zero values configure the device. The configuration value sent must exist in the DescriptorBag. NOTE: This property does not work for composite devices</para>
+		/// </summary>
+		public System.Nullable<Byte> CurrentConfigValue
+		{
+			get => ManagementObject["CurrentConfigValue"] as System.Nullable<Byte>;
+			set => ManagementObject["CurrentConfigValue"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>Device Config USB class code assigned by the USB committee</para>
+		/// </summary>
+		public System.Nullable<Byte> ClassCode
+		{
+			get => ManagementObject["ClassCode"] as System.Nullable<Byte>;
+			set => ManagementObject["ClassCode"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>USB SubClass device code as assigned by the USB Committee. The Committee assigns USB class codes.</para>
+		/// </summary>
+		public System.Nullable<Byte> SubclassCode
+		{
+			get => ManagementObject["SubclassCode"] as System.Nullable<Byte>;
+			set => ManagementObject["SubclassCode"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>USB device Protocol code. The specification of a class will provide assistance in assigning a protocol type, as necessary, for work within the context of a class. This field can be used to identify vendor protocols.</para>
+		/// </summary>
+		public System.Nullable<Byte> ProtocolCode
+		{
+			get => ManagementObject["ProtocolCode"] as System.Nullable<Byte>;
+			set => ManagementObject["ProtocolCode"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>Version of the USB specification that the device supports. This is a BCD (Binary Coded Decimal) and cannot represent a number above 65.535.</para>
+		/// </summary>
+		public System.Nullable<UInt32> USBVersion
+		{
+			get => ManagementObject["USBVersion"] as System.Nullable<UInt32>;
+			set => ManagementObject["USBVersion"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>Number of possible configurations.</para>
+		/// </summary>
+		public System.Nullable<Byte> NumberOfConfigs
+		{
+			get => ManagementObject["NumberOfConfigs"] as System.Nullable<Byte>;
+			set => ManagementObject["NumberOfConfigs"] = value;
+		}
+
+
+		public CIM_USBDevice(ManagementObject obj) {
+	        ManagementObject = obj;
+	    }
+
+		public ManagementObject ManagementObject {get; set;}
+
+	    /// <summary>
+		/// <para>Gets or sets whether the device is using a user-defined configuration.</para>
+		/// </summary>
+		public System.Nullable<Boolean> ConfigManagerUserConfig
+		{
+			get => ManagementObject["ConfigManagerUserConfig"] as System.Nullable<Boolean>;
+			set => ManagementObject["ConfigManagerUserConfig"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets whether the error reported in LastErrorCode is now cleared.</para>
+		/// </summary>
+		public System.Nullable<Boolean> ErrorCleared
+		{
+			get => ManagementObject["ErrorCleared"] as System.Nullable<Boolean>;
+			set => ManagementObject["ErrorCleared"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets a free-form string supplying more information about the error recorded in the LastErrorCode property, and information about any corrective actions that may be taken.</para>
+		/// 
+		/// <para>Example: "Unknown USB Device (Device failed to respond to initial reset and addressing requests)"</para>
+		/// </summary>
+		public string ErrorDescription
+		{
+			get => ManagementObject["ErrorDescription"] as string;
+			set => ManagementObject["ErrorDescription"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets whether the device can be power-managed.</para>
+		/// </summary>
+		public System.Nullable<Boolean> PowerManagementSupported
+		{
+			get => ManagementObject["PowerManagementSupported"] as System.Nullable<Boolean>;
+			set => ManagementObject["PowerManagementSupported"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the state of the logical device.</para>
+		/// </summary>
+		public System.Nullable<UInt32> StatusInfo
+		{
+			get => ManagementObject["StatusInfo"] as System.Nullable<UInt32>;
+			set => ManagementObject["StatusInfo"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the creation class name of the scoping system.</para>
+		/// </summary>
+		public string SystemCreationClassName
+		{
+			get => ManagementObject["SystemCreationClassName"] as string;
+			set => ManagementObject["SystemCreationClassName"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the power-related capabilities of the device.</para>
+		/// </summary>
+		public System.Nullable<UInt32>[] PowerManagementCapabilities
+		{
+			get => ManagementObject["PowerManagementCapabilities"] as System.Nullable<UInt32>[];
+			set => ManagementObject["PowerManagementCapabilities"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the Plug and Play device identifier of the device.</para>
+		/// </summary>
+		public string PNPDeviceID
+		{
+			get => ManagementObject["PNPDeviceID"] as string;
+			set => ManagementObject["PNPDeviceID"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the date and time this object is installed. This property does not need a value to indicate that the Service is installed.</para>
+		/// </summary>
+		public System.Nullable<DateTime> InstallDate
+		{
+			get
+			{
+	            if((ManagementObject["InstallDate"] != null)) {
+	                return ManagementDateTimeConverter.ToDateTime((string)ManagementObject["InstallDate"]);
+	            }
+				else {
+	                return null;
+	            }
+			}
+			set
+			{
+	            if((value != null)) {
+	                ManagementObject["InstallDate"] = ManagementDateTimeConverter.ToDmtfDateTime((DateTime)value);
+	            }
+				else { ManagementObject["InstallDate"] = null; }
+			}
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the last error code reported on the logical device.</para>
+		/// </summary>
+		public System.Nullable<UInt32> LastErrorCode
+		{
+			get => ManagementObject["LastErrorCode"] as System.Nullable<UInt32>;
+			set => ManagementObject["LastErrorCode"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the Configuration Manager error code of the device.</para>
+		/// </summary>
+		public System.Nullable<UInt32> ConfigManagerErrorCode
+		{
+			get => ManagementObject["ConfigManagerErrorCode"] as System.Nullable<UInt32>;
+			set => ManagementObject["ConfigManagerErrorCode"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the availability and status of the device.</para>
+		/// </summary>
+		public System.Nullable<UInt32> Availability
+		{
+			get => ManagementObject["Availability"] as System.Nullable<UInt32>;
+			set => ManagementObject["Availability"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets a short description of the object.</para>
+		/// </summary>
+		public string Caption
+		{
+			get => ManagementObject["Caption"] as string;
+			set => ManagementObject["Caption"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the name of the class used to create the instance.</para>
+		/// </summary>
+		public string CreationClassName
+		{
+			get => ManagementObject["CreationClassName"] as string;
+			set => ManagementObject["CreationClassName"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets a description of the object.</para>
+		/// </summary>
+		public string Description
+		{
+			get => ManagementObject["Description"] as string;
+			set => ManagementObject["Description"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the unique identifier of the device.</para>
+		/// </summary>
+		public string DeviceID
+		{
+			get => ManagementObject["DeviceID"] as string;
+			set => ManagementObject["DeviceID"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the label by which the object is known.</para>
+		/// </summary>
+		public string Name
+		{
+			get => ManagementObject["Name"] as string;
+			set => ManagementObject["Name"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the current status of the object.</para>
+		/// </summary>
+		public string Status
+		{
+			get => ManagementObject["Status"] as string;
+			set => ManagementObject["Status"] = value;
+		}
+
+	    /// <summary>
+		/// <para>Gets or sets the name of the scoping system.</para>
+		/// </summary>
+		public string SystemName
+		{
+			get => ManagementObject["SystemName"] as string;
+			set => ManagementObject["SystemName"] = value;
+		}
+
+	    /// <summary>
+	    /// <para>Gets the instances of this class on a computer, optionally restricted by a WQL where clause.</para>
+	    /// </summary>
+		public static IList<CIM_USBDevice> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			List<CIM_USBDevice> instances = new List<CIM_USBDevice>();
+
+			ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+			scope.Connect();
+
+			string query = "select * from CIM_USBDevice";
+			if (!string.IsNullOrEmpty(filter)) {
+				query = query + " where " + filter;
+			}
+
+			ObjectQuery objectQuery = new ObjectQuery(query);
+			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+			foreach (ManagementObject obj in searcher.Get()) {
+				instances.Add(new CIM_USBDevice(obj));
+			}
+
+			return instances;
+		}
+
+	    /// <summary>
+	    /// <para>Sets the power state of the device.</para>
+	    /// </summary>
+		/// <returns>The return code of the method.</returns>
+		public System.Nullable<UInt32> SetPowerState(System.Nullable<UInt32> PowerState, string Time)
+		{
+			ManagementBaseObject inParams = ManagementObject.GetMethodParameters("SetPowerState");
+
+			// Add the input parameters.
+			inParams["PowerState"] = PowerState;
+			inParams["Time"] = Time;
+
+		    // Execute the method and obtain the return values.
+		    ManagementBaseObject OutParams = ManagementObject.InvokeMethod("SetPowerState",
+		      inParams, null);
+
+		    return OutParams["ReturnValue"] as System.Nullable<UInt32>;
+		}
+
+	    /// <summary>
+	    /// <para>When called, handled, or enacted, this method attempts to reset a USB device.</para>
+	    /// 
+	    /// </summary>
+		/// <returns>The return code of the method.</returns>
+		public System.Nullable<UInt32> Reset()
+		{
+			ManagementBaseObject inParams = ManagementObject.GetMethodParameters("Reset");
+
+		    // Execute the method and obtain the return values.
+		    ManagementBaseObject OutParams = ManagementObject.InvokeMethod("Reset",
+		      inParams, null);
+
+		    return (System.Nullable<UInt32>)OutParams["returnValue"];
+		}
+
+	    /// <summary>
+	    /// <para>When called, handled, or enacted, this method reads a USB devices' descriptors. A descriptor is a series of bytes formatted in a defined way. When USB devices are plugged in a USB bus, available USB hubs read a variety of descriptors from the device in order to report the type and identity of the device, its power, and its configuration. This method enables applications to get the descriptors for any device on the USB bus.</para>
+	    /// 
+	    /// </summary>
+		/// <param name="RequestIndex">The index of the USB device that is sending the USB Request Block.</param>
+		/// <param name="RequestLength">The descriptor buffer length.</param>
+		/// <param name="RequestType">The descriptor type.</param>
+		/// <param name="RequestValue">Contains the value of the RequestIndex.</param>
+		/// <returns>Returns a byte array of descriptor data. The number of elements in the array might be less than the number the driver requested. </returns>
+		public CIM_USBDevice_GetDescriptorReturnValue GetDescriptor(System.Nullable<UInt32> RequestIndex, System.Nullable<UInt32> RequestLength,  Byte RequestType, System.Nullable<UInt32> RequestValue) 
+		{
+			ManagementBaseObject inParams = ManagementObject.GetMethodParameters("GetDescriptor");
+
+			// Add the input parameters.
+			inParams["RequestIndex"] = RequestIndex;
+			inParams["RequestLength"] = RequestLength;
+			inParams["RequestType"] = RequestType;
+			inParams["RequestValue"] = RequestValue;
+
+		    // Execute the method and obtain the return values.
+			return new CIM_USBDevice_GetDescriptorReturnValue(ManagementObject.InvokeMethod("GetDescriptor",
+		      inParams, null));
+		}
+	    public class CIM_USBDevice_GetDescriptorReturnValue {
+	        public ManagementBaseObject ManagementBaseObject {get; set;}
+	        public Byte[] Buffer
+	        {
+				get => ManagementBaseObject["Buffer"] as Byte[];
+				set => ManagementBaseObject["Buffer"] = value;
+	        }
+	        public System.Nullable<UInt32> RequestLength
+	        {
+				get => ManagementBaseObject["RequestLength"] as System.Nullable<UInt32>;
+				set => ManagementBaseObject["RequestLength"] = value;
+	        }
+	        public System.Nullable<UInt32> ReturnValue
+	        {
+				get => ManagementBaseObject["ReturnValue"] as System.Nullable<UInt32>;
+				set => ManagementBaseObject["ReturnValue"] = value;
+	        }
+			public CIM_USBDevice_GetDescriptorReturnValue(ManagementBaseObject obj) {
+				ManagementBaseObject = obj;
+			}
+		}
+	}
+}

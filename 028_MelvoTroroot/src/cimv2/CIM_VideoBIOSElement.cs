@@ -1,0 +1,181 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Management;
+
+    #region ENUMs
+
+    #endregion
+
+    public class CIM_VideoBIOSElement
+    {
+        #region WMI Property
+
+        /// <summary>Gets/sets the WMI ManagementObject</summary>
+        public ManagementObject ManagementObject { get; set; }
+
+        /// <summary>Gets/sets WMI property BuildNumber</summary>
+        public string BuildNumber
+        {
+            get { return ManagementObject["BuildNumber"] as string; }
+            set { ManagementObject["BuildNumber"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property Caption</summary>
+        public string Caption
+        {
+            get { return ManagementObject["Caption"] as string; }
+            set { ManagementObject["Caption"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property CodeSet</summary>
+        public string CodeSet
+        {
+            get { return ManagementObject["CodeSet"] as string; }
+            set { ManagementObject["CodeSet"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property Description</summary>
+        public string Description
+        {
+            get { return ManagementObject["Description"] as string; }
+            set { ManagementObject["Description"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property IdentificationCode</summary>
+        public string IdentificationCode
+        {
+            get { return ManagementObject["IdentificationCode"] as string; }
+            set { ManagementObject["IdentificationCode"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property InstallDate</summary>
+        public DateTime? InstallDate
+        {
+            get
+            {
+                if (ManagementObject["InstallDate"] != null)
+                {
+                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
+                }
+                return default(DateTime?);
+            }
+            set { ManagementObject["InstallDate"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property IsShadowed</summary>
+        public bool? IsShadowed
+        {
+            get { return ManagementObject["IsShadowed"] as bool?; }
+            set { ManagementObject["IsShadowed"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property LanguageEdition</summary>
+        public string LanguageEdition
+        {
+            get { return ManagementObject["LanguageEdition"] as string; }
+            set { ManagementObject["LanguageEdition"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property Manufacturer</summary>
+        public string Manufacturer
+        {
+            get { return ManagementObject["Manufacturer"] as string; }
+            set { ManagementObject["Manufacturer"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property Name</summary>
+        public string Name
+        {
+            get { return ManagementObject["Name"] as string; }
+            set { ManagementObject["Name"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property OtherTargetOS</summary>
+        public string OtherTargetOS
+        {
+            get { return ManagementObject["OtherTargetOS"] as string; }
+            set { ManagementObject["OtherTargetOS"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property SerialNumber</summary>
+        public string SerialNumber
+        {
+            get { return ManagementObject["SerialNumber"] as string; }
+            set { ManagementObject["SerialNumber"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property SoftwareElementID</summary>
+        public string SoftwareElementID
+        {
+            get { return ManagementObject["SoftwareElementID"] as string; }
+            set { ManagementObject["SoftwareElementID"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property SoftwareElementState</summary>
+        public uint? SoftwareElementState
+        {
+            get { return ManagementObject["SoftwareElementState"] as uint?; }
+            set { ManagementObject["SoftwareElementState"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property Status</summary>
+        public string Status
+        {
+            get { return ManagementObject["Status"] as string; }
+            set { ManagementObject["Status"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property TargetOperatingSystem</summary>
+        public uint? TargetOperatingSystem
+        {
+            get { return ManagementObject["TargetOperatingSystem"] as uint?; }
+            set { ManagementObject["TargetOperatingSystem"] = value; }
+        }
+
+        /// <summary>Gets/sets WMI property Version</summary>
+        public string Version
+        {
+            get { return ManagementObject["Version"] as string; }
+            set { ManagementObject["Version"] = value; }
+        }
+        #endregion
+
+        #region Constructor
+        /// <summary>Constructor</summary>
+        /// <param name="obj">CIM_VideoBIOSElement as ManagementObject</param>
+        public CIM_VideoBIOSElement(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        #endregion
+
+        /// <summary>Returns all CIM_VideoBIOSElement instances from a computer as CIM_VideoBIOSElement list </summary>
+        /// <param name="computerName">Computer name or ip as System.String</param>
+        /// <param name="filter">WQL-Filter as System.String</param>
+        /// <param name="connectTimeout">ConnectTimeout as System.Int32</param>
+        /// <returns>CIM_VideoBIOSElement List</returns>
+        public static IList<CIM_VideoBIOSElement> GetInstances(string computerName = ".", string filter = "" , int connectTimeout = 20)
+        {
+            var resultObject = new List<CIM_VideoBIOSElement>();
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+            string wql = "select * from CIM_VideoBIOSElement";
+            if (!String.IsNullOrEmpty(filter))
+            {
+               wql += " where " + filter;
+            }
+            var objectQuery = new ObjectQuery(wql);
+            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var results = searcher.Get();
+            foreach (ManagementObject result in results)
+            {
+                resultObject.Add(new CIM_VideoBIOSElement(result));
+            }
+            return resultObject;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class MSFT_NetCircularDependencyDemand
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public System.Byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        public string Service
+        {
+            get
+            {
+                return ManagementObject["Service"] as string;
+            }
+            set
+            {
+                ManagementObject["Service"] = value;
+            }
+        }
+        public System.UInt64? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as System.UInt64?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        public MSFT_NetCircularDependencyDemand(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static IList<MSFT_NetCircularDependencyDemand> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            IList<MSFT_NetCircularDependencyDemand> instances = new List<MSFT_NetCircularDependencyDemand>();
+
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+            scope.Connect();
+            string queryString = "select * from MSFT_NetCircularDependencyDemand";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString = queryString + " where " + filter; 
+            }
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject item in searcher.Get())
+            {
+                instances.Add(new MSFT_NetCircularDependencyDemand(item));
+            }
+
+            return instances;
+        }
+    }
+}

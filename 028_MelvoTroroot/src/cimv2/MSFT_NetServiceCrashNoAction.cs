@@ -1,0 +1,82 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class MSFT_NetServiceCrashNoAction
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public System.Byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        public string Service
+        {
+            get
+            {
+                return ManagementObject["Service"] as string;
+            }
+            set
+            {
+                ManagementObject["Service"] = value;
+            }
+        }
+        public System.UInt64? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as System.UInt64?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        public System.UInt32? TimesFailed
+        {
+            get
+            {
+                return ManagementObject["TimesFailed"] as System.UInt32?;
+            }
+            set
+            {
+                ManagementObject["TimesFailed"] = value;
+            }
+        }
+        public MSFT_NetServiceCrashNoAction(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static IList<MSFT_NetServiceCrashNoAction> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            IList<MSFT_NetServiceCrashNoAction> instances = new List<MSFT_NetServiceCrashNoAction>();
+
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+            scope.Connect();
+            string queryString = "select * from MSFT_NetServiceCrashNoAction";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString = queryString + " where " + filter; 
+            }
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject item in searcher.Get())
+            {
+                instances.Add(new MSFT_NetServiceCrashNoAction(item));
+            }
+
+            return instances;
+        }
+    }
+}

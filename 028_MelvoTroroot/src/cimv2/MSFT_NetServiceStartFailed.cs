@@ -1,0 +1,98 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class MSFT_NetServiceStartFailed
+    {
+        // Property holds the WMI object.
+        public ManagementObject ManagementObject { get; set; }
+
+        public MSFT_NetServiceStartFailed(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public uint? Error
+        {
+            get
+            {
+                return ManagementObject["Error"] as uint?;
+            }
+
+            set
+            {
+                ManagementObject["Error"] = value;
+            }
+        }
+
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            }
+
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+
+        public string Service
+        {
+            get
+            {
+                return ManagementObject["Service"] as string;
+            }
+
+            set
+            {
+                ManagementObject["Service"] = value;
+            }
+        }
+
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?;
+            }
+
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+
+        // Get existing instances of this class.
+        public static IList<MSFT_NetServiceStartFailed> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<MSFT_NetServiceStartFailed> list = new List<MSFT_NetServiceStartFailed>();
+
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+            string query = "select * from MSFT_NetServiceStartFailed";
+ 
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                foreach (ManagementObject item in searcher.Get())
+                {
+                    list.Add(new MSFT_NetServiceStartFailed(item));
+                }
+            }
+
+            return list;
+        }
+    }
+}

@@ -1,0 +1,104 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class MSFT_NetServiceStartTypeChanged
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public string NewStartType
+        {
+            get
+            {
+                return ManagementObject["NewStartType"] as string;
+            }
+            set
+            {
+                ManagementObject["NewStartType"] = value;
+            }
+        }
+        public string OldStartType
+        {
+            get
+            {
+                return ManagementObject["OldStartType"] as string;
+            }
+            set
+            {
+                ManagementObject["OldStartType"] = value;
+            }
+        }
+        public System.Byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        public string Service
+        {
+            get
+            {
+                return ManagementObject["Service"] as string;
+            }
+            set
+            {
+                ManagementObject["Service"] = value;
+            }
+        }
+        public string sid
+        {
+            get
+            {
+                return ManagementObject["sid"] as string;
+            }
+            set
+            {
+                ManagementObject["sid"] = value;
+            }
+        }
+        public System.UInt64? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as System.UInt64?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        public MSFT_NetServiceStartTypeChanged(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static IList<MSFT_NetServiceStartTypeChanged> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            IList<MSFT_NetServiceStartTypeChanged> instances = new List<MSFT_NetServiceStartTypeChanged>();
+
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+            scope.Connect();
+            string queryString = "select * from MSFT_NetServiceStartTypeChanged";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString = queryString + " where " + filter; 
+            }
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject item in searcher.Get())
+            {
+                instances.Add(new MSFT_NetServiceStartTypeChanged(item));
+            }
+
+            return instances;
+        }
+    }
+}

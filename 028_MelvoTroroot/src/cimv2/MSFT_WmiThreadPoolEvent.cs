@@ -1,0 +1,85 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class MSFT_WmiThreadPoolEvent
+    {
+        // Property holds the WMI object.
+        public ManagementObject ManagementObject { get; set; }
+
+        public MSFT_WmiThreadPoolEvent(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            }
+
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+
+        public uint? ThreadId
+        {
+            get
+            {
+                return ManagementObject["ThreadId"] as uint?;
+            }
+
+            set
+            {
+                ManagementObject["ThreadId"] = value;
+            }
+        }
+
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?;
+            }
+
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+
+        // Get existing instances of this class.
+        public static IList<MSFT_WmiThreadPoolEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<MSFT_WmiThreadPoolEvent> list = new List<MSFT_WmiThreadPoolEvent>();
+
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+            string query = "select * from MSFT_WmiThreadPoolEvent";
+ 
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                foreach (ManagementObject item in searcher.Get())
+                {
+                    list.Add(new MSFT_WmiThreadPoolEvent(item));
+                }
+            }
+
+            return list;
+        }
+    }
+}

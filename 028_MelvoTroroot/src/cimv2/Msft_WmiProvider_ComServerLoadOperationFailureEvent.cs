@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{  
+	// A helper class for Msft_WmiProvider_ComServerLoadOperationFailureEvent which does stuff
+	public class Msft_WmiProvider_ComServerLoadOperationFailureEvent
+
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public string Clsid
+		{ 
+			get {
+				return ManagementObject["Clsid"] as string;
+			} 
+			set { 
+				ManagementObject["Clsid"]=value;
+			}
+		}
+
+		public string HostingGroup
+		{ 
+			get {
+				return ManagementObject["HostingGroup"] as string;
+			} 
+			set { 
+				ManagementObject["HostingGroup"]=value;
+			}
+		}
+
+		public uint? HostingSpecification
+		{ 
+			get {
+				return ManagementObject["HostingSpecification"] as uint?;
+			} 
+			set { 
+				ManagementObject["HostingSpecification"]=value;
+			}
+		}
+
+		public bool? InProcServer
+		{ 
+			get {
+				return ManagementObject["InProcServer"] as bool?;
+			} 
+			set { 
+				ManagementObject["InProcServer"]=value;
+			}
+		}
+
+		public string InProcServerPath
+		{ 
+			get {
+				return ManagementObject["InProcServerPath"] as string;
+			} 
+			set { 
+				ManagementObject["InProcServerPath"]=value;
+			}
+		}
+
+		public string Locale
+		{ 
+			get {
+				return ManagementObject["Locale"] as string;
+			} 
+			set { 
+				ManagementObject["Locale"]=value;
+			}
+		}
+
+		public bool? LocalServer
+		{ 
+			get {
+				return ManagementObject["LocalServer"] as bool?;
+			} 
+			set { 
+				ManagementObject["LocalServer"]=value;
+			}
+		}
+
+		public string LocalServerPath
+		{ 
+			get {
+				return ManagementObject["LocalServerPath"] as string;
+			} 
+			set { 
+				ManagementObject["LocalServerPath"]=value;
+			}
+		}
+
+		public string Namespace
+		{ 
+			get {
+				return ManagementObject["Namespace"] as string;
+			} 
+			set { 
+				ManagementObject["Namespace"]=value;
+			}
+		}
+
+		public string provider
+		{ 
+			get {
+				return ManagementObject["provider"] as string;
+			} 
+			set { 
+				ManagementObject["provider"]=value;
+			}
+		}
+
+		public uint? ResultCode
+		{ 
+			get {
+				return ManagementObject["ResultCode"] as uint?;
+			} 
+			set { 
+				ManagementObject["ResultCode"]=value;
+			}
+		}
+
+		public byte?[] SECURITY_DESCRIPTOR
+		{ 
+			get {
+				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+			} 
+			set { 
+				ManagementObject["SECURITY_DESCRIPTOR"]=value;
+			}
+		}
+
+		public string ServerName
+		{ 
+			get {
+				return ManagementObject["ServerName"] as string;
+			} 
+			set { 
+				ManagementObject["ServerName"]=value;
+			}
+		}
+
+		public ulong? TIME_CREATED
+		{ 
+			get {
+				return ManagementObject["TIME_CREATED"] as ulong?;
+			} 
+			set { 
+				ManagementObject["TIME_CREATED"]=value;
+			}
+		}
+
+		public string TransactionIdentifer
+		{ 
+			get {
+				return ManagementObject["TransactionIdentifer"] as string;
+			} 
+			set { 
+				ManagementObject["TransactionIdentifer"]=value;
+			}
+		}
+
+		public string User
+		{ 
+			get {
+				return ManagementObject["User"] as string;
+			} 
+			set { 
+				ManagementObject["User"]=value;
+			}
+		}
+
+
+		// ManagementObject Constructor
+        public Msft_WmiProvider_ComServerLoadOperationFailureEvent(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // Get Instances
+        public static IList<Msft_WmiProvider_ComServerLoadOperationFailureEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+	        IList<Msft_WmiProvider_ComServerLoadOperationFailureEvent> objs = new List<Msft_WmiProvider_ComServerLoadOperationFailureEvent>();
+	        ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+		    scope.Connect();
+
+		    string wql = @"select * from Msft_WmiProvider_ComServerLoadOperationFailureEvent";
+
+		    if (!string.IsNullOrEmpty(filter))
+		    {
+		        wql += @" where " + filter;
+		    }
+
+		    ObjectQuery query = new ObjectQuery(wql);
+
+		    ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+		    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+		    foreach(ManagementObject obj in searcher.Get())
+		    {
+		        objs.Add(new Msft_WmiProvider_ComServerLoadOperationFailureEvent(obj));
+		    }
+
+		    return objs;
+        }
+	}
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
+{
+	public class CIM_InstModification
+	{
+		public ManagementObject ManagementObject { get; set; }
+		
+		public String[] CorrelatedIndications
+		{
+			get
+			{
+				return ManagementObject["CorrelatedIndications"] as String[];
+			}
+			set
+			{
+				ManagementObject["CorrelatedIndications"] = value; 
+			}
+		}
+		
+		public String IndicationFilterName
+		{
+			get
+			{
+				return ManagementObject["IndicationFilterName"] as String;
+			}
+			set
+			{
+				ManagementObject["IndicationFilterName"] = value; 
+			}
+		}
+		
+		public String IndicationIdentifier
+		{
+			get
+			{
+				return ManagementObject["IndicationIdentifier"] as String;
+			}
+			set
+			{
+				ManagementObject["IndicationIdentifier"] = value; 
+			}
+		}
+		
+		public DateTime? IndicationTime
+		{
+			get
+			{
+				if (ManagementObject["IndicationTime"] != null)
+				{
+					return(ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as String));
+				}
+				return null;
+			}
+			set
+			{
+				ManagementObject["IndicationTime"] = value; 
+			}
+		}
+		
+		public String OtherSeverity
+		{
+			get
+			{
+				return ManagementObject["OtherSeverity"] as String;
+			}
+			set
+			{
+				ManagementObject["OtherSeverity"] = value; 
+			}
+		}
+		
+		public UInt16? PerceivedSeverity
+		{
+			get
+			{
+				return ManagementObject["PerceivedSeverity"] as UInt16?;
+			}
+			set
+			{
+				ManagementObject["PerceivedSeverity"] = value; 
+			}
+		}
+		
+		public Object PreviousInstance
+		{
+			get
+			{
+				return ManagementObject["PreviousInstance"];
+			}
+			set
+			{
+				ManagementObject["PreviousInstance"] = value; 
+			}
+		}
+		
+		public String SequenceContext
+		{
+			get
+			{
+				return ManagementObject["SequenceContext"] as String;
+			}
+			set
+			{
+				ManagementObject["SequenceContext"] = value; 
+			}
+		}
+		
+		public Int64? SequenceNumber
+		{
+			get
+			{
+				return ManagementObject["SequenceNumber"] as Int64?;
+			}
+			set
+			{
+				ManagementObject["SequenceNumber"] = value; 
+			}
+		}
+		
+		public Object SourceInstance
+		{
+			get
+			{
+				return ManagementObject["SourceInstance"];
+			}
+			set
+			{
+				ManagementObject["SourceInstance"] = value; 
+			}
+		}
+		
+		public String SourceInstanceHost
+		{
+			get
+			{
+				return ManagementObject["SourceInstanceHost"] as String;
+			}
+			set
+			{
+				ManagementObject["SourceInstanceHost"] = value; 
+			}
+		}
+		
+		public String SourceInstanceModelPath
+		{
+			get
+			{
+				return ManagementObject["SourceInstanceModelPath"] as String;
+			}
+			set
+			{
+				ManagementObject["SourceInstanceModelPath"] = value; 
+			}
+		}
+		
+		public CIM_InstModification(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+
+		public static IList<CIM_InstModification> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var classesList = new List<CIM_InstModification>();
+
+			ManagementScope scope = new ManagementScope(string.Format("\\\\{0}\\Root\\cimv2\\Security\\MicrosoftVolumeEncryption", computerName));
+			scope.Connect();
+
+			//Select Query
+			string selectQuery = "select * from CIM_InstModification";
+			if (!string.IsNullOrEmpty(filter))
+			{
+				selectQuery += string.Format(" where {0}", filter);
+			}
+
+			ObjectQuery query = new ObjectQuery(selectQuery);
+
+			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+			foreach (ManagementObject wmiObj in searcher.Get())
+			{
+				classesList.Add(new CIM_InstModification(wmiObj));
+			}
+
+			return classesList;
+		}
+		
+
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
+{
+    public class __Provider
+    {
+        public ManagementObject ManagementObject { get; set; }
+        
+        public string Name
+        {
+            get { return this.ManagementObject["Name"] as string; }
+            set { this.ManagementObject["Name"] = value; }
+        }
+        
+        public __Provider(System.Management.ManagementObject obj) : base()
+        {
+            ManagementObject = obj;
+        }
+
+        /// <summary>
+        /// Return a collection of instances of the underlying ManagementObject using the given filter.
+        /// </summary>
+        /// <param name="filter">
+        /// WMI filter criteria for the instances, for example: "Name='Notepad.exe'".
+        /// Leave null or empty to return all instances.
+        /// </param>
+        /// <returns>
+        /// Collection of __Provider instances
+        /// </returns>
+        public static IList<__Provider> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<__Provider> collection = new System.Collections.Generic.List<__Provider>();
+            
+            ManagementScope managementScope = new ManagementScope(string.Concat("\\\\", computerName, "\\Root\\cimv2\\Security\\MicrosoftVolumeEncryption"));
+            managementScope.Connect();
+            string queryServices = "select * from __Provider";
+            
+            // Add filter conditions if specified
+            if(!string.IsNullOrEmpty(filter))
+                queryServices += " where " + filter;
+            
+            ObjectQuery query = new ObjectQuery(queryServices);
+            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, query);
+            
+            objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject managementObject in objectSearcher.Get())
+            {
+                collection.Add(new __Provider(managementObject));
+            }
+            return collection;
+        }
+    }
+}

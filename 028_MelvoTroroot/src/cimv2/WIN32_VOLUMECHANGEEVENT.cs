@@ -1,0 +1,41 @@
+namespace MelvoTro.root.cimv2 {
+    public class Win32_VolumeChangeEvent {
+
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public System.String DriveName {
+            get { return ManagementObject["DriveName"] as System.String; }
+            set { ManagementObject["DriveName"] = value; }
+        }
+        public System.Nullable<System.UInt32>EventType{
+            get{return ManagementObject[ "EventType"] as System.Nullable<System.UInt32>;}
+            set { ManagementObject["EventType"] = value; }
+        }
+        public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
+            get{return ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
+        }
+        public System.Nullable<System.UInt64>TIME_CREATED{
+            get{return ManagementObject[ "TIME_CREATED"] as System.Nullable<System.UInt64>;}
+            set { ManagementObject["TIME_CREATED"] = value; }
+        }
+
+        public Win32_VolumeChangeEvent(System.Management.ManagementObject obj) {
+            this.ManagementObject = obj;
+        }
+        
+        public static System.Collections.Generic.IList<Win32_VolumeChangeEvent> GetInstances(System.String computerName = ".", System.String filter = "", int connectTimeout = 20) {
+            System.Collections.Generic.List<Win32_VolumeChangeEvent> retVal = new System.Collections.Generic.List<Win32_VolumeChangeEvent>(); 
+            System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+            System.String query = @"select * from Win32_VolumeChangeEvent";
+            if (!System.String.IsNullOrEmpty(filter)) query += @" where " + filter;
+            System.Management.ObjectQuery q = new System.Management.ObjectQuery( query );
+            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (System.Management.ManagementObject m in searcher.Get()) {
+                retVal.Add(new Win32_VolumeChangeEvent(m));
+            }
+            return retVal;
+        }	
+    }
+}

@@ -1,0 +1,370 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.cimv2
+{
+    public class Win32_BaseBoard
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public string Caption
+        {
+            get
+            {
+                return ManagementObject["Caption"] as string;
+            }
+            set
+            {
+                ManagementObject["Caption"] = value;
+            }
+        }
+        public string[] ConfigOptions
+        {
+            get
+            {
+                return ManagementObject["ConfigOptions"] as string[];
+            }
+            set
+            {
+                ManagementObject["ConfigOptions"] = value;
+            }
+        }
+        public string CreationClassName
+        {
+            get
+            {
+                return ManagementObject["CreationClassName"] as string;
+            }
+            set
+            {
+                ManagementObject["CreationClassName"] = value;
+            }
+        }
+        public float? Depth
+        {
+            get
+            {
+                return ManagementObject["Depth"] as float?;
+            }
+            set
+            {
+                ManagementObject["Depth"] = value;
+            }
+        }
+        public string Description
+        {
+            get
+            {
+                return ManagementObject["Description"] as string;
+            }
+            set
+            {
+                ManagementObject["Description"] = value;
+            }
+        }
+        public float? Height
+        {
+            get
+            {
+                return ManagementObject["Height"] as float?;
+            }
+            set
+            {
+                ManagementObject["Height"] = value;
+            }
+        }
+        public bool? HostingBoard
+        {
+            get
+            {
+                return ManagementObject["HostingBoard"] as bool?;
+            }
+            set
+            {
+                ManagementObject["HostingBoard"] = value;
+            }
+        }
+        public bool? HotSwappable
+        {
+            get
+            {
+                return ManagementObject["HotSwappable"] as bool?;
+            }
+            set
+            {
+                ManagementObject["HotSwappable"] = value;
+            }
+        }
+        public DateTime? InstallDate
+        {
+            get
+            {
+                if (ManagementObject["InstallDate"] != null)
+                {
+                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
+                }
+                else
+                {
+                   return null;
+                }
+            }
+            set
+            {
+                ManagementObject["InstallDate"] = value;
+            }
+        }
+        public string Manufacturer
+        {
+            get
+            {
+                return ManagementObject["Manufacturer"] as string;
+            }
+            set
+            {
+                ManagementObject["Manufacturer"] = value;
+            }
+        }
+        public string Model
+        {
+            get
+            {
+                return ManagementObject["Model"] as string;
+            }
+            set
+            {
+                ManagementObject["Model"] = value;
+            }
+        }
+        public string Name
+        {
+            get
+            {
+                return ManagementObject["Name"] as string;
+            }
+            set
+            {
+                ManagementObject["Name"] = value;
+            }
+        }
+        public string OtherIdentifyingInfo
+        {
+            get
+            {
+                return ManagementObject["OtherIdentifyingInfo"] as string;
+            }
+            set
+            {
+                ManagementObject["OtherIdentifyingInfo"] = value;
+            }
+        }
+        public string PartNumber
+        {
+            get
+            {
+                return ManagementObject["PartNumber"] as string;
+            }
+            set
+            {
+                ManagementObject["PartNumber"] = value;
+            }
+        }
+        public bool? PoweredOn
+        {
+            get
+            {
+                return ManagementObject["PoweredOn"] as bool?;
+            }
+            set
+            {
+                ManagementObject["PoweredOn"] = value;
+            }
+        }
+        public string Product
+        {
+            get
+            {
+                return ManagementObject["Product"] as string;
+            }
+            set
+            {
+                ManagementObject["Product"] = value;
+            }
+        }
+        public bool? Removable
+        {
+            get
+            {
+                return ManagementObject["Removable"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Removable"] = value;
+            }
+        }
+        public bool? Replaceable
+        {
+            get
+            {
+                return ManagementObject["Replaceable"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Replaceable"] = value;
+            }
+        }
+        public string RequirementsDescription
+        {
+            get
+            {
+                return ManagementObject["RequirementsDescription"] as string;
+            }
+            set
+            {
+                ManagementObject["RequirementsDescription"] = value;
+            }
+        }
+        public bool? RequiresDaughterBoard
+        {
+            get
+            {
+                return ManagementObject["RequiresDaughterBoard"] as bool?;
+            }
+            set
+            {
+                ManagementObject["RequiresDaughterBoard"] = value;
+            }
+        }
+        public string SerialNumber
+        {
+            get
+            {
+                return ManagementObject["SerialNumber"] as string;
+            }
+            set
+            {
+                ManagementObject["SerialNumber"] = value;
+            }
+        }
+        public string SKU
+        {
+            get
+            {
+                return ManagementObject["SKU"] as string;
+            }
+            set
+            {
+                ManagementObject["SKU"] = value;
+            }
+        }
+        public string SlotLayout
+        {
+            get
+            {
+                return ManagementObject["SlotLayout"] as string;
+            }
+            set
+            {
+                ManagementObject["SlotLayout"] = value;
+            }
+        }
+        public bool? SpecialRequirements
+        {
+            get
+            {
+                return ManagementObject["SpecialRequirements"] as bool?;
+            }
+            set
+            {
+                ManagementObject["SpecialRequirements"] = value;
+            }
+        }
+        public string Status
+        {
+            get
+            {
+                return ManagementObject["Status"] as string;
+            }
+            set
+            {
+                ManagementObject["Status"] = value;
+            }
+        }
+        public string Tag
+        {
+            get
+            {
+                return ManagementObject["Tag"] as string;
+            }
+            set
+            {
+                ManagementObject["Tag"] = value;
+            }
+        }
+        public string Version
+        {
+            get
+            {
+                return ManagementObject["Version"] as string;
+            }
+            set
+            {
+                ManagementObject["Version"] = value;
+            }
+        }
+        public float? Weight
+        {
+            get
+            {
+                return ManagementObject["Weight"] as float?;
+            }
+            set
+            {
+                ManagementObject["Weight"] = value;
+            }
+        }
+        public float? Width
+        {
+            get
+            {
+                return ManagementObject["Width"] as float?;
+            }
+            set
+            {
+                ManagementObject["Width"] = value;
+            }
+        }
+
+        public Win32_BaseBoard(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<Win32_BaseBoard> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<Win32_BaseBoard>();
+            var scope = new ManagementScope($@"\\{computerName}\root\cimv2");
+            scope.Connect();
+            var queryString = @"select * from Win32_BaseBoard";
+            if(!string.IsNullOrEmpty(filter))
+            {
+                queryString += $" where {filter}";
+            }
+            var query = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var objectEnumerator = searcher.Get();
+            foreach(ManagementObject obj in objectEnumerator)
+            {
+                result.Add(new Win32_BaseBoard(obj));
+            }
+            return result;
+        }
+        public uint? IsCompatible(string ElementToCheck)
+        {
+            ManagementBaseObject inParams = ManagementObject.GetMethodParameters("IsCompatible");
+            inParams["ElementToCheck"] = ElementToCheck;
+            ManagementBaseObject outParams = ManagementObject.InvokeMethod("IsCompatible", inParams, null);
+            return outParams["ReturnValue"] as uint?;
+        }
+    }
+}

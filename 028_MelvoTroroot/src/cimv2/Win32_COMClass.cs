@@ -1,0 +1,72 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class Win32_COMClass
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public string Caption
+        {
+            get { return ManagementObject["Caption"] as string; }
+            set { ManagementObject["Caption"] = value; }
+        }
+
+        public string Description
+        {
+            get { return ManagementObject["Description"] as string; }
+            set { ManagementObject["Description"] = value; }
+        }
+
+        public DateTime? InstallDate
+        {
+            get
+            {
+                if (ManagementObject["InstallDate"] == null)
+                    return null;
+                return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
+            }
+            set { ManagementObject["InstallDate"] = value; }
+        }
+
+        public string Name
+        {
+            get { return ManagementObject["Name"] as string; }
+            set { ManagementObject["Name"] = value; }
+        }
+
+        public string Status
+        {
+            get { return ManagementObject["Status"] as string; }
+            set { ManagementObject["Status"] = value; }
+        }
+
+        public Win32_COMClass(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<Win32_COMClass> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var results = new List<Win32_COMClass>();
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+
+            var queryStr = @"select * from Win32_COMClass";
+            if (!String.IsNullOrEmpty(filter))
+                queryStr = queryStr + " where " + filter;
+            var queryObj = new ObjectQuery(queryStr);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, queryObj);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject result in searcher.Get())
+            {
+                results.Add(new Win32_COMClass(result));
+            }
+
+            return results;
+        }
+    }
+}

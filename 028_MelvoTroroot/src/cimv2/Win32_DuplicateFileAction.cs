@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    public class Win32_DuplicateFileAction
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public string ActionID
+        {
+            get { return ManagementObject["ActionID"] as string; }
+            set { ManagementObject["ActionID"] = value; }
+        }
+                
+        public string Caption
+        {
+            get { return ManagementObject["Caption"] as string; }
+            set { ManagementObject["Caption"] = value; }
+        }
+                
+        public bool? DeleteAfterCopy
+        {
+            get { return ManagementObject["DeleteAfterCopy"] as bool?; }
+            set { ManagementObject["DeleteAfterCopy"] = value; }
+        }
+                
+        public string Description
+        {
+            get { return ManagementObject["Description"] as string; }
+            set { ManagementObject["Description"] = value; }
+        }
+                
+        public string Destination
+        {
+            get { return ManagementObject["Destination"] as string; }
+            set { ManagementObject["Destination"] = value; }
+        }
+                
+        public uint? Direction
+        {
+            get { return ManagementObject["Direction"] as uint?; }
+            set { ManagementObject["Direction"] = value; }
+        }
+                
+        public string FileKey
+        {
+            get { return ManagementObject["FileKey"] as string; }
+            set { ManagementObject["FileKey"] = value; }
+        }
+                
+        public string Name
+        {
+            get { return ManagementObject["Name"] as string; }
+            set { ManagementObject["Name"] = value; }
+        }
+                
+        public string SoftwareElementID
+        {
+            get { return ManagementObject["SoftwareElementID"] as string; }
+            set { ManagementObject["SoftwareElementID"] = value; }
+        }
+                
+        public uint? SoftwareElementState
+        {
+            get { return ManagementObject["SoftwareElementState"] as uint?; }
+            set { ManagementObject["SoftwareElementState"] = value; }
+        }
+                
+        public string Source
+        {
+            get { return ManagementObject["Source"] as string; }
+            set { ManagementObject["Source"] = value; }
+        }
+                
+        public uint? TargetOperatingSystem
+        {
+            get { return ManagementObject["TargetOperatingSystem"] as uint?; }
+            set { ManagementObject["TargetOperatingSystem"] = value; }
+        }
+                
+        public string Version
+        {
+            get { return ManagementObject["Version"] as string; }
+            set { ManagementObject["Version"] = value; }
+        }
+        
+        public Win32_DuplicateFileAction(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        
+        public static IList<Win32_DuplicateFileAction> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var col = new List<Win32_DuplicateFileAction>();
+            var scope = new ManagementScope(String.Format("\\\\{0}\\root\\cimv2", computerName));
+            scope.Connect();
+            string query = "select * from Win32_DuplicateFileAction";
+            if (!string.IsNullOrEmpty(filter))
+                query += " where " + filter;
+            var objectQuery = new ObjectQuery(query);
+            var searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject item in searcher.Get())
+                col.Add(new Win32_DuplicateFileAction(item));
+            return col;
+        }
+
+        public uint? Invoke()
+        {
+            var inParams = ManagementObject.GetMethodParameters("Invoke");
+            
+            var outParams = ManagementObject.InvokeMethod("Invoke", inParams, null);
+            return outParams["ReturnValue"] as uint?;
+        }
+
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+using System.Linq;
+namespace MelvoTro.root.cimv2
+{    public class Win32_LogicalProgramGroupItemDataFile
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public IntPtr? Antecedent { get { return ManagementObject["Antecedent"] as IntPtr?; } set { ManagementObject["Antecedent"] = value; } }
+        public IntPtr? Dependent { get { return ManagementObject["Dependent"] as IntPtr?; } set { ManagementObject["Dependent"] = value; } }
+        public Win32_LogicalProgramGroupItemDataFile(System.Management.ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        /// <summary>
+        /// Gets the instances.
+        /// </summary>
+        /// <param name="computerName">Name of the computer.</param>
+        /// <param name="filter">The filter.</param>
+        /// <param name="connectTimeout">The connect timeout.</param>
+         public static IList<Win32_LogicalProgramGroupItemDataFile> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<Win32_LogicalProgramGroupItemDataFile> Collection = new List<Win32_LogicalProgramGroupItemDataFile>();
+
+            ManagementScope WmiScope = new System.Management.ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            WmiScope.Connect();
+
+            string query = "select * from Win32_LogicalProgramGroupItemDataFile";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            ObjectQuery oQuery = new ObjectQuery(query);
+
+            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery);
+            oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+           foreach (ManagementObject item in oSearcher.Get())
+            {
+                Collection.Add(new Win32_LogicalProgramGroupItemDataFile(item));
+            }
+
+            return Collection;
+        }
+    }}

@@ -1,0 +1,77 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+    using System.ComponentModel.Design.Serialization;
+    using System.Linq;
+
+    // Summary:
+    //     An association between the NTEventLog class and the Win32_Computer class. The NTEventLog class represents the event log file of a Win32 operating system running the Windows NT event logging interface. The Win32_Computer class represents a computer in a Win32 environment.
+    public class Win32_NTLogEventComputer
+    {
+        // property.declaration from property.generic
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Computer
+        {
+            get
+            {
+                return ManagementObject["Computer"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Computer"] = value;
+            }
+        }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Record
+        {
+            get
+            {
+                return ManagementObject["Record"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Record"] = value;
+            }
+        }
+
+        // Constructor.declaration
+        public Win32_NTLogEventComputer(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // Enumerates all the instances of the WMI class.declaration
+        public static IList<Win32_NTLogEventComputer> GetInstances( string computerName  = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<Win32_NTLogEventComputer>();
+
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+
+            var queryString = @"select * from Win32_NTLogEventComputer";
+            if (!String.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var queryObject = new ObjectQuery(queryString);
+
+            var searcher = new ManagementObjectSearcher(managementScope, queryObject);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (System.Management.ManagementObject obj in searcher.Get())
+            {
+                instances.Add(new Win32_NTLogEventComputer(obj));
+            }
+
+            return instances;
+        }
+    }
+}

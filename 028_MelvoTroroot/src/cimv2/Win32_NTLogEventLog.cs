@@ -1,0 +1,45 @@
+using System;
+using System.Management;
+
+// ReSharper disable once CheckNamespace
+namespace MelvoTro.root.cimv2 {
+	public class Win32_NTLogEventLog {
+		public ManagementObject ManagementObject { get; set; }
+
+		public IntPtr? Log {
+			get => ManagementObject["Log"] as IntPtr?;
+			set => ManagementObject["Log"] = value;
+		}
+
+		public IntPtr? Record {
+			get => ManagementObject["Record"] as IntPtr?;
+			set => ManagementObject["Record"] = value;
+		}
+
+		public Win32_NTLogEventLog(ManagementObject obj) {
+			ManagementObject = obj;
+		}
+
+		public static System.Collections.Generic.IList<Win32_NTLogEventLog> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			var result = new System.Collections.Generic.List<Win32_NTLogEventLog>();
+
+			var scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+			scope.Connect();
+
+			var qryString = "select * from Win32_NTLogEventLog";
+			if (!string.IsNullOrEmpty(filter)) {
+				qryString += " where " + filter;
+			}
+
+			var qry = new ObjectQuery(qryString);
+			var searcher = new ManagementObjectSearcher(scope, qry);
+			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+			foreach (ManagementObject queryObj in searcher.Get()) {
+				result.Add(new Win32_NTLogEventLog(queryObj));
+			}
+
+			return result;
+		}
+	}
+}

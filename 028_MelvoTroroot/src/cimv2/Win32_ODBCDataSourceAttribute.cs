@@ -1,0 +1,64 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+
+    public class Win32_ODBCDataSourceAttribute
+    {
+        
+        public ManagementObject ManagementObject { get; set; }
+        
+        public nint? Check
+        {
+            get
+            {
+                return (this.ManagementObject["Check"] as nint?);
+            }
+            set
+            {
+                ManagementObject["Check"] = value;
+            }
+        }
+        
+        public nint? Setting
+        {
+            get
+            {
+                return (this.ManagementObject["Setting"] as nint?);
+            }
+            set
+            {
+                ManagementObject["Setting"] = value;
+            }
+        }
+
+        public Win32_ODBCDataSourceAttribute(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<Win32_ODBCDataSourceAttribute> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<Win32_ODBCDataSourceAttribute> list = new List<Win32_ODBCDataSourceAttribute>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+
+            string queryString = "select * from Win32_ODBCDataSourceAttribute";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString = queryString + " where " + filter;
+            }
+
+            ObjectQuery objQuery = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(scope, objQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (var baseObj in searcher.Get())
+            {
+                list.Add(new Win32_ODBCDataSourceAttribute((ManagementObject)baseObj));
+            }
+            return list;
+        }
+    }
+}

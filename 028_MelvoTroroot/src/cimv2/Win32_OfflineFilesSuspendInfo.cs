@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    public class Win32_OfflineFilesSuspendInfo
+    {
+        public ManagementObject ManagementObject { get; set; }
+		public bool? Suspended
+		{
+			get
+			{
+				return ManagementObject["Suspended"] as bool?;
+			}
+			set
+			{
+				ManagementObject["Suspended"] = value;
+			}
+		}
+		public bool? SuspendedRoot
+		{
+			get
+			{
+				return ManagementObject["SuspendedRoot"] as bool?;
+			}
+			set
+			{
+				ManagementObject["SuspendedRoot"] = value;
+			}
+		}
+		public Win32_OfflineFilesSuspendInfo(ManagementObject obj) => ManagementObject = obj;
+        public static IList<Win32_OfflineFilesSuspendInfo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var Instances = new List<Win32_OfflineFilesSuspendInfo>();
+  
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+            
+            string wmiQuery = "select * from Win32_OfflineFilesSuspendInfo";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wmiQuery += " where " + filter;
+            }
+  
+            var query = new ObjectQuery(wmiQuery);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var objectCollection = searcher.Get();
+
+            foreach (ManagementObject obj in objectCollection)
+            {
+                Instances.Add(new Win32_OfflineFilesSuspendInfo(obj));
+            }
+            
+            return Instances;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+/*
+ * Fetches Win32_OperatingSystemQFE association instances from a computer as typed wrappers.
+ * GetInstances connects to root\cimv2, runs the select with an optional where clause and wraps
+ * each result. The wrapper's Antecedent and Dependent properties read and write that object by
+ * name.
+ */
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+
+public class Win32_OperatingSystemQFE
+{
+    public ManagementObject ManagementObject { get; set; }
+    public IntPtr? Antecedent
+    {
+        // The as cast yields null when the value is missing or not a boxed IntPtr.
+        get { return ManagementObject["Antecedent"] as IntPtr?; }
+        set { ManagementObject["Antecedent"] = value; }
+    }
+    public IntPtr? Dependent
+    {
+        get { return ManagementObject["Dependent"] as IntPtr?; }
+        set { ManagementObject["Dependent"] = value; }
+    }
+    public Win32_OperatingSystemQFE(ManagementObject obj)
+    {
+        ManagementObject = obj;
+    }
+    public static IList<Win32_OperatingSystemQFE> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+    {
+        var result = new List<Win32_OperatingSystemQFE>();
+        var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+        scope.Connect();
+        var query = "select * from Win32_OperatingSystemQFE";
+        if (!string.IsNullOrEmpty(filter))
+        {
+            query += " where " + filter;
+        }
+        var objectQuery = new ObjectQuery(query);
+        var searcher = new ManagementObjectSearcher(scope, objectQuery);
+        // Read as minutes, so the default 20 allows the query twenty minutes.
+        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+        foreach (ManagementObject wmi in searcher.Get())
+        {
+            result.Add(new Win32_OperatingSystemQFE(wmi));
+        }
+        return result;
+    }
+}
+
+}

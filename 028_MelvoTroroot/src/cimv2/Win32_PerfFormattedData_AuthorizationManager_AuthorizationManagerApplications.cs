@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+namespace MelvoTro.root.cimv2
+{
+    public class Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public string Caption
+        {
+            get { return ManagementObject["Caption"] as string; }
+            set { ManagementObject["Caption"] = value; }
+        }
+        public string Description
+        {
+            get { return ManagementObject["Description"] as string; }
+            set { ManagementObject["Description"] = value; }
+        }
+        public ulong? Frequency_Object
+        {
+            get { return ManagementObject["Frequency_Object"] as ulong?; }
+            set { ManagementObject["Frequency_Object"] = value; }
+        }
+        public ulong? Frequency_PerfTime
+        {
+            get { return ManagementObject["Frequency_PerfTime"] as ulong?; }
+            set { ManagementObject["Frequency_PerfTime"] = value; }
+        }
+        public ulong? Frequency_Sys100NS
+        {
+            get { return ManagementObject["Frequency_Sys100NS"] as ulong?; }
+            set { ManagementObject["Frequency_Sys100NS"] = value; }
+        }
+        public string Name
+        {
+            get { return ManagementObject["Name"] as string; }
+            set { ManagementObject["Name"] = value; }
+        }
+        public uint? NumberofScopesloadedinmemory
+        {
+            get { return ManagementObject["NumberofScopesloadedinmemory"] as uint?; }
+            set { ManagementObject["NumberofScopesloadedinmemory"] = value; }
+        }
+        public ulong? Timestamp_Object
+        {
+            get { return ManagementObject["Timestamp_Object"] as ulong?; }
+            set { ManagementObject["Timestamp_Object"] = value; }
+        }
+        public ulong? Timestamp_PerfTime
+        {
+            get { return ManagementObject["Timestamp_PerfTime"] as ulong?; }
+            set { ManagementObject["Timestamp_PerfTime"] = value; }
+        }
+        public ulong? Timestamp_Sys100NS
+        {
+            get { return ManagementObject["Timestamp_Sys100NS"] as ulong?; }
+            set { ManagementObject["Timestamp_Sys100NS"] = value; }
+        }
+        public uint? Totalnumberofscopes
+        {
+            get { return ManagementObject["Totalnumberofscopes"] as uint?; }
+            set { ManagementObject["Totalnumberofscopes"] = value; }
+        }
+
+
+        public Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications(ManagementObject obj) { ManagementObject = obj; }
+
+        public static IList<Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications> results = new List<Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications>();
+            ManagementScope remoteManagementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            remoteManagementScope.Connect();
+            string queryString = "select * from Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications";
+            if (!string.IsNullOrEmpty(filter))
+                queryString += " where " + filter;
+
+            ObjectQuery objectQuery = new ObjectQuery(queryString);
+
+            ManagementObjectSearcher remoteManagementSearcher = new ManagementObjectSearcher(remoteManagementScope, objectQuery);
+            remoteManagementSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject remoteManagementObject in remoteManagementSearcher.Get())
+            {
+                results.Add(new Win32_PerfFormattedData_AuthorizationManager_AuthorizationManagerApplications(remoteManagementObject));
+            }
+            return results;
+        }
+
+    }
+}

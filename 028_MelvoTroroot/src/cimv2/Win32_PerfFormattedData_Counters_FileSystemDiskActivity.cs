@@ -1,0 +1,173 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.ComponentModel;
+    using System.Management;
+    using System.Collections.Generic;
+    using System.Security.Permissions;
+    
+    
+    public class Win32_PerfFormattedData_Counters_FileSystemDiskActivity
+    {
+        
+        public ManagementObject ManagementObject { get; set; }
+        
+        public Win32_PerfFormattedData_Counters_FileSystemDiskActivity(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public string Caption
+        {
+            get
+            {
+                return ManagementObject["Caption"] as string;
+            }
+            set
+            {
+                ManagementObject["Caption"] = value;
+            }
+        }
+
+
+        public string Description
+        {
+            get
+            {
+                return ManagementObject["Description"] as string;
+            }
+            set
+            {
+                ManagementObject["Description"] = value;
+            }
+        }
+
+        public ulong? FileSystemBytesRead
+        {
+            get
+            {
+                return ManagementObject["FileSystemBytesRead"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["FileSystemBytesRead"] = value;
+            }
+        }
+
+        public ulong? FileSystemBytesWritten
+        {
+            get
+            {
+                return ManagementObject["FileSystemBytesWritten"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["FileSystemBytesWritten"] = value;
+            }
+        }
+
+        public ulong? Frequency_Object
+        {
+            get
+            {
+                return ManagementObject["Frequency_Object"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["Frequency_Object"] = value;
+            }
+        }
+
+        public ulong? Frequency_PerfTime
+        {
+            get
+            {
+                return ManagementObject["Frequency_PerfTime"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["Frequency_PerfTime"] = value;
+            }
+        }
+
+        public ulong? Frequency_Sys100NS
+        {
+            get
+            {
+                return ManagementObject["Frequency_Sys100NS"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["Frequency_Sys100NS"] = value;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return ManagementObject["Name"] as string;
+            }
+            set
+            {
+                ManagementObject["Name"] = value;
+            }
+        }
+
+        public ulong? Timestamp_Object
+        {
+            get
+            {
+                return ManagementObject["Timestamp_Object"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["Timestamp_Object"] = value;
+            }
+        }
+
+        public ulong? Timestamp_PerfTime
+        {
+            get
+            {
+                return ManagementObject["Timestamp_PerfTime"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["Timestamp_PerfTime"] = value;
+            }
+        }
+
+        public ulong? Timestamp_Sys100NS
+        {
+            get
+            {
+                return ManagementObject["Timestamp_Sys100NS"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["Timestamp_Sys100NS"] = value;
+            }
+        }
+
+        public static System.Collections.Generic.IList<Win32_PerfFormattedData_Counters_FileSystemDiskActivity> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var collection = new System.Collections.Generic.List<Win32_PerfFormattedData_Counters_FileSystemDiskActivity>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+
+            var queryStr = $@"select * from Win32_PerfFormattedData_Counters_FileSystemDiskActivity";
+            if (!string.IsNullOrEmpty(filter))
+                queryStr += $@" where {filter}";
+            var query = new ObjectQuery(queryStr);
+
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject m in searcher.Get())
+                collection.Add(new Win32_PerfFormattedData_Counters_FileSystemDiskActivity(m));
+
+            return collection;
+        }
+    }
+}

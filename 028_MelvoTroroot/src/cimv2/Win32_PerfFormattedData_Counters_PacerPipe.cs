@@ -1,0 +1,187 @@
+namespace MelvoTro.root.cimv2
+{
+	using System;
+	using System.ComponentModel;
+	using System.Management;
+	using System.Collections.Generic;
+
+	public class Win32_PerfFormattedData_Counters_PacerPipe
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public UInt32? Averagepacketsinnetcard
+		{ 
+			get => ManagementObject["Averagepacketsinnetcard"] as UInt32? ;
+			set { ManagementObject["Averagepacketsinnetcard"] = value; }
+		}
+
+		public UInt32? Averagepacketsinsequencer
+		{ 
+			get => ManagementObject["Averagepacketsinsequencer"] as UInt32? ;
+			set { ManagementObject["Averagepacketsinsequencer"] = value; }
+		}
+
+		public UInt32? Averagepacketsinshaper
+		{ 
+			get => ManagementObject["Averagepacketsinshaper"] as UInt32? ;
+			set { ManagementObject["Averagepacketsinshaper"] = value; }
+		}
+
+		public String Caption
+		{ 
+			get => ManagementObject["Caption"] as String ;
+			set { ManagementObject["Caption"] = value; }
+		}
+
+		public String Description
+		{ 
+			get => ManagementObject["Description"] as String ;
+			set { ManagementObject["Description"] = value; }
+		}
+
+		public UInt32? Flowmodsrejected
+		{ 
+			get => ManagementObject["Flowmodsrejected"] as UInt32? ;
+			set { ManagementObject["Flowmodsrejected"] = value; }
+		}
+
+		public UInt32? Flowsclosed
+		{ 
+			get => ManagementObject["Flowsclosed"] as UInt32? ;
+			set { ManagementObject["Flowsclosed"] = value; }
+		}
+
+		public UInt32? Flowsmodified
+		{ 
+			get => ManagementObject["Flowsmodified"] as UInt32? ;
+			set { ManagementObject["Flowsmodified"] = value; }
+		}
+
+		public UInt32? Flowsopened
+		{ 
+			get => ManagementObject["Flowsopened"] as UInt32? ;
+			set { ManagementObject["Flowsopened"] = value; }
+		}
+
+		public UInt32? Flowsrejected
+		{ 
+			get => ManagementObject["Flowsrejected"] as UInt32? ;
+			set { ManagementObject["Flowsrejected"] = value; }
+		}
+
+		public UInt64? Frequency_Object
+		{ 
+			get => ManagementObject["Frequency_Object"] as UInt64? ;
+			set { ManagementObject["Frequency_Object"] = value; }
+		}
+
+		public UInt64? Frequency_PerfTime
+		{ 
+			get => ManagementObject["Frequency_PerfTime"] as UInt64? ;
+			set { ManagementObject["Frequency_PerfTime"] = value; }
+		}
+
+		public UInt64? Frequency_Sys100NS
+		{ 
+			get => ManagementObject["Frequency_Sys100NS"] as UInt64? ;
+			set { ManagementObject["Frequency_Sys100NS"] = value; }
+		}
+
+		public UInt32? Maxpacketsinnetcard
+		{ 
+			get => ManagementObject["Maxpacketsinnetcard"] as UInt32? ;
+			set { ManagementObject["Maxpacketsinnetcard"] = value; }
+		}
+
+		public UInt32? Maxpacketsinsequencer
+		{ 
+			get => ManagementObject["Maxpacketsinsequencer"] as UInt32? ;
+			set { ManagementObject["Maxpacketsinsequencer"] = value; }
+		}
+
+		public UInt32? Maxpacketsinshaper
+		{ 
+			get => ManagementObject["Maxpacketsinshaper"] as UInt32? ;
+			set { ManagementObject["Maxpacketsinshaper"] = value; }
+		}
+
+		public UInt32? Maxsimultaneousflows
+		{ 
+			get => ManagementObject["Maxsimultaneousflows"] as UInt32? ;
+			set { ManagementObject["Maxsimultaneousflows"] = value; }
+		}
+
+		public String Name
+		{ 
+			get => ManagementObject["Name"] as String ;
+			set { ManagementObject["Name"] = value; }
+		}
+
+		public UInt32? Nonconformingpacketsscheduled
+		{ 
+			get => ManagementObject["Nonconformingpacketsscheduled"] as UInt32? ;
+			set { ManagementObject["Nonconformingpacketsscheduled"] = value; }
+		}
+
+		public UInt32? NonconformingpacketsscheduledPersec
+		{ 
+			get => ManagementObject["NonconformingpacketsscheduledPersec"] as UInt32? ;
+			set { ManagementObject["NonconformingpacketsscheduledPersec"] = value; }
+		}
+
+		public UInt32? Nonconformingpacketstransmitted
+		{ 
+			get => ManagementObject["Nonconformingpacketstransmitted"] as UInt32? ;
+			set { ManagementObject["Nonconformingpacketstransmitted"] = value; }
+		}
+
+		public UInt32? NonconformingpacketstransmittedPersec
+		{ 
+			get => ManagementObject["NonconformingpacketstransmittedPersec"] as UInt32? ;
+			set { ManagementObject["NonconformingpacketstransmittedPersec"] = value; }
+		}
+
+		public UInt32? Outofpackets
+		{ 
+			get => ManagementObject["Outofpackets"] as UInt32? ;
+			set { ManagementObject["Outofpackets"] = value; }
+		}
+
+		public UInt64? Timestamp_Object
+		{ 
+			get => ManagementObject["Timestamp_Object"] as UInt64? ;
+			set { ManagementObject["Timestamp_Object"] = value; }
+		}
+
+		public UInt64? Timestamp_PerfTime
+		{ 
+			get => ManagementObject["Timestamp_PerfTime"] as UInt64? ;
+			set { ManagementObject["Timestamp_PerfTime"] = value; }
+		}
+
+		public UInt64? Timestamp_Sys100NS
+		{ 
+			get => ManagementObject["Timestamp_Sys100NS"] as UInt64? ;
+			set { ManagementObject["Timestamp_Sys100NS"] = value; }
+		}
+		
+		public Win32_PerfFormattedData_Counters_PacerPipe(ManagementObject obj) { ManagementObject = obj; }
+		
+		public static IList<Win32_PerfFormattedData_Counters_PacerPipe> GetInstances(string computerName = ".", string filter = "" , int connectTimeout = 20)
+		{
+			var moc = new List<Win32_PerfFormattedData_Counters_PacerPipe>();
+			var mscope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+			mscope.Connect(); 
+			var q = @"select * from Win32_PerfFormattedData_Counters_PacerPipe";
+			if(!string.IsNullOrEmpty(filter))
+				q += @" where " + filter;
+			var oq = new ObjectQuery(q);
+			var mos = new ManagementObjectSearcher(mscope, oq) ;
+			mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			var enu = mos.Get().GetEnumerator();
+			while (enu.MoveNext())
+				moc.Add(new Win32_PerfFormattedData_Counters_PacerPipe((ManagementObject)enu.Current));
+			return moc;
+		}
+	}
+}

@@ -1,0 +1,88 @@
+namespace MelvoTro.root.cimv2 {
+    public class Win32_PerfFormattedData_Counters_Synchronization {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
+        public string Description { get { return ManagementObject["Description"] as string; } set { ManagementObject["Description"] = value; } }
+        public uint? ExecResourceAcquiresAcqExclLitePersec { get { return ManagementObject["ExecResourceAcquiresAcqExclLitePersec"] as uint?; } set { ManagementObject["ExecResourceAcquiresAcqExclLitePersec"] = value; } }
+        public uint? ExecResourceAcquiresAcqShrdLitePersec { get { return ManagementObject["ExecResourceAcquiresAcqShrdLitePersec"] as uint?; } set { ManagementObject["ExecResourceAcquiresAcqShrdLitePersec"] = value; } }
+        public uint? ExecResourceAcquiresAcqShrdStarveExclPersec { get { return ManagementObject["ExecResourceAcquiresAcqShrdStarveExclPersec"] as uint?; } set { ManagementObject["ExecResourceAcquiresAcqShrdStarveExclPersec"] = value; } }
+        public uint? ExecResourceAcquiresAcqShrdWaitForExclPersec { get { return ManagementObject["ExecResourceAcquiresAcqShrdWaitForExclPersec"] as uint?; } set { ManagementObject["ExecResourceAcquiresAcqShrdWaitForExclPersec"] = value; } }
+        public uint? ExecResourceAttemptsAcqExclLitePersec { get { return ManagementObject["ExecResourceAttemptsAcqExclLitePersec"] as uint?; } set { ManagementObject["ExecResourceAttemptsAcqExclLitePersec"] = value; } }
+        public uint? ExecResourceAttemptsAcqShrdLitePersec { get { return ManagementObject["ExecResourceAttemptsAcqShrdLitePersec"] as uint?; } set { ManagementObject["ExecResourceAttemptsAcqShrdLitePersec"] = value; } }
+        public uint? ExecResourceAttemptsAcqShrdStarveExclPersec { get { return ManagementObject["ExecResourceAttemptsAcqShrdStarveExclPersec"] as uint?; } set { ManagementObject["ExecResourceAttemptsAcqShrdStarveExclPersec"] = value; } }
+        public uint? ExecResourceAttemptsAcqShrdWaitForExclPersec { get { return ManagementObject["ExecResourceAttemptsAcqShrdWaitForExclPersec"] as uint?; } set { ManagementObject["ExecResourceAttemptsAcqShrdWaitForExclPersec"] = value; } }
+        public uint? ExecResourceBoostExclOwnerPersec { get { return ManagementObject["ExecResourceBoostExclOwnerPersec"] as uint?; } set { ManagementObject["ExecResourceBoostExclOwnerPersec"] = value; } }
+        public uint? ExecResourceBoostSharedOwnersPersec { get { return ManagementObject["ExecResourceBoostSharedOwnersPersec"] as uint?; } set { ManagementObject["ExecResourceBoostSharedOwnersPersec"] = value; } }
+        public uint? ExecResourceContentionAcqExclLitePersec { get { return ManagementObject["ExecResourceContentionAcqExclLitePersec"] as uint?; } set { ManagementObject["ExecResourceContentionAcqExclLitePersec"] = value; } }
+        public uint? ExecResourceContentionAcqShrdLitePersec { get { return ManagementObject["ExecResourceContentionAcqShrdLitePersec"] as uint?; } set { ManagementObject["ExecResourceContentionAcqShrdLitePersec"] = value; } }
+        public uint? ExecResourceContentionAcqShrdStarveExclPersec { get { return ManagementObject["ExecResourceContentionAcqShrdStarveExclPersec"] as uint?; } set { ManagementObject["ExecResourceContentionAcqShrdStarveExclPersec"] = value; } }
+        public uint? ExecResourceContentionAcqShrdWaitForExclPersec { get { return ManagementObject["ExecResourceContentionAcqShrdWaitForExclPersec"] as uint?; } set { ManagementObject["ExecResourceContentionAcqShrdWaitForExclPersec"] = value; } }
+        public uint? ExecResourcenoWaitsAcqExclLitePersec { get { return ManagementObject["ExecResourcenoWaitsAcqExclLitePersec"] as uint?; } set { ManagementObject["ExecResourcenoWaitsAcqExclLitePersec"] = value; } }
+        public uint? ExecResourcenoWaitsAcqShrdLitePersec { get { return ManagementObject["ExecResourcenoWaitsAcqShrdLitePersec"] as uint?; } set { ManagementObject["ExecResourcenoWaitsAcqShrdLitePersec"] = value; } }
+        public uint? ExecResourcenoWaitsAcqShrdStarveExclPersec { get { return ManagementObject["ExecResourcenoWaitsAcqShrdStarveExclPersec"] as uint?; } set { ManagementObject["ExecResourcenoWaitsAcqShrdStarveExclPersec"] = value; } }
+        public uint? ExecResourcenoWaitsAcqShrdWaitForExclPersec { get { return ManagementObject["ExecResourcenoWaitsAcqShrdWaitForExclPersec"] as uint?; } set { ManagementObject["ExecResourcenoWaitsAcqShrdWaitForExclPersec"] = value; } }
+        public uint? ExecResourceRecursiveExclAcquiresAcqExclLitePersec { get { return ManagementObject["ExecResourceRecursiveExclAcquiresAcqExclLitePersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveExclAcquiresAcqExclLitePersec"] = value; } }
+        public uint? ExecResourceRecursiveExclAcquiresAcqShrdLitePersec { get { return ManagementObject["ExecResourceRecursiveExclAcquiresAcqShrdLitePersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveExclAcquiresAcqShrdLitePersec"] = value; } }
+        public uint? ExecResourceRecursiveExclAcquiresAcqShrdStarveExclPersec { get { return ManagementObject["ExecResourceRecursiveExclAcquiresAcqShrdStarveExclPersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveExclAcquiresAcqShrdStarveExclPersec"] = value; } }
+        public uint? ExecResourceRecursiveExclAcquiresAcqShrdWaitForExclPersec { get { return ManagementObject["ExecResourceRecursiveExclAcquiresAcqShrdWaitForExclPersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveExclAcquiresAcqShrdWaitForExclPersec"] = value; } }
+        public uint? ExecResourceRecursiveShAcquiresAcqShrdLitePersec { get { return ManagementObject["ExecResourceRecursiveShAcquiresAcqShrdLitePersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveShAcquiresAcqShrdLitePersec"] = value; } }
+        public uint? ExecResourceRecursiveShAcquiresAcqShrdStarveExclPersec { get { return ManagementObject["ExecResourceRecursiveShAcquiresAcqShrdStarveExclPersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveShAcquiresAcqShrdStarveExclPersec"] = value; } }
+        public uint? ExecResourceRecursiveShAcquiresAcqShrdWaitForExclPersec { get { return ManagementObject["ExecResourceRecursiveShAcquiresAcqShrdWaitForExclPersec"] as uint?; } set { ManagementObject["ExecResourceRecursiveShAcquiresAcqShrdWaitForExclPersec"] = value; } }
+        public uint? ExecResourceSetOwnerPointerExclusivePersec { get { return ManagementObject["ExecResourceSetOwnerPointerExclusivePersec"] as uint?; } set { ManagementObject["ExecResourceSetOwnerPointerExclusivePersec"] = value; } }
+        public uint? ExecResourceSetOwnerPointerSharedExistingOwnerPersec { get { return ManagementObject["ExecResourceSetOwnerPointerSharedExistingOwnerPersec"] as uint?; } set { ManagementObject["ExecResourceSetOwnerPointerSharedExistingOwnerPersec"] = value; } }
+        public uint? ExecResourceSetOwnerPointerSharedNewOwnerPersec { get { return ManagementObject["ExecResourceSetOwnerPointerSharedNewOwnerPersec"] as uint?; } set { ManagementObject["ExecResourceSetOwnerPointerSharedNewOwnerPersec"] = value; } }
+        public uint? ExecResourceTotalAcquiresPersec { get { return ManagementObject["ExecResourceTotalAcquiresPersec"] as uint?; } set { ManagementObject["ExecResourceTotalAcquiresPersec"] = value; } }
+        public uint? ExecResourceTotalContentionsPersec { get { return ManagementObject["ExecResourceTotalContentionsPersec"] as uint?; } set { ManagementObject["ExecResourceTotalContentionsPersec"] = value; } }
+        public uint? ExecResourceTotalConvExclusiveToSharedPersec { get { return ManagementObject["ExecResourceTotalConvExclusiveToSharedPersec"] as uint?; } set { ManagementObject["ExecResourceTotalConvExclusiveToSharedPersec"] = value; } }
+        public uint? ExecResourceTotalDeletePersec { get { return ManagementObject["ExecResourceTotalDeletePersec"] as uint?; } set { ManagementObject["ExecResourceTotalDeletePersec"] = value; } }
+        public uint? ExecResourceTotalExclusiveReleasesPersec { get { return ManagementObject["ExecResourceTotalExclusiveReleasesPersec"] as uint?; } set { ManagementObject["ExecResourceTotalExclusiveReleasesPersec"] = value; } }
+        public uint? ExecResourceTotalInitializePersec { get { return ManagementObject["ExecResourceTotalInitializePersec"] as uint?; } set { ManagementObject["ExecResourceTotalInitializePersec"] = value; } }
+        public uint? ExecResourceTotalReInitializePersec { get { return ManagementObject["ExecResourceTotalReInitializePersec"] as uint?; } set { ManagementObject["ExecResourceTotalReInitializePersec"] = value; } }
+        public uint? ExecResourceTotalSharedReleasesPersec { get { return ManagementObject["ExecResourceTotalSharedReleasesPersec"] as uint?; } set { ManagementObject["ExecResourceTotalSharedReleasesPersec"] = value; } }
+        public ulong? Frequency_Object { get { return ManagementObject["Frequency_Object"] as ulong?; } set { ManagementObject["Frequency_Object"] = value; } }
+        public ulong? Frequency_PerfTime { get { return ManagementObject["Frequency_PerfTime"] as ulong?; } set { ManagementObject["Frequency_PerfTime"] = value; } }
+        public ulong? Frequency_Sys100NS { get { return ManagementObject["Frequency_Sys100NS"] as ulong?; } set { ManagementObject["Frequency_Sys100NS"] = value; } }
+        public uint? IPISendBroadcastRequestsPersec { get { return ManagementObject["IPISendBroadcastRequestsPersec"] as uint?; } set { ManagementObject["IPISendBroadcastRequestsPersec"] = value; } }
+        public uint? IPISendRoutineRequestsPersec { get { return ManagementObject["IPISendRoutineRequestsPersec"] as uint?; } set { ManagementObject["IPISendRoutineRequestsPersec"] = value; } }
+        public uint? IPISendSoftwareInterruptsPersec { get { return ManagementObject["IPISendSoftwareInterruptsPersec"] as uint?; } set { ManagementObject["IPISendSoftwareInterruptsPersec"] = value; } }
+        public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
+        public uint? SpinlockAcquiresPersec { get { return ManagementObject["SpinlockAcquiresPersec"] as uint?; } set { ManagementObject["SpinlockAcquiresPersec"] = value; } }
+        public uint? SpinlockContentionsPersec { get { return ManagementObject["SpinlockContentionsPersec"] as uint?; } set { ManagementObject["SpinlockContentionsPersec"] = value; } }
+        public uint? SpinlockSpinsPersec { get { return ManagementObject["SpinlockSpinsPersec"] as uint?; } set { ManagementObject["SpinlockSpinsPersec"] = value; } }
+        public ulong? Timestamp_Object { get { return ManagementObject["Timestamp_Object"] as ulong?; } set { ManagementObject["Timestamp_Object"] = value; } }
+        public ulong? Timestamp_PerfTime { get { return ManagementObject["Timestamp_PerfTime"] as ulong?; } set { ManagementObject["Timestamp_PerfTime"] = value; } }
+        public ulong? Timestamp_Sys100NS { get { return ManagementObject["Timestamp_Sys100NS"] as ulong?; } set { ManagementObject["Timestamp_Sys100NS"] = value; } }
+        
+        public Win32_PerfFormattedData_Counters_Synchronization(System.Management.ManagementObject obj) {
+            ManagementObject = obj;
+        }
+        
+        /// <summary>
+        ///  'computerName' can be a hostname or an IP address, the default is localhost.
+        ///  'filter' is a WHERE-Clause of WQL used to filter the query (for example Name='MyObject'), see https://docs.microsoft.com/en-us/windows/win32/wmisdk/wql-sql-for-wmi
+        ///  'connectTimeout' is the timeout in minutes for the query, the default is 20 minutes.
+        /// </summary>
+        
+        public static System.Collections.Generic.IList<Win32_PerfFormattedData_Counters_Synchronization> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+            System.Collections.Generic.List<Win32_PerfFormattedData_Counters_Synchronization> result = new System.Collections.Generic.List<Win32_PerfFormattedData_Counters_Synchronization>();
+            System.Management.ManagementScope connectScope = new System.Management.ManagementScope();
+            connectScope.Path = new System.Management.ManagementPath(@"\\" + computerName + @"\root\cimv2");
+            connectScope.Connect();
+            string objectQueryString = "select * from Win32_PerfFormattedData_Counters_Synchronization";
+            if (!string.IsNullOrEmpty(filter)) {
+                objectQueryString += " where " + filter;
+            }
+            
+            System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(objectQueryString);
+            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(connectScope, objectQuery);
+            System.Management.EnumerationOptions enumerationOptions = new System.Management.EnumerationOptions();
+            enumerationOptions.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            searcher.Options = enumerationOptions;
+            foreach (System.Management.ManagementObject obj in searcher.Get()) {
+                result.Add(new Win32_PerfFormattedData_Counters_Synchronization(obj));
+            }
+            
+            return result;
+        }
+    }
+}

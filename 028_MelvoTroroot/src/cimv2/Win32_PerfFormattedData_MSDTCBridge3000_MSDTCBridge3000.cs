@@ -1,0 +1,340 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.cimv2
+{
+    /// <summary>
+    /// Location: ROOT\CIMV2 -> Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000
+    /// </summary>
+    public class Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000
+    {
+        #region Properties
+
+        /// <summary>
+        /// Underlying `ManagementObject` instance which is being wrapped.
+        /// </summary>
+        public ManagementObject ManagementObject { get; set; }
+
+        /// <summary>
+        /// Averageparticipantcommitresponsetime = Average time taken by process to commit a transaction.
+        /// </summary>
+        public UInt32? Averageparticipantcommitresponsetime
+        {
+            get
+            {
+                return ManagementObject["Averageparticipantcommitresponsetime"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["Averageparticipantcommitresponsetime"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Averageparticipantprepareresponsetime = Average time taken by process to prepare a transaction.
+        /// </summary>
+        public UInt32? Averageparticipantprepareresponsetime
+        {
+            get
+            {
+                return ManagementObject["Averageparticipantprepareresponsetime"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["Averageparticipantprepareresponsetime"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Caption = Short description of the object - a one-line string.
+        /// </summary>
+        public string Caption
+        {
+            get
+            {
+                return ManagementObject["Caption"] as string;
+            }
+
+            set
+            {
+                ManagementObject["Caption"] = value;
+            }
+        }
+
+        /// <summary>
+        /// CommitretrycountPersec = Number of commit retries per second
+        /// </summary>
+        public UInt32? CommitretrycountPersec
+        {
+            get
+            {
+                return ManagementObject["CommitretrycountPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["CommitretrycountPersec"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Description = Short textual description (one-line string) of the object.
+        /// </summary>
+        public string Description
+        {
+            get
+            {
+                return ManagementObject["Description"] as string;
+            }
+
+            set
+            {
+                ManagementObject["Description"] = value;
+            }
+        }
+
+        /// <summary>
+        /// FaultsreceivedcountPersec = Number of times faults received
+        /// </summary>
+        public UInt32? FaultsreceivedcountPersec
+        {
+            get
+            {
+                return ManagementObject["FaultsreceivedcountPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["FaultsreceivedcountPersec"] = value;
+            }
+        }
+
+        /// <summary>
+        /// FaultssentcountPersec = Number of times faults sent.
+        /// </summary>
+        public UInt32? FaultssentcountPersec
+        {
+            get
+            {
+                return ManagementObject["FaultssentcountPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["FaultssentcountPersec"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Frequency_Object = Frequency of the timer used for the 'Object' timestamps. This allows the actual calculation of meaningful performance data. For example if an 'Object' timestamp value and a second 'Object' timestamp value differ by 100 then: Object (second counter value) - Object (first counter value)/Object_Frequency = 100/Object_Frequency article that describes how to calculate meaningful performance data if only the counted ticks are available.
+        /// </summary>
+        public UInt64? Frequency_Object
+        {
+            get
+            {
+                return ManagementObject["Frequency_Object"] as UInt64?;
+            }
+
+            set
+            {
+                ManagementObject["Frequency_Object"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Frequency_PerfTime = Performance counter frequency, if one is used. If the "Object:PerfTime" does not equal 2 then this value is used by the calculation of most performance counters. With a "PerfTime" of 2 the "Object:Timestamp" value is expressed in 100 ns units. See the Frequency_Object property for an example of how to calculate meaningful performance data from the data in the performance counters.
+        /// </summary>
+        public UInt64? Frequency_PerfTime
+        {
+            get
+            {
+                return ManagementObject["Frequency_PerfTime"] as UInt64?;
+            }
+
+            set
+            {
+                ManagementObject["Frequency_PerfTime"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Frequency_Sys100NS = Frequency of the system timer, the number of 100-nanosecond intervals per second. This is the units that "PerfRawData" timestamps are generated in: "PerfTime100nS" counters, "ElapsedTime" counters, etc.
+        /// </summary>
+        public UInt64? Frequency_Sys100NS
+        {
+            get
+            {
+                return ManagementObject["Frequency_Sys100NS"] as UInt64?;
+            }
+
+            set
+            {
+                ManagementObject["Frequency_Sys100NS"] = value;
+            }
+        }
+
+        /// <summary>
+        /// MessagesendfailuresPersec = Number of message send failures per second.
+        /// </summary>
+        public UInt32? MessagesendfailuresPersec
+        {
+            get
+            {
+                return ManagementObject["MessagesendfailuresPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["MessagesendfailuresPersec"] = value;
+            }
+        }
+
+        public string Name
+        {
+            get
+            {
+                return ManagementObject["Name"] as string;
+            }
+
+            set
+            {
+                ManagementObject["Name"] = value;
+            }
+        }
+
+        /// <summary>
+        /// PreparedretrycountPersec = Number of prepared retries per second.
+        /// </summary>
+        public UInt32? PreparedretrycountPersec
+        {
+            get
+            {
+                return ManagementObject["PreparedretrycountPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["PreparedretrycountPersec"] = value;
+            }
+        }
+
+        /// <summary>
+        /// PrepareretrycountPersec = Number of prepare retries per second.
+        /// </summary>
+        public UInt32? PrepareretrycountPersec
+        {
+            get
+            {
+                return ManagementObject["PrepareretrycountPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["PrepareretrycountPersec"] = value;
+            }
+        }
+
+        /// <summary>
+        /// ReplayretrycountPersec = Number of replay retries per second
+        /// </summary>
+        public UInt32? ReplayretrycountPersec
+        {
+            get
+            {
+                return ManagementObject["ReplayretrycountPersec"] as UInt32?;
+            }
+
+            set
+            {
+                ManagementObject["ReplayretrycountPersec"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Timestamp_Object = Based on unspecified increments, this is a high-precision value that will increase incrementally and can be used to calculate performance between "Object" samples. With the exception of '64 bit timestamp objects', '100 ns timestamps' and '100 ns timestamps: Timer', this value cannot be used to calculate system uptime, etc.
+        /// </summary>
+        public UInt64? Timestamp_Object
+        {
+            get
+            {
+                return ManagementObject["Timestamp_Object"] as UInt64?;
+            }
+
+            set
+            {
+                ManagementObject["Timestamp_Object"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Timestamp_PerfTime = Timestamp of the performance data, in performance counter units. This can be converted to a meaningful time by dividing this value by the value of Frequency. For raw data types with a "Timestamp_PerfTime" of 2, this value is expressed in 100 ns units, and no conversion is needed. See the Frequency_Obj.
+        /// </summary>
+        public UInt64? Timestamp_PerfTime
+        {
+            get
+            {
+                return ManagementObject["Timestamp_PerfTime"] as UInt64?;
+            }
+
+            set
+            {
+                ManagementObject["Timestamp_PerfTime"] = value;
+            }
+        }
+
+        /// <summary>
+        /// Timestamp_Sys100NS = Data sampling timestamp in units of 100 nanoseconds, normalized to a time base of January 1, 1601. Counters of this type measure time in 100 nanosecond units, e.g. "ElapsedTime" and "PerfTime100nS".
+        /// </summary>
+        public UInt64? Timestamp_Sys100NS
+        {
+            get
+            {
+                return ManagementObject["Timestamp_Sys100NS"] as UInt64?;
+            }
+
+            set
+            {
+                ManagementObject["Timestamp_Sys100NS"] = value;
+            }
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Initializes a new instance of the Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000 class.
+        /// </summary>
+        /// <param name="obj">Existing System.Management.ManagementObject instance.</param>
+        public Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        /// <summary>
+        /// Retrieves a collection of Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000 instances from the Root\CimV2 namespace using the default connection options.
+        /// </summary>
+        /// <param name="computerName">Name of the computer to retrieve the object(s) from.</param>
+        /// <param name="filter">WQL filter clause to apply when querying WMI.</param>
+        /// <param name="connectTimeout">Connection timeout value in minutes.</param>
+        /// <returns>Returns a list of Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000 instances representing WMI objects.</returns>
+        public static IList<Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000> GetInstances(string computerName=".", string filter = "", int connectTimeout=20) 
+        {
+			List<Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000> objects = new List<Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000>();
+			ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+			scope.Connect();
+			string queryStr = "select * from Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000";
+			if (!String.IsNullOrEmpty(filter)) { queryStr = queryStr + " where " + filter; }
+			ObjectQuery query = new ObjectQuery(queryStr);
+			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			foreach (ManagementObject wmiObject in searcher.Get())
+			{
+				objects.Add(new Win32_PerfFormattedData_MSDTCBridge3000_MSDTCBridge3000(wmiObject));
+			}
+			return objects;
+		}
+
+    }
+}

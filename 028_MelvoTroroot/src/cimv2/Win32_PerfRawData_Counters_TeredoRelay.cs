@@ -1,0 +1,115 @@
+namespace MelvoTro.root.cimv2{using System;using System.ComponentModel;using System.Collections;using System.Management;using System.Collections.Generic; public class Win32_PerfRawData_Counters_TeredoRelay { public System.Management.ManagementObject ManagementObject { get; set; } 
+public string Caption {
+get{return ManagementObject["Caption"] as string ;}
+set{ManagementObject["Caption"] = (object)value;}}
+public string Description {
+get{return ManagementObject["Description"] as string ;}
+set{ManagementObject["Description"] = (object)value;}}
+public Nullable<UInt64> Frequency_Object {
+get{return ManagementObject["Frequency_Object"] as Nullable<UInt64>;}
+set{ManagementObject["Frequency_Object"] = (object)value;}}
+public Nullable<UInt64> Frequency_PerfTime {
+get{return ManagementObject["Frequency_PerfTime"] as Nullable<UInt64>;}
+set{ManagementObject["Frequency_PerfTime"] = (object)value;}}
+public Nullable<UInt64> Frequency_Sys100NS {
+get{return ManagementObject["Frequency_Sys100NS"] as Nullable<UInt64>;}
+set{ManagementObject["Frequency_Sys100NS"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelayErrorPacketsDestinationError {
+get{return ManagementObject["InTeredoRelayErrorPacketsDestinationError"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelayErrorPacketsDestinationError"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelayErrorPacketsHeaderError {
+get{return ManagementObject["InTeredoRelayErrorPacketsHeaderError"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelayErrorPacketsHeaderError"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelayErrorPacketsSourceError {
+get{return ManagementObject["InTeredoRelayErrorPacketsSourceError"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelayErrorPacketsSourceError"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelayErrorPacketsTotal {
+get{return ManagementObject["InTeredoRelayErrorPacketsTotal"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelayErrorPacketsTotal"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelaySuccessPacketsBubbles {
+get{return ManagementObject["InTeredoRelaySuccessPacketsBubbles"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelaySuccessPacketsBubbles"] = (object)value;}}
+public Nullable<UInt64> InTeredoRelaySuccessPacketsDataPackets {
+get{return ManagementObject["InTeredoRelaySuccessPacketsDataPackets"] as Nullable<UInt64>;}
+set{ManagementObject["InTeredoRelaySuccessPacketsDataPackets"] = (object)value;}}
+public Nullable<UInt64> InTeredoRelaySuccessPacketsDataPacketsKernelMode {
+get{return ManagementObject["InTeredoRelaySuccessPacketsDataPacketsKernelMode"] as Nullable<UInt64>;}
+set{ManagementObject["InTeredoRelaySuccessPacketsDataPacketsKernelMode"] = (object)value;}}
+public Nullable<UInt64> InTeredoRelaySuccessPacketsDataPacketsUserMode {
+get{return ManagementObject["InTeredoRelaySuccessPacketsDataPacketsUserMode"] as Nullable<UInt64>;}
+set{ManagementObject["InTeredoRelaySuccessPacketsDataPacketsUserMode"] = (object)value;}}
+public Nullable<UInt64> InTeredoRelaySuccessPacketsTotal {
+get{return ManagementObject["InTeredoRelaySuccessPacketsTotal"] as Nullable<UInt64>;}
+set{ManagementObject["InTeredoRelaySuccessPacketsTotal"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelayTotalPacketsSuccessError {
+get{return ManagementObject["InTeredoRelayTotalPacketsSuccessError"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelayTotalPacketsSuccessError"] = (object)value;}}
+public Nullable<UInt32> InTeredoRelayTotalPacketsSuccessErrorPersec {
+get{return ManagementObject["InTeredoRelayTotalPacketsSuccessErrorPersec"] as Nullable<UInt32>;}
+set{ManagementObject["InTeredoRelayTotalPacketsSuccessErrorPersec"] = (object)value;}}
+public string Name {
+get{return ManagementObject["Name"] as string ;}
+set{ManagementObject["Name"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelayErrorPackets {
+get{return ManagementObject["OutTeredoRelayErrorPackets"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelayErrorPackets"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelayErrorPacketsDestinationError {
+get{return ManagementObject["OutTeredoRelayErrorPacketsDestinationError"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelayErrorPacketsDestinationError"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelayErrorPacketsHeaderError {
+get{return ManagementObject["OutTeredoRelayErrorPacketsHeaderError"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelayErrorPacketsHeaderError"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelayErrorPacketsSourceError {
+get{return ManagementObject["OutTeredoRelayErrorPacketsSourceError"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelayErrorPacketsSourceError"] = (object)value;}}
+public Nullable<UInt64> OutTeredoRelaySuccessPackets {
+get{return ManagementObject["OutTeredoRelaySuccessPackets"] as Nullable<UInt64>;}
+set{ManagementObject["OutTeredoRelaySuccessPackets"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelaySuccessPacketsBubbles {
+get{return ManagementObject["OutTeredoRelaySuccessPacketsBubbles"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelaySuccessPacketsBubbles"] = (object)value;}}
+public Nullable<UInt64> OutTeredoRelaySuccessPacketsDataPackets {
+get{return ManagementObject["OutTeredoRelaySuccessPacketsDataPackets"] as Nullable<UInt64>;}
+set{ManagementObject["OutTeredoRelaySuccessPacketsDataPackets"] = (object)value;}}
+public Nullable<UInt64> OutTeredoRelaySuccessPacketsDataPacketsKernelMode {
+get{return ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsKernelMode"] as Nullable<UInt64>;}
+set{ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsKernelMode"] = (object)value;}}
+public Nullable<UInt64> OutTeredoRelaySuccessPacketsDataPacketsUserMode {
+get{return ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsUserMode"] as Nullable<UInt64>;}
+set{ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsUserMode"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelayTotalPacketsSuccessError {
+get{return ManagementObject["OutTeredoRelayTotalPacketsSuccessError"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelayTotalPacketsSuccessError"] = (object)value;}}
+public Nullable<UInt32> OutTeredoRelayTotalPacketsSuccessErrorPersec {
+get{return ManagementObject["OutTeredoRelayTotalPacketsSuccessErrorPersec"] as Nullable<UInt32>;}
+set{ManagementObject["OutTeredoRelayTotalPacketsSuccessErrorPersec"] = (object)value;}}
+public Nullable<UInt64> Timestamp_Object {
+get{return ManagementObject["Timestamp_Object"] as Nullable<UInt64>;}
+set{ManagementObject["Timestamp_Object"] = (object)value;}}
+public Nullable<UInt64> Timestamp_PerfTime {
+get{return ManagementObject["Timestamp_PerfTime"] as Nullable<UInt64>;}
+set{ManagementObject["Timestamp_PerfTime"] = (object)value;}}
+public Nullable<UInt64> Timestamp_Sys100NS {
+get{return ManagementObject["Timestamp_Sys100NS"] as Nullable<UInt64>;}
+set{ManagementObject["Timestamp_Sys100NS"] = (object)value;}}
+public Win32_PerfRawData_Counters_TeredoRelay (System.Management.ManagementObject obj) { ManagementObject = obj; }
+public static IList<Win32_PerfRawData_Counters_TeredoRelay> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+{
+List<Win32_PerfRawData_Counters_TeredoRelay> instances = new List<Win32_PerfRawData_Counters_TeredoRelay>();
+ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+scope.Connect();
+var statement = "select * from Win32_PerfRawData_Counters_TeredoRelay";
+if (!String.IsNullOrEmpty(filter))
+{
+statement += " where " + filter;
+}
+ObjectQuery query = new ObjectQuery(statement);
+ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+foreach (ManagementObject queryObj in searcher.Get())
+{
+instances.Add (new Win32_PerfRawData_Counters_TeredoRelay(queryObj));
+}
+return instances;
+}
+}}

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.Management;
+namespace MelvoTro.root.cimv2
+{
+	public class Win32_PerfRawData_LocalSessionManager_TerminalServices {
+		public ManagementObject ManagementObject { get; set; }
+		public uint? ActiveSessions {
+			get {
+				return ManagementObject["ActiveSessions"] as uint? ;
+			}
+			set {
+				ManagementObject["ActiveSessions"] = value;
+			}
+		}
+
+		public string Caption {
+			get {
+				return ManagementObject["Caption"] as string ;
+			}
+			set {
+				ManagementObject["Caption"] = value;
+			}
+		}
+
+		public string Description {
+			get {
+				return ManagementObject["Description"] as string ;
+			}
+			set {
+				ManagementObject["Description"] = value;
+			}
+		}
+
+		public ulong? Frequency_Object {
+			get {
+				return ManagementObject["Frequency_Object"] as ulong? ;
+			}
+			set {
+				ManagementObject["Frequency_Object"] = value;
+			}
+		}
+
+		public ulong? Frequency_PerfTime {
+			get {
+				return ManagementObject["Frequency_PerfTime"] as ulong? ;
+			}
+			set {
+				ManagementObject["Frequency_PerfTime"] = value;
+			}
+		}
+
+		public ulong? Frequency_Sys100NS {
+			get {
+				return ManagementObject["Frequency_Sys100NS"] as ulong? ;
+			}
+			set {
+				ManagementObject["Frequency_Sys100NS"] = value;
+			}
+		}
+
+		public uint? InactiveSessions {
+			get {
+				return ManagementObject["InactiveSessions"] as uint? ;
+			}
+			set {
+				ManagementObject["InactiveSessions"] = value;
+			}
+		}
+
+		public string Name {
+			get {
+				return ManagementObject["Name"] as string ;
+			}
+			set {
+				ManagementObject["Name"] = value;
+			}
+		}
+
+		public ulong? Timestamp_Object {
+			get {
+				return ManagementObject["Timestamp_Object"] as ulong? ;
+			}
+			set {
+				ManagementObject["Timestamp_Object"] = value;
+			}
+		}
+
+		public ulong? Timestamp_PerfTime {
+			get {
+				return ManagementObject["Timestamp_PerfTime"] as ulong? ;
+			}
+			set {
+				ManagementObject["Timestamp_PerfTime"] = value;
+			}
+		}
+
+		public ulong? Timestamp_Sys100NS {
+			get {
+				return ManagementObject["Timestamp_Sys100NS"] as ulong? ;
+			}
+			set {
+				ManagementObject["Timestamp_Sys100NS"] = value;
+			}
+		}
+
+		public uint? TotalSessions {
+			get {
+				return ManagementObject["TotalSessions"] as uint? ;
+			}
+			set {
+				ManagementObject["TotalSessions"] = value;
+			}
+		}
+
+		public Win32_PerfRawData_LocalSessionManager_TerminalServices(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+
+		public static IList<Win32_PerfRawData_LocalSessionManager_TerminalServices> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var instances = new List<Win32_PerfRawData_LocalSessionManager_TerminalServices>();
+			var scope = new ManagementScope($"\\\\{computerName}\\root\\cimv2");
+			scope.Connect();
+			string query = "select * from Win32_PerfRawData_LocalSessionManager_TerminalServices";
+			if(!string.IsNullOrEmpty(filter))
+			{
+				query = $"{query} where {filter}";
+			}
+			var wmiQuery = new ObjectQuery(query);
+			var searcher = new ManagementObjectSearcher(scope, wmiQuery);
+			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			foreach(ManagementObject obj in searcher.Get())
+			{
+				var instance = new Win32_PerfRawData_LocalSessionManager_TerminalServices(obj);
+				instances.Add(instance);
+			}
+			return instances;
+		}
+	}
+}

@@ -1,0 +1,44 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+    using System.Management.Instrumentation;
+    
+    public class Win32_PhysicalMemoryLocation
+    {
+        public ManagementObject ManagementObject {get; set;}
+        public Nullable<System.IntPtr> GroupComponent { get { return ManagementObject["GroupComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["GroupComponent"] = value; } }
+        public string LocationWithinContainer { get { return ManagementObject["LocationWithinContainer"] as string; } set { ManagementObject["LocationWithinContainer"] = value; } }
+        public Nullable<System.IntPtr> PartComponent { get { return ManagementObject["PartComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["PartComponent"] = value; } }
+    
+        public Win32_PhysicalMemoryLocation(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<Win32_PhysicalMemoryLocation> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var list = new List<Win32_PhysicalMemoryLocation>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            scope.Connect();
+
+            var queryString = "select * from Win32_PhysicalMemoryLocation";
+            if (!String.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(queryString);
+
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject mo in searcher.Get())
+            {
+                list.Add(new Win32_PhysicalMemoryLocation(mo));
+            }
+            return list;
+        }
+    }
+}

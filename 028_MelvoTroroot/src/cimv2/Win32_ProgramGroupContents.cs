@@ -1,0 +1,85 @@
+namespace MelvoTro.root.cimv2 {
+	using System;
+	using System.Collections.Generic;
+	using System.Management;
+	
+	///<summary>
+	/// 
+	///The <b>Win32_ProgramGroupContents</b> class represents the contents of a Win32 program group. Each instance of this class shows the relationship of a program group collection (Win32_ProgramGroup) to one member of the collection.<br>
+	///The <b>Win32_ProgramGroupContents</b> class has these types of association:
+	///<ul><li>Members of <b><a href="1033.mspx?mfr=true">Win32_ProgramGroupContents Association Members</a></b>, which includes property overrides.</li>
+	///<li><b>Version:</b> Windows XP Professional, Windows Server 2003, Windows XP, Windows 2000 Server, Windows 2000 Professional, Windows Me/98/95, Windows NT, and later</li></ul>
+	///The <b>Win32_ProgramGroupContents</b> class has these <i>Qualifiers</i>:
+    ///<table class="propertytable" cellSpacing="0">
+	/// <tr><th nowrap align="left" rowspan="1" colspan="2">Qualifier</th><th align="left" nowrap rowspan="1" colspan="1">Type</th><th align="left" nowrap rowspan="1" colspan="1">Value</th></tr>
+    /// <tr><td nowrap>dynamic</td><td nowrap colspan="2">[<a href="450.mspx">?</a>]</td><td nowrap>True</td></tr>
+	/// </table>
+	///</summary>
+	public class Win32_ProgramGroupContents
+	{
+		public ManagementObject ManagementObject { get; set; }
+		
+		/// <summary>
+		/// <para>The collection. (Inherited from <a href="146.mspx">CIM_Collection</a>.)</para>
+		/// <p align="left"><b>Data type:</b> Unsigned integer (32-bit)</p>
+		/// <p align="left"><b>Access type:</b> Read-only</p>
+		/// <p align="left"><b>Qualifiers:</b></p>
+		/// <table class="propertytable" cellSpacing="0">
+		///  <tr><th nowrap align="left" rowspan="1" colspan="2">Qualifier</th><th nowrap align="left" rowspan="1" colspan="1">Type</th><th nowrap align="left" rowspan="1" colspan="1">Value</th></tr>
+		///  <tr><td nowrap colspan="2">dynamic</td><td nowrap colspan="1">[<a href="450.mspx">?</a>]</td><td nowrap>False</td></tr>
+		///  <tr><td nowrap colspan="2">read</td><td nowrap colspan="1">[<a href="449.mspx">?</a>]</td><td nowrap>True</td></tr>
+		/// </table>
+		/// </summary>
+		public System.IntPtr? GroupComponent {
+			get { return ManagementObject["GroupComponent"] as System.IntPtr?;  }
+			set { ManagementObject["GroupComponent"] = value; }
+		}
+		
+		/// <summary>
+		/// <para>The member of the collection (Win32_ProgramGroup). (Inherited from
+		/// <a href="146.mspx">CIM_Collection</a>.)</para>
+		/// <p align="left"><b>Data type:</b> Unsigned integer (32-bit)</p>
+		/// <p align="left"><b>Access type:</b> Read-only</p>
+		/// <p align="left"><b>Qualifiers:</b></p>
+		/// <table class="propertytable" cellSpacing="0">
+		///  <tr><th nowrap align="left" rowspan="1" colspan="2">Qualifier</th><th nowrap align="left" rowspan="1" colspan="1">Type</th><th nowrap align="left" rowspan="1" colspan="1">Value</th></tr>
+		///  <tr><td nowrap colspan="2">dynamic</td><td nowrap colspan="1">[<a href="450.mspx">?</a>]</td><td nowrap>False</td></tr>
+		///  <tr><td nowrap colspan="2">read</td><td nowrap colspan="1">[<a href="449.mspx">?</a>]</td><td nowrap>True</td></tr>
+		/// </table>
+		/// </summary>
+		public System.IntPtr? PartComponent {
+			get { return ManagementObject["PartComponent"] as System.IntPtr?;  }
+			set { ManagementObject["PartComponent"] = value; }
+		}
+		
+		
+		///<summary>
+		/// Constructor - converts an existing Management Object to Win32_ProgramGroupContents
+		///</summary>
+		public Win32_ProgramGroupContents(System.Management.ManagementObject obj)
+		{
+		  ManagementObject = obj;
+		}
+		
+		/// <summary>
+		/// Returns a list of Win32_ProgramGroupContents instances
+		/// </summary>
+		public static IList<Win32_ProgramGroupContents> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var mgmtList = new List<Win32_ProgramGroupContents>();
+			ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+			scope.Connect();
+			string query = "select * from Win32_ProgramGroupContents";
+			if (!string.IsNullOrEmpty(filter)) {
+			  query += " where " + filter;
+			}
+			ObjectQuery objectQuery = new ObjectQuery(query);
+			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			foreach (ManagementObject obj in searcher.Get()) {
+			  mgmtList.Add(new Win32_ProgramGroupContents(obj));
+			}
+			return mgmtList;
+		}
+	}
+}

@@ -1,0 +1,91 @@
+namespace MelvoTro.root.cimv2
+{
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+    using System.ComponentModel.Design.Serialization;
+    using System.Linq;
+
+    // Summary:
+    //     The Win32_ProtocolBinding WMI class represents an association of a protocol and a service.
+    public class Win32_ProtocolBinding
+    {
+        // property.declaration from property.generic
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Antecedent
+        {
+            get
+            {
+                return ManagementObject["Antecedent"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Antecedent"] = value;
+            }
+        }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Dependent
+        {
+            get
+            {
+                return ManagementObject["Dependent"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Dependent"] = value;
+            }
+        }
+
+        // property.declaration from property.bool
+        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        public System.Nullable<nint> Device
+        {
+            get
+            {
+                return ManagementObject["Device"] as System.Nullable<nint>;
+            }
+            set
+            {
+                ManagementObject["Device"] = value;
+            }
+        }
+
+        // Constructor.declaration
+        public Win32_ProtocolBinding(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // Enumerates all the instances of the WMI class.declaration
+        public static IList<Win32_ProtocolBinding> GetInstances( string computerName  = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<Win32_ProtocolBinding>();
+
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+
+            var queryString = @"select * from Win32_ProtocolBinding";
+            if (!String.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var queryObject = new ObjectQuery(queryString);
+
+            var searcher = new ManagementObjectSearcher(managementScope, queryObject);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (System.Management.ManagementObject obj in searcher.Get())
+            {
+                instances.Add(new Win32_ProtocolBinding(obj));
+            }
+
+            return instances;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Management;
+
+// ReSharper disable once CheckNamespace
+namespace MelvoTro.root.cimv2 {
+	public class Win32_SecuritySettingGroup {
+		public ManagementObject ManagementObject { get; set; }
+
+		public IntPtr? Group {
+			get => ManagementObject["Group"] as IntPtr?;
+			set => ManagementObject["Group"] = value;
+		}
+
+		public IntPtr? SecuritySetting {
+			get => ManagementObject["SecuritySetting"] as IntPtr?;
+			set => ManagementObject["SecuritySetting"] = value;
+		}
+
+		public Win32_SecuritySettingGroup(ManagementObject obj) {
+			ManagementObject = obj;
+		}
+
+		public static System.Collections.Generic.IList<Win32_SecuritySettingGroup> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			var result = new System.Collections.Generic.List<Win32_SecuritySettingGroup>();
+
+			var scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+			scope.Connect();
+
+			var qryString = "select * from Win32_SecuritySettingGroup";
+			if (!string.IsNullOrEmpty(filter)) {
+				qryString += " where " + filter;
+			}
+
+			var qry = new ObjectQuery(qryString);
+			var searcher = new ManagementObjectSearcher(scope, qry);
+			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+			foreach (ManagementObject queryObj in searcher.Get()) {
+				result.Add(new Win32_SecuritySettingGroup(queryObj));
+			}
+
+			return result;
+		}
+	}
+}

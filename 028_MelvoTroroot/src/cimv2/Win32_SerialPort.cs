@@ -1,0 +1,368 @@
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2 {
+  
+  /// <summary>
+  ///Win32_SerialPort class
+  /// </summary>
+  public class Win32_SerialPort {
+    
+    public ManagementObject ManagementObject { get; set; }
+    
+    public uint? Availability
+    {
+        get { return ManagementObject["Availability"] as uint?; }
+        set { ManagementObject["Availability"] = value; }
+    }
+    
+    public bool? Binary
+    {
+        get { return ManagementObject["Binary"] as bool?; }
+        set { ManagementObject["Binary"] = value; }
+    }
+    
+    public uint?[] Capabilities
+    {
+        get { return ManagementObject["Capabilities"] as uint?[]; }
+        set { ManagementObject["Capabilities"] = value; }
+    }
+    
+    public string[] CapabilityDescriptions
+    {
+        get { return ManagementObject["CapabilityDescriptions"] as string[]; }
+        set { ManagementObject["CapabilityDescriptions"] = value; }
+    }
+    
+    public string Caption
+    {
+        get { return ManagementObject["Caption"] as string; }
+        set { ManagementObject["Caption"] = value; }
+    }
+    
+    public uint? ConfigManagerErrorCode
+    {
+        get { return ManagementObject["ConfigManagerErrorCode"] as uint?; }
+        set { ManagementObject["ConfigManagerErrorCode"] = value; }
+    }
+    
+    public bool? ConfigManagerUserConfig
+    {
+        get { return ManagementObject["ConfigManagerUserConfig"] as bool?; }
+        set { ManagementObject["ConfigManagerUserConfig"] = value; }
+    }
+    
+    public string CreationClassName
+    {
+        get { return ManagementObject["CreationClassName"] as string; }
+        set { ManagementObject["CreationClassName"] = value; }
+    }
+    
+    public string Description
+    {
+        get { return ManagementObject["Description"] as string; }
+        set { ManagementObject["Description"] = value; }
+    }
+    
+    public string DeviceID
+    {
+        get { return ManagementObject["DeviceID"] as string; }
+        set { ManagementObject["DeviceID"] = value; }
+    }
+    
+    public bool? ErrorCleared
+    {
+        get { return ManagementObject["ErrorCleared"] as bool?; }
+        set { ManagementObject["ErrorCleared"] = value; }
+    }
+    
+    public string ErrorDescription
+    {
+        get { return ManagementObject["ErrorDescription"] as string; }
+        set { ManagementObject["ErrorDescription"] = value; }
+    }
+    
+    public System.DateTime? InstallDate
+    {
+        get
+        {
+            if ((ManagementObject["InstallDate"] != null))
+            {
+                return ManagementDateTimeConverter.ToDateTime((ManagementObject["InstallDate"] as string));
+            }
+            else
+            {
+                return null;
+            }
+        }
+        set { ManagementObject["InstallDate"] = value; }
+    }
+    
+    public uint? LastErrorCode
+    {
+        get { return ManagementObject["LastErrorCode"] as uint?; }
+        set { ManagementObject["LastErrorCode"] = value; }
+    }
+    
+    public uint? MaxBaudRate
+    {
+        get { return ManagementObject["MaxBaudRate"] as uint?; }
+        set { ManagementObject["MaxBaudRate"] = value; }
+    }
+    
+    public uint? MaximumInputBufferSize
+    {
+        get { return ManagementObject["MaximumInputBufferSize"] as uint?; }
+        set { ManagementObject["MaximumInputBufferSize"] = value; }
+    }
+    
+    public uint? MaximumOutputBufferSize
+    {
+        get { return ManagementObject["MaximumOutputBufferSize"] as uint?; }
+        set { ManagementObject["MaximumOutputBufferSize"] = value; }
+    }
+    
+    public uint? MaxNumberControlled
+    {
+        get { return ManagementObject["MaxNumberControlled"] as uint?; }
+        set { ManagementObject["MaxNumberControlled"] = value; }
+    }
+    
+    public string Name
+    {
+        get { return ManagementObject["Name"] as string; }
+        set { ManagementObject["Name"] = value; }
+    }
+    
+    public bool? OSAutoDiscovered
+    {
+        get { return ManagementObject["OSAutoDiscovered"] as bool?; }
+        set { ManagementObject["OSAutoDiscovered"] = value; }
+    }
+    
+    public string PNPDeviceID
+    {
+        get { return ManagementObject["PNPDeviceID"] as string; }
+        set { ManagementObject["PNPDeviceID"] = value; }
+    }
+    
+    public uint?[] PowerManagementCapabilities
+    {
+        get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+        set { ManagementObject["PowerManagementCapabilities"] = value; }
+    }
+    
+    public bool? PowerManagementSupported
+    {
+        get { return ManagementObject["PowerManagementSupported"] as bool?; }
+        set { ManagementObject["PowerManagementSupported"] = value; }
+    }
+    
+    public uint? ProtocolSupported
+    {
+        get { return ManagementObject["ProtocolSupported"] as uint?; }
+        set { ManagementObject["ProtocolSupported"] = value; }
+    }
+    
+    public string ProviderType
+    {
+        get { return ManagementObject["ProviderType"] as string; }
+        set { ManagementObject["ProviderType"] = value; }
+    }
+    
+    public bool? SettableBaudRate
+    {
+        get { return ManagementObject["SettableBaudRate"] as bool?; }
+        set { ManagementObject["SettableBaudRate"] = value; }
+    }
+    
+    public bool? SettableDataBits
+    {
+        get { return ManagementObject["SettableDataBits"] as bool?; }
+        set { ManagementObject["SettableDataBits"] = value; }
+    }
+    
+    public bool? SettableFlowControl
+    {
+        get { return ManagementObject["SettableFlowControl"] as bool?; }
+        set { ManagementObject["SettableFlowControl"] = value; }
+    }
+    
+    public bool? SettableParity
+    {
+        get { return ManagementObject["SettableParity"] as bool?; }
+        set { ManagementObject["SettableParity"] = value; }
+    }
+    
+    public bool? SettableParityCheck
+    {
+        get { return ManagementObject["SettableParityCheck"] as bool?; }
+        set { ManagementObject["SettableParityCheck"] = value; }
+    }
+    
+    public bool? SettableRLSD
+    {
+        get { return ManagementObject["SettableRLSD"] as bool?; }
+        set { ManagementObject["SettableRLSD"] = value; }
+    }
+    
+    public bool? SettableStopBits
+    {
+        get { return ManagementObject["SettableStopBits"] as bool?; }
+        set { ManagementObject["SettableStopBits"] = value; }
+    }
+    
+    public string Status
+    {
+        get { return ManagementObject["Status"] as string; }
+        set { ManagementObject["Status"] = value; }
+    }
+    
+    public uint? StatusInfo
+    {
+        get { return ManagementObject["StatusInfo"] as uint?; }
+        set { ManagementObject["StatusInfo"] = value; }
+    }
+    
+    public bool? Supports16BitMode
+    {
+        get { return ManagementObject["Supports16BitMode"] as bool?; }
+        set { ManagementObject["Supports16BitMode"] = value; }
+    }
+    
+    public bool? SupportsDTRDSR
+    {
+        get { return ManagementObject["SupportsDTRDSR"] as bool?; }
+        set { ManagementObject["SupportsDTRDSR"] = value; }
+    }
+    
+    public bool? SupportsElapsedTimeouts
+    {
+        get { return ManagementObject["SupportsElapsedTimeouts"] as bool?; }
+        set { ManagementObject["SupportsElapsedTimeouts"] = value; }
+    }
+    
+    public bool? SupportsIntTimeouts
+    {
+        get { return ManagementObject["SupportsIntTimeouts"] as bool?; }
+        set { ManagementObject["SupportsIntTimeouts"] = value; }
+    }
+    
+    public bool? SupportsParityCheck
+    {
+        get { return ManagementObject["SupportsParityCheck"] as bool?; }
+        set { ManagementObject["SupportsParityCheck"] = value; }
+    }
+    
+    public bool? SupportsRLSD
+    {
+        get { return ManagementObject["SupportsRLSD"] as bool?; }
+        set { ManagementObject["SupportsRLSD"] = value; }
+    }
+    
+    public bool? SupportsRTSCTS
+    {
+        get { return ManagementObject["SupportsRTSCTS"] as bool?; }
+        set { ManagementObject["SupportsRTSCTS"] = value; }
+    }
+    
+    public bool? SupportsSpecialCharacters
+    {
+        get { return ManagementObject["SupportsSpecialCharacters"] as bool?; }
+        set { ManagementObject["SupportsSpecialCharacters"] = value; }
+    }
+    
+    public bool? SupportsXOnXOff
+    {
+        get { return ManagementObject["SupportsXOnXOff"] as bool?; }
+        set { ManagementObject["SupportsXOnXOff"] = value; }
+    }
+    
+    public bool? SupportsXOnXOffSet
+    {
+        get { return ManagementObject["SupportsXOnXOffSet"] as bool?; }
+        set { ManagementObject["SupportsXOnXOffSet"] = value; }
+    }
+    
+    public string SystemCreationClassName
+    {
+        get { return ManagementObject["SystemCreationClassName"] as string; }
+        set { ManagementObject["SystemCreationClassName"] = value; }
+    }
+    
+    public string SystemName
+    {
+        get { return ManagementObject["SystemName"] as string; }
+        set { ManagementObject["SystemName"] = value; }
+    }
+    
+    public System.DateTime? TimeOfLastReset
+    {
+        get
+        {
+            if ((ManagementObject["TimeOfLastReset"] != null))
+            {
+                return ManagementDateTimeConverter.ToDateTime((ManagementObject["TimeOfLastReset"] as string));
+            }
+            else
+            {
+                return null;
+            }
+        }
+        set { ManagementObject["TimeOfLastReset"] = value; }
+    }
+    
+    public Win32_SerialPort(ManagementObject obj)
+    {
+        ManagementObject = obj;
+    }
+    
+    /// <summary>
+    /// Retrieves a collection of Win32_SerialPort objects based on the provided parameters
+    /// </summary>
+    public static IList<Win32_SerialPort> GetInstances(
+      string computerName = ".",
+      string filter       = "",
+      int    connectTimeout = 20
+    )
+    {
+      var  instances = new List<Win32_SerialPort>();
+      var  scope     = new ManagementScope (@"\\" + computerName + @"\root\cimv2");
+      scope.Connect ();
+      string wqlQuery = "select * from Win32_SerialPort";
+
+      if (!string.IsNullOrEmpty (filter))
+      {
+        wqlQuery += " where " + filter;
+      }
+
+      var query    = new ObjectQuery (wqlQuery);
+      var searcher = new ManagementObjectSearcher (scope, query) { Options = { Timeout = new System.TimeSpan (0, connectTimeout, 0) } };
+      
+      foreach (ManagementObject managementObject in searcher.Get ())
+      {
+        instances.Add (new Win32_SerialPort (managementObject));
+      }
+
+      return instances;
+    }
+
+    public uint? SetPowerState( uint? PowerState, string Time )
+    {
+      var inParams = ManagementObject.GetMethodParameters("SetPowerState");
+      inParams["PowerState"] = PowerState;
+      inParams["Time"] = Time;
+      var result = ManagementObject.InvokeMethod("SetPowerState", inParams, null);
+
+      return result.GetPropertyValue("ReturnValue") as uint?;
+    }
+
+    public uint? Reset( )
+    {
+      var inParams = ManagementObject.GetMethodParameters("Reset");
+      var result = ManagementObject.InvokeMethod("Reset", inParams, null);
+
+      return result.GetPropertyValue("ReturnValue") as uint?;
+    }
+  }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    public class Win32_SessionResource
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public nint? Antecedent
+        {
+            get { return ManagementObject["Antecedent"] as nint?; }
+            set { ManagementObject["Antecedent"] = value; }
+        }
+
+        public nint? Dependent
+        {
+            get { return ManagementObject["Dependent"] as nint?; }
+            set { ManagementObject["Dependent"] = value; }
+        }
+
+        public Win32_SessionResource(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        public static IList<Win32_SessionResource> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var objs = new List<Win32_SessionResource>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\" + @"root\cimv2");
+            scope.Connect();
+            string wql = "select * from Win32_SessionResource";
+            if (!string.IsNullOrEmpty(filter))
+                wql += " where " + filter;
+            var query = new ObjectQuery(wql);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                objs.Add(new Win32_SessionResource(obj));
+            }
+            return objs;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Management;
+
+// ReSharper disable once CheckNamespace
+namespace MelvoTro.root.cimv2 {
+	public class Win32_SoftwareFeatureAction {
+		public ManagementObject ManagementObject { get; set; }
+
+		public IntPtr? Action {
+			get => ManagementObject["Action"] as IntPtr?;
+			set => ManagementObject["Action"] = value;
+		}
+
+		public IntPtr? Element {
+			get => ManagementObject["Element"] as IntPtr?;
+			set => ManagementObject["Element"] = value;
+		}
+
+		public Win32_SoftwareFeatureAction(ManagementObject obj) {
+			ManagementObject = obj;
+		}
+
+		public static System.Collections.Generic.IList<Win32_SoftwareFeatureAction> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			var result = new System.Collections.Generic.List<Win32_SoftwareFeatureAction>();
+
+			var scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+			scope.Connect();
+
+			var qryString = "select * from Win32_SoftwareFeatureAction";
+			if (!string.IsNullOrEmpty(filter)) {
+				qryString += " where " + filter;
+			}
+
+			var qry = new ObjectQuery(qryString);
+			var searcher = new ManagementObjectSearcher(scope, qry);
+			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+			foreach (ManagementObject queryObj in searcher.Get()) {
+				result.Add(new Win32_SoftwareFeatureAction(queryObj));
+			}
+
+			return result;
+		}
+	}
+}

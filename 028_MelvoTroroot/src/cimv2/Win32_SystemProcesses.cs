@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+
+namespace MelvoTro.root.cimv2
+{
+    /// <summary>
+    /// Win32_SystemProcesses
+    /// </summary>
+    public class Win32_SystemProcesses
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public IntPtr? GroupComponent
+        {
+            get
+            {
+                return this.ManagementObject["GroupComponent"] as IntPtr?;
+            }
+            set
+            {
+                this.ManagementObject["GroupComponent"] = value;
+            }
+        }
+        public IntPtr? PartComponent
+        {
+            get
+            {
+                return this.ManagementObject["PartComponent"] as IntPtr?;
+            }
+            set
+            {
+                this.ManagementObject["PartComponent"] = value;
+            }
+        }
+        public Win32_SystemProcesses(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        public static IList<Win32_SystemProcesses> GetInstances(string computerName = ".", string filter = "", Int32 connectTimeout = 20)
+        {
+            IList<Win32_SystemProcesses> Win32_SystemProcessesList = new List<Win32_SystemProcesses>();
+            ManagementScope managementScope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
+            managementScope.Connect();
+            string queryString = @"select * from Win32_SystemProcesses";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+            ObjectQuery objectQuery = new ObjectQuery(queryString);
+            ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery);
+            query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
+            ManagementObjectCollection list = query.Get();
+            foreach (ManagementObject item in list)
+            {
+                Win32_SystemProcessesList.Add(new Win32_SystemProcesses(item));
+            }
+            return Win32_SystemProcessesList;
+        }
+    }
+}

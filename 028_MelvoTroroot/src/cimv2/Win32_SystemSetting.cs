@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.cimv2 {
+    public class Win32_SystemSetting {
+        public ManagementObject ManagementObject {
+            get;
+            set;
+        }
+
+        public IntPtr? Element {
+            get {
+                return ManagementObject["Element"] as IntPtr?;
+            }
+            set {
+                ManagementObject["Element"] = value;
+            }
+        }
+
+        public IntPtr? Setting {
+            get {
+                return ManagementObject["Setting"] as IntPtr?;
+            }
+            set {
+                ManagementObject["Setting"] = value;
+            }
+        }
+
+        public Win32_SystemSetting(ManagementObject obj) {
+            ManagementObject = obj;
+        }
+
+        public static IList<Win32_SystemSetting> GetInstances(String computerName = ".", String filter = "", Int32 connectTimeout = 20) {
+            var result = new List<Win32_SystemSetting>();
+            var scopePath = @"\\" + computerName + @"\root\cimv2";
+            var scope = new ManagementScope(scopePath);
+            scope.Connect();
+            var queryS = "select * from " + "Win32_SystemSetting";
+
+            if (!String.IsNullOrEmpty(filter)) {
+                queryS += " where " + filter;
+            }
+
+            var query = new ObjectQuery(queryS);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject instance in searcher.Get()) {
+                result.Add(new Win32_SystemSetting(instance));
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.cimv2
+{
+    /// <summary>
+    ///  Provides the mechanism for registration of a method provider.
+    /// 
+    /// The following syntax is simplified from Managed Object Format (MOF) code and includes only the properties defined with the [key] qualifier.
+    /// </summary>
+    public class __MethodProviderRegistration
+    {
+        /// <summary>
+        /// local WMI object
+        /// </summary>
+        public ManagementObject ManagementObject { get; set; }
+
+        /// <summary>
+        /// This property specifies the provider object to be registered with WMI.
+        /// </summary>
+        public IntPtr? provider { get { return ManagementObject["provider"] as IntPtr?; } set { ManagementObject["provider"] = value; } }
+
+
+        public __MethodProviderRegistration(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        /// <summary>
+        /// Return all instances of __MethodProviderRegistration
+        /// </summary>
+        public static IList<__MethodProviderRegistration> GetInstances(String computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var retList = new List<__MethodProviderRegistration>();
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\root\\cimv2");
+            scope.Connect();
+            string wmiQLQuery = "select * from __MethodProviderRegistration";
+		    if( ! string.IsNullOrEmpty(filter))
+			{
+					wmiQLQuery += " where " + filter;
+		    }
+            ObjectQuery query = new ObjectQuery(wmiQLQuery);
+            ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query);
+            mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject mgmtObj in mgmtObjSearcher.Get())
+            {
+                retList.Add(new __MethodProviderRegistration(mgmtObj));
+            }
+            return retList;
+        }
+    }
+}

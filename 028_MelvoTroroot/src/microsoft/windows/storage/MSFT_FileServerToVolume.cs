@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    public class MSFT_FileServerToVolume
+    {
+        public ManagementObject ManagementObject
+        {
+            get; set;
+        }
+
+        public IntPtr? FileServer
+        {
+            get { return ManagementObject["FileServer"] as IntPtr?; }
+            set { ManagementObject["FileServer"] = value; }
+        }
+
+        public IntPtr? Volume
+        {
+            get { return ManagementObject["Volume"] as IntPtr?; }
+            set { ManagementObject["Volume"] = value; }
+        }
+
+
+        public MSFT_FileServerToVolume(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSFT_FileServerToVolume> GetInstances(string computerName = ".",
+                                                            string filter = "",
+                                                            int connectTimeout = 20)
+        {
+            List<MSFT_FileServerToVolume> instances = new List<MSFT_FileServerToVolume>();
+            
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+            scope.Connect();
+            
+            var queryString = "select * from MSFT_FileServerToVolume";
+            if(!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var results = searcher.Get();
+            foreach (var result in results)
+            {
+                instances.Add(new MSFT_FileServerToVolume((ManagementObject)result));
+            }
+            return instances;
+        }
+
+    }
+}

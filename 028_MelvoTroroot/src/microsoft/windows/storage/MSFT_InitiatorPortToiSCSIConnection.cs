@@ -1,0 +1,79 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.microsoft.windows.storage
+{
+	// RootNamespace: root\Microsoft\Windows\Storage
+	// ClassName: MSFT_InitiatorPortToiSCSIConnection
+	// ClassDescription: Mapping an iSCSIInitiatorPort to an iSCSIConnectionY Association Class 
+	// DisplayName: MSFT InitiatorPort To iSCSIConnection
+	// The following properties correspond to the Win32 class properties.
+	public class MSFT_InitiatorPortToiSCSIConnection
+	{
+		// Used to create an instance when there is a ManagementObject from any source.
+		public ManagementObject ManagementObject { get; set; }
+		// Property InitiatorPort description: Initiator port to the connection.
+		// Property type description: uint64
+		// Property is nullable: True
+		// Property is array: False
+		public System.Nullable<IntPtr> InitiatorPort
+		{
+			get
+			{
+				return ManagementObject["InitiatorPort"] as System.Nullable<IntPtr>;
+			}
+			set
+			{
+				ManagementObject["InitiatorPort"] = value;
+			}
+		}
+		// Property iSCSIConnection description: iSCSIs connection with initiator.
+		// Property type description: uint64
+		// Property is nullable: True
+		// Property is array: False
+		public System.Nullable<IntPtr> iSCSIConnection
+		{
+			get
+			{
+				return ManagementObject["iSCSIConnection"] as System.Nullable<IntPtr>;
+			}
+			set
+			{
+				ManagementObject["iSCSIConnection"] = value;
+			}
+		}
+		// Constructor 1
+		public MSFT_InitiatorPortToiSCSIConnection(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+		#region Enumerate Instances
+		// GetInstances() method translates to a CIM EnumerateInstances call.
+		// WMI Namespace path (ROOT\Microsoft\Windows\Storage)).
+		// <param name="computerName">Name of the computer*</param>
+		// <param name="filter">Used to filter the results. This value would be the WHERE clause in a WQL (Windows Query Language) statement.</param>
+		// <param name="connectTimeout">Timeout in seconds to connect to remote computer. Default timeout is 20 seconds.</param>
+		// <returns>List of MSFT_InitiatorPortToiSCSIConnection objects that represent the results of this EnumerateInstances operation.</returns>
+		public static IList<MSFT_InitiatorPortToiSCSIConnection> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var instances = new List<MSFT_InitiatorPortToiSCSIConnection>();
+			var scope = new ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+			scope.Connect();
+			var queryString = "select * from MSFT_InitiatorPortToiSCSIConnection";
+			if (!string.IsNullOrEmpty(filter))
+			{
+				queryString += " where " + filter;
+			}
+			var query = new ObjectQuery(queryString);
+			var searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+			foreach (ManagementObject obj in searcher.Get())
+				instances.Add(new MSFT_InitiatorPortToiSCSIConnection(obj));
+			return instances;
+		}
+		#endregion
+		#region Methods
+		#endregion
+	}
+}

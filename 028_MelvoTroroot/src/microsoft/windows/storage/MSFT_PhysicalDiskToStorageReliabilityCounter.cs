@@ -1,0 +1,97 @@
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    /// <summary>
+    /// <para>The MSFT_PhysicalDiskToStorageReliabilityCounter class represents associations between the PhysicalDisk and the StorageReliabilityCounter.</para>
+    /// <para>The following list of PowerShell cmdlets use this class directly or indirectly: Get-PhysicalDisk Get-StorageReliabilityCounter.</para>
+    /// </summary>
+    public class MSFT_PhysicalDiskToStorageReliabilityCounter
+    {
+        /// <summary>
+        /// <para>Gets or sets the WMI class management object path.</para>
+        /// </summary>
+        public ManagementObject ManagementObject { get; set; }
+
+        /// <summary>
+        /// <para>Contains the reference to the instance of the PhysicalDisk.</para>
+        /// </summary>
+        public IntPtr? PhysicalDisk
+        {
+            get
+            {
+                return ManagementObject["PhysicalDisk"] as IntPtr?;
+            }
+
+            set
+            {
+                ManagementObject["PhysicalDisk"] = value;
+            }
+        }
+
+        /// <summary>
+        /// <para>Contains the reference to the instance of the StorageReliabilityCounter.</para>
+        /// </summary>
+        public IntPtr? StorageReliabilityCounter
+        {
+            get
+            {
+                return ManagementObject["StorageReliabilityCounter"] as IntPtr?;
+            }
+
+            set
+            {
+                ManagementObject["StorageReliabilityCounter"] = value;
+            }
+        }
+
+        /// <summary>
+        /// <para>Initializes a new instance of the <see cref="MSFT_PhysicalDiskToStorageReliabilityCounter" /> class.</para>
+        /// </summary>
+        /// <param name="obj"><para>The WMI instance representing the <see cref="MSFT_PhysicalDiskToStorageReliabilityCounter"/> class.</para></param>
+        public MSFT_PhysicalDiskToStorageReliabilityCounter(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        #region Enumerators
+
+        /// <summary>
+        /// <para>Enumerate the instances of the <see cref="MSFT_PhysicalDiskToStorageReliabilityCounter"/> class.</para>
+        /// </summary>
+        /// 
+        /// <returns>
+        /// <para>Type: <c>System.Collections.Generic.IList&lt;MelvoTro.root.microsoft.windows.storage.MSFT_PhysicalDiskToStorageReliabilityCounter&gt;</c></para>
+        /// <para>A list of instances of <see cref="MSFT_PhysicalDiskToStorageReliabilityCounter"/>.</para>
+        /// </returns>
+        /// <param name="filter"><para>Type: <c>System.String</c></para><para>Optional filter to limit the returned instances.</para></param>
+        /// <param name="computerName"><para>Type: <c>System.String</c></para><para>The computer name to query for instances.</para></param>
+        /// <param name="connectTimeout"><para>Type: <c>System.Int32</c></para><para>Indicates the number of minutes to wait for the query before timing out.</para></param>
+        public static IList<MSFT_PhysicalDiskToStorageReliabilityCounter> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<MSFT_PhysicalDiskToStorageReliabilityCounter> enumList = new List<MSFT_PhysicalDiskToStorageReliabilityCounter>();
+
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+            scope.Connect();
+
+            string wmiQuery = "select * from MSFT_PhysicalDiskToStorageReliabilityCounter";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wmiQuery += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(wmiQuery);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject WmiObject in searcher.Get())
+            {
+                enumList.Add(new MSFT_PhysicalDiskToStorageReliabilityCounter(WmiObject));
+            }
+            return enumList;
+        }
+
+        #endregion
+    }
+}

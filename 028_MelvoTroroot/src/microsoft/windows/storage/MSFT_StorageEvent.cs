@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    public class MSFT_StorageEvent
+    {
+        public ManagementObject ManagementObject
+        {
+            get; set;
+        }
+
+        public string Description
+        {
+            get { return (string)ManagementObject["Description"]; }
+            set { ManagementObject["Description"] = value; }
+        }
+
+        public DateTime? EventTime
+        {
+            get 
+            {
+                if (ManagementObject["EventTime"] != null)
+                    return ManagementDateTimeConverter.ToDateTime((string)ManagementObject["EventTime"]);
+                else
+                    return null;
+            }
+            set { ManagementObject["EventTime"] = value; }
+        }
+
+        public uint? PerceivedSeverity
+        {
+            get { return (uint?)ManagementObject["PerceivedSeverity"]; }
+            set { ManagementObject["PerceivedSeverity"] = value; }
+        }
+
+        public string SourceClassName
+        {
+            get { return (string)ManagementObject["SourceClassName"]; }
+            set { ManagementObject["SourceClassName"] = value; }
+        }
+
+        public object SourceInstance
+        {
+            get { return (object)ManagementObject["SourceInstance"]; }
+            set { ManagementObject["SourceInstance"] = value; }
+        }
+
+        public string SourceNamespace
+        {
+            get { return (string)ManagementObject["SourceNamespace"]; }
+            set { ManagementObject["SourceNamespace"] = value; }
+        }
+
+        public string SourceObjectId
+        {
+            get { return (string)ManagementObject["SourceObjectId"]; }
+            set { ManagementObject["SourceObjectId"] = value; }
+        }
+
+        public string SourceServer
+        {
+            get { return (string)ManagementObject["SourceServer"]; }
+            set { ManagementObject["SourceServer"] = value; }
+        }
+
+        public string StorageSubsystemObjectId
+        {
+            get { return (string)ManagementObject["StorageSubsystemObjectId"]; }
+            set { ManagementObject["StorageSubsystemObjectId"] = value; }
+        }
+
+
+        public MSFT_StorageEvent(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSFT_StorageEvent> GetInstances(string computerName = ".",
+                                                            string filter = "",
+                                                            int connectTimeout = 20)
+        {
+            List<MSFT_StorageEvent> instances = new List<MSFT_StorageEvent>();
+            
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+            scope.Connect();
+            
+            var queryString = "select * from MSFT_StorageEvent";
+            if(!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var results = searcher.Get();
+            foreach (var result in results)
+            {
+                instances.Add(new MSFT_StorageEvent((ManagementObject)result));
+            }
+            return instances;
+        }
+
+    }
+}

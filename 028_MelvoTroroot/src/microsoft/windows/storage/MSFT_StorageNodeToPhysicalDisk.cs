@@ -1,0 +1,96 @@
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    using System;
+    using System.Collections.Generic;
+
+    public class MSFT_StorageNodeToPhysicalDisk   //AUTOGEN
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public uint? DiskNumber
+        {
+            get => ManagementObject["DiskNumber"] as uint?;
+            set => ManagementObject["DiskNumber"] = value;
+        }
+
+        public uint? HealthStatus
+        {
+            get => ManagementObject["HealthStatus"] as uint?;
+            set => ManagementObject["HealthStatus"] = value;
+        }
+
+        public bool? IsMpioEnabled
+        {
+            get => ManagementObject["IsMpioEnabled"] as bool?;
+            set => ManagementObject["IsMpioEnabled"] = value;
+        }
+
+        public bool? IsPhysicallyConnected
+        {
+            get => ManagementObject["IsPhysicallyConnected"] as bool?;
+            set => ManagementObject["IsPhysicallyConnected"] = value;
+        }
+
+        public uint? LoadBalancePolicy
+        {
+            get => ManagementObject["LoadBalancePolicy"] as uint?;
+            set => ManagementObject["LoadBalancePolicy"] = value;
+        }
+
+        public uint?[] OperationalStatus
+        {
+            get => ManagementObject["OperationalStatus"] as uint?[];
+            set => ManagementObject["OperationalStatus"] = value;
+        }
+
+        public string[] PathId
+        {
+            get => ManagementObject["PathId"] as string[];
+            set => ManagementObject["PathId"] = value;
+        }
+
+        public uint?[] PathState
+        {
+            get => ManagementObject["PathState"] as uint?[];
+            set => ManagementObject["PathState"] = value;
+        }
+
+        public IntPtr? PhysicalDisk
+        {
+            get => ManagementObject["PhysicalDisk"] as IntPtr?;
+            set => ManagementObject["PhysicalDisk"] = value;
+        }
+
+        public IntPtr? StorageNode
+        {
+            get => ManagementObject["StorageNode"] as IntPtr?;
+            set => ManagementObject["StorageNode"] = value;
+        }
+
+        //Constructor
+        public MSFT_StorageNodeToPhysicalDisk(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        //Enumerate all instances
+        public static IList<MSFT_StorageNodeToPhysicalDisk> GetInstances(string computerName = @".", string filter = "", int connectTimeout = 20)
+        {
+            var mObj_List = new List<MSFT_StorageNodeToPhysicalDisk>();
+            var mScope = new System.Management.ManagementScope($@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+            mScope.Connect();
+            var qString = "select * from MSFT_StorageNodeToPhysicalDisk";
+            if (!string.IsNullOrEmpty(filter))
+                qString += $" where {filter}";
+            var mObjQuery = new System.Management.ObjectQuery(qString);
+            var mObjSearcher = new System.Management.ManagementObjectSearcher(mScope, mObjQuery)
+            {
+                Options = {Timeout = new TimeSpan(0,connectTimeout,0)}
+            };
+            foreach (System.Management.ManagementObject item in mObjSearcher.Get())
+            {
+                mObj_List.Add(new MSFT_StorageNodeToPhysicalDisk(item));
+            }
+            return mObj_List;
+        }
+    };
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    public class MSFT_StorageSubSystemToFileShare
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        public System.IntPtr? FileShare { get { return this.ManagementObject["FileShare"] as System.IntPtr?; } set { this.ManagementObject["FileShare"] = value; } }
+        public System.IntPtr? StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as System.IntPtr?; } set { this.ManagementObject["StorageSubSystem"] = value; } }
+
+
+        public MSFT_StorageSubSystemToFileShare(System.Management.ManagementObject obj) { ManagementObject = obj; }
+
+        public static System.Collections.Generic.IList<MSFT_StorageSubSystemToFileShare> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<MSFT_StorageSubSystemToFileShare> list = new System.Collections.Generic.List<MSFT_StorageSubSystemToFileShare>();
+            System.Management.ManagementScope managementScope = new System.Management.ManagementScope("\\\\" + computerName + "\\Root\\Microsoft\\Windows\\Storage");
+
+            managementScope.Connect();
+
+            string query = "select * from MSFT_StorageSubSystemToFileShare";
+
+            if (!String.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            ObjectQuery oQuery = new ObjectQuery(query);
+
+            ManagementObjectSearcher search = new ManagementObjectSearcher(managementScope, oQuery);
+
+            search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+            ManagementObjectCollection managementObjectCollection = search.Get();
+            foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+            {
+                list.Add(new MSFT_StorageSubSystemToFileShare(managementObject));
+            }
+
+            return list;
+        }
+
+    }
+
+}

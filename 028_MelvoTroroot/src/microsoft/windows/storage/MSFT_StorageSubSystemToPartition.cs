@@ -1,0 +1,48 @@
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    using System;
+    using System.Collections.Generic;
+
+    public class MSFT_StorageSubSystemToPartition   //AUTOGEN
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public IntPtr? Partition
+        {
+            get => ManagementObject["Partition"] as IntPtr?;
+            set => ManagementObject["Partition"] = value;
+        }
+
+        public IntPtr? StorageSubSystem
+        {
+            get => ManagementObject["StorageSubSystem"] as IntPtr?;
+            set => ManagementObject["StorageSubSystem"] = value;
+        }
+
+        //Constructor
+        public MSFT_StorageSubSystemToPartition(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        //Enumerate all instances
+        public static IList<MSFT_StorageSubSystemToPartition> GetInstances(string computerName = @".", string filter = "", int connectTimeout = 20)
+        {
+            var mObj_List = new List<MSFT_StorageSubSystemToPartition>();
+            var mScope = new System.Management.ManagementScope($@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+            mScope.Connect();
+            var qString = "select * from MSFT_StorageSubSystemToPartition";
+            if (!string.IsNullOrEmpty(filter))
+                qString += $" where {filter}";
+            var mObjQuery = new System.Management.ObjectQuery(qString);
+            var mObjSearcher = new System.Management.ManagementObjectSearcher(mScope, mObjQuery)
+            {
+                Options = {Timeout = new TimeSpan(0,connectTimeout,0)}
+            };
+            foreach (System.Management.ManagementObject item in mObjSearcher.Get())
+            {
+                mObj_List.Add(new MSFT_StorageSubSystemToPartition(item));
+            }
+            return mObj_List;
+        }
+    };
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.microsoft.windows.storage
+{
+    public class MSFT_StorageSubSystemToReplicationCapabilities
+    {
+        public ManagementObject ManagementObject
+        {
+            get; set;
+        }
+
+        public IntPtr? ReplicationCapabilities
+        {
+            get { return ManagementObject["ReplicationCapabilities"] as IntPtr?; }
+            set { ManagementObject["ReplicationCapabilities"] = value; }
+        }
+
+        public IntPtr? StorageSubSystem
+        {
+            get { return ManagementObject["StorageSubSystem"] as IntPtr?; }
+            set { ManagementObject["StorageSubSystem"] = value; }
+        }
+
+
+        public MSFT_StorageSubSystemToReplicationCapabilities(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSFT_StorageSubSystemToReplicationCapabilities> GetInstances(string computerName = ".",
+                                                            string filter = "",
+                                                            int connectTimeout = 20)
+        {
+            List<MSFT_StorageSubSystemToReplicationCapabilities> instances = new List<MSFT_StorageSubSystemToReplicationCapabilities>();
+            
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+            scope.Connect();
+            
+            var queryString = "select * from MSFT_StorageSubSystemToReplicationCapabilities";
+            if(!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            var results = searcher.Get();
+            foreach (var result in results)
+            {
+                instances.Add(new MSFT_StorageSubSystemToReplicationCapabilities((ManagementObject)result));
+            }
+            return instances;
+        }
+
+    }
+}

@@ -1,0 +1,44 @@
+namespace MelvoTro.root.microsoft.windows.storage
+{
+	/// Auto-generated class wrapper for __NamespaceOperationEvent	
+	public class __NamespaceOperationEvent
+	{
+		// Constructor, takes the ManagementObject.
+		public __NamespaceOperationEvent(System.Management.ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+		
+		// The management object.
+		public System.Management.ManagementObject ManagementObject { get; set; }
+		
+		/// Property: The security descriptor of the event would indicates the identity of the user/applcation that generated the event. 
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+		
+		/// Property: Indicates that the object involved in the event is a namespace. 
+		public object TargetNamespace { get { return ManagementObject["TargetNamespace"]; } set { ManagementObject["TargetNamespace"] = value; } }
+		
+		/// Property: Time indicating when the object was created. The intrinsic event will return a MOF DateTime. In the case where timestamps are being projected in the extrinsic events, this value will be 100-nanosecond intervals since January 1, 1601.  This projection is controlled by the parameter NamespaceAndClassOperationTimestampInFILETIME.
+		public System.Nullable<ulong> TIME_CREATED { get { return ManagementObject["TIME_CREATED"] as System.Nullable<ulong>; } set { ManagementObject["TIME_CREATED"] = value; } }
+		
+		// Enumerates the instances of MelvoTro.root.microsoft.windows.storage.__NamespaceOperationEvent.
+		public static System.Collections.Generic.IList<__NamespaceOperationEvent> GetInstances(
+			string computerName = ".",
+			string filter = "",
+			int connectTimeout = 20)
+		{
+			System.Collections.Generic.List<__NamespaceOperationEvent> objList = new System.Collections.Generic.List<__NamespaceOperationEvent>();
+			System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
+			scope.Connect();
+			string query = "select * from __NamespaceOperationEvent";
+			if (!string.IsNullOrEmpty(filter))
+				query += " where " + filter;								
+			System.Management.ObjectQuery q = new System.Management.ObjectQuery(query);
+			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
+			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			foreach (System.Management.ManagementObject currObj in searcher.Get())
+				objList.Add(new __NamespaceOperationEvent(currObj));			
+            return objList;
+        }			
+	}
+}

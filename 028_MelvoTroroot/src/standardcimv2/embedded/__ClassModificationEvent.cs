@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+// ReSharper disable once CheckNamespace
+namespace MelvoTro.root.standardcimv2.embedded
+{
+    // ReSharper disable InconsistentNaming
+    public class __ClassModificationEvent
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public object PreviousClass
+        {
+            get { return ManagementObject["PreviousClass"]; }
+            set { ManagementObject["PreviousClass"] = value; }
+        }
+
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
+        }
+
+        public object TargetClass
+        {
+            get { return ManagementObject["TargetClass"]; }
+            set { ManagementObject["TargetClass"] = value; }
+        }
+
+        public ulong? TIME_CREATED
+        {
+            get { return ManagementObject["TIME_CREATED"] as ulong?; }
+            set { ManagementObject["TIME_CREATED"] = value; }
+        }
+
+        public __ClassModificationEvent(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<__ClassModificationEvent> GetInstances(
+            string computerName = ".",
+            string filter = "", int connectTimeout = 20)
+        {
+            var items = new List<__ClassModificationEvent>();
+            var scope = new ManagementScope("\\\\" + computerName + "\\Root\\StandardCimv2\\embedded");
+            scope.Connect();
+
+            var query = "select * from __ClassModificationEvent";
+            if (!string.IsNullOrEmpty(filter))
+                query += " where " + filter;
+
+            ObjectQuery objQuery = new ObjectQuery(query);
+            ManagementObjectSearcher srch = new ManagementObjectSearcher(scope, objQuery);
+            srch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject instance in srch.Get())
+            {
+                items.Add(new __ClassModificationEvent(instance));
+            }
+
+            return items;
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+// ReSharper disable once CheckNamespace
+namespace MelvoTro.root.standardcimv2.embedded
+{
+    // ReSharper disable InconsistentNaming
+    public class __EventQueueOverflowEvent
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? CurrentQueueSize
+        {
+            get { return ManagementObject["CurrentQueueSize"] as uint?; }
+            set { ManagementObject["CurrentQueueSize"] = value; }
+        }
+
+        public object Event
+        {
+            get { return ManagementObject["Event"]; }
+            set { ManagementObject["Event"] = value; }
+        }
+
+        public IntPtr? IntendedConsumer
+        {
+            get { return ManagementObject["IntendedConsumer"] as IntPtr?; }
+            set { ManagementObject["IntendedConsumer"] = value; }
+        }
+
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
+        }
+
+        public ulong? TIME_CREATED
+        {
+            get { return ManagementObject["TIME_CREATED"] as ulong?; }
+            set { ManagementObject["TIME_CREATED"] = value; }
+        }
+
+        public __EventQueueOverflowEvent(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<__EventQueueOverflowEvent> GetInstances(
+            string computerName = ".",
+            string filter = "", int connectTimeout = 20)
+        {
+            var items = new List<__EventQueueOverflowEvent>();
+            var scope = new ManagementScope("\\\\" + computerName + "\\Root\\StandardCimv2\\embedded");
+            scope.Connect();
+
+            var query = "select * from __EventQueueOverflowEvent";
+            if (!string.IsNullOrEmpty(filter))
+                query += " where " + filter;
+
+            ObjectQuery objQuery = new ObjectQuery(query);
+            ManagementObjectSearcher srch = new ManagementObjectSearcher(scope, objQuery);
+            srch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject instance in srch.Get())
+            {
+                items.Add(new __EventQueueOverflowEvent(instance));
+            }
+
+            return items;
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+// ReSharper disable once CheckNamespace
+namespace MelvoTro.root.standardcimv2.embedded
+{
+    // ReSharper disable InconsistentNaming
+    public class __InstanceModificationEvent
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public object PreviousInstance
+        {
+            get { return ManagementObject["PreviousInstance"]; }
+            set { ManagementObject["PreviousInstance"] = value; }
+        }
+
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
+        }
+
+        public object TargetInstance
+        {
+            get { return ManagementObject["TargetInstance"]; }
+            set { ManagementObject["TargetInstance"] = value; }
+        }
+
+        public ulong? TIME_CREATED
+        {
+            get { return ManagementObject["TIME_CREATED"] as ulong?; }
+            set { ManagementObject["TIME_CREATED"] = value; }
+        }
+
+        public __InstanceModificationEvent(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<__InstanceModificationEvent> GetInstances(
+            string computerName = ".",
+            string filter = "", int connectTimeout = 20)
+        {
+            var items = new List<__InstanceModificationEvent>();
+            var scope = new ManagementScope("\\\\" + computerName + "\\Root\\StandardCimv2\\embedded");
+            scope.Connect();
+
+            var query = "select * from __InstanceModificationEvent";
+            if (!string.IsNullOrEmpty(filter))
+                query += " where " + filter;
+
+            ObjectQuery objQuery = new ObjectQuery(query);
+            ManagementObjectSearcher srch = new ManagementObjectSearcher(scope, objQuery);
+            srch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject instance in srch.Get())
+            {
+                items.Add(new __InstanceModificationEvent(instance));
+            }
+
+            return items;
+        }
+    }
+}

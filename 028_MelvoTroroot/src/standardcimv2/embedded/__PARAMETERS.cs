@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.standardcimv2.embedded
+{
+    public class __PARAMETERS
+    {
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        public __PARAMETERS(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<__PARAMETERS> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<__PARAMETERS>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\Root\StandardCimv2\embedded");
+            scope.Connect();
+            var queryStr = "select * from __PARAMETERS";
+            if(!string.IsNullOrEmpty(filter))
+                queryStr += " where " + filter;
+            var query = new ObjectQuery(queryStr);
+            var searcher = new ManagementObjectSearcher(scope,query);
+            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+            foreach (ManagementObject wmiObj in searcher.Get())
+                result.Add(new __PARAMETERS(wmiObj));
+            return result;
+        }
+
+    }
+}

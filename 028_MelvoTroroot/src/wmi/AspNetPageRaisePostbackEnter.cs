@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class AspNetPageRaisePostbackEnter
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public ulong? ConnID { get { return (ManagementObject["ConnID"] as ulong?); } set { ManagementObject["ConnID"] = value; } }
+
+        public object ContextId { get { return (object)(ManagementObject["ContextId"]); } set { ManagementObject["ContextId"] = value; } }
+
+        public uint? Flags { get { return (ManagementObject["Flags"] as uint?); } set { ManagementObject["Flags"] = value; } }
+
+        public uint? Level { get { return (ManagementObject["Level"] as uint?); } set { ManagementObject["Level"] = value; } }
+
+        public AspNetPageRaisePostbackEnter(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<AspNetPageRaisePostbackEnter> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            IList<AspNetPageRaisePostbackEnter> results = new List<AspNetPageRaisePostbackEnter>();
+            var scope = new ManagementScope($@"\\{computerName}\Root\WMI");
+            scope.Connect();
+            var query = "select * from AspNetPageRaisePostbackEnter";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += $" where {filter}";
+            }
+            ObjectQuery selectQuery = new ObjectQuery(query);
+            var searcher = new ManagementObjectSearcher(scope, selectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject observer in searcher.Get())
+            {
+                results.Add(new AspNetPageRaisePostbackEnter(observer));
+            }
+
+            return results;
+        }
+    }
+}

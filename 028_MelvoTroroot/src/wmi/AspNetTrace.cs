@@ -1,0 +1,63 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    /// <summary>
+    ///    Represents a managed object in a WMI namespace.
+    ///</summary>
+    public class AspNetTrace 
+    {
+        /// <summary>Instance of the WMI object.</summary>
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        #region PROPERTIES
+
+        public System.Nullable<uint> Flags
+        {
+            get { return ManagementObject["Flags"] as System.Nullable<uint>; }
+            set { ManagementObject["Flags"] = value; }
+        }
+
+        public System.Nullable<uint> Level
+        {
+            get { return ManagementObject["Level"] as System.Nullable<uint>; }
+            set { ManagementObject["Level"] = value; }
+        }
+
+        #endregion
+
+        #region CONSTRUCTOR
+
+        public AspNetTrace(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        #endregion
+
+        #region METHODS
+
+		public static IList<AspNetTrace> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var collection = new List<AspNetTrace>();
+			var scope = new ManagementScope($"\\\\{computerName}\\Root\\WMI");
+			scope.Connect();
+			var queryString = "select * from AspNetTrace";
+			if (!string.IsNullOrEmpty(filter))
+				queryString += " where " + filter;
+			var query = new ObjectQuery(queryString);
+			var searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+			foreach (ManagementObject queryObj in searcher.Get())
+			{
+				collection.Add(new AspNetTrace(queryObj));
+			}
+
+			return collection;
+		}
+
+        #endregion
+    }
+}

@@ -1,0 +1,111 @@
+namespace MelvoTro.root.wmi {
+	//BatteryStatusChange class
+	public class BatteryStatusChange {
+		//ManagementObject
+		public System.Management.ManagementObject ManagementObject { get; set;}
+		//Property Active
+		public System.Nullable<bool> Active {
+			get  {
+				return this.ManagementObject["Active"] as System.Nullable<bool>;
+			}
+			set {
+				this.ManagementObject["Active"] = value;
+			}
+		}
+		//Property Charging
+		public System.Nullable<bool> Charging {
+			get  {
+				return this.ManagementObject["Charging"] as System.Nullable<bool>;
+			}
+			set {
+				this.ManagementObject["Charging"] = value;
+			}
+		}
+		//Property Critical
+		public System.Nullable<bool> Critical {
+			get  {
+				return this.ManagementObject["Critical"] as System.Nullable<bool>;
+			}
+			set {
+				this.ManagementObject["Critical"] = value;
+			}
+		}
+		//Property Discharging
+		public System.Nullable<bool> Discharging {
+			get  {
+				return this.ManagementObject["Discharging"] as System.Nullable<bool>;
+			}
+			set {
+				this.ManagementObject["Discharging"] = value;
+			}
+		}
+		//Property InstanceName
+		public string InstanceName {
+			get  {
+				return this.ManagementObject["InstanceName"] as string;
+			}
+			set {
+				this.ManagementObject["InstanceName"] = value;
+			}
+		}
+		//Property PowerOnline
+		public System.Nullable<bool> PowerOnline {
+			get  {
+				return this.ManagementObject["PowerOnline"] as System.Nullable<bool>;
+			}
+			set {
+				this.ManagementObject["PowerOnline"] = value;
+			}
+		}
+		//Property SECURITY_DESCRIPTOR
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
+			get  {
+				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+			}
+			set {
+				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;
+			}
+		}
+		//Property Tag
+		public System.Nullable<uint> Tag {
+			get  {
+				return this.ManagementObject["Tag"] as System.Nullable<uint>;
+			}
+			set {
+				this.ManagementObject["Tag"] = value;
+			}
+		}
+		//Property TIME_CREATED
+		public System.Nullable<ulong> TIME_CREATED {
+			get  {
+				return this.ManagementObject["TIME_CREATED"] as System.Nullable<ulong>;
+			}
+			set {
+				this.ManagementObject["TIME_CREATED"] = value;
+			}
+		}
+
+		//Constructor
+		public BatteryStatusChange(System.Management.ManagementObject obj) {
+			ManagementObject = obj;
+		}
+
+		//GetInstances
+		public static System.Collections.Generic.IList<BatteryStatusChange> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			System.Collections.Generic.List<BatteryStatusChange> instances = new System.Collections.Generic.List<BatteryStatusChange>();
+			System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			string queryString = $"select * from BatteryStatusChange";
+			if (!string.IsNullOrEmpty(filter)) {
+				queryString += $" where {filter}";
+			}
+			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
+			System.Management.ManagementObjectSearcher objectSearcher = new System.Management.ManagementObjectSearcher(scope, query);
+			objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			foreach(System.Management.ManagementObject ManagementObject in objectSearcher.Get()) {
+				instances.Add(new BatteryStatusChange(ManagementObject as System.Management.ManagementObject));
+			}
+			return instances;
+		}
+	}
+}

@@ -1,0 +1,80 @@
+namespace MelvoTro.root.wmi {
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    public class BcdDeviceLocateElementChildData {
+
+        public ManagementObject ManagementObject { get; set; }
+        
+        public string AdditionalOptions {
+            get {
+                return this.ManagementObject["AdditionalOptions"] as string;
+            }
+            set {
+                this.ManagementObject["AdditionalOptions"] = value;
+            }
+        }
+        
+        public uint? DeviceType {
+            get {
+                return this.ManagementObject["DeviceType"] as uint?;
+            }
+            set {
+                this.ManagementObject["DeviceType"] = value;
+            }
+        }
+        
+        public uint? Element {
+            get {
+                return this.ManagementObject["Element"] as uint?;
+            }
+            set {
+                this.ManagementObject["Element"] = value;
+            }
+        }
+        
+        public object Parent {
+            get {
+                return this.ManagementObject["Parent"];
+            }
+            set {
+                this.ManagementObject["Parent"] = value;
+            }
+        }
+        
+        public uint? Type {
+            get {
+                return this.ManagementObject["Type"] as uint?;
+            }
+            set {
+                this.ManagementObject["Type"] = value;
+            }
+        }
+        
+        public BcdDeviceLocateElementChildData(ManagementObject obj) : 
+                base() {
+            this.ManagementObject = obj;
+        }
+        
+        /// <summary>
+        /// Returns a list of all the existing BcdDeviceLocateElementChildData instances.
+        /// </summary>
+        public static System.Collections.Generic.IList<BcdDeviceLocateElementChildData> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+            List<BcdDeviceLocateElementChildData> arr = new List<BcdDeviceLocateElementChildData>();
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+            string wmiQuery = "select * from BcdDeviceLocateElementChildData";
+            if ( (! string.IsNullOrEmpty(filter)) ) {
+                wmiQuery = (wmiQuery + (" where " + filter));
+            }
+            ObjectQuery query = new ObjectQuery(wmiQuery);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject m in searcher.Get()) {
+                arr.Add(new BcdDeviceLocateElementChildData(m));
+            }
+            return arr;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class Bid2Etw_BCP_1_Trace
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+
+        public Bid2Etw_BCP_1_Trace(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        } 
+        public static IList<Bid2Etw_BCP_1_Trace> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<Bid2Etw_BCP_1_Trace>();
+
+            var ManagementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ManagementScope.Connect();
+
+            var queryString = "select * from Bid2Etw_BCP_1_Trace";
+
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var query = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(ManagementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                result.Add(new Bid2Etw_BCP_1_Trace(obj));
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+namespace MelvoTro.root.wmi
+{
+	public class Bid2Etw_MSDART_1_Trace_TextA
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public uint? ModID
+		{
+			get => ManagementObject["ModID"] as uint?;
+			set => ManagementObject["ModID"] = value;
+		}
+
+		public object msgStr
+		{
+			get => ManagementObject["msgStr"];
+			set => ManagementObject["msgStr"] = value;
+		}
+
+		public Bid2Etw_MSDART_1_Trace_TextA(ManagementObject obj) => ManagementObject = obj;
+
+		public static IList<Bid2Etw_MSDART_1_Trace_TextA> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var instances = new List<Bid2Etw_MSDART_1_Trace_TextA>();
+			var scope = new ManagementScope($"\\\\{computerName}\\Root\\WMI");
+			scope.Connect();
+			var query = $"select * from Bid2Etw_MSDART_1_Trace_TextA";
+			if (!string.IsNullOrEmpty(filter))
+				query += $" where {filter}";
+
+			var objectQuery = new ObjectQuery(query);
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				foreach (ManagementObject obj in searcher.Get())
+					instances.Add(new Bid2Etw_MSDART_1_Trace_TextA(obj));
+			}
+
+			return instances;
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    public class Bid2Etw_MSDASQL_1
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public Bid2Etw_MSDASQL_1(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static IList<Bid2Etw_MSDASQL_1> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<Bid2Etw_MSDASQL_1> collection = new List<Bid2Etw_MSDASQL_1>();
+            string scopeString = $@"\\{computerName}\Root\WMI";
+            ManagementScope scope = new ManagementScope(scopeString);
+            scope.Connect();
+            string objectString = "select * from Bid2Etw_MSDASQL_1";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                objectString += " where " + filter;
+            }
+
+            ObjectQuery objectQuery = new ObjectQuery(objectString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject m in searcher.Get())
+            {
+                collection.Add(new Bid2Etw_MSDASQL_1(m));
+            }
+
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace MelvoTro.root.wmi{
+    using global::System;
+    using global::System.Collections;
+    using global::System.Management;
+    using global::System.ComponentModel;
+    using global::System.Collections.Generic;
+    
+    
+    public class CLRMethod {
+        
+        public ManagementObject ManagementObject { get; set; }
+        
+        public CLRMethod(ManagementObject obj) {
+            ManagementObject = obj;
+        }
+        
+        // Enumerates all the subclass instances of the WMI class represented by this managed object. 
+        public static IList<CLRMethod> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+            List<CLRMethod> collection = (List<CLRMethod>) new List<CLRMethod>();
+            ManagementScope scope = new ManagementScope(("\\\\" 
+                            + (computerName + "\\Root\\WMI")));
+            scope.Connect();
+            string retVar = "select * from CLRMethod";
+
+            if (!string.IsNullOrEmpty(filter)) {
+                retVar = retVar + " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(retVar);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject item in searcher.Get()) {
+                collection.Add(new CLRMethod(item));
+            }
+            return collection;
+        }
+
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+using MelvoTro;
+namespace MelvoTro.root.wmi
+{
+    public class CtlGuidFDWSD
+    {
+        public System.Management.ManagementObject ManagementObject {get; set;}
+
+        // Flags (uint)
+        public uint? Flags
+        {
+            get {  return ManagementObject["Flags"] as uint?; }
+            set {  ManagementObject["Flags"] = value; }
+        }
+
+        // constructor
+        public CtlGuidFDWSD(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // get instances
+        public static IList<CtlGuidFDWSD> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) 
+        {
+            var list = new List<CtlGuidFDWSD>();
+            ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            string wql = @"select * from CtlGuidFDWSD";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wql += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(wql);
+            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+            ManagementObjectCollection collection = searcher.Get();
+
+            foreach (ManagementObject item in collection)
+            {
+                list.Add(new CtlGuidFDWSD(item));
+            }
+            return list;
+        }
+
+    }
+
+}

@@ -1,0 +1,49 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class DiskIo
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public DiskIo(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        
+        #region Properties
+
+        public uint? Flags
+        {
+            get { return this.ManagementObject["Flags"] as uint?; }
+            set { this.ManagementObject["Flags"] = value; }
+        }
+        #endregion
+
+        public static IList<DiskIo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<DiskIo> list = new List<DiskIo>();
+            var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            string wqlQuery = "select * from DiskIo";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wqlQuery += " where " + filter;
+            }
+
+            var objectQuery = new ObjectQuery(wqlQuery);
+            var searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                list.Add(new DiskIo(obj));
+            }
+
+            return list;
+        }
+    }
+}

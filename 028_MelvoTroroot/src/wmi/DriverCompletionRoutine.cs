@@ -1,0 +1,59 @@
+namespace MelvoTro.root.wmi
+{
+	using System;
+	using System.Management;
+	using System.Collections.Generic;
+	
+    public class DriverCompletionRoutine
+	{
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public uint? Flags
+		{
+            get { return ManagementObject["Flags"] as uint?; }
+            set { ManagementObject["Flags"] = value; }
+            
+        }
+        public uint? IrpPtr
+		{
+            get { return ManagementObject["IrpPtr"] as uint?; }
+            set { ManagementObject["IrpPtr"] = value; }
+            
+        }
+        public uint? Routine
+		{
+            get { return ManagementObject["Routine"] as uint?; }
+            set { ManagementObject["Routine"] = value; }
+            
+        }
+        public uint? UniqMatchId
+		{
+            get { return ManagementObject["UniqMatchId"] as uint?; }
+            set { ManagementObject["UniqMatchId"] = value; }
+            
+        }
+        public DriverCompletionRoutine(System.Management.ManagementObject obj) { ManagementObject = obj; }
+		
+        public static System.Collections.Generic.IList<DriverCompletionRoutine> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+            var collection = new System.Collections.Generic.List<DriverCompletionRoutine>();
+            var scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+
+            scope.Connect();
+            var queryStr = "select * from DriverCompletionRoutine";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryStr += " where " + filter;
+            }
+
+            var query = new System.Management.ObjectQuery(queryStr);
+
+            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (System.Management.ManagementObject result in searcher.Get())
+            {
+                collection.Add(new DriverCompletionRoutine(result));
+            }
+            return collection;
+        }
+    }
+}

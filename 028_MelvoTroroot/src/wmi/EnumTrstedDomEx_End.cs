@@ -1,0 +1,37 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    public class EnumTrstedDomEx_End
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public EnumTrstedDomEx_End(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static IList<EnumTrstedDomEx_End> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<EnumTrstedDomEx_End> collection = new List<EnumTrstedDomEx_End>();
+            string scopeString = $@"\\{computerName}\Root\WMI";
+            ManagementScope scope = new ManagementScope(scopeString);
+            scope.Connect();
+            string objectString = "select * from EnumTrstedDomEx_End";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                objectString += " where " + filter;
+            }
+
+            ObjectQuery objectQuery = new ObjectQuery(objectString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject m in searcher.Get())
+            {
+                collection.Add(new EnumTrstedDomEx_End(m));
+            }
+
+            return collection;
+        }
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class FileIo_DirEnum
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public uint? FileIndex
+        {
+            get { return ManagementObject["FileIndex"] as uint?; }
+            set { ManagementObject["FileIndex"] = value; }
+        }
+        public uint? FileKey
+        {
+            get { return ManagementObject["FileKey"] as uint?; }
+            set { ManagementObject["FileKey"] = value; }
+        }
+        public string FileName
+        {
+            get { return ManagementObject["FileName"] as string; }
+            set { ManagementObject["FileName"] = value; }
+        }
+        public uint? FileObject
+        {
+            get { return ManagementObject["FileObject"] as uint?; }
+            set { ManagementObject["FileObject"] = value; }
+        }
+        public uint? Flags
+        {
+            get { return ManagementObject["Flags"] as uint?; }
+            set { ManagementObject["Flags"] = value; }
+        }
+        public uint? InfoClass
+        {
+            get { return ManagementObject["InfoClass"] as uint?; }
+            set { ManagementObject["InfoClass"] = value; }
+        }
+        public uint? IrpPtr
+        {
+            get { return ManagementObject["IrpPtr"] as uint?; }
+            set { ManagementObject["IrpPtr"] = value; }
+        }
+        public uint? Length
+        {
+            get { return ManagementObject["Length"] as uint?; }
+            set { ManagementObject["Length"] = value; }
+        }
+        public uint? TTID
+        {
+            get { return ManagementObject["TTID"] as uint?; }
+            set { ManagementObject["TTID"] = value; }
+        }
+        public FileIo_DirEnum(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static IList<FileIo_DirEnum> GetInstances(
+            string computerName = ".",
+            string filter = "",
+            int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<FileIo_DirEnum> records = new System.Collections.Generic.List<FileIo_DirEnum>();
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+            string selectance = @"select * from FileIo_DirEnum";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                selectance += @" where " + filter;
+            }
+            ObjectQuery query = new ObjectQuery(
+                selectance);
+            ManagementObjectSearcher searcher =
+                new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                records.Add(new FileIo_DirEnum(obj));
+            }
+            return records;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+using MelvoTro;
+namespace MelvoTro.root.wmi
+{
+    public class FrameworkTraceGuid
+    {
+        public System.Management.ManagementObject ManagementObject {get; set;}
+
+        // Flags (uint)
+        public uint? Flags
+        {
+            get {  return ManagementObject["Flags"] as uint?; }
+            set {  ManagementObject["Flags"] = value; }
+        }
+
+        // Level (uint)
+        public uint? Level
+        {
+            get {  return ManagementObject["Level"] as uint?; }
+            set {  ManagementObject["Level"] = value; }
+        }
+
+        // constructor
+        public FrameworkTraceGuid(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // get instances
+        public static IList<FrameworkTraceGuid> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) 
+        {
+            var list = new List<FrameworkTraceGuid>();
+            ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            string wql = @"select * from FrameworkTraceGuid";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                wql += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(wql);
+            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+            ManagementObjectCollection collection = searcher.Get();
+
+            foreach (ManagementObject item in collection)
+            {
+                list.Add(new FrameworkTraceGuid(item));
+            }
+            return list;
+        }
+
+    }
+
+}

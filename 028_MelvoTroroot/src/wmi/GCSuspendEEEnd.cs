@@ -1,0 +1,37 @@
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class GCSuspendEEEnd
+    {
+        public ManagementObject ManagementObject { get; set; }
+            
+        // Constructor
+        public GCSuspendEEEnd(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // All instances of GCSuspendEEEnd.
+        public static IList<GCSuspendEEEnd> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var resultsList = new List<GCSuspendEEEnd>();
+            var managementScope = new ManagementScope($"\\\\{computerName}\\Root\\WMI") {};
+            managementScope.Connect();
+            var queryString = "select * from GCSuspendEEEnd";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += $" where {filter}";
+            }
+            var query = new ObjectQuery(queryString);
+            var managementObjectSearcher = new ManagementObjectSearcher(managementScope, query);
+            managementObjectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject mgmtObject in managementObjectSearcher.Get())
+            {
+                resultsList.Add(new GCSuspendEEEnd(mgmtObject));
+            }
+            return resultsList;
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class HDAudioBusEvent
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        public HDAudioBusEvent(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        
+        public static IList<HDAudioBusEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var results = new List<HDAudioBusEvent>();
+
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            managementScope.Connect();
+            string queryStr = "select * from HDAudioBusEvent";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryStr += " where " + filter;
+            }
+            var query = new ObjectQuery(queryStr);
+            var searcher = new ManagementObjectSearcher(managementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject o in searcher.Get())
+            {
+                results.Add(new HDAudioBusEvent(o));
+            }
+
+            return results;
+        }
+
+    }
+}

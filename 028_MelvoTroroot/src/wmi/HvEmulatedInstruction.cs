@@ -1,0 +1,32 @@
+using System;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class HvEmulatedInstruction
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public ulong? GuestRip {
+            get { return ManagementObject["GuestRip"] as ulong?; }
+            set { ManagementObject["GuestRip"] = value; }
+        }
+        public HvEmulatedInstruction(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static System.Collections.Generic.IList<HvEmulatedInstruction> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+            System.Collections.Generic.List<HvEmulatedInstruction> returnvalue = new System.Collections.Generic.List<HvEmulatedInstruction>();
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\Root\\WMI");
+            scope.Connect();
+            ObjectQuery qry = new ObjectQuery($"select * from HvEmulatedInstruction" + (string.IsNullOrEmpty(filter) ? "" : " where " + filter));
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, qry);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject item in searcher.Get())
+            {
+                returnvalue.Add(new HvEmulatedInstruction(item));
+            }
+            return returnvalue;
+        }
+    }
+}

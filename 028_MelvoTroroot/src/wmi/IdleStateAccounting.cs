@@ -1,0 +1,72 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Linq;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    
+    ///<summary>
+    /// Represents the WMI class IdleStateAccounting
+    ///</summary>
+    public class IdleStateAccounting {
+        
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? FailedTransitions {
+            get => ManagementObject["FailedTransitions"] as uint?;
+            set => ManagementObject["FailedTransitions"] = (object)value;
+        }
+        
+        public uint?[] IdleTimeBuckets {
+            get => ManagementObject["IdleTimeBuckets"] as uint?[];
+            set => ManagementObject["IdleTimeBuckets"] = (object)value;
+        }
+        
+        public uint? IdleTransitions {
+            get => ManagementObject["IdleTransitions"] as uint?;
+            set => ManagementObject["IdleTransitions"] = (object)value;
+        }
+        
+        public uint? InvalidBucketIndex {
+            get => ManagementObject["InvalidBucketIndex"] as uint?;
+            set => ManagementObject["InvalidBucketIndex"] = (object)value;
+        }
+        
+        public ulong? TotalTime {
+            get => ManagementObject["TotalTime"] as ulong?;
+            set => ManagementObject["TotalTime"] = (object)value;
+        }
+        
+        public IdleStateAccounting(ManagementObject obj) 
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<IdleStateAccounting> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var r = new List<IdleStateAccounting>();
+
+            ManagementScope ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ms.Connect();
+            string query = "select * from IdleStateAccounting";        
+            
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
+            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject moPdt in moSearcher.Get())
+            {
+                r.Add(new IdleStateAccounting(moPdt));
+            }
+            
+            return r;
+        }
+    }
+}

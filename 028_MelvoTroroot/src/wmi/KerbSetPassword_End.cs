@@ -1,0 +1,77 @@
+namespace MelvoTro.root.wmi
+{
+    public class KerbSetPassword_End
+    {
+        public KerbSetPassword_End(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static System.Collections.Generic.IList<KerbSetPassword_End> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<KerbSetPassword_End> wmiObjectList = new System.Collections.Generic.List<KerbSetPassword_End>();
+            System.Management.ManagementScope wmiScope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            wmiScope.Connect();
+            string objectPath = "select * from KerbSetPassword_End";
+            if (!string.IsNullOrEmpty(filter)) {
+                objectPath = objectPath + " where " + filter;
+            }
+            System.Management.ObjectQuery wmiObjectPath = new System.Management.ObjectQuery(objectPath);
+            System.Management.ManagementObjectSearcher wmiObjectSearcher = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectPath);
+            wmiObjectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+            System.Management.ManagementObjectCollection wmiObjectCollection = wmiObjectSearcher.Get();
+            foreach (System.Management.ManagementObject wmiObject in wmiObjectCollection) {
+                wmiObjectList.Add(new KerbSetPassword_End(wmiObject));
+            }
+            return wmiObjectList;
+        }
+        public System.Management.ManagementObject ManagementObject { get; set; }
+        public string AccountName {
+            get {
+                return (ManagementObject["AccountName"] as string);
+            }
+            set {
+                ManagementObject["AccountName"] = value;
+            }
+        }
+        public string AccountRealm {
+            get {
+                return (ManagementObject["AccountRealm"] as string);
+            }
+            set {
+                ManagementObject["AccountRealm"] = value;
+            }
+        }
+        public string ClientName {
+            get {
+                return (ManagementObject["ClientName"] as string);
+            }
+            set {
+                ManagementObject["ClientName"] = value;
+            }
+        }
+        public string ClientRealm {
+            get {
+                return (ManagementObject["ClientRealm"] as string);
+            }
+            set {
+                ManagementObject["ClientRealm"] = value;
+            }
+        }
+        public string KdcAddress {
+            get {
+                return (ManagementObject["KdcAddress"] as string);
+            }
+            set {
+                ManagementObject["KdcAddress"] = value;
+            }
+        }
+        public System.Nullable<uint> Status {
+            get {
+                return (ManagementObject["Status"] as System.Nullable<uint>);
+            }
+            set {
+                ManagementObject["Status"] = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class LLTDIO
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? Flags{ get{ return ManagementObject["Flags"] as uint?; } set{ ManagementObject["Flags"] = value; } }
+
+        public LLTDIO(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        } 
+        public static IList<LLTDIO> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<LLTDIO>();
+
+            var ManagementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ManagementScope.Connect();
+
+            var queryString = "select * from LLTDIO";
+
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var query = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(ManagementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                result.Add(new LLTDIO(obj));
+            }
+
+            return result;
+        }
+    }
+}

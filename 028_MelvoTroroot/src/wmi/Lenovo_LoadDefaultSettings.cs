@@ -1,0 +1,65 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Linq;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    
+    ///<summary>
+    /// Represents the WMI class Lenovo_LoadDefaultSettings
+    ///</summary>
+    public class Lenovo_LoadDefaultSettings {
+        
+        public ManagementObject ManagementObject { get; set; }
+
+        public bool? Active {
+            get => ManagementObject["Active"] as bool?;
+            set => ManagementObject["Active"] = (object)value;
+        }
+        
+        public string InstanceName {
+            get => ManagementObject["InstanceName"] as string;
+            set => ManagementObject["InstanceName"] = (object)value;
+        }
+        
+        public Lenovo_LoadDefaultSettings(ManagementObject obj) 
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<Lenovo_LoadDefaultSettings> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var r = new List<Lenovo_LoadDefaultSettings>();
+
+            ManagementScope ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ms.Connect();
+            string query = "select * from Lenovo_LoadDefaultSettings";        
+            
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
+            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject moPdt in moSearcher.Get())
+            {
+                r.Add(new Lenovo_LoadDefaultSettings(moPdt));
+            }
+            
+            return r;
+        }
+
+        public string LoadDefaultSettings(string parameter)
+        {
+            var methodParams = ManagementObject.GetMethodParameters("LoadDefaultSettings");
+            methodParams["parameter"] = (object)parameter;
+            var outParams = ManagementObject.InvokeMethod("LoadDefaultSettings", methodParams, null);
+            return outParams["return"] as string;
+        }
+    }
+}

@@ -1,0 +1,65 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Linq;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    
+    ///<summary>
+    /// Represents the WMI class Lenovo_SetBiosPassword
+    ///</summary>
+    public class Lenovo_SetBiosPassword {
+        
+        public ManagementObject ManagementObject { get; set; }
+
+        public bool? Active {
+            get => ManagementObject["Active"] as bool?;
+            set => ManagementObject["Active"] = (object)value;
+        }
+        
+        public string InstanceName {
+            get => ManagementObject["InstanceName"] as string;
+            set => ManagementObject["InstanceName"] = (object)value;
+        }
+        
+        public Lenovo_SetBiosPassword(ManagementObject obj) 
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<Lenovo_SetBiosPassword> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var r = new List<Lenovo_SetBiosPassword>();
+
+            ManagementScope ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ms.Connect();
+            string query = "select * from Lenovo_SetBiosPassword";        
+            
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
+            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject moPdt in moSearcher.Get())
+            {
+                r.Add(new Lenovo_SetBiosPassword(moPdt));
+            }
+            
+            return r;
+        }
+
+        public string SetBiosPassword(string Parameter)
+        {
+            var methodParams = ManagementObject.GetMethodParameters("SetBiosPassword");
+            methodParams["Parameter"] = (object)Parameter;
+            var outParams = ManagementObject.InvokeMethod("SetBiosPassword", methodParams, null);
+            return outParams["Return"] as string;
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    /// <summary>
+    /// <para>MSAgp</para>
+    /// <para>SupportsCreate: False </para>
+    /// <para>SupportsDelete: False </para>
+    /// <para>SupportsGetInstance: False </para>
+    /// </summary>
+    public class MSAgp
+    {
+        public System.Management.ManagementObject ManagementObject
+        {
+            get;
+            set;
+        }
+        public MSAgp(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        public static System.Collections.Generic.IList<MSAgp> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<MSAgp> listOfInstances = new System.Collections.Generic.List<MSAgp>();
+            var connection = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            connection.Connect();
+            var query = new System.Management.ObjectQuery(@"select * from MSAgp" + (string.IsNullOrEmpty(filter)?string.Empty:" where " + filter));
+            using (var searcher = new System.Management.ManagementObjectSearcher(connection, query){Options = {Timeout = new System.TimeSpan(0, connectTimeout, 0)}})
+            {
+                foreach (System.Management.ManagementObject queryObj in searcher.Get())
+                {
+                    listOfInstances.Add(new MSAgp(queryObj));
+                }
+            }
+            return listOfInstances;
+        }
+    }
+}

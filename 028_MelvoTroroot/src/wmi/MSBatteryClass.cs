@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.wmi {
+    public class MSBatteryClass {
+        public ManagementObject ManagementObject { get; set; }
+
+        //String Caption
+        public System.String Caption {
+            get { return ManagementObject["Caption"] as System.String; }
+            set { ManagementObject["Caption"] = value; }
+        }
+
+        //String Description
+        public System.String Description {
+            get { return ManagementObject["Description"] as System.String; }
+            set { ManagementObject["Description"] = value; }
+        }
+
+        //UInt64 Frequency_Object
+        public Nullable<System.UInt64> Frequency_Object {
+            get { return ManagementObject["Frequency_Object"] as Nullable<System.UInt64>; }
+            set { ManagementObject["Frequency_Object"] = value; }
+        }
+
+        //UInt64 Frequency_PerfTime
+        public Nullable<System.UInt64> Frequency_PerfTime {
+            get { return ManagementObject["Frequency_PerfTime"] as Nullable<System.UInt64>; }
+            set { ManagementObject["Frequency_PerfTime"] = value; }
+        }
+
+        //UInt64 Frequency_Sys100NS
+        public Nullable<System.UInt64> Frequency_Sys100NS {
+            get { return ManagementObject["Frequency_Sys100NS"] as Nullable<System.UInt64>; }
+            set { ManagementObject["Frequency_Sys100NS"] = value; }
+        }
+
+        //String Name
+        public System.String Name {
+            get { return ManagementObject["Name"] as System.String; }
+            set { ManagementObject["Name"] = value; }
+        }
+
+        //UInt64 Timestamp_Object
+        public Nullable<System.UInt64> Timestamp_Object {
+            get { return ManagementObject["Timestamp_Object"] as Nullable<System.UInt64>; }
+            set { ManagementObject["Timestamp_Object"] = value; }
+        }
+
+        //UInt64 Timestamp_PerfTime
+        public Nullable<System.UInt64> Timestamp_PerfTime {
+            get { return ManagementObject["Timestamp_PerfTime"] as Nullable<System.UInt64>; }
+            set { ManagementObject["Timestamp_PerfTime"] = value; }
+        }
+
+        //UInt64 Timestamp_Sys100NS
+        public Nullable<System.UInt64> Timestamp_Sys100NS {
+            get { return ManagementObject["Timestamp_Sys100NS"] as Nullable<System.UInt64>; }
+            set { ManagementObject["Timestamp_Sys100NS"] = value; }
+        }
+
+        public MSBatteryClass(ManagementObject obj) {
+            ManagementObject = obj;
+        }
+
+        /// <summary>
+        /// Return list of all MSBatteryClasss
+        /// </summary>
+
+        public static IList<MSBatteryClass> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+            var enumList = new List<MSBatteryClass>();
+            var scope = new ManagementScope("\\\\" + computerName + "\\Root\\WMI");
+            scope.Connect();
+
+            var q = "select * from MSBatteryClass";
+            if (!string.IsNullOrEmpty(filter))
+                q += " where " + filter;
+
+            var query = new ObjectQuery(q);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+
+
+            foreach (ManagementObject queryObj in searcher.Get()) {
+                enumList.Add(new MSBatteryClass(queryObj));
+            }
+
+            return enumList;
+        }
+
+    }
+}

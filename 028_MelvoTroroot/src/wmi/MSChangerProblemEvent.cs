@@ -1,0 +1,102 @@
+namespace MelvoTro.root.wmi
+{
+    public class MSChangerProblemEvent
+    {
+
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?; 
+            }
+            set
+            {
+                 ManagementObject["Active"] = value; 
+            }
+        }
+        public byte?[] ChangerData
+        {
+            get
+            {
+                return ManagementObject["ChangerData"] as byte?[]; 
+            }
+            set
+            {
+                 ManagementObject["ChangerData"] = value; 
+            }
+        }
+        public uint? ChangerProblemType
+        {
+            get
+            {
+                return ManagementObject["ChangerProblemType"] as uint?; 
+            }
+            set
+            {
+                 ManagementObject["ChangerProblemType"] = value; 
+            }
+        }
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string; 
+            }
+            set
+            {
+                 ManagementObject["InstanceName"] = value; 
+            }
+        }
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; 
+            }
+            set
+            {
+                 ManagementObject["SECURITY_DESCRIPTOR"] = value; 
+            }
+        }
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?; 
+            }
+            set
+            {
+                 ManagementObject["TIME_CREATED"] = value; 
+            }
+        }
+        
+        public MSChangerProblemEvent(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static System.Collections.Generic.IList<MSChangerProblemEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<MSChangerProblemEvent> ret = new System.Collections.Generic.List<MSChangerProblemEvent>();
+            System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+            string query = @"select * from MSChangerProblemEvent";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(query);
+            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (System.Management.ManagementObject obj in searcher.Get())
+            {
+                ret.Add(new MSChangerProblemEvent(obj));
+            }
+            return ret;
+        }
+        
+    }
+}

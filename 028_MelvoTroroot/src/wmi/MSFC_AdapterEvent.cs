@@ -1,0 +1,84 @@
+namespace MelvoTro.root.wmi {
+	//MSFC_AdapterEvent class
+	public class MSFC_AdapterEvent {
+		//ManagementObject
+		public System.Management.ManagementObject ManagementObject { get; set;}
+		//Property Active
+		public System.Nullable<bool> Active {
+			get  {
+				return this.ManagementObject["Active"] as System.Nullable<bool>;
+			}
+			set {
+				this.ManagementObject["Active"] = value;
+			}
+		}
+		//Property EventType
+		public System.Nullable<uint> EventType {
+			get  {
+				return this.ManagementObject["EventType"] as System.Nullable<uint>;
+			}
+			set {
+				this.ManagementObject["EventType"] = value;
+			}
+		}
+		//Property InstanceName
+		public string InstanceName {
+			get  {
+				return this.ManagementObject["InstanceName"] as string;
+			}
+			set {
+				this.ManagementObject["InstanceName"] = value;
+			}
+		}
+		//Property PortWWN
+		public System.Nullable<byte>[] PortWWN {
+			get  {
+				return this.ManagementObject["PortWWN"] as System.Nullable<byte>[];
+			}
+			set {
+				this.ManagementObject["PortWWN"] = value;
+			}
+		}
+		//Property SECURITY_DESCRIPTOR
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
+			get  {
+				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+			}
+			set {
+				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;
+			}
+		}
+		//Property TIME_CREATED
+		public System.Nullable<ulong> TIME_CREATED {
+			get  {
+				return this.ManagementObject["TIME_CREATED"] as System.Nullable<ulong>;
+			}
+			set {
+				this.ManagementObject["TIME_CREATED"] = value;
+			}
+		}
+
+		//Constructor
+		public MSFC_AdapterEvent(System.Management.ManagementObject obj) {
+			ManagementObject = obj;
+		}
+
+		//GetInstances
+		public static System.Collections.Generic.IList<MSFC_AdapterEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			System.Collections.Generic.List<MSFC_AdapterEvent> instances = new System.Collections.Generic.List<MSFC_AdapterEvent>();
+			System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			string queryString = $"select * from MSFC_AdapterEvent";
+			if (!string.IsNullOrEmpty(filter)) {
+				queryString += $" where {filter}";
+			}
+			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
+			System.Management.ManagementObjectSearcher objectSearcher = new System.Management.ManagementObjectSearcher(scope, query);
+			objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			foreach(System.Management.ManagementObject ManagementObject in objectSearcher.Get()) {
+				instances.Add(new MSFC_AdapterEvent(ManagementObject as System.Management.ManagementObject));
+			}
+			return instances;
+		}
+	}
+}

@@ -1,0 +1,39 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Management;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Management.Instrumentation;
+    
+    public class MSNT_FileBaseTrace_OptionalData
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? Flags
+        {
+            get { return this.ManagementObject["Flags"] as uint?; }
+            set { this.ManagementObject["Flags"] = value; }
+        }
+
+        public MSNT_FileBaseTrace_OptionalData(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+        public static IList<MSNT_FileBaseTrace_OptionalData> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<MSNT_FileBaseTrace_OptionalData>();
+            var ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ms.Connect();
+            var oq = new ObjectQuery("select * from MSNT_FileBaseTrace_OptionalData" + (string.IsNullOrEmpty(filter) ? "" : " where " + filter));
+            var mos = new ManagementObjectSearcher(ms, oq) { Options = { Timeout = new TimeSpan(0, connectTimeout, 0) } };
+            var moc = mos.Get();
+            foreach (ManagementObject mo in moc)
+            {
+                var obj = new MSNT_FileBaseTrace_OptionalData(mo);
+                result.Add(obj);
+            }
+            return result;
+        }
+    }
+}

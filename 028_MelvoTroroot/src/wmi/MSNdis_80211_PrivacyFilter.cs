@@ -1,0 +1,79 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    public class MSNdis_80211_PrivacyFilter
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+
+        public uint? Ndis80211PrivacyFilter
+        {
+            get
+            {
+                return ManagementObject["Ndis80211PrivacyFilter"] as uint?;
+            }
+            set
+            {
+                ManagementObject["Ndis80211PrivacyFilter"] = value;
+            }
+        }
+
+        public MSNdis_80211_PrivacyFilter(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSNdis_80211_PrivacyFilter> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<MSNdis_80211_PrivacyFilter>();
+
+            var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            var query = "select * from MSNdis_80211_PrivacyFilter";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            var objectQuery = new ObjectQuery(query);
+            var searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            var objectCollection = searcher.Get();
+            foreach (ManagementObject obj in objectCollection)
+            {
+                instances.Add(new MSNdis_80211_PrivacyFilter(obj));
+            }
+
+            return instances;
+        }
+
+    }
+}

@@ -1,0 +1,70 @@
+using System.Management;
+namespace MelvoTro.root.wmi
+{
+    using System;
+
+    public class MSNdis_EthernetMoreTransmitCollisions
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+
+        public uint? NdisEthernetMoreTransmitCollisions
+        {
+            get
+            {
+                return ManagementObject["NdisEthernetMoreTransmitCollisions"] as uint?;
+            }
+            set
+            {
+                ManagementObject["NdisEthernetMoreTransmitCollisions"] = value;
+            }
+        }
+
+        public MSNdis_EthernetMoreTransmitCollisions(ManagementObject obj) { ManagementObject = obj; }
+
+        public static System.Collections.Generic.IList<MSNdis_EthernetMoreTransmitCollisions> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var list = new System.Collections.Generic.List<MSNdis_EthernetMoreTransmitCollisions>();
+            var sc = new ManagementScope($@"\\{computerName}\Root\WMI");
+            sc.Connect();
+            string QueryString = @"select * from MSNdis_EthernetMoreTransmitCollisions";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                QueryString += @" where " + filter;
+            }
+            var Query = new ObjectQuery(QueryString);
+            var QueryResults = new ManagementObjectSearcher(sc, Query);
+            QueryResults.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach(ManagementObject m in QueryResults.Get())
+            {
+                list.Add(new MSNdis_EthernetMoreTransmitCollisions(m));
+            }
+
+            return list;
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    public class MSNdis_FddiLongMaximumListSize
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public bool? Active 
+        {
+            get { return ManagementObject["Active"] as bool?; }
+            set { ManagementObject["Active"] = value; }
+        }
+        public string InstanceName 
+        {
+            get { return ManagementObject["InstanceName"] as string; }
+            set { ManagementObject["InstanceName"] = value; }
+        }
+        public uint? NdisFddiLongMaximumListSize 
+        {
+            get { return ManagementObject["NdisFddiLongMaximumListSize"] as uint?; }
+            set { ManagementObject["NdisFddiLongMaximumListSize"] = value; }
+        }
+        public MSNdis_FddiLongMaximumListSize(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSNdis_FddiLongMaximumListSize> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var retList = new List<MSNdis_FddiLongMaximumListSize>();
+            var scope = new ManagementScope($@"\\{computerName}\Root\WMI");
+            scope.Connect();
+
+            var queryText = $@"select * from MSNdis_FddiLongMaximumListSize";
+            if(!string.IsNullOrEmpty(filter))
+            {
+                queryText += $@" where {filter}";
+            }
+            var q = new ObjectQuery(queryText);
+
+            var searcher = new ManagementObjectSearcher(scope, q);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach(var obj in searcher.Get())
+            {
+                retList.Add(new MSNdis_FddiLongMaximumListSize((ManagementObject)obj));
+            }
+            return retList;
+        }
+    }
+}

@@ -1,0 +1,90 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Management;
+
+    //Event registration name: MSNdis_NotifyFilterRemoval [Dynamic , Provider , Locale(1033)]
+    //Notifying NDIS about deleting a filer instance or an IM miniport instance.
+    public class MSNdis_NotifyFilterRemoval
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public Boolean? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as Boolean?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+
+        public String InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as String;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+
+        public Byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as Byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+
+        public UInt64? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as UInt64?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+
+        //Enables you to wrap an existing management object, so you can get access to the available properties
+        public MSNdis_NotifyFilterRemoval(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static System.Collections.Generic.IList<MSNdis_NotifyFilterRemoval> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<MSNdis_NotifyFilterRemoval> instances = new System.Collections.Generic.List<MSNdis_NotifyFilterRemoval>();
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\Root\\WMI");
+            scope.Connect();
+
+            string query = "select * from MSNdis_NotifyFilterRemoval";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                instances.Add(new MSNdis_NotifyFilterRemoval(obj));
+            }
+
+            return instances;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    public class MSNdis_PhysicalMediumType
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+
+        public uint? NdisPhysicalMediumType
+        {
+            get
+            {
+                return ManagementObject["NdisPhysicalMediumType"] as uint?;
+            }
+            set
+            {
+                ManagementObject["NdisPhysicalMediumType"] = value;
+            }
+        }
+
+        public MSNdis_PhysicalMediumType(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSNdis_PhysicalMediumType> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<MSNdis_PhysicalMediumType>();
+
+            var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            var query = "select * from MSNdis_PhysicalMediumType";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            var objectQuery = new ObjectQuery(query);
+            var searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            var objectCollection = searcher.Get();
+            foreach (ManagementObject obj in objectCollection)
+            {
+                instances.Add(new MSNdis_PhysicalMediumType(obj));
+            }
+
+            return instances;
+        }
+
+    }
+}

@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+public class MSNdis_QueryInterruptModeration
+{
+    public ManagementObject ManagementObject { get; set; }
+    public bool? Active
+    {
+        get
+        {
+            return ManagementObject["Active"] as bool?;
+        }
+        set
+        {
+            ManagementObject["Active"] = value;
+        }
+    }
+    public string InstanceName
+    {
+        get
+        {
+            return ManagementObject["InstanceName"] as string;
+        }
+        set
+        {
+            ManagementObject["InstanceName"] = value;
+        }
+    }
+    public MSNdis_QueryInterruptModeration(ManagementObject obj)
+    {
+        ManagementObject = obj;
+    }
+    // Enumerates all the instances of the WMI class.
+    public static IList<MSNdis_QueryInterruptModeration> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+    {
+        var instances = new List<MSNdis_QueryInterruptModeration>();
+        var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+        scope.Connect();
+        var queryString = "select * from MSNdis_QueryInterruptModeration";
+        if (!string.IsNullOrEmpty(filter))
+            queryString += " where " + filter;
+        var query = new ObjectQuery(queryString);
+        var searcher = new ManagementObjectSearcher(scope, query);
+        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+        foreach (ManagementObject obj in searcher.Get())
+        {
+            instances.Add(new MSNdis_QueryInterruptModeration(obj));
+        }
+        return instances;
+    }
+    public MSNdis_InterruptModerationParameters WmiQueryInterruptModeration(MSNdis_WmiMethodHeader Header)
+    {
+        var inParams = ManagementObject.GetMethodParameters("WmiQueryInterruptModeration");
+        inParams["Header"] = Header;
+        var result = ManagementObject.InvokeMethod("WmiQueryInterruptModeration", inParams, null);
+        return result["InterruptModeration"] as MSNdis_InterruptModerationParameters;
+    }
+}
+}

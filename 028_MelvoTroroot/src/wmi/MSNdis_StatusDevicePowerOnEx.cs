@@ -1,0 +1,102 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Management;
+
+    //Event registration name: MSNdis_StatusDevicePowerOnEx [Dynamic , Provider , Locale(1033)]
+    //Status DevicePowerOn Indication
+    public class MSNdis_StatusDevicePowerOnEx
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public Boolean? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as Boolean?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+
+        public String Device
+        {
+            get
+            {
+                return ManagementObject["Device"] as String;
+            }
+            set
+            {
+                ManagementObject["Device"] = value;
+            }
+        }
+
+        public String InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as String;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+
+        public Byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as Byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+
+        public UInt64? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as UInt64?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+
+        //Enables you to wrap an existing management object, so you can get access to the available properties
+        public MSNdis_StatusDevicePowerOnEx(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static System.Collections.Generic.IList<MSNdis_StatusDevicePowerOnEx> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<MSNdis_StatusDevicePowerOnEx> instances = new System.Collections.Generic.List<MSNdis_StatusDevicePowerOnEx>();
+            ManagementScope scope = new ManagementScope("\\\\" + computerName + "\\Root\\WMI");
+            scope.Connect();
+
+            string query = "select * from MSNdis_StatusDevicePowerOnEx";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                instances.Add(new MSNdis_StatusDevicePowerOnEx(obj));
+            }
+
+            return instances;
+        }
+    }
+}

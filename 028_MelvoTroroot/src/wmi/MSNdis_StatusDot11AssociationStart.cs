@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class MSNdis_StatusDot11AssociationStart
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+        public byte?[] NdisStatusDot11AssociationStartIndication
+        {
+            get
+            {
+                return ManagementObject["NdisStatusDot11AssociationStartIndication"] as byte?[];
+            }
+            set
+            {
+                ManagementObject["NdisStatusDot11AssociationStartIndication"] = value;
+            }
+        }
+        public uint? NumberElements
+        {
+            get
+            {
+                return ManagementObject["NumberElements"] as uint?;
+            }
+            set
+            {
+                ManagementObject["NumberElements"] = value;
+            }
+        }
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        public MSNdis_StatusDot11AssociationStart(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        
+        public static IList<MSNdis_StatusDot11AssociationStart> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var results = new List<MSNdis_StatusDot11AssociationStart>();
+
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            managementScope.Connect();
+            string queryStr = "select * from MSNdis_StatusDot11AssociationStart";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryStr += " where " + filter;
+            }
+            var query = new ObjectQuery(queryStr);
+            var searcher = new ManagementObjectSearcher(managementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject o in searcher.Get())
+            {
+                results.Add(new MSNdis_StatusDot11AssociationStart(o));
+            }
+
+            return results;
+        }
+
+    }
+}

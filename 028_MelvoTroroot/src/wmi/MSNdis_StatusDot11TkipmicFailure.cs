@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Management; // Import the necessary namespace for WMI operations
+
+namespace MelvoTro.root.wmi
+{
+    /// <summary> Provides a concrete class implementing the WMI 'MSNdis_StatusDot11TkipmicFailure' class. </summary>
+    public class MSNdis_StatusDot11TkipmicFailure
+    {
+        /// <summary> Provides a concrete property accessing the WMI 'Active' property. </summary>
+        public bool? Active
+        {
+            get => ManagementObject["Active"] as bool?;
+            set => ManagementObject["Active"] = value;
+        }
+
+        /// <summary> Provides a concrete property accessing the WMI 'InstanceName' property. </summary>
+        public string InstanceName
+        {
+            get => ManagementObject["InstanceName"] as string;
+            set => ManagementObject["InstanceName"] = value;
+        }
+
+        /// <summary> Provides a concrete property accessing the WMI 'NdisStatusDot11TkipmicFailureIndication' property. </summary>
+        public byte?[] NdisStatusDot11TkipmicFailureIndication
+        {
+            get => ManagementObject["NdisStatusDot11TkipmicFailureIndication"] as byte?[];
+            set => ManagementObject["NdisStatusDot11TkipmicFailureIndication"] = value;
+        }
+
+        /// <summary> Provides a concrete property accessing the WMI 'NumberElements' property. </summary>
+        public uint? NumberElements
+        {
+            get => ManagementObject["NumberElements"] as uint?;
+            set => ManagementObject["NumberElements"] = value;
+        }
+
+        /// <summary> Provides a concrete property accessing the WMI 'SECURITY_DESCRIPTOR' property. </summary>
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
+        }
+
+        /// <summary> Provides a concrete property accessing the WMI 'TIME_CREATED' property. </summary>
+        public ulong? TIME_CREATED
+        {
+            get => ManagementObject["TIME_CREATED"] as ulong?;
+            set => ManagementObject["TIME_CREATED"] = value;
+        }
+
+        public MSNdis_StatusDot11TkipmicFailure(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public ManagementObject ManagementObject { get; set; }
+
+        /// <summary> Retrieves the instances of the WMI 'MSNdis_StatusDot11TkipmicFailure' class. </summary>
+        public static IList<MSNdis_StatusDot11TkipmicFailure> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var instances = new List<MSNdis_StatusDot11TkipmicFailure>();
+            var scope = new ManagementScope("\\\\" + computerName + "\\Root\\WMI");
+            scope.Connect();
+            string queryText = "select * from MSNdis_StatusDot11TkipmicFailure";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryText = queryText + " where " + filter;
+            }
+            var query = new ObjectQuery(queryText);
+            var searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject result in searcher.Get())
+            {
+                instances.Add(new MSNdis_StatusDot11TkipmicFailure(result));
+            }
+            return instances;
+        }
+    }
+}

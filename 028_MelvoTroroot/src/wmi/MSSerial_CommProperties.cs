@@ -1,0 +1,75 @@
+using System;
+using System.Management;
+using System.Collections.Generic;
+
+namespace MelvoTro.root.wmi
+{
+    public class MSSerial_CommProperties
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public bool? Active { get { return ManagementObject["Active"] as bool?; } set { ManagementObject["Active"] = value; } }
+
+        public uint? dwCurrentRxQueue { get { return ManagementObject["dwCurrentRxQueue"] as uint?; } set { ManagementObject["dwCurrentRxQueue"] = value; } }
+
+        public uint? dwCurrentTxQueue { get { return ManagementObject["dwCurrentTxQueue"] as uint?; } set { ManagementObject["dwCurrentTxQueue"] = value; } }
+
+        public uint? dwMaxBaud { get { return ManagementObject["dwMaxBaud"] as uint?; } set { ManagementObject["dwMaxBaud"] = value; } }
+
+        public uint? dwMaxRxQueue { get { return ManagementObject["dwMaxRxQueue"] as uint?; } set { ManagementObject["dwMaxRxQueue"] = value; } }
+
+        public uint? dwMaxTxQueue { get { return ManagementObject["dwMaxTxQueue"] as uint?; } set { ManagementObject["dwMaxTxQueue"] = value; } }
+
+        public uint? dwProvCapabilities { get { return ManagementObject["dwProvCapabilities"] as uint?; } set { ManagementObject["dwProvCapabilities"] = value; } }
+
+        public uint? dwProvCharSize { get { return ManagementObject["dwProvCharSize"] as uint?; } set { ManagementObject["dwProvCharSize"] = value; } }
+
+        public uint? dwProvSpec1 { get { return ManagementObject["dwProvSpec1"] as uint?; } set { ManagementObject["dwProvSpec1"] = value; } }
+
+        public uint? dwProvSpec2 { get { return ManagementObject["dwProvSpec2"] as uint?; } set { ManagementObject["dwProvSpec2"] = value; } }
+
+        public uint? dwProvSubType { get { return ManagementObject["dwProvSubType"] as uint?; } set { ManagementObject["dwProvSubType"] = value; } }
+
+        public uint? dwReserved1 { get { return ManagementObject["dwReserved1"] as uint?; } set { ManagementObject["dwReserved1"] = value; } }
+
+        public uint? dwServiceMask { get { return ManagementObject["dwServiceMask"] as uint?; } set { ManagementObject["dwServiceMask"] = value; } }
+
+        public uint? dwSettableBaud { get { return ManagementObject["dwSettableBaud"] as uint?; } set { ManagementObject["dwSettableBaud"] = value; } }
+
+        public uint? dwSettableParams { get { return ManagementObject["dwSettableParams"] as uint?; } set { ManagementObject["dwSettableParams"] = value; } }
+
+        public string InstanceName { get { return ManagementObject["InstanceName"] as string; } set { ManagementObject["InstanceName"] = value; } }
+
+        public byte?[] wcProvChar { get { return ManagementObject["wcProvChar"] as byte?[]; } set { ManagementObject["wcProvChar"] = value; } }
+
+        public uint? wPacketLength { get { return ManagementObject["wPacketLength"] as uint?; } set { ManagementObject["wPacketLength"] = value; } }
+
+        public uint? wPacketVersion { get { return ManagementObject["wPacketVersion"] as uint?; } set { ManagementObject["wPacketVersion"] = value; } }
+
+        public uint? wSettableData { get { return ManagementObject["wSettableData"] as uint?; } set { ManagementObject["wSettableData"] = value; } }
+
+        public uint? wSettableStopParity { get { return ManagementObject["wSettableStopParity"] as uint?; } set { ManagementObject["wSettableStopParity"] = value; } }
+
+        public MSSerial_CommProperties(ManagementObject obj)
+        {
+            this.ManagementObject = obj;
+        }
+
+        public static IList<MSSerial_CommProperties> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            IList<MSSerial_CommProperties> ret = new List<MSSerial_CommProperties>();
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+            string strQuery = "select * from MSSerial_CommProperties";
+            if (!string.IsNullOrEmpty(filter)) strQuery += " where " + filter;
+            ObjectQuery objQuery = new ObjectQuery(strQuery);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                ret.Add(new MSSerial_CommProperties(obj));
+            }
+            return ret;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+namespace MelvoTro.root.wmi
+{
+	public class MSV1_0DebugTrace
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public uint? Flags
+		{
+			get => ManagementObject["Flags"] as uint?;
+			set => ManagementObject["Flags"] = value;
+		}
+
+		public MSV1_0DebugTrace(ManagementObject obj) => ManagementObject = obj;
+
+		public static IList<MSV1_0DebugTrace> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var instances = new List<MSV1_0DebugTrace>();
+			var scope = new ManagementScope($"\\\\{computerName}\\Root\\WMI");
+			scope.Connect();
+			var query = $"select * from MSV1_0DebugTrace";
+			if (!string.IsNullOrEmpty(filter))
+				query += $" where {filter}";
+
+			var objectQuery = new ObjectQuery(query);
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				foreach (ManagementObject obj in searcher.Get())
+					instances.Add(new MSV1_0DebugTrace(obj));
+			}
+
+			return instances;
+		}
+	}
+}

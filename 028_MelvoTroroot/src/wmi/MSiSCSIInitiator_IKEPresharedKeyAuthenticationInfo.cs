@@ -1,0 +1,72 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Linq;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    
+    ///<summary>
+    /// Represents the WMI class MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo
+    ///</summary>
+    public class MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo {
+        
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? AuthMethod {
+            get => ManagementObject["AuthMethod"] as uint?;
+            set => ManagementObject["AuthMethod"] = (object)value;
+        }
+        
+        public byte?[] Id {
+            get => ManagementObject["Id"] as byte?[];
+            set => ManagementObject["Id"] = (object)value;
+        }
+        
+        public uint? IdType {
+            get => ManagementObject["IdType"] as uint?;
+            set => ManagementObject["IdType"] = (object)value;
+        }
+        
+        public byte?[] key {
+            get => ManagementObject["key"] as byte?[];
+            set => ManagementObject["key"] = (object)value;
+        }
+        
+        public ulong? SecurityFlags {
+            get => ManagementObject["SecurityFlags"] as ulong?;
+            set => ManagementObject["SecurityFlags"] = (object)value;
+        }
+        
+        public MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo(ManagementObject obj) 
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var r = new List<MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo>();
+
+            ManagementScope ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ms.Connect();
+            string query = "select * from MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo";        
+            
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
+            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject moPdt in moSearcher.Get())
+            {
+                r.Add(new MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo(moPdt));
+            }
+            
+            return r;
+        }
+    }
+}

@@ -1,0 +1,124 @@
+namespace MelvoTro.root.wmi
+{
+    public class MSiSCSI_InitiatorNodeFailureEvent
+    {
+
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?; 
+            }
+            set
+            {
+                 ManagementObject["Active"] = value; 
+            }
+        }
+        public ulong? FailureTime
+        {
+            get
+            {
+                return ManagementObject["FailureTime"] as ulong?; 
+            }
+            set
+            {
+                 ManagementObject["FailureTime"] = value; 
+            }
+        }
+        public byte? FailureType
+        {
+            get
+            {
+                return ManagementObject["FailureType"] as byte?; 
+            }
+            set
+            {
+                 ManagementObject["FailureType"] = value; 
+            }
+        }
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string; 
+            }
+            set
+            {
+                 ManagementObject["InstanceName"] = value; 
+            }
+        }
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; 
+            }
+            set
+            {
+                 ManagementObject["SECURITY_DESCRIPTOR"] = value; 
+            }
+        }
+        public object TargetFailureAddr
+        {
+            get
+            {
+                return ManagementObject["TargetFailureAddr"]; 
+            }
+            set
+            {
+                 ManagementObject["TargetFailureAddr"] = value; 
+            }
+        }
+        public string TargetFailureName
+        {
+            get
+            {
+                return ManagementObject["TargetFailureName"] as string; 
+            }
+            set
+            {
+                 ManagementObject["TargetFailureName"] = value; 
+            }
+        }
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?; 
+            }
+            set
+            {
+                 ManagementObject["TIME_CREATED"] = value; 
+            }
+        }
+        
+        public MSiSCSI_InitiatorNodeFailureEvent(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static System.Collections.Generic.IList<MSiSCSI_InitiatorNodeFailureEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            System.Collections.Generic.List<MSiSCSI_InitiatorNodeFailureEvent> ret = new System.Collections.Generic.List<MSiSCSI_InitiatorNodeFailureEvent>();
+            System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+            string query = @"select * from MSiSCSI_InitiatorNodeFailureEvent";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+
+            System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(query);
+            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (System.Management.ManagementObject obj in searcher.Get())
+            {
+                ret.Add(new MSiSCSI_InitiatorNodeFailureEvent(obj));
+            }
+            return ret;
+        }
+        
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.Linq;
+using System;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class MsftUtils
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        #region Properties
+
+        //[wmi]MsftUtils=@;RelPath="MsftUtils" (WbemGuid)
+        //[uint32]Flags
+        public uint? Flags
+        {
+            get
+            {
+                return ManagementObject["Flags"] as uint?;
+            }
+            set
+            {
+                ManagementObject["Flags"] = value;
+            }
+        }
+
+
+
+        //[uint32]Level
+        public uint? Level
+        {
+            get
+            {
+                return ManagementObject["Level"] as uint?;
+            }
+            set
+            {
+                ManagementObject["Level"] = value;
+            }
+        }
+
+
+
+        #endregion
+
+
+        #region Constructor
+
+        public MsftUtils(
+            System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+        #endregion
+
+        public static IList<MsftUtils> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var mc = new List<MsftUtils>();
+
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            var queryString = "select * from MsftUtils";
+            if (!string.IsNullOrEmpty(filter))
+                queryString += $" where {filter}";
+
+            ObjectQuery objectQuery = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject obj in searcher.Get())
+            {
+
+                mc.Add(new MsftUtils(obj));
+            }
+
+            return (mc);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class MsftWriteEngine2
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? Flags{ get{ return ManagementObject["Flags"] as uint?; } set{ ManagementObject["Flags"] = value; } }
+        public uint? Level{ get{ return ManagementObject["Level"] as uint?; } set{ ManagementObject["Level"] = value; } }
+
+        public MsftWriteEngine2(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        } 
+        public static IList<MsftWriteEngine2> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<MsftWriteEngine2>();
+
+            var ManagementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ManagementScope.Connect();
+
+            var queryString = "select * from MsftWriteEngine2";
+
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var query = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(ManagementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                result.Add(new MsftWriteEngine2(obj));
+            }
+
+            return result;
+        }
+    }
+}

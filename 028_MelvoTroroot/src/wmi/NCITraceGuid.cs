@@ -1,0 +1,48 @@
+namespace MelvoTro.root.wmi
+{
+	using System;
+	using System.Management;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Diagnostics.CodeAnalysis;
+
+	public class NCITraceGuid
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public uint? Flags
+		{
+			get { return ManagementObject["Flags"] as uint?; }
+			set { ManagementObject["Flags"]	= value; }
+		}
+
+		public NCITraceGuid(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+		public static IList<NCITraceGuid> GetInstances
+			(string computerName = ".", string filter = "",int connectTimeout = 20)
+		{
+			var result = new List<NCITraceGuid>();
+			var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			var queryString = "select * from NCITraceGuid";
+			if(!string.IsNullOrEmpty(filter))
+			{
+				queryString += " where " + filter; 
+			}
+
+			var query = new ObjectQuery(queryString);
+			var searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+			foreach(ManagementObject currentObj in searcher.Get())
+			{
+				result.Add(new NCITraceGuid(currentObj));
+			}
+			return result;
+		}
+
+	}
+
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Linq;
+using System;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class NlSecChanlSetup_End
+    {
+        public ManagementObject ManagementObject { get; set; }
+        #region Properties
+
+        //[wmi]NlSecChanlSetup_End=@;RelPath="NlSecChanlSetup_End" (WbemGuid)
+
+
+        #endregion
+
+
+        #region Constructor
+
+        public NlSecChanlSetup_End(
+            ManagementObject obj) : base()
+        {
+            ManagementObject = obj;
+        }
+        #endregion
+
+        public static IList<NlSecChanlSetup_End> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var mc = new List<NlSecChanlSetup_End>();
+
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            var queryString = "select * from NlSecChanlSetup_End";
+            if (!string.IsNullOrEmpty(filter))
+                queryString += $" where {filter}";
+
+            ObjectQuery objectQuery = new ObjectQuery(queryString);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                mc.Add(new NlSecChanlSetup_End(obj));
+            }
+
+            return (mc);
+        }
+
+    }
+}

@@ -1,0 +1,51 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    // PNRPEventTypeGuid
+    public class PNRP
+    {
+        // ManagementObject
+        public ManagementObject ManagementObject { get; set; }
+
+        // Flags {enable, de7b9f34-38fc-4d79-87f7-17fe4e925aea, 0x1f , GTGUID}
+        public uint? Flags { get { return ManagementObject["Flags"] as uint?; } set { ManagementObject["Flags"] = value; } }
+
+        // Level {enable, de7b9f34-38fc-4d79-87f7-17fe4e925aea, 0x1f , GTGUID}
+        public uint? Level { get { return ManagementObject["Level"] as uint?; } set { ManagementObject["Level"] = value; } }
+
+
+        public PNRP(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        // getting all PNRP instances
+        public static IList<PNRP> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            List<PNRP> list = new List<PNRP>();
+
+            ManagementScope scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            scope.Connect();
+
+            string queryText = "select * from PNRP";
+            if (!(string.IsNullOrEmpty(filter))){
+                queryText += " where " + filter;
+            }
+
+            ObjectQuery query = new ObjectQuery(queryText);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject mgmtObj in searcher.Get())
+            {
+                list.Add(new PNRP(mgmtObj));
+            }
+
+            return list;
+        }
+
+    }
+}

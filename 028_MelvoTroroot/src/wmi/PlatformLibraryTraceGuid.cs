@@ -1,0 +1,54 @@
+namespace MelvoTro.root.wmi
+{
+	using System;
+	using System.Management;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Diagnostics.CodeAnalysis;
+
+	public class PlatformLibraryTraceGuid
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public uint? Flags
+		{
+			get { return ManagementObject["Flags"] as uint?; }
+			set { ManagementObject["Flags"]	= value; }
+		}
+
+		public uint? Level
+		{
+			get { return ManagementObject["Level"] as uint?; }
+			set { ManagementObject["Level"]	= value; }
+		}
+
+		public PlatformLibraryTraceGuid(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+		public static IList<PlatformLibraryTraceGuid> GetInstances
+			(string computerName = ".", string filter = "",int connectTimeout = 20)
+		{
+			var result = new List<PlatformLibraryTraceGuid>();
+			var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			var queryString = "select * from PlatformLibraryTraceGuid";
+			if(!string.IsNullOrEmpty(filter))
+			{
+				queryString += " where " + filter; 
+			}
+
+			var query = new ObjectQuery(queryString);
+			var searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+			foreach(ManagementObject currentObj in searcher.Get())
+			{
+				result.Add(new PlatformLibraryTraceGuid(currentObj));
+			}
+			return result;
+		}
+
+	}
+
+}

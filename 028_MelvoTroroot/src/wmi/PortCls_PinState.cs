@@ -1,0 +1,70 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+
+    public class PortCls_PinState
+    {
+        /// <summary>
+        /// Gets or sets the management object.
+        /// </summary>
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR
+        {
+            get 
+                {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            set 
+            { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
+        }
+
+        public System.Nullable<System.UInt64> TIME_CREATED
+        {
+            get 
+                {
+                return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;}
+            set 
+            { ManagementObject["TIME_CREATED"] = value; }
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PortCls_PinState" /> class.
+        /// </summary>
+        /// <param name="obj">The object.</param>
+        public PortCls_PinState(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        /// <summary>
+        /// Gets this instance.
+        /// </summary>
+        /// <param name="filter">Applies a provided filter to the query.</param>
+        /// <returns>IList&lt;PortCls_PinState&gt;.</returns>
+        public static IList<PortCls_PinState> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var list = new List<PortCls_PinState>();
+            var managementScope = new ManagementScope("\\\\" + computerName + "\\Root\\WMI");
+            managementScope.Connect();
+
+            string query = "select * from PortCls_PinState";
+
+            if (!String.IsNullOrEmpty(filter))
+            {
+                query += " where " + filter;
+            }
+            
+            var objectQuery = new ObjectQuery(query);
+            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            foreach (System.Management.ManagementObject instance in searcher.Get())
+            {
+                list.Add(new PortCls_PinState(instance));
+            }
+
+            return list;
+        }
+    }
+}

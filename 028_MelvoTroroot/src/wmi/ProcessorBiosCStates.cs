@@ -1,0 +1,97 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Linq;
+    using System.Collections;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    
+    ///<summary>
+    /// Represents the WMI class ProcessorBiosCStates
+    ///</summary>
+    public class ProcessorBiosCStates {
+        
+        public ManagementObject ManagementObject { get; set; }
+
+        public bool? Active {
+            get => ManagementObject["Active"] as bool?;
+            set => ManagementObject["Active"] = (object)value;
+        }
+        
+        public object Cst {
+            get => ManagementObject["Cst"];
+            set => ManagementObject["Cst"] = value;
+        }
+        
+        public uint? CStateVersionInUse {
+            get => ManagementObject["CStateVersionInUse"] as uint?;
+            set => ManagementObject["CStateVersionInUse"] = (object)value;
+        }
+        
+        public uint? FadtC2Latency {
+            get => ManagementObject["FadtC2Latency"] as uint?;
+            set => ManagementObject["FadtC2Latency"] = (object)value;
+        }
+        
+        public uint? FadtC3Latency {
+            get => ManagementObject["FadtC3Latency"] as uint?;
+            set => ManagementObject["FadtC3Latency"] = (object)value;
+        }
+        
+        public string InstanceName {
+            get => ManagementObject["InstanceName"] as string;
+            set => ManagementObject["InstanceName"] = (object)value;
+        }
+        
+        public uint? NtNumber {
+            get => ManagementObject["NtNumber"] as uint?;
+            set => ManagementObject["NtNumber"] = (object)value;
+        }
+        
+        public uint? Reserved1 {
+            get => ManagementObject["Reserved1"] as uint?;
+            set => ManagementObject["Reserved1"] = (object)value;
+        }
+        
+        public uint? Reserved2 {
+            get => ManagementObject["Reserved2"] as uint?;
+            set => ManagementObject["Reserved2"] = (object)value;
+        }
+        
+        public ulong? Reserved3 {
+            get => ManagementObject["Reserved3"] as ulong?;
+            set => ManagementObject["Reserved3"] = (object)value;
+        }
+        
+        public ProcessorBiosCStates(ManagementObject obj) 
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<ProcessorBiosCStates> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var r = new List<ProcessorBiosCStates>();
+
+            ManagementScope ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ms.Connect();
+            string query = "select * from ProcessorBiosCStates";        
+            
+            if (!string.IsNullOrEmpty(filter))
+            {
+                query = query + " where " + filter;
+            }
+            
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
+            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject moPdt in moSearcher.Get())
+            {
+                r.Add(new ProcessorBiosCStates(moPdt));
+            }
+            
+            return r;
+        }
+    }
+}

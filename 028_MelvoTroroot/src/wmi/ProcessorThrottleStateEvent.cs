@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class ProcessorThrottleStateEvent
+    {
+        public ManagementObject ManagementObject { get; set; }
+        public bool? Active
+        {
+            get
+            {
+                return ManagementObject["Active"] as bool?;
+            }
+            set
+            {
+                ManagementObject["Active"] = value;
+            }
+        }
+        public uint? HighestState
+        {
+            get
+            {
+                return ManagementObject["HighestState"] as uint?;
+            }
+            set
+            {
+                ManagementObject["HighestState"] = value;
+            }
+        }
+        public string InstanceName
+        {
+            get
+            {
+                return ManagementObject["InstanceName"] as string;
+            }
+            set
+            {
+                ManagementObject["InstanceName"] = value;
+            }
+        }
+        public byte?[] SECURITY_DESCRIPTOR
+        {
+            get
+            {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            }
+            set
+            {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        public ulong? TIME_CREATED
+        {
+            get
+            {
+                return ManagementObject["TIME_CREATED"] as ulong?;
+            }
+            set
+            {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        public ProcessorThrottleStateEvent(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        
+        public static IList<ProcessorThrottleStateEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var results = new List<ProcessorThrottleStateEvent>();
+
+            var managementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            managementScope.Connect();
+            string queryStr = "select * from ProcessorThrottleStateEvent";
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryStr += " where " + filter;
+            }
+            var query = new ObjectQuery(queryStr);
+            var searcher = new ManagementObjectSearcher(managementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject o in searcher.Get())
+            {
+                results.Add(new ProcessorThrottleStateEvent(o));
+            }
+
+            return results;
+        }
+
+    }
+}

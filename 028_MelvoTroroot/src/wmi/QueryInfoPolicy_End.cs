@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management; 
+
+namespace MelvoTro.root.wmi
+{
+	/// <summary>
+	/// QueryInfoPolicy_End
+	/// </summary>
+	public class QueryInfoPolicy_End
+	{
+
+		public ManagementObject ManagementObject { get; set; }
+
+		public QueryInfoPolicy_End(ManagementObject obj) { ManagementObject = obj; }
+	
+		public static IList<QueryInfoPolicy_End> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			List<QueryInfoPolicy_End> collection = new List<QueryInfoPolicy_End>();
+
+			ManagementScope sc = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			sc.Connect();
+			string query = "select * from QueryInfoPolicy_End";
+			if (!string.IsNullOrEmpty(filter))
+			{
+				query += " where " + filter;
+			}
+			ObjectQuery q = new ObjectQuery(query);
+			ManagementObjectSearcher srch = new ManagementObjectSearcher(sc, q);
+			srch.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+			ManagementObjectCollection objs = srch.Get();
+			foreach (ManagementObject s in objs)
+			{
+				collection.Add(new QueryInfoPolicy_End(s));
+			}
+			return collection;
+		}
+	}
+}

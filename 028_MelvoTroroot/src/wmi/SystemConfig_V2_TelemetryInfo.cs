@@ -1,0 +1,71 @@
+namespace MelvoTro.root.wmi
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Management;
+    
+    public class SystemConfig_V2_TelemetryInfo
+    {
+        public System.Management.ManagementObject ManagementObject
+        {
+            get;
+            set;
+        }
+
+        public uint? Flags
+		{
+            get
+            { 
+                return ManagementObject["Flags"] as uint?;
+            }
+
+			set
+            { 
+                ManagementObject["Flags"] = value;
+            }
+		}
+		public object MachineId
+		{
+            get
+            { 
+                return ManagementObject["MachineId"];
+            }
+
+			set
+            { 
+                ManagementObject["MachineId"] = value;
+            }
+		}	
+            
+
+        
+        public SystemConfig_V2_TelemetryInfo(System.Management.ManagementObject obj)
+        {
+            ManagementObject = obj;
+        }
+
+        public static IList<SystemConfig_V2_TelemetryInfo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+			List<SystemConfig_V2_TelemetryInfo> results = new List<SystemConfig_V2_TelemetryInfo>();
+
+			System.Management.ManagementScope scope = new System.Management.ManagementScope(@"\\" + computerName + "\\Root\\WMI");
+			scope.Connect();
+
+			string queryStr = "select * from SystemConfig_V2_TelemetryInfo";
+			if (!string.IsNullOrEmpty(filter))
+				queryStr += " where " + filter;
+
+			System.Management.ObjectQuery query = new ObjectQuery(queryStr);
+			System.Management.ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+			var e = searcher.Get();
+			foreach (var obj in e)
+			{
+				results.Add(new SystemConfig_V2_TelemetryInfo(obj as ManagementObject));
+			}
+
+			return results;
+		}
+    }
+}

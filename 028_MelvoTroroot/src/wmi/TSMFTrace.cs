@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Management;
+
+namespace MelvoTro.root.wmi
+{
+    public class TSMFTrace
+    {
+        public ManagementObject ManagementObject { get; set; }
+
+        public uint? Flags{ get{ return ManagementObject["Flags"] as uint?; } set{ ManagementObject["Flags"] = value; } }
+
+        public TSMFTrace(ManagementObject obj)
+        {
+            ManagementObject = obj;
+        } 
+        public static IList<TSMFTrace> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+        {
+            var result = new List<TSMFTrace>();
+
+            var ManagementScope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+            ManagementScope.Connect();
+
+            var queryString = "select * from TSMFTrace";
+
+            if (!string.IsNullOrEmpty(filter))
+            {
+                queryString += " where " + filter;
+            }
+
+            var query = new ObjectQuery(queryString);
+            var searcher = new ManagementObjectSearcher(ManagementScope, query);
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            foreach (ManagementObject obj in searcher.Get())
+            {
+                result.Add(new TSMFTrace(obj));
+            }
+
+            return result;
+        }
+    }
+}

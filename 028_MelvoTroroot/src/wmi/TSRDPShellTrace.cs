@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+namespace MelvoTro.root.wmi
+{
+	public class TSRDPShellTrace
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public uint? Flags
+		{
+			get => ManagementObject["Flags"] as uint?;
+			set => ManagementObject["Flags"] = value;
+		}
+
+		public TSRDPShellTrace(ManagementObject obj) => ManagementObject = obj;
+
+		public static IList<TSRDPShellTrace> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
+		{
+			var instances = new List<TSRDPShellTrace>();
+			var scope = new ManagementScope($"\\\\{computerName}\\Root\\WMI");
+			scope.Connect();
+			var query = $"select * from TSRDPShellTrace";
+			if (!string.IsNullOrEmpty(filter))
+				query += $" where {filter}";
+
+			var objectQuery = new ObjectQuery(query);
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				foreach (ManagementObject obj in searcher.Get())
+					instances.Add(new TSRDPShellTrace(obj));
+			}
+
+			return instances;
+		}
+	}
+}

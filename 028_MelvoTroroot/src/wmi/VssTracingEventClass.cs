@@ -1,0 +1,42 @@
+namespace MelvoTro.root.wmi
+{
+	using System;
+	using System.Management;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Diagnostics.CodeAnalysis;
+
+	public class VssTracingEventClass
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public VssTracingEventClass(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+		public static IList<VssTracingEventClass> GetInstances
+			(string computerName = ".", string filter = "",int connectTimeout = 20)
+		{
+			var result = new List<VssTracingEventClass>();
+			var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			var queryString = "select * from VssTracingEventClass";
+			if(!string.IsNullOrEmpty(filter))
+			{
+				queryString += " where " + filter; 
+			}
+
+			var query = new ObjectQuery(queryString);
+			var searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+			foreach(ManagementObject currentObj in searcher.Get())
+			{
+				result.Add(new VssTracingEventClass(currentObj));
+			}
+			return result;
+		}
+
+	}
+
+}

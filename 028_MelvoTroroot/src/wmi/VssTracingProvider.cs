@@ -1,0 +1,42 @@
+namespace MelvoTro.root.wmi
+{
+	using System;
+	using System.Management;
+	using System.Collections;
+	using System.Collections.Generic;
+	using System.Diagnostics.CodeAnalysis;
+
+	public class VssTracingProvider
+	{
+		public ManagementObject ManagementObject { get; set; }
+
+		public VssTracingProvider(ManagementObject obj)
+		{
+			ManagementObject = obj;
+		}
+		public static IList<VssTracingProvider> GetInstances
+			(string computerName = ".", string filter = "",int connectTimeout = 20)
+		{
+			var result = new List<VssTracingProvider>();
+			var scope = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			var queryString = "select * from VssTracingProvider";
+			if(!string.IsNullOrEmpty(filter))
+			{
+				queryString += " where " + filter; 
+			}
+
+			var query = new ObjectQuery(queryString);
+			var searcher = new ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+			foreach(ManagementObject currentObj in searcher.Get())
+			{
+				result.Add(new VssTracingProvider(currentObj));
+			}
+			return result;
+		}
+
+	}
+
+}

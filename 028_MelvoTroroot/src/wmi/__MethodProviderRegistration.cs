@@ -1,0 +1,53 @@
+namespace MelvoTro.root.wmi {
+	/// <summary>
+	/// Used to register Method providers
+	/// </summary>
+	public class __MethodProviderRegistration {
+
+		/// <summary>
+		/// Gets or Sets the underlying ManagementObject
+		/// </summary>
+		public System.Management.ManagementObject ManagementObject { get; set; }
+
+		/// <summary>
+		/// Gets or Sets the provider property value.
+		/// Provider corresponds to an instance of a __Win32Provider registration with the same name. Provider defines the __Namespace, DLL, and CLSID properties required by CIMOM to load this provider.
+		/// </summary>
+		public System.IntPtr? provider {
+			get { return ManagementObject["provider"] as System.IntPtr?; }
+			set { ManagementObject["provider"] = value; }
+		}
+
+		public __MethodProviderRegistration(System.Management.ManagementObject obj) { 
+			ManagementObject = obj;
+		}
+		
+		/// <summary>
+		/// Retrieves a specific instance of the __MethodProviderRegistration class identifier by the specified parameters from the specified system.
+		///
+		/// Optional name/value pairs can be supplied to retrieve a subset of __MethodProviderRegistration instances. If name/value pair is supplied, the filter must be supplied in standard SQL format.
+		///
+		/// connectTimeout defaults to 20-minute timespan, but can be overridden.
+		///
+		/// The instances returned are the underlying ManagementObject type under the ManagementObject property.
+		/// </summary>
+		public static System.Collections.Generic.IList<__MethodProviderRegistration> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			var retVal = new System.Collections.Generic.List<__MethodProviderRegistration> ();
+			var scope = new System.Management.ManagementScope (@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			var queryPath = "select * from __MethodProviderRegistration";
+			if (!string.IsNullOrEmpty(filter))
+				queryPath += " where " + filter;
+
+			var query = new System.Management.ObjectQuery(queryPath);
+
+			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+			foreach (System.Management.ManagementObject obj in searcher.Get())
+				retVal.Add(new __MethodProviderRegistration(obj));
+			
+			return retVal;
+		}
+	}
+}

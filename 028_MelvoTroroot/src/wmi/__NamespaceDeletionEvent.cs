@@ -1,0 +1,59 @@
+namespace MelvoTro.root.wmi {
+    using System;
+    using System.Management;
+    using System.Collections;
+
+    // __NamespaceDeletionEvent
+    public class __NamespaceDeletionEvent {
+        
+        public System.Management.ManagementObject ManagementObject { get; set; }
+
+        public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
+            get {
+                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+            }
+            set {
+                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+            }
+        }
+        
+        public object TargetNamespace {
+            get {
+                return ((object)(ManagementObject["TargetNamespace"]));
+            }
+            set {
+                ManagementObject["TargetNamespace"] = value;
+            }
+        }
+        
+        public System.Nullable<ulong> TIME_CREATED {
+            get {
+                return ManagementObject["TIME_CREATED"] as System.Nullable<ulong>;
+            }
+            set {
+                ManagementObject["TIME_CREATED"] = value;
+            }
+        }
+        
+        public __NamespaceDeletionEvent(System.Management.ManagementObject obj) {
+            ManagementObject = obj;
+        }
+        
+        public static System.Collections.Generic.IList<__NamespaceDeletionEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+            System.Collections.Generic.List<__NamespaceDeletionEvent> mol = new System.Collections.Generic.List<__NamespaceDeletionEvent>();
+            ManagementScope ms = new System.Management.ManagementScope(@"\\"
+                            + computerName
+                            + @"\Root\WMI");
+            ms.Connect();
+            string @__path = "select * from __NamespaceDeletionEvent";
+            if (!string.IsNullOrEmpty(filter))
+                @__path += " where " + filter;
+            ObjectQuery objectQuery = new System.Management.ObjectQuery(@__path);
+            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, objectQuery);
+            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            foreach (ManagementObject mo in searcher.Get())
+                mol.Add(new __NamespaceDeletionEvent(mo));
+            return mol;
+        }
+    }
+}

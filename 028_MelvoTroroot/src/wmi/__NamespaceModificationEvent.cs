@@ -1,0 +1,80 @@
+namespace MelvoTro.root.wmi {
+	/// <summary>
+	/// Defines a modification of a Namespace
+	/// </summary>
+	public class __NamespaceModificationEvent {
+
+		/// <summary>
+		/// Gets or Sets the underlying ManagementObject
+		/// </summary>
+		public System.Management.ManagementObject ManagementObject { get; set; }
+
+		/// <summary>
+		/// Gets or Sets the previousNamespace property value.
+		/// Instance of the Namespace before the modification.
+		/// </summary>
+		public object PreviousNamespace {
+			get { return ManagementObject["PreviousNamespace"]; }
+			set { ManagementObject["PreviousNamespace"] = value; }
+		}
+
+		/// <summary>
+		/// Gets or Sets the SECURITY_DESCRIPTOR property value.
+		/// Security Descriptor of the object.
+		/// </summary>
+		public System.Byte?[] SECURITY_DESCRIPTOR {
+			get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+			set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
+		}
+
+		/// <summary>
+		/// Gets or Sets the targetNamespace property value.
+		/// Instance of the Namespace after the modification.
+		/// </summary>
+		public object TargetNamespace {
+			get { return ManagementObject["TargetNamespace"]; }
+			set { ManagementObject["TargetNamespace"] = value; }
+		}
+
+		/// <summary>
+		/// Gets or Sets the TIME_CREATED property value.
+		/// Time the event was created in units of 100 nanoseconds since 1601.
+		/// </summary>
+		public System.UInt64? TIME_CREATED {
+			get { return ManagementObject["TIME_CREATED"] as System.UInt64?; }
+			set { ManagementObject["TIME_CREATED"] = value; }
+		}
+
+		public __NamespaceModificationEvent(System.Management.ManagementObject obj) { 
+			ManagementObject = obj;
+		}
+		
+		/// <summary>
+		/// Retrieves a specific instance of the __NamespaceModificationEvent class identifier by the specified parameters from the specified system.
+		///
+		/// Optional name/value pairs can be supplied to retrieve a subset of __NamespaceModificationEvent instances. If name/value pair is supplied, the filter must be supplied in standard SQL format.
+		///
+		/// connectTimeout defaults to 20-minute timespan, but can be overridden.
+		///
+		/// The instances returned are the underlying ManagementObject type under the ManagementObject property.
+		/// </summary>
+		public static System.Collections.Generic.IList<__NamespaceModificationEvent> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
+			var retVal = new System.Collections.Generic.List<__NamespaceModificationEvent> ();
+			var scope = new System.Management.ManagementScope (@"\\" + computerName + @"\Root\WMI");
+			scope.Connect();
+			var queryPath = "select * from __NamespaceModificationEvent";
+			if (!string.IsNullOrEmpty(filter))
+				queryPath += " where " + filter;
+
+			var query = new System.Management.ObjectQuery(queryPath);
+
+			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
+			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+			foreach (System.Management.ManagementObject obj in searcher.Get())
+				retVal.Add(new __NamespaceModificationEvent(obj));
+			
+			return retVal;
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions
+{
+    public enum OverlayType
+    {
+        Ram,
+        Disk
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Obvilix.Core.ConsoleExtension.Client;
+using Obvilix.Core.ConsoleExtension.Plugin;
+using Obvilix.Core.ConsoleExtension.Services;
+using Obvilix.Core.ConsoleExtension.Shared;
+using Obvilix.RightClickTools.Plugin.Collections.ViewModels;
+using Obvilix.Windows.Input;
+
+namespace Obvilix.RightClickTools.Plugin.Collections
+{
+    public class RemoveDevicesFromCollectionPlugin : IPlugin
+    {
+        private readonly IObvilixClientFactory _clientFactory;
+        private readonly IPermissionService _permissionService;
+        private readonly IPluginExecutor _pluginExecutor;
+        private readonly IList<string> _collectionIDs = new List<string>();
+        private string _siteCode;
+        private string _siteServer;
+
+        public RemoveDevicesFromCollectionPlugin(IObvilixClientFactory clientFactory, IPermissionService permissionService,
+            IPluginExecutor pluginExecutor)
+        {
+            _clientFactory = clientFactory;
+            _permissionService = permissionService;
+            _pluginExecutor = pluginExecutor;
+        }
+
+        public string DisplayName => "Remove Devices from Collection(s)";
+
+        public string Id => "57820dc8-3767-4e07-bff6-910feb847b4a";
+
+        public Task Execute(InputParameters parameters)
+        {
+            _siteServer = parameters.SiteServer;
+            _siteCode = parameters.SiteCode;
+            foreach (var inputParameter in parameters.Parameters)
+            {
+                var collectionID = inputParameter["CollectionID"]?.ToString();
+                if (!string.IsNullOrEmpty(collectionID))
+                {
+                    _collectionIDs.Add(collectionID);
+                }
+            }
+
+            Collection_AddRemoveResources wind = new Collection_AddRemoveResources();
+            ICollection_AddRemoveResourcesViewModel vm = wind.ViewModel;
+            vm.Header = "Computer List";
+
+
+            if (parameters.Parameters.Count > 1)
+            {
+                vm.Title = $"Remove Devices from {parameters.Parameters.Count} Collections";
+                vm.CollectionName = "Multiple Collections";
+            }
+            else
+            {
+                vm.Title = $"Remove Devices from {parameters.Parameters[0]["Name"]?.ToString()}";
+                vm.CollectionName = parameters.Parameters[0]["Name"]?.ToString();
+            }
+
+            vm.Start = new Command(() => { Start(vm); }, true);
+            wind.Show();
+
+
+            return Task.CompletedTask;
+        }
+
+        public Task<bool> UserHasPermission()
+        {
+            return _permissionService.UserHasPermission("ConfigMgrServer", "RemoveDevicesfromCollection");
+        }
+
+        private async void AddResourcesBackgroundThread(ICollection_AddRemoveResourcesViewModel vm)
+        {
+            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+            {
+                vm.Log.Add(new LogEntry {Time = DateTime.Now, Message = "Removing Rules"});
+            });
+
+            foreach (var collectionID in _collectionIDs)
+            {
+                var client = _clientFactory.CreateClient();
+                var whereClauseList = new List<string>();
+                foreach (var wList in vm.ComputerList.Split(new string[] {"\r\n", "\r", "\n"},
+                    StringSplitOptions.RemoveEmptyEntries))
+                {
+                    if (!string.IsNullOrEmpty(wList?.Trim()))
+                    {
+                        whereClauseList.Add(wList?.Trim());
+                    }
+                }
+
+                try
+                {
+                    await client.RemoveComputersFromCollection(_siteServer, _siteCode, whereClauseList, collectionID,
+                        result =>
+                        {
+                            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                            {
+                                vm.Log.Add(new LogEntry
+                                {
+                                    Time = DateTime.Now,
+                                    Message = result.Result.Name + ": " + result.Result.Message
+                                });
+                                vm.Results.Add(result.Result);
+                            });
+                        }, result =>
+                        {
+                            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                            {
+                                vm.Log.Add(new LogEntry
+                                {
+                                    Time = DateTime.Now,
+                                    Message = "Error: " + result.ErrorMessage
+                                });
+                            });
+                        });
+                }
+                catch (Exception e)
+                {
+                    System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        vm.Log.Add(new LogEntry
+                        {
+                            Time = DateTime.Now,
+                            Message = "Error: " + e.Message
+                        });
+                    });
+
+                    return;
+                }
+            }
+
+            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+            {
+                vm.Log.Add(new LogEntry {Time = DateTime.Now, Message = "Finished!"});
+            });
+        }
+
+        private void Start(ICollection_AddRemoveResourcesViewModel vm)
+        {
+            System.Windows.Application.Current.Dispatcher.Invoke(() =>
+            {
+                vm.Results.Clear();
+                vm.Log.Clear();
+            });
+
+            if (string.IsNullOrEmpty(vm.ComputerList))
+            {
+                System.Windows.Application.Current.Dispatcher.Invoke(() =>
+                {
+                    vm.Log.Add(new LogEntry
+                    {
+                        Time = DateTime.Now,
+                        Message = "Please add at least one resource"
+                    });
+                });
+
+                return;
+            }
+
+            new Thread(() => { AddResourcesBackgroundThread(vm); }) { IsBackground = true }.Start();
+        }
+    }
+}

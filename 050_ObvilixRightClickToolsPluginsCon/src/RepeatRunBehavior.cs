@@ -1,0 +1,9 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
+
+public enum RepeatRunBehavior
+{
+    RerunAlways,
+    RerunIfFail,
+    RerunIfSuccess,
+    RerunNever
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
+{
+  [DataContract]
+  public class EqualTo : LeafPredicate
+  {
+    public EqualTo()
+    {
+      Name = "Equal To";
+    }
+
+    public override bool Evaluate(IDictionary<string, object> parameters)
+    {
+      try
+      {
+        if (!parameters.ContainsKey(Variable.Name))
+          return false;
+
+        var parameter = parameters[Variable.Name];
+        if (Variable.Value == null)
+          return parameter == null;
+        return Variable.Value.CompareTo(parameter) == 0;
+      }
+      catch (Exception ex)
+      {
+          throw new Exception($"'{Variable.Name}' is EqualTo '{Variable.Value.ToString()}': {ex.Message}", ex.InnerException);
+      }
+    }
+  }
+}

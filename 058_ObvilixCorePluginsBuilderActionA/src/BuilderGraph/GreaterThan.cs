@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+
+namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
+{
+  [DataContract]
+  public class GreaterThan : LeafPredicate
+  {
+    public GreaterThan()
+    {
+      Name = "Greater Than";
+    }
+
+    public override bool Evaluate(IDictionary<string, object> parameters)
+    {
+      try
+      {
+        if (!parameters.ContainsKey(Variable.Name))
+          return false;
+
+        var parameter = parameters[Variable.Name];
+        return Variable.Value.CompareTo(parameter) > 0;
+      }
+      catch (Exception ex)
+      {
+          throw new Exception($"'{Variable.Name}' is GreaterThan '{Variable.Value.ToString()}': {ex.Message}", ex.InnerException);
+      }
+    }
+  }
+}

@@ -1,0 +1,9 @@
+using WUApiLib;
+
+namespace Obvilix.RightClickTools.Plugins.WUA.Abstractions
+{
+    public interface IUpdateSessionProvider
+    {
+        UpdateSession GetSession();
+    }
+}

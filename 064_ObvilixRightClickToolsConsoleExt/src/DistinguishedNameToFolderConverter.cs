@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+
+namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups
+{
+    internal static class DistinguishedNameToFolderConverter
+    {
+        public static string Convert(string distinguishedName)
+        {
+            string domainName="";
+            List<string> ouName = new List<string>();
+            string folderName;
+
+            foreach(string area in distinguishedName.Split(','))
+            {
+                switch (area.Substring(0,3).ToLower())
+                {
+                    case "cn=":
+                        break;
+                    case "ou=":
+                        ouName.Add(area.Replace("OU=", ""));
+                        break;
+                    case "dc=":
+                        domainName += area.Replace("DC=", "");
+                        domainName += ".";
+                        break;
+                }
+            }
+
+            folderName = domainName.Substring(0,domainName.Length - 1);
+            for(int i = ouName.Count-1; i>=0; i--)
+            {
+                folderName = folderName + @"/" + ouName[i];
+            }
+
+            folderName = folderName.Replace("\r", "");
+            folderName = folderName.Replace("\n", "");
+
+            return folderName;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Obvilix.RightClickTools.Plugins.Services.Abstractions
+{
+    public enum ServiceStartMode
+    {
+        Boot,
+        System,
+        Automatic,
+        Manual,
+        Disabled,
+        AutomaticDelayed
+    }
+}

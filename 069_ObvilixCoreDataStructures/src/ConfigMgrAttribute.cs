@@ -1,0 +1,8 @@
+using System;
+
+namespace Obvilix.Core.DataStructures
+{
+    public class ConfigMgrAttribute : Attribute
+    {
+    }
+}

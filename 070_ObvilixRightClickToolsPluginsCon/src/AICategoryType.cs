@@ -1,0 +1,9 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum AICategoryType
+    {
+        Category,
+        Family,
+        Tag
+    }
+}

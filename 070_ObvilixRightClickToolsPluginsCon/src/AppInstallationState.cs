@@ -1,0 +1,11 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum AppInstallationState
+    {
+        Unknown,
+        RequirementsNotMet,
+        Started,
+        Installed,
+        Error
+    }
+}

@@ -1,0 +1,8 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum AssignmentAction
+    {
+        Detect = 1,
+        Apply = 2,
+    }
+}

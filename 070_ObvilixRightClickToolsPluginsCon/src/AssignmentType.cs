@@ -1,0 +1,12 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum AssignmentType
+    {
+        Unknown = -1,
+        Baseline,
+        Updates,
+        Application,
+        UpdateGroup = 5,
+        Policy = 8,
+    }
+}

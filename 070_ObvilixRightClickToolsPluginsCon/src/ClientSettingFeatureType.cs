@@ -1,0 +1,8 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum ClientSettingFeatureType
+    {
+        AntimalwareSettings = 1,
+        ClientSettings = 2
+    }
+}

@@ -1,0 +1,8 @@
+namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum GlobalConditionType
+    {
+        Setting = 1,
+        Expression
+    }
+}

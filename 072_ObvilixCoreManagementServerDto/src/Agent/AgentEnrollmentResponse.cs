@@ -1,0 +1,7 @@
+namespace Obvilix.Core.ManagementServer.Dto.Agent
+{
+    public class AgentEnrollmentResponse
+    {
+        public byte[] ServerEnrollmentCertificate { get; set; }
+    }
+}

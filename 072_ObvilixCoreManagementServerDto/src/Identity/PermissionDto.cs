@@ -1,0 +1,8 @@
+namespace Obvilix.Core.ManagementServer.Dto.Identity
+{
+    public class PermissionDto
+    {
+        public string Plugin { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obvilix.Core.ManagementServer.Dto.Proxy
+{
+    public class ProxyEnrollmentResponse
+    {
+        public byte[] ServerEnrollmentCertificate { get; set; }
+    }
+}

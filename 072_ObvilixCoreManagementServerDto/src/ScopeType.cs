@@ -1,0 +1,11 @@
+namespace Obvilix.Core.ManagementServer.Dto
+{
+    public enum ScopeType
+    {
+        AllowAll,
+        RunAction,
+        Regex,
+        ActiveDirectory,
+        ConfigMgr
+    }
+}

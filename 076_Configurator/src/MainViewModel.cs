@@ -1,0 +1,6 @@
+namespace Configurator
+{
+    public class MainViewModel
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Obvilix.Analytics
+{
+    public enum AnalyticsEventType
+    {
+        Information,
+        Exception
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Obvilix.Analytics
+{
+    internal interface IAnalyticsClient<T>
+    {
+        Task TrackEvent(string name, string? message, Dictionary<string, string>? properties);
+
+        Task TrackException(Exception e, Dictionary<string, string>? properties);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obvilix.Analytics
+{
+    public interface IAnalyticsClientProvider
+    {
+        IAnalyticsClient CreateClient(string eventSourceType);
+    }
+}

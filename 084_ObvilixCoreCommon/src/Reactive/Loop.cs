@@ -1,0 +1,49 @@
+using System;
+using System.Threading.Tasks;
+
+namespace Obvilix.Core.Common.Reactive
+{
+    /// <summary>
+    /// Static helper class to create a simple task loop
+    /// </summary>
+    public static class Loop
+    {
+        /// <summary>
+        /// Basic looping method that takes a bool returning <see cref="Task"/> (Task&lt;bool&gt;),
+        /// and a <see cref="TimeSpan"/> to loop on a delay
+        /// </summary>
+        /// <param name="timeDelay">TimeSpan to wait between execution of the method</param>
+        /// <param name="loopMethod">Method to loop on, must return a Task&lt;bool&gt;</param>
+        /// <returns><see cref="Task"/></returns>
+        /// <remarks>
+        /// False == Keep Looping
+        /// True == Stop
+        /// </remarks>
+        public static async Task LoopTimeSpanDelay(TimeSpan timeDelay, Task<bool> loopMethod)
+        {
+            bool result = false;
+            while (!result)
+            {
+                await Task.Delay(timeDelay);
+                result = loopMethod.Result;
+            }
+        }
+
+        /// <summary>
+        /// Basic looping method that takes a bool returning <see cref="Task"/> (Task&lt;bool&gt;),
+        /// and a miliseconds value to loop on a delay
+        /// </summary>
+        /// <param name="milliseconds">Interval in miliseconds to wait between execution</param>
+        /// <param name="loopMethod">Looping method</param>
+        /// <returns></returns>
+        public static async Task LoopMillisecondDelay(int milliseconds, Task<bool> loopMethod)
+        {
+            bool result = false;
+            while (!result)
+            {
+                await Task.Delay(milliseconds);
+                result = loopMethod.Result;
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Obvilix.Core.Common
+{
+    public class VersionProvider(Version version) : IVersionProvider
+    {
+        public Version Version { get; } = version;
+    }
+}

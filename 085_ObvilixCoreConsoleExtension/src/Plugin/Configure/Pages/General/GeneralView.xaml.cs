@@ -1,0 +1,19 @@
+using Obvilix.Core.ConsoleExtension.Plugin.Staging;
+using Obvilix.Core.Plugins.PowerShell.Abstractions.Services;
+using Obvilix.Core.Common.Utils;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.General
+{
+    /// <summary>
+    /// Interaction logic for GeneralView.xaml
+    /// </summary>
+    public partial class GeneralView : UserControl
+    {
+        public GeneralView()
+        {
+            InitializeComponent();
+        }
+    }
+}

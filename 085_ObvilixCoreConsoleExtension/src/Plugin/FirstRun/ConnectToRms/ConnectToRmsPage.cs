@@ -1,0 +1,22 @@
+using Obvilix.Core.ConsoleExtension.Scripting;
+using System.Management.Automation;
+using System.ComponentModel.DataAnnotations;
+using Obvilix.Core.ConsoleExtension.Plugin.RedistributableManager;
+using System.Windows;
+using Obvilix.Core.ConsoleExtension;
+using System.Windows.Controls;
+
+namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.ConnectToRms
+{
+    /// <summary>
+    /// Interaction logic for ConnectToRmsPage.xaml
+    /// </summary>
+    public partial class ConnectToRmsPage : Page
+    {
+        public ConnectToRmsPage()
+        {
+            InitializeComponent();
+            
+        }
+    }
+}

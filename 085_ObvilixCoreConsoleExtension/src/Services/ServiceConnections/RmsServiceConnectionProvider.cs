@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Obvilix.Core.ConsoleExtension.Client;
+using Obvilix.Core.Plugins.Base.Dto;
+using Obvilix.Core.Plugins.Base.Services.ServiceConnections;
+
+namespace Obvilix.Core.ConsoleExtension.Services.ServiceConnections
+{
+    internal class RmsServiceConnectionProvider : IServiceConnectionProvider
+    {
+        private readonly RmsHttpClient _httpClient;
+        public RmsServiceConnectionProvider(RmsHttpClient httpClient)
+        {
+            _httpClient  = httpClient;
+        }
+
+        public async Task<MemcmServiceConnectionDto?> GetMemcmServiceConnection(string smsProvider, string siteCode)
+        {
+            return await _httpClient.GetMemcmServiceConnection(smsProvider, siteCode);
+        }
+
+        public Task<IEnumerable<ActiveDirectoryServiceConnectionDto>> ListActiveDirectoryServiceConnections()
+        {
+            return _httpClient.ListActiveDirectoryServiceConnections();
+        }
+
+        public Task<IEnumerable<AzureActiveDirectoryServiceConnectionDto>> ListAzureActiveDirectoryServiceConnections()
+        {
+            return _httpClient.ListAzureActiveDirectoryServiceConnections();
+        }
+
+        public Task<IEnumerable<MbamServiceConnectionDto>> ListMbamServiceConnections()
+        {
+            return _httpClient.ListMbamServiceConnections();
+        }
+
+        public Task<IEnumerable<MemcmServiceConnectionDto>> ListMemcmServiceConnections()
+        {
+            return _httpClient.ListMemcmServiceConnections();
+        }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Obvilix.Core.Plugins.Base.Abstractions.BiosInterfaces;
+internal class IObvilixBiosDataStructures
+{
+}

@@ -1,0 +1,5 @@
+namespace Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
+public class ObvilixCimSubscriptionResult
+{
+    public IObvilixCimInstance Instance { get; set; }
+}

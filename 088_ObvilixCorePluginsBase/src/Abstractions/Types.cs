@@ -1,0 +1,34 @@
+using System;
+
+namespace Obvilix.Core.Plugins.Base.Abstractions;
+
+public enum ActionType
+{
+    Generic,
+    Device,
+    User,
+    Server
+}
+
+public enum ApprovalPolicy
+{
+    Manual,
+    TrustedDomain,
+    All
+}
+
+public enum AuditLevel
+{
+    All,
+    Action,
+    None
+}
+
+public enum HttpVerb
+{
+    Post,
+    Hidden,
+    Get,
+    Delete,
+    Put
+}

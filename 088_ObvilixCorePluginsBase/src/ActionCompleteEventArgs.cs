@@ -1,0 +1,9 @@
+using System;
+
+namespace Obvilix.Core.Plugins.Base
+{
+    public class ActionCompleteEventArgs : EventArgs
+    {
+        public Guid JobId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Obvilix.Core.Plugins.Base
+{
+    public interface IDataStoreDirectory
+    {
+        string GetDirectory();
+    }
+}

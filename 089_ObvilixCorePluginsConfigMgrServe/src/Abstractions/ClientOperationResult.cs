@@ -1,0 +1,7 @@
+namespace Obvilix.Core.Plugins.ConfigMgrServer.Abstractions
+{
+    public class ClientOperationResult
+    {
+        public uint OperationID { get; set; }
+    }
+}

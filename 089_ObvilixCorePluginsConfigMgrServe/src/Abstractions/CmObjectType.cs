@@ -1,0 +1,8 @@
+namespace Obvilix.Core.Plugins.ConfigMgrServer.Abstractions
+{
+    public enum CmObjectType
+    {
+        Collection,
+        Folder
+    }
+}

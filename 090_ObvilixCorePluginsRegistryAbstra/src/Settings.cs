@@ -1,0 +1,7 @@
+namespace Obvilix.Core.Plugins.Registry.Abstractions
+{
+    public static class Settings
+    {
+        public const string EnableRemoteRegistry = nameof(EnableRemoteRegistry);
+    }
+}

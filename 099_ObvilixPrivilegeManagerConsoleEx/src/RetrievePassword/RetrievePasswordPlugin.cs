@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Obvilix.Core.ConsoleExtension.Plugin;
+using Obvilix.Core.ConsoleExtension.Services;
+using Obvilix.Core.ConsoleExtension.Shared;
+
+namespace Obvilix.PrivilegeManager.ConsoleExtension.Plugins.RetrievePassword
+{
+
+    public class RetrievePasswordPlugin : SingleDeviceBasePlugin
+    {
+        private readonly IPrivilegeManagerPluginService _pluginService;
+        public RetrievePasswordPlugin(IPluginServiceProvider serviceProvider, IDeviceUtilities deviceUtilities, IPrivilegeManagerPluginService pluginService) : base(serviceProvider, deviceUtilities)
+        {
+            _pluginService = pluginService;
+        }
+
+        public override string DisplayName => "Retrieve Local Account Password";
+
+        public override async Task Execute(IList<ConfigMgrObject> computers, string siteCode, string siteServer)
+        {
+            foreach (var computer in computers)
+            {
+                var vm = await _pluginService.CreateRetrievePasswordViewModelAsync(computer);
+                _pluginService.ShowRetrievePasswordWindow(vm);
+            }
+        }
+
+        public override Task<bool> UserHasPermission()
+        {
+            return Task.FromResult(true);
+        }
+    }
+}

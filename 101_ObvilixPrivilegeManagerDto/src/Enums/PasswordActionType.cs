@@ -1,0 +1,8 @@
+namespace Obvilix.PrivilegeManager.Dto.Enums
+{
+    public enum PasswordActionType
+    {
+        Retrieve = 1,
+        Regenerate = 2
+    }
+}

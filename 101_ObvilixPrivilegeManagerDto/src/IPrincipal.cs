@@ -1,0 +1,8 @@
+namespace Obvilix.PrivilegeManager.Dto
+{
+    public interface IPrincipal
+    {
+        string Name { get; set; }
+        string SID { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Obvilix.RightClickTools.ConsoleExtension.Client
+{
+    public class Device
+    {
+        public string ComputerName { get; set; }
+        public string IPAddress { get; set; }
+    }
+}

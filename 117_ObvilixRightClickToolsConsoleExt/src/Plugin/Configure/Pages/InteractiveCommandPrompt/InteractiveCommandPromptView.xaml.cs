@@ -1,0 +1,5 @@
+namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.InteractiveCommandPrompt {
+    public partial class InteractiveCommandPromptView {
+        public InteractiveCommandPromptView() => this.InitializeComponent();
+    }
+}

@@ -1,0 +1,5 @@
+namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.ServiceNow {
+    public partial class ServiceNowView {
+        public ServiceNowView() => this.InitializeComponent();
+    }
+}

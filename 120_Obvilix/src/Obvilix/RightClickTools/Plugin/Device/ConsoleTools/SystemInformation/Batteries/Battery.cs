@@ -1,0 +1,45 @@
+using Obvilix.Core.ConsoleExtension.Shared;
+using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
+using System;
+using System.Collections.Specialized;
+using System.Collections.ObjectModel;
+
+namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.Batteries
+{
+    public class Battery : ExpandableBase
+    {
+        public Battery(IExpandableView parentView)
+            : base(parentView)
+        {
+            ((ObservableCollection<Object>)Items).CollectionChanged += Children_CollectionChanged;
+            EnableItemNesting = false;
+        }
+
+
+        [ColumnDisplay(DisplayName = "Name")]
+        public String Name { get; set; }
+
+        [ColumnDisplay(DisplayName = "Type")]
+        public String Type { get; set; }
+
+
+        private Int32 _devices;
+        [ColumnDisplay(DisplayName = "Devices")]
+        public Int32 Devices
+        {
+            get { return _devices; }
+            set { SetProperty<Int32>(ref _devices, value); }
+        }
+
+        private new void Children_CollectionChanged(System.Object sender, NotifyCollectionChangedEventArgs e)
+        {
+            Devices -= (e.OldItems?.Count ?? 0);
+            Devices += (e.NewItems?.Count ?? 0);
+        }
+
+        public override String ToString()
+        {
+            return $"{Name} {Type}";
+        }
+    }
+}

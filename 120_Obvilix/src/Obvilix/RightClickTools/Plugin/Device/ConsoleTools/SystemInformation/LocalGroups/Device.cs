@@ -1,0 +1,27 @@
+using Obvilix.Core.ConsoleExtension.Shared;
+using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
+using System;
+
+namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.LocalGroups
+{
+    public class Device : ExpandableBase, IConfigMgrObject
+    {
+        [ColumnDisplay(DisplayName = "Computer Name")]
+        public String ComputerName { get; set; }
+        public String IP { get; set; }
+        public uint? ResourceID { get; set; }
+        public System.Collections.Generic.IDictionary<String, object> Parameters { get; set; }
+        public String Domain { get; set; }
+
+        [ColumnDisplay(DisplayName = "Member Domain")]
+        public String MemberDomain { get; set; }
+
+        [ColumnDisplay(DisplayName = "Member Name")]
+        public String MemberName { get; set; }
+
+        [ColumnDisplay(DisplayName = "Group Name")]
+        public String GroupName { get; set; }
+
+        public Device(IExpandableView parentView) : base(parentView) { }
+    }
+}

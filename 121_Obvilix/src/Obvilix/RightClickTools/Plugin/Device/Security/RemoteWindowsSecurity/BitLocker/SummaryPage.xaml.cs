@@ -1,0 +1,11 @@
+using System;
+
+namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.BitLocker
+{
+    public class ComputerVolumeCombo
+    {
+        public String ComputerName { get; set; }
+
+        public String DriveLetter { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
+using System.Collections.Generic;
+
+namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.DefenderExclusions
+{
+    public class Device : ExpandableBase, Core.ConsoleExtension.Shared.IConfigMgrObject
+    {
+        [ColumnDisplay(DisplayName = "Computer Name")]
+        public string ComputerName { get; set; }
+        public string IP { get; set; }
+        public uint? ResourceID { get; set; }
+        public IDictionary<string, object> Parameters { get; set; }
+        public string Domain { get; set; }
+        public string RegLocation { get; set; }
+        public Device(IExpandableView parentView) : base(parentView) { }
+    }
+}

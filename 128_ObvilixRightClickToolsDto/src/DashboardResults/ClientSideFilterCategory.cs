@@ -1,0 +1,9 @@
+namespace Obvilix.RightClickTools.Dto.DashboardResults
+{
+    public enum ClientSideFilterCategory
+    {
+        Classification,
+        DeployedUpdates,
+        SoftwareUpdateGroup,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Obvilix.RightClickTools.Dto
+{
+    public enum TrendDataPointType
+    {
+        NumberCompliant,
+        NumberNonCompliant,
+        NumberTotal
+    }
+}
