@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
-using Obvilix;
 
 namespace MelvoTro.root.cimv2
 {

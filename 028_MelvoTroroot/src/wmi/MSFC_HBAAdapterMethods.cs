@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Management;
-using Obvilix;
 
 namespace MelvoTro.root.wmi {
     public class MSFC_HBAAdapterMethods {

@@ -13,7 +13,6 @@ using System.Management;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using MelvoTro.Conversion;
 
 /// <summary>
 /// Holds one MupLog instance and keeps no copy of its values. Every read and write goes through the
