@@ -25,7 +25,7 @@ namespace Obvilix.Agent.User
                     // Blocks on each agent in turn, so plug-ins run one after another in file
                     // order.
                     var status = agentAssembly?.Run().Result;
-                    if (status != Core.Agent.User.TUserAgentAssemblyStatus.Success)
+                    if (status != Core.Agent.User.TUserAgentAssemblyStatus.TUserAgentAssemblyStatus_SUCCESS)
                     {
                         Serilog.Log.Error($"{f} returned {status}");
                     }

@@ -40,6 +40,6 @@ namespace Obvilix.Agent.User
         /// <summary>
         /// An assembly with no matching class yields Failed instead of throwing.
         /// </summary>
-        public Task<TUserAgentAssemblyStatus> Run() => Agent == null ? Task.FromResult<TUserAgentAssemblyStatus>(Core.Agent.User.TUserAgentAssemblyStatus.Failed) : Agent.Run();
+        public Task<TUserAgentAssemblyStatus> Run() => Agent == null ? Task.FromResult<TUserAgentAssemblyStatus>(Core.Agent.User.TUserAgentAssemblyStatus.TUserAgentAssemblyStatus_FAILED) : Agent.Run();
     }
 }
