@@ -5,7 +5,7 @@ using System.DirectoryServices;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Security.Principal;
-using Obvilix.Odyssey.Common.Extensions;
+using Obvilix.Odyssey.Common;
 
 namespace Obvilix.Odyssey.ActiveDirectory
 {

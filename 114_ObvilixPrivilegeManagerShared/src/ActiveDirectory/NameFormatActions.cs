@@ -64,7 +64,7 @@ public abstract class NameFormatActions : INameFormatActions
                     useGlobalCatalog);
             // Escaping the identifier keeps characters like '*' or ')' from changing the filter's
             // meaning.
-            var filter = "(&sAMAccountName=" + ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier) + ")";
+            var filter = "(&(sAMAccountName=" + ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier) + "))";
             var resolvedName = _directoryEntryProvider.SearchSingle(ldapPath, filter);
 
             return resolvedName.GetDirectoryEntry();
@@ -117,7 +117,7 @@ public abstract class NameFormatActions : INameFormatActions
             var ldapPath =
                 ActiveDirectoryUtils.DomainLdapPath(domain, ActiveDirectoryUtils.DomainDNStoDN(domain),
                     useGlobalCatalog);
-            var filter = "(&userPrincipalName=" + ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier) + ")";
+            var filter = "(&(userPrincipalName=" + ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier) + "))";
             var resolvedName = _directoryEntryProvider.SearchSingle(ldapPath, filter);
 
             return resolvedName.GetDirectoryEntry();
@@ -157,7 +157,7 @@ public abstract class NameFormatActions : INameFormatActions
             // is ignored in favour of the domain argument.
             var samAccountName =
                 ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier.Split(new[] { '\\' }, 2)[1]);
-            var filter = "(&sAMAccountName=" + samAccountName + ")";
+            var filter = "(&(sAMAccountName=" + samAccountName + "))";
             var resolvedName = _directoryEntryProvider.SearchSingle(ldapPath, filter);
 
             return resolvedName.GetDirectoryEntry();

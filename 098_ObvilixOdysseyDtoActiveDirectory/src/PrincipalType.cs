@@ -1,0 +1,9 @@
+namespace Obvilix.Odyssey.Dto.ActiveDirectory
+{
+    public enum PrincipalType
+    {
+        User,
+        Device,
+        Group
+    }
+}

@@ -1,0 +1,9 @@
+namespace Obvilix.PrivilegeManager.Dto
+{
+    public class AgentDetail
+    {
+        public AgentDetail() { }
+
+        public long Id { get; set; }
+    }
+}

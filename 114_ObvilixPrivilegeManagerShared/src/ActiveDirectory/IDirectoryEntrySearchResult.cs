@@ -1,0 +1,9 @@
+using System;
+
+namespace Obvilix.PrivilegeManager.Shared.ActiveDirectory;
+
+public interface IDirectoryEntrySearchResult
+{
+    Guid ObjectGuid { get; }
+    IDirectoryEntry GetDirectoryEntry();
+}

@@ -1,0 +1,7 @@
+namespace Obvilix.PrivilegeManager.Shared.ActiveDirectory;
+
+public interface IPrincipalTypeADActions
+{
+    string ObjectClass { get; }
+    string ObjectType { get; }
+}
