@@ -1,11 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
+using MessagePack;
 using Obvilix.Core.Common.Eventing;
 
 namespace Obvilix.Analytics
 {
+    [DataContract]
     public class AnalyticsEvent : IObvilixEvent
     {
+        [SerializationConstructor]
         public AnalyticsEvent(string name, string message, Dictionary<string, string>? properties = null)
         {
             Name = name;
@@ -22,8 +26,11 @@ namespace Obvilix.Analytics
 
         public Exception? Exception { get; private set; }
         public Guid EventTypeId => TypeId;
+        [DataMember]
         public string? Message { get; private set; }
+        [DataMember]
         public string? Name { get; private set; }
+        [DataMember]
         public Dictionary<string, string>? Properties { get; private set; }
         public AnalyticsEventType Type
         {

@@ -6,6 +6,7 @@ using Microsoft.Win32;
 using Obvilix.Analytics;
 using Obvilix.Analytics.Primitives;
 using Obvilix.Analytics.Services;
+using Obvilix.Core.Common.Eventing.Extensions;
 using Obvilix.Core.SystemInformation;
 
 namespace Obvilix.Analytics.DependencyInjection
@@ -67,6 +68,10 @@ namespace Obvilix.Analytics.DependencyInjection
             });
 
             services.AddTransient<IUnhandledExceptionTracker, UnhandledExceptionTracker>();
+
+            services.AddEventPublisher()
+                .RegisterEventTypeResolver<AnalyticsEventTypeResolver>()
+                .RegisterHostedSubscriber<AnalyticsEvent, AnalyticsEventSubscriber>(AnalyticsEvent.TypeId);
 
             return services;
         }

@@ -2,6 +2,7 @@ using Microsoft.Extensions.Caching.Memory;
 using System;
 using System.Runtime.CompilerServices;
 using System.Timers;
+using Timer = System.Timers.Timer;
 
 namespace Obvilix.Core.Common.Diagnostics;
 
@@ -45,7 +46,7 @@ public static class Debouncer
         if (_timerCache.TryGetValue(key, out DebounceEntry entry))
         {
             entry.Timer.Dispose();
-            _ = _timerCache.Remove(key);
+            _timerCache.Remove(key);
         }
 
         MemoryCacheEntryOptions memoryCacheEntryOptions = new MemoryCacheEntryOptions
@@ -83,7 +84,7 @@ public static class Debouncer
         {
             entry.Timer.Dispose();
             bounceCount = entry.BounceCount + 1;
-            _ = _timerCache.Remove(key);
+            _timerCache.Remove(key);
         }
 
         MemoryCacheEntryOptions memoryCacheEntryOptions = new MemoryCacheEntryOptions
@@ -101,7 +102,7 @@ public static class Debouncer
         _ = _timerCache.Set(key, new DebounceEntry(dTimer, bounceCount), memoryCacheEntryOptions);
         dTimer.Elapsed += (s, e) =>
         {
-            _ = _timerCache.Remove(key);
+            _timerCache.Remove(key);
             action(bounceCount);
         };
         dTimer.Start();

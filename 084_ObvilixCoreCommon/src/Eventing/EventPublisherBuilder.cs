@@ -30,6 +30,32 @@ internal class EventPublisherBuilder : IEventPublisherBuilder
         return this;
     }
 
+    public IEventPublisherBuilder AddNamedPipesTransport(string pipeServer, string pipeName)
+    {
+        _services.AddSingleton<IEventTransport>(provider =>
+        {
+            var eventTypeResolvers = provider.GetRequiredService<IEnumerable<IEventTypeResolver>>();
+            var logger = provider.GetRequiredService<ILogger<NamedPipesTransport>>();
+
+            return new NamedPipesTransport(pipeServer, pipeName, eventTypeResolvers, logger);
+        });
+
+        return this;
+    }
+
+    public IEventPublisherBuilder AddSignalRTransport(string hubEndpoint)
+    {
+        _services.AddSingleton<IEventTransport>(provider =>
+        {
+            var eventTypeResolvers = provider.GetRequiredService<IEnumerable<IEventTypeResolver>>();
+            var logger = provider.GetRequiredService<ILogger<SignalRTransport>>();
+
+            return new SignalRTransport(hubEndpoint, eventTypeResolvers, logger);
+        });
+
+        return this;
+    }
+
     public void ClearTransports()
     {
         _services.RemoveAll<IEventTransport>();

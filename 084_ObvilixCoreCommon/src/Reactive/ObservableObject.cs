@@ -23,7 +23,7 @@ public class ObservableObject : IObservableObject
     /// Notifies subscribed classes that a property was changed
     /// </summary>
     /// <param name="propertyName">Name of the changed property</param>
-    public void NotifyPropertyChanged(string propertyName)
+    public void NotifyPropertyChanged([CallerMemberName] string propertyName = "")
     {
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }

@@ -1,0 +1,6 @@
+namespace Obvilix.Core.Common.Collections;
+
+/// <inheritdoc cref="IStreamingQueueFactory"/>
+internal class StreamingQueueFactory : IStreamingQueueFactory
+{
+}
