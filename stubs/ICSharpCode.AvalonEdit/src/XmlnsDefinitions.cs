@@ -1,0 +1,5 @@
+// Stand-in for AvalonEdit: the XAML namespace its callers use (085 PowerShellScriptControl.xaml:
+// xmlns:avalonedit="http://icsharpcode.net/sharpdevelop/avalonedit").
+using System.Windows.Markup;
+
+[assembly: XmlnsDefinition("http://icsharpcode.net/sharpdevelop/avalonedit", "ICSharpCode.AvalonEdit")]

@@ -1,0 +1,11 @@
+// Stand-in for LiveCharts (core): what a chart reads from a series. Written from the callers in 074/140 (Title,
+// Values).
+namespace LiveCharts.Definitions.Series
+{
+    public interface ISeriesView
+    {
+        string Title { get; }
+
+        IChartValues Values { get; }
+    }
+}

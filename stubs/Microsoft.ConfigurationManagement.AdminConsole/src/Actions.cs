@@ -1,0 +1,8 @@
+// Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole.Actions). 085 imports the
+// namespace (DeviceLauncherBasePlugin) but uses nothing from it; this internal type only keeps the namespace.
+namespace Microsoft.ConfigurationManagement.AdminConsole.Actions
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole.Schema): the console's
+// objects for the extension XML it read (actions, assemblies, views). Written from the callers in 085; only the
+// members they use.
+using System;
+
+namespace Microsoft.ConfigurationManagement.AdminConsole.Schema
+{
+    /// <summary>A menu action as the console read it from an action XML file.</summary>
+    public class ActionDescription
+    {
+        public string DisplayName { get; set; }
+
+        /// <summary>The action's description text (085 stores its console metadata there).</summary>
+        public string DisplayDescription { get; set; }
+
+        /// <summary>Id of the action (085: the plug-in id).</summary>
+        public Guid NamespaceGuid { get; set; }
+    }
+
+    /// <summary>An action entry of the console XML (085 aliases the name only).</summary>
+    public class Action
+    {
+    }
+
+    /// <summary>An assembly named in the console XML.</summary>
+    public class AssemblyDescription
+    {
+    }
+
+    /// <summary>The view assembly and class named in a node's XML.</summary>
+    public class ViewAssemblyDescription
+    {
+    }
+}

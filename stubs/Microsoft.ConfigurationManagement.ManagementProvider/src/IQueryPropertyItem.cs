@@ -1,0 +1,13 @@
+// Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.ManagementProvider): one property
+// value of a result object. Written from its callers in 085; only the members they use.
+namespace Microsoft.ConfigurationManagement.ManagementProvider
+{
+    public interface IQueryPropertyItem
+    {
+        /// <summary>The value as read.</summary>
+        object ObjectValue { get; }
+
+        /// <summary>The value as text.</summary>
+        string StringValue { get; }
+    }
+}
