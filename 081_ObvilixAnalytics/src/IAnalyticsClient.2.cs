@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 
 namespace Obvilix.Analytics
 {
-    internal interface IAnalyticsClient<T>
+    public interface IAnalyticsClient<out T>
     {
         Task TrackEvent(string name, string? message, Dictionary<string, string>? properties);
 

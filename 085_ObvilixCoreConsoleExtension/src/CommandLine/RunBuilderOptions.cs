@@ -1,16 +1,7 @@
 using System;
 using CommandLine;
-using Obvilix.Core.Common.Builders;
-using Obvilix.Core.Common.Services.Analytics;
-using Obvilix.Core.Common.Services.Distribution;
-using Obvilix.Core.Common.XmlSettings;
-using Obvilix.Core.Launcher;
 using Obvilix.Core.Plugins;
-using Obvilix.Core.Plugins.Builder;
-using Obvilix.Core.Plugins.Evaluator;
 using Obvilix.Core.Plugins.PowerShell;
-using Obvilix.Core.Services;
-using Obvilix.Core.Services.Service;
 using Obvilix.WPF.Wizard;
 using Serilog;
 

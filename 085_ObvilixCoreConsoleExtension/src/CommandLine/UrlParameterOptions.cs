@@ -8,8 +8,6 @@ using Obvilix.Core.ConsoleExtension.DependencyInjection;
 using Obvilix.Core.ConsoleExtension.Entry;
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Services;
-using Obvilix.Core.ConsoleExtension.Services.Administration;
-using Obvilix.Core.ConsoleExtension.Services.ConfigMgrServer;
 using Obvilix.Core.ConsoleExtension.Services.Licensing;
 using Obvilix.Core.ConsoleExtension.Services.Settings;
 using Obvilix.Core.ConsoleExtension.Shared;

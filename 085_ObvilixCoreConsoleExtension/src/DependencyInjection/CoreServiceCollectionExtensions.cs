@@ -185,11 +185,11 @@ public static class CoreServiceCollectionExtensions
 		// Add Plugin Services
 		if (string.IsNullOrWhiteSpace(managementServerUri))
 		{
-			services.AddObvilixBasePlugins<PluginSettingProvider, LicenseClient, SelfHostedServiceConnectionProvider>(obvilixPluginOptions);
+			services.AddObvilixBasePlugins<PluginSettingProvider, Services.Licensing.LicenseClient, SelfHostedServiceConnectionProvider>(obvilixPluginOptions);
 		}
 		else
 		{
-			services.AddObvilixBasePlugins<PluginSettingProvider, LicenseClient, RmsServiceConnectionProvider>(obvilixPluginOptions);
+			services.AddObvilixBasePlugins<PluginSettingProvider, Services.Licensing.LicenseClient, RmsServiceConnectionProvider>(obvilixPluginOptions);
 			services.AddHostedService<SyncSettingsHostedService>();
 		}
 
@@ -213,7 +213,7 @@ public static class CoreServiceCollectionExtensions
 		services.AddTransient<IProductVersionService, ProductVersionService>();
 
 		services.AddTransient<Obvilix.Core.Licensing.DataStructures.ILicenseService, LicenseService.LicenseService>();
-		services.AddSingleton<ILicenseClient, LicenseClient>();
+		services.AddSingleton<ILicenseClient, Services.Licensing.LicenseClient>();
 
 		services.AddHostedService<UpdateCheckerHostedService>();
 

@@ -64,8 +64,8 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
 
             if (EnvironmentHelper.Instance.IsDebug)
             {
-                serviceCollection.CreateNode(name: "Core Test 1", display: "Core Test 1", Guid.Parse("b0cb4996-b7e5-4a8a-8aff-559cb8e5871d"), typeof(CoreTestNode1), typeof(Resources), Obvilix16x16IconName);
-                serviceCollection.CreateNode(name: "Core Test 2", display: "Core Test 2", Guid.Parse("eb3e2951-7a35-4596-8f38-77df10ad4817"), typeof(CoreTestNode2), typeof(Resources), Obvilix16x16IconName);
+                serviceCollection.CreateNode(rootDisplayName: "Core Test 1", description: "Core Test 1", Guid.Parse("b0cb4996-b7e5-4a8a-8aff-559cb8e5871d"), typeof(CoreTestNode1), typeof(Resources), Obvilix16x16IconName);
+                serviceCollection.CreateNode(rootDisplayName: "Core Test 2", description: "Core Test 2", Guid.Parse("eb3e2951-7a35-4596-8f38-77df10ad4817"), typeof(CoreTestNode2), typeof(Resources), Obvilix16x16IconName);
             }
         }
 
@@ -76,10 +76,10 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
         private static void AddDeviceMenus(IServiceCollection services)
         {
             services.CreateMenu(
-                name: "Obvilix Automation",
-                resourceType: typeof(Resources),
-                resourceName: "ObvilixAutomation",
-                type: MenuType.Device,
+                rootDisplayName: "Obvilix Automation",
+                iconResourceType: typeof(Resources),
+                iconResourceName: "ObvilixAutomation",
+                menuType: MenuType.Device,
                 visibility: MenuItemVisibility.NestedTools | MenuItemVisibility.Console
             ).AddPlugins(
                 MenuItemVisibility.Console,
@@ -93,13 +93,13 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
             if (EnvironmentHelper.Instance.IsDebug)
             {
                 services.CreateMenu(
-                    name: "Obvilix Core Test",
-                    resourceType: typeof(Resources),
-                    resourceName: Obvilix16x16IconName,
-                    type: MenuType.Device,
+                    rootDisplayName: "Obvilix Core Test",
+                    iconResourceType: typeof(Resources),
+                    iconResourceName: Obvilix16x16IconName,
+                    menuType: MenuType.Device,
                     visibility: MenuItemVisibility.NestedTools | MenuItemVisibility.Console
                     ).AddMenu(
-                        name: "Submenu 1",
+                        displayName: "Submenu 1",
                         configure: (config) =>
                         {
                             config.AddMenu("Nested Submenu", (nestedConfig) =>
@@ -114,20 +114,20 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
                                 );
                         }).AddSeparator()
                           .AddMenu(
-                        name: "Empty Menu",
+                        displayName: "Empty Menu",
                         configure: (_) => { }
                     ).AddMenu(
-                        name: "Submenu Test with Plugin Icons",
+                        displayName: "Submenu Test with Plugin Icons",
                         configure: (config) =>
                         {
                             config.AddPluginsWithIcon(
-                                name: "Metadata",
-                                resourceType: typeof(Resources),
-                                plugins: new() { { "RC_16px", typeof(AboutPlugin) }, { Obvilix16x16IconName, typeof(EchoParamsTestPlugin) } }
+                                metadata: "Metadata",
+                                iconResourceType: typeof(Resources),
+                                pluginTypeWithIcon: new() { { "RC_16px", typeof(AboutPlugin) }, { Obvilix16x16IconName, typeof(EchoParamsTestPlugin) } }
                             );
                         }
                     ).AddMenu(
-                        name: "Submenu 2",
+                        displayName: "Submenu 2",
                         configure: (config) =>
                         {
                             config.AddPlugins(
@@ -141,9 +141,9 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
                                 );
                         }
                     ).AddPluginsWithIcon(
-                        name: "Metadata",
-                        resourceType: typeof(Resources),
-                        plugins: new() { { "RC_16px", typeof(AboutPlugin) }, { "RC_16px1", typeof(EchoParamsTestPlugin) }, { "RC_16px2", typeof(NoPermissionsTestPlugin) }, { "RC_16px3", typeof(TabbedViewTestPlugin) }, { "RC_16px4", typeof(TwoGridTestPlugin) } }
+                        metadata: "Metadata",
+                        iconResourceType: typeof(Resources),
+                        pluginTypeWithIcon: new() { { "RC_16px", typeof(AboutPlugin) }, { "RC_16px1", typeof(EchoParamsTestPlugin) }, { "RC_16px2", typeof(NoPermissionsTestPlugin) }, { "RC_16px3", typeof(TabbedViewTestPlugin) }, { "RC_16px4", typeof(TwoGridTestPlugin) } }
                     );
             }
         }
@@ -157,10 +157,10 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
             if (EnvironmentHelper.Instance.IsDebug)
             {
                 services.CreateMenu(
-                name: "Obvilix Core Test",
-                resourceType: typeof(Resources),
-                resourceName: Obvilix16x16IconName,
-                type: MenuType.DeviceCollection,
+                rootDisplayName: "Obvilix Core Test",
+                iconResourceType: typeof(Resources),
+                iconResourceName: Obvilix16x16IconName,
+                menuType: MenuType.DeviceCollection,
                 visibility: MenuItemVisibility.NestedTools | MenuItemVisibility.Console
             ).AddPlugins(typeof(DeviceCollectionTestPlugin));
             }
@@ -172,10 +172,10 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
         private static void AddDevicesNodeMenus(IServiceCollection services)
         {
             services.CreateMenu(
-                name: "Obvilix Automation",
-                resourceType: typeof(Resources),
-                resourceName: "ObvilixAutomation",
-                type: MenuType.DevicesNode,
+                rootDisplayName: "Obvilix Automation",
+                iconResourceType: typeof(Resources),
+                iconResourceName: "ObvilixAutomation",
+                menuType: MenuType.DevicesNode,
                 visibility: MenuItemVisibility.NestedTools | MenuItemVisibility.Console
             ).AddPlugins(
                 MenuType.DevicesNode.ToString(),
@@ -191,10 +191,10 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
         private static void AddUserMenus(IServiceCollection services)
         {
             services.CreateMenu(
-                name: "Obvilix Automation",
-                resourceType: typeof(Resources),
-                resourceName: "ObvilixAutomation",
-                type: MenuType.User,
+                rootDisplayName: "Obvilix Automation",
+                iconResourceType: typeof(Resources),
+                iconResourceName: "ObvilixAutomation",
+                menuType: MenuType.User,
                 visibility: MenuItemVisibility.NestedTools | MenuItemVisibility.Console
             ).AddPlugins(
                 MenuType.User.ToString(),
@@ -209,10 +209,10 @@ namespace Obvilix.Core.ConsoleExtension.DependencyInjection
         private static void AddUsersNodeMenus(IServiceCollection services)
         {
             services.CreateMenu(
-                name: "Obvilix Automation",
-                resourceType: typeof(Resources),
-                resourceName: "ObvilixAutomation",
-                type: MenuType.UsersNode,
+                rootDisplayName: "Obvilix Automation",
+                iconResourceType: typeof(Resources),
+                iconResourceName: "ObvilixAutomation",
+                menuType: MenuType.UsersNode,
                 visibility: MenuItemVisibility.NestedTools | MenuItemVisibility.Console
             ).AddPlugins(
                 MenuType.UsersNode.ToString(),

@@ -86,7 +86,7 @@ internal class LicenseCache : ILicenseCache
 
             _licensesLoaded = false;
             _validLicenseCache = new ConcurrentBag<ObvilixLicenseTypeStatus>();
-            ObvilixLicenseTypeStatus[] licenseStatusList = await _client.GetLicenseStatus();
+            var licenseStatusList = await _client.GetLicenseStatus();
             foreach (ObvilixLicenseTypeStatus statusItem
                      in licenseStatusList)
             {

@@ -9,10 +9,11 @@ using Obvilix.Core.ConsoleExtension.Plugin;
 
 namespace Obvilix.Core.ConsoleExtension.Services;
 
-internal interface IToolPermissionCache
+public interface IToolPermissionCache
 {
     bool HasPermission(System.Guid consoleToolId);
     Task<bool> HasPermissionAsync(System.Guid consoleToolId);
+    bool PermissionsLoaded();
     Task PopulatePermissions();
 }
 

@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using Microsoft.ConfigurationManagement.AdminConsole;
 using Microsoft.ConfigurationManagement.AdminConsole.Schema;
+using ActionDescription = Microsoft.ConfigurationManagement.AdminConsole.Schema.ActionDescription;
 using Microsoft.ConfigurationManagement.ManagementProvider;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;

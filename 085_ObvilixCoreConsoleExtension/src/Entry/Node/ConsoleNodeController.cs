@@ -8,10 +8,8 @@ using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.ConsoleExtension.Services.Licensing;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI.ObvilixMessageBox;
-using Obvilix.Core.ConsoleExtension.XML.Reactions;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.WPF.Wizard;
-using Obvilix.WPF.Wizard.XML;
 
 namespace Obvilix.Core.ConsoleExtension.Entry.Node
 {

@@ -9,6 +9,7 @@ using System.Windows.Documents;
 using System.Windows.Forms;
 using Microsoft.ConfigurationManagement.AdminConsole;
 using Microsoft.ConfigurationManagement.AdminConsole.Schema;
+using ActionDescription = Microsoft.ConfigurationManagement.AdminConsole.Schema.ActionDescription;
 using Microsoft.ConfigurationManagement.ManagementProvider;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.ConsoleExtension;

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using Microsoft.ConfigurationManagement.AdminConsole;
 using Microsoft.ConfigurationManagement.AdminConsole.Schema;
+using ActionDescription = Microsoft.ConfigurationManagement.AdminConsole.Schema.ActionDescription;
 using Microsoft.ConfigurationManagement.ManagementProvider;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.ConsoleExtension.Services;

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using CommandLine;
 using Microsoft.ConfigurationManagement.AdminConsole;
 using Microsoft.ConfigurationManagement.AdminConsole.Schema;
+using ActionDescription = Microsoft.ConfigurationManagement.AdminConsole.Schema.ActionDescription;
 using Obvilix.Analytics;
 using Obvilix.Core.ConsoleExtension.XML;
 using Microsoft.ConfigurationManagement.ManagementProvider;

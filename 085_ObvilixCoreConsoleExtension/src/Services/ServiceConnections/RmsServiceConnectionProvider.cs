@@ -39,5 +39,26 @@ namespace Obvilix.Core.ConsoleExtension.Services.ServiceConnections
         {
             return _httpClient.ListMemcmServiceConnections();
         }
+
+        // Service connections are created and held on the management server; the console only reads them.
+        public Task CreateActiveDirectoryServiceConnection(string domain, bool confirmed, string proxyCertificate = "")
+        {
+            throw new NotSupportedException();
+        }
+
+        public Task CreateMbamServiceConnection(string MbamAdministrationUri, string MbamRecoveryAndHardwareDatabase, string MbamComplianceStatusDatabase, string sqlServer, bool confirmed, string proxyCertificate = "")
+        {
+            throw new NotSupportedException();
+        }
+
+        public Task CreateMemcmServiceConnection(string smsProvider, string siteCode, bool confirmed, string sqlServer = "", string SqlDatabase = "", string proxyCertificate = "")
+        {
+            throw new NotSupportedException();
+        }
+
+        public Task<IEnumerable<SmtpServiceConnectionDto>> ListSmtpServiceConnections()
+        {
+            throw new NotSupportedException();
+        }
     }
 }

@@ -1,0 +1,9 @@
+using System.Net;
+
+namespace Obvilix.Core.ConsoleExtension.Services
+{
+    public interface IDnsUtility
+    {
+        IPHostEntry GetDnsResults(string hostName);
+    }
+}

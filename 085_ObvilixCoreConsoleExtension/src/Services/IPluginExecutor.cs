@@ -1,0 +1,21 @@
+using System;
+using System.Threading.Tasks;
+using Obvilix.Core.ConsoleExtension.Plugin;
+using Obvilix.Core.ConsoleExtension.Shared;
+
+namespace Obvilix.Core.ConsoleExtension.Services
+{
+    /// <summary>
+    /// Starts console plugins after the licence and permission checks.
+    /// </summary>
+    public interface IPluginExecutor
+    {
+        Task Start(Guid plugin, InputParameters inputs);
+
+        Task Start<T>(InputParameters inputs) where T : IPlugin;
+
+        Task Start(Type plugin, InputParameters inputs);
+
+        void Shutdown();
+    }
+}
