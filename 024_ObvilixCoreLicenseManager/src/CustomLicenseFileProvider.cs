@@ -32,6 +32,11 @@ namespace Obvilix.Core.LicenseManager
         }
 
         /// <summary>
+        /// The licence server UpdateLicenseAsync() asks for refreshed licences.
+        /// </summary>
+        public string LicenseServerUri { get; set; } = "https://auth.licensing.example";
+
+        /// <summary>
         /// Gets or sets the license file to use
         /// </summary>
         public string LicenseFile
@@ -224,7 +229,7 @@ namespace Obvilix.Core.LicenseManager
                 throw new FileNotFoundException("The specified license file was not found or accessible.");
 
             //check the server for updated licenses
-            var licClient = new LicenseClient.LicenseClient("https://auth.licensing.example");
+            var licClient = new LicenseClient.LicenseClient(LicenseServerUri);
             var licenses = await GetLicensesAsync();
 
             //we're only going to fetch 1 license, not any multi-modules.  This should be ok, the other provider should work with each license file

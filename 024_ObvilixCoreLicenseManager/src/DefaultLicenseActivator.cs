@@ -20,6 +20,7 @@ public class DefaultLicenseActivator : ILicenseActivator
     readonly ILicenseProvider _licenseProvider;
     readonly ILogger _logger;
     private readonly BackOffRateLimiter<ActivationClient> _activationClientRateLimiter;
+    private readonly string _activationUri;
 
     /// <summary>
     /// Creates a new defafult activator
@@ -27,9 +28,11 @@ public class DefaultLicenseActivator : ILicenseActivator
     /// <param name="licenseProvider"></param>
     /// <param name="logger"></param>
     /// <param name="identifier"></param>
+    /// <param name="activationUri">The activation server.</param>
     public DefaultLicenseActivator(ILicenseProvider licenseProvider, DeviceIdentifier identifier, ILogger? logger = null,
-        BackOffRateLimiter<ActivationClient>? activationClientRateLimiter = null)
+        BackOffRateLimiter<ActivationClient>? activationClientRateLimiter = null, string activationUri = "https://activation.licensing.example")
     {
+        _activationUri = activationUri;
         _identifier = identifier;
         _validator = new DefaultLicenseValidator(_identifier);
         _licenseProvider = licenseProvider;
@@ -44,7 +47,7 @@ public class DefaultLicenseActivator : ILicenseActivator
 
         try
         {
-            var client = new ActivationClient(_activationClientRateLimiter, _logger, "https://activation.licensing.example");
+            var client = new ActivationClient(_activationClientRateLimiter, _logger, _activationUri);
 
             var activationResponse = await client.Activate(license, _identifier, applicationId);
             _logger?.LogDebug("ActivateLicense() - Activation server returned licence: " + JsonConvert.SerializeObject(activationResponse));

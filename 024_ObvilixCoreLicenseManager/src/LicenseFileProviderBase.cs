@@ -39,6 +39,11 @@ public abstract class LicenseFileProviderBase : ILicenseProvider
     /// </summary>
     public abstract string LicenseDirectory { get; }
 
+    /// <summary>
+    /// The licence server UpdateLicenseAsync() asks for refreshed licences.
+    /// </summary>
+    public string LicenseServerUri { get; set; } = "https://auth.licensing.example";
+
     private static Semaphore CreateSemaphoreWithSecurity()
     {
         var semaphore = new Semaphore(1, 1, "RalriLorLicensing");
@@ -48,7 +53,14 @@ public abstract class LicenseFileProviderBase : ILicenseProvider
             SemaphoreRights.FullControl,
             AccessControlType.Allow
         ));
-        semaphore.SetAccessControl(security);
+        try
+        {
+            semaphore.SetAccessControl(security);
+        }
+        catch (PlatformNotSupportedException)
+        {
+            // Mono has no Windows access control; the semaphore still serialises access.
+        }
         return semaphore;
     }
 
@@ -275,7 +287,7 @@ public abstract class LicenseFileProviderBase : ILicenseProvider
     public virtual async Task<string> UpdateLicenseAsync()
     {
         // Create a license client with the default license auth server
-        var licenseClient = new LicenseClient("https://auth.licensing.example");
+        var licenseClient = new LicenseClient(LicenseServerUri);
 
         // Query for existing license files
         var licenses = await GetLicensesAsync();

@@ -68,7 +68,8 @@ namespace Obvilix.Core.LicenseManager
                     var typeCheck = false;
                     foreach (LicenseType flag in Enum.GetValues(typeof(LicenseType)))
                     {
-                        if (!type.HasFlag(flag)) continue;
+                        // None (0) is a flag of every type, so it cannot show a match.
+                        if (flag == LicenseType.None || !type.HasFlag(flag)) continue;
                         if (!license.Data.LicenseType.HasFlag(flag)) continue;
                         typeCheck = true;
                         break;

@@ -58,17 +58,23 @@ namespace Obvilix.Core.SystemInformation
             List<String> preDashBar = new List<String>();
 
             // Use the WMI to get the computer hardware identifier if  available
-            ManagementScope managementScope = new ManagementScope(@"root\cimv2");
-            managementScope.Connect();
-            ObjectQuery objectQuery = new ObjectQuery("select SerialNumber from Win32_Bios");
-            foreach (ManagementObject mo in new ManagementObjectSearcher(managementScope, objectQuery).Get())
-                serialNumber = mo["SerialNumber"]?.ToString();
-
-            objectQuery = new ObjectQuery("select * from Win32_ComputerSystem");
-            foreach (ManagementObject mo in new ManagementObjectSearcher(managementScope, objectQuery).Get())
+            try
             {
-                machineHostName = mo["Manufacturer"]?.ToString()?.Trim();
-                modelNumber = mo["Model"]?.ToString()?.Trim();
+                ManagementScope managementScope = new ManagementScope(@"root\cimv2");
+                managementScope.Connect();
+                ObjectQuery objectQuery = new ObjectQuery("select SerialNumber from Win32_Bios");
+                foreach (ManagementObject mo in new ManagementObjectSearcher(managementScope, objectQuery).Get())
+                    serialNumber = mo["SerialNumber"]?.ToString();
+
+                objectQuery = new ObjectQuery("select * from Win32_ComputerSystem");
+                foreach (ManagementObject mo in new ManagementObjectSearcher(managementScope, objectQuery).Get())
+                {
+                    machineHostName = mo["Manufacturer"]?.ToString()?.Trim();
+                    modelNumber = mo["Model"]?.ToString()?.Trim();
+                }
+            }
+            catch (Exception) // WMI not available here: no hardware part in the identifier
+            {
             }
 
             if (!String.IsNullOrEmpty(oldMachineAdvertID))

@@ -29,7 +29,7 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
                         var obvilixParameter = new ObvilixCimMethodParameterDeclaration()
                         {
                             Name = parameter.Name,
-                            CimType = parameter.CimType
+                            CimType = (ObvilixCimType)parameter.CimType
                         };
 
                         foreach (var qualifier in parameter.Qualifiers)
@@ -49,7 +49,7 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
                 Properties.Add(property.Name, new ObvilixCimPropertyDeclaration()
                 {
                     Name = property.Name,
-                    CimType = property.CimType
+                    CimType = (ObvilixCimType)property.CimType
                 });
             }
 

@@ -25,7 +25,7 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
             }
             
             _originalValue = Value;   
-            CimType = property.CimType;
+            CimType = (ObvilixCimType)property.CimType;
         }
 
         public string Name

@@ -70,13 +70,13 @@ namespace Obvilix.Core.Plugins.Base.Services.RegistryImplementations
         public async Task<IRegistryKey> OpenBaseKey(ObvilixRegistryHive hive, ObvilixRegistryView view = ObvilixRegistryView.Default)
         {
             if (isLocal(_computerName))
-                return new ObvilixRegistryKey(Microsoft.Win32.RegistryKey.OpenBaseKey(hive, view));
+                return new ObvilixRegistryKey(Microsoft.Win32.RegistryKey.OpenBaseKey((Microsoft.Win32.RegistryHive)hive, (Microsoft.Win32.RegistryView)view));
 
             await remoteRegistryTask;
 
             try
             {
-                return new ObvilixRegistryKey(Microsoft.Win32.RegistryKey.OpenRemoteBaseKey(hive, _computerName, view));
+                return new ObvilixRegistryKey(Microsoft.Win32.RegistryKey.OpenRemoteBaseKey((Microsoft.Win32.RegistryHive)hive, _computerName, (Microsoft.Win32.RegistryView)view));
             }
             catch (Tezts.IOException ex)
             {

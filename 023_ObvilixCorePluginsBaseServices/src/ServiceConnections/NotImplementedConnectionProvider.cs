@@ -1,4 +1,3 @@
-using Obvilix.Core.Plugins.DataStructures;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

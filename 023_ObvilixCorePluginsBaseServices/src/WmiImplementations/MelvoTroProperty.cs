@@ -27,68 +27,68 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
             {
                 switch (data.Type)
                 {
-                    case CimType.Boolean:
+                    case System.Management.CimType.Boolean:
                         Value = data.Value;
                         CimType = ObvilixCimType.BooleanArray;
                         break;
-                    case CimType.Char16:
+                    case System.Management.CimType.Char16:
                         Value = data.Value;
                         CimType = ObvilixCimType.CharArray;
                         break;
-                    case CimType.SInt16:
+                    case System.Management.CimType.SInt16:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt16Array;
                         break;
-                    case CimType.SInt32:
+                    case System.Management.CimType.SInt32:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt32Array;
                         break;
-                    case CimType.Real32:
+                    case System.Management.CimType.Real32:
                         Value = data.Value;
                         CimType = ObvilixCimType.RealArray;
                         break;
-                    case CimType.Real64:
+                    case System.Management.CimType.Real64:
                         Value = data.Value;
                         CimType = ObvilixCimType.DoubleArray;
                         break;
-                    case CimType.String:
+                    case System.Management.CimType.String:
                         Value = data.Value;
                         CimType = ObvilixCimType.StringArray;
                         break;
-                    case CimType.SInt8:
+                    case System.Management.CimType.SInt8:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt8Array;
                         break;
-                    case CimType.UInt8:
+                    case System.Management.CimType.UInt8:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt8Array;
                         break;
-                    case CimType.UInt16:
+                    case System.Management.CimType.UInt16:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt16Array;
                         break;
-                    case CimType.UInt32:
+                    case System.Management.CimType.UInt32:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt32Array;
                         break;
-                    case CimType.SInt64:
+                    case System.Management.CimType.SInt64:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt64Array;
                         break;
-                    case CimType.UInt64:
+                    case System.Management.CimType.UInt64:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt64Array;
                         break;
-                    case CimType.Reference:
+                    case System.Management.CimType.Reference:
                         Value = data.Value;
                         CimType = ObvilixCimType.ReferenceArray;
                         break;
 
-                    case CimType.None:
+                    case System.Management.CimType.None:
                         Value = data.Value;
                         CimType = ObvilixCimType.None;
                         break;
-                    case CimType.DateTime:
+                    case System.Management.CimType.DateTime:
                         if (data.Value is string[])
                         {
                             List<DateTime?> items = new List<DateTime?>();
@@ -105,7 +105,7 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
                         }
                         CimType = ObvilixCimType.DateTimeArray;
                         break;
-                    case CimType.Object:
+                    case System.Management.CimType.Object:
                         List<IObvilixCimInstance> instances = new List<IObvilixCimInstance>();
                         if (data.Value is ManagementBaseObject[])
                         {
@@ -125,72 +125,72 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
             {
                 switch (data.Type)
                 {
-                    case CimType.Boolean:
+                    case System.Management.CimType.Boolean:
                         Value = data.Value;
                         CimType = ObvilixCimType.Boolean;
                         break;
-                    case CimType.Char16:
+                    case System.Management.CimType.Char16:
                         Value = data.Value;
                         CimType = ObvilixCimType.Char;
                         break;
-                    case CimType.None:
+                    case System.Management.CimType.None:
                         Value = data.Value;
                         CimType = ObvilixCimType.None;
                         break;
-                    case CimType.DateTime:
+                    case System.Management.CimType.DateTime:
                         Value = ConvertWmiDateTime(data.Value?.ToString());
                         CimType = ObvilixCimType.DateTime;
                         break;
-                    case CimType.Object:
+                    case System.Management.CimType.Object:
                         ManagementBaseObject embedded = data.Value as ManagementBaseObject;
                         Value = embedded != null ? new MelvoTroInstance(embedded, false) : null;
                         CimType = ObvilixCimType.Instance;
                         break;
-                    case CimType.Real32:
+                    case System.Management.CimType.Real32:
                         Value = data.Value;
                         CimType = ObvilixCimType.Real;
                         break;
-                    case CimType.Real64:
+                    case System.Management.CimType.Real64:
                         Value = data.Value;
                         CimType = ObvilixCimType.Double;
                         break;
-                    case CimType.Reference:
+                    case System.Management.CimType.Reference:
                         Value = data.Value;
                         CimType = ObvilixCimType.Reference;
                         break;
-                    case CimType.SInt16:
+                    case System.Management.CimType.SInt16:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt16;
                         break;
-                    case CimType.SInt32:
+                    case System.Management.CimType.SInt32:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt32;
                         break;
-                    case CimType.SInt64:
+                    case System.Management.CimType.SInt64:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt64;
                         break;
-                    case CimType.SInt8:
+                    case System.Management.CimType.SInt8:
                         Value = data.Value;
                         CimType = ObvilixCimType.SInt8;
                         break;
-                    case CimType.String:
+                    case System.Management.CimType.String:
                         Value = data.Value;
                         CimType = ObvilixCimType.String;
                         break;
-                    case CimType.UInt16:
+                    case System.Management.CimType.UInt16:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt16;
                         break;
-                    case CimType.UInt32:
+                    case System.Management.CimType.UInt32:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt32;
                         break;
-                    case CimType.UInt64:
+                    case System.Management.CimType.UInt64:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt64;
                         break;
-                    case CimType.UInt8:
+                    case System.Management.CimType.UInt8:
                         Value = data.Value;
                         CimType = ObvilixCimType.UInt8;
                         break;
@@ -244,25 +244,25 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
             {
                 switch (_data.Type)
                 {
-                    case CimType.Boolean:
-                    case CimType.Char16:
-                    case CimType.SInt16:
-                    case CimType.SInt32:
-                    case CimType.Real32:
-                    case CimType.Real64:
-                    case CimType.String:
-                    case CimType.SInt8:
-                    case CimType.UInt8:
-                    case CimType.UInt16:
-                    case CimType.UInt32:
-                    case CimType.SInt64:
-                    case CimType.UInt64:
-                    case CimType.Reference:
+                    case System.Management.CimType.Boolean:
+                    case System.Management.CimType.Char16:
+                    case System.Management.CimType.SInt16:
+                    case System.Management.CimType.SInt32:
+                    case System.Management.CimType.Real32:
+                    case System.Management.CimType.Real64:
+                    case System.Management.CimType.String:
+                    case System.Management.CimType.SInt8:
+                    case System.Management.CimType.UInt8:
+                    case System.Management.CimType.UInt16:
+                    case System.Management.CimType.UInt32:
+                    case System.Management.CimType.SInt64:
+                    case System.Management.CimType.UInt64:
+                    case System.Management.CimType.Reference:
                         return Value;
 
-                    case CimType.None:
+                    case System.Management.CimType.None:
                         return Value;
-                    case CimType.DateTime:
+                    case System.Management.CimType.DateTime:
                         if (!(Value is IEnumerable<DateTime?>))
                             return null;
 
@@ -277,7 +277,7 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
                             dateTimeStrings.Add(strValue);
                         }
                         return dateTimeStrings.ToArray();                        
-                    case CimType.Object:
+                    case System.Management.CimType.Object:
                         List<ManagementBaseObject> propertyItems = new List<ManagementBaseObject>();
                         if (Value is IEnumerable<IObvilixCimInstance>)
                         {
@@ -298,37 +298,37 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
             {
                 switch (_data.Type)
                 {
-                    case CimType.Boolean:
-                    case CimType.Char16:                    
-                    case CimType.None:
+                    case System.Management.CimType.Boolean:
+                    case System.Management.CimType.Char16:                    
+                    case System.Management.CimType.None:
                         return Value;
 
-                    case CimType.DateTime:
+                    case System.Management.CimType.DateTime:
                         string strValue = "00000000000000.000000+000";
                         if ((Value as DateTime?).HasValue)
                         {
                             strValue = ManagementDateTimeConverter.ToDmtfDateTime((Value as DateTime?).Value);
                         }
                         return strValue;
-                    case CimType.Object:
+                    case System.Management.CimType.Object:
                         MelvoTroInstance wmiInstance = Value as MelvoTroInstance;
                         if (wmiInstance != null)
                         {
                             return wmiInstance.ManagementBaseObject;
                         }
                         return Value;
-                    case CimType.Real32:
-                    case CimType.Real64:
-                    case CimType.String:
-                    case CimType.SInt8:
-                    case CimType.UInt8:
-                    case CimType.UInt16:
-                    case CimType.UInt32:
-                    case CimType.SInt64:
-                    case CimType.UInt64:
-                    case CimType.Reference:
-                    case CimType.SInt16:
-                    case CimType.SInt32:
+                    case System.Management.CimType.Real32:
+                    case System.Management.CimType.Real64:
+                    case System.Management.CimType.String:
+                    case System.Management.CimType.SInt8:
+                    case System.Management.CimType.UInt8:
+                    case System.Management.CimType.UInt16:
+                    case System.Management.CimType.UInt32:
+                    case System.Management.CimType.SInt64:
+                    case System.Management.CimType.UInt64:
+                    case System.Management.CimType.Reference:
+                    case System.Management.CimType.SInt16:
+                    case System.Management.CimType.SInt32:
                         return Value;
                     default:
                         break;

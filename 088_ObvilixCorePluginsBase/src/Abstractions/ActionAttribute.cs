@@ -13,7 +13,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     {
         #region Constructors
 
-        public ActionAttribute(LicenseType licenseType)
+        public ActionAttribute(LicenseType licenseType = default)
         {
             this.ValidScopes = ScopeClass.Other;
             this.LicenseType = licenseType;
@@ -132,7 +132,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     {
         #region Constructors
 
-        public DeviceActionAttribute(LicenseType licenseType) : base(licenseType)
+        public DeviceActionAttribute(LicenseType licenseType = default) : base(licenseType)
         {
             this.ValidScopes = ScopeClass.Device;
         }
@@ -191,7 +191,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
     public class ServerActionAttribute : ActionAttribute
     {
-        public ServerActionAttribute(LicenseType licenseType) : base(licenseType) { }
+        public ServerActionAttribute(LicenseType RequiredLicenseType) : base(RequiredLicenseType) { }
     }
 
     /// <summary>
@@ -201,7 +201,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
     public class DeviceProviderAttribute : ActionAttribute
     {
-        public DeviceProviderAttribute(LicenseType licenseType) : base(licenseType) { }
+        public DeviceProviderAttribute(LicenseType licenseType = default) : base(licenseType) { }
     }
 
     /// <summary>
@@ -211,6 +211,6 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
     public class UserProviderAttribute : ActionAttribute
     {
-        public UserProviderAttribute(LicenseType licenseType) : base(licenseType) { }
+        public UserProviderAttribute(LicenseType licenseType = default) : base(licenseType) { }
     }
 }

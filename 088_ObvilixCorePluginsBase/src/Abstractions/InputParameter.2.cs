@@ -8,14 +8,8 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     /// ActionParameter object. ActionParamter objects describe the parameters of an
     /// action.
     /// </summary>
-    public class InputParameter
+    public partial class InputParameter
     {
-        /// <summary>
-        /// A default value for the parameter. This is optional.
-        /// If no default value is given, the default value of SanitizedType.Type will be used.
-        /// </summary>
-        public object DefaultValue { get; init; }
-
         /// <summary>
         /// A description for the action parameter. This is optional and might not
         /// be shown to users.
@@ -32,10 +26,5 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
         /// Name of the action parameter
         /// </summary>
         public string ParameterName { get; init; }
-
-        /// <summary>
-        /// Type of the parameter. Has to be one of SanitizedType
-        /// </summary>
-        public SanitizedType Type { get; init; }
     }
 }

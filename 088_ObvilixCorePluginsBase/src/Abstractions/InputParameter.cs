@@ -17,7 +17,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
     /// Describes an input parameters for an action
     /// </summary>
     [DataContract]
-    public class InputParameter
+    public partial class InputParameter
     {
         public InputParameter(string name, SanitizedType sanitizedType)
         {

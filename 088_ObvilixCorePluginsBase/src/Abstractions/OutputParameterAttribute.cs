@@ -26,9 +26,9 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
             this.Type = type;
         }
 
-        public OutputParameterAttribute(string name)
+        public OutputParameterAttribute(string propertyName)
         {
-            this.Name = name;
+            this.Name = propertyName;
         }
     }
 }

@@ -21,7 +21,13 @@ public enum AuditLevel
 {
     All,
     Action,
-    None
+    None,
+    Redact,
+    Minimal,
+    Detailed,
+    // names other contracts use for the levels above
+    Full = All,
+    NoAudit = None
 }
 
 public enum HttpVerb
@@ -30,5 +36,6 @@ public enum HttpVerb
     Hidden,
     Get,
     Delete,
-    Put
+    Put,
+    Head
 }

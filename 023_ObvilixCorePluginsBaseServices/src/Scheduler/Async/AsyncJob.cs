@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 
-using Abstractions.Scheduler;
 
 /// <summary>
 /// A parent job that is created by the SchedulerService and executed by the SchedulerInternal

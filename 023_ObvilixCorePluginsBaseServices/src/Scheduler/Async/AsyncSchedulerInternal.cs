@@ -14,7 +14,6 @@ using DataStructures;
 
 using Microsoft.Extensions.Logging;
 
-using Obvilix.Core.Plugins.Base.Abstractions.Scheduler;
 
 /// <summary>
 /// The Internal implementation of the scheduler, registered as a singleton, so it can be used by any thread.

@@ -177,7 +177,7 @@ namespace  Obvilix.Core.Plugins.Base
                     PluginName = Name,
                     InputParameters = method.InputParameters,
                     OutputParameters = method.OutputParameters,
-                    Type = method.ComputerAction ? ActionType.ComputerAction : method.UserAction ? ActionType.UserAction : ActionType.None,
+                    Type = method.ComputerAction ? ActionType.Device : method.UserAction ? ActionType.User : ActionType.Generic,
                     RequiredPermission = method.Permission,
                     ValidScopes = method.ValidScopes,
                     HideFromBuilderAction = method.HideFromBuilderAction,

@@ -1,0 +1,8 @@
+namespace Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
+
+public interface IObvilixCimMethodParameter
+{
+    string Name { get; }
+
+    object Value { get; }
+}

@@ -1,0 +1,7 @@
+// InputParameter.2.cs uses init accessors; .NET Framework has no IsExternalInit.
+namespace System.Runtime.CompilerServices
+{
+    internal static class IsExternalInit
+    {
+    }
+}

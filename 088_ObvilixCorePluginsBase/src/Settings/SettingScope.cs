@@ -1,0 +1,9 @@
+namespace Obvilix.Core.Plugins.Base.Settings
+{
+    public enum SettingScope
+    {
+        Global,
+        Plugin,
+        All
+    }
+}
