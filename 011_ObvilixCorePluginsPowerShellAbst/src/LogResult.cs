@@ -25,6 +25,8 @@ namespace Obvilix.Core.Plugins.PowerShell.Abstractions
         Warning,
         Verbose,
         Debug,
-        Information
+        Information,
+        EnhancedErrorLog,
+        EnhancedOutput
     }
 }

@@ -71,7 +71,6 @@ namespace EvviBex.Node.ShellReplacement
 
             try
             {
-                using (_baseU)
                 using (RegistryKey stickyKeys = _baseU.OpenSubKey(".Default\\Control Panel\\Accessibility\\StickyKeys", false))
                 {
                     _vm.StickyKeys = stickyKeys.GetValue("Flags") as string == "506" || _vm.StickyKeys;
@@ -105,7 +104,7 @@ namespace EvviBex.Node.ShellReplacement
                 return false;
             }
 
-            Shell.Settings.ObvilixShellSettings settings = new Shell.Settings.ObvilixShellSettings
+            Obvilix.Shell.Settings.ObvilixShellSettings settings = new Obvilix.Shell.Settings.ObvilixShellSettings
             {
                 ProcessRunKeys = !_vm.UseExplorer,
                 RemoveWindowBorders = _vm.RemoveWindowBorders,
@@ -116,12 +115,12 @@ namespace EvviBex.Node.ShellReplacement
             {
                 if (shell is UwpShell uwpShell)
                 {
-                    settings.Applications.Add(new Shell.Settings.UwpApplication()
+                    settings.Applications.Add(new Obvilix.Shell.Settings.UwpApplication()
                     {
                         Arguments = uwpShell.GetArguments(),
                         BaseApplicationName = uwpShell.BaseApplicationName,
                         BaseUserModel = uwpShell.BaseUserModel,
-                        CloseBehavior = uwpShell.CloseBehavior,
+                        CloseBehavior = (Obvilix.Shell.Settings.ApplicationCloseBehavior)uwpShell.CloseBehavior,
                         Delay = uwpShell.Delay
                     });
 
@@ -130,10 +129,10 @@ namespace EvviBex.Node.ShellReplacement
 
                 if (shell is GoogleChromeShell || shell is GoogleChrome64BitShell)
                 {
-                    settings.Applications.Add(new Shell.Settings.Win32Application()
+                    settings.Applications.Add(new Obvilix.Shell.Settings.Win32Application()
                     {
                         Arguments = shell.GetArguments(),
-                        CloseBehavior = shell.CloseBehavior,
+                        CloseBehavior = (Obvilix.Shell.Settings.ApplicationCloseBehavior)shell.CloseBehavior,
                         FileName = shell.Path,
                         LaunchDelay = shell.Delay,
                         WindowStyle = GetShellWindowStyle(shell.WindowStyle),
@@ -145,10 +144,10 @@ namespace EvviBex.Node.ShellReplacement
 
                 if (shell is MozillaFirefoxShell)
                 {
-                    settings.Applications.Add(new Shell.Settings.Win32Application()
+                    settings.Applications.Add(new Obvilix.Shell.Settings.Win32Application()
                     {
                         Arguments = shell.GetArguments(),
-                        CloseBehavior = shell.CloseBehavior,
+                        CloseBehavior = (Obvilix.Shell.Settings.ApplicationCloseBehavior)shell.CloseBehavior,
                         FileName = shell.Path,
                         LaunchDelay = shell.Delay,
                         WindowStyle = GetShellWindowStyle(shell.WindowStyle),
@@ -160,10 +159,10 @@ namespace EvviBex.Node.ShellReplacement
 
                 if (shell is InternetExplorerShell)
                 {
-                    settings.Applications.Add(new Shell.Settings.Win32Application()
+                    settings.Applications.Add(new Obvilix.Shell.Settings.Win32Application()
                     {
                         Arguments = shell.GetArguments(),
-                        CloseBehavior = shell.CloseBehavior,
+                        CloseBehavior = (Obvilix.Shell.Settings.ApplicationCloseBehavior)shell.CloseBehavior,
                         FileName = shell.Path,
                         LaunchDelay = shell.Delay,
                         WindowStyle = GetShellWindowStyle(shell.WindowStyle),
@@ -175,10 +174,10 @@ namespace EvviBex.Node.ShellReplacement
 
                 if (shell is MicrosoftEdgeShell)
                 {
-                    settings.Applications.Add(new Shell.Settings.Win32Application()
+                    settings.Applications.Add(new Obvilix.Shell.Settings.Win32Application()
                     {
                         Arguments = shell.GetArguments(),
-                        CloseBehavior = shell.CloseBehavior,
+                        CloseBehavior = (Obvilix.Shell.Settings.ApplicationCloseBehavior)shell.CloseBehavior,
                         FileName = shell.Path,
                         LaunchDelay = shell.Delay,
                         WindowStyle = GetShellWindowStyle(shell.WindowStyle),
@@ -188,20 +187,19 @@ namespace EvviBex.Node.ShellReplacement
                     continue;
                 }
 
-                settings.Applications.Add(new Shell.Settings.Win32Application()
+                settings.Applications.Add(new Obvilix.Shell.Settings.Win32Application()
                 {
                     Arguments = shell.GetArguments(),
-                    CloseBehavior = shell.CloseBehavior,
+                    CloseBehavior = (Obvilix.Shell.Settings.ApplicationCloseBehavior)shell.CloseBehavior,
                     FileName = shell.Path,
                     LaunchDelay = shell.Delay,
                     WindowStyle = GetShellWindowStyle(shell.WindowStyle)
                 });
             }
 
-            Shell.Settings.JsonSettingsProvider provider = new Shell.Settings.JsonSettingsProvider(@"C:\Program Files\Obvilix Software\Shell\config.json");
+            Obvilix.Shell.Settings.JsonSettingsProvider provider = new Obvilix.Shell.Settings.JsonSettingsProvider(@"C:\Program Files\Obvilix Software\Shell\config.json");
             provider.SaveSettings(settings);
 
-            using (RegistryKey baseLM = _baseLM)
             {
                 using (RegistryKey winlogon = _baseLM.OpenSubKey(AUTO_LOGIN_PATH, true))
                 {
@@ -223,7 +221,6 @@ namespace EvviBex.Node.ShellReplacement
 
             try
             {
-                using (RegistryKey baseU = _baseU)
                 {
                     //Apply sticky keys configuration to all users
                     string[] subKeys = _baseU.GetSubKeyNames();
@@ -277,7 +274,6 @@ namespace EvviBex.Node.ShellReplacement
                 {
                     AdvApi32.Load(0x80000002u, key, hive);
 
-                    using (RegistryKey baseLM = _baseLM)
                     {
                         using (RegistryKey stickyKeys = _baseLM.OpenSubKey(reg, true))
                         {
@@ -302,7 +298,6 @@ namespace EvviBex.Node.ShellReplacement
                     bool loaded = false;
 
                     //Check whether the hive is loaded
-                    using (RegistryKey baseLM = _baseLM)
                     using (RegistryKey loadedKey = _baseLM.OpenSubKey(key, false))
                     {
                         if (loadedKey != null && loadedKey.GetSubKeyNames() != null && loadedKey.GetSubKeyNames().Length != 0)
@@ -345,7 +340,6 @@ namespace EvviBex.Node.ShellReplacement
         {
             try
             {
-                using (RegistryKey baseCU = _baseCU)
                 {
                     using (RegistryKey stickyKeys = _baseCU.OpenSubKey("Control Panel\\Accessibility\\StickyKeys", true))
                     {
@@ -394,7 +388,6 @@ namespace EvviBex.Node.ShellReplacement
 
             if (_vm.SelectedAvailableShell is ExplorerShell)
             {
-                using (RegistryKey baseLM = _baseCU)
                 {
                     using (RegistryKey winlogon = _baseCU.OpenSubKey(AUTO_LOGIN_PATH, false))
                     {
@@ -407,7 +400,6 @@ namespace EvviBex.Node.ShellReplacement
             }
             else
             {
-                using (RegistryKey baseLM = _baseCU)
                 {
                     using (RegistryKey path = _baseCU.OpenSubKey(SHELL_PATH, true))
                     {
@@ -420,7 +412,6 @@ namespace EvviBex.Node.ShellReplacement
                     }
                 }
 
-                using (RegistryKey baseLM = _baseCU)
                 {
                     using (RegistryKey winlogon = _baseCU.OpenSubKey(AUTO_LOGIN_PATH, true))
                     {
@@ -449,7 +440,6 @@ namespace EvviBex.Node.ShellReplacement
 
             try
             {
-                using (RegistryKey baseU = _baseU)
                 {
                     using (RegistryKey stickyKeys = _baseU.OpenSubKey(".Default\\Control Panel\\Accessibility\\StickyKeys", false))
                     {
@@ -474,7 +464,6 @@ namespace EvviBex.Node.ShellReplacement
             {
                 string defNTUserDatPath = ExpandEnvironmentVariables("%SYSTEMDRIVE%\\users\\default\\ntuser.dat");
                 AdvApi32.Load(0x80000003u, "tempDefaultHiveKey", defNTUserDatPath);
-                using (RegistryKey baseU = _baseU)
                 {
                     using (RegistryKey stickyKeys = _baseU.OpenSubKey("tempDefaultHiveKey\\Control Panel\\Accessibility\\StickyKeys", false))
                     {
@@ -507,7 +496,6 @@ namespace EvviBex.Node.ShellReplacement
         {
             try
             {
-                using (RegistryKey baseCU = _baseCU)
                 {
                     using (RegistryKey stickyKeys = _baseCU.OpenSubKey("Control Panel\\Accessibility\\StickyKeys", false))
                     {
@@ -577,7 +565,6 @@ namespace EvviBex.Node.ShellReplacement
 
         public override bool RollBack()
         {
-            using (RegistryKey baseLM = _baseLM)
             {
                 using (RegistryKey key = _baseLM.OpenSubKey(SHELL_PATH, true))
                 {
@@ -594,7 +581,6 @@ namespace EvviBex.Node.ShellReplacement
             //Apply sticky keys configuration to the .Default user hive
             try
             {
-                using (RegistryKey baseU = _baseU)
                 {
                     using (RegistryKey stickyKeys = _baseU.OpenSubKey(".Default\\Control Panel\\Accessibility\\StickyKeys", true))
                     {
@@ -620,7 +606,6 @@ namespace EvviBex.Node.ShellReplacement
             {
                 string defNTUserDatPath = ExpandEnvironmentVariables("%SYSTEMDRIVE%\\users\\default\\ntuser.dat");
                 AdvApi32.Load(0x80000003u, "tempDefaultHiveKey", defNTUserDatPath);
-                using (RegistryKey baseU = _baseU)
                 {
                     using (RegistryKey stickyKeys = _baseU.OpenSubKey("tempDefaultHiveKey\\Control Panel\\Accessibility\\StickyKeys", true))
                     {
@@ -649,7 +634,6 @@ namespace EvviBex.Node.ShellReplacement
         {
             try
             {
-                using (RegistryKey baseCU = _baseCU)
                 {
                     //Apply sticky keys configuration to the current user
                     using (RegistryKey stickyKeys = _baseCU.OpenSubKey("Control Panel\\Accessibility\\StickyKeys", true))

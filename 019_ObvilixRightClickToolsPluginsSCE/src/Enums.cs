@@ -12,7 +12,10 @@ namespace Obvilix.RightClickTools.Plugins.SCEP.Abstractions
         Quick,
         Full,
         [Display(Name = "File and Directory Custom")]
-        FileCustom
+        FileCustom,
+        // names the console (121) uses
+        QuickScan = Quick,
+        FullScan = Full
     }
     #endregion
 

@@ -12,5 +12,8 @@ public enum SWType
     /// <summary>
     /// Package/Program
     /// </summary>
-    Program
+    Program,
+    // names the console (119) uses, after the client WMI classes
+    CCM_Application = Application,
+    CCM_Program = Program
 }

@@ -9,7 +9,7 @@ using System.Runtime.Serialization;
 
 namespace EvviBex.Node.Base
 {
-    public interface IConfiguratorController : WPF.Wizard.IWizardNodeController
+    public interface IConfiguratorController : Obvilix.WPF.Wizard.IWizardNodeController
     {
         bool Apply();
         bool RollBack();
@@ -25,7 +25,7 @@ namespace EvviBex.Node.Base
         void LoadUI();
     }
 
-    public abstract class ConfiguratorControllerBase : WPF.Wizard.WizardNodeControllerBase, IConfiguratorController
+    public abstract class ConfiguratorControllerBase : Obvilix.WPF.Wizard.WizardNodeControllerBase, IConfiguratorController
     {
         private bool _isInputComplete;
 

@@ -1,9 +1,10 @@
 using System;
 using System.Runtime.InteropServices;
+using Obvilix.RightClickTools.Plugins.WUA.Abstractions;
 
 namespace Obvilix.RightClickTools.Plugins.WUA
 {
-    public class UpdateSessionProvider
+    public class UpdateSessionProvider : IUpdateSessionProvider
     {
         public UpdateSessionProvider()
         {

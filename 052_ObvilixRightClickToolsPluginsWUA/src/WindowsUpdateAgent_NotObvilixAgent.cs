@@ -7,6 +7,8 @@ namespace Obvilix.RightClickTools.Plugins.WUA
 {
     public partial class WindowsUpdateAgent_NotObvilixAgent : IWindowsUpdateAgentPlugin, IObvilixServerPluginInterface
     {
+        private readonly IUpdateSessionProvider _sessionProvider;
+
         public WindowsUpdateAgent_NotObvilixAgent(IUpdateSessionProvider sessionProvider)
         {
             _sessionProvider = sessionProvider;

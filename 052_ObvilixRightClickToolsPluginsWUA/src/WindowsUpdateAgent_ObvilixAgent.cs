@@ -9,6 +9,8 @@ namespace Obvilix.RightClickTools.Plugins.WUA
 {
     public partial class WindowsUpdateAgent_ObvilixAgent : IWindowsUpdateAgentPlugin, IObvilixServerPluginInterface
     {
+        private readonly IUpdateSessionProvider _sessionProvider;
+
         public WindowsUpdateAgent_ObvilixAgent(IUpdateSessionProvider sessionProvider)
         {
             _sessionProvider = sessionProvider;

@@ -15,20 +15,20 @@ namespace Obvilix.RightClickTools.Plugins.Filesystem.Abstractions
         [DeviceAction(LicenseType.Basic, Name = Actions.CreateFolder)]
         void CreateFolder(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path
+            [InputParameter(Parameters.Path)] string path
             );
 
         [DeviceAction(LicenseType.Basic, Name = Actions.DeleteFolder)]
         void DeleteFolder(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path,
+            [InputParameter(Parameters.Path)] string path,
             [InputParameter(Parameters.Recursive)] bool recursive = false
             );
 
         [DeviceAction(LicenseType.Basic, Name = Actions.DeleteFile)]
         void DeleteFile(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path
+            [InputParameter(Parameters.Path)] string path
             );
 
         [DeviceAction(LicenseType.Basic, Name = Actions.MoveFile)]
@@ -64,21 +64,21 @@ namespace Obvilix.RightClickTools.Plugins.Filesystem.Abstractions
         [DeviceAction(LicenseType.Basic, Name = Actions.SetOwnerOnFile)]
         void SetOwnerOnFile(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path,
+            [InputParameter(Parameters.Path)] string path,
             [InputParameter(Parameters.Owner)] string owner
             );
 
         [DeviceAction(LicenseType.Basic, Name = Actions.SetOwnerOnFolder)]
         void SetOwnerOnFolder(
             [InputParameter("ComputerName")] string computerName,
-           [InputParameter(Parameters.Overwrite)] string path,
+           [InputParameter(Parameters.Path)] string path,
             [InputParameter(Parameters.Owner)] string owner
             );
 
         [DeviceAction(LicenseType.Basic, Name = Actions.WriteTextToFile)]
         void WriteTextToFile(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path,
+            [InputParameter(Parameters.Path)] string path,
             [InputParameter(Parameters.Text)] string text,
             [InputParameter(Parameters.Encoding)] string encoding = ""
             );
@@ -86,7 +86,7 @@ namespace Obvilix.RightClickTools.Plugins.Filesystem.Abstractions
         [DeviceAction(LicenseType.Basic, Name = Actions.AppendTextToFile)]
         void AppendTextToFile(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path,
+            [InputParameter(Parameters.Path)] string path,
             [InputParameter(Parameters.Text)] string text,
             [InputParameter(Parameters.Encoding)] string encoding = ""
             );
@@ -94,7 +94,7 @@ namespace Obvilix.RightClickTools.Plugins.Filesystem.Abstractions
         [DeviceAction(LicenseType.Basic, Name = Actions.ReplaceTextInFile)]
         void ReplaceTextInFile(
             [InputParameter("ComputerName")] string computerName,
-            [InputParameter(Parameters.Overwrite)] string path,
+            [InputParameter(Parameters.Path)] string path,
             [InputParameter(Parameters.TextToRemove)] string textToRemove,
             [InputParameter(Parameters.TextToAdd)] string textToAdd,
             [InputParameter(Parameters.Encoding)] string encoding

@@ -10,7 +10,8 @@ namespace Obvilix.RightClickTools.Plugins.Filesystem.Abstractions
         public const string Text = "Text";
         public const string TextToRemove = "TextToRemove";
         public const string TextToAdd = "TextToAdd";
-        public const string Overwrite = "Path";
+        public const string Path = "Path";
+        public const string Overwrite = "Overwrite";
         public const string Encoding = "Encoding";
 
     }

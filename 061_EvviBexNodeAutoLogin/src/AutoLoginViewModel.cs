@@ -155,7 +155,7 @@ namespace EvviBex.Node.AutoLogin
                 var success = false;
                 if (new[] { null, "", " ", ".", Environment.MachineName }.Contains(Domain))
                 {
-                    if (AdvApi32.LogonUser("", Username, GetPassword(), AdvApi32.LogonSessionType.Network, AdvApi32.LogonProvider.Default) != IntPtr.Zero)
+                    if (AdvApi32.LogonUser(Username, "", GetPassword(), AdvApi32.LogonSessionType.Network, AdvApi32.LogonProvider.Default) != IntPtr.Zero)
                     {
                         success = true;
                     }

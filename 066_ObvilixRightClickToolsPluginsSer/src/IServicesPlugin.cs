@@ -7,29 +7,29 @@ namespace Obvilix.RightClickTools.Plugins.Services.Abstractions
     [Plugin("Services")]
     public interface IServicesPlugin : IObvilixServerPluginInterface
     {
-        [DeviceAction(Name = Actions.ListServices)]
+        [DeviceAction(LicenseType.Free, Name = Actions.ListServices)]
         Task<System.Collections.Generic.IEnumerable<Win32_Service>> ListServices(
             [InputParameter("ComputerName")] string computerName, IGenericCallback<Win32_Service> callback);
 
-        [DeviceAction(Name = Actions.ChangeStartMode)]
+        [DeviceAction(LicenseType.Free, Name = Actions.ChangeStartMode)]
         Task ChangeStartMode(
             [InputParameter("ComputerName")] string computerName,
             [InputParameter(Parameters.ServiceName)] string ServiceName,
             [InputParameter(Parameters.StartMode)] ServiceStartMode startMode);
 
-        [DeviceAction(Name = Actions.StopService)]
+        [DeviceAction(LicenseType.Free, Name = Actions.StopService)]
         void StopService([InputParameter("ComputerName")] string computerName,
             [InputParameter(Parameters.ServiceName)] string ServiceName);
 
-        [DeviceAction(Name = Actions.StartService)]
+        [DeviceAction(LicenseType.Free, Name = Actions.StartService)]
         void StartService([InputParameter("ComputerName")] string computerName,
             [InputParameter(Parameters.ServiceName)] string ServiceName);
 
-        [DeviceAction(Name = Actions.RestartService)]
+        [DeviceAction(LicenseType.Free, Name = Actions.RestartService)]
         void RestartService([InputParameter("ComputerName")] string computerName,
             [InputParameter(Parameters.ServiceName)] string ServiceName);
 
-        [DeviceAction(Name = Actions.ChangeLogin)]
+        [DeviceAction(LicenseType.Free, Name = Actions.ChangeLogin)]
         void ChangeLogin([InputParameter("ComputerName")] string computerName,
             [InputParameter(Parameters.ServiceName)] string serviceName,
             [InputParameter("UserName")] string username,

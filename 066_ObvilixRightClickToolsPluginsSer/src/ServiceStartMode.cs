@@ -7,6 +7,9 @@ namespace Obvilix.RightClickTools.Plugins.Services.Abstractions
         Automatic,
         Manual,
         Disabled,
-        AutomaticDelayed
+        AutomaticDelayed,
+        // names the console (120) uses for the two automatic modes
+        Auto = Automatic,
+        AutoDelayedStart = AutomaticDelayed
     }
 }

@@ -169,7 +169,7 @@ namespace Configurator
 
         internal class ConfiguratorLicenseFileProvider : LicenseFileProviderBase
         {
-            public override string LicenseDirectory => @"C:\ProgramData\ExampleVendor\Licenses";
+            public override string LicenseDirectory => @"C:\ProgramData\Obvilix Software\Licenses";
         }
     }
 }

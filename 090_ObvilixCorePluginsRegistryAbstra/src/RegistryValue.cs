@@ -12,6 +12,10 @@ namespace Obvilix.Core.Plugins.Registry.Abstractions
         [DataMember]
         public ObvilixRegistryValueKind Kind { get; set; }
 
+        public RegistryValue()
+        {
+        }
+
         public RegistryValue(object value, ObvilixRegistryValueKind kind)
         {
             Value = value;

@@ -55,14 +55,14 @@ namespace EvviBex.Plugins.Rollback
             var modelTypes = ModelDataSerializer.GetIModelTypes();
 
             var txt = File.ReadAllText(fileName);
-            var Configuration = ModelDataSerializer.Deserialize<System.Collections.Generic.IList<Configurator.Models.IModelData>>(txt, modelTypes, false);
+            var Configuration = ModelDataSerializer.Deserialize<System.Collections.Generic.IList<EvviBex.Models.IModelData>>(txt, modelTypes, false);
 
 
             foreach (var config in Configuration)
             {
                 try
                 {
-                    var loader = Configurator.Plugins.Base.WizardNodeLoader.Get(config.ModelType);
+                    var loader = WizardNodeLoader.Get(config.ModelType);
                     loader.LoadModelData(config);
 
                     if (force || loader.IsApplied()) loader.RollBack();

@@ -75,8 +75,21 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
 			set => SanitizedType = new SanitizedType(value);
 		}
 
+		/// <summary>
+		/// Whether the value provider holds a valid value.
+		/// </summary>
+		[IgnoreDataMember]
+		public bool IsValid => ValueProvider?.IsValid ?? true;
+
+		/// <summary>
+		/// The value the provider gives without a previous node's output.
+		/// </summary>
+		[IgnoreDataMember]
+		public object Value => ValueProvider?.GetValue(null);
+
 		private void _valueProvider_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
+			OnPropertyChanged(e.PropertyName);
 			OnPropertyChanged("Save");
 		}
 

@@ -48,11 +48,12 @@ internal sealed class AsyncJob : ParentJobBase, IDisposable
     public void SetInputComplete()
     {
         _inputComplete = true;
-        _inputCompleteSemaphore.Release();
         if (_runningChildren.Count == _totalJobs)
         {
             _queueSemaphore.Release();
         }
+        // last: once released, WaitForCompletion may finish and dispose this job
+        _inputCompleteSemaphore.Release();
     }
 
     /// <summary>

@@ -19,6 +19,8 @@ namespace Obvilix.Core.Plugins.Base.Services.ServiceConnections
 
         Task<IEnumerable<ActiveDirectoryServiceConnectionDto>> ListActiveDirectoryServiceConnections();
 
+        Task<IEnumerable<AzureActiveDirectoryServiceConnectionDto>> ListAzureActiveDirectoryServiceConnections();
+
         Task<IEnumerable<MbamServiceConnectionDto>> ListMbamServiceConnections();
 
         Task<IEnumerable<MemcmServiceConnectionDto>> ListMemcmServiceConnections();
