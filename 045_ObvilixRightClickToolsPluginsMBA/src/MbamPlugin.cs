@@ -13,7 +13,7 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 
 namespace Obvilix.RightClickTools.Plugins.MBAM {
-    public class MbamPlugin : IMbamPlugin, IObvilixServerPluginInterface {
+    public class MbamPlugin : Abstractions.IMbamPlugin, IObvilixServerPluginInterface {
         private readonly IServiceConnectionProvider _serviceConnectionProvider;
         private readonly ILogger<MbamPlugin> _logger;
 

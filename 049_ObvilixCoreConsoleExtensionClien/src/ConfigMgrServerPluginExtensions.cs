@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Obvilix.Core.Interfaces;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.ConfigMgrServer.Abstractions;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using Obvilix.Core.Plugins.Base.Abstractions;
-using Obvilix.Core.Plugins.Base.Abstractions.DataStructures;
 using Obvilix.Core.Licensing.DataStructures;
 
 namespace Obvilix.Core.Plugins.MBAM.Abstractions

@@ -22,7 +22,7 @@ namespace Obvilix.Core.Plugins.Administration
     /// <summary>
     /// Obvilix Administration A Plugin
     /// </summary>
-    public class AdministrationPlugin : IAdministrationPlugin
+    public partial class AdministrationPlugin : IAdministrationPlugin
     {
         private readonly IReadOnlyPluginSettingProvider _settingProvider;
         private readonly IServiceConnectionProvider _serviceConnectionProvider;

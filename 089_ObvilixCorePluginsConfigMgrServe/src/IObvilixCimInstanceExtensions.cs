@@ -184,7 +184,7 @@ namespace Obvilix.Core.Plugins.ConfigMgrServer
                 AADDeviceID = instance["AADDeviceID"]?.Value as string,
                 AADTenantID = instance["AADTenantID"]?.Value as string,
                 FullDomainName = instance["FullDomainName"]?.Value as string,
-                ObjectGUID = instance["ObjectGUID"]?.Value as string,
+                ObjectGUID = instance["ObjectGUID"]?.Value is byte[] objectGuid ? new Guid(objectGuid).ToString() : instance["ObjectGUID"]?.Value as string,
                 MEMCM_ID = memcmid,
                 FQDN = fqdnName //This is a calculated property
             };

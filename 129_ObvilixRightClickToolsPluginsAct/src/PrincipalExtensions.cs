@@ -198,7 +198,7 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 				DistinguishedName = p.DistinguishedName,
 				Domain = domain,
 				Name = p.Name,
-				ParentDN = parentDN,
+				ParentDistinguishedName = parentDN,
 				SamAccountName = p.SamAccountName
 			};
 		}

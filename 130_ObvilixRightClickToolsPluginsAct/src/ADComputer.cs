@@ -44,13 +44,6 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions {
         [DataMember]
         public string DNSHostName { get; set; }
 
-        /// <summary>
-        /// Enabled is nullable, so null can mean no value was supplied, which false could not
-        /// express.
-        /// </summary>
-        [DataMember]
-        public bool? Enabled { get; set; }
-
         [DataMember]
         public bool HasBitLockerKey { get; set; }
 

@@ -22,6 +22,13 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions {
         [DataMember]
         public string Domain { get; set; }
 
+        /// <summary>
+        /// Enabled is nullable, so null can mean no value was supplied, which false could not
+        /// express (users and computers set it; groups leave it null).
+        /// </summary>
+        [DataMember]
+        public bool? Enabled { get; set; }
+
         [DataMember]
         public Guid? Guid { get; set; }
 

@@ -53,7 +53,7 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions {
         public string EmployeeId { get; set; }
 
         [DataMember]
-        public bool? Enabled { get; set; }
+        public Guid? MsExchMailboxGuid { get; set; }
 
         [DataMember]
         public string GivenName { get; set; }

@@ -202,7 +202,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                     {
                         if (outputParameter.Name == "KeyProtectorType")
                         {
-                            keyProtectorTypeList.Add((KeyProtectorTypes)outputParameter.Value);
+                            keyProtectorTypeList.Add(KeyProtectorTypesExtensions.FromKeyProtectorType((uint)outputParameter.Value));
                         }
                     }
                 }

@@ -38,14 +38,14 @@ public class MicrosoftGraphBitlockerPlugin : IMicrosoftGraphBitlocker, IObvilixS
 
             if (progressIndex % 10 == 0)
             {
-                await callback(callbackList);
+                await callback.Invoke(callbackList);
                 callbackList.Clear();
             }
         }
 
         if (progressIndex % 10 > 0)
         {
-            await callback(callbackList);
+            await callback.Invoke(callbackList);
             callbackList.Clear();
         }
 

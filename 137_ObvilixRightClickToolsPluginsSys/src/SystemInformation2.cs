@@ -985,30 +985,30 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
             {
                 if (promptUser)
                 {
-                    var messageBoxType = (int)MessageBoxIcon.Warning;
+                    var messageBoxType = (int)MessageBoxIcon.WARNING;
                     if (allowUserCancel)
                     {
-                        messageBoxType = messageBoxType | (int)MessageBoxType.OKCancel;
+                        messageBoxType = messageBoxType | (int)MessageBoxType.OKCANCEL;
                     }
                     else
                     {
                         messageBoxType = messageBoxType | (int)MessageBoxType.OK;
                     }
 
-                    if (server.SendMessageToUserSession(sessionId, message, "Log Off", messageBoxType, true, waitForResponseTime) == MessageBoxResult.Cancel)
+                    if (server.SendMessageToUserSession(sessionId, message, "Log Off", messageBoxType, true, waitForResponseTime) == MessageBoxResult.CANCEL)
                     {
-                        return SessionLogoffResult.UserCanceledLogOff;
+                        return SessionLogoffResult.UserCancelled;
                     }
                     else
                     {
                         server.LogoffSession(sessionId, true);
-                        return SessionLogoffResult.Successfull;
+                        return SessionLogoffResult.Success;
                     }
                 }
                 else
                 {
                     server.LogoffSession(sessionId, true);
-                    return SessionLogoffResult.Successfull;
+                    return SessionLogoffResult.Success;
                 }
             }
             catch (Exception ex)
@@ -1022,7 +1022,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         }
     }
 
-    public MessageBoxResult SendMessageToUserSession(string computerName, int sessionId, string title, string message, bool waitForResponse = false, int waitForResponseTime = 0, MessageBoxType messageBoxType = MessageBoxType.OK, MessageBoxDefault messageBoxDefault = MessageBoxDefault.Default, MessageBoxIcon messageBoxIcon = MessageBoxIcon.None)
+    public MessageBoxResult SendMessageToUserSession(string computerName, int sessionId, string title, string message, bool waitForResponse = false, int waitForResponseTime = 0, MessageBoxType messageBoxType = MessageBoxType.OK, MessageBoxDefault messageBoxDefault = MessageBoxDefault.BUTTON1, MessageBoxIcon messageBoxIcon = MessageBoxIcon.NONE)
     {
         using (var server = new WtsApi32(computerName))
         {
@@ -1045,7 +1045,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         }
     }
 
-    public IEnumerable<MessageBoxResult> SendMessageAllUsers(string computerName, string title, string message, bool waitForResponse = false, int waitForResponseTime = 0, MessageBoxType messageBoxType = MessageBoxType.OK, MessageBoxDefault messageBoxDefault = MessageBoxDefault.Default, MessageBoxIcon messageBoxIcon = MessageBoxIcon.None)
+    public IEnumerable<MessageBoxResult> SendMessageAllUsers(string computerName, string title, string message, bool waitForResponse = false, int waitForResponseTime = 0, MessageBoxType messageBoxType = MessageBoxType.OK, MessageBoxDefault messageBoxDefault = MessageBoxDefault.BUTTON1, MessageBoxIcon messageBoxIcon = MessageBoxIcon.NONE)
     {
         using (var server = new WtsApi32(computerName))
         {

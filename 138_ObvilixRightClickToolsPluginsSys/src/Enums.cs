@@ -141,8 +141,8 @@ namespace Obvilix.RightClickTools.Plugins.SystemInformation.Abstractions
         Once,
         Daily,
         Weekly,
-        MonthlyOnDay,
-        MonthlyOnDate
+        Monthly,
+        MonthlyByDate
     }
     public enum ScheduleModifier
     {

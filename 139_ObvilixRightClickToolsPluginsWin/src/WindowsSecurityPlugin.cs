@@ -1,9 +1,7 @@
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
-using Obvilix.Core.Plugins.Base.Abstractions.FileSystemInterfaces;
 using Obvilix.Core.Plugins.Base.Abstractions.RegistryInterfaces;
-using Obvilix.Core.Plugins.Base.Attributes;
 using Obvilix.Core.Plugins.Base.Services.Settings;
 using Obvilix.RightClickTools.Plugins.WindowsSecurity.Abstractions;
 using System;

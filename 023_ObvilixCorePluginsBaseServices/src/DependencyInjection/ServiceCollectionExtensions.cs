@@ -62,6 +62,7 @@ namespace Obvilix.Core.Plugins.Base.DependencyInjection
             services.AddSingleton<ISchedulerPlugin, SchedulerPlugin>();
             services.AddSingleton<IObvilixActionService, ObvilixActionService>();
             services.AddSingleton<IObvilixActionRunner, ObvilixActionRunner>();
+            services.AddScoped<IComputerPrerequisiteChecker, ComputerPrerequisiteChecker>();
 
             return services;
         }

@@ -121,7 +121,7 @@ namespace Obvilix.Core.ConsoleExtension.Data
                                             {
                                                 context.BuilderActions.Add(builderActionModel);
                                             }
-                                            else if (this.BuilderTryConvertV4(builderActionModel, actionService))
+                                            else if (this.BuilderTryConvertV4(builderActionModel, actionService, serviceScope.ServiceProvider))
                                             {
                                                 context.BuilderActions.Add(builderActionModel);
                                             }
@@ -184,7 +184,7 @@ namespace Obvilix.Core.ConsoleExtension.Data
         /// <param name="obvilixActionService">The action service.</param>
         /// <returns>Whether the conversion succeeded.</returns>
         [ExcludeFromCodeCoverage]
-        private bool BuilderTryConvertV4(BuilderActionModel builderActionModel, IObvilixActionService obvilixActionService)
+        private bool BuilderTryConvertV4(BuilderActionModel builderActionModel, IObvilixActionService obvilixActionService, IServiceProvider services)
         {
             using IDisposable? logScope = this._logger.BeginScope(nameof(this.BuilderTryConvertV4));
 
@@ -245,7 +245,7 @@ namespace Obvilix.Core.ConsoleExtension.Data
 
                             try
                             {
-                                actionData = obvilixActionService.GetAction(pluginName, actionName);
+                                actionData = FindAction(services, pluginName, actionName);
                             }
                             catch (Exception e)
                             {
@@ -347,5 +347,21 @@ namespace Obvilix.Core.ConsoleExtension.Data
             builderActionModel = null;
             return false;
         }
-    }
+    
+        /// <summary>
+        /// The plug-in's server action (names matched ignoring case), as the action engine finds it;
+        /// IObvilixActionService (088) lists actions but hands out no IObvilixServerAction.
+        /// </summary>
+        private static IObvilixServerAction? FindAction(IServiceProvider services, string pluginName, string actionName)
+        {
+            foreach (var plugin in services.GetServices<IObvilixServerPlugin>().Where(p => string.Equals(p.Name, pluginName, StringComparison.OrdinalIgnoreCase)))
+            {
+                var name = plugin.GetActions().Select(a => a.Name).FirstOrDefault(n => string.Equals(n, actionName, StringComparison.OrdinalIgnoreCase));
+                if (name is not null)
+                    return plugin.GetAction(name);
+            }
+
+            return null;
+        }
+}
 }

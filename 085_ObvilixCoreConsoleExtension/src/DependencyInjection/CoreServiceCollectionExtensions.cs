@@ -178,9 +178,9 @@ public static class CoreServiceCollectionExtensions
 								  {
 									  UseImpersonation = false,
 									  SqliteDbConnectionString = connectionString,
-									  JobsPerReplenish = options.JobsPerReplenish,
-									  JobReplenishIntervalSeconds = options.JobReplenishIntervalSeconds
 								  };
+		if (options.JobsPerReplenish.HasValue) obvilixPluginOptions.JobsPerReplenish = options.JobsPerReplenish.Value;
+		if (options.JobReplenishIntervalSeconds.HasValue) obvilixPluginOptions.JobReplenishIntervalSeconds = options.JobReplenishIntervalSeconds.Value;
 
 		// Add Plugin Services
 		if (string.IsNullOrWhiteSpace(managementServerUri))

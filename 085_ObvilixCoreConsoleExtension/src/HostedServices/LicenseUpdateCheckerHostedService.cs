@@ -38,7 +38,7 @@ namespace Obvilix.Core.ConsoleExtension.HostedServices
                     using var scope = _serviceProvider.CreateScope();
                     try
                     {
-                        var licenseProvider = scope.ServiceProvider.GetService<ILicenseProvider>();
+                        var licenseProvider = scope.ServiceProvider.GetService<Obvilix.Core.LicenseManager.ILicenseProvider>();
                         var licenseClient = scope.ServiceProvider.GetService<ILicenseClient>();
 
                         if (DateTime.Now.AddDays(-1) < _coreSettings.Value.LastLicenseCheck)

@@ -16,6 +16,7 @@ using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.Settings;
 
 using static Obvilix.Core.ConsoleExtension.Shared.UI.UpdateWindow.UpdateWindow;
+using Obvilix.Core.ConsoleExtension.Common;
 
 namespace Obvilix.Core.ConsoleExtension.HostedServices
 {

@@ -1,5 +1,6 @@
 // The console extension's resources (icons RC_16x16, RC_16px..., ObvilixAutomation). The .resx with the images
-// is not in the repository: Resources.resx here has no entries, so the lookups give null.
+// is not in the repository: Resources.resx here has no entries, so a missing icon is the blank 16x16 placeholder
+// (Placeholder16.ico, embedded), not null.
 using System.Drawing;
 using System.Globalization;
 using System.Resources;
@@ -19,8 +20,19 @@ namespace Obvilix.Core.ConsoleExtension.Properties
 
         internal static CultureInfo Culture { get; set; }
 
-        internal static Icon RC_16x16 => (Icon)ResourceManager.GetObject("RC_16x16", Culture);
+        internal static Icon RC_16x16 => GetIcon("RC_16x16");
 
-        internal static Icon RC_16px => (Icon)ResourceManager.GetObject("RC_16px", Culture);
+        internal static Icon RC_16px => GetIcon("RC_16px");
+
+        internal static Icon ObvilixAutomation => GetIcon("ObvilixAutomation");
+
+        private static Icon GetIcon(string name)
+        {
+            if (ResourceManager.GetObject(name, Culture) is Icon icon)
+                return icon;
+
+            using var stream = typeof(Resources).Assembly.GetManifestResourceStream("Obvilix.Core.ConsoleExtension.Properties.Placeholder16.ico");
+            return new Icon(stream);
+        }
     }
 }

@@ -12,7 +12,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
     {
         Task Start(Guid plugin, InputParameters inputs);
 
-        Task Start<T>(InputParameters inputs) where T : IPlugin;
+        Task Start<T>(InputParameters inputs = null) where T : IPlugin;
 
         Task Start(Type plugin, InputParameters inputs);
 

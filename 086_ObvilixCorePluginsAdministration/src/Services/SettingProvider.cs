@@ -65,11 +65,13 @@ public class SettingProvider : IReadOnlyPluginSettingProvider, IAnalyticsSetting
 		return cachedValue.Value;
 	}
 	
-	public Task<bool> IsAnalyticsEnabled()
+	public async Task<bool> IsAnalyticsEnabled()
 	{
+		await PopulateSettingCache();
+
 		var s = _settingCache.GetGlobalSetting("ProvideAnalyticsDataToObvilix");
-		if (s == null) return Task.FromResult(false);
-		return Task.FromResult(s.Value.ToLower() == "true");
+		if (s == null) return false;
+		return s.Value.ToLower() == "true";
 	}
 
 	private async Task PopulateSettingCache()

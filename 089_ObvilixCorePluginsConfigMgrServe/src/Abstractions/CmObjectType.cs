@@ -3,6 +3,8 @@ namespace Obvilix.Core.Plugins.ConfigMgrServer.Abstractions
     public enum CmObjectType
     {
         Collection,
-        Folder
+        Folder,
+        /// <summary>The console's name for a collection here (117): every collection this plug-in lists is a device collection.</summary>
+        DeviceCollection = Collection
     }
 }

@@ -1,4 +1,5 @@
 namespace CMApplicationViewService {
+    using ApplicationRequestState = Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions.ApprovalState;
     /// <remarks/>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.0.2")]

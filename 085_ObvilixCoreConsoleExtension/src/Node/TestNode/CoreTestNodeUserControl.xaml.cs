@@ -1,4 +1,3 @@
-using Obvilix.Core.ConsoleExtension.Shared.JSON;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

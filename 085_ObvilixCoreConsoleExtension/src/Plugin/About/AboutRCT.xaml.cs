@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Diagnostics;
 using System.Windows.Navigation;
-using static Obvilix.Core.Common.Enums;
 
 namespace Obvilix.Core.ConsoleExtension.Plugin.About
 {

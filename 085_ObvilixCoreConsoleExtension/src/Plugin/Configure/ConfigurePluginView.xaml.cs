@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Obvilix.Windows.view;
 
 namespace Obvilix.Core.ConsoleExtension.Plugin.Configure
 {

@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Obvilix.Core.Common.Presentation;
 
 namespace Obvilix.Core.ConsoleExtension.Plugin.Configure;
 

@@ -68,7 +68,7 @@ internal class FirstRunController : WizardNodeControllerBase
 
         Next.Previous = this;
 
-        _wizard.NextCommand.InvokeAction(null);
+        _wizard.NextCommand.Execute(null);
     }
 
     private void connectToRms()
@@ -79,7 +79,7 @@ internal class FirstRunController : WizardNodeControllerBase
 
         Next.Previous = this;
 
-        _wizard.NextCommand.InvokeAction(null);
+        _wizard.NextCommand.Execute(null);
     }
 
     private void register()
@@ -90,7 +90,7 @@ internal class FirstRunController : WizardNodeControllerBase
 
         Next.Previous = this;
 
-        _wizard.NextCommand.InvokeAction(null);
+        _wizard.NextCommand.Execute(null);
     }
 
     private async void submit()
@@ -129,7 +129,7 @@ internal class FirstRunController : WizardNodeControllerBase
 
             Next.Previous = this;
 
-            _wizard.NextCommand.InvokeAction(null);
+            _wizard.NextCommand.Execute(null);
         }
         catch (AuthApiException e)
         {

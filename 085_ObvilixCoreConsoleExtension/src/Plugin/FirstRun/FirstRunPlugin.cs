@@ -97,7 +97,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun
         private void startOver()
         {
             vm.CurrentNode.Previous = start;
-            wizard.PreviousCommand.InvokeAction(null);
+            wizard.PreviousCommand.Execute(null);
             vm.StartOverEnabled = false;
             vm.StartOverVisibility = System.Windows.Visibility.Hidden;
             LicensingComplete = false;

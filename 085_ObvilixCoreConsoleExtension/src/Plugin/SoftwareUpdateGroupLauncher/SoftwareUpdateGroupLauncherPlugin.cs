@@ -350,7 +350,7 @@ internal class SoftwareUpdateGroupLauncherPlugin(
         }
         finally
         {
-            pluginServiceProvider.UiDispatcher.Invoke(new Action(() => { _window.Close(); }));
+            pluginServiceProvider.UiDispatcher.Invoke(new System.Action(() => { _window.Close(); }));
         }
     }
 

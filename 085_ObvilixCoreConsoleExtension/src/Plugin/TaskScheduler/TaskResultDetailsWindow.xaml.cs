@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Obvilix.Core.ConsoleExtension.Shared.UI;
+using ResultClass = Obvilix.Core.ConsoleExtension.Shared.UI.DataGridViewModel;
 
 namespace Obvilix.Core.ConsoleExtension.Plugin.TaskScheduler
 {

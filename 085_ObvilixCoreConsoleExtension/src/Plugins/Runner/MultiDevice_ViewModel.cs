@@ -584,7 +584,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 				{
 					if (propertyBaseName != null)
 					{
-						description.Add(propertyBaseName, string.Format("{0} items returned", IEnumerableExtensions.Count(enumerable.Cast<object>())));
+						description.Add(propertyBaseName, string.Format("{0} items returned", Enumerable.Count(enumerable.Cast<object>())));
 					}
 					return description;
 				}
@@ -1078,7 +1078,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			if (psObject != null)
 			{
 				PSPropertyInfo firstProperty = psObject.Properties.OfType<PSPropertyInfo>().FirstOrDefault();
-				return IEnumerableExtensions.Count(psObject.Properties) == 1 && firstProperty != null && string.Equals(firstProperty.Name, "Result", StringComparison.Ordinal);
+				return Enumerable.Count(psObject.Properties) == 1 && firstProperty != null && string.Equals(firstProperty.Name, "Result", StringComparison.Ordinal);
 			}
 			Dictionary<string, object> flattened = DictionaryExtensions.ToFlattenedDictionary(actionResult);
 			return flattened != null && flattened.Count == 1 && flattened.ContainsKey("Result");

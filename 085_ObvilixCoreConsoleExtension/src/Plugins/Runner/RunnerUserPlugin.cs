@@ -19,7 +19,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
             IObvilixServerUrlProvider urlProvider, IUiDispatcher uiDispatcher, Microsoft.Extensions.Logging.ILogger<RunActionController> runActionLogger
             , Microsoft.Extensions.Logging.ILogger<MultiDevice_ViewModel> multiDeviceLogger, Microsoft.Extensions.Logging.ILogger<TabbedResultsViewModel> tabbedResultsLogger
             , Microsoft.Extensions.Logging.ILogger<SelectActionPage.SelectActionViewModel> selectionLogger) :
-            base(serviceProvider: serviceProvider, deviceUtilities: deviceUtilities, urlProvider: urlProvider,
+            base(pluginServiceProvider: serviceProvider, deviceUtilities: deviceUtilities, urlProvider: urlProvider,
                 uiDispatcher, multiDeviceLogger, runActionLogger, tabbedResultsLogger, selectionLogger)
         {
         }

@@ -1,3 +1,4 @@
+using Obvilix.Core.ConsoleExtension.Shared.UI;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,3 +1,4 @@
+using Obvilix.Core.ConsoleExtension.Shared.UI;
 using System.Windows;
 using System.Windows.Automation;
 using System.Windows.Controls;

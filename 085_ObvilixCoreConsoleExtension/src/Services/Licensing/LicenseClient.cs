@@ -15,7 +15,7 @@ using Timer = System.Timers.Timer;
 namespace Obvilix.Core.ConsoleExtension.Services.Licensing
 {
     // Internal implementation of ILicenseClient
-    internal sealed class LicenseClient : ILicenseClient, ILicenseProvider, IDisposable
+    internal sealed class LicenseClient : ILicenseClient, Obvilix.Core.Licensing.DataStructures.ILicenseProvider, IDisposable
     {
         private readonly IServiceProvider _serviceProvider;
         private readonly SemaphoreSlim _initLock = new(1, 1);

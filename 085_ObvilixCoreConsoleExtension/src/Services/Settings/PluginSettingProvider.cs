@@ -76,7 +76,7 @@ internal class PluginSettingProvider : IReadOnlyPluginSettingProvider
             {
                 var setting = await context.Settings.Where(s =>
                         s.Name == name &&
-                        s.Scope == Plugins.Base.Settings.SettingScope.Global)
+                        s.Scope == Core.Plugins.Base.Settings.SettingScope.Global)
                     .AsNoTracking()
                     .SingleAsync();
 

@@ -83,7 +83,7 @@ internal class SettingProvider : ISettingProvider, IAnalyticsSettings
 
             foreach (var setting in allSettings)
             {
-                if (setting.Scope == Plugins.Base.Settings.SettingScope.Global && setting.Name == settingName)
+                if (setting.Scope == Core.Plugins.Base.Settings.SettingScope.Global && setting.Name == settingName)
                 {
                     result = setting.Value;
                 }

@@ -104,7 +104,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.ConfirmRegistration
                 var success = new SuccessController(_firstRunPlugin);
                 Next = success;
                 Next.Previous = this;
-                _wizard.NextCommand.InvokeAction(null);
+                _wizard.NextCommand.Execute(null);
             }
             catch (AuthApiException apiException)
             {

@@ -1,8 +1,6 @@
-using Obvilix.Core.ConsoleExtension.Scripting;
 using System.Management.Automation;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using Obvilix.Core.ConsoleExtension.Plugin.RedistributableManager;
 using System.Windows;
 using Obvilix.Core.ConsoleExtension;
 using Obvilix.Windows.Input;
@@ -24,7 +22,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.ConfirmRegistration
 
         private void Resend_Email(object sender, RequestNavigateEventArgs e)
         {
-            (this.DataContext as ConfirmRegistrationViewModel).Resend.InvokeAction(null);
+            (this.DataContext as ConfirmRegistrationViewModel).Resend.Execute(null);
         }
 
     }

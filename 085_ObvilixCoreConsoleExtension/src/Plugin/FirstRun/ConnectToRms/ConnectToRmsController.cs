@@ -63,7 +63,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.ConnectToRms
                 var success = new SuccessController(_firstRunPlugin);
                 Next = success;
                 Next.Previous = this;
-                _wizard.NextCommand.InvokeAction(null);
+                _wizard.NextCommand.Execute(null);
             }
             catch (Exception ex)
             {

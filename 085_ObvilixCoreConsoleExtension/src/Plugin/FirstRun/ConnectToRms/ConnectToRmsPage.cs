@@ -1,7 +1,5 @@
-using Obvilix.Core.ConsoleExtension.Scripting;
 using System.Management.Automation;
 using System.ComponentModel.DataAnnotations;
-using Obvilix.Core.ConsoleExtension.Plugin.RedistributableManager;
 using System.Windows;
 using Obvilix.Core.ConsoleExtension;
 using System.Windows.Controls;

@@ -91,7 +91,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.NoInternet
                         Next = success;
                         Next.Previous = this;
                     }
-                    _wizard.NextCommand.InvokeAction(null);
+                    _wizard.NextCommand.Execute(null);
                 });
             }
         }

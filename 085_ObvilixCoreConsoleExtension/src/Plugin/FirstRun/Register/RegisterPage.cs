@@ -1,10 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
-using Obvilix.Core.ConsoleExtension.Scripting;
 using System.Management.Automation;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using Obvilix.Core.ConsoleExtension.Plugin.RedistributableManager;
 using System.Windows;
 using Obvilix.Core.ConsoleExtension;
 using Obvilix.Windows.Input;
@@ -28,7 +26,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.Register
 
         private void Confirmation(object sender, RequestNavigateEventArgs e)
         {
-            (this.DataContext as RegisterViewModel).EnterCode.InvokeAction(null);
+            (this.DataContext as RegisterViewModel).EnterCode.Execute(null);
         }
 
         private void Hyperlink_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)

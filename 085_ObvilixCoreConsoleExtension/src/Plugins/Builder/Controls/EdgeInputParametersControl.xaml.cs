@@ -1,6 +1,4 @@
 using Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph;
-using Obvilix.Core.Utils;
-using Obvilix.Windows.Utils.UI;
 using System.Windows;
 using System.Windows.Controls;
 

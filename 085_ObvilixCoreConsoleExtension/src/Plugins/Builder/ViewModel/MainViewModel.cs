@@ -13,7 +13,6 @@ using Obvilix.Core.ConsoleExtension.Menu;
 using Obvilix.Core.ConsoleExtension.Properties;
 using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.LicenseManager;
-using Obvilix.Core.LicenseManager.Models;
 using Obvilix.Core.Plugins.BuilderAction.Abstractions;
 using Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph;
 using Obvilix.Windows.Input;

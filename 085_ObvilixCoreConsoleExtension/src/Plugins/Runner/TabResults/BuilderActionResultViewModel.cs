@@ -9,6 +9,15 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults
     {
         public List<ObvilixResultEnvelope> Results { get; set; } = new List<ObvilixResultEnvelope>();
 
+        /// <summary>
+        /// The values shown in the result grid's row (input parameters and result columns).
+        /// </summary>
+        public Dictionary<string, object> Parameters { get; } = new Dictionary<string, object>();
+
+        public BuilderActionResultViewModel()
+        {
+        }
+
         public BuilderActionResultViewModel(BuilderActionResult result)
         {
             ShowResults = result.ShowResults;

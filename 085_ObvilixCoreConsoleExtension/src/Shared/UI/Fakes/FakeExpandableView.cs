@@ -1,3 +1,4 @@
+using TabbedViewTest = Obvilix.Core.ConsoleExtension.Plugin.Testing.TabbedViewTest;
 using CommunityToolkit.Diagnostics;
 using System;
 
@@ -7,7 +8,6 @@ using System.Drawing;
 using Obvilix.Core.ConsoleExtension.Properties;
 using Obvilix.Core.ConsoleExtension.Shared.UI.Utilities;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
-using Obvilix.Core.ConsoleExtension.Shared.UI.DeviceResultsView.ManagementInformation;
 
 namespace Obvilix.Core.ConsoleExtension.Shared.UI.Fakes
 {

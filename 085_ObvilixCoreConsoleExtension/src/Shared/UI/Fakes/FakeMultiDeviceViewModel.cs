@@ -133,13 +133,13 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.Fakes
             Failed.Rows.Add(new object[] { "Beep boop *error*" });
         }
 
-        public event EventHandler<Plugins.Runner.ColumnAddedEventArgs> FailedColumnAdded;
+        public event EventHandler<ColumnAddedEventArgs> FailedColumnAdded;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
         public event EventHandler RequestClose;
 
-        public event EventHandler<Plugins.Runner.ColumnAddedEventArgs> SuccessColumnAdded;
+        public event EventHandler<ColumnAddedEventArgs> SuccessColumnAdded;
 
         public void CancelJob()
         {

@@ -1,5 +1,4 @@
 using Obvilix.Core.ConsoleExtension.Plugins.Runner;
-using Obvilix.Core.ConsoleExtension.Shared.UI.SingleGridView;
 using Obvilix.Core.DataStructures;
 using Obvilix.Windows.Input;
 using System;

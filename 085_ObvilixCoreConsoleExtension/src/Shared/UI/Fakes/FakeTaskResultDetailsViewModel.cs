@@ -1,14 +1,13 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Obvilix.Core.ConsoleExtension.Diagnostics;
 using Obvilix.Core.ConsoleExtension.Menu.ContextMenuViewModels;
 using Obvilix.Core.ConsoleExtension.Plugin.TaskScheduler;
 using Obvilix.Windows.Input;
 using Obvilix.Core.Plugins.TaskScheduler.Abstractions;
 using Microsoft.Extensions.Logging;
 using ScheduledTask = Obvilix.Core.Plugins.TaskScheduler.Abstractions.ScheduledTask;
-using DataGridViewModel = Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults.DataGridViewModel;
+using DataGridViewModel = Obvilix.Core.ConsoleExtension.Shared.UI.DataGridViewModel;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults;
 
 namespace Obvilix.Core.ConsoleExtension.Shared.UI.Fakes

@@ -85,8 +85,8 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.UserControls
 		{
 			switch (menuItemViewModel.MenuItemType)
 			{
-				case MenuItemType.Button:
-				case MenuItemType.MenuItem:
+				case MenuItemType.Folder:
+				case MenuItemType.Plugin:
 					var menuItem = new MenuItem()
 					{
 						DataContext = menuItemViewModel,

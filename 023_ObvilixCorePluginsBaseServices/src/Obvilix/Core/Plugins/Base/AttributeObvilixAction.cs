@@ -11,6 +11,7 @@ using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
 using Obvilix.Core.Plugins.Base.Exceptions;
+using Obvilix.Core.Plugins.Base.Services.Actions;
 using Obvilix.Core.Plugins.Base.Services.Settings;
 using Obvilix.Core.Plugins.Base.Settings;
 
@@ -285,80 +286,15 @@ namespace Obvilix.Core.Plugins.Base
                 return;
             }
 
-            bool checkForName = await settingProvider.VerifyComputerNameViaWmi();
-            bool pingHost = await settingProvider.PingComputerBeforeRunningTools();
-            bool checkForReverseLookup = await settingProvider.DnsReverseLookup();
-
-            string computerName = parameters["ComputerName"]?.ToString();
-            if (string.IsNullOrEmpty(computerName) || computerName.ToLower() == "localhost" || computerName.ToLower() == "." || computerName.ToLower() == "127.0.0.1" || Environment.MachineName.Equals(computerName.Split('.').First(), StringComparison.OrdinalIgnoreCase))
+            try
             {
-                return;
+                await new ComputerPrerequisiteChecker(settingProvider, sessionProvider).CheckComputerPrerequisites(parameters["ComputerName"]?.ToString());
             }
-
-            if (pingHost)
+            catch (ComputerNotOnException e)
             {
-                using (var pingSender = new Ping())
-                {
-                    PingReply reply = null;
-
-                    try
-                    {
-                        reply = pingSender.Send(computerName);
-                    }
-                    catch
-                    {
-                        var obvilixException = new ObvilixException(new ComputerNotOnException("Computer Is Not On"), "");
-                        obvilixException.DocumentationURL = "https://docs.vendor.example/features/Troubleshooting/Error_Codes/Computer_is_not_on/index.html";
-                        throw obvilixException;
-                    }
-
-                    if (reply.Status != IPStatus.Success)
-                    {
-                        var obvilixException = new ObvilixException(new ComputerNotOnException("Computer Is Not On"), "");
-                        obvilixException.DocumentationURL = "https://docs.vendor.example/features/Troubleshooting/Error_Codes/Computer_is_not_on/index.html";
-                        throw obvilixException;
-                    }
-                }
-            }
-
-            var name = computerName;
-            if (!string.IsNullOrEmpty(name))
-            {
-                name = name.Split('.')[0];
-            }
-
-            if (checkForReverseLookup)
-            {
-                using (var pingSenderRl = new Ping())
-                {
-                    var reply = pingSenderRl.Send(computerName);
-                    var rnRl = System.Net.Dns.GetHostEntry(reply.Address);
-                    var rnRlString = rnRl.HostName.Split('.')[0];
-                    if (rnRlString.ToLower() != name.ToLower())
-                    {
-                        throw new NameMismatchException("DNS reverse lookup came back with different computer name");
-                    }
-                }
-            }
-
-            if (checkForName)
-            {
-                if(computerName.ToLower() == "localhost")
-                {
-                    return;
-                }
-                //Specify the root/cimv2 namespace for WMI queries
-                IObvilixCimSession session = sessionProvider.GetSession(computerName, "root\\cimv2");
-
-                //Specify the Win32_ComputerSystem class for the query
-                const string WQL = "select * from Win32_ComputerSystem";
-                foreach (IObvilixCimInstance computerInfo in session.QueryInstances(WQL))
-                {
-                    if (computerInfo["Name"]?.Value?.ToString()?.ToLower() != name?.ToLower())
-                    {
-                        throw new NameMismatchException(computerInfo["Name"].Value?.ToString() + " did not match expected name " + name);
-                    }
-                }
+                var obvilixException = new ObvilixException(e, "");
+                obvilixException.DocumentationURL = "https://docs.vendor.example/features/Troubleshooting/Error_Codes/Computer_is_not_on/index.html";
+                throw obvilixException;
             }
         }
     }

@@ -1,6 +1,3 @@
-using Obvilix.Core.ConsoleExtension.Plugin.Staging;
-using Obvilix.Core.Plugins.PowerShell.Abstractions.Services;
-using Obvilix.Core.Common.Utils;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Security;
 using Obvilix.Core.ConsoleExtension.Plugin.Configure;
-using Obvilix.Core.Common.Presentation;
 using System;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.ConsoleExtension.Client;

@@ -192,6 +192,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Testing.TabbedViewTest.Views
 
         [ColumnDisplay(DisplayName = "Display Name")]
         public string DisplayName { get; set; }
+
+        public string Description { get; set; }
     }
 
     internal class TestRegistryDevice : ExpandableBase, IConfigMgrObject

@@ -1,3 +1,4 @@
+using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Plugins;
 using Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults;
 using Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults.PowerShellResult;
@@ -399,9 +400,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults.DataGridResult
                         else if (results[0].Result.Result is System.Collections.IEnumerable)
                         {
                             var enumerable = results[0].Result.Result as System.Collections.IEnumerable;
-                            if (enumerable.Count() != 1)
+                            if (enumerable.Cast<object>().Count() != 1)
                             {
-                                description = enumerable.Count() + " items returned";
+                                description = enumerable.Cast<object>().Count() + " items returned";
 
                                 if (string.IsNullOrWhiteSpace(propertyBaseName))
                                 {

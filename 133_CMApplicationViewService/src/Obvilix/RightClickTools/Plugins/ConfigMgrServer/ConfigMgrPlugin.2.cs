@@ -5,6 +5,7 @@ using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IConfigMgrServerPlugin = Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions.IConfigMgrServerPlugin;
 
 namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 {

@@ -8,10 +8,6 @@ using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
 using Obvilix.Core.Plugins.Base.Dto;
 using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions;
-using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions.AppCatalog;
-using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions.AppCatalog.Requests;
-using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions.AppCatalog.Responses;
-using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions.Dtos.AppCatalog;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;
 using System;
 using System.Collections.Concurrent;
@@ -38,7 +34,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
         /// <param name="collectionId">The ID of the collection to filter on.</param>
         /// <param name="callback">The callback to invoke with batches of results.</param>
         /// <returns>Returns an empty collection; the results are delivered through the callback.</returns>
-        public async Task<IEnumerable<SMS_G_SYSTEM_SYSTEM_ENCLOSURE>> GetChassisInformation(string smsProvider, string siteCode, string collectionId, IGenericCallback callback)
+        public async Task<IEnumerable<SMS_G_SYSTEM_SYSTEM_ENCLOSURE>> GetChassisInformation(string smsProvider, string siteCode, IGenericCallback<SMS_G_SYSTEM_SYSTEM_ENCLOSURE> callback, string collectionId = "")
         {
             _logger.LogInformation($"START GetChassisInformation");
 

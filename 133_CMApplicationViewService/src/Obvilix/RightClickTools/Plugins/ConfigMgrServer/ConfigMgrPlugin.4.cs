@@ -18,7 +18,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 {
     public partial class ConfigMgrPlugin : IConfigMgrServerPlugin, IObvilixServerPluginInterface
     {
-        public async Task<IEnumerable<SMS_G_System_PC_BIOS>> GetSystemBiosInformation(IGenericCallback callback, string siteCode, string smsProvider, string collectionId)
+        public async Task<IEnumerable<SMS_G_System_PC_BIOS>> GetSystemBiosInformation(string smsProvider, string siteCode, IGenericCallback<SMS_G_System_PC_BIOS> callback, string collectionId = "")
         {
             _logger.LogInformation("START GetSystemBiosInformation");
 

@@ -7,8 +7,6 @@ using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
 using Obvilix.Core.Plugins.Base.Dto;
 using Obvilix.Core.Plugins.Base.Extensions;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;
-using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Data;
-using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Data.Models;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Extensions;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Services;
 using System;
@@ -21,8 +19,6 @@ using System.Threading.Tasks;
 
 namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 {
-    using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions.Config;
-    using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions.Config;
     using System.Collections;
     using System.Collections.Generic;
     using System.Linq;
@@ -30,7 +26,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 
     public partial class ConfigMgrPlugin : IConfigMgrServerPlugin, IObvilixServerPluginInterface
     {
-        public async Task<IEnumerable<SMS_G_SYSTEM_BitLocker_Details>> GetSystemsBitLockerEncryptionStatus(string smsProvider, string siteCode, string collectionId, IGenericCallback<SMS_G_SYSTEM_BitLocker_Details> callback)
+        public async Task<IEnumerable<SMS_G_SYSTEM_BitLocker_Details>> GetSystemsBitLockerEncryptionStatus(string smsProvider, string siteCode, IGenericCallback<SMS_G_SYSTEM_BitLocker_Details> callback, string collectionId = "")
         {
             try
             {
@@ -88,28 +84,28 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 
                             if (instanceSystem != null && instanceSystem.Any())
                             {
-                                var joinedCollection = instanceBD.Join(instanceSystem, p => p["resourceid"], x => x["resourceid"], (y, z) => new
+                                var joinedCollection = instanceBD.Join(instanceSystem, p => p["resourceid"]?.Value, x => x["resourceid"]?.Value, (y, z) => new
                                 {
-                                    ComputerName = z["name"]?.ToString(),
-                                    FullDomainName = z["FullDomainName"]?.ToString(),
-                                    BitlockerPersistentVolumeId = y["BitlockerPersistentVolumeId"]?.ToString(),
-                                    Compliant = (BitlockerCompliance)(y["Compliant"] == null ? 99 : int.Parse(y["Compliant"].ToString())),
-                                    ConversionStatus = (ConversionStates)(y["ConversionStatus"] == null ? 6 : int.Parse(y["ConversionStatus"].ToString())),
-                                    DeviceId = y["DeviceId"]?.ToString(),
-                                    DriveLetter = y["DriveLetter"]?.ToString(),
-                                    EncryptionMethod = (EncryptionMethods)(y["EncryptionMethod"] == null ? 8 : int.Parse(y["EncryptionMethod"].ToString())),
-                                    enfDate = y["EnforcePolicyDate"]?.ToString(),
-                                    GroupId = (uint?)Convert.ToUInt32(y["GroupId"]),
-                                    IsAutoUnlockEnabled = Convert.ToUInt32(y["IsAutoUnlockEnabled"]) == 0 ? false : Convert.ToUInt32(y["IsAutoUnlockEnabled"]) == 1 ? true : (bool?)null,
-                                    kpTypes = y["KeyProtectorTypes"]?.ToString(),
-                                    MbamPersistentVolumeId = y["MbamPersistentVolumeId"]?.ToString(),
-                                    MbamVolumeType = (uint?)Convert.ToUInt32(y["MbamVolumeType"]),
-                                    ncDate = y["NoncomplianceDetectedDate"]?.ToString(),
-                                    ProtectionStatus = (ProtectionStates)(y["ProtectionStatus"] == null ? 2 : Convert.ToUInt32(y["ProtectionStatus"])),
-                                    ncReasons = y["ReasonsForNonCompliance"]?.ToString(),
-                                    ResourceID = (uint?)Convert.ToUInt32(y["ResourceID"]),
-                                    RevisionID = (uint?)Convert.ToUInt32(y["RevisionID"]),
-                                    TimeStamp = (DateTime?)DateTime.Parse(y["TimeStamp"]?.ToString())
+                                    ComputerName = z["name"]?.Value?.ToString(),
+                                    FullDomainName = z["FullDomainName"]?.Value?.ToString(),
+                                    BitlockerPersistentVolumeId = y["BitlockerPersistentVolumeId"]?.Value?.ToString(),
+                                    Compliant = (BitlockerCompliance)(y["Compliant"]?.Value == null ? 99 : int.Parse(y["Compliant"]?.Value?.ToString())),
+                                    ConversionStatus = (ConversionStates)(y["ConversionStatus"]?.Value == null ? 6 : int.Parse(y["ConversionStatus"]?.Value?.ToString())),
+                                    DeviceId = y["DeviceId"]?.Value?.ToString(),
+                                    DriveLetter = y["DriveLetter"]?.Value?.ToString(),
+                                    EncryptionMethod = (EncryptionMethods)(y["EncryptionMethod"]?.Value == null ? 8 : int.Parse(y["EncryptionMethod"]?.Value?.ToString())),
+                                    enfDate = y["EnforcePolicyDate"]?.Value?.ToString(),
+                                    GroupId = (uint?)Convert.ToUInt32(y["GroupId"]?.Value),
+                                    IsAutoUnlockEnabled = Convert.ToUInt32(y["IsAutoUnlockEnabled"]?.Value) == 0 ? false : Convert.ToUInt32(y["IsAutoUnlockEnabled"]?.Value) == 1 ? true : (bool?)null,
+                                    kpTypes = y["KeyProtectorTypes"]?.Value?.ToString(),
+                                    MbamPersistentVolumeId = y["MbamPersistentVolumeId"]?.Value?.ToString(),
+                                    MbamVolumeType = (uint?)Convert.ToUInt32(y["MbamVolumeType"]?.Value),
+                                    ncDate = y["NoncomplianceDetectedDate"]?.Value?.ToString(),
+                                    ProtectionStatus = (ProtectionStates)(y["ProtectionStatus"]?.Value == null ? 2 : Convert.ToUInt32(y["ProtectionStatus"]?.Value)),
+                                    ncReasons = y["ReasonsForNonCompliance"]?.Value?.ToString(),
+                                    ResourceID = (uint?)Convert.ToUInt32(y["ResourceID"]?.Value),
+                                    RevisionID = (uint?)Convert.ToUInt32(y["RevisionID"]?.Value),
+                                    TimeStamp = (DateTime?)DateTime.Parse(y["TimeStamp"]?.Value?.ToString())
                                 });
 
                                 foreach (var result in joinedCollection)

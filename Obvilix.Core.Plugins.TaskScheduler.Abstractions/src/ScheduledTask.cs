@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Obvilix.Core.Plugins.TaskScheduler.Abstractions
+{
+    /// <summary>
+    /// A scheduled task of the task scheduler plug-in, as trends (002 TrendCore, 128 Trend) carry it and the console
+    /// lists it (085 task result views).
+    /// </summary>
+    [DataContract]
+    public class ScheduledTask
+    {
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        [DataMember]
+        public DateTime StartDate { get; set; }
+    }
+}
