@@ -30,7 +30,7 @@ namespace Obvilix.Core.Agent
     /// The registry path as seen on a 64-bit system, where 32-bit values are redirected under
     /// WOW6432Node.
     /// </summary>
-    public static string FullKey => @"Software\WOW6432Node\" + GetKey();
+    public static string FullKey => @"Software\WOW6432Node\" + GetKey().Substring(@"Software\".Length);
 
     public static string GetValue()
     {

@@ -39,10 +39,10 @@ namespace Obvilix.Core.Agent
       // Attempt to apply database migrations, and keep trying every thirty minutes until successful
       const int Delay = 1_800_000;
 
-      if (!await _databaseMigrationProvider.ApplyDatabaseMigrations())
+      // Each pass runs the migrations again; the loop only starts after a failure.
+      while (!await _databaseMigrationProvider.ApplyDatabaseMigrations())
       {
-        // The first attempt already failed here, so the loop only starts after a failure.
-        await Loop.LoopMillisecondDelay(Delay, this._databaseMigrationProvider.ApplyDatabaseMigrations());
+        await Task.Delay(Delay);
       }
     }
 

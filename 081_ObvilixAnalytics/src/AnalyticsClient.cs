@@ -52,16 +52,23 @@ namespace Obvilix.Analytics
             var osCaption = string.Empty;
             var osVersion = string.Empty;
             var osArch = string.Empty;
-            var scope = new ManagementScope(@"root\cimv2");
-            scope.Connect();
-
-            var query = new ObjectQuery("select * from Win32_OperatingSystem");
-            var searcher = new ManagementObjectSearcher(scope, query);
-            foreach (ManagementBaseObject os in searcher.Get())
+            try
             {
-                osCaption = os["Caption"]?.ToString();
-                osVersion = os["Version"]?.ToString();
-                osArch = os["OSArchitecture"]?.ToString();
+                var scope = new ManagementScope(@"root\cimv2");
+                scope.Connect();
+
+                var query = new ObjectQuery("select * from Win32_OperatingSystem");
+                var searcher = new ManagementObjectSearcher(scope, query);
+                foreach (ManagementBaseObject os in searcher.Get())
+                {
+                    osCaption = os["Caption"]?.ToString();
+                    osVersion = os["Version"]?.ToString();
+                    osArch = os["OSArchitecture"]?.ToString();
+                }
+            }
+            catch (NotImplementedException)
+            {
+                // Mono's System.Management has no WMI: the operating system fields stay empty.
             }
 
             var device = new DeviceInformation

@@ -36,7 +36,7 @@ protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage 
     _logger.LogDebug("Unable to acquire a lease due to too many requests");
     // A synthetic 429 is returned instead of throwing, so callers handle local throttling like a
     // server refusal.
-    var message = new HttpResponseMessage(HttpStatusCode.TooManyRequests);
+    var message = new HttpResponseMessage((HttpStatusCode)429); // TooManyRequests: not in net48's enum
 
     if (lease.TryGetMetadata(MetadataName.RetryAfter, out TimeSpan retryAfter))
     {

@@ -27,37 +27,23 @@ using Obvilix.Core.Agent.HostedServices;
 using Obvilix.Core.Agent.Models;
 using Obvilix.Core.Agent.Services;
 using Obvilix.Core.Agent.SignalR;
-using Obvilix.Core.Building.Build;
 using Obvilix.Core.Common.DependencyInjection;
 using Obvilix.Core.Common.Entry;
 using Obvilix.Core.Common.Eventing.Extensions;
 using Obvilix.Core.Common.RateLimiting;
 using Obvilix.Core.Cryptography;
 using Obvilix.Core.DataStructures;
-using Obvilix.Core.CreationEngine;
-using Obvilix.Core.Hubs;
 using Obvilix.Core.LicenseActivation;
 using Obvilix.Core.LicenseManager;
 using Obvilix.Core.LicenseService;
 using Obvilix.Core.Licensing.DataStructures;
-using Obvilix.Core.Logging;
-using Obvilix.Core.ManagementServer.Dto.Enrollment;
 using Obvilix.Core.Plugins.AzureActiveDirectory;
 using Obvilix.Core.Plugins.Base;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.DependencyInjection;
 using Obvilix.Core.Plugins.BuilderAction.Abstractions;
-using Obvilix.Core.Plugins.Helpers.Abstractions;
 using Obvilix.Core.Plugins.Administration.Services;
-using Obvilix.Core.Plugins.JobCredential.Abstractions;
-using Obvilix.Core.Plugins.Removable.Abstractions;
 using Obvilix.Core.Plugins.Scheduler.Abstractions;
-using Obvilix.Core.Plugins.Scheduler.Build;
-using Obvilix.Core.Plugins.Scheduler.TaskDelete;
-using Obvilix.Core.Plugins.Scheduler.TaskRegistration;
-using Obvilix.Core.Plugins.Scheduling;
-using Obvilix.Core.Plugins.ServiceConnection.Abstractions;
-using Obvilix.Core.Plugins.Validation.Abstractions;
 using Obvilix.PInvoke;
 using Serilog;
 
@@ -82,7 +68,7 @@ namespace Obvilix.Core.Agent.DependencyInjection
             builder
                 .AddLogging(configuration, logPath)
                 .AddCommonObvilixAgentCoreServices(options, configuration)
-                .AddAnalytics("<agent-analytics-application-id>")
+                .AddAnalytics("00000000-0000-0000-0000-000000000000") // the id is not in the repository (was "<agent-analytics-application-id>"); AnalyticsClient needs a Guid
                 .AddOnlineObvilixAgentCoreServices(options, configuration)
                 .AddHostedServices()
                 .AddEventing()
@@ -106,7 +92,7 @@ namespace Obvilix.Core.Agent.DependencyInjection
             builder
                 .AddLogging(configuration, logPath)
                 .AddCommonObvilixAgentCoreServices(options, configuration)
-                .AddAnalytics("<wmi-provider-analytics-application-id>")
+                .AddAnalytics("00000000-0000-0000-0000-000000000000") // the id is not in the repository (was "<wmi-provider-analytics-application-id>"); AnalyticsClient needs a Guid
                 .AddOfflineObvilixAgentCoreServices(options, configuration)
                 .WithDefaultCertificate(configuration)
                 .WithServiceRegistrars(configuration);
@@ -123,7 +109,7 @@ namespace Obvilix.Core.Agent.DependencyInjection
                     .AddSimpleConsole(x => x.IncludeScopes = true)
                     .AddSerilog()
                     .AddAnalyticsLogger()
-                    .SetMinimumLevel(logLevel);
+                    .SetMinimumLevel((LogLevel)logLevel); // LogEventLevel and LogLevel share their numbering
 
                 // If event log setup throws, the exception is caught and logged as a warning, and
                 // the providers added above remain in place.
@@ -397,8 +383,9 @@ namespace Obvilix.Core.Agent.DependencyInjection
 
         public static ICoreServiceCollectionBuilder AddEventing(this ICoreServiceCollectionBuilder builder)
         {
-            builder.Services.AddScoped<ISetupAgentUserProvider, SetupAgentUserProvider>();
-            builder.Services.AddScoped<IPluginLoaderProvider, PluginLoaderProvider>();
+            // Singletons: their "done" flags must outlive the scope each licence event is handled in.
+            builder.Services.AddSingleton<ISetupAgentUserProvider, SetupAgentUserProvider>();
+            builder.Services.AddSingleton<IPluginLoaderProvider, PluginLoaderProvider>();
             builder
                 .Services
                 .AddEventPublisher()
@@ -524,7 +511,15 @@ namespace Obvilix.Core.Agent.DependencyInjection
                     // afterwards.
                     var password = RandomStringGenerator.RandomAlphaNumericString(20);
                     foundCert = Certificates.GenerateCertificate(Environment.MachineName, password);
-                    foundCert.FriendlyName = friendlyName;
+                    try
+                    {
+                        foundCert.FriendlyName = friendlyName;
+                    }
+                    catch (PlatformNotSupportedException)
+                    {
+                        // Mono keeps no friendly names (nor private keys) in its store: this start uses the new
+                        // certificate, and the next one makes another.
+                    }
                     // Calling Open again on the already open store raises its access to ReadWrite
                     // so Add can succeed.
                     store.Open(OpenFlags.ReadWrite);

@@ -65,6 +65,11 @@ namespace Obvilix.Core.Agent.Services
             throw new NotSupportedException();
         }
 
+        public Task<IEnumerable<SmtpServiceConnectionDto>> ListSmtpServiceConnections()
+        {
+            throw new NotSupportedException();
+        }
+
         /// <summary>
         /// Copilot gateway connections are also unsupported, for both creating and listing.
         /// </summary>

@@ -7,7 +7,6 @@ using Microsoft.Extensions.Logging;
 using Obvilix.Analytics;
 using Obvilix.Core.Agent.Client;
 using Obvilix.Core.Agent.Client.Authentication;
-using Obvilix.Core.Common.Async;
 using Obvilix.Core.Common.Collections;
 using Obvilix.Core.Common.RateLimiting;
 using Obvilix.Core.DataStructures;
@@ -24,8 +23,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.RateLimiting;
 using System.Threading.Tasks;
-using Obvilix.Core.Agent.ConnectionModule.ConnectionManagers;
-using Obvilix.Core.Common.Json;
 
 namespace Obvilix.Core.Agent.SignalR
 {

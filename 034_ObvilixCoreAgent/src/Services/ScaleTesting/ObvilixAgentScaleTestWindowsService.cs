@@ -44,10 +44,10 @@ namespace Obvilix.Core.Agent.Services.ScaleTesting
             services.AddCoreServiceCollectionBuilder()
                 .AddLogging(configuration, appLogFilePath)
                 .AddCommonObvilixAgentCoreServices(options, configuration)
-                .AddAnalytics()
+                .AddAnalytics("00000000-0000-0000-0000-000000000000")
                 .AddOnlineObvilixAgentCoreServices(options, configuration)
                 .AddHostedServices()
-                .AddEventing("00000000-0000-0000-0000-000000000000", options, configuration)
+                .AddEventing()
                 .WithCertificate(configuration, obvilixAgentCertificate)
                 .WithServiceRegistrars(configuration);
 
