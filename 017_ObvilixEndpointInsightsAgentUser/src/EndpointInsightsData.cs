@@ -466,7 +466,7 @@ namespace Obvilix.EndpointInsights.Agent.User
 
             // This runs for every module, including one that falls through to the default branch.
             // In that case an empty error list is recorded.
-            EIUserModule.UpdateModuleError(EIUserObjects[m.ToString()], moduleErrors);
+            WmiOps.UpdateModuleError(EIUserObjects[m.ToString()], moduleErrors);
             try
             {
                 EIUserObjects[m.ToString()]["LastRunDate"] = ManagementDateTimeConverter.ToDmtfDateTime(DateTime.Now);
@@ -525,14 +525,14 @@ namespace Obvilix.EndpointInsights.Agent.User
                 {
                     if (UserPrinterInstances[i].__exists)
                     {
-                        moduleError.AddRange(EIUserModule.CreateOrUpdateClassInstance(ClassToWrite, UserPrinterInstances[i], typeof(UserPrinter_T)));
+                        moduleError.AddRange(WmiOps.CreateOrUpdateClassInstance(ClassToWrite, UserPrinterInstances[i], typeof(UserPrinter_T)));
                     }
                 }
 
                 // Write errors are folded into the module's status object after collection errors
                 // were already recorded in PopulateModuleClass. Nothing here calls Put on it
                 // again, so whether these errors reach WMI depends on UpdateModuleError.
-                EIUserModule.UpdateModuleError(ObjectToModify, moduleError);
+                WmiOps.UpdateModuleError(ObjectToModify, moduleError);
             }
             // ESP_UserDrive
             if (checkedModules[EndpointInsightsUserModuleType.EI_UserDrive])
@@ -557,11 +557,11 @@ namespace Obvilix.EndpointInsights.Agent.User
                 {
                     if (UserDriveInstances[i].__exists)
                     {
-                        moduleError.AddRange(EIUserModule.CreateOrUpdateClassInstance(ClassToWrite, UserDriveInstances[i], typeof(UserDrive_T)));
+                        moduleError.AddRange(WmiOps.CreateOrUpdateClassInstance(ClassToWrite, UserDriveInstances[i], typeof(UserDrive_T)));
                     }
                 }
 
-                EIUserModule.UpdateModuleError(ObjectToModify, moduleError);
+                WmiOps.UpdateModuleError(ObjectToModify, moduleError);
             }
             // ESP_UserARP
             if (checkedModules[EndpointInsightsUserModuleType.EI_UserARP])
@@ -586,11 +586,11 @@ namespace Obvilix.EndpointInsights.Agent.User
                 {
                     if (UserARPInstances[i].__exists)
                     {
-                        moduleError.AddRange(EIUserModule.CreateOrUpdateClassInstance(ClassToWrite, UserARPInstances[i], typeof(UserARP_T)));
+                        moduleError.AddRange(WmiOps.CreateOrUpdateClassInstance(ClassToWrite, UserARPInstances[i], typeof(UserARP_T)));
                     }
                 }
 
-                EIUserModule.UpdateModuleError(ObjectToModify, moduleError);
+                WmiOps.UpdateModuleError(ObjectToModify, moduleError);
             }
             // ESP_UserODBC
             if (checkedModules[EndpointInsightsUserModuleType.EI_UserODBC])
@@ -615,11 +615,11 @@ namespace Obvilix.EndpointInsights.Agent.User
                 {
                     if (UserODBCInstances[i].__exists)
                     {
-                        moduleError.AddRange(EIUserModule.CreateOrUpdateClassInstance(ClassToWrite, UserODBCInstances[i], typeof(UserODBC_T)));
+                        moduleError.AddRange(WmiOps.CreateOrUpdateClassInstance(ClassToWrite, UserODBCInstances[i], typeof(UserODBC_T)));
                     }
                 }
 
-                EIUserModule.UpdateModuleError(ObjectToModify, moduleError);
+                WmiOps.UpdateModuleError(ObjectToModify, moduleError);
             }
 
         }

@@ -110,6 +110,8 @@ namespace Obvilix.EndpointInsights.Agent.User
                         Dictionary<string, System.Management.ManagementObject> wmiObject =
                             new Dictionary<string, System.Management.ManagementObject>();
 
+                        wmiObject[module] = WmiOps.GetWmiClass(UserUtils.NamespacePath, UserUtils.EIUserClassName).CreateInstance();
+                        wmiObject[module]["Module"] = module;
                         // Values are stored as strings, so Enabled becomes "False" from
                         // bool.ToString().
                         wmiObject[module]["Enabled"] = false.ToString();

@@ -1,12 +1,12 @@
 using System.Linq;
 
-namespace Obvilix.EndpointInsights.Agent.User
+namespace Obvilix.Agent.EndpointInsights.WmiUtilities
 {
     /// <summary>
     /// Win32 system error codes with their standard message text. The numbers must stay equal to
     /// the Windows values, so that a native error code can be cast directly to this enum.
     /// </summary>
-    internal enum SystemError
+    public enum SystemError
     {
         //
         // MessageId: ERROR_SUCCESS

@@ -5,6 +5,6 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions
         Enabled = 1,
         Disabled = 2,
         Absent = 3,
-        Unkonwn = 4,
+        Unknown = 4,
     }
 }

@@ -102,7 +102,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     {
                         Logger.AddLine("Error:  " + ex.Message, 3, "");
                     }
-                    foreach (EndpointInsightsModuleType module in ComputerUtils.modulesConfigCheck.Keys)
+                    // By name: the Instances keys are the class names, which ToString need not give for a module
+                    foreach (string module in Enum.GetNames(typeof(EndpointInsightsModuleType)))
                     {
                         bool exists = false;
                         // Loads the module's stored values into Program.EI_Objects and sets

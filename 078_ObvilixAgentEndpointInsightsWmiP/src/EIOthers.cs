@@ -128,7 +128,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (ComputerUtils.modulesConfigCheck[EndpointInsightsModuleType.EI_MODULE_ODBC])
                         {
                             Logger.AddLine("--------", 1);
-                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_MODULE_ODBC.ToString()];
+                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses["EI_ODBC"];
                             Logger.AddLine("Writing new EI_ODBC instances.", 1);
                             // Each collected instance is copied field by field into a new provider
                             // object, in constructor argument order.
@@ -258,7 +258,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (ComputerUtils.modulesConfigCheck[EndpointInsightsModuleType.EI_MODULE_ODBCDrivers])
                         {
                             Logger.AddLine("--------", 1);
-                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_MODULE_ODBCDrivers.ToString()];
+                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses["EI_ODBCDrivers"];
                             Logger.AddLine("Writing new EI_ODBCDrivers instances.", 1);
                             for (int i = 0; i < EI_Plus.ODBCDriversInstances.Count; i++)
                             {
@@ -355,7 +355,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (ComputerUtils.modulesConfigCheck[EndpointInsightsModuleType.EI_MODULE_TLS])
                         {
                             Logger.AddLine("--------", 1);
-                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_MODULE_TLS.ToString()];
+                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses["EI_TLS"];
                             Logger.AddLine("Writing new EI_TLS instances.", 1);
                             for (int i = 0; i < EI_Plus.TLSInstances.Count; i++)
                             {
@@ -449,7 +449,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (ComputerUtils.modulesConfigCheck[EndpointInsightsModuleType.EI_MODULE_Powershell])
                         {
                             Logger.AddLine("--------", 1);
-                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_MODULE_Powershell.ToString()];
+                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses["EI_PowerShell"];
                             Logger.AddLine("Writing new EI_PowerShell instances.", 1);
                             for (int i = 0; i < EI_Plus.PowerShellInstances.Count; i++)
                             {
@@ -547,7 +547,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (ComputerUtils.modulesConfigCheck[EndpointInsightsModuleType.EI_MODULE_DotNetVersions])
                         {
                             Logger.AddLine("--------", 1);
-                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_MODULE_DotNetVersions.ToString()];
+                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses["EI_DotNet"];
                             Logger.AddLine("Writing new EI_DotNet instances.", 1);
                             for (int i = 0; i < EI_Plus.NetInstances.Count; i++)
                             {
@@ -636,7 +636,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (ComputerUtils.modulesConfigCheck[EndpointInsightsModuleType.EI_MODULE_ServiceTag])
                         {
                             Logger.AddLine("--------", 1);
-                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_MODULE_ServiceTag.ToString()];
+                            var odbcScopePath = EI_Plus.endpointInsightsScopeClasses["EI_WIRE_SN"];
                             Logger.AddLine("Writing new EI_WIRE_SN instances.", 1);
                             for (int i = 0; i < EI_Plus.WIRESNInstances.Count; i++)
                             {

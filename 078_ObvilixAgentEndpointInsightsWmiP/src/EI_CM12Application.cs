@@ -149,7 +149,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
                             // The lookup uses the enum name as the key, so the key must match the
                             // literal name stored above.
-                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_CM12Application.ToString()];
+                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses["EI_CM12Application"];
 
                             Logger.AddLine("Writing new EI_CM12Application instances.");
                             // Copies each collected record into a WMI-visible instance. An empty

@@ -108,7 +108,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         {
                             Logger.AddLine("--------");
 
-                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_CM12Package.ToString()];
+                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses["EI_CM12Package"];
 
                             Logger.AddLine("Writing new EI_CM12Package instances.");
                             // An empty collection yields zero rows, not an error row.

@@ -87,7 +87,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         {
                             Logger.AddLine("--------");
 
-                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Database.ToString()];
+                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses["EI_Database"];
 
                             Logger.AddLine("Writing new EI_Database instances.");
                             // No databases means zero rows, not an error row.

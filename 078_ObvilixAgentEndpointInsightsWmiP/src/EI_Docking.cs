@@ -138,7 +138,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 							{
 								// A lookup failure is only logged; PopulateModuleClass below still
 								// runs using whatever the dictionary holds for this key.
-								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Docking.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, EndpointInsightsModuleType.EI_Docking.ToString());
+								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Docking.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Docking");
 							}
 							catch (Exception ex)
 							{

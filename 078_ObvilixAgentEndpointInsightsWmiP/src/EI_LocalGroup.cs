@@ -103,7 +103,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         {
                             Logger.AddLine("--------");
 
-                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_LocalGroup.ToString()];
+                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses["EI_LocalGroup"];
 
                             Logger.AddLine("Writing new EI_LocalGroup instances.");
 

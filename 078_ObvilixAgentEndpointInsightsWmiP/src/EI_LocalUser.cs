@@ -122,7 +122,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         {
                             Logger.AddLine("--------");
 
-                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_LocalUser.ToString()];
+                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses["EI_LocalUser"];
 
                             // Logs the count before copying. A count of 0 gives an empty result,
                             // not an error row.

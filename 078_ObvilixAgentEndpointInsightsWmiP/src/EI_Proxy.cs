@@ -109,7 +109,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         {
                             Logger.AddLine("--------");
 
-                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Proxy.ToString()];
+                            ManagementClass eiClass = EI_Plus.endpointInsightsScopeClasses["EI_Proxy"];
 
                             Logger.AddLine("Writing new EI_Proxy instances.");
                             // No proxy records means zero rows, not an error row.

@@ -115,7 +115,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 							{
 								// A lookup failure is only logged; PopulateModuleClass still runs
 								// below using whatever the dictionary holds for this key.
-								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_SQL.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, EndpointInsightsModuleType.EI_SQL.ToString());
+								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_SQL.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_SQL");
 							}
 							catch (Exception ex)
 							{

@@ -91,7 +91,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 							{
 								// A failed class lookup is only logged; population still runs
 								// below with whatever entry the dictionary already holds.
-								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Share.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, EndpointInsightsModuleType.EI_Share.ToString());
+								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Share.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Share");
 							}
 							catch (Exception ex)
 							{

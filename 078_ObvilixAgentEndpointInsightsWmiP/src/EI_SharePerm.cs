@@ -94,7 +94,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								// A failed class lookup is only logged; population still proceeds
 								// below, relying on whatever the dictionary already holds for this
 								// key.
-								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_SharePerm.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, EndpointInsightsModuleType.EI_SharePerm.ToString());
+								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_SharePerm.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_SharePerm");
 							}
 							catch (Exception ex)
 							{

@@ -116,7 +116,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 							{
 								// A lookup failure is only logged; population below still runs
 								// with whatever the dictionary holds for this key.
-								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Volume.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, EndpointInsightsModuleType.EI_Volume.ToString());
+								EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.EI_Volume.ToString()] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Volume");
 							}
 							catch (Exception ex)
 							{

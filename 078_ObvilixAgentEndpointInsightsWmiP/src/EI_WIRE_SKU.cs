@@ -93,7 +93,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // Looked up by the module type's name; this expects that name to match
                             // the key "EI_WIRE_SKU" stored above, and a failed lookup there leaves
                             // nothing under it.
-                            ManagementClass wmiClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.SystemSKU.ToString()];
+                            ManagementClass wmiClass = EI_Plus.endpointInsightsScopeClasses["EI_WIRE_SKU"];
                             Logger.AddLine("Writing new EI_WIRE_SKU instances.", (uint)LogSeverityLevel.INFORMATIONAL, "");
 
                             // One returned instance per gathered entry; an empty list returns no

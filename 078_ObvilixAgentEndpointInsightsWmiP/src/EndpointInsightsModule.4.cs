@@ -14,7 +14,6 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 {
     public partial class EndpointInsightsModule
     {
-        List<string> err = new List<string>();
 
         /// <summary>
         /// Reads one registry view (64-bit or Wow6432Node) and appends one SQL_T per instance name

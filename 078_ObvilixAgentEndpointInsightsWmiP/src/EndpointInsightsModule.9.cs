@@ -50,7 +50,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
         /// </summary>
         private struct tHW_Profile_Info
         {
-            public Int64 dwDockInfo;
+            public Int32 dwDockInfo;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 39)]
             public string szHwProfileGuid;
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]

@@ -18,7 +18,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
         private static extern bool GetCurrentHwProfile ( ref tHW_Profile_Info lphwProfileInfo );
 
         [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "GetSystemMetrics")]
-        private static extern int GetSystemMetrics ( ref int smIndex );
+        private static extern int GetSystemMetrics ( int smIndex );
 
 		/// <summary>
 		/// Network Adapter Details

@@ -608,7 +608,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         if (flag1[moduleType])
                         {
                             Logger.AddLine("--------");
-                            ManagementClass mgmtClass = EI_Plus.endpointInsightsScopeClasses[EndpointInsightsModuleType.NIC.ToString()];
+                            ManagementClass mgmtClass = EI_Plus.endpointInsightsScopeClasses["EI_NIC"];
 
                             Logger.AddLine("Writing new EI_NIC instances.");
 

@@ -29,7 +29,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
         {
             var licenseMgr = new LicenseManager(new ProgramDataLicenseFileProvider());
 
-            Task<System.Collections.Generic.List<ObvilixLicenseTypeStatus>> task = licenseMgr.GetLicenseStatusAsync(licenceType, ApplicationGUIDs.ObvilixAgent);
+            Task<System.Collections.Generic.IEnumerable<ObvilixLicenseTypeStatus>> task = licenseMgr.GetLicenseStatusAsync(licenceType, ApplicationGUIDs.ObvilixAgent);
 
             foreach (var lic in task.Result)
             {

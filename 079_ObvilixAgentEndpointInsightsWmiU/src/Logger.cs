@@ -21,7 +21,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
         public static string CurrentUserDomain { get; private set; }
         public static string CurrentUserName { get; private set; }
 
-        public static string ExecutionDate { get; private set; }
+        // formatted when read (nothing reads it): Mono, where the tests run, has no ManagementDateTimeConverter
+        public static string ExecutionDate => ManagementDateTimeConverter.ToDmtfDateTime(startDate);
 
         public static string LogFile { get; private set; }
         public static string LogFileName { get; private set; }
@@ -110,6 +111,42 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
             {
                 AddLine(Line, Type);
             }
+        }
+        /// <summary>
+        /// An information line.
+        /// </summary>
+        public static void AddLine(string message)
+        {
+            AddLine(message, 1);
+        }
+        public static void AddLine(string Line, uint Type, string component = "")
+        {
+            AddLine(Line, (int)Type, component);
+        }
+        public static void AddLine(string Line, LogType Type)
+        {
+            AddLine(Line, (int)Type);
+        }
+        /// <summary>
+        /// A Verbose line is written only when verbose logging is on.
+        /// </summary>
+        public static void AddLine(string Line, LoggingLevel level)
+        {
+            if (level == LoggingLevel.Verbose)
+            {
+                AddVLine(Line, (int)level);
+            }
+            else
+            {
+                AddLine(Line, (int)level);
+            }
+        }
+        /// <summary>
+        /// An information line written only when verbose logging is on.
+        /// </summary>
+        public static void AddVLine(string Line)
+        {
+            AddVLine(Line, 1);
         }
         /// <summary>
         /// Once the file passes logsize bytes, its last name character is replaced by an
@@ -274,7 +311,6 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
             AddLogIntro();
             ReadCommandLines();
 
-            ExecutionDate = ManagementDateTimeConverter.ToDmtfDateTime(startDate);
         }
     }
 

@@ -52,7 +52,12 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
         public enum ArchType
         {
             x64,
-            x86
+            x86,
+            // the registry views by their other names: amd64 is the 64-bit view, wow6432node and
+            // Arch32Bit the 32-bit one
+            amd64 = x64,
+            wow6432node = x86,
+            Arch32Bit = x86
         }
         public static readonly string strSuccess = "Success";
         public static readonly string strNotAvailable = "[Not Available]";
@@ -181,7 +186,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
         public static readonly string strModules = "Modules";
 
         // SID Properties
-        public static readonly SecurityIdentifier AccountDomainSid = WindowsIdentity.GetCurrent().User.AccountDomainSid;
+        // read when used (nothing reads it): Mono, where the tests run, has no WindowsIdentity.User
+        public static SecurityIdentifier AccountDomainSid => WindowsIdentity.GetCurrent().User.AccountDomainSid;
         public static readonly SecurityIdentifier LocalSystemSID = new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null);
         /// <summary>
         /// These relative identifiers are matched against the last part of an account SID string.

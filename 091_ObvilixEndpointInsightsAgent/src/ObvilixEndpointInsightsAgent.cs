@@ -23,9 +23,9 @@ namespace Obvilix.EndpointInsights.Agent
     public class ObvilixEndpointInsightsAgent : IObvilixAgentPlugin
     {
         private static readonly string obvilixAgentComputerAssemblyName = "Obvilix.Agent.EndpointInsights.WmiProvider";
-        private static readonly string obvilixAgentComputerAssemblyToken = "01-C4-0E-07-43-58-5F-34";
+        private static readonly string obvilixAgentComputerAssemblyToken = "14-DB-06-B1-B0-C5-C5-5E";
         private static readonly string obvilixAgentMonitorAssemblyName = "Obvilix.Agent.MonitorInformationReporting.WmiProvider";
-        private static readonly string obvilixAgentMonitorAssemblyToken = "3E-A1-63-76-E8-90-E9-40";
+        private static readonly string obvilixAgentMonitorAssemblyToken = "BF-20-B5-DA-62-22-36-3C";
 
         private IServiceProvider _serviceProvider;
         private readonly ILogger<ObvilixEndpointInsightsAgent> _logger;

@@ -1,4 +1,4 @@
-using Obvilix.Core.Plugins.Base.Abstractions.GlobalResources;
+using Obvilix.Core.Plugins.Base.GlobalResources;
 using System.Collections.Generic;
 
 namespace Obvilix.EndpointInsights.Plugin.Query.Reports

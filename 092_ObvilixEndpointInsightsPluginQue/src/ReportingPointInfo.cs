@@ -19,7 +19,7 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                 {
                     {"SmsProvider", smsProvider},
                     {"SiteCode", siteCode},
-                    {"SiteSystemRole", SiteSystemRole.SMS_SCI_RP_PROXY}
+                    {"SiteSystemRole", SiteSystemRole.SmsSrsReportingPoint}
                 }
             };
 

@@ -3,7 +3,6 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
     using System.Diagnostics;
     using System.Windows;
     using Obvilix.Core.ConsoleExtension.Shared.UI.UserControls;
-    using Obvilix.EndpointInsights.ConsoleExtension.Plugin.Query;
 
     public partial class SampleReport : Window
     {

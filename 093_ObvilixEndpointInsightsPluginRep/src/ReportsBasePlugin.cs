@@ -40,9 +40,14 @@ namespace Obvilix.EndpointInsights.Plugin.Reports
 			}
 			else
 			{
+				// the report viewer's sample window also reads the banner texts, which these tools do not have
 				parameters.Add(new Dictionary<string, object>()
 				{
-					{"SampleImage", ReportDemoImage()}
+					{"SampleImage", ReportDemoImage()},
+					{"Tagline", null},
+					{"ValueStatement", null},
+					{"LearnMoreUrl", null},
+					{"RequestQuoteUrl", null}
 				});
 			}
 			var inputParameters = new InputParameters

@@ -6,7 +6,7 @@ using Microsoft.ConfigurationManagement.Messaging.Framework;
 using Microsoft.ConfigurationManagement.Messaging.Messages.Server;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
-using Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Warranty;
+using static Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Warranty;
 
 namespace Obvilix.EndpointInsights.Plugins.ConfigMgrServer
 {

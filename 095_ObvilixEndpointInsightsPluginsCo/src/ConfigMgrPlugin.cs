@@ -9,7 +9,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
-using Obvilix.Core.Plugins.Base.Enums;
 using Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions;
 using Dapper;
 using Obvilix.Core.Plugins.Base.Abstractions;
@@ -19,8 +18,7 @@ using System.Text;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Plugins.Base.Services.Settings;
-using Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Services;
-using Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Warranty;
+using static Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Warranty;
 
 namespace Obvilix.EndpointInsights.Plugins.ConfigMgrServer
 {
@@ -92,13 +90,13 @@ namespace Obvilix.EndpointInsights.Plugins.ConfigMgrServer
         public IEnumerable<SMS_SCI_SysResUse> GetServersAndSiteSystemRoles(
                                                                   string smsProvider,
                                                                   string siteCode,
-                                                                  SiteSystemRole role = SiteSystemRole.Unknown)
+                                                                  SiteSystemRole role = SiteSystemRole.AllRoles)
         {
             var session = GetSession(smsProvider, siteCode);
             var systemList = new List<SMS_SCI_SysResUse>();
 
             var query = "select * from SMS_SCI_SysResUse";
-            if (role != SiteSystemRole.Unknown)
+            if (role != SiteSystemRole.AllRoles)
             {      
                 
                 var name = role.GetType()
@@ -875,9 +873,9 @@ namespace Obvilix.EndpointInsights.Plugins.ConfigMgrServer
                         //Process our results, add them to our input class for processing.
                         while (oRead.Read())
                         {
-                            if (oRead["Total"].ToString() != null)
+                            if (oRead[0].ToString() != null)
                             {
-                                Count = int.Parse(oRead["Total"].ToString());
+                                Count = int.Parse(oRead[0].ToString());
                             }
                         }
                     }

@@ -11,8 +11,7 @@ using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.PrivilegeManager.ConsoleExtension.Plugins.RetrievePassword;
 using Obvilix.PrivilegeManager.ConsoleExtension.Services;
 using Obvilix.PrivilegeManager.Dto;
-using Obvilix.PrivilegeManager.Functions;
-using Obvilix.PrivilegeManager.Functions.Agent;
+using Obvilix.PrivilegeManager.Shared.Functions.Services;
 using Obvilix.PrivilegeManager.Shared.Services;
 using Obvilix.PrivilegeManager.Shared.Services.Validation;
 

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.WPF.Wizard;
-using Obvilix.WPF.Wizard.Controllers;
 
 namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
 {

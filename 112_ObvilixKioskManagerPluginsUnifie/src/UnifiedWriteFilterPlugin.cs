@@ -144,7 +144,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
         {
             var session = GetUwfSession(name);
             var installState = GetUnifiedWriteFilterFeatureStatus(name);
-            if (installState == UwfInstallState.Disabled || installState == UwfInstallState.Removed)
+            if (installState == UwfInstallState.Disabled || installState == UwfInstallState.Absent)
             {
                 return;
             }
@@ -1300,7 +1300,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
         public void ConfigureUnifiedWriteFilter(string name, IEnumerable<string> exclusions, OverlayType type, uint maximumSize)
         {
             var featureState = GetUnifiedWriteFilterFeatureStatus(name);
-            if (featureState == UwfInstallState.Disabled || featureState == UwfInstallState.Removed)
+            if (featureState == UwfInstallState.Disabled || featureState == UwfInstallState.Absent)
             {
                 throw new Exception("The 'Unified Write Filter' Windows feature is not installed.");
             }

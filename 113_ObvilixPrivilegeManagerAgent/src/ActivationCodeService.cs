@@ -1,3 +1,4 @@
+using Obvilix.Odyssey.Common;
 using System;
 using System.Net.Http;
 using System.Security.Principal;

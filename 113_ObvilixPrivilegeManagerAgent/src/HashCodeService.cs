@@ -1,3 +1,4 @@
+using Obvilix.Odyssey.Common;
 using Microsoft.Extensions.Logging;
 using Obvilix.PrivilegeManager.Dto;
 using Obvilix.PrivilegeManager.Dto.Enums;
@@ -109,7 +110,7 @@ namespace Obvilix.PrivilegeManager.Agent
 
             string machineName = _environment.MachineName;
 
-            string domain = _netApi32.GetComputerDomainName(manageHybridDeviceFromAAD, enableStromDebugLog: true);
+            string domain = _netApi32.GetComputerDomainName(manageHybridDeviceFromAAD, returnDNSNameForAD: true);
 
             var toBeChecked = validityTimeAction.GetUtcDatesForValidityCheck(_dateTime.UtcNow, maximumKeyValidationHours);
 

@@ -1,10 +1,10 @@
+using Obvilix.Odyssey.Common;
 using Microsoft.Extensions.Logging;
 
 using Obvilix.PrivilegeManager.Dto;
 using Obvilix.PrivilegeManager.Shared.ActiveDirectory;
 using Obvilix.PrivilegeManager.Shared.Functions;
 using Obvilix.PrivilegeManager.Shared.Functions.Services;
-using Obvilix.PrivilegeManager.Shared.SafeNativeMethods;
 
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,13 @@
+using Obvilix.Odyssey.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Extensions.Logging;
-using Obvilix.PrivilegeManager.ActiveDirectory;
 using Obvilix.PrivilegeManager.Dto;
-using Obvilix.PrivilegeManager.Functions;
 using Obvilix.PrivilegeManager.Shared;
 using Obvilix.PrivilegeManager.Shared.ActiveDirectory;
 using Obvilix.PrivilegeManager.Shared.Functions;
 using Obvilix.PrivilegeManager.Shared.Functions.Services;
-using SecureInformationManager.Shared.Functions;
 
 namespace Obvilix.PrivilegeManager.Agent
 {

@@ -10,7 +10,7 @@ namespace Obvilix.PrivilegeManager.Agent
     /// Base class for local user and group handling. It holds the local computer entry for its own
     /// lifetime and disposes it in Dispose.
     /// </summary>
-    public abstract class LocalUsersAndGroups : IDisposable
+    public abstract class LocalUsersAndGroups : ILocalUsersAndGroups
     {
         protected readonly IDirectoryEntry _local;
         protected readonly ILogger _logger;

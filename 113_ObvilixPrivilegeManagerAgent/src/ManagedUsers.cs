@@ -2,11 +2,9 @@ using Microsoft.Extensions.Logging;
 using Obvilix.PrivilegeManager.Agent.CredentialProvider;
 using Obvilix.PrivilegeManager.Dto;
 using Obvilix.PrivilegeManager.Dto.Enums;
-using Obvilix.PrivilegeManager.Functions;
 using Obvilix.PrivilegeManager.Shared;
 using Obvilix.PrivilegeManager.Shared.Functions;
 using Obvilix.PrivilegeManager.Shared.Functions.Services;
-using SecureInformationManager.Shared.Functions;
 using System;
 using System.Linq;
 
@@ -16,7 +14,7 @@ namespace Obvilix.PrivilegeManager.Agent
   /// Unlocks managed support accounts using hashed helpdesk codes, with the use and expiry of each
   /// code recorded in the local cache.
   /// </summary>
-  internal interface IManagedUsers
+  public interface IManagedUsers
   {
     ActivationResult ActivateManagedUser(AgentSettings agentSettings, string hashedActivationCode);
 
@@ -212,7 +210,7 @@ namespace Obvilix.PrivilegeManager.Agent
         // The stored timestamp is the expiry in ticks; 0 (MinValue) means no active period.
         agentSettings.Users.First(i => i.LoginName == username).Timestamp = expiresAt.Ticks;
 
-        _settings.SaveNewSettings(agentSettings);
+        _settings.SaveNewSettings(agentSettings, null);
 
         _logger.LogInformation(14304, "ActivateManagedUser(): End.");
 

@@ -68,8 +68,8 @@ namespace Obvilix.PrivilegeManager.Agent
         {
             switch (type)
             {
-                case PasswordType.temporary: return new PasswordTypeActions.Temporary(_dateTime);
-                case PasswordType.randomized: return new PasswordTypeActions.Randomized();
+                case PasswordType.Temporary: return new PasswordTypeActions.Temporary(_dateTime);
+                case PasswordType.Randomized: return new PasswordTypeActions.Randomized();
             }
 
             // Types without an implementation throw here, so a new PasswordType value needs a case

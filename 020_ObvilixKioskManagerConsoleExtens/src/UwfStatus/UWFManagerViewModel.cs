@@ -752,7 +752,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             if (SelectedUWFSystem is null)
             { return; }
 
-            var newType = SelectedUWFSystem.NextOverlayType == OverlayType.RAM ? OverlayType.Disk : OverlayType.RAM;
+            var newType = SelectedUWFSystem.NextOverlayType == OverlayType.Ram ? OverlayType.Disk : OverlayType.Ram;
 
             if (MessageBox.Show($"Do you want to toggle the UWF overlay type on {SelectedUWFSystem.ComputerName} to {newType}?", "Are you sure?", MessageBoxButton.YesNo) != MessageBoxResult.Yes)
             { return; }
@@ -1002,7 +1002,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
 
                 MessageBox.Show(_addExclusionResult, "Success", MessageBoxButton.OK, MessageBoxImage.Information);
             }
-            else if (dataContext.Clicked == ExclusionManagerViewModel.Add_Clicked.PreMadeSet)
+            else if (dataContext.Clicked == ExclusionManagerViewModel.Add_Clicked.Premade)
             {
                 HashSet<string> fileExclusions = new(StringComparer.OrdinalIgnoreCase);
                 HashSet<string> premaderegExclusions = new(StringComparer.OrdinalIgnoreCase);

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Obvilix.Core.Licensing.DataStructures;
+using Obvilix.Core.Plugins.Base.DependencyInjection;
 using Obvilix.Core.Plugins.Base.Exceptions;
 using Obvilix.Core.Plugins.Base.Services.Scheduler;
 
@@ -120,8 +121,9 @@ namespace Obvilix.Core.Plugins.Base.Services.Actions
         /// </summary>
         private static IObvilixServerAction FindAction(IServiceProvider serviceProvider, string pluginName, string actionName)
         {
-            foreach (var plugin in serviceProvider.GetServices<IObvilixServerPlugin>()
-                         .Where(p => string.Equals(p.Name, pluginName, StringComparison.OrdinalIgnoreCase)))
+            foreach (var plugin in serviceProvider.GetServices<RegisteredPlugin>()
+                         .Where(p => string.Equals(p.Name, pluginName, StringComparison.OrdinalIgnoreCase))
+                         .Select(p => (IObvilixServerPlugin)serviceProvider.GetRequiredService(p.PluginType)))
             {
                 var name = plugin.GetActions()
                     .Select(a => a.Name)

@@ -76,9 +76,27 @@ namespace Obvilix.Core.Plugins.Base.DependencyInjection
             where TImpl : class, TInterface
         {
             services.AddScoped<TInterface, TImpl>();
-            services.AddScoped<IObvilixServerPlugin, PluginBase<TInterface>>();
+            services.AddScoped<PluginBase<TInterface>>();
+            services.AddScoped<IObvilixServerPlugin>(provider => provider.GetRequiredService<PluginBase<TInterface>>());
+            // lets the runner build only the plugins of the name it is asked for
+            services.AddSingleton(new RegisteredPlugin(
+                ((PluginAttribute)Attribute.GetCustomAttribute(typeof(TInterface), typeof(PluginAttribute)))?.Name,
+                typeof(PluginBase<TInterface>)));
 
             return services;
         }
+    }
+
+    internal class RegisteredPlugin
+    {
+        public RegisteredPlugin(string name, Type pluginType)
+        {
+            Name = name;
+            PluginType = pluginType;
+        }
+
+        public string Name { get; }
+
+        public Type PluginType { get; }
     }
 }

@@ -42,6 +42,7 @@ using Obvilix.Core.Plugins.Base;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.DependencyInjection;
 using Obvilix.Core.Plugins.BuilderAction.Abstractions;
+using Obvilix.Core.Plugins.BuilderAction.Abstractions.Services;
 using Obvilix.Core.Plugins.Administration.Services;
 using Obvilix.Core.Plugins.Scheduler.Abstractions;
 using Obvilix.PInvoke;
@@ -184,8 +185,24 @@ namespace Obvilix.Core.Agent.DependencyInjection
             builder.Services.AddObvilixBasePlugins<Obvilix.Core.Plugins.Administration.Services.SettingProvider, OfflineLicenseProvider, ServiceConnectionProvider>(
                 obvilixPluginOptions
             );
+            builder.Services.AddCorePlugins();
 
             return builder;
+        }
+
+        private static void AddCorePlugins(this IServiceCollection services)
+        {
+            services.AddPlugin<Obvilix.Core.Plugins.Registry.Abstractions.IRegistryPlugin, Obvilix.Core.Plugins.Registry.RegistryPlugin>();
+            services.AddPlugin<Obvilix.Core.Plugins.PowerShell.Abstractions.IPowerShellPlugin, Obvilix.Core.Plugins.PowerShellPlugin.PowerShellPlugin>();
+            services.AddPlugin<IBuilderActionPlugin, BuilderActionPlugin>();
+            services.AddScoped<IBuilderActionService, BuilderActionService>();
+            services.AddScoped<IBuilderActionRunner, BuilderActionRunner>();
+            services.AddPlugin<Obvilix.Core.Plugins.Administration.Abstractions.IAdministrationPlugin, Obvilix.Core.Plugins.Administration.AdministrationPlugin>();
+            services.AddPlugin<Obvilix.Core.Plugins.ActiveDirectory.Abstractions.IActiveDirectoryPlugin, Obvilix.Core.Plugins.ActiveDirectory.ActiveDirectoryPlugin>();
+            services.AddPlugin<Obvilix.Core.Plugins.AzureActiveDirectory.Abstractions.IAzureActiveDirectoryPlugin, AzureActiveDirectoryPlugin>();
+            services.AddPlugin<Obvilix.Core.Plugins.MBAM.Abstractions.IMbamPlugin, Obvilix.Core.Plugins.MBAM.MbamPlugin>();
+            services.AddPlugin<Obvilix.Core.Plugins.ConfigMgrServer.Abstractions.IConfigMgrServerPlugin, Obvilix.Core.Plugins.ConfigMgrServer.ConfigMgrServerPlugin>();
+            services.AddPlugin<Obvilix.Core.Plugins.ConfigMgrClient.Abstractions.IConfigMgrClientPlugin, Obvilix.Core.Plugins.ConfigMgrClient.ConfigMgrClientPlugin>();
         }
 
         public static ICoreServiceCollectionBuilder AddOnlineObvilixAgentCoreServices(this ICoreServiceCollectionBuilder builder, ICoreServiceCollectionBuilderOptions options, IConfiguration configuration)
@@ -205,6 +222,7 @@ namespace Obvilix.Core.Agent.DependencyInjection
             builder.Services.AddTransient<IAgentLicenseProvider, LicenseProvider>();
             builder.Services.AddTransient<Obvilix.Core.Licensing.DataStructures.ILicenseProvider, LicenseProvider>();
             builder.Services.AddObvilixBasePlugins<Obvilix.Core.Agent.Services.SettingProvider, LicenseProvider, ServiceConnectionProvider>(obvilixPluginOptions);
+            builder.Services.AddCorePlugins();
             builder.Services.AddScoped<IBuilderActionProvider, BuilderActionProvider>();
 
             builder.Services.AddSingleton<ISignalRClient, SignalRClient>();

@@ -6,7 +6,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Services
     /// <summary>
     /// Database model for <see cref="LabManagementConfiguratorProfile"/>
     /// </summary>
-    [Table("KM_KioskManagerProfiles")]
+    [Table("KioskManagerProfiles")]
     public class KioskManagerProfileModel
     {
         /// <summary>

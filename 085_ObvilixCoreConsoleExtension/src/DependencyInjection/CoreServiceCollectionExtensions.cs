@@ -192,6 +192,17 @@ public static class CoreServiceCollectionExtensions
 			services.AddObvilixBasePlugins<PluginSettingProvider, Services.Licensing.LicenseClient, RmsServiceConnectionProvider>(obvilixPluginOptions);
 			services.AddHostedService<SyncSettingsHostedService>();
 		}
+		services.AddPlugin<Obvilix.Core.Plugins.Registry.Abstractions.IRegistryPlugin, Obvilix.Core.Plugins.Registry.RegistryPlugin>();
+		services.AddPlugin<Obvilix.Core.Plugins.PowerShell.Abstractions.IPowerShellPlugin, Obvilix.Core.Plugins.PowerShellPlugin.PowerShellPlugin>();
+		services.AddPlugin<IBuilderActionPlugin, Obvilix.Core.Plugins.BuilderAction.Abstractions.Services.BuilderActionPlugin>();
+		services.AddScoped<Obvilix.Core.Plugins.BuilderAction.Abstractions.Services.IBuilderActionService, Obvilix.Core.Plugins.BuilderAction.Abstractions.Services.BuilderActionService>();
+		services.AddScoped<Obvilix.Core.Plugins.BuilderAction.Abstractions.Services.IBuilderActionRunner, Obvilix.Core.Plugins.BuilderAction.Abstractions.Services.BuilderActionRunner>();
+		services.AddPlugin<Obvilix.Core.Plugins.Administration.Abstractions.IAdministrationPlugin, Obvilix.Core.Plugins.Administration.AdministrationPlugin>();
+		services.AddPlugin<Obvilix.Core.Plugins.ActiveDirectory.Abstractions.IActiveDirectoryPlugin, Obvilix.Core.Plugins.ActiveDirectory.ActiveDirectoryPlugin>();
+		services.AddPlugin<Obvilix.Core.Plugins.AzureActiveDirectory.Abstractions.IAzureActiveDirectoryPlugin, Obvilix.Core.Plugins.AzureActiveDirectory.AzureActiveDirectoryPlugin>();
+		services.AddPlugin<Obvilix.Core.Plugins.MBAM.Abstractions.IMbamPlugin, Obvilix.Core.Plugins.MBAM.MbamPlugin>();
+		services.AddPlugin<Obvilix.Core.Plugins.ConfigMgrServer.Abstractions.IConfigMgrServerPlugin, Obvilix.Core.Plugins.ConfigMgrServer.ConfigMgrServerPlugin>();
+		services.AddPlugin<Obvilix.Core.Plugins.ConfigMgrClient.Abstractions.IConfigMgrClientPlugin, Obvilix.Core.Plugins.ConfigMgrClient.ConfigMgrClientPlugin>();
 
 		services.AddSingleton<IBuilderActionProvider, BuilderActionProvider>();
 

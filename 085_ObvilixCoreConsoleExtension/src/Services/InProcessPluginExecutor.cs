@@ -70,10 +70,8 @@ namespace Obvilix.Core.ConsoleExtension.Services
 
 			_analyticsClient.TrackEvent("Start Process ConfigMgr Console", plugin.DisplayName, new Dictionary<string, string>());
 
-			await _uiDispatcher.InvokeAsync(async () =>
-			{
-				await plugin.Execute(inputs);
-			});
+			var started = await _uiDispatcher.InvokeAsync(() => plugin.Execute(inputs));
+			if (started.Value != null) await started.Value;
 		}
 	}
 }

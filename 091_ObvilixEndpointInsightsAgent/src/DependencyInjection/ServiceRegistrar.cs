@@ -5,6 +5,7 @@ using Obvilix.Core.Agent;
 using Obvilix.Core.Common.DependencyInjection;
 using Obvilix.Core.Common.Entry;
 using Obvilix.EndpointInsights.Agent;
+using Obvilix.EndpointInsights.Plugins.DependencyInjection;
 
 
 
@@ -19,6 +20,7 @@ namespace Obvilix.EndpointInsights.Agent.DependencyInjection
             // Transient, so the host gets a new agent plugin instance each time
             // IObvilixAgentPlugin is resolved.
             serviceCollection.AddTransient<IObvilixAgentPlugin, ObvilixEndpointInsightsAgent>();
+            serviceCollection.AddObvilixEndpointInsightsPlugins();
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager.Apply
                 description: $"Choose the profile you would like to apply to {_computers.Count} devices.",
                 clientFactory: _serviceProvider.ClientFactory,
                 logger: _serviceProvider.Logger,
-                removeProfile: false);
+                enableRightClick: false);
 
             _apply = new ApplyProfileController(_urlProvider);
             _remove = new RemoveProfiles.RemoveProfilesController();

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Controls;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.WPF.Wizard;
-using Obvilix.WPF.Wizard.Controllers;
 using Obvilix.Core.DataStructures;
 
 namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager.RemoveProfiles

@@ -1,9 +1,9 @@
+using Obvilix.Odyssey.Common;
 using System;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Obvilix.PrivilegeManager.Dto;
 using Obvilix.PrivilegeManager.Dto.Enums;
-using Obvilix.PrivilegeManager.Dto.Requests;
 using Obvilix.PrivilegeManager.Dto.Responses;
 using Obvilix.PrivilegeManager.Shared.Functions.API;
 using Obvilix.PrivilegeManager.Shared.Functions.Services;

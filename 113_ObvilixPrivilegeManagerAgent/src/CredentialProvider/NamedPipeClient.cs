@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.IO.Pipes;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -18,6 +19,11 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
         /// The SDDL to provide access to the named pipe to any authenticated user
         /// </summary>
         private const string SecurityDescriptor = "D:(A;;FRFW;;;AU)";
+
+        /// <summary>
+        /// The pipe the credential provider connects to (\\.\pipe\RPAM_scp)
+        /// </summary>
+        internal const string PipeName = "RPAM_scp";
 
         /// <summary>
         /// The logger
@@ -84,16 +90,26 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
                 SafeFileHandle clientHandle = null;
                 try
                 {
-                    if (Create(ref clientHandle) == false)
-                        return;
+                    if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                    {
+                        // No CreateNamedPipe off Windows (Mono): the same pipe name through System.IO.Pipes.
+                        if (Listen() == false)
+                            return;
+                    }
+                    else
+                    {
+                        if (Create(ref clientHandle) == false)
+                            return;
 
-                    if (Connect(clientHandle) == false)
-                        return;
+                        if (Connect(clientHandle) == false)
+                            return;
+
+                        //Read Stream
+                        _stream = new FileStream(clientHandle, FileAccess.ReadWrite, 4096, false);
+                    }
 
                     _log.LogDebug(Logging.ExecutingContext + ", 12505, Client connected. Listening...");
 
-                    //Read Stream
-                    _stream = new FileStream(clientHandle, FileAccess.ReadWrite, 4096, false);
                     var incomingMessage = Read();
 
                     if (!string.IsNullOrEmpty(incomingMessage))
@@ -115,6 +131,28 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
         }
 
         /// <summary>
+        /// Off Windows: waits for a client on the pipe RPAM_scp made with System.IO.Pipes (no security descriptor).
+        /// </summary>
+        /// <returns>True when a client has connected, otherwise false</returns>
+        internal bool Listen()
+        {
+            NamedPipeServerStream pipe = null;
+            try
+            {
+                pipe = new NamedPipeServerStream(PipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte);
+                pipe.WaitForConnection();
+                _stream = pipe;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                pipe?.Dispose();
+                _log.LogWarning(ex, Logging.ExecutingContext + ", 12504, Failed to create named pipe: " + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Creates a new thread bound named pipe using the supplied security attributes
         /// </summary>
         /// <param name="clientHandle">The client handle</param>
@@ -127,7 +165,7 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
             try
             {
                 _log.LogDebug(Logging.ExecutingContext + ", 12505, CreateNamedPipe");
-                clientHandle = _win32api.CreateNamedPipe(@"\\.\pipe\RPAM_scp", 3, 8, 1, 4096, 4096, 10, _securityAttributesPtr);
+                clientHandle = _win32api.CreateNamedPipe(@"\\.\pipe\" + PipeName, 3, 8, 1, 4096, 4096, 10, _securityAttributesPtr);
 
                 if (clientHandle != null && !clientHandle.IsInvalid)
                     return true;

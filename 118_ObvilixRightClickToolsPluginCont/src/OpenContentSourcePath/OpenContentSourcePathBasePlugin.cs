@@ -130,7 +130,7 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
                 return false;
             }
 
-            var credential = CredentialPrompt.Show("Please enter your username and password", $"Connecting to {computerName}. Note that it may take a minute before explorer.exe is aware of these credentials.  If you see an Access Denied message, try running the action again.", computerName, false, showDomain: true);
+            var credential = CredentialPrompt.Show("Please enter your username and password", $"Connecting to {computerName}. Note that it may take a minute before explorer.exe is aware of these credentials.  If you see an Access Denied message, try running the action again.", computerName, false, defaultSaveCheckboxValue: true);
 
             if (credential is null)
             {

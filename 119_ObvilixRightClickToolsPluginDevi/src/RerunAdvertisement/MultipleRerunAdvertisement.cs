@@ -84,6 +84,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RerunAdvertisement
 
                 _serviceProvider.Logger.LogDebug("MultipleRerunAdvertisement - Query: " + query);
                 GetDeviceResults(query, parameters.SiteServer, parameters.SiteCode, ref dictComputers);
+                configMgrObjects.AddRange(dictComputers.Values);
 
                 foreach (var computer in dictComputers.Values)
                 {

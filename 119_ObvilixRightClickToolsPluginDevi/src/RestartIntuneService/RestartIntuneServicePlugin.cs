@@ -8,7 +8,7 @@ using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI.ProgressNotification;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient;
+using Obvilix.RightClickTools.ConsoleExtension.Client;
 using Obvilix.RightClickTools.ConsoleExtension.Client;
 using Obvilix.Windows.Input;
 using ICommand = System.Windows.Input.ICommand;
@@ -58,7 +58,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartIntuneService
             var client = _serviceProvider.ClientFactory.CreateClient();
             try
             {
-                await client.RestartSMSAgentHost(new Client.Device
+                await client.RestartSMSAgentHost(new ConsoleExtension.Client.Device
                 {
                     ComputerName = computer.Name,
                     IPAddress = computer.IpAddress

@@ -14,7 +14,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RunClientCheck
 
             try
             {
-                await client.RunCcmEval(new Client.Device{ComputerName = computerName, IPAddress = ip});
+                await client.RunCcmEval(new ConsoleExtension.Client.Device{ComputerName = computerName, IPAddress = ip});
 
                 MessageBox.Show("Successfully ran the client check on " + computerName + "!", "Successful!", MessageBoxButton.OK);
             }

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient;
+using Obvilix.RightClickTools.ConsoleExtension.Client;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RunClientCheck
 {

@@ -12,5 +12,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
         {
             Close();
         }
+
+        private void Collections_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            (DataContext as Device_ShowCollections_ViewModel)?.SelectionChanged.Execute(DataCollections.SelectedItems);
+        }
     }
 }

@@ -6,7 +6,7 @@ using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.ConsoleExtension.Shared;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient;
+using Obvilix.RightClickTools.ConsoleExtension.Client;
 using Obvilix.RightClickTools.ConsoleExtension.Client;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections

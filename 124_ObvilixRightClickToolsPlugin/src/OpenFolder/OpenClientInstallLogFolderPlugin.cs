@@ -4,7 +4,6 @@ using Obvilix.Core.Plugins.Base.Services.Settings;
 using Obvilix.RightClickTools.ConsoleExtension.Settings;
 using System.IO;
 using System.Linq;
-using Obvilix.Core.ConsoleExtension.Services.Models;
 using Obvilix.RightClickTools.Plugin.Device.OpenFolder;
 
 namespace Obvilix.RightClickTools.Plugin.OpenFolder
@@ -36,7 +35,7 @@ namespace Obvilix.RightClickTools.Plugin.OpenFolder
 
             try
             {
-                windowsPath = WMI.root.cimv2.Win32_OperatingSystem.GetInstances(computerName, "", 20)[0].WindowsDirectory;
+                windowsPath = MelvoTro.root.cimv2.Win32_OperatingSystem.GetInstances(computerName, "", 20)[0].WindowsDirectory;
             }
             catch
             {

@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Win32;
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Services;
-using Obvilix.Core.ConsoleExtension.Services.Models;
 using Obvilix.Core.Plugins.Base.Services.Settings;
 using Obvilix.RightClickTools.ConsoleExtension.Settings;
 using Obvilix.RightClickTools.Plugin.Device.OpenFolder;

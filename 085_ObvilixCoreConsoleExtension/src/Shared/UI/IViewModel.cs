@@ -10,5 +10,7 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI
         event EventHandler RequestClose;
 
         void OnRequestClose();
+
+        void RunAction();
     }
 }

@@ -1,3 +1,4 @@
+using Plugin.Device.ConsoleTools.SystemInformation;
 using Plugin.Device.ClientTools.ClientInformation;
 using Obvilix.Analytics;
 using Obvilix.Core.ConsoleExtension.Client;
@@ -81,7 +82,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
             {
                 try
                 {
-                    foreach (var boundary in await boundaryClient.GetBoundaries(new Client.Device { ComputerName = computer.Name, IPAddress = computer.IpAddress }, _smsProvider, _siteCode, computer.ResourceID?.ToString()))
+                    foreach (var boundary in await boundaryClient.GetBoundaries(new ConsoleExtension.Client.Device { ComputerName = computer.Name, IPAddress = computer.IpAddress }, _smsProvider, _siteCode, computer.ResourceID?.ToString()))
                     {
                         var boundary1 = boundary;
                         Application.Current.Dispatcher.Invoke(() =>
@@ -346,6 +347,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
         public string DisplayName { get; set; }
 
         public string SiteAssignment { get; set; }
+
+        public string Description { get; set; }
 
         [ColumnDisplay(DisplayName = "Members")]
         public int Members

@@ -1,5 +1,3 @@
-using Plugin.Device.ClientTools.Commands;
-using Plugin.Device.ClientTools.Views;
 using Obvilix.Analytics;
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.ConsoleExtension.Plugin;
@@ -7,7 +5,6 @@ using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults;
-using Obvilix.Core.ConsoleExtension.Shared.UI.TwoParameterGridResults;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using Obvilix.RightClickTools.Plugins.SystemInformation.Abstractions;

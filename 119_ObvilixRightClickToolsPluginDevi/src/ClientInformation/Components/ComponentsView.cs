@@ -1,5 +1,4 @@
-using Plugin.Device.ClientTools.Commands;
-using Plugin.Device.ClientTools.Views;
+using Plugin.Device.ConsoleTools.SystemInformation;
 using Obvilix.Analytics;
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.ConsoleExtension.Plugin;
@@ -8,7 +7,6 @@ using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults;
 using Obvilix.Core.Licensing.DataStructures;
-using Obvilix.Core.Plugins.ActiveDirectory.Abstractions.OperatingSystem;
 using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using Obvilix.RightClickTools.Plugins.SystemInformation.Abstractions;
 using System;

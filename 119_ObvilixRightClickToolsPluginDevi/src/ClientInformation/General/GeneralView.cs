@@ -1,3 +1,4 @@
+using Plugin.Device.ConsoleTools.SystemInformation;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -221,7 +221,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 						image.EndInit();
 					}
 
-					var app = new DeployedApplication(_parentView)
+					app = new DeployedApplication(_parentView)
 					{
 						ApplicationName = application.Name,
 						DatePublished = application.AvailableDate,

@@ -11,7 +11,6 @@ using System.Windows.Input;
 using Obvilix.Analytics;
 using Obvilix.Core.Common.Reactive;
 using Obvilix.Core.ConsoleExtension.Client;
-using Obvilix.Core.ConsoleExtension.Logic;
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
@@ -85,7 +84,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
             }
         }
 
-        private List<string> _itemsFound;
+        private List<string> _itemsFound = new List<string>();
 
         public List<string> ItemsFound
         {

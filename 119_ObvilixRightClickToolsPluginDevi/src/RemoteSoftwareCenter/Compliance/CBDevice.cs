@@ -5,7 +5,7 @@ using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using Obvilix.Core.DataStructures;
 using Obvilix.Core.Licensing;
 using Obvilix.Core.Licensing.DataStructures;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient.DataStructures;
+using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Security.Policy;
@@ -64,10 +64,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
             }
         }
 
-        private ComplianceStatusInternal _lastComplianceStatus;
+        private ComplianceStatus _lastComplianceStatus;
 
         [ColumnDisplay(DisplayName = "Status")]
-        public ComplianceStatusInternal LastComplianceStatus
+        public ComplianceStatus LastComplianceStatus
         {
             get
             {

@@ -8,7 +8,7 @@ using Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults;
 using Obvilix.Core.DataStructures;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Common.Reactive;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient.DataStructures;
+using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,7 @@ using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using Obvilix.Core.Plugins.ConfigMgrServer.Abstractions;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient.DataStructures;
+using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using System;
 using System.Collections.Specialized;
 
@@ -27,7 +27,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
             foreach (object? i in Items)
             {
                 CBDevice? d = i as CBDevice;
-                if (d != null && (d.LastComplianceStatus == ComplianceStatusInternal.Compliant || d.LastComplianceStatus == ComplianceStatusInternal.NotApplicable))
+                if (d != null && (d.LastComplianceStatus == ComplianceStatus.Compliant || d.LastComplianceStatus == ComplianceStatus.NotApplicable))
                 {
                     NumberSuccessful++;
                 }

@@ -1,11 +1,10 @@
-using SW.Client;
 using Obvilix.Core.Common.Collections;
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using Obvilix.Core.DataStructures;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient.DataStructures;
+using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;
 using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using System;
 using System.Collections.Generic;

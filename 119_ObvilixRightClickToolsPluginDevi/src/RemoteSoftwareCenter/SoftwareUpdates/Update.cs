@@ -1,10 +1,9 @@
-using SW.Client;
 using Obvilix.Core.Common.Collections;
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using Obvilix.Core.DataStructures;
-using Obvilix.RightClickTools.Client.Extensions.ConfigMgrClient.DataStructures;
+using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 using System.Collections.Specialized;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter.SoftwareUpdates

@@ -46,6 +46,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
         public bool? HighImpactTaskSequence { get; set; }
         public uint? LastExitCode { get; set; }
         public uint? Level { get; set; }
+        public string Description { get; set; }
         public string LocalizedTaskSequenceDescription { get; set; }
         public string LocalizedTaskSequenceName { get; set; }
         [ColumnDisplay(DisplayName = "Name")]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
+using Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter.TaskSequences
 {

@@ -1,3 +1,4 @@
+using Obvilix.Core.ConsoleExtension.Shared.UI;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;
 using System;
 using System.Collections;
@@ -42,7 +43,7 @@ internal static class CsvExporter
         // Data rows
         foreach (var parent in items)
         {
-            foreach (TChild child in (System.Collections.ObjectModel.Collection<object>)parent.Items)
+            foreach (TChild child in parent.Items)
             {
                 var values = new List<string>();
                 foreach (var (prop, _) in parentColumns)

@@ -1,7 +1,6 @@
 using Obvilix.Analytics;
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.ConsoleExtension.Node.RalriLorNode;
-using Obvilix.Core.ConsoleExtension.Node.Shared;
 using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Plugins.Base.Abstractions;
@@ -69,7 +68,7 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
             LicenseExpiration = "No License";
             LicenseOrg = "No License";
             RequestQuote = new Command(requestQuote);
-            RemoteServer = ObvilixRootViewModel.RemoteServerStatus.NotConfigured.ToString();
+            RemoteServer = ObvilixRootViewModel.RemoteServerStatus.None.ToString();
             Customize();
         }
 
@@ -106,7 +105,7 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
             }
             else
             {
-                RemoteServer = ObvilixRootViewModel.RemoteServerStatus.NotConfigured.ToString();
+                RemoteServer = ObvilixRootViewModel.RemoteServerStatus.None.ToString();
 
             }
         }
@@ -265,7 +264,7 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
                 {
                     {"SmsProvider", SmsProvider},
                     {"SiteCode", SiteCode },
-                    {"SiteSystemRole", SiteSystemRole.EndpointInsightsReportServer },
+                    {"SiteSystemRole", SiteSystemRole.SmsSrsReportingPoint },
                 }
             };
 
