@@ -47,6 +47,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups
                 if (result == MessageBoxResult.No)
                 {
                     _pluginExecutor.Shutdown();
+                    return;
                 }
             }
 

@@ -167,6 +167,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
                     (Guid.Parse("41e2a337-3b16-4849-ae3e-bd5d2d9cc8d9"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter.RemoteSoftwareCenterPlugin)),
                     (Guid.Parse("4a63cc83-06c5-4455-af2e-afddfe37a97b"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RepairClient.RepairClientPlugin)),
                     (Guid.Parse("76de614e-9796-42c7-97a1-b74ec923c185"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartSmsAgentHost.RestartSmsAgentHostPlugin)),
+                    (Guid.Parse("93c571a2-dfae-4483-99e0-2b6066367c1a"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartIntuneService.RestartIntuneServicePlugin)),
                     (Guid.Parse("296a8de6-1c61-44ef-8144-68eb1b65ad4b"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RunClientCheck.RunClientCheckPlugin)),
                     (Guid.Parse("9fbe1f6d-111a-4d3a-90ef-718ad738b7a8"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.StopClientActivities.StopClientActivitiesPlugin)),
                     (Guid.Parse("71443a0c-1822-49ec-b01c-73953a13a5eb"), typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.UninstallClient.UninstallClientPlugin)),
@@ -267,7 +268,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.AppDeploymentType)
+                    MenuType.ApplicationDeploymentType)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath.ApplicationOpenContentSourcePathPlugin));
         }
 
@@ -287,7 +288,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.ApplicationsNode)
+                    MenuType.ApplicationNode)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.StatusMessageQuery.DeletedApplicationStatusMessages));
         }
 
@@ -329,7 +330,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
                     "RCT16x16",
                     MenuType.Device)
                 .AddMenu("Start",
-                    MenuItemVisibility.TopMenu,
+                    MenuItemVisibility.Console,
                     config =>
                     {
                         config.AddPlugins
@@ -389,7 +390,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
                             new Dictionary<string, Type>
                             {
                                 { "CT_16px12", typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RepairClient.RepairClientPlugin) },
-                                { "CT_16px13", typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.UninstallClient.UninstallClientPlugin)}
+                                { "CT_16px13", typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.UninstallClient.UninstallClientPlugin)},
+                                { "CT_16px14", typeof(Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartIntuneService.RestartIntuneServicePlugin)}
                             });
                     })
                 .AddMenuWithIcon("Console Tools",
@@ -419,6 +421,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
 								{ "CON_16px15", typeof(Obvilix.RightClickTools.Plugin.Device.Ping.PingPlugin) },
 								{ "CON_16px27", typeof(Obvilix.RightClickTools.Plugin.Device.ConsoleTools.Autopilot.RegisterDeviceInAutopilot.RegisterDeviceInAutopilotPlugin) },
                                 { "CON_16px16", typeof(global::Plugin.Device.ConsoleTools.DeleteFromAutopilot.DeleteFromAutopilotPlugin) },
+                                { "CON_16px28", typeof(global::Plugin.Device.ConsoleTools.RemoteFileExplorer.RemoteFileExplorerPlugin) },
 								{ "CON_16px17", typeof(Obvilix.RightClickTools.Plugin.Device.ConsoleTools.RunningProcesses.RunningProcessesPlugin) },
 								{ "CON_16px18", typeof(Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SendNotification.SendNotificationPlugin) },
                                 { "CON_16px19", typeof(Obvilix.RightClickTools.Plugin.Device.ConsoleTools.AddGroupTagsAutopilot.GroupTagAutopilotPlugin) },
@@ -520,7 +523,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.DiscoveryMethods)
+                    MenuType.Discovery)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.StatusMessageQuery.ADSecurityGroupDiscoveryAgentStatusMessages),
                     typeof(Obvilix.RightClickTools.Plugin.StatusMessageQuery.ADSecurityGroupDiscoveryAgentChangedStatusMessages),
                     typeof(Obvilix.RightClickTools.Plugin.StatusMessageQuery.ADSystemDiscoveryAgentStatusMessages),
@@ -569,7 +572,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.OSImagesNode)
+                    MenuType.OsImagesNode)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.StatusMessageQuery.OfflineServicingManagerStatusMessages));
         }
 
@@ -578,7 +581,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.OSInstallPackage)
+                    MenuType.OsInstallPackage)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.Content.PackageContentStatusPlugin),
                     typeof(Obvilix.RightClickTools.Plugin.StatusMessageQuery.StatusMessageContentStatus),
                     typeof(Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath.PackageOpenContentSourcePathPlugin));
@@ -609,7 +612,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.Query)
+                    MenuType.Queries)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.Query.QueryPlugin));
         }
 
@@ -618,7 +621,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.DependencyInjection
             services.CreateMenu("Right Click Tools",
                     typeof(Resources),
                     "RCT16x16",
-                    MenuType.SecurityScope)
+                    MenuType.SecurityScopes)
                 .AddPlugins(typeof(Obvilix.RightClickTools.Plugin.SecurityScopes.SecurityScopesPlugin));
         }
 

@@ -125,15 +125,15 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.HardwareScan {
         private async Task<bool> UserHasPermission() {
             var pluginName = "ConfigMgrServer";
 
-            var hasPermission = await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetDeviceCollectionMembers));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetAllDevices));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetAllDeviceCollections));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetSystemOperatingSystemInformation));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetChassisInformation));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetComputerSystemInformation));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetComputerSystemProductInformation));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetBaseboardInformation));
-            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerApi.GetSystemConsoleUsageData));
+            var hasPermission = await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetDeviceCollectionMembers));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetAllDevices));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetAllDeviceCollections));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetSystemOperatingSystemInformation));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetChassisInformation));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetComputerSystemInformation));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetComputerSystemProductInformation));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetBaseboardInformation));
+            hasPermission = hasPermission & await _permissionService.UserHasPermission(pluginName, nameof(IConfigMgrServerPlugin.GetSystemConsoleUsageData));
             return hasPermission;
         }
 

@@ -16,6 +16,8 @@ using Obvilix.Core.Plugins.ActiveDirectory.Abstractions;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.ConfigMgrServer.Abstractions;
 using Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions;
+using ADContainer = Obvilix.Core.Plugins.ActiveDirectory.Abstractions.ADContainer;
+using ADComputer = Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions.ADComputer;
 using Obvilix.Windows.Input;
 
 namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
@@ -823,7 +825,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                OperatingSystem = dto.OperatingSystem,
                                OperatingSystemVersion = dto.OperatingSystemVersion,
                                PasswordLastSet = dto.LastPasswordSet,
-                               Type = dto.LAPSPasswordExpiration == null ? HasLaps.No : HasLaps.Yes,
+                               Type = dto.LAPSPasswordExpiration == null ? HasLaps.False : HasLaps.True,
                                LapsClient = LapsClientInstalled.Unknown
                            };
 
@@ -863,7 +865,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                                                      Created = start.AddDays(rand.Next(range)),
                                                                                      ComputerName = name,
                                                                                      PasswordLastSet = DateTime.Now.AddDays(rand.Next(range)),
-                                                                                     Type = count % 2 == 0 ? HasLaps.Yes : HasLaps.No,
+                                                                                     Type = count % 2 == 0 ? HasLaps.True : HasLaps.False,
                                                                                      LapsClient = count % 3 == 0 ? LapsClientInstalled.None : count % 3 == 1 ? LapsClientInstalled.X86 : LapsClientInstalled.X64
                                                                                  });
                                                       });

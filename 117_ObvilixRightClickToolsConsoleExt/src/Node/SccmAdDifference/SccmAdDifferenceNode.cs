@@ -10,8 +10,6 @@ using Obvilix.Core.ConsoleExtension.Node;
 using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.RightClickTools.ConsoleExtension.Node;
-using Obvilix.RightClickTools.ConsoleExtension.Node.ActiveDirectoryCleanup;
-using Obvilix.RightClickTools.ConsoleExtension.Utilities;
 using Obvilix.Windows.Input;
 using Application = System.Windows.Application;
 using System.DirectoryServices.ActiveDirectory;

@@ -11,6 +11,8 @@ using Obvilix.Core.Plugins.ConfigMgrServer.Abstractions;
 using Obvilix.RightClickTools.Dto;
 using Obvilix.RightClickTools.Plugins;
 using Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions;
+using ADContainer = Obvilix.Core.Plugins.ActiveDirectory.Abstractions.ADContainer;
+using ADComputer = Obvilix.RightClickTools.Plugins.ActiveDirectory.Abstractions.ADComputer;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;
 using Obvilix.Windows.Input;
 using System;
@@ -157,7 +159,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                             {"JobIDs", _jobIds},
                             {"SnapshotActions", _actions},
                             {"Name", AutoSnapshotName },
-                            {"ActionExecutionGroupType", ActionExecutionGroupType.SccmAdDiff },
+                            {"ActionExecutionGroupType", ActionExecutionGroupType.AdCleanup },
                         }
                     };
                     var envelopes = await client.RunAction("Administration", "CreateActionExecutionGroup", actionParams);

@@ -307,14 +307,14 @@ public class SoftwareUpdatesViewModel : ViewModelBase
     {
         _filters = _filters.Clear();
 
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.IncludeCritical, Value = IncludeCriticalUpdates.ToString().ToLower() });
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.IncludeDefinitionUpdates, Value = IncludeDefinitionUpdates.ToString().ToLower() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.Critical, Value = IncludeCriticalUpdates.ToString().ToLower() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.Definition, Value = IncludeDefinitionUpdates.ToString().ToLower() });
         _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.LimitToDeployedUpdates, Value = LimitToDeployedUpdates.ToString().ToLower() });
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.IncludeOther, Value = IncludeOtherUpdates.ToString().ToLower() });
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.IncludeSecurity, Value = IncludeSecurityUpdates.ToString().ToLower() });
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.IncludeUpdateRollup, Value = IncludeUpdateRollups.ToString().ToLower() });
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.IncludeUpdates, Value = IncludeUpdates.ToString().ToLower() });
-        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.Age, Value = Age.ToString() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.Other, Value = IncludeOtherUpdates.ToString().ToLower() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.Security, Value = IncludeSecurityUpdates.ToString().ToLower() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.UpdateRollups, Value = IncludeUpdateRollups.ToString().ToLower() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.Updates, Value = IncludeUpdates.ToString().ToLower() });
+        _filters = _filters.Add(new ClientSideFilterDto { Type = ClientSideFilterType.UpdatesOlderThanDayCount, Value = Age.ToString() });
 
         foreach (var group in UpdateGroups)
         {
@@ -394,7 +394,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                                          {"JobIDs", _jobIds},
                                          {"SnapshotActions", _actions},
                                          {"Name", SnapshotName},
-                                         {"ActionExecutionGroupType", ActionExecutionGroupType.Snapshot},
+                                         {"ActionExecutionGroupType", ActionExecutionGroupType.SoftwareUpdates},
                                          {"ClientSideFilters", _filters.ToList()}
                                      }
                                  };
@@ -1003,14 +1003,14 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                 var device = new ConsoleSoftwareUpdateDevice
                              {
                                  DeviceCompliance = val % 3 == 0 ? DeviceCompliance.Compliant :
-                                                    val % 3 == 1 ? DeviceCompliance.Noncompliant :
-                                                    DeviceCompliance.HasErrors,
+                                                    val % 3 == 1 ? DeviceCompliance.NonCompliant :
+                                                    DeviceCompliance.Unknown,
                                  Name = deviceName
                              };
 
                 var update = new SoftwareUpdate
                              {
-                                 Classification = val % 5 == 0 ? Obvilix.RightClickTools.Dto.DashboardResults.UpdateClassification.CriticalUpdates :
+                                 Classification = val % 5 == 0 ? Obvilix.RightClickTools.Dto.DashboardResults.UpdateClassification.Critical :
                                                   val % 5 == 1 ? Obvilix.RightClickTools.Dto.DashboardResults.UpdateClassification.Security :
                                                   val % 5 == 2 ? Obvilix.RightClickTools.Dto.DashboardResults.UpdateClassification.UpdateRollups :
                                                   val % 5 == 3 ? Obvilix.RightClickTools.Dto.DashboardResults.UpdateClassification.Definition :
@@ -1020,7 +1020,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                                  Name = updateName
                              };
 
-                if (device.DeviceCompliance == DeviceCompliance.Noncompliant)
+                if (device.DeviceCompliance == DeviceCompliance.NonCompliant)
                 {
                     device.MissingUpdates.Add(update);
                     update.DevicesMissing.Add(device);
