@@ -50,6 +50,17 @@ public class RightClickToolsPluginTests : IDisposable
             Assert.Equal(4, counts["WindowsTaskScheduler"]);
             Assert.Equal(54, counts["ConfigMgrClient"]);
             Assert.Equal(3, counts["WindowsUpdateAgent"]);
+            Assert.Equal(1, counts["Network"]);
+            Assert.Equal(1, counts["IntuneClient"]);
+            Assert.Equal(7, counts["MBAM"]);
+            Assert.Equal(2, counts["ServiceNow"]);
+            Assert.Equal(1, counts["Email"]);
+            Assert.Equal(17, counts["BitLocker"]);
+            Assert.Equal(15, counts["WindowsSecurity"]);
+            Assert.Equal(30, counts["SystemInformation"]);
+            Assert.Equal(163, counts["ConfigMgrServer"]);
+            Assert.Equal(1, counts["AppCatalog"]);
+            Assert.Equal(17, counts["MicrosoftGraph"]);
 
             // the contracts' licence levels reach the engine
             Assert.Equal(LicenseType.Pro, actions.Single(a => a.PluginName == "LocalActions" && a.Name == "StatusMessages").LicenseType);

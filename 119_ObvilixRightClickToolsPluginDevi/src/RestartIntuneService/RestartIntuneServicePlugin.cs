@@ -25,7 +25,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartIntuneService
             close = new Command((closeWindow), true);
         }
 
-        public string Id => "76de614e-9796-42c7-97a1-b74ec923c185";
+        public string Id => "93c571a2-dfae-4483-99e0-2b6066367c1a";
 
         public override string DisplayName => "Restart Intune Management Extension Service";
 
@@ -58,11 +58,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartIntuneService
             var client = _serviceProvider.ClientFactory.CreateClient();
             try
             {
-                await client.RestartSMSAgentHost(new ConsoleExtension.Client.Device
+                await client.RunActionNoResults("Services", "RestartService", new List<Dictionary<string, object>> { new Dictionary<string, object>
                 {
-                    ComputerName = computer.Name,
-                    IPAddress = computer.IpAddress
-                });
+                    { "ComputerName", computer.Name },
+                    { "ServiceName", "IntuneManagementExtension" }
+                } });
                 window.Message = $"Successfully restarted the Intune Management Extension Service on {computer.Name}!";
             }
             catch (System.Exception e)
@@ -100,6 +100,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RestartIntuneService
                             },
                             {
                                 "IPAddress",configMgrObject.IpAddress
+                            },
+                            {
+                                "ServiceName","IntuneManagementExtension"
                             }
                         });
             }
