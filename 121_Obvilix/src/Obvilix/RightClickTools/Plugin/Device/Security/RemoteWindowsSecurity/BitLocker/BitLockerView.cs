@@ -504,7 +504,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 
             window = new Encrypt();
             EncryptViewModel vm = new EncryptViewModel();
-            start = new EncryptPageController(containsOs, containsRemovable, containsOther, parameters, _serviceProvider, _smsProvider, _siteCode);
+            start = new EncryptPageController(containsOs, containsOther, containsRemovable, parameters, _serviceProvider, _smsProvider, _siteCode);
             vm.CurrentNode = start;
             window.DataContext = vm;
             window.Show();

@@ -126,3 +126,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 		}
 	}
 }
+
+namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.BitLocker
+{
+	public partial class EncryptPage : System.Windows.Controls.Page
+	{
+		public EncryptPage()
+		{
+			InitializeComponent();
+		}
+	}
+}

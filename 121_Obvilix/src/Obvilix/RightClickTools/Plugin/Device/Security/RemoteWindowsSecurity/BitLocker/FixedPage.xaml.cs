@@ -129,3 +129,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 		}
 	}
 }
+
+namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.BitLocker
+{
+	public partial class FixedPage : System.Windows.Controls.Page
+	{
+		public FixedPage()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -9,3 +9,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
         public String DriveLetter { get; set; }
     }
 }
+
+namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.BitLocker
+{
+	public partial class SummaryPage : System.Windows.Controls.Page
+	{
+		public SummaryPage()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -105,6 +105,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
 
         public string Caption { get; set; }
 
+        public string Description { get; set; }
+
         public string[] DisabledInterfaceAliases { get; set; }
 
         public string ElementName { get; set; }

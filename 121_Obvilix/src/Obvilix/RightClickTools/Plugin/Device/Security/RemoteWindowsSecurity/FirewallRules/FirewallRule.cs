@@ -7,7 +7,6 @@ using System.Collections.Specialized;
 using Obvilix.Core.ConsoleExtension.Client;
 using Plugin.Device.Security.RemoteWindowsSecurity;
 using Obvilix.Core.Licensing.DataStructures;
-using Obvilix.RightClickTools.GraphAuthentication.Graph;
 using Obvilix.WPF.Wizard;
 
 namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.FirewallRules

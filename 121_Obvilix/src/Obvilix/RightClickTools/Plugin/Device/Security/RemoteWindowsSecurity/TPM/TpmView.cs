@@ -1,6 +1,7 @@
 using Obvilix.Core.Common.Collections;
 using Obvilix.Core.Common.Reactive;
 using Obvilix.Core.ConsoleExtension;
+using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView;

@@ -15,6 +15,7 @@ using Obvilix.Windows.Input;
 using Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults;
 using System.Threading;
 using Obvilix.Analytics;
+using Obvilix.Core.Licensing.DataStructures;
 
 namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.VBS
 {
