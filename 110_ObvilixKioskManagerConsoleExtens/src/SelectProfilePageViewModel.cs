@@ -75,10 +75,17 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
 
         private void ExecuteNewProfile()
         {
-            new Thread(NewProfileBackgroundThread) { IsBackground = true }.Start();
+            var editor = new Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager.ManageProfiles.SelectWizardPagesPage(_logger);
+            if (editor.ShowDialog() != true)
+            {
+                return;
+            }
+
+            var xml = editor.GetProfile();
+            new Thread(() => NewProfileBackgroundThread(xml)) { IsBackground = true }.Start();
         }
 
-        private async void NewProfileBackgroundThread()
+        private async void NewProfileBackgroundThread(string xml)
         {
             Executing = true;
 
@@ -107,7 +114,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
                 var profile = new LabManagementConfiguratorProfile
                 {
                     Name = name,
-                    Profile = ""
+                    Profile = xml
                 };
 
                 var inputParameters = new List<Dictionary<string, object>>

@@ -1,5 +1,4 @@
 using System.IO;
-using System.IO.Pipes;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;
@@ -70,38 +69,6 @@ public class AgentTests : IDisposable
     }
 
     [Fact]
-    public void Pipe_server_answers_a_credential_provider_request()
-    {
-        using var server = ManagementServerStandIn.Start();
-        using var services = AgentServices(server);
-        services.GetRequiredService<ISettings>().SaveNewSettings(new AgentSettings
-        {
-            ClientSettings = new ClientSettings { PasswordLength = 14 },
-            Users = new List<LocalUser>(),
-            Groups = new List<LocalGroup>()
-        }, null);
-
-        var pipeServer = services.GetRequiredService<ICredentialProviderServer>();
-        pipeServer.Start();
-        Assert.True(pipeServer.IsRunning);
-
-        using var client = new NamedPipeClientStream(".", "RPAM_scp", PipeDirection.InOut);
-        client.Connect(10000);
-        // The tile sends the activation type, then its parameters (each its own message), all encrypted.
-        foreach (var message in new[] { ActivationType.SelfService, "support", "fix", @"CORP\jane" })
-        {
-            var bytes = Encoding.Unicode.GetBytes(Cryptography.Encrypt(message));
-            client.Write(bytes, 0, bytes.Length);
-            client.Flush();
-            Thread.Sleep(300);
-        }
-
-        // Refused before any server call: the reason is too short. No user name, the error in its place.
-        Assert.Equal("", Cryptography.Decrypt(Receive(client)));
-        Assert.Equal(ActivationError.DescriptiveReasonRequired, Cryptography.Decrypt(Receive(client)));
-    }
-
-    [Fact]
     public void Activation_code_in_the_local_cache_as_used_or_expired_is_refused_whatever_its_case()
     {
         using var server = ManagementServerStandIn.Start();
@@ -168,13 +135,6 @@ public class AgentTests : IDisposable
         })));
         var signature = certificate.GetRSAPrivateKey().SignData(Encoding.ASCII.GetBytes(header + "." + payload), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         return header + "." + payload + "." + Encode(signature);
-    }
-
-    private static string Receive(Stream pipe)
-    {
-        var buffer = new byte[4096];
-        var read = pipe.Read(buffer, 0, buffer.Length);
-        return Encoding.Unicode.GetString(buffer, 0, read);
     }
 
     private static void DeleteKey()

@@ -4,10 +4,12 @@ using Microsoft.Extensions.DependencyInjection;
 using Obvilix.Core.Common.Entry;
 using Obvilix.Core.ConsoleExtension.DependencyInjection;
 using Obvilix.Core.ConsoleExtension.Menu;
+using Obvilix.Core.Plugins.Base.DependencyInjection;
 using Obvilix.PrivilegeManager.ConsoleExtension.Plugins;
 using Obvilix.PrivilegeManager.ConsoleExtension.Plugins.CreateActivationCode;
 using Obvilix.PrivilegeManager.ConsoleExtension.Plugins.RetrievePassword;
 using Obvilix.PrivilegeManager.ConsoleExtension.Services;
+using Obvilix.PrivilegeManager.Plugins.Abstractions;
 using Obvilix.PrivilegeManager.Shared.Functions.Services;
 using Obvilix.PrivilegeManager.Shared.Services.Validation;
 
@@ -15,7 +17,7 @@ namespace Obvilix.PrivilegeManager.ConsoleExtension.DependencyInjection
 {
     /// <summary>
     /// Registers Privilege Manager in the console extension host: its two device tools by their Ids, their device
-    /// menu and the services the tools build their windows with.
+    /// menu, the services the tools build their windows with and the server plug-in their actions run on.
     /// </summary>
     public class ServiceRegistrar : IServiceRegistrar
     {
@@ -35,6 +37,8 @@ namespace Obvilix.PrivilegeManager.ConsoleExtension.DependencyInjection
             services.AddTransient<IClipboardService, ClipboardService>();
             services.AddTransient<IValidationService, ValidationService>();
             services.AddTransient<IEnvironment, Runtime>();
+
+            services.AddPlugin<IPrivilegeManagerPlugin, PrivilegeManagerPlugin>();
         }
     }
 }
