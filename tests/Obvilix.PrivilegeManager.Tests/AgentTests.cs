@@ -1,4 +1,5 @@
 using System.IO;
+using System.IO.Pipes;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;
@@ -69,6 +70,39 @@ public class AgentTests : IDisposable
     }
 
     [Fact]
+    public void Pipe_server_answers_a_credential_provider_request()
+    {
+        using var server = ManagementServerStandIn.Start();
+        using var services = AgentServices(server);
+        services.GetRequiredService<ISettings>().SaveNewSettings(new AgentSettings
+        {
+            ClientSettings = new ClientSettings { PasswordLength = 14 },
+            Users = new List<LocalUser>(),
+            Groups = new List<LocalGroup>()
+        }, null);
+
+        var pipeServer = services.GetRequiredService<ICredentialProviderServer>();
+        pipeServer.Start();
+        Assert.True(pipeServer.IsRunning);
+
+        using var client = new NamedPipeClientStream(".", "RPAM_scp", PipeDirection.InOut);
+        client.Connect(10000);
+        // The tile sends the activation type, then its parameters (each its own message), all encrypted.
+        foreach (var message in new[] { ActivationType.SelfService, "support", "fix", @"CORP\jane" })
+        {
+            var bytes = Encoding.Unicode.GetBytes(Cryptography.Encrypt(message));
+            client.Write(bytes, 0, bytes.Length);
+            client.Flush();
+            Thread.Sleep(300);
+        }
+
+        // Refused before any server call: the reason is too short. No user name, the error in its place.
+        var replies = ReceiveTwo(client);
+        Assert.Equal("", replies[0]);
+        Assert.Equal(ActivationError.DescriptiveReasonRequired, replies[1]);
+    }
+
+    [Fact]
     public void Activation_code_in_the_local_cache_as_used_or_expired_is_refused_whatever_its_case()
     {
         using var server = ManagementServerStandIn.Start();
@@ -135,6 +169,33 @@ public class AgentTests : IDisposable
         })));
         var signature = certificate.GetRSAPrivateKey().SignData(Encoding.ASCII.GetBytes(header + "." + payload), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         return header + "." + payload + "." + Encode(signature);
+    }
+
+    /// <summary>
+    /// Off Windows the pipe is a byte stream, so the two replies may arrive in one read: split where both decrypt.
+    /// </summary>
+    private static string[] ReceiveTwo(Stream pipe)
+    {
+        var text = Receive(pipe);
+        for (var i = 4; i < text.Length; i += 4)
+        {
+            try
+            {
+                return new[] { Cryptography.Decrypt(text.Substring(0, i)), Cryptography.Decrypt(text.Substring(i)) };
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        return new[] { Cryptography.Decrypt(text), Cryptography.Decrypt(Receive(pipe)) };
+    }
+
+    private static string Receive(Stream pipe)
+    {
+        var buffer = new byte[4096];
+        var read = pipe.Read(buffer, 0, buffer.Length);
+        return Encoding.Unicode.GetString(buffer, 0, read);
     }
 
     private static void DeleteKey()

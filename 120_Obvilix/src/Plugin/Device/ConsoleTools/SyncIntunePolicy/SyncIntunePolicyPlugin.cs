@@ -38,6 +38,7 @@ public class SyncIntunePolicyPlugin : MultiDeviceBasePlugin
                 "Are you sure?", MessageBoxButton.YesNo) == MessageBoxResult.No)
         {
             _pluginExecutor.Shutdown();
+            return;
         }
 
         var deviceData = new List<Dictionary<string, object>>();

@@ -229,7 +229,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.ScheduleRestartShut
                     {"StartDate", startDt.ToUniversalTime()},
                     {"ScheduledTaskFrequency", Enum.Parse(typeof(ScheduleFrequency), Frequency)},
                     {"Modifier", Modifier},
-                    {"DateFormat", DateFormat.Enterprise},
+                    {"DateFormat", DateFormat.MMddyyyy},
                     {"CountdownTime", Delay },
                     {"EndDate", (EndDate?.ToUniversalTime())},
                     {"UserMessage", Message }

@@ -28,7 +28,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         public DisksView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
             string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus,
             Obvilix.Analytics.IAnalyticsClient analyticsClient)
-            : base(smsProvider, siteCode, analyticsClient, isPrivateDataCensored: true,
+            : base(smsProvider, siteCode, analyticsClient, useLicenseStatus: true,
                 enterpriseLicenseStatus: enterpriseLicenseStatus, computers.Count)
         {
             _serviceProvider = serviceProvider;
@@ -100,7 +100,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
-            await client.RunAction(namespaceId: "SystemInformation", actionId: "GetDiskSpaceInfo", inputParameters: computers);
+            await client.RunAction(plugin: "SystemInformation", action: "GetDiskSpaceInfo", parameters: computers);
             Executing = false;
         }
 

@@ -32,7 +32,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         public DriversView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
             string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus,
             Obvilix.Analytics.IAnalyticsClient analyticsClient)
-            : base(smsProvider, siteCode, analyticsClient, isPrivateDataCensored: true,
+            : base(smsProvider, siteCode, analyticsClient, useLicenseStatus: true,
                 enterpriseLicenseStatus: enterpriseLicenseStatus, computers.Count)
         {
             _serviceProvider = serviceProvider;
@@ -119,7 +119,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
                 client.ActionProgress += Client_ActionProgress;
                 client.ActionError += Client_ActionError;
-                await client.RunAction(namespaceId: "SystemInformation", actionId: "GetDrivers", inputParameters: computers);
+                await client.RunAction(plugin: "SystemInformation", action: "GetDrivers", parameters: computers);
                 Executing = false;
             });
         }

@@ -2,6 +2,7 @@ using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.RightClickTools.Plugins.SystemInformation.Abstractions;
 using System.Collections.ObjectModel;
+using Obvilix.RightClickTools.Plugins.WindowsTaskScheduler.Abstractions;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 {

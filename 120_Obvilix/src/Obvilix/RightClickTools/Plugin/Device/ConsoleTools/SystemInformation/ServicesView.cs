@@ -44,9 +44,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 smsProvider,
                 siteCode,
                 analyticsClient,
-                licensingActive: true,
+                useLicenseStatus: true,
                 enterpriseLicenseStatus: enterpriseLicenseStatus,
-                selectedComputerCount: computers.Count
+                numberOfDevices: computers.Count
             )
         {
             _serviceProvider = serviceProvider;
@@ -167,7 +167,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             await client.RunAction(
                 plugin: "Services",
                 action: "ListServices",
-                inputParameters: parameters
+                parameters: parameters
                 );
             Executing = false;
         }
@@ -326,7 +326,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "StartService",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 
@@ -370,7 +370,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "StopService",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 
@@ -414,7 +414,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "RestartService",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 
@@ -460,7 +460,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "ChangeStartMode",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 
@@ -506,7 +506,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "ChangeStartMode",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 
@@ -552,7 +552,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "ChangeStartMode",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 
@@ -598,7 +598,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             twoGrid.RunAction(
                 plugin: "Services",
                 action: "ChangeStartMode",
-                inputParameters: parameters
+                parameters: parameters
             );
         }
 

@@ -19,9 +19,6 @@ using Obvilix.RightClickTools.Plugins.SystemInformation.Abstractions;
 using System.Management.Automation.Runspaces;
 using System.Windows.Markup;
 using Obvilix.RightClickTools.Plugins.ConfigMgrServer.Abstractions;
-using Obvilix.RightClickTools.ConsoleExtension.Settings.Services;
-using Obvilix.RightClickTools.Common.Authentication;
-using Obvilix.RightClickTools.Common.IO.Json;
 using Obvilix.Analytics;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation

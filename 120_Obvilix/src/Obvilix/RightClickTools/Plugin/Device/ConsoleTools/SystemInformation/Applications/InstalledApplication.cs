@@ -10,7 +10,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.A
         public InstalledApplication(IExpandableView parentView)
             : base(parentView)
         {
-            ((ObservableCollection<Object>)Items).CollectionChanged += Children_CollectionChanged;
+            Items.CollectionChanged += Children_CollectionChanged;
             EnableItemNesting = false;
         }
 

@@ -10,7 +10,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.H
         public HWModel(IExpandableView parentView)
             : base(parentView)
         {
-            ((ObservableCollection<Object>)Items).CollectionChanged += Children_CollectionChanged;
+            Items.CollectionChanged += Children_CollectionChanged;
             EnableItemNesting = false;
         }
         private new void Children_CollectionChanged(System.Object sender, NotifyCollectionChangedEventArgs e)

@@ -11,7 +11,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.L
         public LocalGroup(IExpandableView parentView)
             : base(parentView)
         {
-            ((ObservableCollection<Object>)Items).CollectionChanged += Items_CollectionChanged;
+            Items.CollectionChanged += Items_CollectionChanged;
         }
 
         [ColumnDisplay(DisplayName = "Group Name")]

@@ -11,7 +11,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.O
         public OperatingSystem(IExpandableView parentView)
             : base(parentView)
         {
-            ((ObservableCollection<Object>)Items).CollectionChanged += Children_CollectionChanged;
+            Items.CollectionChanged += Children_CollectionChanged;
         }
         new private void Children_CollectionChanged(System.Object sender, NotifyCollectionChangedEventArgs e)
         {

@@ -12,7 +12,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.S
         public InstalledService(IExpandableView parentView)
             : base(parentView)
         {
-            ((ObservableCollection<Object>)Items).CollectionChanged += Children_CollectionChanged;
+            Items.CollectionChanged += Children_CollectionChanged;
             EnableItemNesting = false;
         }
 
@@ -21,6 +21,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.S
 
         [ColumnDisplay(DisplayName = "Display Name")]
         public String DisplayName { get; set; }
+
+        [ColumnDisplay(DisplayName = "Description")]
+        public String Description { get; set; }
 
 
         private Int32 _devices;

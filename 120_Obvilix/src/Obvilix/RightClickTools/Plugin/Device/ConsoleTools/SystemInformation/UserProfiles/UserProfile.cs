@@ -11,7 +11,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.U
         public UserProfile(IExpandableView parentView)
             : base(parentView)
         {
-            ((ObservableCollection<Object>)Items).CollectionChanged += Children_CollectionChanged;
+            Items.CollectionChanged += Children_CollectionChanged;
             EnableItemNesting = false;
         }
 
