@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
+using EvviBex.Models;
 using EvviBex.Node.Base;
 using EvviBex.Plugins.Base;
 using Obvilix.WPF.Wizard;
@@ -59,7 +60,14 @@ namespace EvviBex.Plugins.LabManager
 
         private void Finish()
         {
+            var model = new ModelData();
+            for (var node = _start; node != null; node = (IConfiguratorController)node.Next)
+            {
+                model.Data.Add(node.SaveModelData());
+            }
 
+            new ConfigurationManager().SaveConfiguration(model);
+            _window.Close();
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)

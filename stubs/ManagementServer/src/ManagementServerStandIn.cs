@@ -1,7 +1,7 @@
 // Stand-in for the Obvilix management server and agent gateway. The real one is a server that commands other machines,
 // so it is not rebuilt: this is a small HttpListener on 127.0.0.1 that answers the routes the agent (034) and its
-// plug-ins (109 Kiosk Manager, 113 Privilege Manager) call, from the files it holds in its data directory and the
-// requests it is sent. It refuses every licence request, always.
+// plug-ins (109 Kiosk Manager, 113 Privilege Manager) call, and the Kiosk Manager console's (077) profile lists, from the
+// files it holds in its data directory and the requests it is sent. It refuses every licence request, always.
 using System;
 using System.IO;
 using System.Linq;
@@ -34,6 +34,7 @@ namespace Obvilix.Stubs.ManagementServer
         private const string EnrollmentRoute = "/api/internal/core/managementserver/agentenrollment/";
         private const string GatewayRoute = "/api/internal/core/agentgateway/";
         private const string KioskManagerRoute = "/kioskmanager/agent/";
+        private const string ConsoleKioskManagerRoute = "/kioskmanager/";
         private const string PrivilegeManagerRoute = "/api/privilegemanager/agentgateway/";
 
         private readonly HttpListener _listener;
@@ -186,6 +187,17 @@ namespace Obvilix.Stubs.ManagementServer
                 return Enroll(body);
             }
 
+            // The console (077's RmsHttpClient) reads the same profile lists as a user, not an agent: no agent token.
+            if (method == "GET" && lower == ConsoleKioskManagerRoute + "getkioskmanagerprofiles")
+            {
+                return HeldProfiles("KioskManagerProfiles.json");
+            }
+
+            if (method == "GET" && lower == ConsoleKioskManagerRoute + "getuwfprofiles")
+            {
+                return HeldProfiles("UwfProfiles.json");
+            }
+
             var prefix = new[] { GatewayRoute, KioskManagerRoute, PrivilegeManagerRoute }.FirstOrDefault(lower.StartsWith);
             if (prefix == null)
             {
@@ -213,9 +225,9 @@ namespace Obvilix.Stubs.ManagementServer
                 case "GET " + GatewayRoute + "builder/getbuilderaction" when parts.Length == 3:
                     return IsFileName(parts[2]) ? Held(Path.Combine("builder", parts[2] + ".xml"), "application/xml") : Reply.Text(400, "Bad id.");
                 case "GET " + KioskManagerRoute + "getkioskmanagerprofiles":
-                    return Reply.Json(Read(Path.Combine("kioskmanager", "KioskManagerProfiles.json")) ?? "[]");
+                    return HeldProfiles("KioskManagerProfiles.json");
                 case "GET " + KioskManagerRoute + "getuwfprofiles":
-                    return Reply.Json(Read(Path.Combine("kioskmanager", "UwfProfiles.json")) ?? "[]");
+                    return HeldProfiles("UwfProfiles.json");
                 case "GET " + PrivilegeManagerRoute + "settings":
                     return Held(Path.Combine("privilegemanager", "settings"), "application/json");
                 case "GET " + PrivilegeManagerRoute + "serviceconnections/appregistration":
@@ -354,6 +366,9 @@ namespace Obvilix.Stubs.ManagementServer
 
             return Reply.Text(404, "No such setting.");
         }
+
+        /// <summary>A JSON array of profiles held under kioskmanager/, or an empty one.</summary>
+        private Reply HeldProfiles(string fileName) => Reply.Json(Read(Path.Combine("kioskmanager", fileName)) ?? "[]");
 
         private Reply Held(string relativePath, string contentType)
         {
