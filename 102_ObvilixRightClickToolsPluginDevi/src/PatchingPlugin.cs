@@ -62,7 +62,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching
                 view.Views.Add(new CatalogView(_serviceProvider, computers, smsProvider, siteCode, enterpriseLicenseStatus, analyticsClient));
             }
 
-            if (await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetARPData"))
+            if (await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetARPData")
+                && await _serviceProvider.PermissionService.UserHasPermission("AppCatalog", "GetApplications"))
             {
                 var sharedDataService = new SharedDataService(_serviceProvider.ClientFactory, smsProvider, siteCode);
                 view.Views.Add(new AppComplianceView(smsProvider, siteCode, _serviceProvider, computers, enterpriseLicenseStatus, analyticsClient, sharedDataService));

@@ -1,5 +1,6 @@
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -51,8 +52,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching
         }
 
         /// <summary>
-        /// The inventory's programs matched against the catalog (AppCatalog.GetRationalizedApps), asked for on the
-        /// first call only.
+        /// The inventory's programs, each matched against the catalog (AppCatalog.GetApplications) by publisher and
+        /// by the catalog name within the program's name; the catalog is read on the first call only.
         /// </summary>
         public async Task<IList<RationalizedApp>> CallGetRationalizedAppsAsync(IEnumerable<ARPData> arpData)
         {
@@ -61,9 +62,16 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching
             {
                 if (_rationalizedApps == null)
                 {
-                    var apps = await _clientFactory.CreateClient().RunActionWithMultipleResults<RationalizedApp>("AppCatalog", "GetRationalizedApps",
-                        new List<Dictionary<string, object>> { new Dictionary<string, object> { { Parameters.AppCatalogServer, "" }, { "ARPData", arpData.ToList() } } });
-                    _rationalizedApps = apps.ToList();
+                    var catalog = (await _clientFactory.CreateClient().RunActionWithMultipleResults<AppCatalogEntry>("AppCatalog", Actions.GetApplications,
+                        new List<Dictionary<string, object>> { new Dictionary<string, object> { { Parameters.AppCatalogServer, "" } } })).ToList();
+                    _rationalizedApps = arpData.Select(a => new RationalizedApp
+                    {
+                        ProductCode = a.ProdID,
+                        Name = a.DisplayName,
+                        Publisher = a.Publisher,
+                        IsMatched = catalog.Any(c => string.Equals(c.Publisher, a.Publisher, StringComparison.OrdinalIgnoreCase)
+                                                     && a.DisplayName?.IndexOf(c.Name, StringComparison.OrdinalIgnoreCase) >= 0)
+                    }).ToList();
                 }
 
                 return _rationalizedApps;

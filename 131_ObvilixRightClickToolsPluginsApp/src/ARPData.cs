@@ -7,6 +7,10 @@ namespace Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions
     {
         public string ProdID { get; set; }
 
+        public string DisplayName { get; set; }
+
+        public string Publisher { get; set; }
+
         /// <summary>Devices with this entry; null when the count was not gathered.</summary>
         public int? DeviceCount { get; set; }
     }

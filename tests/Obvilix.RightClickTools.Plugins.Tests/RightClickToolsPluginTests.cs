@@ -1,9 +1,16 @@
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.DataStructures;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Plugins.Base.Exceptions;
 using Obvilix.Core.Plugins.Base.Services.Actions;
+using Obvilix.Core.Plugins.Base.Settings;
+using Obvilix.RightClickTools.Plugin.Device.Patching;
+using Obvilix.RightClickTools.Plugins.AppCatalog.Abstractions;
 using Obvilix.RightClickTools.Plugins.Filesystem.Abstractions;
 using Xunit;
 using FsActions = Obvilix.RightClickTools.Plugins.Filesystem.Abstractions.Actions;
@@ -141,5 +148,47 @@ public class RightClickToolsPluginTests : IDisposable
 
         Assert.False(result.IsSuccessful);
         Assert.Contains("Obvilix Agent is required", result.ErrorMessage);
+    }
+
+    private sealed class ClientFactory(IObvilixClient client) : IObvilixClientFactory
+    {
+        public IObvilixClient CreateClient() => client;
+    }
+
+    // Patching's App Compliance tab: the inventory's programs marked by the catalog the console's client reads.
+    [Fact]
+    public async Task Patching_matches_the_inventory_against_the_app_catalog_through_the_console_client()
+    {
+        var socket = new TcpListener(IPAddress.Loopback, 0);
+        socket.Start();
+        var url = $"http://127.0.0.1:{((IPEndPoint)socket.LocalEndpoint).Port}/catalog/";
+        socket.Stop();
+        using var listener = new HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        _ = Task.Run(async () =>
+        {
+            var context = await listener.GetContextAsync();
+            var json = Encoding.UTF8.GetBytes("[{\"publisher\":\"Contoso\",\"name\":\"Editor\"}]");
+            context.Response.OutputStream.Write(json, 0, json.Length);
+            context.Response.Close();
+        });
+        _state.Settings.Add(new Setting { Scope = SettingScope.Plugin, Plugin = "AppCatalog", Name = "AppCatalogServer", Value = url });
+        var host = Host();
+        var client = new SelfHostedObvilixClient(host.GetRequiredService<IObvilixActionRunner>(), host.GetRequiredService<IObvilixActionService>(),
+            null, null, null, NullLogger<SelfHostedObvilixClient>.Instance);
+        var patching = new SharedDataService(new ClientFactory(client), "sms01", "ABC");
+        var inventory = new[]
+        {
+            new ARPData { ProdID = "{1}", DisplayName = "Contoso Editor 2.1 (x64)", Publisher = "contoso" },
+            new ARPData { ProdID = "{2}", DisplayName = "Editor", Publisher = "Fabrikam" },
+        };
+
+        await Assert.ThrowsAsync<InvalidLicenseException>(() => patching.CallGetRationalizedAppsAsync(inventory));
+
+        _state.License(LicenseType.Enterprise);
+        var apps = await patching.CallGetRationalizedAppsAsync(inventory);
+        Assert.Equal(new[] { ("{1}", "Contoso Editor 2.1 (x64)", "contoso", true), ("{2}", "Editor", "Fabrikam", false) },
+            apps.Select(a => (a.ProductCode, a.Name, a.Publisher, a.IsMatched)));
     }
 }

@@ -72,9 +72,10 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
             {
                 var session = GetSession(smsProvider, siteCode);
                 var devices = new Dictionary<string, HashSet<object>>(StringComparer.OrdinalIgnoreCase);
+                var programs = new Dictionary<string, ARPData>(StringComparer.OrdinalIgnoreCase);
                 foreach (var className in new[] { "SMS_G_System_ADD_REMOVE_PROGRAMS", "SMS_G_System_ADD_REMOVE_PROGRAMS_64" })
                 {
-                    foreach (var row in session.QueryInstances($"select ProdID, ResourceID from {className}"))
+                    foreach (var row in session.QueryInstances($"select ProdID, DisplayName, Publisher, ResourceID from {className}"))
                     {
                         var prodId = row["ProdID"]?.Value as string;
                         if (string.IsNullOrEmpty(prodId))
@@ -85,13 +86,14 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                         if (!devices.TryGetValue(prodId, out var set))
                         {
                             devices[prodId] = set = new HashSet<object>();
+                            programs[prodId] = new ARPData { ProdID = prodId, DisplayName = row["DisplayName"]?.Value as string, Publisher = row["Publisher"]?.Value as string };
                         }
 
                         set.Add(row["ResourceID"]?.Value);
                     }
                 }
 
-                return devices.Select(d => new ARPData { ProdID = d.Key, DeviceCount = d.Value.Count }).ToList();
+                return programs.Values.Select(p => { p.DeviceCount = devices[p.ProdID].Count; return p; }).ToList();
             });
         }
 

@@ -17,7 +17,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.WakeOnLan
         public string Id => "d7d402b4-bc36-4702-b857-0f40d1293dd6";
 
         protected override string PluginName => "ConfigMgrServer";
-        protected override string ActionName => "WakeOnLan";
+        protected override string ActionName => "WakeonLAN";
         protected override string Question => "Are you sure you want to send Wake On Lan packets to {0} computer(s)?";
 
         protected override Dictionary<string, object> GetParameters(ConfigMgrObject computer, string siteCode, string siteServer)
