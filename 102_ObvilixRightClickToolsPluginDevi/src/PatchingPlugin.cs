@@ -57,13 +57,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching
 
             var analyticsClient = Obvilix.Analytics.AnalyticsClient.Current;
 
-            if (await _serviceProvider.PermissionService.UserHasPermission("AppCatalog", "GetApplications"))
+            var catalog = await _serviceProvider.PermissionService.UserHasPermission("AppCatalog", "GetApplications");
+            if (catalog)
             {
                 view.Views.Add(new CatalogView(_serviceProvider, computers, smsProvider, siteCode, enterpriseLicenseStatus, analyticsClient));
             }
 
-            if (await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetARPData")
-                && await _serviceProvider.PermissionService.UserHasPermission("AppCatalog", "GetApplications"))
+            if (catalog && await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetARPData"))
             {
                 var sharedDataService = new SharedDataService(_serviceProvider.ClientFactory, smsProvider, siteCode);
                 view.Views.Add(new AppComplianceView(smsProvider, siteCode, _serviceProvider, computers, enterpriseLicenseStatus, analyticsClient, sharedDataService));

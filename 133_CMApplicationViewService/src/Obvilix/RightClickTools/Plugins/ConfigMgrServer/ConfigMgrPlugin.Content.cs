@@ -71,8 +71,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
             return await Task.Run(() =>
             {
                 var session = GetSession(smsProvider, siteCode);
-                var devices = new Dictionary<string, HashSet<object>>(StringComparer.OrdinalIgnoreCase);
-                var programs = new Dictionary<string, ARPData>(StringComparer.OrdinalIgnoreCase);
+                var programs = new Dictionary<string, (string DisplayName, string Publisher, HashSet<object> Devices)>(StringComparer.OrdinalIgnoreCase);
                 foreach (var className in new[] { "SMS_G_System_ADD_REMOVE_PROGRAMS", "SMS_G_System_ADD_REMOVE_PROGRAMS_64" })
                 {
                     foreach (var row in session.QueryInstances($"select ProdID, DisplayName, Publisher, ResourceID from {className}"))
@@ -83,17 +82,16 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                             continue;
                         }
 
-                        if (!devices.TryGetValue(prodId, out var set))
+                        if (!programs.TryGetValue(prodId, out var program))
                         {
-                            devices[prodId] = set = new HashSet<object>();
-                            programs[prodId] = new ARPData { ProdID = prodId, DisplayName = row["DisplayName"]?.Value as string, Publisher = row["Publisher"]?.Value as string };
+                            programs[prodId] = program = (row["DisplayName"]?.Value as string, row["Publisher"]?.Value as string, new HashSet<object>());
                         }
 
-                        set.Add(row["ResourceID"]?.Value);
+                        program.Devices.Add(row["ResourceID"]?.Value);
                     }
                 }
 
-                return programs.Values.Select(p => { p.DeviceCount = devices[p.ProdID].Count; return p; }).ToList();
+                return programs.Select(p => new ARPData { ProdID = p.Key, DisplayName = p.Value.DisplayName, Publisher = p.Value.Publisher, DeviceCount = p.Value.Devices.Count }).ToList();
             });
         }
 
