@@ -108,7 +108,8 @@ namespace EvviBex.Models
 				Delay = this.Delay,
 				DisplayName = this.DisplayName,
 				Path = this.Path,
-				WindowStyle = this.WindowStyle
+				WindowStyle = this.WindowStyle,
+				CloseBehavior = this.CloseBehavior
 			};
 		}
 	}
