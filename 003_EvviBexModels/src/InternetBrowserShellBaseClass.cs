@@ -121,7 +121,10 @@ namespace EvviBex.Models
 
 		public virtual IShell Clone()
 		{
-			return this.MemberwiseClone() as IShell;
+			var clone = (InternetBrowserShellBaseClass)this.MemberwiseClone();
+			clone.PropertyChanged = null;
+			clone.InternetUrlAllowList = this.InternetUrlAllowList == null ? null : new List<string>(this.InternetUrlAllowList);
+			return clone as IShell;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
