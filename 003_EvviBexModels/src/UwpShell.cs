@@ -127,7 +127,9 @@ namespace EvviBex.Models
 
 		public IShell Clone()
 		{
-			return this.MemberwiseClone() as UwpShell;
+			var clone = this.MemberwiseClone() as UwpShell;
+			clone.PropertyChanged = null;
+			return clone;
 		}
 
 		public String GetArguments()
