@@ -377,7 +377,7 @@ namespace Obvilix.Core.Agent.WmiInterOp
             {
                 Complete = complete,
                 Results = list,
-                TotalResults = _jobResults[jobGuid].Results.Count,
+                TotalResults = _jobResults[jobGuid].Results.Count + list.Count,
                 JobID = jobGuid
             };
 
@@ -404,9 +404,21 @@ namespace Obvilix.Core.Agent.WmiInterOp
         /// <returns>A completed task.</returns>
         private static Task ActionComplete(ActionCompleteEventArgs args)
         {
-            // Expects an entry for this job. ActionProgress creates it when the first result is
-            // streamed.
-            _jobResults[args.JobId].Complete = true;
+            // ActionProgress normally creates the entry when the first result is streamed. If no
+            // result was streamed, or the entry has expired, a new entry is created here.
+            while (!_jobResults.ContainsKey(args.JobId))
+            {
+                if (_jobResults.TryAdd(args.JobId, new WmiProviderActionResult(args.JobId, TimeSpan.FromMinutes(5))))
+                {
+                    _jobResults[args.JobId].ExpiredEvent += WmiInterOp_ExpiredEvent;
+                }
+            }
+
+            WmiProviderActionResult entry;
+            if (_jobResults.TryGetValue(args.JobId, out entry))
+            {
+                entry.Complete = true;
+            }
             return Task.CompletedTask;
         }
 
