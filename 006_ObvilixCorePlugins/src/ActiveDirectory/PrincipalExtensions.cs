@@ -192,7 +192,9 @@ public static class PrincipalExtensions
         var directoryEntry = (DirectoryEntry)principal.GetUnderlyingObject();
         return new ADComputerCore
         {
+            ComputerName = GetComputerName(principal.SamAccountName, directoryEntry.Properties["dNSHostName"].Count > 0 ? directoryEntry.Properties["dNSHostName"][0].ToString() : null, useFqdn),
             DistinguishedName = principal.DistinguishedName,
+            Guid = principal.Guid,
             Name = principal.Name,
             SamAccountName = principal.SamAccountName,
             Sid = principal.Sid.ToString()
