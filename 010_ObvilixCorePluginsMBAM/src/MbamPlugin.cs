@@ -69,9 +69,10 @@ namespace Obvilix.Core.Plugins.MBAM
         private async Task VerifyMbamDatabase(string sqlServer, string sqlDatabase)
         {
             bool success = false;
+            WindowsIdentity identity = null;
             try
             {
-                WindowsIdentity identity = WindowsIdentity.GetCurrent();
+                identity = WindowsIdentity.GetCurrent();
                 using (identity.Impersonate())
                 {
                     SqlConnectionStringBuilder connectionStringBuilder = new SqlConnectionStringBuilder();
@@ -103,6 +104,7 @@ namespace Obvilix.Core.Plugins.MBAM
             }
             catch (Exception ex)
             {
+                identity?.Dispose();
                 throw new Exception($"Unable to connect to MBAM Sql Instance/Database {sqlServer}/{sqlDatabase}: {ex.Message}");
             }
         }
