@@ -38,7 +38,11 @@ namespace MelvoTro
             /// </summary>
             public Nullable<byte>[] ISVData
             {
-                get { return ManagementObject["ISVData"] as Nullable<byte>[]; }
+                get
+                {
+                    byte[] data = ManagementObject["ISVData"] as byte[];
+                    return data == null ? null : Array.ConvertAll(data, b => (Nullable<byte>)b);
+                }
                 set { ManagementObject["ISVData"] = value; }
             }
             /// <summary>
@@ -61,7 +65,7 @@ namespace MelvoTro
                     else
                         return null;
                 }
-                set { ManagementObject["LastRefreshTime"] = value; }
+                set { ManagementObject["LastRefreshTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
             }
             /// <summary>
             /// SMS_DistributionPoint ObjectTypeID
@@ -185,11 +189,16 @@ namespace MelvoTro
                     query = query + " where " + filter;
                 }
                 ObjectQuery objectQuery = new ObjectQuery(query);
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
                 {
-                    results.Add(new SMS_DistributionPoint(queryObj));
+                    searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                    using (ManagementObjectCollection queryResults = searcher.Get())
+                    {
+                        foreach (ManagementObject queryObj in queryResults)
+                        {
+                            results.Add(new SMS_DistributionPoint(queryObj));
+                        }
+                    }
                 }
                 return results;
             }
