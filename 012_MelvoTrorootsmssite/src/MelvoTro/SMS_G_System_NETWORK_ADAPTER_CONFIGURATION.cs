@@ -573,11 +573,16 @@ namespace MelvoTro
                     query = query + " where " + filter;
                 }
                 ObjectQuery objectQuery = new ObjectQuery(query);
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
                 {
-                    results.Add(new SMS_G_System_NETWORK_ADAPTER_CONFIGURATION(queryObj));
+                    searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                    using (ManagementObjectCollection collection = searcher.Get())
+                    {
+                        foreach (ManagementObject queryObj in collection)
+                        {
+                            results.Add(new SMS_G_System_NETWORK_ADAPTER_CONFIGURATION(queryObj));
+                        }
+                    }
                 }
                 return results;
             }
