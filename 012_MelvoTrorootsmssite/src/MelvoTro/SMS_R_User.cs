@@ -161,7 +161,11 @@ namespace MelvoTro
             /// </summary>
             public Nullable<byte>[] ObjectGUID
             {
-                get { return ManagementObject["ObjectGUID"] as Nullable<byte>[]; }
+                get
+                {
+                    byte[] raw = ManagementObject["ObjectGUID"] as byte[];
+                    return raw == null ? null : Array.ConvertAll(raw, b => (Nullable<byte>)b);
+                }
                 set { ManagementObject["ObjectGUID"] = value; }
             }
             /// <summary>
@@ -230,11 +234,16 @@ namespace MelvoTro
                     query = query + " where " + filter;
                 }
                 ObjectQuery objectQuery = new ObjectQuery(query);
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
                 {
-                    results.Add(new SMS_R_User(queryObj));
+                    searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                    using (ManagementObjectCollection objects = searcher.Get())
+                    {
+                        foreach (ManagementObject queryObj in objects)
+                        {
+                            results.Add(new SMS_R_User(queryObj));
+                        }
+                    }
                 }
                 return results;
             }
