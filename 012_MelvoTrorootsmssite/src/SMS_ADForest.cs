@@ -219,12 +219,15 @@ namespace MelvoTro.root.sms.site {
             }
 
             var objectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            /* Loop through all instances and add them to collection. */
-            foreach (ManagementObject managementObject in searcher.Get()) {
-                collection.Add(new SMS_ADForest(managementObject));
+                /* Loop through all instances and add them to collection. */
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject managementObject in results) {
+                        collection.Add(new SMS_ADForest(managementObject));
+                    }
+                }
             }
 
             return collection;
