@@ -50,7 +50,7 @@ namespace MelvoTro.root.sms.site
             else
                 return null;
             }
-            set { ManagementObject["DateAlertStateModified"] = value; }
+            set { ManagementObject["DateAlertStateModified"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace MelvoTro.root.sms.site
             else
                 return null;
             }
-            set { ManagementObject["DateCreated"] = value; }
+            set { ManagementObject["DateCreated"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace MelvoTro.root.sms.site
             else
                 return null;
             }
-            set { ManagementObject["DateFirstActivated"] = value; }
+            set { ManagementObject["DateFirstActivated"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace MelvoTro.root.sms.site
             else
                 return null;
             }
-            set { ManagementObject["DateLastModified"] = value; }
+            set { ManagementObject["DateLastModified"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace MelvoTro.root.sms.site
             else
                 return null;
             }
-            set { ManagementObject["SkipUntil"] = value; }
+            set { ManagementObject["SkipUntil"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -320,11 +320,14 @@ namespace MelvoTro.root.sms.site
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
+			using (var searcher = new ManagementObjectSearcher(scope, query)) {
 			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get()) {
+            using (var results = searcher.Get()) {
+            foreach (ManagementObject obj in results) {
                 instances.Add(new SMS_Alert(obj));
             }
+            }
+			}
             return instances;
         }
 
