@@ -57,7 +57,7 @@ namespace MelvoTro.root.sms.site
 				if (ManagementObject["DateCreated"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["DateCreated"] as string); }
 				else { return null; }
 			}
-			set { ManagementObject["DateCreated"] = value; }
+			set { ManagementObject["DateCreated"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		public DateTime? DateLastModified
@@ -67,7 +67,7 @@ namespace MelvoTro.root.sms.site
 				if (ManagementObject["DateLastModified"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["DateLastModified"] as string); }
 				else { return null; }
 			}
-			set { ManagementObject["DateLastModified"] = value; }
+			set { ManagementObject["DateLastModified"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		public DateTime? EffectiveDate
@@ -77,7 +77,7 @@ namespace MelvoTro.root.sms.site
 				if (ManagementObject["EffectiveDate"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["EffectiveDate"] as string); }
 				else { return null; }
 			}
-			set { ManagementObject["EffectiveDate"] = value; }
+			set { ManagementObject["EffectiveDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		public uint? EULAAccepted
@@ -99,7 +99,7 @@ namespace MelvoTro.root.sms.site
 				if (ManagementObject["EULASignoffDate"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["EULASignoffDate"] as string); }
 				else { return null; }
 			}
-			set { ManagementObject["EULASignoffDate"] = value; }
+			set { ManagementObject["EULASignoffDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		public string EULASignoffUser
@@ -409,7 +409,7 @@ namespace MelvoTro.root.sms.site
 				if (ManagementObject["SummarizationTime"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["SummarizationTime"] as string); }
 				else { return null; }
 			}
-			set { ManagementObject["SummarizationTime"] = value; }
+			set { ManagementObject["SummarizationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 
@@ -428,9 +428,14 @@ namespace MelvoTro.root.sms.site
 			var queryString = "select * from SMS_ApplicationLatest";
 			if (!String.IsNullOrEmpty(filter)) queryString += " where " + filter;
 			var query = new System.Management.ObjectQuery(queryString);
-			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject mObj in searcher.Get()) { instances.Add(new SMS_ApplicationLatest(mObj)); }
+			using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject mObj in results) { instances.Add(new SMS_ApplicationLatest(mObj)); }
+				}
+			}
 			return instances;
 		}
 
