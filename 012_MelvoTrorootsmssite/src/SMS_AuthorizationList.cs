@@ -300,7 +300,7 @@ namespace MelvoTro.root.sms.site {
         }
 
         public System.Nullable<System.UInt32>[] Updates {
-            get { return ManagementObject["Updates"] as System.Nullable<System.UInt32>[]; }
+            get { return (ManagementObject["Updates"] as System.UInt32[])?.Select(u => (System.Nullable<System.UInt32>)u).ToArray(); }
             set { ManagementObject["Updates"] = value;}
         }
 
@@ -326,11 +326,16 @@ namespace MelvoTro.root.sms.site {
 
             var q = new ObjectQuery(query);
 
-            var searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q))
             {
-                col.Add(new SMS_AuthorizationList(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        col.Add(new SMS_AuthorizationList(queryObj));
+                    }
+                }
             }
 
             return col;
