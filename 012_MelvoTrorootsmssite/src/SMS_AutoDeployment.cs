@@ -149,11 +149,16 @@ namespace MelvoTro.root.sms.site
             if (!string.IsNullOrEmpty(filter))
                 queryString += " where " + filter;
             ObjectQuery objectQuery = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
+            {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject obj in searcher.Get()) {
-                instances.Add(new SMS_AutoDeployment(obj));
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results) {
+                        instances.Add(new SMS_AutoDeployment(obj));
+                    }
+                }
             }
             return instances;
         }
