@@ -282,7 +282,8 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                return ManagementObject["ExtendedData"] as System.Nullable<System.Byte>[];
+                System.Byte[] raw = ManagementObject["ExtendedData"] as System.Byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);
             }
             set
             {
@@ -379,7 +380,8 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                return ManagementObject["Icon"] as System.Nullable<System.Byte>[];
+                System.Byte[] raw = ManagementObject["Icon"] as System.Byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);
             }
             set
             {
@@ -760,7 +762,8 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                return ManagementObject["OptionalComponents"] as System.Nullable<System.UInt32>[];
+                System.UInt32[] raw = ManagementObject["OptionalComponents"] as System.UInt32[];
+                return raw == null ? null : Array.ConvertAll(raw, u => (System.Nullable<System.UInt32>)u);
             }
             set
             {
