@@ -59,7 +59,7 @@ namespace MelvoTro.root.sms.site
                 return ManagementDateTimeConverter
                     .ToDateTime((string) ManagementObject["CreatedOn"]);
             }
-            set => ManagementObject["CreatedOn"] = value;
+            set => ManagementObject["CreatedOn"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
         
         /// <summary>
@@ -110,7 +110,7 @@ namespace MelvoTro.root.sms.site
                 return ManagementDateTimeConverter
                     .ToDateTime((string) ManagementObject["ModifiedOn"]);
             }
-            set => ManagementObject["ModifiedOn"] = value;
+            set => ManagementObject["ModifiedOn"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
         
         /// <summary>
@@ -162,12 +162,17 @@ namespace MelvoTro.root.sms.site
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new SMS_Boundary(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retVal.Add(new SMS_Boundary(result));
+                    }
+                }
             }
 
             return retVal;
