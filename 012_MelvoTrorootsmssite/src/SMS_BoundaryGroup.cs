@@ -169,7 +169,7 @@ namespace MelvoTro.root.sms.site
             var parameters = ManagementObject.GetMethodParameters("AddBoundary");
             parameters["BoundaryID"] = BoundaryID;
             var results = ManagementObject.InvokeMethod("AddBoundary", parameters, null);
-            return results["ReturnValue"] as int?;
+            return results["ReturnValue"] is uint u ? unchecked((int)u) : results["ReturnValue"] as int?;
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace MelvoTro.root.sms.site
             var parameters = ManagementObject.GetMethodParameters("RemoveBoundary");
             parameters["BoundaryID"] = BoundaryID;
             var results = ManagementObject.InvokeMethod("RemoveBoundary", parameters, null);
-            return results["ReturnValue"] as int?;
+            return results["ReturnValue"] is uint u ? unchecked((int)u) : results["ReturnValue"] as int?;
         }
 
         /// <summary>
@@ -192,7 +192,7 @@ namespace MelvoTro.root.sms.site
             parameters["Flags"] = Flags;
             parameters["ServerNALPath"] = ServerNALPath;
             var results = ManagementObject.InvokeMethod("AddSiteSystem", parameters, null);
-            return results["ReturnValue"] as int?;
+            return results["ReturnValue"] is uint u ? unchecked((int)u) : results["ReturnValue"] as int?;
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace MelvoTro.root.sms.site
             var parameters = ManagementObject.GetMethodParameters("RemoveSiteSystem");
             parameters["ServerNALPath"] = ServerNALPath;
             var results = ManagementObject.InvokeMethod("RemoveSiteSystem", parameters, null);
-            return results["ReturnValue"] as int?;
+            return results["ReturnValue"] is uint u ? unchecked((int)u) : results["ReturnValue"] as int?;
         }
 
     }
