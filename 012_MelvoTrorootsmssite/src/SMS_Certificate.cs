@@ -103,7 +103,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? ValidFrom
 		{
 			get { return (ManagementObject["ValidFrom"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["ValidFrom"] as string); }
-			set { ManagementObject["ValidFrom"] = value; }
+			set { ManagementObject["ValidFrom"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? ValidUntil
 		{
 			get { return (ManagementObject["ValidUntil"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["ValidUntil"] as string); }
-			set { ManagementObject["ValidUntil"] = value; }
+			set { ManagementObject["ValidUntil"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		public SMS_Certificate(ManagementObject obj) { ManagementObject = obj; }
@@ -129,9 +129,14 @@ namespace MelvoTro.root.sms.site
             string wmiQuery = "select * from SMS_Certificate";
             if (!string.IsNullOrEmpty(filter)) wmiQuery += " where " + filter;
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject tmpObj in searcher.Get()) wmiObjects.Add(new SMS_Certificate(tmpObj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject tmpObj in results) wmiObjects.Add(new SMS_Certificate(tmpObj));
+                }
+            }
             return wmiObjects;
         }
     }
