@@ -47,7 +47,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? LastSummaryTime
         {
             get { return ManagementObject["LastSummaryTime"] != null ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["LastSummaryTime"] as string) : (DateTime?)null; }
-			set { ManagementObject["LastSummaryTime"] = value; }
+			set { ManagementObject["LastSummaryTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
 		public uint? OfflineClients
@@ -89,7 +89,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? RequestedTime
         {
             get { return ManagementObject["RequestedTime"] != null ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["RequestedTime"] as string) : (DateTime?)null; }
-			set { ManagementObject["RequestedTime"] = value; }
+			set { ManagementObject["RequestedTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
 		public uint? State
@@ -107,7 +107,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? TimeLastUpdated
         {
             get { return ManagementObject["TimeLastUpdated"] != null ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["TimeLastUpdated"] as string) : (DateTime?)null; }
-			set { ManagementObject["TimeLastUpdated"] = value; }
+			set { ManagementObject["TimeLastUpdated"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
 		public uint? TotalClients
@@ -167,12 +167,17 @@ namespace MelvoTro.root.sms.site
                 queryText = $"{queryText} where {filter}";
 
             ObjectQuery objectQuery = new ObjectQuery(queryText);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                collection.Add(new SMS_ClientOperationStatus(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        collection.Add(new SMS_ClientOperationStatus(result));
+                    }
+                }
             }
 
             return collection;
