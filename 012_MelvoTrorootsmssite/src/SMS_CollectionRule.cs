@@ -35,12 +35,17 @@ namespace MelvoTro.root.sms.site
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject service in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                res.Add(new SMS_CollectionRule(service));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject service in results)
+                    {
+                        res.Add(new SMS_CollectionRule(service));
+                    }
+                }
             }
             return res;
         }
