@@ -143,12 +143,17 @@ namespace MelvoTro.root.sms.site
                 queryText = $"{queryText} where {filter}";
 
             ObjectQuery objectQuery = new ObjectQuery(queryText);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                collection.Add(new SMS_ComponentSummarizer(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        collection.Add(new SMS_ComponentSummarizer(result));
+                    }
+                }
             }
 
             return collection;
@@ -162,13 +167,12 @@ namespace MelvoTro.root.sms.site
             if (String.IsNullOrEmpty(siteCode))
                 siteCode = SiteServerHelper.GetSiteCode(computerName);
 
-            ManagementClass cimClass = new ManagementClass(@"\\" + computerName + @"\root\sms\site_" + siteCode + @":SMS_ComponentSummarizer");
-            ManagementBaseObject inParams = cimClass.GetMethodParameters("DeleteStatistics");
-
-
-            ManagementBaseObject result = cimClass.InvokeMethod("DeleteStatistics", inParams, null);
-
-            return result["ReturnValue"] as int?;
+            using (ManagementClass cimClass = new ManagementClass(@"\\" + computerName + @"\root\sms\site_" + siteCode + @":SMS_ComponentSummarizer"))
+            using (ManagementBaseObject inParams = cimClass.GetMethodParameters("DeleteStatistics"))
+            using (ManagementBaseObject result = cimClass.InvokeMethod("DeleteStatistics", inParams, null))
+            {
+                return result["ReturnValue"] as int?;
+            }
         }
     }
 }
