@@ -203,7 +203,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["DateCreated"] = value;
+                ManagementObject["DateCreated"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -225,7 +225,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["DateLastModified"] = value;
+                ManagementObject["DateLastModified"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -247,7 +247,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["EffectiveDate"] = value;
+                ManagementObject["EffectiveDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -299,7 +299,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["EULASignoffDate"] = value;
+                ManagementObject["EULASignoffDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -876,13 +876,17 @@ namespace MelvoTro.root.sms.site
                 query = (query + (" where " + filter));
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(query);
-            System.Management.ManagementObjectSearcher objectSearcher = new System.Management.ManagementObjectSearcher(inputScope, objectQuery);
-            System.TimeSpan timeout = new System.TimeSpan(0, connectTimeout, 0);
-            objectSearcher.Options.Timeout = timeout;
-            System.Management.ManagementObjectCollection managementObjectCollection = objectSearcher.Get();
-            foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+            using (System.Management.ManagementObjectSearcher objectSearcher = new System.Management.ManagementObjectSearcher(inputScope, objectQuery))
             {
-                smsConfigurationBaselineInfoList.Add(new SMS_ConfigurationBaselineInfo(managementObject));
+                System.TimeSpan timeout = new System.TimeSpan(0, connectTimeout, 0);
+                objectSearcher.Options.Timeout = timeout;
+                using (System.Management.ManagementObjectCollection managementObjectCollection = objectSearcher.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+                    {
+                        smsConfigurationBaselineInfoList.Add(new SMS_ConfigurationBaselineInfo(managementObject));
+                    }
+                }
             }
 
             return smsConfigurationBaselineInfoList;
