@@ -50,7 +50,9 @@ namespace MelvoTro.root.sms.site
                 return ManagementDateTimeConverter
                     .ToDateTime((string) ManagementObject["LastStatusTime"]);
             }
-            set => ManagementObject["LastStatusTime"] = value;
+            set => ManagementObject["LastStatusTime"] = value == null
+                ? null
+                : ManagementDateTimeConverter.ToDmtfDateTime(value.Value);
         }
         
         /// <summary>
@@ -157,12 +159,17 @@ namespace MelvoTro.root.sms.site
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new SMS_DPStatusInfo(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retVal.Add(new SMS_DPStatusInfo(result));
+                    }
+                }
             }
 
             return retVal;
