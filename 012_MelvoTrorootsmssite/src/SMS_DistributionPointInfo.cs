@@ -64,10 +64,13 @@ namespace MelvoTro.root.sms.site
             string _query = "select * from SMS_DistributionPointInfo";
             if (!string.IsNullOrEmpty(filter)) _query += " where " + filter;
             ObjectQuery _objectQuery = new ObjectQuery(_query);
-            ManagementObjectSearcher _managementObjectSearcher = new ManagementObjectSearcher(_managementScope, _objectQuery);
-            _managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject _instance in _managementObjectSearcher.Get())
-                _collection.Add(new SMS_DistributionPointInfo(_instance));
+            using (ManagementObjectSearcher _managementObjectSearcher = new ManagementObjectSearcher(_managementScope, _objectQuery))
+            {
+                _managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection _results = _managementObjectSearcher.Get())
+                    foreach (ManagementObject _instance in _results)
+                        _collection.Add(new SMS_DistributionPointInfo(_instance));
+            }
             return _collection;
         }
 
