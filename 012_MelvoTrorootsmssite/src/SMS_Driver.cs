@@ -64,7 +64,7 @@ namespace MelvoTro.root.sms.site
             get => ManagementObject["DateCreated"] is not null
                                    ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DateCreated"] as string)
                                    : null;
-            set => ManagementObject["DateCreated"] = value;
+            set => ManagementObject["DateCreated"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
 
         public DateTime? DateLastModified
@@ -72,7 +72,7 @@ namespace MelvoTro.root.sms.site
             get => ManagementObject["DateLastModified"] is not null
                                    ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DateLastModified"] as string)
                                    : null;
-            set => ManagementObject["DateLastModified"] = value;
+            set => ManagementObject["DateLastModified"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
 
         public bool? DriverBootCritical
@@ -92,7 +92,7 @@ namespace MelvoTro.root.sms.site
             get => ManagementObject["DriverDate"] is not null
                                    ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DriverDate"] as string)
                                    : null;
-            set => ManagementObject["DriverDate"] = value;
+            set => ManagementObject["DriverDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
 
         public string DriverINFFile
@@ -136,7 +136,7 @@ namespace MelvoTro.root.sms.site
             get => ManagementObject["EffectiveDate"] is not null
                                    ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["EffectiveDate"] as string)
                                    : null;
-            set => ManagementObject["EffectiveDate"] = value;
+            set => ManagementObject["EffectiveDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
 
         public uint? EULAAccepted
@@ -156,7 +156,7 @@ namespace MelvoTro.root.sms.site
             get => ManagementObject["EULASignoffDate"] is not null
                                    ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["EULASignoffDate"] as string)
                                    : null;
-            set => ManagementObject["EULASignoffDate"] = value;
+            set => ManagementObject["EULASignoffDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
 
         public string EULASignoffUser
@@ -365,10 +365,11 @@ namespace MelvoTro.root.sms.site
             }
 
             var objectQuery = new System.Management.ObjectQuery(query);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
+            using var searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using var results = searcher.Get();
+            foreach (System.Management.ManagementObject obj in results)
             {
                 newList.Add(new SMS_Driver(obj));
             }
@@ -376,9 +377,19 @@ namespace MelvoTro.root.sms.site
             return newList;
         }
 
+        private static System.Management.ManagementObject ToInstance(System.Management.ManagementClass managementClass, System.Management.ManagementBaseObject obj)
+        {
+            var instance = managementClass.CreateInstance();
+            foreach (System.Management.PropertyData property in obj.Properties)
+                instance[property.Name] = property.Value;
+            return instance;
+        }
+
         public class SMS_Driver_CreateFromINFReturnValue
         {
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
+
+            public System.Management.ManagementClass ManagementClass { get; set; }
 
             public SMS_Driver_CreateFromINFReturnValue(System.Management.ManagementBaseObject obj)
             {
@@ -387,7 +398,7 @@ namespace MelvoTro.root.sms.site
 
             public SMS_Driver Driver
             {
-                get => ManagementBaseObject["Driver"] as SMS_Driver;
+                get => ManagementBaseObject["Driver"] is System.Management.ManagementBaseObject driver ? new SMS_Driver(ToInstance(ManagementClass, driver)) : null;
                 set => ManagementBaseObject["Driver"] = value;
             }
 
@@ -402,6 +413,8 @@ namespace MelvoTro.root.sms.site
         {
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
 
+            public System.Management.ManagementClass ManagementClass { get; set; }
+
             public SMS_Driver_CreateFromOEMReturnValue(System.Management.ManagementBaseObject obj)
             {
                 ManagementBaseObject = obj;
@@ -409,7 +422,9 @@ namespace MelvoTro.root.sms.site
 
             public SMS_Driver[][] Drivers
             {
-                get => ManagementBaseObject["Drivers"] as SMS_Driver[][];
+                get => ManagementBaseObject["Drivers"] is System.Management.ManagementBaseObject[] drivers
+                           ? new[] { Array.ConvertAll(drivers, d => new SMS_Driver(ToInstance(ManagementClass, d))) }
+                           : null;
                 set => ManagementBaseObject["Drivers"] = value;
             }
 
@@ -436,7 +451,7 @@ namespace MelvoTro.root.sms.site
             inParams["INFFile"]    = INFFile;
 
             outParams   = objClass.InvokeMethod("CreateFromINF", inParams, null);
-            return      new SMS_Driver_CreateFromINFReturnValue(outParams);
+            return      new SMS_Driver_CreateFromINFReturnValue(outParams) { ManagementClass = objClass };
         }
 
         public static SMS_Driver_CreateFromOEMReturnValue CreateFromOEM(string DriverPath, string OEMFile, string siteCode = "", string computerName = ".")
@@ -455,7 +470,7 @@ namespace MelvoTro.root.sms.site
             inParams["OEMFile"]    = OEMFile;
 
             outParams   = objClass.InvokeMethod("CreateFromOEM", inParams, null);
-            return      new SMS_Driver_CreateFromOEMReturnValue(outParams);
+            return      new SMS_Driver_CreateFromOEMReturnValue(outParams) { ManagementClass = objClass };
         }
     }
 }
