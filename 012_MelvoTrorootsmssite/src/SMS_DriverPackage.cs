@@ -762,6 +762,12 @@ namespace MelvoTro.root.sms.site
 		#endregion
 		public ManagementObject ManagementObject { get; set; }
 
+		private static System.Byte?[] ToNullableBytes(object value)
+		{
+			System.Byte[] bytes = value as System.Byte[];
+			return bytes == null ? null : Array.ConvertAll(bytes, b => (System.Byte?)b);
+		}
+
 		#region Define Properties
 		public System.UInt32? ActionInProgress
 		{
@@ -780,7 +786,7 @@ namespace MelvoTro.root.sms.site
 		}
 		public System.Byte?[] ExtendedData
 		{
-			get => ManagementObject["ExtendedData"] as System.Byte?[];
+			get => ToNullableBytes(ManagementObject["ExtendedData"]);
 			set => ManagementObject["ExtendedData"] = value;
 		}
 		public System.UInt32? ExtendedDataSize
@@ -805,7 +811,7 @@ namespace MelvoTro.root.sms.site
 		}
 		public System.Byte?[] Icon
 		{
-			get => ManagementObject["Icon"] as System.Byte?[];
+			get => ToNullableBytes(ManagementObject["Icon"]);
 			set => ManagementObject["Icon"] = value;
 		}
 		public System.UInt32? IconSize
@@ -820,7 +826,7 @@ namespace MelvoTro.root.sms.site
 		}
 		public System.Byte?[] ISVData
 		{
-			get => ManagementObject["ISVData"] as System.Byte?[];
+			get => ToNullableBytes(ManagementObject["ISVData"]);
 			set => ManagementObject["ISVData"] = value;
 		}
 		public System.UInt32? ISVDataSize
@@ -848,7 +854,7 @@ namespace MelvoTro.root.sms.site
 				}
 				return null;
 			}
-			set => ManagementObject["LastRefreshTime"] = value;
+			set => ManagementObject["LastRefreshTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 		}
 		public System.String[] LocalizedCategoryInstanceNames
 		{
@@ -970,7 +976,7 @@ namespace MelvoTro.root.sms.site
 				}
 				return null;
 			}
-			set => ManagementObject["SourceDate"] = value;
+			set => ManagementObject["SourceDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 		}
 		public System.String SourceSite
 		{
