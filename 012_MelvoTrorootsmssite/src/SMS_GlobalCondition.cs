@@ -61,19 +61,19 @@ namespace MelvoTro.root.sms.site
 		public DateTime? DateCreated
 		{
 			get	{ return (ManagementObject["DateCreated"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["DateCreated"] as string);}
-			set	{ ManagementObject["DateCreated"] = value;}
+			set	{ ManagementObject["DateCreated"] = (value == null) ? null : ManagementDateTimeConverter.ToDmtfDateTime(value.Value);}
 		}
 
 		public DateTime? DateLastModified
 		{
 			get	{ return (ManagementObject["DateLastModified"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["DateLastModified"] as string);}
-			set	{ ManagementObject["DateLastModified"] = value;}
+			set	{ ManagementObject["DateLastModified"] = (value == null) ? null : ManagementDateTimeConverter.ToDmtfDateTime(value.Value);}
 		}
 
 		public DateTime? EffectiveDate
 		{
 			get	{ return (ManagementObject["EffectiveDate"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["EffectiveDate"] as string);}
-			set	{ ManagementObject["EffectiveDate"] = value;}
+			set	{ ManagementObject["EffectiveDate"] = (value == null) ? null : ManagementDateTimeConverter.ToDmtfDateTime(value.Value);}
 		}
 
 		public UInt32? EULAAccepted
@@ -91,7 +91,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? EULASignoffDate
 		{
 			get	{ return (ManagementObject["EULASignoffDate"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["EULASignoffDate"] as string);}
-			set	{ ManagementObject["EULASignoffDate"] = value;}
+			set	{ ManagementObject["EULASignoffDate"] = (value == null) ? null : ManagementDateTimeConverter.ToDmtfDateTime(value.Value);}
 		}
 
 		public string EULASignoffUser
@@ -318,11 +318,16 @@ namespace MelvoTro.root.sms.site
 				queryString = queryString + @" where " + filter;
 			}
 			ObjectQuery Qry = new ObjectQuery(queryString);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, Qry);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject instance in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, Qry))
 			{
-				lstObj.Add(new SMS_GlobalCondition(instance));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = searcher.Get())
+				{
+					foreach (ManagementObject instance in results)
+					{
+						lstObj.Add(new SMS_GlobalCondition(instance));
+					}
+				}
 			}
 			return lstObj;
 		}
