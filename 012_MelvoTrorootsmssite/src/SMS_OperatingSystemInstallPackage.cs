@@ -38,7 +38,8 @@ namespace MelvoTro.root.sms.site{
         
         public byte?[] ExtendedData { 
             get{ 
-                return ManagementObject["ExtendedData"] as byte?[];
+                var data = ManagementObject["ExtendedData"] as byte[];
+                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
             }
             set{
                 ManagementObject["ExtendedData"] = value;
@@ -83,7 +84,8 @@ namespace MelvoTro.root.sms.site{
         
         public byte?[] Icon { 
             get{ 
-                return ManagementObject["Icon"] as byte?[];
+                var data = ManagementObject["Icon"] as byte[];
+                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
             }
             set{
                 ManagementObject["Icon"] = value;
@@ -119,7 +121,8 @@ namespace MelvoTro.root.sms.site{
         
         public byte?[] ISVData { 
             get{ 
-                return ManagementObject["ISVData"] as byte?[];
+                var data = ManagementObject["ISVData"] as byte[];
+                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
             }
             set{
                 ManagementObject["ISVData"] = value;
@@ -157,7 +160,7 @@ namespace MelvoTro.root.sms.site{
             get {
                 return (ManagementObject["LastRefreshTime"] != null) ? (DateTime?)ManagementDateTimeConverter.ToDateTime (ManagementObject["LastRefreshTime"] as string) : null; }
             set {
-                ManagementObject["LastRefreshTime"] = value;
+                ManagementObject["LastRefreshTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -363,7 +366,7 @@ namespace MelvoTro.root.sms.site{
             get {
                 return (ManagementObject["SourceDate"] != null) ? (DateTime?)ManagementDateTimeConverter.ToDateTime (ManagementObject["SourceDate"] as string) : null; }
             set {
-                ManagementObject["SourceDate"] = value;
+                ManagementObject["SourceDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -432,11 +435,14 @@ namespace MelvoTro.root.sms.site{
                 queryString = queryString + @" where " + filter;
             }
             var objectQuery = new ObjectQuery(queryString);
-            var objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery);
+            using(var objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery))
+            {
             objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout,0);
-            foreach(ManagementObject obj in objectSearcher.Get())
+            using(var results = objectSearcher.Get())
+            foreach(ManagementObject obj in results)
             { 
                 retCollection.Add(new SMS_OperatingSystemInstallPackage(obj));
+            }
             }
             return retCollection;
         }
