@@ -149,12 +149,17 @@ namespace MelvoTro.root.sms.site
                 queryText = $"{queryText} where {filter}";
 
             ObjectQuery objectQuery = new ObjectQuery(queryText);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                collection.Add(new SMS_PendingRegistrationRecord(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        collection.Add(new SMS_PendingRegistrationRecord(result));
+                    }
+                }
             }
 
             return collection;
@@ -168,15 +173,17 @@ namespace MelvoTro.root.sms.site
             if (String.IsNullOrEmpty(siteCode))
                 siteCode = SiteServerHelper.GetSiteCode(computerName);
 
-            ManagementClass cimClass = new ManagementClass(@"\\" + computerName + @"\root\sms\site_" + siteCode + @":SMS_PendingRegistrationRecord");
-            ManagementBaseObject inParams = cimClass.GetMethodParameters("ResolvePendingRegistrationRecord");
-
+            using (ManagementClass cimClass = new ManagementClass(@"\\" + computerName + @"\root\sms\site_" + siteCode + @":SMS_PendingRegistrationRecord"))
+            using (ManagementBaseObject inParams = cimClass.GetMethodParameters("ResolvePendingRegistrationRecord"))
+            {
 inParams["Action"] = Action;
 inParams["SMSID"] = SMSID;
 
-            ManagementBaseObject result = cimClass.InvokeMethod("ResolvePendingRegistrationRecord", inParams, null);
-
-            return result["ReturnValue"] as int?;
+                using (ManagementBaseObject result = cimClass.InvokeMethod("ResolvePendingRegistrationRecord", inParams, null))
+                {
+                    return result["ReturnValue"] as int?;
+                }
+            }
         }
     }
 }
