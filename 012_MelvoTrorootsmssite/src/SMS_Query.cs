@@ -120,10 +120,13 @@ namespace MelvoTro.root.sms.site
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
+			using (var searcher = new ManagementObjectSearcher(scope, query)) {
 			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get()) {
+            using (var results = searcher.Get()) {
+            foreach (ManagementObject obj in results) {
                 instances.Add(new SMS_Query(obj));
+            }
+            }
             }
             return instances;
         }
@@ -176,7 +179,10 @@ namespace MelvoTro.root.sms.site
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
             
             public uint?[] ResourceNumber {
-                get { return ManagementBaseObject["ResourceNumber"] as uint?[]; }
+                get {
+                    var raw = ManagementBaseObject["ResourceNumber"] as uint[];
+                    return raw == null ? null : Array.ConvertAll<uint, uint?>(raw, n => n);
+                }
                 set { ManagementBaseObject["ResourceNumber"] = value; }
             }
             
