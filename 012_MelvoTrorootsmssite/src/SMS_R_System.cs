@@ -75,7 +75,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["AgentTime"] =  value;
+                ManagementObject["AgentTime"] =  value == null ? null : value.Select(v => v.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(v.Value) : null).ToArray();
             }
         }
 
@@ -183,7 +183,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["CreationDate"] =  value;
+                ManagementObject["CreationDate"] =  value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -411,7 +411,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["LastLogonTimestamp"] =  value;
+                ManagementObject["LastLogonTimestamp"] =  value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -479,7 +479,8 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                return ManagementObject["ObjectGUID"] as byte?[];
+                var rawGuid = ManagementObject["ObjectGUID"] as byte[];
+                return rawGuid == null ? null : rawGuid.Select(b => (byte?) b).ToArray();
             }
             set
             {
@@ -687,7 +688,7 @@ namespace MelvoTro.root.sms.site
             }
             set
             {
-                ManagementObject["SMSUUIDChangeDate"] =  value;
+                ManagementObject["SMSUUIDChangeDate"] =  value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -842,11 +843,16 @@ namespace MelvoTro.root.sms.site
                 query = query + " where " + filter;
             }
             var wmiQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, wmiQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject WmiObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, wmiQuery))
             {
-                result.Add(new SMS_R_System(WmiObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject WmiObject in collection)
+                    {
+                        result.Add(new SMS_R_System(WmiObject));
+                    }
+                }
             }
             return result;
         }
