@@ -31,7 +31,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? CreatedDate
 		{
 			get { return (ManagementObject["CreatedDate"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["CreatedDate"] as string); }
-			set { ManagementObject["CreatedDate"] = value; }
+			set { ManagementObject["CreatedDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace MelvoTro.root.sms.site
 		public DateTime? LastModifiedDate
 		{
 			get { return (ManagementObject["LastModifiedDate"] == null) ? (DateTime?)null : ManagementDateTimeConverter.ToDateTime(ManagementObject["LastModifiedDate"] as string); }
-			set { ManagementObject["LastModifiedDate"] = value; }
+			set { ManagementObject["LastModifiedDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 
 		/// <summary>
@@ -170,9 +170,12 @@ namespace MelvoTro.root.sms.site
             string wmiQuery = "select * from SMS_Role";
             if (!string.IsNullOrEmpty(filter)) wmiQuery += " where " + filter;
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject tmpObj in searcher.Get()) wmiObjects.Add(new SMS_Role(tmpObj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                    foreach (ManagementObject tmpObj in results) wmiObjects.Add(new SMS_Role(tmpObj));
+            }
             return wmiObjects;
         }
 
