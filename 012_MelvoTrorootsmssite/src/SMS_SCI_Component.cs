@@ -123,12 +123,17 @@ namespace MelvoTro.root.sms.site
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new SMS_SCI_Component(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retVal.Add(new SMS_SCI_Component(result));
+                    }
+                }
             }
 
             return retVal;
