@@ -101,7 +101,9 @@ namespace MelvoTro.root.sms.site
             var searcher = new ManagementObjectSearcher(scope, query);
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject service in searcher.Get())
+            using (searcher)
+            using (var results = searcher.Get())
+            foreach (ManagementObject service in results)
             {
                 res.Add(new SMS_Site(service));
             }
@@ -219,7 +221,7 @@ namespace MelvoTro.root.sms.site
             inParams["AddToCollection"] = AddToCollection;
             inParams["AdminPassword"] = AdminPassword;
             inParams["CollectionId"] = CollectionId;
-            inParams["CollectionRule"] = CollectionRule.ManagementObject;
+            inParams["CollectionRule"] = CollectionRule?.ManagementObject;
             inParams["FQDN"] = FQDN;
             inParams["IsAMTMachine"] = IsAMTMachine;
             inParams["MACAddress"] = MACAddress;
