@@ -48,7 +48,7 @@ namespace MelvoTro.root.sms.site
             else
                 return null;
             }
-            set { ManagementObject["DownSince"] = value; }
+            set { ManagementObject["DownSince"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -144,10 +144,13 @@ namespace MelvoTro.root.sms.site
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
+			using (var searcher = new ManagementObjectSearcher(scope, query)) {
 			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get()) {
+            using (var results = searcher.Get()) {
+            foreach (ManagementObject obj in results) {
                 instances.Add(new SMS_SiteSystemSummarizer(obj));
+            }
+            }
             }
             return instances;
         }
