@@ -69,7 +69,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DateCreated"] as string);
                     return null;
                 }
-            set { ManagementObject["DateCreated"] = value; }
+            set { ManagementObject["DateCreated"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? DateLastModified
         {
@@ -77,7 +77,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DateLastModified"] as string);
                     return null;
                 }
-            set { ManagementObject["DateLastModified"] = value; }
+            set { ManagementObject["DateLastModified"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? DatePosted
         {
@@ -85,7 +85,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DatePosted"] as string);
                     return null;
                 }
-            set { ManagementObject["DatePosted"] = value; }
+            set { ManagementObject["DatePosted"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? DateRevised
         {
@@ -93,7 +93,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["DateRevised"] as string);
                     return null;
                 }
-            set { ManagementObject["DateRevised"] = value; }
+            set { ManagementObject["DateRevised"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? EffectiveDate
         {
@@ -101,7 +101,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["EffectiveDate"] as string);
                     return null;
                 }
-            set { ManagementObject["EffectiveDate"] = value; }
+            set { ManagementObject["EffectiveDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public uint? EULAAccepted
         {
@@ -119,7 +119,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["EULASignoffDate"] as string);
                     return null;
                 }
-            set { ManagementObject["EULASignoffDate"] = value; }
+            set { ManagementObject["EULASignoffDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public string EULASignoffUser
         {
@@ -217,7 +217,7 @@ namespace MelvoTro.root.sms.site
                         return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["LastStatusTime"] as string);
                     return null;
                 }
-            set { ManagementObject["LastStatusTime"] = value; }
+            set { ManagementObject["LastStatusTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public string[] LocalizedCategoryInstanceNames
         {
@@ -401,10 +401,13 @@ namespace MelvoTro.root.sms.site
             if (!string.IsNullOrEmpty(filter))
                 statement += " where " + filter;
             ObjectQuery objectQuery = new ObjectQuery(statement);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(management, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject candidate in searcher.Get())
-                objectList.Add(new SMS_SoftwareUpdate(candidate));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(management, objectQuery))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                    foreach (ManagementObject candidate in results)
+                        objectList.Add(new SMS_SoftwareUpdate(candidate));
+            }
             return objectList;
         }
         // Method SetEnforcement 
@@ -532,7 +535,7 @@ namespace MelvoTro.root.sms.site
             public ManagementBaseObject ManagementBaseObject { get; set; }
             public uint?[] FilterResult
             {
-                get { return ManagementBaseObject["FilterResult"] as uint?[]; }
+                get { uint[] raw = ManagementBaseObject["FilterResult"] as uint[]; return raw == null ? null : raw.Select(x => (uint?)x).ToArray(); }
                 set { ManagementBaseObject["FilterResult"] = value; }
             }
             public uint? MaxUpdatesPerDeployment
