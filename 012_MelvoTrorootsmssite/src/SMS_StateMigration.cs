@@ -268,11 +268,16 @@ namespace MelvoTro.root.sms.site
                 query = query + " where " + filter;
             }
             var wmiQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, wmiQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject WmiObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, wmiQuery))
             {
-                result.Add(new SMS_StateMigration(WmiObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var wmiObjects = searcher.Get())
+                {
+                    foreach (ManagementObject WmiObject in wmiObjects)
+                    {
+                        result.Add(new SMS_StateMigration(WmiObject));
+                    }
+                }
             }
             return result;
         }
