@@ -52,11 +52,16 @@ namespace MelvoTro.root.sms.site
                 query = query + " where " + filter;
             }
             var wmiQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, wmiQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject WmiObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, wmiQuery))
             {
-                result.Add(new SMS_StateMigrationUserNames(WmiObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject WmiObject in collection)
+                    {
+                        result.Add(new SMS_StateMigrationUserNames(WmiObject));
+                    }
+                }
             }
             return result;
         }
