@@ -18,7 +18,7 @@ namespace MelvoTro.root.sms.site
         /// Points to the set of alerts that will be delegated to the subscription.
         /// </summary>
         public uint?[] AlertIDs {
-            get { return ManagementObject["AlertIDs"] as uint?[]; }
+            get { var ids = ManagementObject["AlertIDs"] as uint[]; return ids == null ? null : Array.ConvertAll(ids, id => (uint?)id); }
             set { ManagementObject["AlertIDs"] = value; }
         }
 
@@ -149,10 +149,13 @@ namespace MelvoTro.root.sms.site
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
+			using (var searcher = new ManagementObjectSearcher(scope, query)) {
 			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get()) {
+            using (var results = searcher.Get()) {
+            foreach (ManagementObject obj in results) {
                 instances.Add(new SMS_Subscription(obj));
+            }
+            }
             }
             return instances;
         }
@@ -239,7 +242,7 @@ namespace MelvoTro.root.sms.site
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
             
             public uint?[] LocaleIDs {
-                get { return ManagementBaseObject["LocaleIDs"] as uint?[]; }
+                get { var ids = ManagementBaseObject["LocaleIDs"] as uint[]; return ids == null ? null : Array.ConvertAll(ids, id => (uint?)id); }
                 set { ManagementBaseObject["LocaleIDs"] = value; }
             }
             
