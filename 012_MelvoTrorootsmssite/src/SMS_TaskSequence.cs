@@ -84,12 +84,17 @@ namespace MelvoTro.root.sms.site
 
         var query = new ObjectQuery(strQuery);
 
-        var searcher = new ManagementObjectSearcher(scope, query);
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-        foreach (var queryObj in searcher.Get())
+        using (var searcher = new ManagementObjectSearcher(scope, query))
         {
-            ret.Add(new SMS_TaskSequence((ManagementObject) queryObj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            using (var results = searcher.Get())
+            {
+                foreach (var queryObj in results)
+                {
+                    ret.Add(new SMS_TaskSequence((ManagementObject) queryObj));
+                }
+            }
         }
 
         return ret;
@@ -114,7 +119,13 @@ namespace MelvoTro.root.sms.site
         inputParameters["Xml"] = Xml;
 
         var outParameters = managementClass.InvokeMethod("LoadFromXml", inputParameters, null);
-        return new SMS_TaskSequence(outParameters["ReturnValue"] as ManagementObject);
+        var returnObject = outParameters["ReturnValue"] as ManagementBaseObject;
+        if (returnObject == null)
+            return new SMS_TaskSequence(null);
+        var taskSequence = managementClass.CreateInstance();
+        foreach (PropertyData property in returnObject.Properties)
+            taskSequence[property.Name] = property.Value;
+        return new SMS_TaskSequence(taskSequence);
     }
 
     /// <summary>
