@@ -50,7 +50,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] ExtendedData
         {
-            get { return ManagementObject["ExtendedData"] as byte?[]; }
+            get { return (ManagementObject["ExtendedData"] as byte[])?.Select(b => (byte?)b).ToArray(); }
             set { ManagementObject["ExtendedData"] = value; }
         }
         public uint? ExtendedDataSize
@@ -75,7 +75,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] Icon
         {
-            get { return ManagementObject["Icon"] as byte?[]; }
+            get { return (ManagementObject["Icon"] as byte[])?.Select(b => (byte?)b).ToArray(); }
             set { ManagementObject["Icon"] = value; }
         }
         public uint? IconSize
@@ -90,7 +90,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] ISVData
         {
-            get { return ManagementObject["ISVData"] as byte?[]; }
+            get { return (ManagementObject["ISVData"] as byte[])?.Select(b => (byte?)b).ToArray(); }
             set { ManagementObject["ISVData"] = value; }
         }
         public uint? ISVDataSize
@@ -121,7 +121,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["LastRefreshTime"] = value; }
+            set { ManagementObject["LastRefreshTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public string[] LocalizedCategoryInstanceNames
         {
@@ -271,7 +271,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["SourceDate"] = value; }
+            set { ManagementObject["SourceDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public string SourceSite
         {
@@ -332,11 +332,16 @@ namespace MelvoTro.root.sms.site
                 queryString = queryString + " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new SMS_TaskSequencePackage(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new SMS_TaskSequencePackage(obj));
+                    }
+                }
             }
             return list;
         }
