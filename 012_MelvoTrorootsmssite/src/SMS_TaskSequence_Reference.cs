@@ -61,12 +61,17 @@ namespace MelvoTro.root.sms.site
 
         var query = new ObjectQuery(strQuery);
 
-        var searcher = new ManagementObjectSearcher(scope, query);
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-        foreach (var queryObj in searcher.Get())
+        using (var searcher = new ManagementObjectSearcher(scope, query))
         {
-            ret.Add(new SMS_TaskSequence_Reference((ManagementObject) queryObj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+            using (var results = searcher.Get())
+            {
+                foreach (var queryObj in results)
+                {
+                    ret.Add(new SMS_TaskSequence_Reference((ManagementObject) queryObj));
+                }
+            }
         }
 
         return ret;
