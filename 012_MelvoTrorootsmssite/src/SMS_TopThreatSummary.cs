@@ -59,7 +59,7 @@ namespace MelvoTro.root.sms.site
                 return ManagementDateTimeConverter
                     .ToDateTime((string) ManagementObject["FirstDetectionTime"]);
             }
-            set => ManagementObject["FirstDetectionTime"] = value;
+            set => ManagementObject["FirstDetectionTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
         
         /// <summary>
@@ -110,7 +110,7 @@ namespace MelvoTro.root.sms.site
                 return ManagementDateTimeConverter
                     .ToDateTime((string) ManagementObject["LastDetectionTime"]);
             }
-            set => ManagementObject["LastDetectionTime"] = value;
+            set => ManagementObject["LastDetectionTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
         
         /// <summary>
@@ -125,7 +125,7 @@ namespace MelvoTro.root.sms.site
                 return ManagementDateTimeConverter
                     .ToDateTime((string) ManagementObject["LastUpdateTime"]);
             }
-            set => ManagementObject["LastUpdateTime"] = value;
+            set => ManagementObject["LastUpdateTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
         
         /// <summary>
@@ -213,12 +213,17 @@ namespace MelvoTro.root.sms.site
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new SMS_TopThreatSummary(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retVal.Add(new SMS_TopThreatSummary(result));
+                    }
+                }
             }
 
             return retVal;
