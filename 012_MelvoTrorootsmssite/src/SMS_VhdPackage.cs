@@ -38,7 +38,7 @@ namespace MelvoTro.root.sms.site
     /// </summary>
     public byte?[] ExtendedData
         {
-            get { return this.ManagementObject["ExtendedData"] as byte?[]; }
+            get { return ToNullableBytes(this.ManagementObject["ExtendedData"]); }
             set { this.ManagementObject["ExtendedData"] = value; }
         }
     /// <summary>
@@ -78,7 +78,7 @@ namespace MelvoTro.root.sms.site
     /// </summary>
     public byte?[] Icon
         {
-            get { return this.ManagementObject["Icon"] as byte?[]; }
+            get { return ToNullableBytes(this.ManagementObject["Icon"]); }
             set { this.ManagementObject["Icon"] = value; }
         }
     /// <summary>
@@ -120,7 +120,7 @@ namespace MelvoTro.root.sms.site
     /// </summary>
     public byte?[] ISVData
         {
-            get { return this.ManagementObject["ISVData"] as byte?[]; }
+            get { return ToNullableBytes(this.ManagementObject["ISVData"]); }
             set { this.ManagementObject["ISVData"] = value; }
         }
     /// <summary>
@@ -160,7 +160,7 @@ namespace MelvoTro.root.sms.site
                     return ManagementDateTimeConverter.ToDateTime(this.ManagementObject["LastRefreshTime"] as string);
                 return null;
             }
-            set { this.ManagementObject["LastRefreshTime"] = value; }
+            set { this.ManagementObject["LastRefreshTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
     /// <summary>
     /// List of localized category instance names for this package. This member is only valid when the SMS_Localization property, AND the LocalizeInstanceNames lazy property is set to 1.
@@ -349,7 +349,7 @@ namespace MelvoTro.root.sms.site
                     return ManagementDateTimeConverter.ToDateTime(this.ManagementObject["SourceDate"] as string);
                 return null;
             }
-            set { this.ManagementObject["SourceDate"] = value; }
+            set { this.ManagementObject["SourceDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
     /// <summary>
     /// Site code of the site that stores the package source files and created the package ID.
@@ -390,6 +390,12 @@ namespace MelvoTro.root.sms.site
         {
             get { return this.ManagementObject["Version"] as string; }
             set { this.ManagementObject["Version"] = value; }
+        }
+
+    private static byte?[] ToNullableBytes(object value)
+        {
+            var bytes = value as byte[];
+            return bytes == null ? null : Array.ConvertAll(bytes, b => (byte?)b);
         }
 
     public SMS_VhdPackage(ManagementObject obj)
