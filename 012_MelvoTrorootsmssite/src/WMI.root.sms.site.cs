@@ -32,11 +32,16 @@ namespace MelvoTro.root.sms.site {
                 queryString = (queryString + (" where " + filter));
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject currentObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retValue.Add(new SMS_Package(currentObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject currentObject in results)
+                    {
+                        retValue.Add(new SMS_Package(currentObject));
+                    }
+                }
             }
 
             return retValue;
@@ -95,7 +100,8 @@ namespace MelvoTro.root.sms.site {
 		public System.Byte?[] ExtendedData {
 			get
 			{
-				return ManagementObject["ExtendedData"] as System.Byte?[];
+				var raw = ManagementObject["ExtendedData"] as System.Byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
 			}
 			set
 			{
@@ -155,7 +161,8 @@ namespace MelvoTro.root.sms.site {
 		public System.Byte?[] Icon {
 			get
 			{
-				return ManagementObject["Icon"] as System.Byte?[];
+				var raw = ManagementObject["Icon"] as System.Byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
 			}
 			set
 			{
@@ -203,7 +210,8 @@ namespace MelvoTro.root.sms.site {
 		public System.Byte?[] ISVData {
 			get
 			{
-				return ManagementObject["ISVData"] as System.Byte?[];
+				var raw = ManagementObject["ISVData"] as System.Byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
 			}
 			set
 			{
@@ -256,7 +264,7 @@ namespace MelvoTro.root.sms.site {
 			}
 			set
 			{
-				ManagementObject["LastRefreshTime"] = value;
+				ManagementObject["LastRefreshTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		
@@ -533,7 +541,7 @@ namespace MelvoTro.root.sms.site {
 			}
 			set
 			{
-				ManagementObject["SourceDate"] = value;
+				ManagementObject["SourceDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		
@@ -594,7 +602,7 @@ namespace MelvoTro.root.sms.site {
 			}
 			set
 			{
-				ManagementObject["TransformAnalysisDate"] = value;
+				ManagementObject["TransformAnalysisDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		
@@ -990,11 +998,16 @@ namespace MelvoTro.root.sms.site {
                 queryString = (queryString + (" where " + filter));
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject currentObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retValue.Add(new SMS_UserApplicationRequest(currentObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject currentObject in results)
+                    {
+                        retValue.Add(new SMS_UserApplicationRequest(currentObject));
+                    }
+                }
             }
 
             return retValue;
@@ -1070,7 +1083,7 @@ namespace MelvoTro.root.sms.site {
 			}
 			set
 			{
-				ManagementObject["LastModifiedDate"] = value;
+				ManagementObject["LastModifiedDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		
