@@ -55,7 +55,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["DateCreated"] = value; }
+            set { ManagementObject["DateCreated"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? DateLastModified
         {
@@ -70,7 +70,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["DateLastModified"] = value; }
+            set { ManagementObject["DateLastModified"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? EffectiveDate
         {
@@ -85,7 +85,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["EffectiveDate"] = value; }
+            set { ManagementObject["EffectiveDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public UInt32? EULAAccepted
         {
@@ -110,7 +110,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["EULASignoffDate"] = value; }
+            set { ManagementObject["EULASignoffDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public string EULASignoffUser
         {
@@ -375,7 +375,7 @@ namespace MelvoTro.root.sms.site
                     return null;
                 }
             }
-            set { ManagementObject["SummarizationTime"] = value; }
+            set { ManagementObject["SummarizationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public SMS_Application(ManagementObject obj)
@@ -411,12 +411,17 @@ namespace MelvoTro.root.sms.site
 
             ObjectQuery query = new ObjectQuery(strQuery);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-
-            foreach (ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                lst.Add(new SMS_Application(m));
+                searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject m in results)
+                    {
+                        lst.Add(new SMS_Application(m));
+                    }
+                }
             }
 
             return lst;
@@ -459,7 +464,7 @@ namespace MelvoTro.root.sms.site
             public ManagementBaseObject ManagementBaseObject { get; set; }
             public UInt32?[] DocCIID
             {
-                get { return ManagementBaseObject["DocCIID"] as UInt32?[]; }
+                get { UInt32[] ids = ManagementBaseObject["DocCIID"] as UInt32[]; return ids == null ? null : Array.ConvertAll(ids, id => (UInt32?)id); }
                 set { ManagementBaseObject["DocCIID"] = value; }
             }
             public string[] DocumentID
