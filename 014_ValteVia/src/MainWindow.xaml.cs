@@ -22,10 +22,17 @@ namespace ValteVia
                 FileBrowse.IsEnabled = false;
             }
         }
-        private void Send_Notification(object sender, RoutedEventArgs e)
+        private async void Send_Notification(object sender, RoutedEventArgs e)
         {
             ObvilixNotifier RN = new();
-            RN.SendToastNotification(TitleBox.Text, MessageText.Text, ImagePath.Text);
+            try
+            {
+                await RN.SendToastNotification(TitleBox.Text, MessageText.Text, ImagePath.Text);
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, "Right Click Tools", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         private void Browse_File(object sender, RoutedEventArgs e)
