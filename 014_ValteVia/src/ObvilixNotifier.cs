@@ -71,13 +71,12 @@ namespace ValteVia
             {
                 using (Image Icon = Image.FromStream(ms))
                 {
-                    ms.Close();
                     ImageCodecInfo imgFormat = ImageCodecInfo.GetImageEncoders()[4]; //Png
                     EncoderParameter qualityParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 50L); //Quality
                     using (EncoderParameters tmpEP = new EncoderParameters())
                     {
                         tmpEP.Param[0] = qualityParam;
-                        string ImgPath = @"C:\Windows\Temp\ValteVia\";
+                        string ImgPath = Path.Combine(Path.GetTempPath(), "ValteVia") + Path.DirectorySeparatorChar;
                         string savePath = ImgPath + "ObvilixLogo.png";
                         if (System.IO.Directory.Exists(ImgPath))
                         {
