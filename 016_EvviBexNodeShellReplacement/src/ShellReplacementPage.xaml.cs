@@ -1,5 +1,6 @@
 using Microsoft.Win32;
 using System;
+using System.Linq;
 using static System.Environment;
 using System.Windows;
 using System.Windows.Controls;
@@ -32,7 +33,7 @@ namespace EvviBex.Node.ShellReplacement
                 {
                     viewModel.SelectedAvailableShell.Path = dialog.FileName;
                     string DisplayName = viewModel.SelectedAvailableShell.DisplayName;
-                    viewModel.SelectedAvailableShell = viewModel.Shells[0];
+                    viewModel.SelectedAvailableShell = viewModel.Shells.FirstOrDefault() ?? viewModel.SelectedAvailableShell;
 
                     foreach (var shell in viewModel.Shells)
                     {
