@@ -76,6 +76,10 @@ namespace EvviBex.Node.ShellReplacement
                 GetPackageApplicationIds(pir, ref bufferLength, null, out count);
                 byte[] buffer = new byte[bufferLength];
                 GetPackageApplicationIds(pir, ref bufferLength, buffer, out count);
+                if (pir != IntPtr.Zero)
+                {
+                    ClosePackageInfo(pir);
+                }
 
                 string appIds = Encoding.Unicode.GetString(buffer, IntPtr.Size * count, bufferLength - IntPtr.Size * count);
                 foreach (string appId in appIds.Split('\0'))
@@ -106,5 +110,8 @@ namespace EvviBex.Node.ShellReplacement
             ref int bufferLength,
             byte[] buffer,
             out int count);
+
+        [DllImport("kernel32")]
+        private static extern int ClosePackageInfo(IntPtr packageInfoReference);
     }
 }
