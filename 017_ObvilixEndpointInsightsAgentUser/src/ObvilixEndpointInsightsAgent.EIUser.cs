@@ -277,7 +277,7 @@ namespace Obvilix.EndpointInsights.Agent.User
         /// root namespace "root\\Obvilix", this gives "root\\Obvilix\\ObvilixAgent_User".
         /// </summary>
         public static readonly string NamespacePath = System.IO.Path.Combine(WmiGlobals.ObvilixRootNamespacePath, NamespaceName);
-        public static readonly string EIUserScope = System.IO.Path.Combine(WmiGlobals.cimv2Scope, NamespaceName);
+        public static readonly string EIUserScope = System.IO.Path.Combine(WmiGlobals.ObvilixRootNamespacePath, NamespaceName);
         public static readonly string EIUserClassName = "EI_ESU";
         #endregion
 
