@@ -51,7 +51,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
         {
             unchecked
             {
-                return ((13 * 7) + (string.IsNullOrEmpty(this.Path) ? 0 : this.Path.GetHashCode())) * 7 + this.Type.GetHashCode();
+                return ((13 * 7) + (string.IsNullOrEmpty(this.Path) ? 0 : System.StringComparer.OrdinalIgnoreCase.GetHashCode(this.Path))) * 7 + this.Type.GetHashCode();
             }
         }
 
