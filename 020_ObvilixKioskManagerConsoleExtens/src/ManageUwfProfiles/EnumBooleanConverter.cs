@@ -22,6 +22,9 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (value is bool isChecked && !isChecked)
+                return Binding.DoNothing;
+
             if (parameter is string parameterString)
                 return Enum.Parse(targetType, parameterString);
 
