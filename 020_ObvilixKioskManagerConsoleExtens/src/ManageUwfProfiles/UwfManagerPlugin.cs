@@ -89,6 +89,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                     if (!result.Result.IsSuccessful)
                     {
                         Application.Current.Dispatcher.Invoke(() => MessageBox.Show("Error: " + result.Result.ErrorMessage, "Error", MessageBoxButton.OK, MessageBoxImage.Error));
+                        return;
                     }
                 }
 
