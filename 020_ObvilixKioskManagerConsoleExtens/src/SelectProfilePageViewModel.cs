@@ -105,7 +105,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             {
                 newProfileName = "New Profile " + i;
                 uniqueName = true;
-                foreach (var p in Profiles)
+                foreach (var p in Application.Current.Dispatcher.Invoke(() => new List<UnifiedWriteFilterProfileViewModel>(Profiles)))
                 {
                     if (p.Name.ToLower() == newProfileName.ToLower())
                         uniqueName = false;
@@ -133,7 +133,8 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             }
             catch (Exception e)
             {
-                _logger.LogError("newProfileBackgroundThread()", e);
+                _logger.LogError(e, "newProfileBackgroundThread()");
+                MessageBox.Show(e.Message);
             }
             LoadProfilesBackgroundThread();
 
@@ -198,14 +199,15 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             try
             {
                 var parameters = new List<Dictionary<string, object>>();
+                var source = SelectedProfile.ToProfile();
                 var profile = new Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile()
                 {
                     Name = SelectedProfile.Name + " - Copy",
                     Guid = Guid.NewGuid(),
-                    FileExclusions = new List<string>(),
-                    OverlaySize = 2048,
-                    OverlayType = Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.OverlayType.Ram,
-                    RegistryExclusions = new List<string>()
+                    FileExclusions = source.FileExclusions,
+                    OverlaySize = source.OverlaySize,
+                    OverlayType = source.OverlayType,
+                    RegistryExclusions = source.RegistryExclusions
 
                 }; 
                 var paramsDict = new Dictionary<string, object>() { { "Profile", profile }};
@@ -216,7 +218,8 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             }
             catch (Exception e)
             {
-                _logger.LogError("copyProfileBackground()", e);
+                _logger.LogError(e, "copyProfileBackground()");
+                MessageBox.Show(e.Message);
             }
 
             LoadProfilesBackgroundThread();
@@ -269,7 +272,19 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                 // Open document 
                 string fileContents = File.ReadAllText(dlg.FileName);
                 string profileName = Path.GetFileNameWithoutExtension(dlg.FileName);
-                var profile = DeserializeProfile(fileContents);
+                Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile profile;
+                try
+                {
+                    profile = DeserializeProfile(fileContents);
+                }
+                catch (Exception e)
+                {
+                    _logger.LogError(e, "ExecuteImportProfile()");
+                    MessageBox.Show(e.Message);
+                    return;
+                }
+                if (profile == null)
+                    return;
                 var backgroundThread = new System.Threading.Thread(SaveProfileBackgroundThread);
                 backgroundThread.IsBackground = true;
                 backgroundThread.Start(profile);
@@ -295,7 +310,8 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             }
             catch (Exception e)
             {
-                _logger.LogError("saveProfileBackgroundThread()", e);
+                _logger.LogError(e, "saveProfileBackgroundThread()");
+                MessageBox.Show(e.Message);
             }
             LoadProfilesBackgroundThread();
         }
@@ -312,6 +328,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             Executing = true;
             Application.Current.Dispatcher.Invoke(() => { Profiles.Clear(); });
             IObvilixClient loadProfilesClient = _clientFactory.CreateClient();
+            var loaded = new List<UnifiedWriteFilterProfileViewModel>();
             try
             {
                 var results = await loadProfilesClient.RunAction("UnifiedWriteFilter", "ListProfiles");
@@ -324,12 +341,13 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                         {
                             var profileVm = new UnifiedWriteFilterProfileViewModel(pr, _unifiedLogger);
                             profileVm.PropertyChangedExtended += Profile_PropertyChangedExtended;
-                            Application.Current.Dispatcher.Invoke(() => { Profiles.Add(profileVm); });
+                            loaded.Add(profileVm);
                             continue;
                         }
                     }
                     _logger.LogError("loadProfileClientActionError: " + r.Result.ErrorMessage);
                 }
+                Application.Current.Dispatcher.Invoke(() => { Profiles.Clear(); foreach (var vm in loaded) Profiles.Add(vm); });
             }
             catch (Exception e)
             {
