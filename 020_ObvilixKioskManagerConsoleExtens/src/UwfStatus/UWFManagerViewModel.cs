@@ -551,6 +551,8 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                     else
                     {
                         _protectVolsResult = $"Could not protect volumes on {computerName}.";
+                        MessageBox.Show(_protectVolsResult, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
                     }
                 }
             }
@@ -1105,7 +1107,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                         string computerName = ((Dictionary<string, object>)record.InputParameters)["ComputerName"].ToString();
                         if (record.Result.IsSuccessful)
                         {
-                            _addPremadeRegExclusionResult = $"Successfully added exclusions on {computerName}.";
+                            _addPremadeFileExclusionResult = $"Successfully added exclusions on {computerName}.";
                         }
                         else
                         {
@@ -1152,7 +1154,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                     return;
                 }
 
-                MessageBox.Show("Finished adding exclusion pack", "Success", MessageBoxButton.OK,
+                MessageBox.Show("Finished adding exclusion pack" + Environment.NewLine + _addPremadeFileExclusionResult + Environment.NewLine + _addPremadeRegExclusionResult, "Success", MessageBoxButton.OK,
                     MessageBoxImage.Information);
             }
         }
