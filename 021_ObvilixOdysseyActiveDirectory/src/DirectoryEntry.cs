@@ -158,6 +158,7 @@ namespace Obvilix.Odyssey.ActiveDirectory
                 }
                 catch
                 {
+                    throw;
                 }
 
                 return _objectSid ??= string.Empty;
