@@ -31,9 +31,9 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
         {
             using (var newInstance = new ObvilixDatalayer.CimInstance(className))
             {
-                foreach (var item in newInstance.CimInstanceProperties)
+                foreach (var item in classValues)
                 {
-                    item.Value = classValues[item.Name];
+                    newInstance.CimInstanceProperties.Add(ObvilixDatalayer.CimProperty.Create(item.Key, item.Value, ObvilixDatalayer.CimFlags.None));
                 }
 
                 return new ObvilixCimInstance(cimSession.CreateInstance(_nameSpace, newInstance), false);
@@ -44,9 +44,9 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
         {
             var newInstance = new ObvilixDatalayer.CimInstance(className);
 
-            foreach (var item in newInstance.CimInstanceProperties)
+            foreach (var item in classValues)
             {
-                item.Value = classValues[item.Name];
+                newInstance.CimInstanceProperties.Add(ObvilixDatalayer.CimProperty.Create(item.Key, item.Value, ObvilixDatalayer.CimFlags.None));
             }
 
             return new ObvilixCimInstance(newInstance, true);
@@ -87,7 +87,7 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 
         public IObvilixCimInstance GetInstance(string className, string instancePath)
         {
-            string queryString = "select * from " + className + " where __PATH='" + instancePath + "'";
+            string queryString = "select * from " + className + " where __PATH='" + instancePath.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
             foreach (var item in cimSession.QueryInstances(this._nameSpace, "WQL", queryString))
             {
                 return new ObvilixCimInstance(item, false);
