@@ -52,6 +52,8 @@ public class PluginFrameworkTests : IDisposable
         Assert.Equal(1, repeat.InputParameters[1].DefaultValue);
         Assert.Equal(LicenseType.Enterprise | LicenseType.Community, repeat.LicenseType);
         Assert.Equal(ActionType.Generic, repeat.Type);
+        // an action that names neither itself nor a permission is its own permission
+        Assert.Equal("Repeat", repeat.RequiredPermission);
 
         // the callback is handed in by the framework, it is no input
         Assert.Equal(new[] { "Count" }, actions["Count"].InputParameters.Select(p => p.Name));
@@ -83,6 +85,16 @@ public class PluginFrameworkTests : IDisposable
         var device = new JobRecorder();
         var deviceJob = Runner.RunAction("Sample", "Hostname", new List<Dictionary<string, object>> { new() { ["ComputerName"] = "pc1.example.test" } }, device.Progress, device.Complete).Result;
         Assert.Equal("pc1", Assert.Single(device.WaitForCompletion(deviceJob.Value)).Result.Result);
+    }
+
+    [Fact]
+    public async Task Domain_is_appended_to_a_computer_name_only_when_it_does_not_already_end_in_it()
+    {
+        var plugin = _services.CreateScope().ServiceProvider.GetRequiredService<PluginBase<ISamplePlugin>>();
+        var settings = new TestSettingProvider(_settings);
+
+        Assert.Equal("corp1.corp", await plugin.GetComputerName("corp1", "corp", settings, true));
+        Assert.Equal("pc1.CORP.TEST", await plugin.GetComputerName("pc1.CORP.TEST", "corp.test", settings, true));
     }
 
     [Fact]

@@ -85,7 +85,7 @@ namespace  Obvilix.Core.Plugins.Base
                     Method = method,
                     InputParameters = inputParameters,
                     OutputParameters = method.GetSanitizedOutputParameters(),
-                    Permission = string.IsNullOrEmpty(attr.RequiredPermission) ? attr.Name : attr.RequiredPermission,
+                    Permission = string.IsNullOrEmpty(attr.RequiredPermission) ? name : attr.RequiredPermission,
                     KnownTypes = knownTypes,
                     SkipPermissionsCheck = attr.SkipPermissionsCheck,
                     ValidScopes = attr.ValidScopes,
@@ -199,7 +199,7 @@ namespace  Obvilix.Core.Plugins.Base
             string computerName = ComputerName.Replace("$", "");
             if (useFqdn == null)
                 useFqdn = await settingProvider.UseFQDN();
-            if (useFqdn.Value && !computerName.Contains(domainName))
+            if (useFqdn.Value && !string.IsNullOrEmpty(domainName) && !computerName.EndsWith("." + domainName, StringComparison.OrdinalIgnoreCase))
             {
                 computerName = computerName + $".{domainName}";
             }
