@@ -1,3 +1,5 @@
+using System.Reflection;
+using System.Threading.RateLimiting;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -8,6 +10,7 @@ using Obvilix.Core.Plugins.Base.Data;
 using Obvilix.Core.Plugins.Base.Exceptions;
 using Obvilix.Core.Plugins.Base.Services;
 using Obvilix.Core.Plugins.Base.Services.Actions;
+using Obvilix.Core.Plugins.Base.Services.Scheduler;
 using Obvilix.Core.Plugins.Base.Settings;
 using Xunit;
 
@@ -95,6 +98,32 @@ public class PluginFrameworkTests : IDisposable
 
         Assert.Equal("corp1.corp", await plugin.GetComputerName("corp1", "corp", settings, true));
         Assert.Equal("pc1.CORP.TEST", await plugin.GetComputerName("pc1.CORP.TEST", "corp.test", settings, true));
+    }
+
+    [Fact]
+    public void Jobs_still_start_after_the_rate_limiter_has_refused_more_leases_than_can_run_at_once()
+    {
+        var scheduler = _services.GetRequiredService<ISchedulerInternal>();
+        var limiterField = typeof(SchedulerInternalBase).GetField("_rateLimiter", BindingFlags.NonPublic | BindingFlags.Instance);
+        var original = limiterField.GetValue(scheduler);
+
+        // a limiter whose only permit is taken refuses every lease at once
+        using var refusing = new ConcurrencyLimiter(new ConcurrencyLimiterOptions { PermitLimit = 1, QueueLimit = 0 });
+        using var taken = refusing.AttemptAcquire();
+        typeof(SchedulerInternalBase).GetField("_jobReplenishInterval", BindingFlags.NonPublic | BindingFlags.Instance)
+            .SetValue(scheduler, TimeSpan.FromMilliseconds(1));
+        limiterField.SetValue(scheduler, refusing);
+
+        var first = new JobRecorder();
+        var firstId = Runner.RunAction("Sample", "Repeat", new List<Dictionary<string, object>> { new() { ["Text"] = "a" } }, first.Progress, first.Complete).Result;
+        Assert.True(SpinWait.SpinUntil(() => refusing.GetStatistics().TotalFailedLeases > 100, TimeSpan.FromSeconds(10)),
+            "the scheduler stopped asking after " + refusing.GetStatistics().TotalFailedLeases + " refusals");
+
+        limiterField.SetValue(scheduler, original);
+        Assert.Equal("a", Assert.Single(first.WaitForCompletion(firstId.Value)).Result.Result);
+        var second = new JobRecorder();
+        var secondId = Runner.RunAction("Sample", "Repeat", new List<Dictionary<string, object>> { new() { ["Text"] = "b" } }, second.Progress, second.Complete).Result;
+        Assert.Equal("b", Assert.Single(second.WaitForCompletion(secondId.Value)).Result.Result);
     }
 
     [Fact]

@@ -98,6 +98,7 @@ internal sealed class AsyncSchedulerInternal : SchedulerInternalBase, IDisposabl
             else //If the lease is not acquired, wait and try again
             {
                 //Log it because something is likely starting jobs faster than the SchedulerInternal can process them
+                _globalJobSemaphore.Release();
                 _logger.LogError("Scheduler rate limiter queue is full - jobs are being queued faster than they can complete.");
                 if (ratelimitResult.TryGetMetadata(MetadataName.RetryAfter, out TimeSpan retryAfter))
                 {
