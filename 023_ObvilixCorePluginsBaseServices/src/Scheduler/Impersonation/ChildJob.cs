@@ -20,7 +20,7 @@ namespace Obvilix.Core.Plugins.Base.Services.Scheduler.Impersonation
         public Task Task { get; set; }
         public Dictionary<string, object> Parameters { get; }
 
-        public Task Invoke(IEnumerable<ObvilixResult> results)
+        public async Task Invoke(IEnumerable<ObvilixResult> results)
         {
             _parent.AddToTotal(results.Count());
             foreach (var result in results)
@@ -43,17 +43,15 @@ namespace Obvilix.Core.Plugins.Base.Services.Scheduler.Impersonation
                     };
                 }
 
-                _parent.ProgressCallback?.Invoke(new ActionProgressEventArgs
+                await (_parent.ProgressCallback?.Invoke(new ActionProgressEventArgs
                 {
                     JobId = _parent.JobID,
                     DataStreamed = envelope
-                });
+                }) ?? Task.CompletedTask);
             }
-
-            return Task.CompletedTask;
         }
 
-        public Task Invoke(IEnumerable<ObvilixResultEnvelope> list)
+        public async Task Invoke(IEnumerable<ObvilixResultEnvelope> list)
         {
             _parent.AddToTotal(list.Count());
             foreach (var result in list)
@@ -61,14 +59,12 @@ namespace Obvilix.Core.Plugins.Base.Services.Scheduler.Impersonation
                 result.Total = _parent.GetTotal();
                 result.Index = _parent.GetCurrentResultSequenceIndex();
 
-                _parent.ProgressCallback?.Invoke(new ActionProgressEventArgs
+                await (_parent.ProgressCallback?.Invoke(new ActionProgressEventArgs
                 {
                     JobId = _parent.JobID,
                     DataStreamed = result
-                });
+                }) ?? Task.CompletedTask);
             }
-
-            return Task.CompletedTask;
         }
 
         public void Yield()
