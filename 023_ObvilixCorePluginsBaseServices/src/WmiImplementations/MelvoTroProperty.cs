@@ -289,7 +289,7 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
                                 }
                             }
                         }
-                        return propertyItems;
+                        return propertyItems.ToArray();
                     default:
                         break;
                 }
