@@ -68,7 +68,7 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
 
                 using (var managementClass = new ManagementClass(scope, classPath, null))
                 {
-                    using (var newManagementObject = managementClass.CreateInstance())
+                    var newManagementObject = managementClass.CreateInstance();
                     {
                         foreach (var classValue in classValues)
                         {
@@ -828,7 +828,9 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
         {
             try
             {
-                var objectQuery = new ObjectQuery($"select * from {className} where __PATH='{instancePath}'");
+                var escapedInstancePath = instancePath?.Replace("\\", "\\\\").Replace("'", "\\'");
+
+                var objectQuery = new ObjectQuery($"select * from {className} where __PATH='{escapedInstancePath}'");
 
                 using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(scope, objectQuery))
                 {
