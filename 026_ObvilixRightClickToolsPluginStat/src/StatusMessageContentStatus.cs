@@ -31,12 +31,18 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
             if (objectType.Contains("Application"))
             {
                 var scope = new ManagementScope($"\\\\{ siteServer }\\{ siteCodePath }");
-                var escapedPackageId = packageId?.Replace("\\", "\\\\").Replace("'", "\\'");
-                var query = new ObjectQuery($"Select PackageID from SMS_ObjectContentInfo where SoftwareName like '{ escapedPackageId }'");
-                var searcher = new ManagementObjectSearcher(scope, query);
-                foreach (ManagementObject result in searcher.Get())
+                var escapedSoftwareName = softwareName?.Replace("\\", "\\\\").Replace("'", "\\'");
+                var query = new ObjectQuery($"Select PackageID from SMS_ObjectContentInfo where SoftwareName like '{ escapedSoftwareName }'");
+                using (var searcher = new ManagementObjectSearcher(scope, query))
+                using (var results = searcher.Get())
                 {
-                    packageId = ((ManagementObject)result)["PackageID"].ToString();
+                    foreach (ManagementObject result in results)
+                    {
+                        using (result)
+                        {
+                            packageId = ((ManagementObject)result)["PackageID"].ToString();
+                        }
+                    }
                 }
             }
 
