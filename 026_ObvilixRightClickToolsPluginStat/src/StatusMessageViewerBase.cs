@@ -48,21 +48,21 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
                     return Task.CompletedTask;
                 }
             }
+            var path = Path.Combine(GetAdminUiPath(), "statview.exe");
+            if (!File.Exists(path))
+            {
+                _logger.LogDebug($"StatusMessageViewerBase - Unable to locate Status Message Viewer utility");
+                MessageBox.Show("Unable to locate Status Message Viewer utility. Please check to make sure SMS_ADMIN_UI_PATH variable is set.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                _pluginExecutor.Shutdown();
+                return Task.CompletedTask;
+            }
             foreach (var parameter in parameters.Parameters)
             {
-                var path = Path.Combine(GetAdminUiPath(), "statview.exe");
-                if (!File.Exists(path))
-                {
-                    _logger.LogDebug($"StatusMessageViewerBase - Unable to locate Status Message Viewer utility");
-                    MessageBox.Show("Unable to locate Status Message Viewer utility. Please check to make sure SMS_ADMIN_UI_PATH variable is set.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
-                    _pluginExecutor.Shutdown();
-                    return Task.CompletedTask;
-                }
                 Process.Start(path, GetParameters(parameter, parameters.SiteServer, parameters.SiteCode));
             }
             if (parameters.Parameters == null || parameters.Parameters.Count == 0)
             {
-                Process.Start(Path.Combine(GetAdminUiPath(), "statview.exe"), GetParameters(null, parameters.SiteServer, parameters.SiteCode));
+                Process.Start(path, GetParameters(null, parameters.SiteServer, parameters.SiteCode));
             }
             _pluginExecutor.Shutdown();
             return Task.CompletedTask;
@@ -85,14 +85,20 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
                 // Attempting to retrieve Status Message Viewer from Configuration Manager console process executable path
                 var scope = new ManagementScope(@"\\.\root\cimv2");
                 var query = new ObjectQuery("Select ExecutablePath from Win32_Process");
-                var searcher = new ManagementObjectSearcher(scope, query);
-                foreach (ManagementObject process in searcher.Get())
+                using (var searcher = new ManagementObjectSearcher(scope, query))
+                using (var results = searcher.Get())
                 {
-                    string processPath = process["ExecutablePath"] as string;
-                    if (!string.IsNullOrEmpty(processPath) && processPath.ToLower().Contains("microsoft.configurationmanagement.exe"))
+                    foreach (ManagementObject process in results)
                     {
-                        // replace the last part of the string with the path to statview
-                        adminUiPath = processPath.ToLower().Replace("microsoft.configurationmanagement.exe", "i386");
+                        using (process)
+                        {
+                            string processPath = process["ExecutablePath"] as string;
+                            if (!string.IsNullOrEmpty(processPath) && processPath.ToLower().Contains("microsoft.configurationmanagement.exe"))
+                            {
+                                // replace the last part of the string with the path to statview
+                                adminUiPath = processPath.ToLower().Replace("microsoft.configurationmanagement.exe", "i386");
+                            }
+                        }
                     }
                 }
                 path = adminUiPath + "\\statview.exe";
@@ -110,10 +116,12 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
                     {
                         if (actual == null)
                         {
-                            throw new KeyNotFoundException("Could not find registry key");
+                            _logger.LogDebug($"GetAdminUiPath() - Could not find registry key");
                         }
-
-                        adminUiPath = actual.GetValue("UI Installation Directory")?.ToString() + @"bin\i386";
+                        else
+                        {
+                            adminUiPath = actual.GetValue("UI Installation Directory")?.ToString() + @"bin\i386";
+                        }
                     }
                 }
                 path = adminUiPath + "\\statview.exe";
@@ -127,7 +135,7 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
             }
             _logger.LogDebug($"GetAdminUiPath() - {adminUiPath}");
 
-            return adminUiPath;
+            return adminUiPath ?? string.Empty;
         }
     }
 }
