@@ -29,7 +29,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["Availability"] as System.Nullable<uint>;
+					return ManagementObject["Availability"] == null ? (System.Nullable<uint>)null : Convert.ToUInt32(ManagementObject["Availability"]);
 				}
 				set
 				{
@@ -160,7 +160,7 @@ namespace MelvoTro
 				}
 				set
 				{
-					ManagementObject["InstallDate"] = value;
+					ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 				}
 			}
 
@@ -204,7 +204,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[];
+					return (ManagementObject["PowerManagementCapabilities"] as ushort[])?.Select(x => (System.Nullable<uint>)x).ToArray();
 				}
 				set
 				{
@@ -240,7 +240,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["StatusInfo"] as System.Nullable<uint>;
+					return ManagementObject["StatusInfo"] == null ? (System.Nullable<uint>)null : Convert.ToUInt32(ManagementObject["StatusInfo"]);
 				}
 				set
 				{
