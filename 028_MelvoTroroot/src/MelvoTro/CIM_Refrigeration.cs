@@ -29,7 +29,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["Availability"] as System.Nullable<uint>;
+					return (System.Nullable<uint>)(ManagementObject["Availability"] as System.Nullable<ushort>);
 				}
 				set
 				{
@@ -228,7 +228,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["StatusInfo"] as System.Nullable<uint>;
+					return (System.Nullable<uint>)(ManagementObject["StatusInfo"] as System.Nullable<ushort>);
 				}
 				set
 				{
