@@ -139,7 +139,7 @@ namespace MelvoTro
         /// </summary>
         public int? CurrentTimeZone{
             get {
-                return ManagementObject["CurrentTimeZone"] as int?;
+                return ManagementObject["CurrentTimeZone"] as short?;
             }
             set {
                 ManagementObject["CurrentTimeZone"] = value;
@@ -520,7 +520,7 @@ namespace MelvoTro
         /// </summary>
         public UInt32? OSType{
             get {
-                return ManagementObject["OSType"] as UInt32?;
+                return ManagementObject["OSType"] as UInt16?;
             }
             set {
                 ManagementObject["OSType"] = value;
@@ -640,7 +640,7 @@ namespace MelvoTro
         /// </summary>
         public UInt32? ServicePackMajorVersion{
             get {
-                return ManagementObject["ServicePackMajorVersion"] as UInt32?;
+                return ManagementObject["ServicePackMajorVersion"] as UInt16?;
             }
             set {
                 ManagementObject["ServicePackMajorVersion"] = value;
@@ -652,7 +652,7 @@ namespace MelvoTro
         /// </summary>
         public UInt32? ServicePackMinorVersion{
             get {
-                return ManagementObject["ServicePackMinorVersion"] as UInt32?;
+                return ManagementObject["ServicePackMinorVersion"] as UInt16?;
             }
             set {
                 ManagementObject["ServicePackMinorVersion"] = value;
@@ -812,12 +812,14 @@ namespace MelvoTro
                 queryText = queryText + " where " + filter;
             // execute WMI query
             ObjectQuery query = new ObjectQuery(queryText);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
             searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
             // convert result to a list
-            var instances = searcher.Get();
+            using (var instances = searcher.Get()) {
             foreach (ManagementObject obj in instances) {
                 result.Add(new Win32_OperatingSystem(obj));
+            }
+            }
             }
             return result;
         }

@@ -181,7 +181,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["CurrentTimeZone"] as int?;
+                return ManagementObject["CurrentTimeZone"] as short?;
             }
             set
             {
@@ -680,7 +680,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["OSType"] as uint?;
+                return ManagementObject["OSType"] as ushort?;
             }
             set
             {
@@ -834,7 +834,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["ServicePackMajorVersion"] as uint?;
+                return ManagementObject["ServicePackMajorVersion"] as ushort?;
             }
             set
             {
@@ -849,7 +849,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["ServicePackMinorVersion"] as uint?;
+                return ManagementObject["ServicePackMinorVersion"] as ushort?;
             }
             set
             {
@@ -1069,12 +1069,17 @@ namespace MelvoTro.root.cimv2
             }
             ObjectQuery query1 = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(m_scope, query1);
-            TimeSpan ts = new TimeSpan(0, connectTimeout, 0);
-            searcher1.Options.Timeout = ts;
-            foreach (ManagementObject mobj in searcher1.Get())
+            using (ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(m_scope, query1))
             {
-                retval.Add(new Win32_OperatingSystem(mobj));
+                TimeSpan ts = new TimeSpan(0, connectTimeout, 0);
+                searcher1.Options.Timeout = ts;
+                using (ManagementObjectCollection results = searcher1.Get())
+                {
+                    foreach (ManagementObject mobj in results)
+                    {
+                        retval.Add(new Win32_OperatingSystem(mobj));
+                    }
+                }
             }
 
             return retval;
