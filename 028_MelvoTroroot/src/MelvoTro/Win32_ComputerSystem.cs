@@ -223,7 +223,7 @@ namespace MelvoTro
         {
             get
             {
-                return ManagementObject["DomainRole"] as Nullable<UInt32>;
+                return ManagementObject["DomainRole"] == null ? (Nullable<UInt32>)null : Convert.ToUInt32(ManagementObject["DomainRole"]);
             }
 
             set
@@ -310,7 +310,7 @@ namespace MelvoTro
 
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -435,7 +435,8 @@ namespace MelvoTro
         {
             get
             {
-                return ManagementObject["OEMLogoBitmap"] as Nullable<Byte>[];
+                var bitmap = ManagementObject["OEMLogoBitmap"] as Byte[];
+                return bitmap == null ? null : Array.ConvertAll(bitmap, b => (Nullable<Byte>)b);
             }
 
             set
@@ -513,7 +514,8 @@ namespace MelvoTro
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as Nullable<UInt32>[];
+                var capabilities = ManagementObject["PowerManagementCapabilities"] as UInt16[];
+                return capabilities == null ? null : Array.ConvertAll(capabilities, c => (Nullable<UInt32>)c);
             }
 
             set
@@ -816,12 +818,17 @@ namespace MelvoTro
 
             var query = new ObjectQuery(query1);
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mgmt in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Win32_ComputerSystem(mgmt));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject mgmt in results)
+                    {
+                        list.Add(new Win32_ComputerSystem(mgmt));
+                    }
+                }
             }
 
             return list;

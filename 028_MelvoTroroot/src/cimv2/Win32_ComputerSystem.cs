@@ -55,7 +55,7 @@ namespace MelvoTro.root.cimv2 {
 
         public String[] InitialLoadInfo { get { return ManagementObject["InitialLoadInfo"] as String[]; } set { ManagementObject["InitialLoadInfo"] = value; } }
 
-        public Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as String); } else { return null; } } set { ManagementObject["InstallDate"] = value; } }
+        public Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as String); } else { return null; } } set { ManagementObject["InstallDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
 
         public Nullable<System.UInt32> KeyboardPasswordStatus { get { return ManagementObject["KeyboardPasswordStatus"] as Nullable<System.UInt32>; } set { ManagementObject["KeyboardPasswordStatus"] = value; } }
 
@@ -75,7 +75,7 @@ namespace MelvoTro.root.cimv2 {
 
         public Nullable<System.UInt32> NumberOfProcessors { get { return ManagementObject["NumberOfProcessors"] as Nullable<System.UInt32>; } set { ManagementObject["NumberOfProcessors"] = value; } }
 
-        public Nullable<System.Byte>[] OEMLogoBitmap { get { return ManagementObject["OEMLogoBitmap"] as Nullable<System.Byte>[]; } set { ManagementObject["OEMLogoBitmap"] = value; } }
+        public Nullable<System.Byte>[] OEMLogoBitmap { get { return (ManagementObject["OEMLogoBitmap"] as System.Byte[])?.Select(b => (Nullable<System.Byte>)b).ToArray(); } set { ManagementObject["OEMLogoBitmap"] = value; } }
 
         public String[] OEMStringArray { get { return ManagementObject["OEMStringArray"] as String[]; } set { ManagementObject["OEMStringArray"] = value; } }
 
@@ -87,7 +87,7 @@ namespace MelvoTro.root.cimv2 {
 
         public Nullable<System.UInt32> PCSystemTypeEx { get { return ManagementObject["PCSystemTypeEx"] as Nullable<System.UInt32>; } set { ManagementObject["PCSystemTypeEx"] = value; } }
 
-        public Nullable<System.UInt32>[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as Nullable<System.UInt32>[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+        public Nullable<System.UInt32>[] PowerManagementCapabilities { get { return (ManagementObject["PowerManagementCapabilities"] as System.UInt16[])?.Select(c => (Nullable<System.UInt32>)c).ToArray(); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 
         public Nullable<System.Boolean> PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as Nullable<System.Boolean>; } set { ManagementObject["PowerManagementSupported"] = value; } }
 
@@ -144,11 +144,13 @@ namespace MelvoTro.root.cimv2 {
             string query = "select * from Win32_ComputerSystem";
             if (!String.IsNullOrEmpty(filter)) { query += " where " + filter; }
             ObjectQuery oquery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oquery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            ManagementObjectCollection collection = searcher.Get();
-            foreach (ManagementObject i in collection) {
-                list.Add(new Win32_ComputerSystem(i));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oquery)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (ManagementObject i in collection) {
+                        list.Add(new Win32_ComputerSystem(i));
+                    }
+                }
             }
 
             return list;
