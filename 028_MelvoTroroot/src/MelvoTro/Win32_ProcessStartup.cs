@@ -40,7 +40,7 @@ namespace MelvoTro
         {
             get
             {
-                return ManagementObject["ErrorMode"] as Nullable<UInt32>;
+                return ManagementObject["ErrorMode"] as Nullable<UInt16>;
             }
 
             set
@@ -79,7 +79,7 @@ namespace MelvoTro
         {
             get
             {
-                return ManagementObject["ShowWindow"] as Nullable<UInt32>;
+                return ManagementObject["ShowWindow"] as Nullable<UInt16>;
             }
 
             set
@@ -225,12 +225,17 @@ namespace MelvoTro
 
             var query = new ObjectQuery(query1);
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mgmt in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Win32_ProcessStartup(mgmt));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject mgmt in results)
+                    {
+                        list.Add(new Win32_ProcessStartup(mgmt));
+                    }
+                }
             }
 
             return list;

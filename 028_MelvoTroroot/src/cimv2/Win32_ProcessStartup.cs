@@ -33,7 +33,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorMode"] as uint?;
+				return ManagementObject["ErrorMode"] as ushort?;
 			}
 			set
 			{
@@ -66,7 +66,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ShowWindow"] as uint?;
+				return ManagementObject["ShowWindow"] as ushort?;
 			}
 			set
 			{
@@ -176,13 +176,16 @@ namespace MelvoTro.root.cimv2
             }
   
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var objectCollection = searcher.Get();
-
-            foreach (ManagementObject obj in objectCollection)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                Instances.Add(new Win32_ProcessStartup(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var objectCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in objectCollection)
+                    {
+                        Instances.Add(new Win32_ProcessStartup(obj));
+                    }
+                }
             }
             
             return Instances;
