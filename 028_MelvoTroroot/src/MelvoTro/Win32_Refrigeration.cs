@@ -29,7 +29,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["Availability"] as System.Nullable<uint>;
+					return (System.Nullable<ushort>)ManagementObject["Availability"];
 				}
 				set
 				{
@@ -148,7 +148,7 @@ namespace MelvoTro
 				}
 				set
 				{
-					ManagementObject["InstallDate"] = value;
+					ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 				}
 			}
 
@@ -192,7 +192,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[];
+					return (ManagementObject["PowerManagementCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
 				}
 				set
 				{
@@ -228,7 +228,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["StatusInfo"] as System.Nullable<uint>;
+					return (System.Nullable<ushort>)ManagementObject["StatusInfo"];
 				}
 				set
 				{
@@ -278,11 +278,16 @@ namespace MelvoTro
 				}
 
 				var q = new ObjectQuery(wmiQuery);
-				var searcher = new ManagementObjectSearcher(scope, q);
-				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-				foreach (var m in searcher.Get())
+				using (var searcher = new ManagementObjectSearcher(scope, q))
 				{
-					serviceList.Add(new Win32_Refrigeration((ManagementObject)m));
+					searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+					using (var results = searcher.Get())
+					{
+						foreach (var m in results)
+						{
+							serviceList.Add(new Win32_Refrigeration((ManagementObject)m));
+						}
+					}
 				}
 
 				return serviceList;
