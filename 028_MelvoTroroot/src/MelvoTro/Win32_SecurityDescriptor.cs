@@ -72,10 +72,13 @@ namespace MelvoTro {
 				query = query + " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(query);
-			ManagementObjectSearcher mos = new ManagementObjectSearcher(managementScope, objectQuery);
-			mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach ( ManagementObject mo in mos.Get() ) {
-				wmiObjects.Add(new Win32_SecurityDescriptor(mo));
+			using ( ManagementObjectSearcher mos = new ManagementObjectSearcher(managementScope, objectQuery) ) {
+				mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using ( ManagementObjectCollection moc = mos.Get() ) {
+					foreach ( ManagementObject mo in moc ) {
+						wmiObjects.Add(new Win32_SecurityDescriptor(mo));
+					}
+				}
 			}
 			return wmiObjects;
 		}

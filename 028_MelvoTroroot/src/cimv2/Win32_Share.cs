@@ -622,12 +622,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new Win32_SecurityDescriptor(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new Win32_SecurityDescriptor(obj));
+                    }
+                }
             }
             return collection;
         }
