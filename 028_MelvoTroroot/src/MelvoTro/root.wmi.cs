@@ -123,6 +123,8 @@ namespace MelvoTro
                 {
                     newCollection.Add(new MS_SM_TargetInformationMethods(currentObj));
                 }
+                queryCollection.Dispose();
+                searcher.Dispose();
                 return newCollection;
             }
             /// <param name="DomainPortWWN">Type: uint8[]</param>
@@ -447,7 +449,8 @@ namespace MelvoTro
                 {
                     get
                     {
-                        return ManagementBaseObject["EntryStatus"] as uint?[];
+                        uint[] entryStatus = ManagementBaseObject["EntryStatus"] as uint[];
+                        return entryStatus == null ? null : Array.ConvertAll(entryStatus, s => (uint?)s);
                     }
                     set
                     {
