@@ -170,7 +170,7 @@ namespace MelvoTro
 
                 set
                 {
-                    ManagementObject["InstallDate"] = value;
+                    ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
                 }
             }
 
@@ -391,11 +391,16 @@ namespace MelvoTro
                 }
 
                 var query = new ObjectQuery(selectQuery);
-                var searcher = new ManagementObjectSearcher(scope, query);
-                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-                foreach (ManagementObject wmiObj in searcher.Get())
+                using (var searcher = new ManagementObjectSearcher(scope, query))
                 {
-                    result.Add(new Win32_Service(wmiObj));
+                    searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                    using (var collection = searcher.Get())
+                    {
+                        foreach (ManagementObject wmiObj in collection)
+                        {
+                            result.Add(new Win32_Service(wmiObj));
+                        }
+                    }
                 }
                 return result;
             }
