@@ -528,7 +528,7 @@ namespace MelvoTro.root.cimv2
 
         public static Win32_ShadowCopy_CreateReturnValue Create(string Context, string Volume, string computerName = ".")
         {
-            var managementClass = new ManagementClass($@"\\{computerName}\:Win32_ShadowCopy");
+            var managementClass = new ManagementClass($@"\\{computerName}\root\cimv2:Win32_ShadowCopy");
             var methodParams = managementClass.GetMethodParameters("Create");
             methodParams["Context"] = Context;
             methodParams["Volume"] = Volume;
