@@ -65,10 +65,13 @@ namespace MelvoTro.root.cimv2 {
             }
 
 			ObjectQuery q = new ObjectQuery(queryText);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, q);
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, q)) {
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject queryObj in searcher.Get()) {
+			using (ManagementObjectCollection results = searcher.Get()) {
+			foreach (ManagementObject queryObj in results) {
                 list.Add(new CIM_ActionSequence(queryObj));
+			}
+			}
 			}
             return list;
         }
