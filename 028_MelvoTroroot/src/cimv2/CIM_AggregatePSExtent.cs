@@ -28,7 +28,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Access
         {
-            get { return ManagementObject["Access"] as UInt32?; }
+            get { return (UInt32?)(ManagementObject["Access"] as UInt16?); }
             set { ManagementObject["Access"] = value; }
         }
 
@@ -41,7 +41,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return (UInt32?)(ManagementObject["Availability"] as UInt16?); }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -208,7 +208,7 @@ namespace MelvoTro.root.cimv2
                     return null;
                 }
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -290,7 +290,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { return (ManagementObject["PowerManagementCapabilities"] as UInt16[])?.Select(x => (UInt32?)x).ToArray(); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -353,7 +353,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { return (UInt32?)(ManagementObject["StatusInfo"] as UInt16?); }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -426,13 +426,18 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                var mo = (ManagementObject)o;
-                results.Add(new CIM_AggregatePSExtent(mo));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var collection = searcher.Get())
+                {
+                    foreach (var o in collection)
+                    {
+                        var mo = (ManagementObject)o;
+                        results.Add(new CIM_AggregatePSExtent(mo));
+                    }
+                }
             }
             return results;
         }
