@@ -44,11 +44,13 @@ namespace MelvoTro.root.cimv2 {
             string query = "select * from CIM_ApplicationSystem";
             if (!String.IsNullOrEmpty(filter)) { query += " where " + filter; }
             ObjectQuery oquery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oquery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            ManagementObjectCollection collection = searcher.Get();
-            foreach (ManagementObject i in collection) {
-                list.Add(new CIM_ApplicationSystem(i));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oquery)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (ManagementObject i in collection) {
+                        list.Add(new CIM_ApplicationSystem(i));
+                    }
+                }
             }
 
             return list;
