@@ -71,7 +71,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Characteristics"] as System.Nullable<uint>[];
+                ushort[] raw = ManagementObject["Characteristics"] as ushort[];
+                return raw == null ? null : Array.ConvertAll(raw, v => (System.Nullable<uint>)v);
             }
             set
             {
