@@ -932,12 +932,17 @@ namespace MelvoTro.root.cimv2
             }
             
             ObjectQuery objectQuery = new ObjectQuery(WQL);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                moc.Add(new CIM_CDROMDrive(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        moc.Add(new CIM_CDROMDrive(obj));
+                    }
+                }
             }
             
             return moc;
