@@ -16,7 +16,10 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.Byte>[] AdditionalErrorData
         {
-            get { return ManagementObject["AdditionalErrorData"] as Nullable<System.Byte>[]; }
+            get {
+                var raw = ManagementObject["AdditionalErrorData"] as System.Byte[];
+                return raw == null ? null : Array.ConvertAll<System.Byte, Nullable<System.Byte>>(raw, b => b);
+            }
             set { ManagementObject["AdditionalErrorData"] = value; }
         }
 
@@ -112,7 +115,10 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.Byte>[] ErrorData
         {
-            get { return ManagementObject["ErrorData"] as Nullable<System.Byte>[]; }
+            get {
+                var raw = ManagementObject["ErrorData"] as System.Byte[];
+                return raw == null ? null : Array.ConvertAll<System.Byte, Nullable<System.Byte>>(raw, b => b);
+            }
             set { ManagementObject["ErrorData"] = value; }
         }
 
@@ -156,7 +162,7 @@ namespace MelvoTro.root.cimv2
 					return null;
 				}
 			}
-            set { ManagementObject["ErrorTime"] = value; }
+            set { ManagementObject["ErrorTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public Nullable<System.UInt32> ErrorTransferSize
@@ -181,7 +187,7 @@ namespace MelvoTro.root.cimv2
 					return null;
 				}
 			}
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public Nullable<System.UInt32> LastErrorCode
@@ -228,7 +234,13 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as Nullable<System.UInt32>[]; }
+            get {
+                var raw = ManagementObject["PowerManagementCapabilities"] as Array;
+                if (raw == null) return null;
+                var res = new Nullable<System.UInt32>[raw.Length];
+                for (int i = 0; i < raw.Length; i++) res[i] = Convert.ToUInt32(raw.GetValue(i));
+                return res;
+            }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -315,10 +327,15 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var queryObj = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) {
-                retVal.Add(new CIM_CacheMemory(obj));
+            using (var searcher = new ManagementObjectSearcher(scope, queryObj))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results) {
+                        retVal.Add(new CIM_CacheMemory(obj));
+                    }
+                }
             }
             return retVal;
         }
