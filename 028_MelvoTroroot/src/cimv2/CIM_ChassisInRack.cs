@@ -32,12 +32,17 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery query = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mo in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new CIM_ChassisInRack(mo));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject mo in results)
+                    {
+                        list.Add(new CIM_ChassisInRack(mo));
+                    }
+                }
             }
             return list;
         }
