@@ -12,6 +12,7 @@ namespace MelvoTro.root.cimv2
 
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// Each member indexes ManagementObject directly, so a null object makes every access throw
@@ -33,7 +34,7 @@ namespace MelvoTro.root.cimv2
         
         public uint? Availability
         {
-            get => ManagementObject["Availability"] as uint?;
+            get => ManagementObject["Availability"] == null ? (uint?) null : Convert.ToUInt32(ManagementObject["Availability"]);
             set => ManagementObject["Availability"] = value;
         }
         
@@ -177,7 +178,7 @@ namespace MelvoTro.root.cimv2
         
         public uint?[] PowerManagementCapabilities
         {
-            get => ManagementObject["PowerManagementCapabilities"] as uint?[];
+            get => (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(c => c == null ? (uint?) null : Convert.ToUInt32(c)).ToArray();
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
         
@@ -280,20 +281,23 @@ namespace MelvoTro.root.cimv2
     		ObjectQuery query = new ObjectQuery(strQuery);
         
             // The query itself runs when Get is called on this searcher in the loop below.
-            var mbs = new ManagementObjectSearcher(scope, query);
+            using (var mbs = new ManagementObjectSearcher(scope, query))
+            {
             
             // The second TimeSpan argument is minutes, so the default 20 lets the query run up to
             // 20 minutes.
             mbs.Options.Timeout = new TimeSpan(0,connectTimeout,0);              		
             
             //execute the query
-            foreach (ManagementObject m in  mbs.Get())
+            using (var found = mbs.Get())
+            foreach (ManagementObject m in  found)
             {
                 // Each wrapper holds the searcher's own object, so changes through it apply to
                 // that instance.
                 var newInstance = new CIM_CurrentSensor(m);
                 
                 result.Add(newInstance);
+            }
             }
             
             return result;     
