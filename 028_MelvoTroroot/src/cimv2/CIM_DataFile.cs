@@ -432,12 +432,16 @@ namespace MelvoTro.root.cimv2
       ManagementScope msc = new System.Management.ManagementScope(string.Format(@"\\{0}\root\cimv2", computerName));
       msc.Connect();
       var q = new System.Management.ObjectQuery(string.Format("select * from CIM_DataFile{0}", (string.IsNullOrEmpty(filter) ? string.Empty : " where " + filter)));
-      var searcher = new ManagementObjectSearcher(msc, q);
-      searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-      var data = searcher.Get();
-      foreach (ManagementObject currentObject in data)
+      using (var searcher = new ManagementObjectSearcher(msc, q))
       {
-        arrCol.Add(new CIM_DataFile(currentObject));
+        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+        using (var data = searcher.Get())
+        {
+          foreach (ManagementObject currentObject in data)
+          {
+            arrCol.Add(new CIM_DataFile(currentObject));
+          }
+        }
       }
       return arrCol;
     }
