@@ -187,7 +187,7 @@ using System.Collections.Generic;
             }
             set
             {
-                ManagementObject["CreationDate"] = value;
+                ManagementObject["CreationDate"] = value.HasValue ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -550,7 +550,7 @@ using System.Collections.Generic;
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -601,7 +601,7 @@ using System.Collections.Generic;
             }
             set
             {
-                ManagementObject["LastAccessed"] = value;
+                ManagementObject["LastAccessed"] = value.HasValue ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -628,7 +628,7 @@ using System.Collections.Generic;
             }
             set
             {
-                ManagementObject["LastModified"] = value;
+                ManagementObject["LastModified"] = value.HasValue ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -804,10 +804,13 @@ using System.Collections.Generic;
                 wmiClassPath = (wmiClassPath + (" where " + filter));
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(wmiClassPath);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject  wmiObject in searcher.Get()) {
-                wmiCollection.Add(new MelvoTro.root.cimv2.CIM_DeviceFile(wmiObject));
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject  wmiObject in results) {
+                        wmiCollection.Add(new MelvoTro.root.cimv2.CIM_DeviceFile(wmiObject));
+                    }
+                }
             }
             return wmiCollection;
         }
