@@ -50,7 +50,7 @@ namespace MelvoTro.root.cimv2
         public System.Nullable<System.DateTime> CreationDate
         {
             get { return (null==ManagementObject["CreationDate"])?null:(System.Nullable<System.DateTime>)(ManagementDateTimeConverter.ToDateTime(ManagementObject["CreationDate"] as string)); }
-            set { ManagementObject["CreationDate"] = value; }
+            set { ManagementObject["CreationDate"] = (null==value)?null:ManagementDateTimeConverter.ToDmtfDateTime(value.Value); }
         }
 
         public string CSCreationClassName
@@ -140,7 +140,7 @@ namespace MelvoTro.root.cimv2
         public System.Nullable<System.DateTime> InstallDate
         {
             get { return (null==ManagementObject["InstallDate"])?null:(System.Nullable<System.DateTime>)(ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string)); }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = (null==value)?null:ManagementDateTimeConverter.ToDmtfDateTime(value.Value); }
         }
 
         public System.Nullable<ulong> InUseCount
@@ -152,13 +152,13 @@ namespace MelvoTro.root.cimv2
         public System.Nullable<System.DateTime> LastAccessed
         {
             get { return (null==ManagementObject["LastAccessed"])?null:(System.Nullable<System.DateTime>)(ManagementDateTimeConverter.ToDateTime(ManagementObject["LastAccessed"] as string)); }
-            set { ManagementObject["LastAccessed"] = value; }
+            set { ManagementObject["LastAccessed"] = (null==value)?null:ManagementDateTimeConverter.ToDmtfDateTime(value.Value); }
         }
 
         public System.Nullable<System.DateTime> LastModified
         {
             get { return (null==ManagementObject["LastModified"])?null:(System.Nullable<System.DateTime>)(ManagementDateTimeConverter.ToDateTime(ManagementObject["LastModified"] as string)); }
-            set { ManagementObject["LastModified"] = value; }
+            set { ManagementObject["LastModified"] = (null==value)?null:ManagementDateTimeConverter.ToDmtfDateTime(value.Value); }
         }
 
         public string Name
@@ -221,14 +221,18 @@ namespace MelvoTro.root.cimv2
                 wqlCommand = wqlCommand + " where " + filter;
             }  
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(wqlCommand);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-
-            // Set Timeout for search
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                retList.Add(new CIM_Directory(obj));
+                // Set Timeout for search
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        retList.Add(new CIM_Directory(obj));
+                    }
+                }
             }
 
             return retList;
