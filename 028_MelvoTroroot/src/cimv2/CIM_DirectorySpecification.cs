@@ -66,7 +66,7 @@ namespace MelvoTro.root.cimv2
 		public UInt32? DirectoryType {
 			get
 			{
-				return ManagementObject["DirectoryType"] as UInt32?;
+				return ManagementObject["DirectoryType"] as UInt16?;
 			}
 			set
 			{
