@@ -86,7 +86,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Availability"] as uint?;
+                return ManagementObject["Availability"] as ushort?;
             }
             set
             {
