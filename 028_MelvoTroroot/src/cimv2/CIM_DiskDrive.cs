@@ -13,7 +13,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Availability"] as uint?;
+                return ManagementObject["Availability"] as ushort?;
             }
             set {
                 ManagementObject["Availability"] = value;
@@ -24,7 +24,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Capabilities"] as uint?[];
+                var v = ManagementObject["Capabilities"] as ushort[];
+                return v == null ? null : Array.ConvertAll(v, x => (uint?)x);
             }
             set {
                 ManagementObject["Capabilities"] = value;
@@ -170,7 +171,7 @@ namespace MelvoTro.root.cimv2
                 return ManagementObject["InstallDate"] == null ? (System.DateTime?)null : (System.DateTime?)(ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string));
             }
             set {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value == null ? null : ManagementDateTimeConverter.ToDmtfDateTime(value.Value);
             }
         }
 
@@ -266,7 +267,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+                var v = ManagementObject["PowerManagementCapabilities"] as ushort[];
+                return v == null ? null : Array.ConvertAll(v, x => (uint?)x);
             }
             set {
                 ManagementObject["PowerManagementCapabilities"] = value;
@@ -299,7 +301,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["StatusInfo"] as uint?;
+                return ManagementObject["StatusInfo"] as ushort?;
             }
             set {
                 ManagementObject["StatusInfo"] = value;
@@ -358,12 +360,17 @@ namespace MelvoTro.root.cimv2
             } 
 
             ObjectQuery query = new ObjectQuery(oQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach(ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                results.Add(new CIM_DiskDrive(m));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach(ManagementObject m in collection)
+                    {
+                        results.Add(new CIM_DiskDrive(m));
+                    }
+                }
             }
 
             return results;
