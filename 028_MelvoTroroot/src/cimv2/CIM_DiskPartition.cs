@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Access
         {
-            get { return ManagementObject["Access"] as UInt32?; }
+            get { return ManagementObject["Access"] != null ? (UInt32?)Convert.ToUInt32(ManagementObject["Access"]) : null; }
             set { ManagementObject["Access"] = value; }
         }
 
@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return ManagementObject["Availability"] != null ? (UInt32?)Convert.ToUInt32(ManagementObject["Availability"]) : null; }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -165,7 +165,7 @@ namespace MelvoTro.root.cimv2
 
                 return null;
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { var caps = ManagementObject["PowerManagementCapabilities"] as Array; return caps == null ? null : caps.Cast<object>().Select(c => (UInt32?)Convert.ToUInt32(c)).ToArray(); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -271,7 +271,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { return ManagementObject["StatusInfo"] != null ? (UInt32?)Convert.ToUInt32(ManagementObject["StatusInfo"]) : null; }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -324,12 +324,17 @@ namespace MelvoTro.root.cimv2
          
             var query = new ObjectQuery(queryBuilder.ToString());
             
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-    
-            foreach (ManagementObject moReturn in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new CIM_DiskPartition(moReturn));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+    
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject moReturn in results)
+                    {
+                        collection.Add(new CIM_DiskPartition(moReturn));
+                    }
+                }
             }
 
             return collection;
