@@ -134,11 +134,16 @@ namespace MelvoTro.root.cimv2
 			   queryStr = queryStr + $" where {filter}";
 			}
 			var query = new ObjectQuery(queryStr);
-			var searcher = new ManagementObjectSearcher(scope,query);
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject obj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope,query))
 			{
-				results.Add(new CIM_DiskSpaceCheck(obj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (var collection = searcher.Get())
+				{
+					foreach (ManagementObject obj in collection)
+					{
+						results.Add(new CIM_DiskSpaceCheck(obj));
+					}
+				}
 			}
 			return results;
 		}
