@@ -12,7 +12,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32? Availability {
 				get
 				{
-					return ManagementObject["Availability"] as System.UInt32?;
+					return ManagementObject["Availability"] != null ? Convert.ToUInt32(ManagementObject["Availability"]) : (System.UInt32?)null;
 				}
 				set
 				{
@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] Capabilities {
 				get
 				{
-					return ManagementObject["Capabilities"] as System.UInt32?[];
+					return (ManagementObject["Capabilities"] as System.Array)?.Cast<object>().Select(x => (System.UInt32?)Convert.ToUInt32(x)).ToArray();
 				}
 				set
 				{
@@ -163,7 +163,7 @@ namespace MelvoTro.root.cimv2
 				}
 				set
 				{
-					ManagementObject["InstallDate"] = value;
+					ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 				}
 			}
 			public System.UInt32? LastErrorCode {
@@ -249,7 +249,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] PowerManagementCapabilities {
 				get
 				{
-					return ManagementObject["PowerManagementCapabilities"] as System.UInt32?[];
+					return (ManagementObject["PowerManagementCapabilities"] as System.Array)?.Cast<object>().Select(x => (System.UInt32?)Convert.ToUInt32(x)).ToArray();
 				}
 				set
 				{
@@ -279,7 +279,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32? StatusInfo {
 				get
 				{
-					return ManagementObject["StatusInfo"] as System.UInt32?;
+					return ManagementObject["StatusInfo"] != null ? Convert.ToUInt32(ManagementObject["StatusInfo"]) : (System.UInt32?)null;
 				}
 				set
 				{
@@ -328,12 +328,17 @@ namespace MelvoTro.root.cimv2
             }
 
 			var objOCQuery = new ObjectQuery(strQuery);
-			var objOSearcher = new ManagementObjectSearcher(mgmtScope, objOCQuery);
-			objOSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (ManagementObject obj in objOSearcher.Get())
+			using (var objOSearcher = new ManagementObjectSearcher(mgmtScope, objOCQuery))
 			{
-				colCIM_DisketteDrive.Add(new CIM_DisketteDrive(obj));
+				objOSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var objOResults = objOSearcher.Get())
+				{
+					foreach (ManagementObject obj in objOResults)
+					{
+						colCIM_DisketteDrive.Add(new CIM_DisketteDrive(obj));
+					}
+				}
 			}
 
 			return colCIM_DisketteDrive;
