@@ -51,10 +51,11 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery objQuery = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, objQuery);
+            using var searcher = new ManagementObjectSearcher(scope, objQuery);
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (var baseObj in searcher.Get())
+            using var results = searcher.Get();
+            foreach (var baseObj in results)
             {
                 list.Add(new CIM_ElementConfiguration((ManagementObject)baseObj));
             }
