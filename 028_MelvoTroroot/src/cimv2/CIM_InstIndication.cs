@@ -13,7 +13,7 @@ namespace MelvoTro.root.cimv2
         public string IndicationIdentifier { get { return ManagementObject["IndicationIdentifier"] as string; } set { ManagementObject["IndicationIdentifier"] = value; } }
         public Nullable<System.DateTime> IndicationTime { get { return ManagementObject["IndicationTime"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as string) : (Nullable<System.DateTime>)null; } set { ManagementObject["IndicationTime"] = value; } }
         public string OtherSeverity { get { return ManagementObject["OtherSeverity"] as string; } set { ManagementObject["OtherSeverity"] = value; } }
-        public Nullable<System.UInt32> PerceivedSeverity { get { return ManagementObject["PerceivedSeverity"] as Nullable<System.UInt32>; } set { ManagementObject["PerceivedSeverity"] = value; } }
+        public Nullable<System.UInt32> PerceivedSeverity { get { return ManagementObject["PerceivedSeverity"] != null ? (Nullable<System.UInt32>)Convert.ToUInt32(ManagementObject["PerceivedSeverity"]) : null; } set { ManagementObject["PerceivedSeverity"] = value; } }
         public string SequenceContext { get { return ManagementObject["SequenceContext"] as string; } set { ManagementObject["SequenceContext"] = value; } }
         public Nullable<System.Int64> SequenceNumber { get { return ManagementObject["SequenceNumber"] as Nullable<System.Int64>; } set { ManagementObject["SequenceNumber"] = value; } }
         public object SourceInstance { get { return ManagementObject["SourceInstance"]; } set { ManagementObject["SourceInstance"] = value; } }
@@ -39,12 +39,17 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery query = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mo in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new CIM_InstIndication(mo));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject mo in results)
+                    {
+                        list.Add(new CIM_InstIndication(mo));
+                    }
+                }
             }
             return list;
         }
