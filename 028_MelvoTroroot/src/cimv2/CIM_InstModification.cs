@@ -34,7 +34,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint? PerceivedSeverity
         {
-            get { return ManagementObject["PerceivedSeverity"] != null ? ManagementObject["PerceivedSeverity"] as uint? : null; }
+            get { return ManagementObject["PerceivedSeverity"] != null ? (uint?)Convert.ToUInt32(ManagementObject["PerceivedSeverity"]) : null; }
             set { ManagementObject["PerceivedSeverity"] = value; }
         }
         public object PreviousInstance
@@ -81,11 +81,16 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new System.Management.ObjectQuery(queryString);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject result in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                queryResults.Add(new CIM_InstModification(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject result in results)
+                    {
+                        queryResults.Add(new CIM_InstModification(result));
+                    }
+                }
             }
             return queryResults;
         }
