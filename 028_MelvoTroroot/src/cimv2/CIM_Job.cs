@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2 {
         public System.Nullable<System.DateTime> ElapsedTime { // Datetime
             get {
                 if ((ManagementObject["ElapsedTime"] != null)) {
-                    return System.Management.ManagementDateTimeConverter.ToDateTime((ManagementObject["ElapsedTime"] as string));
+                    return new System.DateTime(System.Management.ManagementDateTimeConverter.ToTimeSpan((ManagementObject["ElapsedTime"] as string)).Ticks);
                 }
                 else {
                     return null;
