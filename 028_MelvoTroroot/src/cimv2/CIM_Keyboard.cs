@@ -142,7 +142,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { var values = ManagementObject["PowerManagementCapabilities"] as UInt16[]; return values == null ? null : Array.ConvertAll(values, v => (UInt32?)v); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
