@@ -53,12 +53,17 @@ public class CIM_LogicalDiskBasedOnPartition
             query += " where " + filter;
         }
         var objectQuery = new ObjectQuery(query);
-        var searcher = new ManagementObjectSearcher(scope, objectQuery);
-        // The value is read as minutes, so passing 5 gives the searcher a five-minute timeout.
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        foreach (ManagementObject wmi in searcher.Get())
+        using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
         {
-            result.Add(new CIM_LogicalDiskBasedOnPartition(wmi));
+            // The value is read as minutes, so passing 5 gives the searcher a five-minute timeout.
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var collection = searcher.Get())
+            {
+                foreach (ManagementObject wmi in collection)
+                {
+                    result.Add(new CIM_LogicalDiskBasedOnPartition(wmi));
+                }
+            }
         }
         return result;
     }
