@@ -54,13 +54,18 @@ public class CIM_LogicalDiskBasedOnVolumeSet
             query += " where " + filter;
         }
         var objectQuery = new ObjectQuery(query);
-        var searcher = new ManagementObjectSearcher(scope, objectQuery);
+        using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+        {
         // connectTimeout fills the minutes slot of the TimeSpan and governs the query, not the
         // Connect call.
         searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        foreach (ManagementObject wmi in searcher.Get())
+        using (var collection = searcher.Get())
+        {
+        foreach (ManagementObject wmi in collection)
         {
             result.Add(new CIM_LogicalDiskBasedOnVolumeSet(wmi));
+        }
+        }
         }
         return result;
     }
