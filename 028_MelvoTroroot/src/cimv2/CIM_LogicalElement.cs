@@ -78,11 +78,16 @@ namespace MelvoTro.root.cimv2
             var queryString = "select * from CIM_LogicalElement";
             if (!string.IsNullOrEmpty(filter)) queryString += " where " + filter;
             ObjectQuery objectQuery = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher =  new ManagementObjectSearcher(mgmtScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0); // wait the max time for the WMI query (in case of a slow network connect)
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher =  new ManagementObjectSearcher(mgmtScope, objectQuery))
             {
-                list.Add(new CIM_LogicalElement(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0); // wait the max time for the WMI query (in case of a slow network connect)
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        list.Add(new CIM_LogicalElement(queryObj));
+                    }
+                }
             }
             return list;
         }
