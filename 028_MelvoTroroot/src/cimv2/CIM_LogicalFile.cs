@@ -12,7 +12,7 @@ namespace MelvoTro.root.cimv2
         public Nullable<bool> Compressed { get { return ManagementObject["Compressed"] as Nullable<bool>; } set { ManagementObject["Compressed"] = value; } }
         public string CompressionMethod { get { return ManagementObject["CompressionMethod"] as string; } set { ManagementObject["CompressionMethod"] = value; } }
         public string CreationClassName { get { return ManagementObject["CreationClassName"] as string; } set { ManagementObject["CreationClassName"] = value; } }
-        public Nullable<System.DateTime> CreationDate { get { if (ManagementObject["CreationDate"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["CreationDate"] as string); } return null; } set { ManagementObject["CreationDate"] = value; } }
+        public Nullable<System.DateTime> CreationDate { get { if (ManagementObject["CreationDate"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["CreationDate"] as string); } return null; } set { ManagementObject["CreationDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
         public string CSCreationClassName { get { return ManagementObject["CSCreationClassName"] as string; } set { ManagementObject["CSCreationClassName"] = value; } }
         public string CSName { get { return ManagementObject["CSName"] as string; } set { ManagementObject["CSName"] = value; } }
         public string Description { get { return ManagementObject["Description"] as string; } set { ManagementObject["Description"] = value; } }
@@ -27,10 +27,10 @@ namespace MelvoTro.root.cimv2
         public string FSCreationClassName { get { return ManagementObject["FSCreationClassName"] as string; } set { ManagementObject["FSCreationClassName"] = value; } }
         public string FSName { get { return ManagementObject["FSName"] as string; } set { ManagementObject["FSName"] = value; } }
         public Nullable<bool> Hidden { get { return ManagementObject["Hidden"] as Nullable<bool>; } set { ManagementObject["Hidden"] = value; } }
-        public Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value; } }
+        public Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
         public Nullable<ulong> InUseCount { get { return ManagementObject["InUseCount"] as Nullable<ulong>; } set { ManagementObject["InUseCount"] = value; } }
-        public Nullable<System.DateTime> LastAccessed { get { if (ManagementObject["LastAccessed"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["LastAccessed"] as string); } return null; } set { ManagementObject["LastAccessed"] = value; } }
-        public Nullable<System.DateTime> LastModified { get { if (ManagementObject["LastModified"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["LastModified"] as string); } return null; } set { ManagementObject["LastModified"] = value; } }
+        public Nullable<System.DateTime> LastAccessed { get { if (ManagementObject["LastAccessed"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["LastAccessed"] as string); } return null; } set { ManagementObject["LastAccessed"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
+        public Nullable<System.DateTime> LastModified { get { if (ManagementObject["LastModified"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["LastModified"] as string); } return null; } set { ManagementObject["LastModified"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
         public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
         public string Path { get { return ManagementObject["Path"] as string; } set { ManagementObject["Path"] = value; } }
         public Nullable<bool> Readable { get { return ManagementObject["Readable"] as Nullable<bool>; } set { ManagementObject["Readable"] = value; } }
@@ -51,11 +51,16 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach(ManagementObject objectManagement in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new CIM_LogicalFile(objectManagement));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach(ManagementObject objectManagement in collection)
+                    {
+                        result.Add(new CIM_LogicalFile(objectManagement));
+                    }
+                }
             }
             return result;
         }
