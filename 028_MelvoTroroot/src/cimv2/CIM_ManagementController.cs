@@ -311,13 +311,18 @@ namespace MelvoTro.root.cimv2
             }
 
 			ObjectQuery query = new ObjectQuery(queryString);
-			ManagementObjectSearcher objects = new ManagementObjectSearcher(scope, query);
-            objects.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (ManagementObjectSearcher objects = new ManagementObjectSearcher(scope, query))
+			{
+                objects.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 			
-            foreach (ManagementObject obj in objects.Get())
-            {
-				retList.Add(new CIM_ManagementController(obj));
-            }
+                using (ManagementObjectCollection results = objects.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+				        retList.Add(new CIM_ManagementController(obj));
+                    }
+                }
+			}
 			
 			return retList;
 		}
