@@ -358,12 +358,17 @@ namespace MelvoTro.root.cimv2
             } 
 
             ObjectQuery query = new ObjectQuery(oQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach(ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                results.Add(new CIM_MediaAccessDevice(m));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach(ManagementObject m in collection)
+                    {
+                        results.Add(new CIM_MediaAccessDevice(m));
+                    }
+                }
             }
 
             return results;
