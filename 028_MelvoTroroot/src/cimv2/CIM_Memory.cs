@@ -41,7 +41,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return ManagementObject["Availability"] as UInt16?; }
             set { ManagementObject["Availability"] = value; }  
         }
 
@@ -158,7 +158,11 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public byte?[] ErrorData
         {
-            get { return ManagementObject["ErrorData"] as byte?[]; }
+            get
+            {
+                var data = ManagementObject["ErrorData"] as byte[];
+                return data == null ? null : data.Select(b => (byte?)b).ToArray();
+            }
             set { ManagementObject["ErrorData"] = value; }  
         }
 
@@ -243,7 +247,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["InstallDate"] = value; }  
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }  
         }
 
         /// <summary>
@@ -296,7 +300,11 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get
+            {
+                var caps = ManagementObject["PowerManagementCapabilities"] as UInt16[];
+                return caps == null ? null : caps.Select(c => (UInt32?)c).ToArray();
+            }
             set { ManagementObject["PowerManagementCapabilities"] = value; }  
         }
 
@@ -341,7 +349,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { return ManagementObject["StatusInfo"] as UInt16?; }
             set { ManagementObject["StatusInfo"] = value; }  
         }
 
@@ -410,12 +418,17 @@ namespace MelvoTro.root.cimv2
 			var objectQuery = new ObjectQuery( query );
 			
 			
-			var searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject  mgmtObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
 			{
-				var tObj = new CIM_Memory(mgmtObj);
-				mgmtObjs.Add(tObj);
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject  mgmtObj in results)
+					{
+						var tObj = new CIM_Memory(mgmtObj);
+						mgmtObjs.Add(tObj);
+					}
+				}
 			}
 			
 			return mgmtObjs;
