@@ -31,7 +31,7 @@ namespace MelvoTro.root.cimv2
         }
         public int? CurrentTimeZone
         {
-            get { return ManagementObject["CurrentTimeZone"] as int?; }
+            get { return (int?)(ManagementObject["CurrentTimeZone"] as short?); }
             set { ManagementObject["CurrentTimeZone"] = value; }
         }
         public string Description
@@ -62,7 +62,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? InstallDate
         {
             get { return (ManagementObject["InstallDate"] != null) ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : (DateTime?)null; }
-            set { this.ManagementObject["InstallDate"] = value; }
+            set { this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public DateTime? LastBootUpTime
         {
@@ -106,7 +106,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint? OSType
         {
-            get { return ManagementObject["OSType"] as uint?; }
+            get { return (uint?)(ManagementObject["OSType"] as ushort?); }
             set { ManagementObject["OSType"] = value; }
         }
         public string OtherTypeDescription
@@ -152,6 +152,7 @@ namespace MelvoTro.root.cimv2
         {
             var result = new List<CIM_OperatingSystem>();
             var scope = new ManagementScope(@"\\" + computerName + @"\" + @"root\cimv2");
+            scope.Options.EnablePrivileges = true;
             scope.Connect();
             var wmiQuery = "select * from CIM_OperatingSystem";
             if (!string.IsNullOrEmpty(filter))
@@ -160,11 +161,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new CIM_OperatingSystem(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new CIM_OperatingSystem(obj));
+                    }
+                }
             }
 
             return result;
