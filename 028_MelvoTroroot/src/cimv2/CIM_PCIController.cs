@@ -11,7 +11,7 @@ namespace MelvoTro.root.cimv2 {
 
     // Default Property for PCIController
     public uint? Availability {
-      get {return ManagementObject["Availability"] as uint?;}
+      get {return ManagementObject["Availability"] as ushort?;}
       set { ManagementObject["Availability"] = value; }
     }
 
@@ -95,7 +95,7 @@ namespace MelvoTro.root.cimv2 {
 
     // Default Property for PCIController
     public uint?[] PowerManagementCapabilities {
-      get {return ManagementObject["PowerManagementCapabilities"] as uint?[];}
+      get {var pmc = ManagementObject["PowerManagementCapabilities"] as ushort[]; return pmc == null ? null : Array.ConvertAll(pmc, v => (uint?)v);}
       set { ManagementObject["PowerManagementCapabilities"] = value; }
     }
 
@@ -107,7 +107,7 @@ namespace MelvoTro.root.cimv2 {
 
     // Default Property for PCIController
     public uint? ProtocolSupported {
-      get {return ManagementObject["ProtocolSupported"] as uint?;}
+      get {return ManagementObject["ProtocolSupported"] as ushort?;}
       set { ManagementObject["ProtocolSupported"] = value; }
     }
 
@@ -119,7 +119,7 @@ namespace MelvoTro.root.cimv2 {
 
     // Default Property for PCIController
     public uint? StatusInfo {
-      get {return ManagementObject["StatusInfo"] as uint?;}
+      get {return ManagementObject["StatusInfo"] as ushort?;}
       set { ManagementObject["StatusInfo"] = value; }
     }
 
