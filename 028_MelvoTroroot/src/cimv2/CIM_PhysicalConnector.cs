@@ -33,7 +33,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["ConnectorType"] as uint?[];
+                var raw = ManagementObject["ConnectorType"] as ushort[];
+                return raw == null ? null : Array.ConvertAll<ushort, uint?>(raw, v => v);
             }
             set
             {
