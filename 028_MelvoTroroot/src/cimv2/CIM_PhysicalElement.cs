@@ -47,7 +47,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                this.ManagementObject["InstallDate"] = value;
+                this.ManagementObject["InstallDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -163,10 +163,13 @@ namespace MelvoTro.root.cimv2 {
                 selectQuery += " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(selectQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) {
-                items.Add(new CIM_PhysicalElement(obj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        items.Add(new CIM_PhysicalElement(obj));
+                    }
+                }
             }
             return items;
         }
