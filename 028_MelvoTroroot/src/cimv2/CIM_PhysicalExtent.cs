@@ -18,7 +18,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["Access"] as uint?;
+				return ManagementObject["Access"] as ushort?;
 			}
 			set
 			{
@@ -31,7 +31,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["Availability"] as uint?;
+				return ManagementObject["Availability"] as ushort?;
 			}
 			set
 			{
@@ -181,7 +181,7 @@ namespace MelvoTro.root.cimv2
 			}
 			set
 			{
-				ManagementObject["InstallDate"] = value;
+				ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 
@@ -242,7 +242,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["PowerManagementCapabilities"] as uint?[];
+				var capabilities = ManagementObject["PowerManagementCapabilities"] as ushort[];
+				return capabilities == null ? null : Array.ConvertAll(capabilities, c => (uint?)c);
 			}
 			set
 			{
@@ -294,7 +295,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["StatusInfo"] as uint?;
+				return ManagementObject["StatusInfo"] as ushort?;
 			}
 			set
 			{
