@@ -239,7 +239,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["SecurityBreach"] as uint?;
+        return ManagementObject["SecurityBreach"] as ushort?;
       }
       set
       {
@@ -272,7 +272,8 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["ServicePhilosophy"] as uint?[];
+        ushort[] values = ManagementObject["ServicePhilosophy"] as ushort[];
+        return values == null ? null : Array.ConvertAll(values, v => (uint?)v);
       }
       set
       {
@@ -382,14 +383,18 @@ namespace MelvoTro.root.cimv2
       }
       ObjectQuery objectQuery = new ObjectQuery(query);
       // Create ManagementObjectSearcher 
-      ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher(scope, objectQuery);
-      // Set query timeout in minutes
-      mngObjSearch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-      ManagementObjectCollection Coll = mngObjSearch.Get();
-      foreach (ManagementObject mngObj in Coll)
+      using (ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher(scope, objectQuery))
       {
-        types.Add(new CIM_PhysicalFrame(mngObj));
+        // Set query timeout in minutes
+        mngObjSearch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+        using (ManagementObjectCollection Coll = mngObjSearch.Get())
+        {
+          foreach (ManagementObject mngObj in Coll)
+          {
+            types.Add(new CIM_PhysicalFrame(mngObj));
+          }
+        }
       }
       return types;
     }
