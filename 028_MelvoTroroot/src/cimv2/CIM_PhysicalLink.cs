@@ -106,7 +106,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["MediaType"] as Nullable<UInt32>;
+          return ManagementObject["MediaType"] == null ? (Nullable<UInt32>)null : Convert.ToUInt32(ManagementObject["MediaType"]);
         }
         set
         {
@@ -265,11 +265,16 @@ namespace MelvoTro.root.cimv2
           }
 
           ObjectQuery query = new ObjectQuery(wql);
-          ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-          searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-          foreach (ManagementObject obj in searcher.Get())
+          using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
           {
-            col.Add(new CIM_PhysicalLink(obj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (ManagementObjectCollection results = searcher.Get())
+            {
+              foreach (ManagementObject obj in results)
+              {
+                col.Add(new CIM_PhysicalLink(obj));
+              }
+            }
           }
           return col;
       }
