@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
             }        
         public uint? MediaType
             {
-                get { return this.ManagementObject["MediaType"] as uint?; }
+                get { return (this.ManagementObject["MediaType"] == null) ? null : (uint?)Convert.ToUInt32(this.ManagementObject["MediaType"]); }
                 set { this.ManagementObject["MediaType"] = value; }
             }        
         public bool? WriteProtectOn
@@ -70,7 +70,7 @@ namespace MelvoTro.root.cimv2
                 { 
                     return (ManagementObject["InstallDate"] == null) ? null : (DateTime?)ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); 
                 }
-                set { this.ManagementObject["InstallDate"] = value; }
+                set { this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
             }        
         public string Manufacturer
             {
@@ -167,13 +167,18 @@ namespace MelvoTro.root.cimv2
                 ObjectQuery query = new ObjectQuery(queryText);
 
                 //get the instances
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+                {
                 searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);                   
 
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                foreach (ManagementObject queryObj in results)
                     {
                         retValue.Add(new CIM_PhysicalMedia(queryObj));
                     }
+                }
+                }
                     
                     return retValue;
             }
