@@ -406,13 +406,7 @@ namespace Obvilix.Core.Agent.WmiInterOp
         {
             // ActionProgress normally creates the entry when the first result is streamed. If no
             // result was streamed, or the entry has expired, a new entry is created here.
-            while (!_jobResults.ContainsKey(args.JobId))
-            {
-                if (_jobResults.TryAdd(args.JobId, new WmiProviderActionResult(args.JobId, TimeSpan.FromMinutes(5))))
-                {
-                    _jobResults[args.JobId].ExpiredEvent += WmiInterOp_ExpiredEvent;
-                }
-            }
+            AddJobResult(args.JobId);
 
             WmiProviderActionResult entry;
             if (_jobResults.TryGetValue(args.JobId, out entry))
@@ -429,20 +423,29 @@ namespace Obvilix.Core.Agent.WmiInterOp
         /// <returns>A completed task.</returns>
         private static Task ActionProgress(ActionProgressEventArgs result)
         {
-            // Several progress events for a new job can race here. Only the thread whose TryAdd
-            // succeeds subscribes to expiry, so the handler is attached once. The loop ends as
-            // soon as any thread's entry exists.
-            while (!_jobResults.ContainsKey(result.JobId))
-            {
-                if (_jobResults.TryAdd(result.JobId, new WmiProviderActionResult(result.JobId, TimeSpan.FromMinutes(5))))
-                {
-                    _jobResults[result.JobId].ExpiredEvent += WmiInterOp_ExpiredEvent;
-                }
-            }
+            AddJobResult(result.JobId);
 
             _jobResults[result.JobId].Results.Enqueue(result.DataStreamed);
 
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Creates the result entry of a job unless it exists.
+        /// </summary>
+        /// <param name="jobId">The job's ID.</param>
+        private static void AddJobResult(Guid jobId)
+        {
+            // Several events for a new job can race here. Only the thread whose TryAdd
+            // succeeds subscribes to expiry, so the handler is attached once. The loop ends as
+            // soon as any thread's entry exists.
+            while (!_jobResults.ContainsKey(jobId))
+            {
+                if (_jobResults.TryAdd(jobId, new WmiProviderActionResult(jobId, TimeSpan.FromMinutes(5))))
+                {
+                    _jobResults[jobId].ExpiredEvent += WmiInterOp_ExpiredEvent;
+                }
+            }
         }
 
         /// <summary>
