@@ -377,14 +377,6 @@ namespace MelvoTro.root.sms.site
             return newList;
         }
 
-        private static System.Management.ManagementObject ToInstance(System.Management.ManagementClass managementClass, System.Management.ManagementBaseObject obj)
-        {
-            var instance = managementClass.CreateInstance();
-            foreach (System.Management.PropertyData property in obj.Properties)
-                instance[property.Name] = property.Value;
-            return instance;
-        }
-
         public class SMS_Driver_CreateFromINFReturnValue
         {
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
@@ -398,7 +390,7 @@ namespace MelvoTro.root.sms.site
 
             public SMS_Driver Driver
             {
-                get => ManagementBaseObject["Driver"] is System.Management.ManagementBaseObject driver ? new SMS_Driver(ToInstance(ManagementClass, driver)) : null;
+                get => ManagementBaseObject["Driver"] is System.Management.ManagementBaseObject driver ? new SMS_Driver(SiteServerHelper.ToInstance(ManagementClass, driver)) : null;
                 set => ManagementBaseObject["Driver"] = value;
             }
 
@@ -423,7 +415,7 @@ namespace MelvoTro.root.sms.site
             public SMS_Driver[][] Drivers
             {
                 get => ManagementBaseObject["Drivers"] is System.Management.ManagementBaseObject[] drivers
-                           ? new[] { Array.ConvertAll(drivers, d => new SMS_Driver(ToInstance(ManagementClass, d))) }
+                           ? new[] { Array.ConvertAll(drivers, d => new SMS_Driver(SiteServerHelper.ToInstance(ManagementClass, d))) }
                            : null;
                 set => ManagementBaseObject["Drivers"] = value;
             }

@@ -122,10 +122,7 @@ namespace MelvoTro.root.sms.site
         var returnObject = outParameters["ReturnValue"] as ManagementBaseObject;
         if (returnObject == null)
             return new SMS_TaskSequence(null);
-        var taskSequence = managementClass.CreateInstance();
-        foreach (PropertyData property in returnObject.Properties)
-            taskSequence[property.Name] = property.Value;
-        return new SMS_TaskSequence(taskSequence);
+        return new SMS_TaskSequence(SiteServerHelper.ToInstance(managementClass, returnObject));
     }
 
     /// <summary>

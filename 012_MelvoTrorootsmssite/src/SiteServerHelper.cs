@@ -4,7 +4,8 @@ using System.Management;
 namespace MelvoTro.root.sms.site
 {
     /// <summary>
-    /// Finds the site of an SMS Provider, for the wrappers called without a site code.
+    /// Finds the site of an SMS Provider, for the wrappers called without a site code, and turns the objects that
+    /// the provider's methods return into instances the wrappers can hold.
     /// </summary>
     public static class SiteServerHelper
     {
@@ -24,6 +25,20 @@ namespace MelvoTro.root.sms.site
                 return queryObj["SiteCode"] as string;
             }
             return string.Empty;
+        }
+
+        /// <summary>
+        /// Copies an embedded object that a method returned into a new instance of its class.
+        /// </summary>
+        /// <param name="managementClass">The class whose method returned the object.</param>
+        /// <param name="obj">The returned object.</param>
+        /// <returns>A new instance holding the object's properties.</returns>
+        internal static ManagementObject ToInstance(ManagementClass managementClass, ManagementBaseObject obj)
+        {
+            var instance = managementClass.CreateInstance();
+            foreach (PropertyData property in obj.Properties)
+                instance[property.Name] = property.Value;
+            return instance;
         }
     }
 }
