@@ -27,12 +27,12 @@ namespace MelvoTro.root.cimv2
             }        
         public uint? DataWidth
             {
-                get { return this.ManagementObject["DataWidth"] as uint?; }
+                get { return this.ManagementObject["DataWidth"] as ushort?; }
                 set { this.ManagementObject["DataWidth"] = value; }
             }        
         public uint? FormFactor
             {
-                get { return this.ManagementObject["FormFactor"] as uint?; }
+                get { return this.ManagementObject["FormFactor"] as ushort?; }
                 set { this.ManagementObject["FormFactor"] = value; }
             }        
         public uint? InterleavePosition
@@ -42,7 +42,7 @@ namespace MelvoTro.root.cimv2
             }        
         public uint? MemoryType
             {
-                get { return this.ManagementObject["MemoryType"] as uint?; }
+                get { return this.ManagementObject["MemoryType"] as ushort?; }
                 set { this.ManagementObject["MemoryType"] = value; }
             }        
         public uint? PositionInRow
@@ -57,7 +57,7 @@ namespace MelvoTro.root.cimv2
             }        
         public uint? TotalWidth
             {
-                get { return this.ManagementObject["TotalWidth"] as uint?; }
+                get { return this.ManagementObject["TotalWidth"] as ushort?; }
                 set { this.ManagementObject["TotalWidth"] = value; }
             }                 
             #endregion
@@ -90,7 +90,7 @@ namespace MelvoTro.root.cimv2
                 { 
                     return (ManagementObject["InstallDate"] == null) ? null : (DateTime?)ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); 
                 }
-                set { this.ManagementObject["InstallDate"] = value; }
+                set { this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
             }        
         public string Manufacturer
             {
@@ -187,13 +187,18 @@ namespace MelvoTro.root.cimv2
                 ObjectQuery query = new ObjectQuery(queryText);
 
                 //get the instances
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+                {
                 searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);                   
 
-                foreach (ManagementObject queryObj in searcher.Get())
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                foreach (ManagementObject queryObj in results)
                     {
                         retValue.Add(new CIM_PhysicalMemory(queryObj));
                     }
+                }
+                }
                     
                     return retValue;
             }
