@@ -295,14 +295,18 @@ namespace MelvoTro.root.cimv2
       }
       ObjectQuery objectQuery = new ObjectQuery(query);
       // Create ManagementObjectSearcher 
-      ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher(scope, objectQuery);
+      using (ManagementObjectSearcher mngObjSearch = new ManagementObjectSearcher(scope, objectQuery))
+      {
       // Set query timeout in minutes
       mngObjSearch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-      ManagementObjectCollection Coll = mngObjSearch.Get();
+      using (ManagementObjectCollection Coll = mngObjSearch.Get())
+      {
       foreach (ManagementObject mngObj in Coll)
       {
         types.Add(new CIM_PhysicalPackage(mngObj));
+      }
+      }
       }
       return types;
     }
