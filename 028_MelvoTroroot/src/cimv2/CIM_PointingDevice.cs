@@ -3,7 +3,7 @@ namespace MelvoTro.root.cimv2
     public class CIM_PointingDevice
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public System.Nullable<uint> Availability { get { return ManagementObject["Availability"] as System.Nullable<uint>; } set { ManagementObject["Availability"] = value; } }
+        public System.Nullable<uint> Availability { get { return ManagementObject["Availability"] == null ? (System.Nullable<uint>)null : System.Convert.ToUInt32(ManagementObject["Availability"]); } set { ManagementObject["Availability"] = value; } }
         public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
         public System.Nullable<uint> ConfigManagerErrorCode { get { return ManagementObject["ConfigManagerErrorCode"] as System.Nullable<uint>; } set { ManagementObject["ConfigManagerErrorCode"] = value; } }
         public System.Nullable<bool> ConfigManagerUserConfig { get { return ManagementObject["ConfigManagerUserConfig"] as System.Nullable<bool>; } set { ManagementObject["ConfigManagerUserConfig"] = value; } }
@@ -12,19 +12,19 @@ namespace MelvoTro.root.cimv2
         public string DeviceID { get { return ManagementObject["DeviceID"] as string; } set { ManagementObject["DeviceID"] = value; } }
         public System.Nullable<bool> ErrorCleared { get { return ManagementObject["ErrorCleared"] as System.Nullable<bool>; } set { ManagementObject["ErrorCleared"] = value; } }
         public string ErrorDescription { get { return ManagementObject["ErrorDescription"] as string; } set { ManagementObject["ErrorDescription"] = value; } }
-        public System.Nullable<uint> Handedness { get { return ManagementObject["Handedness"] as System.Nullable<uint>; } set { ManagementObject["Handedness"] = value; } }
+        public System.Nullable<uint> Handedness { get { return ManagementObject["Handedness"] as System.Nullable<ushort>; } set { ManagementObject["Handedness"] = value; } }
         public System.Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } else { return null; } } set { ManagementObject["InstallDate"] = value; } }
         public System.Nullable<bool> IsLocked { get { return ManagementObject["IsLocked"] as System.Nullable<bool>; } set { ManagementObject["IsLocked"] = value; } }
         public System.Nullable<uint> LastErrorCode { get { return ManagementObject["LastErrorCode"] as System.Nullable<uint>; } set { ManagementObject["LastErrorCode"] = value; } }
         public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
         public System.Nullable<byte> NumberOfButtons { get { return ManagementObject["NumberOfButtons"] as System.Nullable<byte>; } set { ManagementObject["NumberOfButtons"] = value; } }
         public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-        public System.Nullable<uint> PointingType { get { return ManagementObject["PointingType"] as System.Nullable<uint>; } set { ManagementObject["PointingType"] = value; } }
-        public System.Nullable<uint>[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+        public System.Nullable<uint> PointingType { get { return ManagementObject["PointingType"] as System.Nullable<ushort>; } set { ManagementObject["PointingType"] = value; } }
+        public System.Nullable<uint>[] PowerManagementCapabilities { get { var v = ManagementObject["PowerManagementCapabilities"] as ushort[]; return v == null ? null : System.Array.ConvertAll(v, x => (System.Nullable<uint>)x); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
         public System.Nullable<bool> PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as System.Nullable<bool>; } set { ManagementObject["PowerManagementSupported"] = value; } }
         public System.Nullable<uint> Resolution { get { return ManagementObject["Resolution"] as System.Nullable<uint>; } set { ManagementObject["Resolution"] = value; } }
         public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
-        public System.Nullable<uint> StatusInfo { get { return ManagementObject["StatusInfo"] as System.Nullable<uint>; } set { ManagementObject["StatusInfo"] = value; } }
+        public System.Nullable<uint> StatusInfo { get { return ManagementObject["StatusInfo"] as System.Nullable<ushort>; } set { ManagementObject["StatusInfo"] = value; } }
         public string SystemCreationClassName { get { return ManagementObject["SystemCreationClassName"] as string; } set { ManagementObject["SystemCreationClassName"] = value; } }
         public string SystemName { get { return ManagementObject["SystemName"] as string; } set { ManagementObject["SystemName"] = value; } }
         public CIM_PointingDevice(System.Management.ManagementObject obj) { ManagementObject = obj; }
@@ -39,9 +39,14 @@ namespace MelvoTro.root.cimv2
                 queryText = queryText + @" where " + filter;
             }
             var query = new System.Management.ObjectQuery(queryText);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject obj in searcher.Get()) { mgmtObjects.Add(new CIM_PointingDevice(obj)); }
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results) { mgmtObjects.Add(new CIM_PointingDevice(obj)); }
+                }
+            }
             return mgmtObjects;
         }
         public System.Nullable<uint> SetPowerState(System.Nullable<uint> PowerState, string Time)
