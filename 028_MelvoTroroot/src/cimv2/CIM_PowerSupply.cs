@@ -37,7 +37,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? ActiveInputVoltage {
 			get {
-				return ManagementObject["ActiveInputVoltage"] as UInt32?;
+				return (UInt32?)(ManagementObject["ActiveInputVoltage"] as UInt16?);
 			}
 			set {
 				ManagementObject["ActiveInputVoltage"] = value;
@@ -51,7 +51,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? Availability {
 			get {
-				return ManagementObject["Availability"] as UInt32?;
+				return (UInt32?)(ManagementObject["Availability"] as UInt16?);
 			}
 			set {
 				ManagementObject["Availability"] = value;
@@ -190,7 +190,7 @@ namespace MelvoTro.root.cimv2
 				}
 			}
 			set {
-				ManagementObject["InstallDate"] = value;
+				ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		/// <summary>
@@ -260,7 +260,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32?[] PowerManagementCapabilities {
 			get {
-				return ManagementObject["PowerManagementCapabilities"] as UInt32?[];
+				return ToNullableUInt32Array(ManagementObject["PowerManagementCapabilities"]);
 			}
 			set {
 				ManagementObject["PowerManagementCapabilities"] = value;
@@ -435,7 +435,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? StatusInfo {
 			get {
-				return ManagementObject["StatusInfo"] as UInt32?;
+				return (UInt32?)(ManagementObject["StatusInfo"] as UInt16?);
 			}
 			set {
 				ManagementObject["StatusInfo"] = value;
@@ -497,7 +497,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? TypeOfRangeSwitching {
 			get {
-				return ManagementObject["TypeOfRangeSwitching"] as UInt32?;
+				return (UInt32?)(ManagementObject["TypeOfRangeSwitching"] as UInt16?);
 			}
 			set {
 				ManagementObject["TypeOfRangeSwitching"] = value;
@@ -510,6 +510,20 @@ namespace MelvoTro.root.cimv2
 		public CIM_PowerSupply(ManagementObject obj)
 		{
 			ManagementObject = obj;
+		}
+
+		private static UInt32?[] ToNullableUInt32Array(object value)
+		{
+			Array arr = value as Array;
+			if (arr == null) {
+				return null;
+			}
+			UInt32?[] result = new UInt32?[arr.Length];
+			for (int i = 0; i < arr.Length; i++) {
+				object item = arr.GetValue(i);
+				result[i] = item == null ? (UInt32?)null : Convert.ToUInt32(item);
+			}
+			return result;
 		}
 
 		/// <summary>
@@ -529,12 +543,17 @@ namespace MelvoTro.root.cimv2
 
 			ObjectQuery query = new ObjectQuery(path);
 
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (ManagementObject obj in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new CIM_PowerSupply(obj));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject obj in collection)
+					{
+						results.Add(new CIM_PowerSupply(obj));
+					}
+				}
 			}
 			return (results);
 		}
