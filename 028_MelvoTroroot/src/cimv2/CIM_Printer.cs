@@ -4,6 +4,7 @@ namespace MelvoTro.root.cimv2
     using System.ComponentModel;
     using System.Management;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// <para>Destination to which a job is sent.</para>
@@ -52,7 +53,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> Availability
         {
-            get => ManagementObject["Availability"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["Availability"] as System.Nullable<ushort>);
             set => ManagementObject["Availability"] = value;
         }
 
@@ -87,7 +88,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] Capabilities
         {
-            get => ManagementObject["Capabilities"] as System.Nullable<uint>[];
+            get => (ManagementObject["Capabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
             set => ManagementObject["Capabilities"] = value;
         }
 
@@ -213,7 +214,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] CurrentCapabilities
         {
-            get => ManagementObject["CurrentCapabilities"] as System.Nullable<uint>[];
+            get => (ManagementObject["CurrentCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
             set => ManagementObject["CurrentCapabilities"] = value;
         }
 
@@ -239,7 +240,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> CurrentLanguage
         {
-            get => ManagementObject["CurrentLanguage"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["CurrentLanguage"] as System.Nullable<ushort>);
             set => ManagementObject["CurrentLanguage"] = value;
         }
 
@@ -299,7 +300,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] DefaultCapabilities
         {
-            get => ManagementObject["DefaultCapabilities"] as System.Nullable<uint>[];
+            get => (ManagementObject["DefaultCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
             set => ManagementObject["DefaultCapabilities"] = value;
         }
 
@@ -323,7 +324,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> DefaultLanguage
         {
-            get => ManagementObject["DefaultLanguage"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["DefaultLanguage"] as System.Nullable<ushort>);
             set => ManagementObject["DefaultLanguage"] = value;
         }
 
@@ -402,7 +403,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> DetectedErrorState
         {
-            get => ManagementObject["DetectedErrorState"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["DetectedErrorState"] as System.Nullable<ushort>);
             set => ManagementObject["DetectedErrorState"] = value;
         }
 
@@ -502,7 +503,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] LanguagesSupported
         {
-            get => ManagementObject["LanguagesSupported"] as System.Nullable<uint>[];
+            get => (ManagementObject["LanguagesSupported"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
             set => ManagementObject["LanguagesSupported"] = value;
         }
 
@@ -542,7 +543,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> MarkingTechnology
         {
-            get => ManagementObject["MarkingTechnology"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["MarkingTechnology"] as System.Nullable<ushort>);
             set => ManagementObject["MarkingTechnology"] = value;
         }
 
@@ -635,7 +636,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] PaperSizesSupported
         {
-            get => ManagementObject["PaperSizesSupported"] as System.Nullable<uint>[];
+            get => (ManagementObject["PaperSizesSupported"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
             set => ManagementObject["PaperSizesSupported"] = value;
         }
 
@@ -679,7 +680,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities
         {
-            get => ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[];
+            get => (ManagementObject["PowerManagementCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
 
@@ -709,7 +710,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> PrinterStatus
         {
-            get => ManagementObject["PrinterStatus"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["PrinterStatus"] as System.Nullable<ushort>);
             set => ManagementObject["PrinterStatus"] = value;
         }
 
@@ -741,7 +742,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> StatusInfo
         {
-            get => ManagementObject["StatusInfo"] as System.Nullable<uint>;
+            get => (System.Nullable<uint>)(ManagementObject["StatusInfo"] as System.Nullable<ushort>);
             set => ManagementObject["StatusInfo"] = value;
         }
 
@@ -857,11 +858,16 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 queryString = queryString + $" where {filter}";
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (System.Management.ManagementObject obj in searcher.Get())
-                instances.Add(new CIM_Printer(obj));
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                        instances.Add(new CIM_Printer(obj));
+                }
+            }
 
             return instances;
         }
