@@ -52,7 +52,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["CreationDate"] = value;
+                ManagementObject["CreationDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -148,7 +148,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -258,7 +258,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["TerminationDate"] = value;
+                ManagementObject["TerminationDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -312,12 +312,17 @@ namespace MelvoTro.root.cimv2
             }
             ObjectQuery query1 = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(m_scope, query1);
-            TimeSpan ts = new TimeSpan(0, connectTimeout, 0);
-            searcher1.Options.Timeout = ts;
-            foreach (ManagementObject mobj in searcher1.Get())
+            using (ManagementObjectSearcher searcher1 = new ManagementObjectSearcher(m_scope, query1))
             {
-                retval.Add(new CIM_Process(mobj));
+                TimeSpan ts = new TimeSpan(0, connectTimeout, 0);
+                searcher1.Options.Timeout = ts;
+                using (ManagementObjectCollection results = searcher1.Get())
+                {
+                    foreach (ManagementObject mobj in results)
+                    {
+                        retval.Add(new CIM_Process(mobj));
+                    }
+                }
             }
 
             return retval;
