@@ -48,12 +48,16 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(queryString);
-            ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery);
-            query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
-            ManagementObjectCollection list = query.Get();
-            foreach (ManagementObject item in list)
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                CIM_ProcessThreadList.Add(new CIM_ProcessThread(item));
+                query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
+                using (ManagementObjectCollection list = query.Get())
+                {
+                    foreach (ManagementObject item in list)
+                    {
+                        CIM_ProcessThreadList.Add(new CIM_ProcessThread(item));
+                    }
+                }
             }
             return CIM_ProcessThreadList;
         }
