@@ -21,7 +21,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["AddressWidth"] as uint?;
+                return this.ManagementObject["AddressWidth"] as ushort?;
             }
             set
             {
@@ -40,7 +40,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Availability"] as uint?;
+                return this.ManagementObject["Availability"] as ushort?;
             }
             set
             {
@@ -149,7 +149,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["DataWidth"] as uint?;
+                return this.ManagementObject["DataWidth"] as ushort?;
             }
             set
             {
@@ -239,7 +239,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Family"] as uint?;
+                return this.ManagementObject["Family"] as ushort?;
             }
             set
             {
@@ -263,7 +263,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                this.ManagementObject["InstallDate"] = value;
+                this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         #endregion
@@ -295,7 +295,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["LoadPercentage"] as uint?;
+                return this.ManagementObject["LoadPercentage"] as ushort?;
             }
             set
             {
@@ -384,7 +384,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["PowerManagementCapabilities"] as uint?[];
+                ushort[] v = this.ManagementObject["PowerManagementCapabilities"] as ushort[];
+                return v == null ? null : Array.ConvertAll(v, x => (uint?)x);
             }
             set
             {
@@ -457,7 +458,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["StatusInfo"] as uint?;
+                return this.ManagementObject["StatusInfo"] as ushort?;
             }
             set
             {
@@ -547,7 +548,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["UpgradeMethod"] as uint?;
+                return this.ManagementObject["UpgradeMethod"] as ushort?;
             }
             set
             {
@@ -581,11 +582,16 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery q = new ObjectQuery(selectStatement);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject instance in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q))
             {
-                results.Add(new CIM_Processor(instance));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection instances = searcher.Get())
+                {
+                    foreach (ManagementObject instance in instances)
+                    {
+                        results.Add(new CIM_Processor(instance));
+                    }
+                }
             }
 
             return results;
