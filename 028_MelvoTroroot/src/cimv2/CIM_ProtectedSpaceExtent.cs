@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Access
         {
-            get { return ManagementObject["Access"] as UInt32?; }
+            get { return ManagementObject["Access"] as UInt16?; }
             set { ManagementObject["Access"] = value; }
         }
 
@@ -35,7 +35,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return ManagementObject["Availability"] as UInt16?; }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -202,7 +202,7 @@ namespace MelvoTro.root.cimv2
                     return null;
                 }
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { return (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(x => (UInt32?)Convert.ToUInt32(x)).ToArray(); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -347,7 +347,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { return ManagementObject["StatusInfo"] as UInt16?; }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -429,13 +429,18 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                var mo = (ManagementObject)o;
-                results.Add(new CIM_ProtectedSpaceExtent(mo));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var collection = searcher.Get())
+                {
+                    foreach (var o in collection)
+                    {
+                        var mo = (ManagementObject)o;
+                        results.Add(new CIM_ProtectedSpaceExtent(mo));
+                    }
+                }
             }
             return results;
         }
