@@ -33,12 +33,15 @@ namespace MelvoTro.root.cimv2
             }
             ObjectQuery oQuery = new ObjectQuery(query);
 
-            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery);
+            using (ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery))
+            {
             oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-           foreach (ManagementObject item in oSearcher.Get())
+           using (ManagementObjectCollection oResults = oSearcher.Get())
+           foreach (ManagementObject item in oResults)
             {
                 Collection.Add(new CIM_RealizesPExtent(item));
+            }
             }
 
             return Collection;
