@@ -51,9 +51,9 @@ namespace MelvoTro.root.cimv2
             var thisScope = new ManagementScope( @"\\" + computerName + @"\root\cimv2");
             thisScope.Connect();
             var path = new ObjectQuery("select * from CIM_RelatedStatistics" + ((!string.IsNullOrEmpty(filter))? " where "+filter:""));
-            var searcher = new ManagementObjectSearcher(thisScope, path);
+            using var searcher = new ManagementObjectSearcher(thisScope, path);
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var queryCollection = searcher.Get();
+            using var queryCollection = searcher.Get();
             foreach (var o in queryCollection)
             {
                 var wmi = (ManagementObject) o;
