@@ -52,12 +52,17 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery objQuery = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var baseObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objQuery))
             {
-                list.Add(new CIM_ReplacementSet((ManagementObject)baseObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (var baseObj in results)
+                    {
+                        list.Add(new CIM_ReplacementSet((ManagementObject)baseObj));
+                    }
+                }
             }
             return list;
         }
