@@ -55,13 +55,17 @@ namespace MelvoTro.root.cimv2
             }
   
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
+            using (var searcher = new ManagementObjectSearcher(scope, query))
+            {
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var objectCollection = searcher.Get();
+            using (var objectCollection = searcher.Get())
+            {
 
             foreach (ManagementObject obj in objectCollection)
             {
                 Instances.Add(new CIM_SoftwareElementChecks(obj));
+            }
+            }
             }
             
             return Instances;
