@@ -11,7 +11,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Access"] as uint? ;
+                return (uint?)(this.ManagementObject["Access"] as ushort?);
             }
             set
             {
@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Availability"] as uint? ;
+                return (uint?)(this.ManagementObject["Availability"] as ushort?);
             }
             set
             {
@@ -199,7 +199,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["PowerManagementCapabilities"] as uint? [];
+                var caps = this.ManagementObject["PowerManagementCapabilities"] as ushort[];
+                return caps == null ? null : Array.ConvertAll(caps, c => (uint?)c);
             }
             set
             {
@@ -243,7 +244,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["StatusInfo"] as uint?;
+                return (uint?)(this.ManagementObject["StatusInfo"] as ushort?);
             }
             set
             {
