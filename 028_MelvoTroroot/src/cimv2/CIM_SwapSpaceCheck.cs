@@ -186,11 +186,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(ms, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject p in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(ms, query))
             {
-                retCollection.Add(new CIM_SwapSpaceCheck(p));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject p in results)
+                    {
+                        retCollection.Add(new CIM_SwapSpaceCheck(p));
+                    }
+                }
             }
             return retCollection;
         }
