@@ -30,7 +30,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// Gets/Sets the value on InstallDate
         /// </summary>
-        public DateTime? InstallDate { get { return ManagementObject["InstallDate"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : (DateTime?)null; } set { ManagementObject["InstallDate"] = value; } }
+        public DateTime? InstallDate { get { return ManagementObject["InstallDate"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : (DateTime?)null; } set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
 
         /// <summary>
         /// Gets/Sets the value on Name
