@@ -370,10 +370,15 @@ namespace MelvoTro.root.cimv2
 
             var queryObject = new ObjectQuery(str);
 
-            var searchObject = new ManagementObjectSearcher(scope, queryObject);
-            searchObject.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searchObject.Get())
-                instances.Add(new CIM_Tachometer(managementObject));
+            using (var searchObject = new ManagementObjectSearcher(scope, queryObject))
+            {
+                searchObject.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searchObject.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                        instances.Add(new CIM_Tachometer(managementObject));
+                }
+            }
 
             return instances;
         }
