@@ -79,7 +79,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = (value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null);
             }
         }
 
@@ -176,11 +176,13 @@ namespace MelvoTro.root.cimv2 {
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(("select * from CIM_Thread" 
                             + (string.IsNullOrEmpty(filter) == false ? " where " + filter : string.Empty))
             );
-            System.Management.ManagementObjectSearcher oSearcher = new System.Management.ManagementObjectSearcher(mgmtScope, (System.Management.ObjectQuery)objectQuery);
+            using (System.Management.ManagementObjectSearcher oSearcher = new System.Management.ManagementObjectSearcher(mgmtScope, (System.Management.ObjectQuery)objectQuery)) {
             oSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-            System.Management.ManagementObjectCollection coll = oSearcher.Get();
+            using (System.Management.ManagementObjectCollection coll = oSearcher.Get()) {
             foreach (System.Management.ManagementObject obj in coll) {
                 retval.Add(new CIM_Thread(obj));
+            }
+            }
             }
             
             return retval;
