@@ -16,7 +16,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public uint? AccessState
         {
-            get { return this.ManagementObject["AccessState"] as uint?; }
+            get { object v = this.ManagementObject["AccessState"]; return v == null ? (uint?)null : Convert.ToUInt32(v); }
             set { this.ManagementObject["AccessState"] = value; }
         }
 
@@ -89,12 +89,17 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter)) { queryString += " where " + filter; }
 
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                deviceConnectionList.Add(new CIM_USBControllerHasHub(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        deviceConnectionList.Add(new CIM_USBControllerHasHub(queryObj));
+                    }
+                }
             }
 
             return deviceConnectionList;
