@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<Byte>[] CurrentAlternateSettings
 		{
-			get => ManagementObject["CurrentAlternateSettings"] as System.Nullable<Byte>[];
+			get => ManagementObject["CurrentAlternateSettings"] is Byte[] a ? Array.ConvertAll(a, b => (System.Nullable<Byte>)b) : null;
 			set => ManagementObject["CurrentAlternateSettings"] = value;
 		}
 
@@ -69,7 +69,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32> USBVersion
 		{
-			get => ManagementObject["USBVersion"] as System.Nullable<UInt32>;
+			get => ManagementObject["USBVersion"] as System.Nullable<UInt16>;
 			set => ManagementObject["USBVersion"] = value;
 		}
 
@@ -132,7 +132,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32> StatusInfo
 		{
-			get => ManagementObject["StatusInfo"] as System.Nullable<UInt32>;
+			get => ManagementObject["StatusInfo"] as System.Nullable<UInt16>;
 			set => ManagementObject["StatusInfo"] = value;
 		}
 
@@ -150,7 +150,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32>[] PowerManagementCapabilities
 		{
-			get => ManagementObject["PowerManagementCapabilities"] as System.Nullable<UInt32>[];
+			get => ManagementObject["PowerManagementCapabilities"] is UInt16[] a ? Array.ConvertAll(a, v => (System.Nullable<UInt32>)v) : null;
 			set => ManagementObject["PowerManagementCapabilities"] = value;
 		}
 
@@ -209,7 +209,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32> Availability
 		{
-			get => ManagementObject["Availability"] as System.Nullable<UInt32>;
+			get => ManagementObject["Availability"] as System.Nullable<UInt16>;
 			set => ManagementObject["Availability"] = value;
 		}
 
@@ -292,11 +292,14 @@ namespace MelvoTro.root.cimv2 {
 			}
 
 			ObjectQuery objectQuery = new ObjectQuery(query);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-			foreach (ManagementObject obj in searcher.Get()) {
-				instances.Add(new CIM_USBDevice(obj));
+				using (ManagementObjectCollection results = searcher.Get()) {
+					foreach (ManagementObject obj in results) {
+						instances.Add(new CIM_USBDevice(obj));
+					}
+				}
 			}
 
 			return instances;
@@ -369,7 +372,7 @@ namespace MelvoTro.root.cimv2 {
 	        }
 	        public System.Nullable<UInt32> RequestLength
 	        {
-				get => ManagementBaseObject["RequestLength"] as System.Nullable<UInt32>;
+				get => ManagementBaseObject["RequestLength"] as System.Nullable<UInt16>;
 				set => ManagementBaseObject["RequestLength"] = value;
 	        }
 	        public System.Nullable<UInt32> ReturnValue
