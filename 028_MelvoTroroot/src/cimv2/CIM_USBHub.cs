@@ -310,11 +310,14 @@ namespace MelvoTro.root.cimv2 {
 			}
 
 			ObjectQuery objectQuery = new ObjectQuery(query);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-			foreach (ManagementObject obj in searcher.Get()) {
-				instances.Add(new CIM_USBHub(obj));
+				using (ManagementObjectCollection results = searcher.Get()) {
+					foreach (ManagementObject obj in results) {
+						instances.Add(new CIM_USBHub(obj));
+					}
+				}
 			}
 
 			return instances;
