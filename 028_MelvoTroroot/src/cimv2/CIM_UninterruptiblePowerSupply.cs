@@ -148,7 +148,7 @@ namespace MelvoTro.root.cimv2
                 return ManagementObject["InstallDate"] == null ? (System.DateTime?)null : (System.DateTime?)(ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string));
             }
             set {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -424,12 +424,17 @@ namespace MelvoTro.root.cimv2
             } 
 
             ObjectQuery query = new ObjectQuery(oQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach(ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                results.Add(new CIM_UninterruptiblePowerSupply(m));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach(ManagementObject m in collection)
+                    {
+                        results.Add(new CIM_UninterruptiblePowerSupply(m));
+                    }
+                }
             }
 
             return results;
