@@ -69,7 +69,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -113,7 +113,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+                ushort[] caps = ManagementObject["PowerManagementCapabilities"] as ushort[];
+                return caps == null ? null : Array.ConvertAll(caps, c => (uint?)c);
             }
             set
             {
@@ -137,7 +138,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerState"] as uint?;
+                object state = ManagementObject["PowerState"];
+                return state == null ? (uint?)null : Convert.ToUInt32(state);
             }
             set
             {
@@ -173,7 +175,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["ResetCapability"] as uint?;
+                object reset = ManagementObject["ResetCapability"];
+                return reset == null ? (uint?)null : Convert.ToUInt32(reset);
             }
             set
             {
