@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management;
 
 namespace MelvoTro.root.cimv2
@@ -17,7 +18,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return ManagementObject["Availability"] as UInt16?; }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -88,7 +89,7 @@ namespace MelvoTro.root.cimv2
 
                 return null;
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         // If TRUE, the device is locked.
@@ -121,7 +122,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { return (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(v => (UInt32?)Convert.ToUInt32(v)).ToArray(); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -141,7 +142,7 @@ namespace MelvoTro.root.cimv2
         // State of the logical device. If this property does not apply to the logical device, the value 5 (Not Applicable) should be used.
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { return ManagementObject["StatusInfo"] as UInt16?; }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -181,17 +182,19 @@ namespace MelvoTro.root.cimv2
                 wmiQuery += $" where {filter}";
             }
 
-            var searcher = new ManagementObjectSearcher(wmiScope, new ObjectQuery(wmiQuery))
+            using (var searcher = new ManagementObjectSearcher(wmiScope, new ObjectQuery(wmiQuery))
                            {
                                Options =
                                {
                                    Timeout = new TimeSpan(0, connectTimeout, 0)
                                }
-                           };
-
-            foreach (ManagementObject item in searcher.Get())
+                           })
+            using (var results = searcher.Get())
             {
-                collection.Add(new CIM_UserDevice(item));
+                foreach (ManagementObject item in results)
+                {
+                    collection.Add(new CIM_UserDevice(item));
+                }
             }
 
             return collection;
