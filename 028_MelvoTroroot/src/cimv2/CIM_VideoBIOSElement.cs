@@ -62,7 +62,7 @@ namespace MelvoTro.root.cimv2
                 }
                 return default(DateTime?);
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>Gets/sets WMI property IsShadowed</summary>
