@@ -71,7 +71,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Characteristics"] as System.Nullable<uint>[];
+                ushort[] raw = ManagementObject["Characteristics"] as ushort[];
+                return raw == null ? null : Array.ConvertAll(raw, c => (System.Nullable<uint>)c);
             }
             set
             {
@@ -139,7 +140,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -269,11 +270,16 @@ namespace MelvoTro.root.cimv2
                 queryString = (queryString + (" where " + filter));
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject managementObject in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                listObject.Add(new CIM_VideoBIOSFeature(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in results)
+                    {
+                        listObject.Add(new CIM_VideoBIOSFeature(managementObject));
+                    }
+                }
             }
             return listObject;
         }
