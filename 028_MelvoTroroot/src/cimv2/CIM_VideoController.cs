@@ -47,7 +47,7 @@ namespace MelvoTro.root.cimv2
 
         public string ErrorDescription { get => ManagementObject["ErrorDescription"] as string; set => ManagementObject["ErrorDescription"] = value; }
 
-        public DateTime? InstallDate { get => ManagementObject["InstallDate"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) as DateTime? : null; set => ManagementObject["InstallDate"] = value; }
+        public DateTime? InstallDate { get => ManagementObject["InstallDate"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) as DateTime? : null; set => ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 
         public uint? LastErrorCode { get => ManagementObject["LastErrorCode"] as uint?; set => ManagementObject["LastErrorCode"] = value; }
 
@@ -79,7 +79,7 @@ namespace MelvoTro.root.cimv2
 
         public string SystemName { get => ManagementObject["SystemName"] as string; set => ManagementObject["SystemName"] = value; }
 
-        public DateTime? TimeOfLastReset { get => ManagementObject["TimeOfLastReset"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["TimeOfLastReset"] as string) as DateTime? : null; set => ManagementObject["TimeOfLastReset"] = value; }
+        public DateTime? TimeOfLastReset { get => ManagementObject["TimeOfLastReset"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["TimeOfLastReset"] as string) as DateTime? : null; set => ManagementObject["TimeOfLastReset"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 
         public uint? VideoMemoryType { get => ManagementObject["VideoMemoryType"] as uint?; set => ManagementObject["VideoMemoryType"] = value; }
 
