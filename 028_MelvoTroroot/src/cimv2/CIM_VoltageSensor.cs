@@ -13,6 +13,7 @@ namespace MelvoTro.root.cimv2
 
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     /// <summary>
     /// Every member reads through ManagementObject, so an instance works only while that property
@@ -28,10 +29,8 @@ namespace MelvoTro.root.cimv2
         
         public int? Accuracy
         {
-            // The as cast yields null both when the property is null and when the stored value is
-            // boxed as something other than int, so null here does not prove the sensor left it
-            // unset.
-            get => ManagementObject["Accuracy"] as int?;
+            // Accuracy is sint16, boxed as Int16, so it is converted rather than cast.
+            get => ManagementObject["Accuracy"]==null ? (int?) null : Convert.ToInt32(ManagementObject["Accuracy"]);
             // Assigning null clears the property on the local copy; the change reaches the machine
             // only if a caller later commits the object.
             set => ManagementObject["Accuracy"] = value;
@@ -39,7 +38,7 @@ namespace MelvoTro.root.cimv2
         
         public uint? Availability
         {
-            get => ManagementObject["Availability"] as uint?;
+            get => ManagementObject["Availability"]==null ? (uint?) null : Convert.ToUInt32(ManagementObject["Availability"]);
             set => ManagementObject["Availability"] = value;
         }
         
@@ -102,7 +101,7 @@ namespace MelvoTro.root.cimv2
             // Null is tested first so that ToDateTime is only handed a present value, which it
             // parses as DMTF-formatted datetime text.
             get => ManagementObject["InstallDate"]==null ? (DateTime?) null : ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
-            set => ManagementObject["InstallDate"] = value;
+            set => ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
         
         public bool? IsLinear
@@ -179,7 +178,7 @@ namespace MelvoTro.root.cimv2
         
         public uint?[] PowerManagementCapabilities
         {
-            get => ManagementObject["PowerManagementCapabilities"] as uint?[];
+            get => (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(v => (uint?) Convert.ToUInt32(v)).ToArray();
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
         
@@ -203,7 +202,7 @@ namespace MelvoTro.root.cimv2
         
         public uint? StatusInfo
         {
-            get => ManagementObject["StatusInfo"] as uint?;
+            get => ManagementObject["StatusInfo"]==null ? (uint?) null : Convert.ToUInt32(ManagementObject["StatusInfo"]);
             set => ManagementObject["StatusInfo"] = value;
         }
         
@@ -285,20 +284,25 @@ namespace MelvoTro.root.cimv2
         
             // The searcher pairs the connected scope with the query; the query is sent when Get is
             // called in the loop below.
-            var mbs = new ManagementObjectSearcher(scope, query);
+            using (var mbs = new ManagementObjectSearcher(scope, query))
+            {
             
             // TimeSpan(0, connectTimeout, 0) reads as hours, minutes, seconds, so the value counts
             // minutes: the default 20 allows the query up to 20 minutes.
             mbs.Options.Timeout = new TimeSpan(0,connectTimeout,0);              		
             
             //execute the query
-            foreach (ManagementObject m in  mbs.Get())
+            using (var found = mbs.Get())
+            {
+            foreach (ManagementObject m in  found)
             {
                 // Each wrapper keeps the object returned by the searcher, so its setters and
                 // method calls act on that instance.
                 var newInstance = new CIM_VoltageSensor(m);
                 
                 result.Add(newInstance);
+            }
+            }
             }
             
             return result;     
