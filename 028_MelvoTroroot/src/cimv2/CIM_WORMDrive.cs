@@ -528,7 +528,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -932,12 +932,17 @@ namespace MelvoTro.root.cimv2
             }
             
             ObjectQuery objectQuery = new ObjectQuery(WQL);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                moc.Add(new CIM_WORMDrive(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        moc.Add(new CIM_WORMDrive(obj));
+                    }
+                }
             }
             
             return moc;
