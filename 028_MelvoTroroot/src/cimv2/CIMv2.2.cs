@@ -216,13 +216,17 @@ namespace MelvoTro.root.cimv2
 			if (!string.IsNullOrEmpty(filter)) { query += " where " + filter; }
 			var oQuery = new ObjectQuery(query);
 
-			var searcher = new ManagementObjectSearcher(scope, oQuery);
+			using (var searcher = new ManagementObjectSearcher(scope, oQuery))
+			{
 			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			var moc = searcher.Get();
+			using (var moc = searcher.Get())
+			{
 
 			foreach (ManagementObject mo in moc)
 			{
 				ret.Add(new Win32_PerfRawData_Counters_PowerShellWorkflow(mo) );
+			}
+			}
 			}
 
 			return ret;
@@ -435,13 +439,17 @@ namespace MelvoTro.root.cimv2
 			if (!string.IsNullOrEmpty(filter)) { query += " where " + filter; }
 			var oQuery = new ObjectQuery(query);
 
-			var searcher = new ManagementObjectSearcher(scope, oQuery);
+			using (var searcher = new ManagementObjectSearcher(scope, oQuery))
+			{
 			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			var moc = searcher.Get();
+			using (var moc = searcher.Get())
+			{
 
 			foreach (ManagementObject mo in moc)
 			{
 				ret.Add(new Win32_PerfFormattedData_Counters_ProcessorInformation(mo) );
+			}
+			}
 			}
 
 			return ret;
