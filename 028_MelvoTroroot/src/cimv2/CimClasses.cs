@@ -162,13 +162,16 @@ namespace MelvoTro.root.cimv2
 
     		ObjectQuery objectQuery = new ObjectQuery(path);
 
-    		ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
+    		using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
+    		{
 			objectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
 
-    		foreach (ManagementObject currentObj in objectSearcher.Get())
+    		using (ManagementObjectCollection objectCollection = objectSearcher.Get())
+    		foreach (ManagementObject currentObj in objectCollection)
     		{
     			result.Add(new Win32_PerfRawData_Counters_WFPv4(currentObj));
 			}
+    		}
 			
 			return result;
 		}
@@ -331,13 +334,16 @@ namespace MelvoTro.root.cimv2
 
     		ObjectQuery objectQuery = new ObjectQuery(path);
 
-    		ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
+    		using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
+    		{
 			objectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
 
-    		foreach (ManagementObject currentObj in objectSearcher.Get())
+    		using (ManagementObjectCollection objectCollection = objectSearcher.Get())
+    		foreach (ManagementObject currentObj in objectCollection)
     		{
     			result.Add(new Win32_PerfFormattedData_Counters_WFPv6(currentObj));
 			}
+    		}
 			
 			return result;
 		}
@@ -500,13 +506,16 @@ namespace MelvoTro.root.cimv2
 
     		ObjectQuery objectQuery = new ObjectQuery(path);
 
-    		ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
+    		using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
+    		{
 			objectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
 
-    		foreach (ManagementObject currentObj in objectSearcher.Get())
+    		using (ManagementObjectCollection objectCollection = objectSearcher.Get())
+    		foreach (ManagementObject currentObj in objectCollection)
     		{
     			result.Add(new Win32_PerfRawData_Counters_WFPv6(currentObj));
 			}
+    		}
 			
 			return result;
 		}
@@ -633,13 +642,16 @@ namespace MelvoTro.root.cimv2
 
     		ObjectQuery objectQuery = new ObjectQuery(path);
 
-    		ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
+    		using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
+    		{
 			objectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
 
-    		foreach (ManagementObject currentObj in objectSearcher.Get())
+    		using (ManagementObjectCollection objectCollection = objectSearcher.Get())
+    		foreach (ManagementObject currentObj in objectCollection)
     		{
     			result.Add(new Win32_PerfFormattedData_Counters_WSManQuotaStatistics(currentObj));
 			}
+    		}
 			
 			return result;
 		}
@@ -766,13 +778,16 @@ namespace MelvoTro.root.cimv2
 
     		ObjectQuery objectQuery = new ObjectQuery(path);
 
-    		ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
+    		using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
+    		{
 			objectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
 
-    		foreach (ManagementObject currentObj in objectSearcher.Get())
+    		using (ManagementObjectCollection objectCollection = objectSearcher.Get())
+    		foreach (ManagementObject currentObj in objectCollection)
     		{
     			result.Add(new Win32_PerfRawData_Counters_WSManQuotaStatistics(currentObj));
 			}
+    		}
 			
 			return result;
 		}
