@@ -23,11 +23,11 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["Result"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{return ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            get{System.Byte[] v = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return v == null ? null : System.Array.ConvertAll(v, b => (System.Nullable<System.Byte>)b);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.Byte>[]Sid{
-            get{return ManagementObject[ "Sid"] as System.Nullable<System.Byte>[];}
+            get{System.Byte[] v = ManagementObject[ "Sid"] as System.Byte[]; return v == null ? null : System.Array.ConvertAll(v, b => (System.Nullable<System.Byte>)b);}
             set { ManagementObject["Sid"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{
