@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["Result"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{return ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            get{System.Byte[] raw = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return raw == null ? null : System.Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{
