@@ -79,12 +79,17 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter; 
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject item in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new MSFT_NetFirstLogonFailedII(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        instances.Add(new MSFT_NetFirstLogonFailedII(item));
+                    }
+                }
             }
 
             return instances;
