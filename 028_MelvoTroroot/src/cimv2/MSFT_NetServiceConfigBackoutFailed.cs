@@ -86,11 +86,16 @@ namespace MelvoTro.root.cimv2 {
                 query = query + " where " + filter;
             }
             ObjectQuery wmiquery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, wmiquery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, wmiquery))
             {
-                instances.Add(new MSFT_NetServiceConfigBackoutFailed(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new MSFT_NetServiceConfigBackoutFailed(obj));
+                    }
+                }
             }
             return instances;
         }
