@@ -34,7 +34,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
             }
             set
             {
