@@ -23,7 +23,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                System.Byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
             }
             set
             {
