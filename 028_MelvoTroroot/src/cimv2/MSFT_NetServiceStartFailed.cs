@@ -31,7 +31,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return ManagementObject["SECURITY_DESCRIPTOR"] is byte[] sd ? Array.ConvertAll(sd, b => (byte?)b) : null;
             }
 
             set
