@@ -31,7 +31,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                byte[] bytes = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return bytes == null ? null : Array.ConvertAll(bytes, b => (byte?)b);
             }
 
             set
