@@ -34,7 +34,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                System.Byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
             }
             set
             {
@@ -90,12 +91,17 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter; 
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject item in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new MSFT_NetServiceStartTypeChanged(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        instances.Add(new MSFT_NetServiceStartTypeChanged(item));
+                    }
+                }
             }
 
             return instances;
