@@ -31,7 +31,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                var data = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
             }
 
             set
