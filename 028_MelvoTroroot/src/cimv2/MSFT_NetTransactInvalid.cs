@@ -33,7 +33,11 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] SECURITY_DESCRIPTOR
         {
-            get { return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; }
+            get
+            {
+                byte[] raw = this.ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return raw == null ? null : raw.Select(b => (System.Nullable<byte>)b).ToArray();
+            }
             set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -68,11 +72,16 @@ namespace MelvoTro.root.cimv2 {
                 query = query + " where " + filter;
             }
             ObjectQuery wmiquery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, wmiquery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, wmiquery))
             {
-                instances.Add(new MSFT_NetTransactInvalid(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new MSFT_NetTransactInvalid(obj));
+                    }
+                }
             }
             return instances;
         }
