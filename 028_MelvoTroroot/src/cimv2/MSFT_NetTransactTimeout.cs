@@ -31,7 +31,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
             }
 
             set
