@@ -18,7 +18,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
             }
 
             set
@@ -73,7 +74,8 @@ namespace MelvoTro.root.cimv2
             {
                 searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-                foreach (ManagementObject item in searcher.Get())
+                using (ManagementObjectCollection results = searcher.Get())
+                foreach (ManagementObject item in results)
                 {
                     list.Add(new MSFT_WmiThreadPoolThreadDeleted(item));
                 }
