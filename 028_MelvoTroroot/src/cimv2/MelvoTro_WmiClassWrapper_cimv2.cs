@@ -12,7 +12,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> Access {
             get {
-                return (ManagementObject["Access"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["Access"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["Access"] = value;
@@ -23,7 +23,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] AdditionalErrorData {
             get {
-                return (ManagementObject["AdditionalErrorData"] as System.Nullable<byte>[]);
+                return ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
             }
             set {
                    ManagementObject["AdditionalErrorData"] = value;
@@ -34,7 +34,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> Availability {
             get {
-                return (ManagementObject["Availability"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["Availability"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["Availability"] = value;
@@ -67,7 +67,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> CacheType {
             get {
-                return (ManagementObject["CacheType"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["CacheType"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["CacheType"] = value;
@@ -166,7 +166,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> ErrorAccess {
             get {
-                return (ManagementObject["ErrorAccess"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["ErrorAccess"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["ErrorAccess"] = value;
@@ -199,7 +199,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] ErrorData {
             get {
-                return (ManagementObject["ErrorData"] as System.Nullable<byte>[]);
+                return ToNullableByteArray(ManagementObject["ErrorData"]);
             }
             set {
                    ManagementObject["ErrorData"] = value;
@@ -210,7 +210,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> ErrorDataOrder {
             get {
-                return (ManagementObject["ErrorDataOrder"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["ErrorDataOrder"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["ErrorDataOrder"] = value;
@@ -232,7 +232,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> ErrorInfo {
             get {
-                return (ManagementObject["ErrorInfo"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["ErrorInfo"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["ErrorInfo"] = value;
@@ -274,7 +274,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["ErrorTime"] = value;
+                ManagementObject["ErrorTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         /// <summary>
@@ -302,7 +302,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         /// <summary>
@@ -365,7 +365,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities {
             get {
-                return (ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]);
+                return ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set {
                    ManagementObject["PowerManagementCapabilities"] = value;
@@ -420,7 +420,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> StatusInfo {
             get {
-                return (ManagementObject["StatusInfo"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["StatusInfo"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["StatusInfo"] = value;
@@ -465,6 +465,23 @@ namespace MelvoTro.root.cimv2 {
         /// <param name="obj">The underlying ManagementObject</param>
         public CIM_VolatileStorage(System.Management.ManagementObject obj) {
             ManagementObject = obj;
+        }
+
+        private static System.Nullable<byte>[] ToNullableByteArray(object value) {
+            byte[] bytes = value as byte[];
+            return (bytes == null) ? null : System.Array.ConvertAll(bytes, b => (System.Nullable<byte>)b);
+        }
+
+        private static System.Nullable<uint>[] ToNullableUIntArray(object value) {
+            System.Array values = value as System.Array;
+            if (values == null) {
+                return null;
+            }
+            System.Nullable<uint>[] result = new System.Nullable<uint>[values.Length];
+            for (int i = 0; i < values.Length; i++) {
+                result[i] = System.Convert.ToUInt32(values.GetValue(i));
+            }
+            return result;
         }
 
         public static System.Collections.Generic.IList<CIM_VolatileStorage> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
@@ -518,7 +535,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> Access {
             get {
-                return (ManagementObject["Access"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["Access"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["Access"] = value;
@@ -529,7 +546,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] AdditionalErrorData {
             get {
-                return (ManagementObject["AdditionalErrorData"] as System.Nullable<byte>[]);
+                return ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
             }
             set {
                    ManagementObject["AdditionalErrorData"] = value;
@@ -540,7 +557,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> Availability {
             get {
-                return (ManagementObject["Availability"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["Availability"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["Availability"] = value;
@@ -650,7 +667,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> ErrorAccess {
             get {
-                return (ManagementObject["ErrorAccess"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["ErrorAccess"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["ErrorAccess"] = value;
@@ -683,7 +700,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] ErrorData {
             get {
-                return (ManagementObject["ErrorData"] as System.Nullable<byte>[]);
+                return ToNullableByteArray(ManagementObject["ErrorData"]);
             }
             set {
                    ManagementObject["ErrorData"] = value;
@@ -694,7 +711,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> ErrorDataOrder {
             get {
-                return (ManagementObject["ErrorDataOrder"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["ErrorDataOrder"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["ErrorDataOrder"] = value;
@@ -716,7 +733,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> ErrorInfo {
             get {
-                return (ManagementObject["ErrorInfo"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["ErrorInfo"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["ErrorInfo"] = value;
@@ -758,7 +775,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["ErrorTime"] = value;
+                ManagementObject["ErrorTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         /// <summary>
@@ -786,7 +803,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         /// <summary>
@@ -860,7 +877,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities {
             get {
-                return (ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]);
+                return ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set {
                    ManagementObject["PowerManagementCapabilities"] = value;
@@ -915,7 +932,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> StatusInfo {
             get {
-                return (ManagementObject["StatusInfo"] as System.Nullable<uint>);
+                return (System.Nullable<uint>)(ManagementObject["StatusInfo"] as System.Nullable<ushort>);
             }
             set {
                    ManagementObject["StatusInfo"] = value;
@@ -960,6 +977,16 @@ namespace MelvoTro.root.cimv2 {
         /// <param name="obj">The underlying ManagementObject</param>
         public CIM_NonVolatileStorage(System.Management.ManagementObject obj) {
             ManagementObject = obj;
+        }
+
+        private static System.Nullable<byte>[] ToNullableByteArray(object value) {
+            byte[] bytes = value as byte[];
+            return (bytes == null) ? null : System.Array.ConvertAll(bytes, b => (System.Nullable<byte>)b);
+        }
+
+        private static System.Nullable<uint>[] ToNullableUIntArray(object value) {
+            ushort[] values = value as ushort[];
+            return (values == null) ? null : System.Array.ConvertAll(values, v => (System.Nullable<uint>)v);
         }
 
         public static System.Collections.Generic.IList<CIM_NonVolatileStorage> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
