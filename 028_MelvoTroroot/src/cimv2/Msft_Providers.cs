@@ -370,7 +370,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public static uint? Load(string Locale, string Namespace, string provider, string TransactionIdentifier, string User, string computerName = ".")
         {
-            var mgmtClass = new ManagementClass(@"\\" + computerName + @"\:Msft_Providers");
+            var mgmtClass = new ManagementClass(@"\\" + computerName + @"\root\cimv2:Msft_Providers");
 
             var inParams = mgmtClass.GetMethodParameters("Load");
 
