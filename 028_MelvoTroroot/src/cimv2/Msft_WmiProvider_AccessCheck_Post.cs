@@ -166,9 +166,9 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // The as cast gives null whenever the stored value is missing or not a byte?[]
-                // array.
-                return (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]);
+                // Gives null whenever the stored value is missing or is neither a byte[] nor a
+                // byte?[] array.
+                return ToNullableBytes(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -184,13 +184,19 @@ namespace MelvoTro.root.cimv2
             get
             {
                 // Read the same way as SECURITY_DESCRIPTOR, so it is null whenever the stored
-                // value is not a byte?[] array.
-                return (ManagementObject["Sid"] as byte?[]);
+                // value is neither a byte[] nor a byte?[] array.
+                return ToNullableBytes(ManagementObject["Sid"]);
             }
             set
             {
                 ManagementObject["Sid"] = value;
             }
+        }
+        
+        private static byte?[] ToNullableBytes(object value)
+        {
+            var raw = value as byte[];
+            return raw != null ? Array.ConvertAll(raw, b => (byte?)b) : value as byte?[];
         }
         
         ///<summary>
