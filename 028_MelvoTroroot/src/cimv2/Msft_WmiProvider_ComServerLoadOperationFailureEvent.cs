@@ -124,7 +124,8 @@ namespace MelvoTro.root.cimv2
 		public byte?[] SECURITY_DESCRIPTOR
 		{ 
 			get {
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				byte[] bytes = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return bytes == null ? null : bytes.Select(b => (byte?)b).ToArray();
 			} 
 			set { 
 				ManagementObject["SECURITY_DESCRIPTOR"]=value;
@@ -194,12 +195,17 @@ namespace MelvoTro.root.cimv2
 
 		    ObjectQuery query = new ObjectQuery(wql);
 
-		    ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-		    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-		    foreach(ManagementObject obj in searcher.Get())
+		    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 		    {
-		        objs.Add(new Msft_WmiProvider_ComServerLoadOperationFailureEvent(obj));
+		        searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+		        using (ManagementObjectCollection results = searcher.Get())
+		        {
+		            foreach(ManagementObject obj in results)
+		            {
+		                objs.Add(new Msft_WmiProvider_ComServerLoadOperationFailureEvent(obj));
+		            }
+		        }
 		    }
 
 		    return objs;
