@@ -192,9 +192,10 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // The as cast gives null for a missing value or for any value that is not a
-                // byte?[] array.
-                return (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]);
+                // A byte[] value is copied into a byte?[] array; a missing value or any other
+                // type gives null.
+                var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+                return raw == null ? (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]) : Array.ConvertAll<byte, byte?>(raw, b => b);
             }
             set
             {
