@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
 
         public System.String provider { get { return ManagementObject["provider"] as System.String; } set { ManagementObject["provider"] = value; } }
 
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] is System.Byte[] bytes ? Array.ConvertAll(bytes, b => (System.Nullable<System.Byte>)b) : ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 
         public System.String SuperclassName { get { return ManagementObject["SuperclassName"] as System.String; } set { ManagementObject["SuperclassName"] = value; } }
 
@@ -48,14 +48,19 @@ namespace MelvoTro.root.cimv2
                 query = $"{query} where {filter}";
             }
             var objectQuery = new ObjectQuery(query);
-            var searcher =
-                new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject wmiObject in searcher.Get())
+            using (var searcher =
+                new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                Msft_WmiProvider_CreateClassEnumAsyncEvent_Pre wmiInstance = new Msft_WmiProvider_CreateClassEnumAsyncEvent_Pre(wmiObject);
-                wmiObjects.Add(wmiInstance);
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObject in results)
+                    {
+                        Msft_WmiProvider_CreateClassEnumAsyncEvent_Pre wmiInstance = new Msft_WmiProvider_CreateClassEnumAsyncEvent_Pre(wmiObject);
+                        wmiObjects.Add(wmiInstance);
+                    }
+                }
             }
 
             return wmiObjects;
