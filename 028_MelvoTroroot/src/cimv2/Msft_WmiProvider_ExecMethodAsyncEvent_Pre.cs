@@ -26,7 +26,7 @@ namespace MelvoTro.root.cimv2
 
         public System.String provider { get { return ManagementObject["provider"] as System.String; } set { ManagementObject["provider"] = value; } }
 
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { var bytes = ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte[]; return bytes == null ? null : Array.ConvertAll(bytes, b => (System.Nullable<System.Byte>)b); } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 
         public Nullable<System.UInt64> TIME_CREATED { get { return ManagementObject["TIME_CREATED"] as Nullable<System.UInt64>; } set { ManagementObject["TIME_CREATED"] = value; } }
 
@@ -52,14 +52,19 @@ namespace MelvoTro.root.cimv2
                 query = $"{query} where {filter}";
             }
             var objectQuery = new ObjectQuery(query);
-            var searcher =
-                new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject wmiObject in searcher.Get())
+            using (var searcher =
+                new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                Msft_WmiProvider_ExecMethodAsyncEvent_Pre wmiInstance = new Msft_WmiProvider_ExecMethodAsyncEvent_Pre(wmiObject);
-                wmiObjects.Add(wmiInstance);
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObject in results)
+                    {
+                        Msft_WmiProvider_ExecMethodAsyncEvent_Pre wmiInstance = new Msft_WmiProvider_ExecMethodAsyncEvent_Pre(wmiObject);
+                        wmiObjects.Add(wmiInstance);
+                    }
+                }
             }
 
             return wmiObjects;
