@@ -228,13 +228,14 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // The as cast gives null whenever the stored value is missing or is not a byte?[]
+                // The as cast gives null whenever the stored value is missing or is not a byte[]
                 // array.
-                return (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]);
+                var raw = (ManagementObject["SECURITY_DESCRIPTOR"] as byte[]);
+                return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
             }
             set
             {
-                ManagementObject["SECURITY_DESCRIPTOR"] = value;
+                ManagementObject["SECURITY_DESCRIPTOR"] = value == null ? null : Array.ConvertAll(value, b => b.GetValueOrDefault());
             }
         }
         
