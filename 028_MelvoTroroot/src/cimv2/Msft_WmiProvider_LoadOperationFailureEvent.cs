@@ -124,7 +124,8 @@ namespace MelvoTro.root.cimv2
 		public byte?[] SECURITY_DESCRIPTOR
 		{ 
 			get {
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return raw == null ? null : raw.Select(b => (byte?)b).ToArray();
 			} 
 			set { 
 				ManagementObject["SECURITY_DESCRIPTOR"]=value;
@@ -214,12 +215,17 @@ namespace MelvoTro.root.cimv2
 
 		    ObjectQuery query = new ObjectQuery(wql);
 
-		    ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-		    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-		    foreach(ManagementObject obj in searcher.Get())
+		    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 		    {
-		        objs.Add(new Msft_WmiProvider_LoadOperationFailureEvent(obj));
+		        searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+		        using (ManagementObjectCollection results = searcher.Get())
+		        {
+		            foreach(ManagementObject obj in results)
+		            {
+		                objs.Add(new Msft_WmiProvider_LoadOperationFailureEvent(obj));
+		            }
+		        }
 		    }
 
 		    return objs;
