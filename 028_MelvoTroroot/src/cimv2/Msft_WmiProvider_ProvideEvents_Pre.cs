@@ -46,14 +46,19 @@ namespace MelvoTro.root.cimv2
                 query = $"{query} where {filter}";
             }
             var objectQuery = new ObjectQuery(query);
-            var searcher =
-                new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject wmiObject in searcher.Get())
+            using (var searcher =
+                new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                Msft_WmiProvider_ProvideEvents_Pre wmiInstance = new Msft_WmiProvider_ProvideEvents_Pre(wmiObject);
-                wmiObjects.Add(wmiInstance);
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObject in results)
+                    {
+                        Msft_WmiProvider_ProvideEvents_Pre wmiInstance = new Msft_WmiProvider_ProvideEvents_Pre(wmiObject);
+                        wmiObjects.Add(wmiInstance);
+                    }
+                }
             }
 
             return wmiObjects;
