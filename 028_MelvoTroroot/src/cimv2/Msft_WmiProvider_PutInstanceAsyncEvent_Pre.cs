@@ -48,14 +48,17 @@ namespace MelvoTro.root.cimv2
                 query = $"{query} where {filter}";
             }
             var objectQuery = new ObjectQuery(query);
-            var searcher =
-                new ManagementObjectSearcher(managementScope, objectQuery);
+            using (var searcher =
+                new ManagementObjectSearcher(managementScope, objectQuery))
+            {
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject wmiObject in searcher.Get())
+            using (ManagementObjectCollection results = searcher.Get())
+            foreach (ManagementObject wmiObject in results)
             {
                 Msft_WmiProvider_PutInstanceAsyncEvent_Pre wmiInstance = new Msft_WmiProvider_PutInstanceAsyncEvent_Pre(wmiObject);
                 wmiObjects.Add(wmiInstance);
+            }
             }
 
             return wmiObjects;
