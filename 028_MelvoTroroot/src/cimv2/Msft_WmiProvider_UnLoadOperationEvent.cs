@@ -124,12 +124,15 @@ namespace MelvoTro.root.cimv2
 
 		    ObjectQuery query = new ObjectQuery(wql);
 
-		    ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+		    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+		    {
 		    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-		    foreach(ManagementObject obj in searcher.Get())
+		    using (ManagementObjectCollection results = searcher.Get())
+		    foreach(ManagementObject obj in results)
 		    {
 		        objs.Add(new Msft_WmiProvider_UnLoadOperationEvent(obj));
+		    }
 		    }
 
 		    return objs;
