@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["LastBootUpTime"] = value;
+                ManagementObject["LastBootUpTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -46,12 +46,17 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery objQuery = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var baseObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objQuery))
             {
-                list.Add(new NTEventlogProviderConfig((ManagementObject)baseObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (var baseObj in results)
+                    {
+                        list.Add(new NTEventlogProviderConfig((ManagementObject)baseObj));
+                    }
+                }
             }
             return list;
         }
