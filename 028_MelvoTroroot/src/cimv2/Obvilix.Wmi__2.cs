@@ -32,11 +32,16 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mgmtObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_LogicalShareAuditing(mgmtObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in collection)
+                    {
+                        result.Add(new Win32_LogicalShareAuditing(mgmtObj));
+                    }
+                }
             }
 
             return result;
