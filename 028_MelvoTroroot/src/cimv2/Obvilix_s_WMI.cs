@@ -294,10 +294,13 @@ namespace MelvoTro.root.cimv2
             if (!String.IsNullOrEmpty(filter))
                 strQuery += " where " + filter;
             var q = new ObjectQuery(strQuery);
-            var searcher = new ManagementObjectSearcher(ms, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject item in searcher.Get())
-                result.Add(new Win32_PerfRawData_Counters_SMBServerSessions(item));
+            using (var searcher = new ManagementObjectSearcher(ms, q))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var items = searcher.Get())
+                    foreach (ManagementObject item in items)
+                        result.Add(new Win32_PerfRawData_Counters_SMBServerSessions(item));
+            }
             return result;
         }
     }
@@ -543,10 +546,13 @@ namespace MelvoTro.root.cimv2
             if (!String.IsNullOrEmpty(filter))
                 strQuery += " where " + filter;
             var q = new ObjectQuery(strQuery);
-            var searcher = new ManagementObjectSearcher(ms, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject item in searcher.Get())
-                result.Add(new Win32_PerfFormattedData_Counters_SMBServerShares(item));
+            using (var searcher = new ManagementObjectSearcher(ms, q))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var items = searcher.Get())
+                    foreach (ManagementObject item in items)
+                        result.Add(new Win32_PerfFormattedData_Counters_SMBServerShares(item));
+            }
             return result;
         }
     }
