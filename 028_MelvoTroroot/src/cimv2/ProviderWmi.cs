@@ -399,11 +399,14 @@ namespace MelvoTro.root.cimv2 {
 				sQuery += @" where " + filter;
 			}
 			var oQuery    = new ObjectQuery(sQuery);
-			var oSearcher = new ManagementObjectSearcher(scope, oQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (var oSearcher = new ManagementObjectSearcher(scope, oQuery)) {
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 			
-			foreach (ManagementObject oReturn in oSearcher.Get()) {
-				instances.Add(new Win32_PerfRawData_W3SVCW3WPCounterProvider_W3SVCW3WP(oReturn));
+				using (var oResults = oSearcher.Get()) {
+					foreach (ManagementObject oReturn in oResults) {
+						instances.Add(new Win32_PerfRawData_W3SVCW3WPCounterProvider_W3SVCW3WP(oReturn));
+					}
+				}
 			}
 			return instances;
 		}
@@ -528,11 +531,14 @@ namespace MelvoTro.root.cimv2 {
 				sQuery += @" where " + filter;
 			}
 			var oQuery    = new ObjectQuery(sQuery);
-			var oSearcher = new ManagementObjectSearcher(scope, oQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (var oSearcher = new ManagementObjectSearcher(scope, oQuery)) {
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 			
-			foreach (ManagementObject oReturn in oSearcher.Get()) {
-				instances.Add(new Win32_PerfFormattedData_WASW3WPCounterProvider_WASW3WP(oReturn));
+				using (var oResults = oSearcher.Get()) {
+					foreach (ManagementObject oReturn in oResults) {
+						instances.Add(new Win32_PerfFormattedData_WASW3WPCounterProvider_WASW3WP(oReturn));
+					}
+				}
 			}
 			return instances;
 		}
@@ -657,11 +663,14 @@ namespace MelvoTro.root.cimv2 {
 				sQuery += @" where " + filter;
 			}
 			var oQuery    = new ObjectQuery(sQuery);
-			var oSearcher = new ManagementObjectSearcher(scope, oQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (var oSearcher = new ManagementObjectSearcher(scope, oQuery)) {
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 			
-			foreach (ManagementObject oReturn in oSearcher.Get()) {
-				instances.Add(new Win32_PerfRawData_WASW3WPCounterProvider_WASW3WP(oReturn));
+				using (var oResults = oSearcher.Get()) {
+					foreach (ManagementObject oReturn in oResults) {
+						instances.Add(new Win32_PerfRawData_WASW3WPCounterProvider_WASW3WP(oReturn));
+					}
+				}
 			}
 			return instances;
 		}
