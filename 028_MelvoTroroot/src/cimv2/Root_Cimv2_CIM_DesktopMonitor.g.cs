@@ -7,7 +7,7 @@ namespace MelvoTro.root.cimv2
 	public class CIM_DesktopMonitor
 	{
 		public ManagementObject ManagementObject { get; set; }
-		public uint? Availability { get { return ManagementObject["Availability"] as uint?; } set { ManagementObject["Availability"] = value; } }
+		public uint? Availability { get { object v = ManagementObject["Availability"]; return v == null ? (uint?)null : System.Convert.ToUInt32(v); } set { ManagementObject["Availability"] = value; } }
 		public uint? Bandwidth { get { return ManagementObject["Bandwidth"] as uint?; } set { ManagementObject["Bandwidth"] = value; } }
 		public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
 		public uint? ConfigManagerErrorCode { get { return ManagementObject["ConfigManagerErrorCode"] as uint?; } set { ManagementObject["ConfigManagerErrorCode"] = value; } }
@@ -15,20 +15,20 @@ namespace MelvoTro.root.cimv2
 		public string CreationClassName { get { return ManagementObject["CreationClassName"] as string; } set { ManagementObject["CreationClassName"] = value; } }
 		public string Description { get { return ManagementObject["Description"] as string; } set { ManagementObject["Description"] = value; } }
 		public string DeviceID { get { return ManagementObject["DeviceID"] as string; } set { ManagementObject["DeviceID"] = value; } }
-		public uint? DisplayType { get { return ManagementObject["DisplayType"] as uint?; } set { ManagementObject["DisplayType"] = value; } }
+		public uint? DisplayType { get { object v = ManagementObject["DisplayType"]; return v == null ? (uint?)null : System.Convert.ToUInt32(v); } set { ManagementObject["DisplayType"] = value; } }
 		public bool? ErrorCleared { get { return ManagementObject["ErrorCleared"] as bool?; } set { ManagementObject["ErrorCleared"] = value; } }
 		public string ErrorDescription { get { return ManagementObject["ErrorDescription"] as string; } set { ManagementObject["ErrorDescription"] = value; } }
-		public System.DateTime? InstallDate { get { if (ManagementObject["InstallDate"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value; } }
+		public System.DateTime? InstallDate { get { if (ManagementObject["InstallDate"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
 		public bool? IsLocked { get { return ManagementObject["IsLocked"] as bool?; } set { ManagementObject["IsLocked"] = value; } }
 		public uint? LastErrorCode { get { return ManagementObject["LastErrorCode"] as uint?; } set { ManagementObject["LastErrorCode"] = value; } }
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { ushort[] v = ManagementObject["PowerManagementCapabilities"] as ushort[]; return v == null ? null : System.Array.ConvertAll(v, x => (uint?)x); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public uint? ScreenHeight { get { return ManagementObject["ScreenHeight"] as uint?; } set { ManagementObject["ScreenHeight"] = value; } }
 		public uint? ScreenWidth { get { return ManagementObject["ScreenWidth"] as uint?; } set { ManagementObject["ScreenWidth"] = value; } }
 		public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
-		public uint? StatusInfo { get { return ManagementObject["StatusInfo"] as uint?; } set { ManagementObject["StatusInfo"] = value; } }
+		public uint? StatusInfo { get { object v = ManagementObject["StatusInfo"]; return v == null ? (uint?)null : System.Convert.ToUInt32(v); } set { ManagementObject["StatusInfo"] = value; } }
 		public string SystemCreationClassName { get { return ManagementObject["SystemCreationClassName"] as string; } set { ManagementObject["SystemCreationClassName"] = value; } }
 		public string SystemName { get { return ManagementObject["SystemName"] as string; } set { ManagementObject["SystemName"] = value; } }
 
@@ -48,11 +48,16 @@ namespace MelvoTro.root.cimv2
 				wqlQuery += " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(wqlQuery);
-			var searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject item in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
 			{
-				result.Add(new CIM_DesktopMonitor(item));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection items = searcher.Get())
+				{
+					foreach (ManagementObject item in items)
+					{
+						result.Add(new CIM_DesktopMonitor(item));
+					}
+				}
 			}
 			return result;
 		}
