@@ -62,11 +62,16 @@ namespace MelvoTro.root.cimv2
 				wqlQuery += " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(wqlQuery);
-			var searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject item in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
 			{
-				result.Add(new CIM_FlatPanel(item));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject item in collection)
+					{
+						result.Add(new CIM_FlatPanel(item));
+					}
+				}
 			}
 			return result;
 		}
