@@ -47,11 +47,16 @@ namespace MelvoTro.root.cimv2
 				wqlQuery += " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(wqlQuery);
-			var searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject item in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
 			{
-				result.Add(new Win32_Keyboard(item));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection items = searcher.Get())
+				{
+					foreach (ManagementObject item in items)
+					{
+						result.Add(new Win32_Keyboard(item));
+					}
+				}
 			}
 			return result;
 		}
