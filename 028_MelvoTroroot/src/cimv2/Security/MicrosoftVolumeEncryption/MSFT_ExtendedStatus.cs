@@ -243,11 +243,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                results.Add(new MSFT_ExtendedStatus(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in collection)
+                    {
+                        results.Add(new MSFT_ExtendedStatus(wmiObj));
+                    }
+                }
             }
             return results;
         }
