@@ -258,12 +258,17 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 
 			ObjectQuery query = new ObjectQuery(selectQuery);
 
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-			foreach (ManagementObject wmiObj in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				classesList.Add(new MSFT_WmiError(wmiObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+				using (ManagementObjectCollection results = searcher.Get())
+				{
+					foreach (ManagementObject wmiObj in results)
+					{
+						classesList.Add(new MSFT_WmiError(wmiObj));
+					}
+				}
 			}
 
 			return classesList;
