@@ -41,7 +41,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
         
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return this.ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { byte[] raw = this.ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : raw.Select(b => (byte?)b).ToArray(); }
             set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
