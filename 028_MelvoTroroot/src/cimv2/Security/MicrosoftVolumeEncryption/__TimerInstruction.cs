@@ -49,13 +49,15 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
                 queryServices += " where " + filter;
             
             ObjectQuery query = new ObjectQuery(queryServices);
-            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, query);
-            
+            using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, query))
+            {
             objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject managementObject in objectSearcher.Get())
+            using (ManagementObjectCollection results = objectSearcher.Get())
+            foreach (ManagementObject managementObject in results)
             {
                 collection.Add(new __TimerInstruction(managementObject));
+            }
             }
             return collection;
         }
