@@ -63,7 +63,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             {
                 if(this.ManagementObject["InitializationTimeoutInterval"] != null)
                 {
-                    return ManagementDateTimeConverter.ToDateTime(this.ManagementObject["InitializationTimeoutInterval"] as string);
+                    return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["InitializationTimeoutInterval"] as string));
                 }
                 else
                     return null;
@@ -89,7 +89,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             {
                 if(this.ManagementObject["OperationTimeoutInterval"] != null)
                 {
-                    return ManagementDateTimeConverter.ToDateTime(this.ManagementObject["OperationTimeoutInterval"] as string);
+                    return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["OperationTimeoutInterval"] as string));
                 }
                 else
                     return null;
@@ -163,7 +163,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             {
                 if(this.ManagementObject["UnloadTimeout"] != null)
                 {
-                    return ManagementDateTimeConverter.ToDateTime(this.ManagementObject["UnloadTimeout"] as string);
+                    return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["UnloadTimeout"] as string));
                 }
                 else
                     return null;
@@ -205,13 +205,17 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
                 queryServices += " where " + filter;
             
             ObjectQuery query = new ObjectQuery(queryServices);
-            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, query);
-            
-            objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject managementObject in objectSearcher.Get())
+            using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(managementScope, query))
             {
-                collection.Add(new __Win32Provider(managementObject));
+                objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = objectSearcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        collection.Add(new __Win32Provider(managementObject));
+                    }
+                }
             }
             return collection;
         }
