@@ -9,7 +9,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -58,11 +59,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __ClassOperationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __ClassOperationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -76,7 +82,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -125,11 +132,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __ClassDeletionEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __ClassDeletionEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -155,7 +167,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -204,11 +217,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __ClassModificationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __ClassModificationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -222,7 +240,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -271,11 +290,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __ClassCreationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __ClassCreationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -289,7 +313,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -338,11 +363,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __InstanceOperationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __InstanceOperationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -356,7 +386,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -405,11 +436,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __InstanceCreationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __InstanceCreationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -459,7 +495,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -508,11 +545,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __MethodInvocationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __MethodInvocationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -538,7 +580,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -587,11 +630,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __InstanceModificationEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __InstanceModificationEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -605,7 +653,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -654,11 +703,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __InstanceDeletionEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __InstanceDeletionEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -684,7 +738,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -733,11 +788,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __TimerEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __TimerEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -751,7 +811,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -788,11 +849,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __ExtrinsicEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __ExtrinsicEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -806,7 +872,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -843,11 +910,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __SystemEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __SystemEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -885,7 +957,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -922,11 +995,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __EventDroppedEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __EventDroppedEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -976,7 +1054,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -1013,11 +1092,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __EventQueueOverflowEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __EventQueueOverflowEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
@@ -1079,7 +1163,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
 			}
 			set
 			{
@@ -1116,11 +1201,16 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 				wmiQuery += " where " + filter;
 			}
 			System.Management.ObjectQuery wmiObjectQuery = new System.Management.ObjectQuery(wmiQuery);
-			System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery);
-			searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject managementObject in searchProcedure.Get())
+			using (System.Management.ManagementObjectSearcher searchProcedure = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectQuery))
 			{
-				collection.Add(new __QOSFailureEvent(managementObject));
+				searchProcedure.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection searchResults = searchProcedure.Get())
+				{
+					foreach (System.Management.ManagementObject managementObject in searchResults)
+					{
+						collection.Add(new __QOSFailureEvent(managementObject));
+					}
+				}
 			}
 			
 			return collection;
