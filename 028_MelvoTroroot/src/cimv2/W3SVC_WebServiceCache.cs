@@ -267,11 +267,13 @@ namespace MelvoTro.root.cimv2 {
                 q += " where " + filter;
 
             var query = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject m in searcher.Get())
-                retval.Add(new Win32_PerfFormattedData_W3SVC_WebServiceCache(m));
+                using (var results = searcher.Get())
+                    foreach (ManagementObject m in results)
+                        retval.Add(new Win32_PerfFormattedData_W3SVC_WebServiceCache(m));
+            }
 
             return retval;
         }
@@ -565,11 +567,13 @@ namespace MelvoTro.root.cimv2 {
                 q += " where " + filter;
 
             var query = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject m in searcher.Get())
-                retval.Add(new Win32_PerfRawData_W3SVC_WebServiceCache(m));
+                using (var results = searcher.Get())
+                    foreach (ManagementObject m in results)
+                        retval.Add(new Win32_PerfRawData_W3SVC_WebServiceCache(m));
+            }
 
             return retval;
         }
