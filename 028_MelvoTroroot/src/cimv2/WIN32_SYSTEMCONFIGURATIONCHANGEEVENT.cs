@@ -7,7 +7,7 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["EventType"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{return ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            get{System.Byte[] raw = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return raw == null ? null : System.Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{
@@ -26,10 +26,13 @@ namespace MelvoTro.root.cimv2 {
             System.String query = @"select * from Win32_SystemConfigurationChangeEvent";
             if (!System.String.IsNullOrEmpty(filter)) query += @" where " + filter;
             System.Management.ObjectQuery q = new System.Management.ObjectQuery( query );
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) {
-                retVal.Add(new Win32_SystemConfigurationChangeEvent(m));
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+                    foreach (System.Management.ManagementObject m in results) {
+                        retVal.Add(new Win32_SystemConfigurationChangeEvent(m));
+                    }
+                }
             }
             return retVal;
         }	
