@@ -11,7 +11,7 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["EventType"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{return ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            get{System.Byte[] raw = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return raw == null ? null : System.Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{
@@ -30,10 +30,13 @@ namespace MelvoTro.root.cimv2 {
             System.String query = @"select * from Win32_VolumeChangeEvent";
             if (!System.String.IsNullOrEmpty(filter)) query += @" where " + filter;
             System.Management.ObjectQuery q = new System.Management.ObjectQuery( query );
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q)) {
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) {
+            using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+            foreach (System.Management.ManagementObject m in results) {
                 retVal.Add(new Win32_VolumeChangeEvent(m));
+            }
+            }
             }
             return retVal;
         }	
