@@ -74,7 +74,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -122,11 +122,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new Msft_WmiProvider_CancelQuery_Pre(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new Msft_WmiProvider_CancelQuery_Pre(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -213,7 +218,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -261,11 +266,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new Msft_WmiProvider_PutClassAsyncEvent_Pre(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new Msft_WmiProvider_PutClassAsyncEvent_Pre(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -351,7 +361,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -399,11 +409,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new Msft_WmiProvider_GetObjectAsyncEvent_Pre(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new Msft_WmiProvider_GetObjectAsyncEvent_Pre(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -489,7 +504,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -537,11 +552,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new Msft_WmiProvider_CreateInstanceEnumAsyncEvent_Pre(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new Msft_WmiProvider_CreateInstanceEnumAsyncEvent_Pre(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -564,7 +584,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -594,11 +614,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new Win32_IP4RouteTableEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new Win32_IP4RouteTableEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -621,7 +646,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -651,11 +676,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new RegistryEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new RegistryEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -696,7 +726,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -735,11 +765,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new RegistryValueChangeEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new RegistryValueChangeEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -780,7 +815,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -810,11 +845,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new RegistryKeyChangeEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new RegistryKeyChangeEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -855,7 +895,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -885,11 +925,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new RegistryTreeChangeEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new RegistryTreeChangeEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -912,7 +957,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -942,11 +987,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new __SystemEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new __SystemEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -987,7 +1037,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -1017,11 +1067,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new __EventDroppedEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new __EventDroppedEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
@@ -1071,7 +1126,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -1101,11 +1156,16 @@ namespace MelvoTro.root.cimv2
             if(!string.IsNullOrEmpty(filter)){wmiQuery = String.Format("{0} where {1}", wmiQuery, filter);}
             var queryObj = new System.Management.ObjectQuery(wmiQuery);
 
-            var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj);
-            searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject queryObj2 in searchProcedure.Get())
+            using (var searchProcedure = new System.Management.ManagementObjectSearcher(managementScope, queryObj))
             {
-                theList.Add(new __EventQueueOverflowEvent(queryObj2));                
+                searchProcedure.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searchProcedure.Get())
+                {
+                    foreach (ManagementObject queryObj2 in results)
+                    {
+                        theList.Add(new __EventQueueOverflowEvent(queryObj2));
+                    }
+                }
             }
             
             return theList;
