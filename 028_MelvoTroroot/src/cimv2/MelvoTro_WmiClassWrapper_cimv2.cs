@@ -467,12 +467,12 @@ namespace MelvoTro.root.cimv2 {
             ManagementObject = obj;
         }
 
-        private static System.Nullable<byte>[] ToNullableByteArray(object value) {
+        internal static System.Nullable<byte>[] ToNullableByteArray(object value) {
             byte[] bytes = value as byte[];
             return (bytes == null) ? null : System.Array.ConvertAll(bytes, b => (System.Nullable<byte>)b);
         }
 
-        private static System.Nullable<uint>[] ToNullableUIntArray(object value) {
+        internal static System.Nullable<uint>[] ToNullableUIntArray(object value) {
             System.Array values = value as System.Array;
             if (values == null) {
                 return null;
@@ -546,7 +546,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] AdditionalErrorData {
             get {
-                return ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
             }
             set {
                    ManagementObject["AdditionalErrorData"] = value;
@@ -700,7 +700,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] ErrorData {
             get {
-                return ToNullableByteArray(ManagementObject["ErrorData"]);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]);
             }
             set {
                    ManagementObject["ErrorData"] = value;
@@ -877,7 +877,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities {
             get {
-                return ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set {
                    ManagementObject["PowerManagementCapabilities"] = value;
@@ -977,16 +977,6 @@ namespace MelvoTro.root.cimv2 {
         /// <param name="obj">The underlying ManagementObject</param>
         public CIM_NonVolatileStorage(System.Management.ManagementObject obj) {
             ManagementObject = obj;
-        }
-
-        private static System.Nullable<byte>[] ToNullableByteArray(object value) {
-            byte[] bytes = value as byte[];
-            return (bytes == null) ? null : System.Array.ConvertAll(bytes, b => (System.Nullable<byte>)b);
-        }
-
-        private static System.Nullable<uint>[] ToNullableUIntArray(object value) {
-            ushort[] values = value as ushort[];
-            return (values == null) ? null : System.Array.ConvertAll(values, v => (System.Nullable<uint>)v);
         }
 
         public static System.Collections.Generic.IList<CIM_NonVolatileStorage> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
