@@ -224,11 +224,16 @@ namespace MelvoTro.root.cimv2
             }
             var query = new ObjectQuery(queryString);
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                enumList.Add(new Win32_PerfRawData_PeerDistSvc_BranchCache(obj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        enumList.Add(new Win32_PerfRawData_PeerDistSvc_BranchCache(obj));
+                    }
+                }
             }
             
             return enumList;
@@ -474,11 +479,16 @@ namespace MelvoTro.root.cimv2
             }
             var query = new ObjectQuery(queryString);
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                enumList.Add(new Win32_PerfFormattedData_PeerNameResolutionProtocolPerf_PeerNameResolutionProtocol(obj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        enumList.Add(new Win32_PerfFormattedData_PeerNameResolutionProtocolPerf_PeerNameResolutionProtocol(obj));
+                    }
+                }
             }
             
             return enumList;
@@ -724,11 +734,16 @@ namespace MelvoTro.root.cimv2
             }
             var query = new ObjectQuery(queryString);
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                enumList.Add(new Win32_PerfRawData_PeerNameResolutionProtocolPerf_PeerNameResolutionProtocol(obj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        enumList.Add(new Win32_PerfRawData_PeerNameResolutionProtocolPerf_PeerNameResolutionProtocol(obj));
+                    }
+                }
             }
             
             return enumList;
