@@ -78,13 +78,17 @@ namespace MelvoTro.root.cimv2
             var thisScope = new ManagementScope( @"\\" + computerName + @"\root\cimv2");
             thisScope.Connect();
             var path = new ObjectQuery("select * from Win32Reg_AddRemovePrograms" + ((!string.IsNullOrEmpty(filter))? " where "+filter:""));
-            var searcher = new ManagementObjectSearcher(thisScope, path);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var queryCollection = searcher.Get();
-            foreach (var o in queryCollection)
+            using (var searcher = new ManagementObjectSearcher(thisScope, path))
             {
-                var wmi = (ManagementObject) o;
-                entities.Add(new Win32Reg_AddRemovePrograms(wmi));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var queryCollection = searcher.Get())
+                {
+                    foreach (var o in queryCollection)
+                    {
+                        var wmi = (ManagementObject) o;
+                        entities.Add(new Win32Reg_AddRemovePrograms(wmi));
+                    }
+                }
             }
             return entities;
         }
