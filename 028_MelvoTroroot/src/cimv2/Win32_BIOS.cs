@@ -19,7 +19,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property BiosCharacteristics</summary>
         public uint?[] BiosCharacteristics
         {
-            get { return ManagementObject["BiosCharacteristics"] as uint?[]; }
+            get
+            {
+                var raw = ManagementObject["BiosCharacteristics"] as ushort[];
+                return raw == null ? null : Array.ConvertAll(raw, v => (uint?)v);
+            }
             set { ManagementObject["BiosCharacteristics"] = value; }
         }
 
@@ -75,7 +79,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property InstallableLanguages</summary>
         public uint? InstallableLanguages
         {
-            get { return ManagementObject["InstallableLanguages"] as uint?; }
+            get { return ManagementObject["InstallableLanguages"] as ushort?; }
             set { ManagementObject["InstallableLanguages"] = value; }
         }
 
@@ -146,7 +150,7 @@ namespace MelvoTro.root.cimv2
                 }
                 return default(DateTime?);
             }
-            set { ManagementObject["ReleaseDate"] = value; }
+            set { ManagementObject["ReleaseDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>Gets/sets WMI property SerialNumber</summary>
@@ -166,14 +170,14 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property SMBIOSMajorVersion</summary>
         public uint? SMBIOSMajorVersion
         {
-            get { return ManagementObject["SMBIOSMajorVersion"] as uint?; }
+            get { return ManagementObject["SMBIOSMajorVersion"] as ushort?; }
             set { ManagementObject["SMBIOSMajorVersion"] = value; }
         }
 
         /// <summary>Gets/sets WMI property SMBIOSMinorVersion</summary>
         public uint? SMBIOSMinorVersion
         {
-            get { return ManagementObject["SMBIOSMinorVersion"] as uint?; }
+            get { return ManagementObject["SMBIOSMinorVersion"] as ushort?; }
             set { ManagementObject["SMBIOSMinorVersion"] = value; }
         }
 
@@ -194,7 +198,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property SoftwareElementState</summary>
         public uint? SoftwareElementState
         {
-            get { return ManagementObject["SoftwareElementState"] as uint?; }
+            get { return ManagementObject["SoftwareElementState"] as ushort?; }
             set { ManagementObject["SoftwareElementState"] = value; }
         }
 
@@ -208,7 +212,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property TargetOperatingSystem</summary>
         public uint? TargetOperatingSystem
         {
-            get { return ManagementObject["TargetOperatingSystem"] as uint?; }
+            get { return ManagementObject["TargetOperatingSystem"] as ushort?; }
             set { ManagementObject["TargetOperatingSystem"] = value; }
         }
 
@@ -245,12 +249,16 @@ namespace MelvoTro.root.cimv2
                wql += " where " + filter;
             }
             var objectQuery = new ObjectQuery(wql);
-            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var results = searcher.Get();
-            foreach (ManagementObject result in results)
+            using (var searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                resultObject.Add(new Win32_BIOS(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        resultObject.Add(new Win32_BIOS(result));
+                    }
+                }
             }
             return resultObject;
         }
