@@ -110,7 +110,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         public string Manufacturer
@@ -350,12 +350,16 @@ namespace MelvoTro.root.cimv2
                 queryString += $" where {filter}";
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var objectEnumerator = searcher.Get();
-            foreach(ManagementObject obj in objectEnumerator)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_BaseBoard(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var objectEnumerator = searcher.Get())
+                {
+                    foreach(ManagementObject obj in objectEnumerator)
+                    {
+                        result.Add(new Win32_BaseBoard(obj));
+                    }
+                }
             }
             return result;
         }
