@@ -9,7 +9,7 @@ namespace MelvoTro.root.cimv2 {
 		
 		public uint? Availability { get { return ManagementObject["Availability"] as uint?; } set { ManagementObject["Availability"] = value; } }
 		public uint? BatteryRechargeTime { get { return ManagementObject["BatteryRechargeTime"] as uint?; } set { ManagementObject["BatteryRechargeTime"] = value; } }
-		public uint? BatteryStatus { get { return ManagementObject["BatteryStatus"] as uint?; } set { ManagementObject["BatteryStatus"] = value; } }
+		public uint? BatteryStatus { get { return (uint?)(ManagementObject["BatteryStatus"] as ushort?); } set { ManagementObject["BatteryStatus"] = value; } }
 		public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
 		public uint? Chemistry { get { return ManagementObject["Chemistry"] as uint?; } set { ManagementObject["Chemistry"] = value; } }
 		public uint? ConfigManagerErrorCode { get { return ManagementObject["ConfigManagerErrorCode"] as uint?; } set { ManagementObject["ConfigManagerErrorCode"] = value; } }
@@ -21,17 +21,17 @@ namespace MelvoTro.root.cimv2 {
 		public string DeviceID { get { return ManagementObject["DeviceID"] as string; } set { ManagementObject["DeviceID"] = value; } }
 		public bool? ErrorCleared { get { return ManagementObject["ErrorCleared"] as bool?; } set { ManagementObject["ErrorCleared"] = value; } }
 		public string ErrorDescription { get { return ManagementObject["ErrorDescription"] as string; } set { ManagementObject["ErrorDescription"] = value; } }
-		public uint? EstimatedChargeRemaining { get { return ManagementObject["EstimatedChargeRemaining"] as uint?; } set { ManagementObject["EstimatedChargeRemaining"] = value; } }
+		public uint? EstimatedChargeRemaining { get { return (uint?)(ManagementObject["EstimatedChargeRemaining"] as ushort?); } set { ManagementObject["EstimatedChargeRemaining"] = value; } }
 		public uint? EstimatedRunTime { get { return ManagementObject["EstimatedRunTime"] as uint?; } set { ManagementObject["EstimatedRunTime"] = value; } }
 		public uint? ExpectedBatteryLife { get { return ManagementObject["ExpectedBatteryLife"] as uint?; } set { ManagementObject["ExpectedBatteryLife"] = value; } }
 		public uint? ExpectedLife { get { return ManagementObject["ExpectedLife"] as uint?; } set { ManagementObject["ExpectedLife"] = value; } }
 		public uint? FullChargeCapacity { get { return ManagementObject["FullChargeCapacity"] as uint?; } set { ManagementObject["FullChargeCapacity"] = value; } }
-		public DateTime? InstallDate { get { if (ManagementObject["InstallDate"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value; } }
+		public DateTime? InstallDate { get { if (ManagementObject["InstallDate"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
 		public uint? LastErrorCode { get { return ManagementObject["LastErrorCode"] as uint?; } set { ManagementObject["LastErrorCode"] = value; } }
 		public uint? MaxRechargeTime { get { return ManagementObject["MaxRechargeTime"] as uint?; } set { ManagementObject["MaxRechargeTime"] = value; } }
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { ushort[] caps = ManagementObject["PowerManagementCapabilities"] as ushort[]; return caps == null ? null : Array.ConvertAll(caps, c => (uint?)c); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public string SmartBatteryVersion { get { return ManagementObject["SmartBatteryVersion"] as string; } set { ManagementObject["SmartBatteryVersion"] = value; } }
 		public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
@@ -54,10 +54,13 @@ namespace MelvoTro.root.cimv2 {
 			if(!string.IsNullOrEmpty(filter)) { queryString += $" where {filter}"; }
 
 			ObjectQuery query = new ObjectQuery(queryString);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject queryObj in searcher.Get()) {
-				instances.Add(new Win32_Battery(queryObj));
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = searcher.Get()) {
+					foreach (ManagementObject queryObj in results) {
+						instances.Add(new Win32_Battery(queryObj));
+					}
+				}
 			}
 			return instances;
 		}
