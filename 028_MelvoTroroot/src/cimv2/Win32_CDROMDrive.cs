@@ -307,7 +307,7 @@ namespace MelvoTro.root.cimv2
                 {
                     return null;
                 }
-                return (ManagementObject["Availability"] as System.Nullable<uint>);
+                return Convert.ToUInt32(ManagementObject["Availability"]);
             }
             set
             {
@@ -402,7 +402,17 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return (ManagementObject["Capabilities"] as System.Nullable<uint>[]);
+                var raw = ManagementObject["Capabilities"] as Array;
+                if (raw == null)
+                {
+                    return null;
+                }
+                var result = new System.Nullable<uint>[raw.Length];
+                for (int i = 0; i < raw.Length; i++)
+                {
+                    result[i] = Convert.ToUInt32(raw.GetValue(i));
+                }
+                return result;
             }
             set
             {
@@ -1097,7 +1107,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -1941,12 +1951,17 @@ namespace MelvoTro.root.cimv2
             }
             
             ObjectQuery objectQuery = new ObjectQuery(WQL);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                moc.Add(new Win32_CDROMDrive(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        moc.Add(new Win32_CDROMDrive(obj));
+                    }
+                }
             }
             
             return moc;
