@@ -16,7 +16,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.Byte>[] AdditionalErrorData
         {
-            get { return ManagementObject["AdditionalErrorData"] as Nullable<System.Byte>[]; }
+            get { var data = ManagementObject["AdditionalErrorData"] as System.Byte[]; return data == null ? null : Array.ConvertAll(data, b => (Nullable<System.Byte>)b); }
             set { ManagementObject["AdditionalErrorData"] = value; }
         }
 
@@ -28,7 +28,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32> Availability
         {
-            get { return ManagementObject["Availability"] as Nullable<System.UInt32>; }
+            get { var v = ManagementObject["Availability"]; return v == null ? null : (Nullable<System.UInt32>)Convert.ToUInt32(v); }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -82,7 +82,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] CurrentSRAM
         {
-            get { return ManagementObject["CurrentSRAM"] as Nullable<System.UInt32>[]; }
+            get { var data = ManagementObject["CurrentSRAM"] as System.UInt16[]; return data == null ? null : Array.ConvertAll(data, v => (Nullable<System.UInt32>)v); }
             set { ManagementObject["CurrentSRAM"] = value; }
         }
 
@@ -130,7 +130,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.Byte>[] ErrorData
         {
-            get { return ManagementObject["ErrorData"] as Nullable<System.Byte>[]; }
+            get { var data = ManagementObject["ErrorData"] as System.Byte[]; return data == null ? null : Array.ConvertAll(data, b => (Nullable<System.Byte>)b); }
             set { ManagementObject["ErrorData"] = value; }
         }
 
@@ -174,7 +174,7 @@ namespace MelvoTro.root.cimv2
 					return null;
 				}
 			}
-            set { ManagementObject["ErrorTime"] = value; }
+            set { ManagementObject["ErrorTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public Nullable<System.UInt32> ErrorTransferSize
@@ -199,7 +199,7 @@ namespace MelvoTro.root.cimv2
 					return null;
 				}
 			}
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public Nullable<System.UInt32> InstalledSize
@@ -264,7 +264,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as Nullable<System.UInt32>[]; }
+            get { var data = ManagementObject["PowerManagementCapabilities"] as System.UInt16[]; return data == null ? null : Array.ConvertAll(data, v => (Nullable<System.UInt32>)v); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -306,13 +306,13 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32> StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as Nullable<System.UInt32>; }
+            get { var v = ManagementObject["StatusInfo"]; return v == null ? null : (Nullable<System.UInt32>)Convert.ToUInt32(v); }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
         public Nullable<System.UInt32>[] SupportedSRAM
         {
-            get { return ManagementObject["SupportedSRAM"] as Nullable<System.UInt32>[]; }
+            get { var data = ManagementObject["SupportedSRAM"] as System.UInt16[]; return data == null ? null : Array.ConvertAll(data, v => (Nullable<System.UInt32>)v); }
             set { ManagementObject["SupportedSRAM"] = value; }
         }
 
@@ -357,10 +357,13 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var queryObj = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) {
-                retVal.Add(new Win32_CacheMemory(obj));
+            using (var searcher = new ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        retVal.Add(new Win32_CacheMemory(obj));
+                    }
+                }
             }
             return retVal;
         }
