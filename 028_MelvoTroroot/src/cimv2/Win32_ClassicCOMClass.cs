@@ -34,7 +34,7 @@ namespace MelvoTro.root.cimv2
                     return null;
                 return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public string Name
