@@ -234,10 +234,15 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
             { wql += " where " + filter; }
             var WMIQuery = new System.Management.ObjectQuery(wql);
-            var WMISearch = new System.Management.ManagementObjectSearcher(WMIScope, WMIQuery);
-            WMISearch.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject WMIObject in WMISearch.Get())
-            { WMIInstances.Add(new Win32_CodecFile(WMIObject)); }
+            using (var WMISearch = new System.Management.ManagementObjectSearcher(WMIScope, WMIQuery))
+            {
+                WMISearch.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var WMIResults = WMISearch.Get())
+                {
+                    foreach (System.Management.ManagementObject WMIObject in WMIResults)
+                    { WMIInstances.Add(new Win32_CodecFile(WMIObject)); }
+                }
+            }
 
             return WMIInstances;
         }
