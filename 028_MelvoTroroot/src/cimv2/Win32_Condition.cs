@@ -114,7 +114,8 @@ namespace MelvoTro.root.cimv2
         { 
             get
             {
-                return ManagementObject["Level"] as uint?;
+                object level = ManagementObject["Level"];
+                return level == null ? (uint?)null : (uint)Convert.ToInt64(level);
             }
             set
             {
@@ -217,11 +218,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(ms, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject p in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(ms, query))
             {
-                retCollection.Add(new Win32_Condition(p));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject p in results)
+                    {
+                        retCollection.Add(new Win32_Condition(p));
+                    }
+                }
             }
             return retCollection;
         }
