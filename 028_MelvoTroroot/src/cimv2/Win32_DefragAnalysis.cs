@@ -420,12 +420,17 @@ namespace MelvoTro.root.cimv2
 
             var queryObject = new ObjectQuery(queryString);
 
-            var searcher = new ManagementObjectSearcher(managementScope, queryObject);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(managementScope, queryObject))
             {
-                instances.Add(new Win32_DefragAnalysis(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                    {
+                        instances.Add(new Win32_DefragAnalysis(obj));
+                    }
+                }
             }
 
             return instances;
