@@ -45,13 +45,18 @@ public class Win32_DependentService
             query += " where " + filter;
         }
         var objectQuery = new ObjectQuery(query);
-        var searcher = new ManagementObjectSearcher(scope, objectQuery);
-        // connectTimeout is taken as minutes and applies to the query, not to the Connect call
-        // above.
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        foreach (ManagementObject wmi in searcher.Get())
+        using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
         {
-            result.Add(new Win32_DependentService(wmi));
+            // connectTimeout is taken as minutes and applies to the query, not to the Connect call
+            // above.
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var collection = searcher.Get())
+            {
+                foreach (ManagementObject wmi in collection)
+                {
+                    result.Add(new Win32_DependentService(wmi));
+                }
+            }
         }
         return result;
     }
