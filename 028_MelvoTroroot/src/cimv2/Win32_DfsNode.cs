@@ -245,7 +245,7 @@ namespace MelvoTro.root.cimv2
         public static System.Nullable<uint> Create(string Description, string DfsEntryPath, string ServerName, string ShareName, string computerName = ".")
         {
             System.Management.ManagementClass mgmtCls = new System.Management.ManagementClass(("\\\\" 
-                            + (computerName + "\\:Win32_DfsNode")));
+                            + (computerName + "\\root\\cimv2:Win32_DfsNode")));
             System.Management.ManagementBaseObject inParams = null;
             inParams = mgmtCls.GetMethodParameters("Create");
             inParams["Description"] = ((object)(Description));
