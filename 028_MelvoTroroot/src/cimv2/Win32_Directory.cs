@@ -14,7 +14,7 @@ namespace MelvoTro.root.cimv2
         public Boolean? Compressed { get { return ManagementObject["Compressed"] as Boolean?; } set { ManagementObject["Compressed"] = value; } }
         public string CompressionMethod { get { return ManagementObject["CompressionMethod"] as string; } set { ManagementObject["CompressionMethod"] = value; } }
         public string CreationClassName { get { return ManagementObject["CreationClassName"] as string; } set { ManagementObject["CreationClassName"] = value; } }
-        public DateTime? CreationDate { get { return (ManagementObject["CreationDate"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["CreationDate"] as string) : default(DateTime?); } set { ManagementObject["CreationDate"] = value; } }
+        public DateTime? CreationDate { get { return (ManagementObject["CreationDate"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["CreationDate"] as string) : default(DateTime?); } set { ManagementObject["CreationDate"] = (value != null) ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime((DateTime)value) : null; } }
         public string CSCreationClassName { get { return ManagementObject["CSCreationClassName"] as string; } set { ManagementObject["CSCreationClassName"] = value; } }
         public string CSName { get { return ManagementObject["CSName"] as string; } set { ManagementObject["CSName"] = value; } }
         public string Description { get { return ManagementObject["Description"] as string; } set { ManagementObject["Description"] = value; } }
@@ -29,10 +29,10 @@ namespace MelvoTro.root.cimv2
         public string FSCreationClassName { get { return ManagementObject["FSCreationClassName"] as string; } set { ManagementObject["FSCreationClassName"] = value; } }
         public string FSName { get { return ManagementObject["FSName"] as string; } set { ManagementObject["FSName"] = value; } }
         public Boolean? Hidden { get { return ManagementObject["Hidden"] as Boolean?; } set { ManagementObject["Hidden"] = value; } }
-        public DateTime? InstallDate { get { return (ManagementObject["InstallDate"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : default(DateTime?); } set { ManagementObject["InstallDate"] = value; } }
+        public DateTime? InstallDate { get { return (ManagementObject["InstallDate"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : default(DateTime?); } set { ManagementObject["InstallDate"] = (value != null) ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime((DateTime)value) : null; } }
         public UInt64? InUseCount { get { return ManagementObject["InUseCount"] as UInt64?; } set { ManagementObject["InUseCount"] = value; } }
-        public DateTime? LastAccessed { get { return (ManagementObject["LastAccessed"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["LastAccessed"] as string) : default(DateTime?); } set { ManagementObject["LastAccessed"] = value; } }
-        public DateTime? LastModified { get { return (ManagementObject["LastModified"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["LastModified"] as string) : default(DateTime?); } set { ManagementObject["LastModified"] = value; } }
+        public DateTime? LastAccessed { get { return (ManagementObject["LastAccessed"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["LastAccessed"] as string) : default(DateTime?); } set { ManagementObject["LastAccessed"] = (value != null) ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime((DateTime)value) : null; } }
+        public DateTime? LastModified { get { return (ManagementObject["LastModified"] != null) ? global::System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["LastModified"] as string) : default(DateTime?); } set { ManagementObject["LastModified"] = (value != null) ? global::System.Management.ManagementDateTimeConverter.ToDmtfDateTime((DateTime)value) : null; } }
         public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
         public string Path { get { return ManagementObject["Path"] as string; } set { ManagementObject["Path"] = value; } }
         public Boolean? Readable { get { return ManagementObject["Readable"] as Boolean?; } set { ManagementObject["Readable"] = value; } }
@@ -47,9 +47,11 @@ namespace MelvoTro.root.cimv2
             scope.Connect();
             string queryStr = "select * from Win32_Directory"; if (!string.IsNullOrEmpty(filter)) { queryStr += (" where " + filter); }
             ObjectQuery query = new ObjectQuery(queryStr);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()){instances.Add(new Win32_Directory(obj));}
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) { foreach (ManagementObject obj in results){instances.Add(new Win32_Directory(obj));} }
+            }
             return instances;
         }
         public  UInt32? TakeOwnerShip()
