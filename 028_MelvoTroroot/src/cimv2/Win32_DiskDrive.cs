@@ -12,7 +12,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32? Availability {
 				get
 				{
-					return ManagementObject["Availability"] as System.UInt32?;
+					return ManagementObject["Availability"] as System.UInt16?;
 				}
 				set
 				{
@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] Capabilities {
 				get
 				{
-					return ManagementObject["Capabilities"] as System.UInt32?[];
+					return (ManagementObject["Capabilities"] as System.UInt16[])?.Select(c => (System.UInt32?)c).ToArray();
 				}
 				set
 				{
@@ -193,7 +193,7 @@ namespace MelvoTro.root.cimv2
 				}
 				set
 				{
-					ManagementObject["InstallDate"] = value;
+					ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 				}
 			}
 			public string InterfaceType {
@@ -339,7 +339,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] PowerManagementCapabilities {
 				get
 				{
-					return ManagementObject["PowerManagementCapabilities"] as System.UInt32?[];
+					return (ManagementObject["PowerManagementCapabilities"] as System.UInt16[])?.Select(c => (System.UInt32?)c).ToArray();
 				}
 				set
 				{
@@ -379,7 +379,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32? SCSIPort {
 				get
 				{
-					return ManagementObject["SCSIPort"] as System.UInt32?;
+					return ManagementObject["SCSIPort"] as System.UInt16?;
 				}
 				set
 				{
@@ -449,7 +449,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32? StatusInfo {
 				get
 				{
-					return ManagementObject["StatusInfo"] as System.UInt32?;
+					return ManagementObject["StatusInfo"] as System.UInt16?;
 				}
 				set
 				{
@@ -548,12 +548,17 @@ namespace MelvoTro.root.cimv2
             }
 
 			var objOCQuery = new ObjectQuery(strQuery);
-			var objOSearcher = new ManagementObjectSearcher(mgmtScope, objOCQuery);
-			objOSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (ManagementObject obj in objOSearcher.Get())
+			using (var objOSearcher = new ManagementObjectSearcher(mgmtScope, objOCQuery))
 			{
-				colWin32DiskDrive.Add(new Win32_DiskDrive(obj));
+				objOSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var colResults = objOSearcher.Get())
+				{
+					foreach (ManagementObject obj in colResults)
+					{
+						colWin32DiskDrive.Add(new Win32_DiskDrive(obj));
+					}
+				}
 			}
 
 			return colWin32DiskDrive;
