@@ -32,12 +32,17 @@ namespace MelvoTro.root.cimv2
             }
             ObjectQuery oQuery = new ObjectQuery(query);
 
-            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery);
-            oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-           foreach (ManagementObject item in oSearcher.Get())
+            using (ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery))
             {
-                Collection.Add(new Win32_DiskDrivePhysicalMedia(item));
+                oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = oSearcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        Collection.Add(new Win32_DiskDrivePhysicalMedia(item));
+                    }
+                }
             }
 
             return Collection;
