@@ -30,7 +30,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return (UInt32?)(ManagementObject["Availability"] as UInt16?); }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -211,7 +211,7 @@ namespace MelvoTro.root.cimv2
 
                 return null;
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -262,7 +262,11 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get
+            {
+                var caps = ManagementObject["PowerManagementCapabilities"] as UInt16[];
+                return caps == null ? null : caps.Select(c => (UInt32?)c).ToArray();
+            }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -413,12 +417,17 @@ namespace MelvoTro.root.cimv2
          
             var query = new ObjectQuery(queryBuilder.ToString());
             
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-    
-            foreach (ManagementObject moReturn in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new Win32_DiskPartition(moReturn));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+    
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject moReturn in results)
+                    {
+                        collection.Add(new Win32_DiskPartition(moReturn));
+                    }
+                }
             }
 
             return collection;
