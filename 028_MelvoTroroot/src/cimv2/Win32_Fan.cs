@@ -43,7 +43,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> Availability
         {
-            get => ManagementObject["Availability"] as System.Nullable<uint>;
+            get => ManagementObject["Availability"] is object availability ? System.Convert.ToUInt32(availability) : (System.Nullable<uint>)null;
             set => ManagementObject["Availability"] = value;
         }
 
@@ -202,7 +202,7 @@ namespace MelvoTro.root.cimv2
                     return null;
                 }
             }
-            set => ManagementObject["InstallDate"] = value;
+            set => ManagementObject["InstallDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities
         {
-            get => ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[];
+            get => ManagementObject["PowerManagementCapabilities"] is ushort[] capabilities ? Array.ConvertAll(capabilities, c => (System.Nullable<uint>)c) : null;
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
 
@@ -303,7 +303,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint> StatusInfo
         {
-            get => ManagementObject["StatusInfo"] as System.Nullable<uint>;
+            get => ManagementObject["StatusInfo"] is object statusInfo ? System.Convert.ToUInt32(statusInfo) : (System.Nullable<uint>)null;
             set => ManagementObject["StatusInfo"] = value;
         }
 
@@ -414,11 +414,16 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 queryString = queryString + $" where {filter}";
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (System.Management.ManagementObject obj in searcher.Get())
-                instances.Add(new Win32_Fan(obj));
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                        instances.Add(new Win32_Fan(obj));
+                }
+            }
 
             return instances;
         }
