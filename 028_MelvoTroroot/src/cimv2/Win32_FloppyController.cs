@@ -9,7 +9,7 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public uint? Availability { get => ManagementObject["Availability"] as uint?; set => ManagementObject["Availability"] = value; }
+        public uint? Availability { get => ManagementObject["Availability"] as ushort?; set => ManagementObject["Availability"] = value; }
 
         public string Caption { get => ManagementObject["Caption"] as string; set => ManagementObject["Caption"] = value; }
 
