@@ -12,7 +12,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32? Availability {
 				get
 				{
-					return ManagementObject["Availability"] as System.UInt32?;
+					return ManagementObject["Availability"] == null ? (System.UInt32?)null : Convert.ToUInt32(ManagementObject["Availability"]);
 				}
 				set
 				{
