@@ -16,7 +16,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? LastSuccessfulSyncTime
         {
             get { return ManagementObject["LastSuccessfulSyncTime"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["LastSuccessfulSyncTime"] as string) : (DateTime?)null; }
-            set { ManagementObject["LastSuccessfulSyncTime"] = value; }
+            set { ManagementObject["LastSuccessfulSyncTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
                 
         public byte? LastSyncStatus
@@ -28,7 +28,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? LastSyncTime
         {
             get { return ManagementObject["LastSyncTime"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["LastSyncTime"] as string) : (DateTime?)null; }
-            set { ManagementObject["LastSyncTime"] = value; }
+            set { ManagementObject["LastSyncTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
                 
         public bool? OfflineAccessEnabled
