@@ -31,11 +31,14 @@ namespace MelvoTro.root.cimv2 {
 			}
 
 			var qry = new ObjectQuery(qryString);
-			var searcher = new ManagementObjectSearcher(scope, qry);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			using (var searcher = new ManagementObjectSearcher(scope, qry)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-			foreach (ManagementObject queryObj in searcher.Get()) {
-				result.Add(new Win32_FolderRedirectionHealthConfiguration(queryObj));
+				using (var queryResults = searcher.Get()) {
+					foreach (ManagementObject queryObj in queryResults) {
+						result.Add(new Win32_FolderRedirectionHealthConfiguration(queryObj));
+					}
+				}
 			}
 
 			return result;
