@@ -187,13 +187,16 @@ namespace MelvoTro.root.cimv2
             }
   
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var objectCollection = searcher.Get();
-
-            foreach (ManagementObject obj in objectCollection)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                Instances.Add(new Win32_FolderRedirectionUserConfiguration(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var objectCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in objectCollection)
+                    {
+                        Instances.Add(new Win32_FolderRedirectionUserConfiguration(obj));
+                    }
+                }
             }
             
             return Instances;
