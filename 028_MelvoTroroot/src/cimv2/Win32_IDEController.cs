@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Management;
 
 namespace MelvoTro.root.cimv2
@@ -57,7 +58,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? InstallDate
         {
             get { return (ManagementObject["InstallDate"] != null) ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : (DateTime?)null; }
-            set { this.ManagementObject["InstallDate"] = value; }
+            set { this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public uint? LastErrorCode
         {
@@ -86,7 +87,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { var caps = ManagementObject["PowerManagementCapabilities"] as Array; return caps == null ? null : caps.Cast<object>().Select(c => (uint?)Convert.ToUInt32(c)).ToArray(); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
         public bool? PowerManagementSupported
@@ -122,7 +123,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? TimeOfLastReset
         {
             get { return (ManagementObject["TimeOfLastReset"] != null) ? ManagementDateTimeConverter.ToDateTime(ManagementObject["TimeOfLastReset"] as string) : (DateTime?)null; }
-            set { this.ManagementObject["TimeOfLastReset"] = value; }
+            set { this.ManagementObject["TimeOfLastReset"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public Win32_IDEController(ManagementObject obj) { ManagementObject = obj; }
