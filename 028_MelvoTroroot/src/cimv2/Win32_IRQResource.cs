@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// Gets/Sets the value on Availability
         /// </summary>
-        public uint? Availability { get { return ManagementObject["Availability"] as uint?; } set { ManagementObject["Availability"] = value; } }
+        public uint? Availability { get { return ManagementObject["Availability"] as ushort?; } set { ManagementObject["Availability"] = value; } }
 
         /// <summary>
         /// Gets/Sets the value on Caption
