@@ -162,11 +162,14 @@ namespace MelvoTro.root.cimv2 {
       }
       var query = new ObjectQuery(queryString);
 
-      var searcher = new ManagementObjectSearcher(ms, query);
-      searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+      using (var searcher = new ManagementObjectSearcher(ms, query)) {
+        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-      foreach (ManagementObject mObj in searcher.Get()) {
-        result.Add(new Win32_InfraredDevice(mObj));
+        using (var collection = searcher.Get()) {
+          foreach (ManagementObject mObj in collection) {
+            result.Add(new Win32_InfraredDevice(mObj));
+          }
+        }
       }
       return result;
     }
