@@ -195,11 +195,16 @@ namespace MelvoTro.root.cimv2
                 query += $" where {filter}";
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                list.Add(new Win32_LaunchCondition(obj));
+                searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_LaunchCondition(obj));
+                    }
+                }
             }
             return list;
         }
