@@ -57,9 +57,12 @@ namespace MelvoTro.root.cimv2
 			string sQuery = @"select * from Win32_LogicalShareSecuritySetting";
 			if(!String.IsNullOrEmpty(filter)) sQuery = sQuery + " where " + filter;
 			ObjectQuery oObjectQuery = new ObjectQuery(sQuery);
-			ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach(ManagementObject oManagementObject in oSearcher.Get()) oWin32_LogicalShareSecuritySettings.Add(new Win32_LogicalShareSecuritySetting(oManagementObject));
+			using(ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery))
+			{
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using(ManagementObjectCollection oCollection = oSearcher.Get())
+					foreach(ManagementObject oManagementObject in oCollection) oWin32_LogicalShareSecuritySettings.Add(new Win32_LogicalShareSecuritySetting(oManagementObject));
+			}
 			return oWin32_LogicalShareSecuritySettings;
 		}
 
