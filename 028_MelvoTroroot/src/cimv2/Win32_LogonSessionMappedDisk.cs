@@ -28,9 +28,10 @@ namespace MelvoTro.root.cimv2
 				queryString += " where " + filter;
 			}
 			var q = new System.Management.ObjectQuery(queryString);
-			var searcher = new System.Management.ManagementObjectSearcher(scope, q);
+			using var searcher = new System.Management.ManagementObjectSearcher(scope, q);
 			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); //set connect timeout.
-			foreach (System.Management.ManagementObject m in searcher.Get()) {
+			using var results = searcher.Get();
+			foreach (System.Management.ManagementObject m in results) {
 				collection.Add(new Win32_LogonSessionMappedDisk(m));
 			}
 			return collection;
