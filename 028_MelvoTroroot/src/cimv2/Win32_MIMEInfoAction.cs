@@ -120,11 +120,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(completeFilter);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_MIMEInfoAction(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in collection)
+                    {
+                        result.Add(new Win32_MIMEInfoAction(wmiObj));
+                    }
+                }
             }
 
             return result;
