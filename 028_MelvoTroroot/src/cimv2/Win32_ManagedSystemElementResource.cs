@@ -25,11 +25,14 @@ namespace MelvoTro.root.cimv2 {
             }
 
             var query = new ObjectQuery(queryS);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject instance in searcher.Get()) {
-                result.Add(new Win32_ManagedSystemElementResource(instance));
+                using (var instances = searcher.Get()) {
+                    foreach (ManagementObject instance in instances) {
+                        result.Add(new Win32_ManagedSystemElementResource(instance));
+                    }
+                }
             }
 
             return result;
