@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Access
         {
-            get { return ManagementObject["Access"] as UInt32?; }
+            get { var v = ManagementObject["Access"]; return v == null ? (UInt32?)null : Convert.ToUInt32(v); }
             set { ManagementObject["Access"] = value; }
         }
 
@@ -29,7 +29,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { var v = ManagementObject["Availability"]; return v == null ? (UInt32?)null : Convert.ToUInt32(v); }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -186,7 +186,7 @@ namespace MelvoTro.root.cimv2
 
                 return null;
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { var values = ManagementObject["PowerManagementCapabilities"] as Array; return values == null ? null : values.Cast<object>().Select(v => (UInt32?)Convert.ToUInt32(v)).ToArray(); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -355,7 +355,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { var v = ManagementObject["StatusInfo"]; return v == null ? (UInt32?)null : Convert.ToUInt32(v); }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -450,12 +450,17 @@ namespace MelvoTro.root.cimv2
          
             var query = new ObjectQuery(queryBuilder.ToString());
             
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-    
-            foreach (ManagementObject moReturn in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new Win32_MappedLogicalDisk(moReturn));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+    
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject moReturn in results)
+                    {
+                        collection.Add(new Win32_MappedLogicalDisk(moReturn));
+                    }
+                }
             }
 
             return collection;
