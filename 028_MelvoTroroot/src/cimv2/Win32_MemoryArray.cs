@@ -16,7 +16,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["Access"] as uint?;
+				return ManagementObject["Access"] as ushort?;
 			}
 			set
 			{
@@ -29,7 +29,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["AdditionalErrorData"] as byte?[];
+				var data = ManagementObject["AdditionalErrorData"] as byte[];
+				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
 			}
 			set
 			{
@@ -42,7 +43,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["Availability"] as uint?;
+				return ManagementObject["Availability"] as ushort?;
 			}
 			set
 			{
@@ -172,7 +173,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorAccess"] as uint?;
+				return ManagementObject["ErrorAccess"] as ushort?;
 			}
 			set
 			{
@@ -211,7 +212,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorData"] as byte?[];
+				var data = ManagementObject["ErrorData"] as byte[];
+				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
 			}
 			set
 			{
@@ -224,7 +226,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorDataOrder"] as uint?;
+				return ManagementObject["ErrorDataOrder"] as ushort?;
 			}
 			set
 			{
@@ -250,7 +252,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorGranularity"] as uint?;
+				return ManagementObject["ErrorGranularity"] as ushort?;
 			}
 			set
 			{
@@ -263,7 +265,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorInfo"] as uint?;
+				return ManagementObject["ErrorInfo"] as ushort?;
 			}
 			set
 			{
@@ -309,7 +311,7 @@ namespace MelvoTro.root.cimv2
 			}
 			set
 			{
-				ManagementObject["ErrorTime"] = value;
+				ManagementObject["ErrorTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 
@@ -420,7 +422,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["PowerManagementCapabilities"] as uint?[];
+				var capabilities = ManagementObject["PowerManagementCapabilities"] as ushort[];
+				return capabilities == null ? null : Array.ConvertAll(capabilities, c => (uint?)c);
 			}
 			set
 			{
@@ -485,7 +488,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["StatusInfo"] as uint?;
+				return ManagementObject["StatusInfo"] as ushort?;
 			}
 			set
 			{
