@@ -32,12 +32,17 @@ namespace MelvoTro.root.cimv2
             }
             ObjectQuery oQuery = new ObjectQuery(query);
 
-            ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery);
-            oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-           foreach (ManagementObject item in oSearcher.Get())
+            using (ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(WmiScope, oQuery))
             {
-                Collection.Add(new Win32_MemoryArrayLocation(item));
+                oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection oResults = oSearcher.Get())
+                {
+                    foreach (ManagementObject item in oResults)
+                    {
+                        Collection.Add(new Win32_MemoryArrayLocation(item));
+                    }
+                }
             }
 
             return Collection;
