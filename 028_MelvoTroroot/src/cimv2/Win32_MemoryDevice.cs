@@ -651,13 +651,18 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                var mo = (ManagementObject)o;
-                results.Add(new Win32_MemoryDevice(mo));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var collection = searcher.Get())
+                {
+                    foreach (var o in collection)
+                    {
+                        var mo = (ManagementObject)o;
+                        results.Add(new Win32_MemoryDevice(mo));
+                    }
+                }
             }
             return results;
         }
