@@ -96,7 +96,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
 			}
 			set
 			{
