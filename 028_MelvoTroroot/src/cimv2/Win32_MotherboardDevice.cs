@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? Availability {
 			get {
-				return ManagementObject["Availability"] as UInt32?;
+				return ManagementObject["Availability"] as UInt16?;
 			}
 			set {
 				ManagementObject["Availability"] = value;
@@ -163,7 +163,7 @@ namespace MelvoTro.root.cimv2
 				}
 			}
 			set {
-				ManagementObject["InstallDate"] = value;
+				ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		/// <summary>
@@ -219,7 +219,8 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32?[] PowerManagementCapabilities {
 			get {
-				return ManagementObject["PowerManagementCapabilities"] as UInt32?[];
+				UInt16[] capabilities = ManagementObject["PowerManagementCapabilities"] as UInt16[];
+				return capabilities == null ? null : Array.ConvertAll(capabilities, c => (UInt32?)c);
 			}
 			set {
 				ManagementObject["PowerManagementCapabilities"] = value;
@@ -318,7 +319,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? StatusInfo {
 			get {
-				return ManagementObject["StatusInfo"] as UInt32?;
+				return ManagementObject["StatusInfo"] as UInt16?;
 			}
 			set {
 				ManagementObject["StatusInfo"] = value;
@@ -378,12 +379,17 @@ namespace MelvoTro.root.cimv2
 
 			ObjectQuery query = new ObjectQuery(path);
 
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (ManagementObject obj in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new Win32_MotherboardDevice(obj));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (ManagementObjectCollection instances = searcher.Get())
+				{
+					foreach (ManagementObject obj in instances)
+					{
+						results.Add(new Win32_MotherboardDevice(obj));
+					}
+				}
 			}
 			return (results);
 		}
