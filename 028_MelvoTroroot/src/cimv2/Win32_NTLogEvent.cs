@@ -49,7 +49,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> Category {
             get {
-                return (ManagementObject["Category"] as System.Nullable<uint>);
+                return (ManagementObject["Category"] != null) ? (System.Nullable<uint>)Convert.ToUInt32(ManagementObject["Category"]) : null;
             }
             set {
                 ManagementObject["Category"] = value;
@@ -90,7 +90,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] Data {
             get {
-                return (ManagementObject["Data"] as System.Nullable<byte>[]);
+                return (ManagementObject["Data"] is byte[]) ? Array.ConvertAll((byte[])ManagementObject["Data"], b => (System.Nullable<byte>)b) : null;
             }
             set {
                 ManagementObject["Data"] = value;
@@ -107,7 +107,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<uint> EventCode {
             get {
-                return (ManagementObject["EventCode"] as System.Nullable<uint>);
+                return (ManagementObject["EventCode"] != null) ? (System.Nullable<uint>)Convert.ToUInt32(ManagementObject["EventCode"]) : null;
             }
             set {
                 ManagementObject["EventCode"] = value;
@@ -245,7 +245,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["TimeGenerated"] = value;
+                ManagementObject["TimeGenerated"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -316,10 +316,13 @@ namespace MelvoTro.root.cimv2 {
                 query = (query + (" where " + filter));
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject currentObject in searcher.Get()) {
-                results.Add(new Win32_NTLogEvent(currentObject));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (ManagementObject currentObject in collection) {
+                        results.Add(new Win32_NTLogEvent(currentObject));
+                    }
+                }
             }
             return results;
         }
