@@ -108,7 +108,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["DHCPLeaseExpires"] = value;
+                ManagementObject["DHCPLeaseExpires"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -209,7 +209,7 @@ namespace MelvoTro.root.cimv2 {
         
         public uint?[] GatewayCostMetric {
             get {
-                return (ManagementObject["GatewayCostMetric"] as uint?[]);
+                return ToNullableUIntArray(ManagementObject["GatewayCostMetric"]);
             }
             set {
                 ManagementObject["GatewayCostMetric"] = value;
@@ -353,7 +353,7 @@ namespace MelvoTro.root.cimv2 {
         
         public uint?[] IPXFrameType {
             get {
-                return (ManagementObject["IPXFrameType"] as uint?[]);
+                return ToNullableUIntArray(ManagementObject["IPXFrameType"]);
             }
             set {
                 ManagementObject["IPXFrameType"] = value;
@@ -515,7 +515,7 @@ namespace MelvoTro.root.cimv2 {
         
         public uint? TcpWindowSize {
             get {
-                return (ManagementObject["TcpWindowSize"] as uint?);
+                return (ManagementObject["TcpWindowSize"] as ushort?);
             }
             set {
                 ManagementObject["TcpWindowSize"] = value;
@@ -571,6 +571,18 @@ namespace MelvoTro.root.cimv2 {
             ManagementObject = obj;
         }
         
+        private static uint?[] ToNullableUIntArray(object value) {
+            Array values = (value as Array);
+            if ((values == null)) {
+                return null;
+            }
+            uint?[] converted = new uint?[values.Length];
+            for (int i = 0; (i < values.Length); i = (i + 1)) {
+                converted[i] = Convert.ToUInt32(values.GetValue(i));
+            }
+            return converted;
+        }
+        
         public static IList<Win32_NetworkAdapterConfiguration> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
             List<Win32_NetworkAdapterConfiguration> result = new List<Win32_NetworkAdapterConfiguration>();
             ManagementScope scope = new ManagementScope(("\\\\" 
@@ -581,10 +593,13 @@ namespace MelvoTro.root.cimv2 {
                 query = (query + (" where " + filter));
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject item in searcher.Get()) {
-                result.Add(new Win32_NetworkAdapterConfiguration(item));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection items = searcher.Get()) {
+                    foreach (ManagementObject item in items) {
+                        result.Add(new Win32_NetworkAdapterConfiguration(item));
+                    }
+                }
             }
             return result;
         }
