@@ -8,7 +8,7 @@ namespace MelvoTro.root.cimv2
         public ManagementObject ManagementObject { get; set; }
         public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
         public string Description { get { return ManagementObject["Description"] as string; } set { ManagementObject["Description"] = value; } }
-        public Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value; } }
+        public Nullable<System.DateTime> InstallDate { get { if (ManagementObject["InstallDate"] != null) { return (Nullable<System.DateTime>) ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string); } return null; } set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
         public string Manufacturer { get { return ManagementObject["Manufacturer"] as string; } set { ManagementObject["Manufacturer"] = value; } }
         public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
         public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
@@ -26,11 +26,16 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach(ManagementObject objectManagement in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_NetworkClient(objectManagement));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach(ManagementObject objectManagement in collection)
+                    {
+                        result.Add(new Win32_NetworkClient(objectManagement));
+                    }
+                }
             }
             return result;
         }
