@@ -197,7 +197,7 @@ namespace MelvoTro.root.cimv2 {
         public System.Nullable<System.DateTime> PasswordAge {
             get {
                 if (ManagementObject["PasswordAge"] != null)
-                    return System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["PasswordAge"] as string);
+                    return new System.DateTime(System.Management.ManagementDateTimeConverter.ToTimeSpan(ManagementObject["PasswordAge"] as string).Ticks);
                 else
                     return null;
             }
@@ -326,14 +326,17 @@ namespace MelvoTro.root.cimv2 {
 
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
 
-            System.Management.ManagementObjectSearcher mSearcher = new System.Management.ManagementObjectSearcher(mScope, objectQuery);
-            mSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach(System.Management.ManagementObject obj in mSearcher.Get())
+            using (System.Management.ManagementObjectSearcher mSearcher = new System.Management.ManagementObjectSearcher(mScope, objectQuery))
             {
-                var instance = new Win32_NetworkLoginProfile(obj);
+                mSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                result.Add(instance);
+                using (System.Management.ManagementObjectCollection mCollection = mSearcher.Get())
+                    foreach(System.Management.ManagementObject obj in mCollection)
+                    {
+                        var instance = new Win32_NetworkLoginProfile(obj);
+
+                        result.Add(instance);
+                    }
             }
 
             return result;
