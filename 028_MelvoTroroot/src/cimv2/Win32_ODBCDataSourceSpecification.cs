@@ -161,7 +161,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SoftwareElementState"] as uint?;
+                return (uint?)(ManagementObject["SoftwareElementState"] as ushort?);
             }
             set
             {
@@ -176,7 +176,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["TargetOperatingSystem"] as uint?;
+                return (uint?)(ManagementObject["TargetOperatingSystem"] as ushort?);
             }
             set
             {
