@@ -36,7 +36,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["LocalChangeTime"] = value;
+                ManagementObject["LocalChangeTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -55,7 +55,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["LocalCreationTime"] = value;
+                ManagementObject["LocalCreationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -74,7 +74,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["LocalLastAccessTime"] = value;
+                ManagementObject["LocalLastAccessTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -93,7 +93,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["LocalLastWriteTime"] = value;
+                ManagementObject["LocalLastWriteTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -136,7 +136,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["OriginalChangeTime"] = value;
+                ManagementObject["OriginalChangeTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -155,7 +155,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["OriginalCreationTime"] = value;
+                ManagementObject["OriginalCreationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -174,7 +174,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["OriginalLastAccessTime"] = value;
+                ManagementObject["OriginalLastAccessTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -193,7 +193,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["OriginalLastWriteTime"] = value;
+                ManagementObject["OriginalLastWriteTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -236,7 +236,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["RemoteChangeTime"] = value;
+                ManagementObject["RemoteChangeTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -255,7 +255,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["RemoteCreationTime"] = value;
+                ManagementObject["RemoteCreationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -274,7 +274,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["RemoteLastAccessTime"] = value;
+                ManagementObject["RemoteLastAccessTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -293,7 +293,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["RemoteLastWriteTime"] = value;
+                ManagementObject["RemoteLastWriteTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -327,12 +327,17 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery objQuery = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var baseObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objQuery))
             {
-                list.Add(new Win32_OfflineFilesFileSysInfo((ManagementObject)baseObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (var baseObj in results)
+                    {
+                        list.Add(new Win32_OfflineFilesFileSysInfo((ManagementObject)baseObj));
+                    }
+                }
             }
             return list;
         }
