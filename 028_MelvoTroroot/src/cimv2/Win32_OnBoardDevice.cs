@@ -95,7 +95,7 @@ namespace MelvoTro.root.cimv2
       }
       set
       {
-        ManagementObject["InstallDate"] = value;
+        ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
       }
     }
 
