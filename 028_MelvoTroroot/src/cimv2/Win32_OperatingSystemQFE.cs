@@ -40,12 +40,17 @@ public class Win32_OperatingSystemQFE
             query += " where " + filter;
         }
         var objectQuery = new ObjectQuery(query);
-        var searcher = new ManagementObjectSearcher(scope, objectQuery);
-        // Read as minutes, so the default 20 allows the query twenty minutes.
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        foreach (ManagementObject wmi in searcher.Get())
+        using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
         {
-            result.Add(new Win32_OperatingSystemQFE(wmi));
+            // Read as minutes, so the default 20 allows the query twenty minutes.
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var collection = searcher.Get())
+            {
+                foreach (ManagementObject wmi in collection)
+                {
+                    result.Add(new Win32_OperatingSystemQFE(wmi));
+                }
+            }
         }
         return result;
     }
