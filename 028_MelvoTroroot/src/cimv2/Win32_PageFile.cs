@@ -367,10 +367,13 @@ namespace MelvoTro.root.cimv2 {
                 selectQuery += " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(selectQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) {
-                items.Add(new Win32_PageFile(obj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        items.Add(new Win32_PageFile(obj));
+                    }
+                }
             }
             return items;
         }
