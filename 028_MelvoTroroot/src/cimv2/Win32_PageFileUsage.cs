@@ -29,11 +29,16 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach(ManagementObject objectManagement in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_PageFileUsage(objectManagement));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach(ManagementObject objectManagement in collection)
+                    {
+                        result.Add(new Win32_PageFileUsage(objectManagement));
+                    }
+                }
             }
             return result;
         }
