@@ -11,12 +11,12 @@ namespace MelvoTro.root.cimv2
 
         public uint? Availability
         {
-            get { return ManagementObject["Availability"] as uint?; }
+            get { return ManagementObject["Availability"] as ushort?; }
             set { ManagementObject["Availability"] = value; }
         }
         public uint?[] Capabilities
         {
-            get { return ManagementObject["Capabilities"] as uint?[]; }
+            get { var v = ManagementObject["Capabilities"] as ushort[]; return v == null ? null : Array.ConvertAll(v, x => (uint?)x); }
             set { ManagementObject["Capabilities"] = value; }
         }
         public string[] CapabilityDescriptions
@@ -72,7 +72,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? InstallDate
         {
             get { return (ManagementObject["InstallDate"] != null) ? ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string) : (DateTime?)null; }
-            set { this.ManagementObject["InstallDate"] = value; }
+            set { this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
         public uint? LastErrorCode
         {
@@ -101,7 +101,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { var v = ManagementObject["PowerManagementCapabilities"] as ushort[]; return v == null ? null : Array.ConvertAll(v, x => (uint?)x); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
         public bool? PowerManagementSupported
@@ -111,7 +111,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint? ProtocolSupported
         {
-            get { return ManagementObject["ProtocolSupported"] as uint?; }
+            get { return ManagementObject["ProtocolSupported"] as ushort?; }
             set { ManagementObject["ProtocolSupported"] = value; }
         }
         public string Status
@@ -121,7 +121,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as uint?; }
+            get { return ManagementObject["StatusInfo"] as ushort?; }
             set { ManagementObject["StatusInfo"] = value; }
         }
         public string SystemCreationClassName
@@ -137,7 +137,7 @@ namespace MelvoTro.root.cimv2
         public DateTime? TimeOfLastReset
         {
             get { return (ManagementObject["TimeOfLastReset"] != null) ? ManagementDateTimeConverter.ToDateTime(ManagementObject["TimeOfLastReset"] as string) : (DateTime?)null; }
-            set { this.ManagementObject["TimeOfLastReset"] = value; }
+            set { this.ManagementObject["TimeOfLastReset"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public Win32_ParallelPort(ManagementObject obj) { ManagementObject = obj; }
@@ -155,11 +155,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_ParallelPort(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new Win32_ParallelPort(obj));
+                    }
+                }
             }
 
             return result;
