@@ -804,12 +804,17 @@ namespace MelvoTro.root.cimv2
             
             ObjectQuery objectQuery = new ObjectQuery(path);
             
-            ManagementObjectSearcher mySearcher = new ManagementObjectSearcher(scope, objectQuery);
-            mySearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            
-            foreach (ManagementObject obj in mySearcher.Get())
+            using (ManagementObjectSearcher mySearcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                enumerable.Add(new Win32_PerfFormattedData_ASPNET2050727_ASPNETAppsv2050727(obj));
+                mySearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                
+                using (ManagementObjectCollection results = mySearcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        enumerable.Add(new Win32_PerfFormattedData_ASPNET2050727_ASPNETAppsv2050727(obj));
+                    }
+                }
             }
             return enumerable;
         }
