@@ -683,12 +683,17 @@ namespace MelvoTro.root.cimv2
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach(ManagementObject obj in searcher.Get())
+			using(var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				list.Add(new Win32_PerfFormattedData_ASPNET4030319_ASPNETAppsv4030319(obj));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using(var results = searcher.Get())
+				{
+					foreach(ManagementObject obj in results)
+					{
+						list.Add(new Win32_PerfFormattedData_ASPNET4030319_ASPNETAppsv4030319(obj));
+					}
+				}
 			}
 			return list;
 		}
