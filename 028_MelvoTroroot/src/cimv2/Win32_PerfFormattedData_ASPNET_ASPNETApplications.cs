@@ -1653,12 +1653,15 @@ namespace MelvoTro.root.cimv2 {
             if (!string.IsNullOrEmpty(filter)) queryString += " where " + filter;
 
             var query = new System.Management.ObjectQuery(queryString);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            
-            foreach (System.Management.ManagementObject mo in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Win32_PerfFormattedData_ASPNET_ASPNETApplications(mo));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject mo in results)
+                    {
+                        list.Add(new Win32_PerfFormattedData_ASPNET_ASPNETApplications(mo));
+                    }
             }
             
             return list;
