@@ -209,15 +209,20 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            // Minutes go in the middle TimeSpan(hours, minutes, seconds) argument, so 20 allows
-            // twenty minutes.
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            // Get executes the query; each result becomes one wrapper, added in the searcher's
-            // order.
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new Win32_PerfFormattedData_Counters_IPHTTPSGlobal(obj));
+                // Minutes go in the middle TimeSpan(hours, minutes, seconds) argument, so 20 allows
+                // twenty minutes.
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                // Get executes the query; each result becomes one wrapper, added in the searcher's
+                // order.
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new Win32_PerfFormattedData_Counters_IPHTTPSGlobal(obj));
+                    }
+                }
             }
             
             return instances;
