@@ -223,11 +223,16 @@ namespace MelvoTro.root.cimv2
                 queryStr = queryStr + " where " + filter;
             }
             ObjectQuery objQuery = new ObjectQuery(queryStr);
-            ManagementObjectSearcher sys = new ManagementObjectSearcher(mgmtScope, objQuery);
-	        sys.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-	        foreach (ManagementObject sysItem in sys.Get())
+            using (ManagementObjectSearcher sys = new ManagementObjectSearcher(mgmtScope, objQuery))
             {
-                lst.Add(new Win32_PerfFormattedData_Counters_IPsecAuthIPIPv6(sysItem));
+                sys.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = sys.Get())
+                {
+                    foreach (ManagementObject sysItem in results)
+                    {
+                        lst.Add(new Win32_PerfFormattedData_Counters_IPsecAuthIPIPv6(sysItem));
+                    }
+                }
             }
             return lst;
         }
