@@ -389,10 +389,14 @@ public static IList<Win32_PerfFormattedData_Counters_RemoteFXNetwork> GetInstanc
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach(ManagementObject m in searcher.Get())
+            using (searcher)
+            using (ManagementObjectCollection results = searcher.Get())
             {
-                var o = new Win32_PerfFormattedData_Counters_RemoteFXNetwork(m);
-                ret_collection.Add(o);
+                foreach(ManagementObject m in results)
+                {
+                    var o = new Win32_PerfFormattedData_Counters_RemoteFXNetwork(m);
+                    ret_collection.Add(o);
+                }
             }
             return ret_collection;
         }
