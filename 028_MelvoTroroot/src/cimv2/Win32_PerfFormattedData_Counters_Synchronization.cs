@@ -74,12 +74,15 @@ namespace MelvoTro.root.cimv2 {
             }
             
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(objectQueryString);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(connectScope, objectQuery);
-            System.Management.EnumerationOptions enumerationOptions = new System.Management.EnumerationOptions();
-            enumerationOptions.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            searcher.Options = enumerationOptions;
-            foreach (System.Management.ManagementObject obj in searcher.Get()) {
-                result.Add(new Win32_PerfFormattedData_Counters_Synchronization(obj));
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(connectScope, objectQuery)) {
+                System.Management.EnumerationOptions enumerationOptions = new System.Management.EnumerationOptions();
+                enumerationOptions.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                searcher.Options = enumerationOptions;
+                using (System.Management.ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (System.Management.ManagementObject obj in collection) {
+                        result.Add(new Win32_PerfFormattedData_Counters_Synchronization(obj));
+                    }
+                }
             }
             
             return result;
