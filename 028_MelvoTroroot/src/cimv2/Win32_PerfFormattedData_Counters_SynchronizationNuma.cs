@@ -285,11 +285,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var q = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q))
             {
-                instances.Add(new Win32_PerfFormattedData_Counters_SynchronizationNuma(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new Win32_PerfFormattedData_Counters_SynchronizationNuma(obj));
+                    }
+                }
             }
 
             return instances;
