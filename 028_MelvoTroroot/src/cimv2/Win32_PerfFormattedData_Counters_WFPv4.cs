@@ -129,9 +129,13 @@ namespace MelvoTro.root.cimv2
             System.Management.ManagementObjectSearcher searcher =
                new System.Management.ManagementObjectSearcher(scope, query);
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject queryObj in searcher.Get())
+            using (searcher)
+            using (System.Management.ManagementObjectCollection results = searcher.Get())
             {
-                resultList.Add(new Win32_PerfFormattedData_Counters_WFPv4(queryObj));
+                foreach (System.Management.ManagementObject queryObj in results)
+                {
+                    resultList.Add(new Win32_PerfFormattedData_Counters_WFPv4(queryObj));
+                }
             }
 
             return resultList;
