@@ -556,11 +556,16 @@ namespace MelvoTro.root.cimv2
                     wmiQuery += " where " + filter;
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(wmiQuery);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach(System.Management.ManagementObject managementObject in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                list.Add(new Win32_PerfFormattedData_ESENT_DatabaseInstances(managementObject));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach(System.Management.ManagementObject managementObject in results)
+                    {
+                        list.Add(new Win32_PerfFormattedData_ESENT_DatabaseInstances(managementObject));
+                    }
+                }
             }
             return list;
         }
