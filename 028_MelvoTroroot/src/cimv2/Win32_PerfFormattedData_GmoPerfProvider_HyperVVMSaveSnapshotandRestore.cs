@@ -96,11 +96,14 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var query = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject m_obj in searcher.Get())
-                result.Add(new Win32_PerfFormattedData_GmoPerfProvider_HyperVVMSaveSnapshotandRestore(m_obj));
+                using (var collection = searcher.Get()) {
+                    foreach (ManagementObject m_obj in collection)
+                        result.Add(new Win32_PerfFormattedData_GmoPerfProvider_HyperVVMSaveSnapshotandRestore(m_obj));
+                }
+            }
 
             return result;
         }
