@@ -470,14 +470,17 @@ namespace MelvoTro.root.cimv2
 
 			var query = new System.Management.ObjectQuery(wmiQuery);
 
-			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			var data = searcher.Get();
-
-			foreach (ManagementObject record in data)
+			using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new Win32_PerfFormattedData_HvStats_HyperVHypervisorRootVirtualProcessor(record));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var data = searcher.Get())
+				{
+					foreach (ManagementObject record in data)
+					{
+						result.Add(new Win32_PerfFormattedData_HvStats_HyperVHypervisorRootVirtualProcessor(record));
+					}
+				}
 			}
 
 			return result;
