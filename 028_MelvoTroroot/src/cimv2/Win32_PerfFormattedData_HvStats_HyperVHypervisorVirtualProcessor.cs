@@ -444,11 +444,13 @@ namespace MelvoTro.root.cimv2 {
 			if(!String.IsNullOrEmpty(filter))
 				queryText += " where " + filter;
 			var q = new ObjectQuery(queryText);
-			var searcher = new ManagementObjectSearcher(scope, q);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			var objectCollection = searcher.Get();
-			foreach(ManagementObject m in objectCollection) {
-				objList.Add(new Win32_PerfFormattedData_HvStats_HyperVHypervisorVirtualProcessor(m));
+			using(var searcher = new ManagementObjectSearcher(scope, q)) {
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using(var objectCollection = searcher.Get()) {
+					foreach(ManagementObject m in objectCollection) {
+						objList.Add(new Win32_PerfFormattedData_HvStats_HyperVHypervisorVirtualProcessor(m));
+					}
+				}
 			}
 			return objList;
 		}
