@@ -319,9 +319,12 @@ namespace MelvoTro.root.cimv2
             {
                 searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                foreach (System.Management.ManagementObject searchEntry in searcher.Get())
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
                 {
-                    retVal.Add(new Win32_PerfFormattedData_MSDTCBridge4000_MSDTCBridge4000(searchEntry));
+                    foreach (System.Management.ManagementObject searchEntry in results)
+                    {
+                        retVal.Add(new Win32_PerfFormattedData_MSDTCBridge4000_MSDTCBridge4000(searchEntry));
+                    }
                 }
             }
 
