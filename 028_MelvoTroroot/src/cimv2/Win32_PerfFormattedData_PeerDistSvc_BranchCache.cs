@@ -55,11 +55,16 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery ObjectQuery = new ObjectQuery(query);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, ObjectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, ObjectQuery))
             {
-                instances.Add(new Win32_PerfFormattedData_PeerDistSvc_BranchCache(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        instances.Add(new Win32_PerfFormattedData_PeerDistSvc_BranchCache(managementObject));
+                    }
+                }
             }
             return instances;
         }
