@@ -80,11 +80,16 @@ namespace MelvoTro.root.cimv2
                 wql += " where " + filter;
             }
             var query = new ObjectQuery(wql);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject item in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                ObvilixCollection.Add(new Win32_PerfFormattedData_PerfDisk_PhysicalDisk(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        ObvilixCollection.Add(new Win32_PerfFormattedData_PerfDisk_PhysicalDisk(item));
+                    }
+                }
             }
 
             return (ObvilixCollection as IList<Win32_PerfFormattedData_PerfDisk_PhysicalDisk>);
