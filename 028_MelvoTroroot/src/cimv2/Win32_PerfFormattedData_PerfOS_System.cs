@@ -346,12 +346,17 @@ namespace MelvoTro.root.cimv2
 
 
             var query = new ObjectQuery(filterstring);
-            var searcher = new ManagementObjectSearcher(scope,query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope,query))
             {
-                results.Add(new Win32_PerfFormattedData_PerfOS_System(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        results.Add(new Win32_PerfFormattedData_PerfOS_System(obj));
+                    }
+                }
             }
 
             return results;
