@@ -465,12 +465,15 @@ namespace MelvoTro.root.cimv2
 			    pathString += " where "+filter;
 			
             ObjectQuery objectQuery = new ObjectQuery(pathString);
-            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(scope, objectQuery);
-            objectSearcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-            foreach(ManagementObject wmiObject in objectSearcher.Get())
+            using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                managementObjectList.Add(new Win32_PerfFormattedData_PerfProc_JobObjectDetails(wmiObject));
+                objectSearcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+                using (ManagementObjectCollection results = objectSearcher.Get())
+                foreach(ManagementObject wmiObject in results)
+                {
+                    managementObjectList.Add(new Win32_PerfFormattedData_PerfProc_JobObjectDetails(wmiObject));
+                }
             }
 
             return managementObjectList;
