@@ -128,22 +128,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32?[] PowerManagementCapabilities
         {
-            get
-            {
-                var values = ManagementObject["PowerManagementCapabilities"] as Array;
-                if (values == null)
-                {
-                    return null;
-                }
-
-                var result = new UInt32?[values.Length];
-                for (int i = 0; i < values.Length; i++)
-                {
-                    result[i] = Convert.ToUInt32(values.GetValue(i));
-                }
-
-                return result;
-            }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -402,17 +402,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var raw = ManagementObject["Capabilities"] as Array;
-                if (raw == null)
-                {
-                    return null;
-                }
-                var result = new System.Nullable<uint>[raw.Length];
-                for (int i = 0; i < raw.Length; i++)
-                {
-                    result[i] = Convert.ToUInt32(raw.GetValue(i));
-                }
-                return result;
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
             }
             set
             {

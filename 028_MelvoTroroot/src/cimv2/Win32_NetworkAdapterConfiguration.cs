@@ -209,7 +209,7 @@ namespace MelvoTro.root.cimv2 {
         
         public uint?[] GatewayCostMetric {
             get {
-                return ToNullableUIntArray(ManagementObject["GatewayCostMetric"]);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["GatewayCostMetric"]);
             }
             set {
                 ManagementObject["GatewayCostMetric"] = value;
@@ -353,7 +353,7 @@ namespace MelvoTro.root.cimv2 {
         
         public uint?[] IPXFrameType {
             get {
-                return ToNullableUIntArray(ManagementObject["IPXFrameType"]);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["IPXFrameType"]);
             }
             set {
                 ManagementObject["IPXFrameType"] = value;
@@ -569,18 +569,6 @@ namespace MelvoTro.root.cimv2 {
         
         public Win32_NetworkAdapterConfiguration(ManagementObject obj) {
             ManagementObject = obj;
-        }
-        
-        private static uint?[] ToNullableUIntArray(object value) {
-            Array values = (value as Array);
-            if ((values == null)) {
-                return null;
-            }
-            uint?[] converted = new uint?[values.Length];
-            for (int i = 0; (i < values.Length); i = (i + 1)) {
-                converted[i] = Convert.ToUInt32(values.GetValue(i));
-            }
-            return converted;
         }
         
         public static IList<Win32_NetworkAdapterConfiguration> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
