@@ -234,13 +234,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] PowerManagementCapabilities
         {
-            get {
-                var raw = ManagementObject["PowerManagementCapabilities"] as Array;
-                if (raw == null) return null;
-                var res = new Nullable<System.UInt32>[raw.Length];
-                for (int i = 0; i < raw.Length; i++) res[i] = Convert.ToUInt32(raw.GetValue(i));
-                return res;
-            }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -155,11 +155,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var raw = this.ManagementObject["PowerManagementCapabilities"] as Array;
-                if (raw == null) return null;
-                var caps = new uint?[raw.Length];
-                for (int i = 0; i < raw.Length; i++) caps[i] = Convert.ToUInt32(raw.GetValue(i));
-                return caps;
+                return CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

@@ -260,7 +260,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32?[] PowerManagementCapabilities {
 			get {
-				return ToNullableUInt32Array(ManagementObject["PowerManagementCapabilities"]);
+				return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			}
 			set {
 				ManagementObject["PowerManagementCapabilities"] = value;
@@ -510,20 +510,6 @@ namespace MelvoTro.root.cimv2
 		public CIM_PowerSupply(ManagementObject obj)
 		{
 			ManagementObject = obj;
-		}
-
-		private static UInt32?[] ToNullableUInt32Array(object value)
-		{
-			Array arr = value as Array;
-			if (arr == null) {
-				return null;
-			}
-			UInt32?[] result = new UInt32?[arr.Length];
-			for (int i = 0; i < arr.Length; i++) {
-				object item = arr.GetValue(i);
-				result[i] = item == null ? (UInt32?)null : Convert.ToUInt32(item);
-			}
-			return result;
 		}
 
 		/// <summary>
