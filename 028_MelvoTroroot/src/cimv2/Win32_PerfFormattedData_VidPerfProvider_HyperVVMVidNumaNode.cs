@@ -110,12 +110,15 @@ namespace MelvoTro.root.cimv2 {
 			
 
             var objectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery)) {
 
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject obj in searcher.Get()) {
-                collection.Add(new  Win32_PerfFormattedData_VidPerfProvider_HyperVVMVidNumaNode(obj));
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        collection.Add(new  Win32_PerfFormattedData_VidPerfProvider_HyperVVMVidNumaNode(obj));
+                    }
+                }
             }
 
             return collection;
