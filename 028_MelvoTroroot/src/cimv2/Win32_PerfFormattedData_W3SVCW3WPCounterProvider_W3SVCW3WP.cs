@@ -474,12 +474,17 @@ namespace MelvoTro.root.cimv2
 		    }
 
 		    ObjectQuery query = new ObjectQuery(path);
-		    ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, query);
-		    searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-
-		    foreach(ManagementObject obj in searcher.Get())
+		    using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, query))
 		    {
-		        resultCollection.Add(new Win32_PerfFormattedData_W3SVCW3WPCounterProvider_W3SVCW3WP(obj));
+		        searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+
+		        using (ManagementObjectCollection results = searcher.Get())
+		        {
+		            foreach(ManagementObject obj in results)
+		            {
+		                resultCollection.Add(new Win32_PerfFormattedData_W3SVCW3WPCounterProvider_W3SVCW3WP(obj));
+		            }
+		        }
 		    }
 
 		    return resultCollection;
