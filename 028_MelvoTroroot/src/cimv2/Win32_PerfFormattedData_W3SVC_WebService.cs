@@ -597,13 +597,16 @@ namespace MelvoTro.root.cimv2
             }
             
             var query = new ObjectQuery(queryText);
-            var searcher = new ManagementObjectSearcher(ms, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var queryInstances = searcher.Get();
-            
-            foreach (ManagementObject queryInstance in queryInstances)
+            using (var searcher = new ManagementObjectSearcher(ms, query))
             {
-                instances.Add(new Win32_PerfFormattedData_W3SVC_WebService(queryInstance));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var queryInstances = searcher.Get())
+                {
+                    foreach (ManagementObject queryInstance in queryInstances)
+                    {
+                        instances.Add(new Win32_PerfFormattedData_W3SVC_WebService(queryInstance));
+                    }
+                }
             }
             
             return instances;
