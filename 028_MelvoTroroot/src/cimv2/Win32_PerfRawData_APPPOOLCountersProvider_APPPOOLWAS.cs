@@ -288,11 +288,16 @@ namespace MelvoTro.root.cimv2
                 queryStr += " where " + filter;
             }
             var objectQuery = new ObjectQuery(queryStr);
-            var objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in objectSearcher.Get())
+            using (var objectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                result.Add(new Win32_PerfRawData_APPPOOLCountersProvider_APPPOOLWAS(obj));
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = objectSearcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new Win32_PerfRawData_APPPOOLCountersProvider_APPPOOLWAS(obj));
+                    }
+                }
             }
             return result;
         }
