@@ -1301,10 +1301,13 @@ namespace MelvoTro.root.cimv2 {
 				selectQuery = selectQuery + " where " + filter;
 			}
 			var query = new System.Management.ObjectQuery(selectQuery);
-			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject obj in searcher.Get()) {
-				results.Add(new Win32_PerfRawData_ASPNET2050727_ASPNETAppsv2050727(obj));
+			using(var searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(var collection = searcher.Get()) {
+					foreach(System.Management.ManagementObject obj in collection) {
+						results.Add(new Win32_PerfRawData_ASPNET2050727_ASPNETAppsv2050727(obj));
+					}
+				}
 			}
 			return results;
 		}
