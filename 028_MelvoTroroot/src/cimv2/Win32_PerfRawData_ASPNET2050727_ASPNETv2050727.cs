@@ -364,12 +364,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var objectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new Win32_PerfRawData_ASPNET2050727_ASPNETv2050727(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new Win32_PerfRawData_ASPNET2050727_ASPNETv2050727(obj));
+                    }
+                }
             }
 
             return instances;
