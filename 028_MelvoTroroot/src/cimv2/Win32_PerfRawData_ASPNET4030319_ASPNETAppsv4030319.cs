@@ -921,10 +921,13 @@ namespace MelvoTro.root.cimv2 {
             }
 
             var objectQuery = new ObjectQuery(queryStr);
-            var objectSearcher = new ManagementObjectSearcher(scope, objectQuery);
-            objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in objectSearcher.Get()) {
-                lst.Add(new Win32_PerfRawData_ASPNET4030319_ASPNETAppsv4030319(obj));
+            using (var objectSearcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = objectSearcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        lst.Add(new Win32_PerfRawData_ASPNET4030319_ASPNETAppsv4030319(obj));
+                    }
+                }
             }
             return lst;
         }
