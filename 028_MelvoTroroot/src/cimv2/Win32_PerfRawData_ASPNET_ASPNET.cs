@@ -279,12 +279,17 @@ namespace MelvoTro.root.cimv2
                 wql += " where " + filter;
 
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(wql);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Win32_PerfRawData_ASPNET_ASPNET(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_PerfRawData_ASPNET_ASPNET(obj));
+                    }
+                }
             }
 
             return list;
