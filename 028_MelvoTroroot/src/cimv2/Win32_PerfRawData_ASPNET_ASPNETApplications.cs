@@ -1959,9 +1959,14 @@ namespace MelvoTro.root.cimv2
             var query = $"select * from Win32_PerfRawData_ASPNET_ASPNETApplications";
             if (!string.IsNullOrEmpty(filter)) query += $" where {filter}";
             var queryObj = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            foreach (ManagementObject o in searcher.Get()) collection.Add(new Win32_PerfRawData_ASPNET_ASPNETApplications(o));
+            using (var searcher = new ManagementObjectSearcher(scope, queryObj))
+            {
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject o in results) collection.Add(new Win32_PerfRawData_ASPNET_ASPNETApplications(o));
+                }
+            }
 
             return collection;
         }
