@@ -106,12 +106,17 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery oq = new ObjectQuery(wql);
-            ManagementObjectSearcher query = new ManagementObjectSearcher(scope, oq);
-            query.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mo in query.Get())
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher(scope, oq))
             {
-                retval.Add(new Win32_PerfRawData_Counters_HTTPService(mo));
+                query.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = query.Get())
+                {
+                    foreach (ManagementObject mo in results)
+                    {
+                        retval.Add(new Win32_PerfRawData_Counters_HTTPService(mo));
+                    }
+                }
             }
 
             return retval;
