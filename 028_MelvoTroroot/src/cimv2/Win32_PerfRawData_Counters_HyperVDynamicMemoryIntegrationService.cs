@@ -146,14 +146,19 @@ namespace MelvoTro.root.cimv2
             }
 
             var objectQuery = new ObjectQuery(q);
-            var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            // Execute the query and add the query results to the generic list.
-
-            foreach (ManagementObject managementObject in managementObjectSearcher.Get())
+            using (var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                resultCollection.Add(new Win32_PerfRawData_Counters_HyperVDynamicMemoryIntegrationService(managementObject));
+                managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                // Execute the query and add the query results to the generic list.
+
+                using (var managementObjectCollection = managementObjectSearcher.Get())
+                {
+                    foreach (ManagementObject managementObject in managementObjectCollection)
+                    {
+                        resultCollection.Add(new Win32_PerfRawData_Counters_HyperVDynamicMemoryIntegrationService(managementObject));
+                    }
+                }
             }
 
             return resultCollection;
