@@ -223,11 +223,16 @@ namespace MelvoTro.root.cimv2
                 queryStr = queryStr + " where " + filter;
             }
             ObjectQuery objQuery = new ObjectQuery(queryStr);
-            ManagementObjectSearcher sys = new ManagementObjectSearcher(mgmtScope, objQuery);
-	        sys.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-	        foreach (ManagementObject sysItem in sys.Get())
+            using (ManagementObjectSearcher sys = new ManagementObjectSearcher(mgmtScope, objQuery))
             {
-                lst.Add(new Win32_PerfRawData_Counters_IPsecAuthIPIPv4(sysItem));
+                sys.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection items = sys.Get())
+                {
+                    foreach (ManagementObject sysItem in items)
+                    {
+                        lst.Add(new Win32_PerfRawData_Counters_IPsecAuthIPIPv4(sysItem));
+                    }
+                }
             }
             return lst;
         }
