@@ -273,13 +273,18 @@ namespace MelvoTro.root.cimv2
 			var objectQuery = new ObjectQuery(query);
 
 			// Initialize an object searcher with the management scope and object query.
-			var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
-			managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			// Get the collection of management objects that match the query.
-
-			foreach (ManagementObject obj in managementObjectSearcher.Get())
+			using (var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
 			{
-				instances.Add(new Win32_PerfRawData_Counters_IPsecDriver(obj));
+				managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				// Get the collection of management objects that match the query.
+
+				using (var results = managementObjectSearcher.Get())
+				{
+					foreach (ManagementObject obj in results)
+					{
+						instances.Add(new Win32_PerfRawData_Counters_IPsecDriver(obj));
+					}
+				}
 			}
 			return instances;
 		}
