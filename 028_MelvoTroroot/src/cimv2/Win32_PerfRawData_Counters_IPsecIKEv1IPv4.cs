@@ -219,11 +219,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(sb.ToString());
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_PerfRawData_Counters_IPsecIKEv1IPv4(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new Win32_PerfRawData_Counters_IPsecIKEv1IPv4(obj));
+                    }
+                }
             }
 
             return result;
