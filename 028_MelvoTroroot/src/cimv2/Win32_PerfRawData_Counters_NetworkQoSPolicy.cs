@@ -110,11 +110,16 @@ namespace MelvoTro.root.cimv2
 			if(!string.IsNullOrEmpty(filter))
 				q += @" where " + filter;
 			var oq = new ObjectQuery(q);
-			var mos = new ManagementObjectSearcher(mscope, oq) ;
-			mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			var enu = mos.Get().GetEnumerator();
-			while (enu.MoveNext())
-				moc.Add(new Win32_PerfRawData_Counters_NetworkQoSPolicy((ManagementObject)enu.Current));
+			using (var mos = new ManagementObjectSearcher(mscope, oq))
+			{
+				mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (var col = mos.Get())
+				using (var enu = col.GetEnumerator())
+				{
+					while (enu.MoveNext())
+						moc.Add(new Win32_PerfRawData_Counters_NetworkQoSPolicy((ManagementObject)enu.Current));
+				}
+			}
 			return moc;
 		}
 	}
