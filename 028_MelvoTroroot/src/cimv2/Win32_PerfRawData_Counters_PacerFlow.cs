@@ -194,11 +194,16 @@ namespace MelvoTro.root.cimv2
 			if(!string.IsNullOrEmpty(filter))
 				q += @" where " + filter;
 			var oq = new ObjectQuery(q);
-			var mos = new ManagementObjectSearcher(mscope, oq) ;
-			mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			var enu = mos.Get().GetEnumerator();
-			while (enu.MoveNext())
-				moc.Add(new Win32_PerfRawData_Counters_PacerFlow((ManagementObject)enu.Current));
+			using (var mos = new ManagementObjectSearcher(mscope, oq))
+			{
+				mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (var res = mos.Get())
+				using (var enu = res.GetEnumerator())
+				{
+					while (enu.MoveNext())
+						moc.Add(new Win32_PerfRawData_Counters_PacerFlow((ManagementObject)enu.Current));
+				}
+			}
 			return moc;
 		}
 	}
