@@ -124,10 +124,13 @@ namespace MelvoTro.root.cimv2 {
 			var queryString = "select * from Win32_PerfRawData_Counters_PerProcessorNetworkActivityCycles";
 			if (!string.IsNullOrEmpty(filter)) { queryString += " where " + filter; }
 			var query = new System.Management.ObjectQuery(queryString);
-			var searcher = new System.Management.ManagementObjectSearcher(managementScope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject mgmtObject in searcher.Get()) {
-				instances.Add(new Win32_PerfRawData_Counters_PerProcessorNetworkActivityCycles(mgmtObject));
+			using (var searcher = new System.Management.ManagementObjectSearcher(managementScope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (var results = searcher.Get()) {
+					foreach (System.Management.ManagementObject mgmtObject in results) {
+						instances.Add(new Win32_PerfRawData_Counters_PerProcessorNetworkActivityCycles(mgmtObject));
+					}
+				}
 			}
 			return instances;
 		}
