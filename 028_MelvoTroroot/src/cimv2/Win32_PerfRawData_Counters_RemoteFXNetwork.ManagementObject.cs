@@ -422,13 +422,18 @@ public static IList<Win32_PerfRawData_Counters_RemoteFXNetwork> GetInstances(str
             if(!String.IsNullOrEmpty(filter))
                 strQuery += " where "+filter;
             ObjectQuery q = new ObjectQuery(strQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach(ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q))
             {
-                var o = new Win32_PerfRawData_Counters_RemoteFXNetwork(m);
-                ret_collection.Add(o);
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach(ManagementObject m in results)
+                    {
+                        var o = new Win32_PerfRawData_Counters_RemoteFXNetwork(m);
+                        ret_collection.Add(o);
+                    }
+                }
             }
             return ret_collection;
         }
