@@ -362,10 +362,13 @@ namespace MelvoTro.root.cimv2
           if(!string.IsNullOrEmpty(filter))
             wmiQuery += " where " + filter;
           var query = new System.Management.ObjectQuery(wmiQuery);
-          var searcher = new System.Management.ManagementObjectSearcher(scope, query) { Options = { Timeout = new System.TimeSpan(0, 0, connectTimeout) } };
-          foreach (System.Management.ManagementObject queryObj in searcher.Get())
+          using (var searcher = new System.Management.ManagementObjectSearcher(scope, query) { Options = { Timeout = new System.TimeSpan(0, 0, connectTimeout) } })
+          using (var collection = searcher.Get())
           {
-            results.Add(new Win32_PerfRawData_Counters_SMBClientShares(queryObj));
+            foreach (System.Management.ManagementObject queryObj in collection)
+            {
+              results.Add(new Win32_PerfRawData_Counters_SMBClientShares(queryObj));
+            }
           }
           return results;
         }
