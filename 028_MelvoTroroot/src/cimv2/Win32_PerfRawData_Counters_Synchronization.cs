@@ -333,10 +333,13 @@ namespace MelvoTro.root.cimv2
 			if (!string.IsNullOrEmpty(filter))
 				sql += " where " + filter;
 			var query = new ObjectQuery(sql);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject result in searcher.Get())
-				instances.Add(new Win32_PerfRawData_Counters_Synchronization(result));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (var results = searcher.Get())
+					foreach (ManagementObject result in results)
+						instances.Add(new Win32_PerfRawData_Counters_Synchronization(result));
+			}
 			return instances;
 		}
 
