@@ -104,11 +104,16 @@ if (!String.IsNullOrEmpty(filter))
 statement += " where " + filter;
 }
 ObjectQuery query = new ObjectQuery(statement);
-ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
+using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+{
 searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-foreach (ManagementObject queryObj in searcher.Get())
+using (ManagementObjectCollection results = searcher.Get())
+{
+foreach (ManagementObject queryObj in results)
 {
 instances.Add (new Win32_PerfRawData_Counters_TeredoRelay(queryObj));
+}
+}
 }
 return instances;
 }
