@@ -78,12 +78,17 @@ namespace MelvoTro.root.cimv2
                cimClass += " where " + filter;
             }
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(cimClass);
-            System.Management.ManagementObjectSearcher searcher =
-               new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject queryObj in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher =
+               new System.Management.ManagementObjectSearcher(scope, query))
             {
-                resultList.Add(new Win32_PerfRawData_Counters_WFP(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject queryObj in results)
+                    {
+                        resultList.Add(new Win32_PerfRawData_Counters_WFP(queryObj));
+                    }
+                }
             }
 
             return resultList;
