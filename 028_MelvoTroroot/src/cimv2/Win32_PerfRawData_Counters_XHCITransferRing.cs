@@ -233,9 +233,14 @@ namespace MelvoTro.root.cimv2
             string wmiQuery = "select * from Win32_PerfRawData_Counters_XHCITransferRing";
             if (!string.IsNullOrEmpty(filter)) { wmiQuery += " where " + filter; }
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) { results.Add(new Win32_PerfRawData_Counters_XHCITransferRing(obj)); }
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection) { results.Add(new Win32_PerfRawData_Counters_XHCITransferRing(obj)); }
+                }
+            }
             return results;
         }
     }
