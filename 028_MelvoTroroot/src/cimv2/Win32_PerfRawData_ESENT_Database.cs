@@ -689,11 +689,14 @@ namespace MelvoTro.root.cimv2 {
 				queryString = queryString + " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+			using (var searcher = new ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-			foreach (ManagementObject obj in searcher.Get()) {
-				instances.Add(new Win32_PerfRawData_ESENT_Database(obj));
+				using (var results = searcher.Get()) {
+					foreach (ManagementObject obj in results) {
+						instances.Add(new Win32_PerfRawData_ESENT_Database(obj));
+					}
+				}
 			}
 			return instances;
 		}
