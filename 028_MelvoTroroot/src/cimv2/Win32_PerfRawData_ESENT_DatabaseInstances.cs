@@ -294,11 +294,14 @@ namespace MelvoTro.root.cimv2 {
             if (!string.IsNullOrEmpty(filter))
                 query_string = query_string + " where " + filter;
             var query = new ObjectQuery(query_string);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject o in searcher.Get()) {
-                var val = new Win32_PerfRawData_ESENT_DatabaseInstances(o);
-                vals.Add(val);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject o in results) {
+                        var val = new Win32_PerfRawData_ESENT_DatabaseInstances(o);
+                        vals.Add(val);
+                    }
+                }
             }
             return vals;
         }
