@@ -261,14 +261,17 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            ManagementObjectCollection results = searcher.Get();
-
-            foreach (ManagementObject obj in results)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new Win32_PerfRawData_HvStats_HyperVHypervisor(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        collection.Add(new Win32_PerfRawData_HvStats_HyperVHypervisor(obj));
+                    }
+                }
             }
 
             return collection;
