@@ -262,9 +262,10 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 query += " where " + filter;
             ObjectQuery objectQuery = new ObjectQuery(query);
-            var srch = new ManagementObjectSearcher(mgmtScope, objectQuery);
+            using var srch = new ManagementObjectSearcher(mgmtScope, objectQuery);
             srch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in srch.Get()) {
+            using var results = srch.Get();
+            foreach (ManagementObject obj in results) {
                 arrObjs.Add(new Win32_PerfRawData_HvStats_HyperVHypervisorRootPartition(obj));
             }
             return arrObjs;
