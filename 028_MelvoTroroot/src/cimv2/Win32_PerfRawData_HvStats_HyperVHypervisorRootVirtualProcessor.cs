@@ -549,11 +549,16 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 q = q + " where " + filter;
             var query = new System.Management.ObjectQuery(q);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Win32_PerfRawData_HvStats_HyperVHypervisorRootVirtualProcessor(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        list.Add(new Win32_PerfRawData_HvStats_HyperVHypervisorRootVirtualProcessor(item));
+                    }
+                }
             }
             return list;
         }
