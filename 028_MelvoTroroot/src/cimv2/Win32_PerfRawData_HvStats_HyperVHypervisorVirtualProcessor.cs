@@ -1288,11 +1288,16 @@ using System.Management;
                 wmiPath = wmiPath + " where " + filter;
             }
             System.Management.ObjectQuery query =new System.Management.ObjectQuery(wmiPath);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject os in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                coll.Add(new Win32_PerfRawData_HvStats_HyperVHypervisorVirtualProcessor(os));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject os in results)
+                    {
+                        coll.Add(new Win32_PerfRawData_HvStats_HyperVHypervisorVirtualProcessor(os));
+                    }
+                }
             }
             return coll;
         }
