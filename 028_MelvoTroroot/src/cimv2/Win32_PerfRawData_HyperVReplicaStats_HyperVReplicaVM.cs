@@ -120,12 +120,17 @@ namespace MelvoTro.root.cimv2
             }
 
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject item in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                instances.Add(new Win32_PerfRawData_HyperVReplicaStats_HyperVReplicaVM(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        instances.Add(new Win32_PerfRawData_HyperVReplicaStats_HyperVReplicaVM(item));
+                    }
+                }
             }
             return instances;
         }
