@@ -274,12 +274,17 @@ namespace MelvoTro.root.cimv2
 				query = $"{query} where {filter}";
 			}
 			var wmiQuery = new ObjectQuery(query);
-			var searcher = new ManagementObjectSearcher(scope, wmiQuery);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach(ManagementObject obj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, wmiQuery))
 			{
-				var instance = new Win32_PerfRawData_Lsa_SecuritySystemWideStatistics(obj);
-				instances.Add(instance);
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (var results = searcher.Get())
+				{
+					foreach(ManagementObject obj in results)
+					{
+						var instance = new Win32_PerfRawData_Lsa_SecuritySystemWideStatistics(obj);
+						instances.Add(instance);
+					}
+				}
 			}
 			return instances;
 		}
