@@ -124,17 +124,19 @@ namespace MelvoTro.root.cimv2
 	        }
 	        
 	        var objectSearch = new ObjectQuery(query);
-	        var objectSearcher = new ManagementObjectSearcher(namespaceScope, objectSearch)
+	        using (var objectSearcher = new ManagementObjectSearcher(namespaceScope, objectSearch)
 	        {
 	            Options =
 	            {
 	                Timeout = new TimeSpan(0, connectTimeout, 0)
 	            }
-	        };
-
-	        foreach (ManagementObject managementObject in objectSearcher.Get())
+	        })
+	        using (var results = objectSearcher.Get())
 	        {
-	            configs.Add(new Win32_PerfRawData_McePerfCtr_ClassificationEngineContentAnalysisSession(managementObject));
+	            foreach (ManagementObject managementObject in results)
+	            {
+	                configs.Add(new Win32_PerfRawData_McePerfCtr_ClassificationEngineContentAnalysisSession(managementObject));
+	            }
 	        }
 
 	        return configs;
