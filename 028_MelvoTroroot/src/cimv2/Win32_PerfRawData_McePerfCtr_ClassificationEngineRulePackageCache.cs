@@ -148,17 +148,19 @@ namespace MelvoTro.root.cimv2
 	        }
 	        
 	        var objectSearch = new ObjectQuery(query);
-	        var objectSearcher = new ManagementObjectSearcher(namespaceScope, objectSearch)
+	        using (var objectSearcher = new ManagementObjectSearcher(namespaceScope, objectSearch)
 	        {
 	            Options =
 	            {
 	                Timeout = new TimeSpan(0, connectTimeout, 0)
 	            }
-	        };
-
-	        foreach (ManagementObject managementObject in objectSearcher.Get())
+	        })
+	        using (var results = objectSearcher.Get())
 	        {
-	            configs.Add(new Win32_PerfRawData_McePerfCtr_ClassificationEngineRulePackageCache(managementObject));
+	            foreach (ManagementObject managementObject in results)
+	            {
+	                configs.Add(new Win32_PerfRawData_McePerfCtr_ClassificationEngineRulePackageCache(managementObject));
+	            }
 	        }
 
 	        return configs;
