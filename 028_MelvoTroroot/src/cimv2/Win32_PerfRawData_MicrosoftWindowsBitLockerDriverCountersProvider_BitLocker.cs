@@ -311,11 +311,16 @@ namespace MelvoTro.root.cimv2
 			string queryStr = "select * from Win32_PerfRawData_MicrosoftWindowsBitLockerDriverCountersProvider_BitLocker";
 			if (!String.IsNullOrEmpty(filter)) { queryStr = queryStr + " where " + filter; }
 			ObjectQuery query = new ObjectQuery(queryStr);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject wmiObject in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				objects.Add(new Win32_PerfRawData_MicrosoftWindowsBitLockerDriverCountersProvider_BitLocker(wmiObject));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = searcher.Get())
+				{
+					foreach (ManagementObject wmiObject in results)
+					{
+						objects.Add(new Win32_PerfRawData_MicrosoftWindowsBitLockerDriverCountersProvider_BitLocker(wmiObject));
+					}
+				}
 			}
 			return objects;
 		}
