@@ -361,11 +361,14 @@ namespace MelvoTro.root.cimv2 {
                 query += " where " + filter;
             }
             var queryObj = new System.Management.ObjectQuery(query);
-            var searcher = new System.Management.ManagementObjectSearcher(mgmtScope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, /*minutes*/connectTimeout, /*seconds*/0);
+            using (var searcher = new System.Management.ManagementObjectSearcher(mgmtScope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, /*minutes*/connectTimeout, /*seconds*/0);
 
-            foreach (System.Management.ManagementObject obj in searcher.Get()) {
-                result.Add(new Win32_PerfRawData_NETFramework_NETCLRLoading(obj));
+                using (var collection = searcher.Get()) {
+                    foreach (System.Management.ManagementObject obj in collection) {
+                        result.Add(new Win32_PerfRawData_NETFramework_NETCLRLoading(obj));
+                    }
+                }
             }
 
             return result;
