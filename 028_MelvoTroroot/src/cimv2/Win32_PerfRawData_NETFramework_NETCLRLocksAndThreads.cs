@@ -226,12 +226,17 @@ namespace MelvoTro.root.cimv2
                 queryString += $" where {filter}";
             var wmiQuery = new ObjectQuery( queryString );
 
-            var searcher = new ManagementObjectSearcher( scope, wmiQuery );
-            searcher.Options.Timeout = new TimeSpan( 0, connectTimeout, 0 );
-
-            foreach ( ManagementObject wmiObj in searcher.Get() )
+            using ( var searcher = new ManagementObjectSearcher( scope, wmiQuery ) )
             {
-                result.Add( new Win32_PerfRawData_NETFramework_NETCLRLocksAndThreads( wmiObj ) );
+                searcher.Options.Timeout = new TimeSpan( 0, connectTimeout, 0 );
+
+                using ( var wmiObjects = searcher.Get() )
+                {
+                    foreach ( ManagementObject wmiObj in wmiObjects )
+                    {
+                        result.Add( new Win32_PerfRawData_NETFramework_NETCLRLocksAndThreads( wmiObj ) );
+                    }
+                }
             }
 
             return result;
