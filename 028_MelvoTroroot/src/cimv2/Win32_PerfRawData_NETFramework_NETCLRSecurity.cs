@@ -163,12 +163,14 @@ namespace MelvoTro.root.cimv2 {
             }
             
             var objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            var results = searcher.Get();
-            
-            foreach (ManagementObject result in results) {
-                resultCollection.Add(new Win32_PerfRawData_NETFramework_NETCLRSecurity(result));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get()) {
+                    
+                    foreach (ManagementObject result in results) {
+                        resultCollection.Add(new Win32_PerfRawData_NETFramework_NETCLRSecurity(result));
+                    }
+                }
             }
             
             return resultCollection;
