@@ -162,10 +162,13 @@ namespace MelvoTro.root.cimv2 {
         query += " where " + filter;
       }
       var objectQuery = new System.Management.ObjectQuery(query);
-      var enumerator = new System.Management.ManagementObjectSearcher(connection, objectQuery);
-      enumerator.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-      foreach (System.Management.ManagementObject instance in enumerator.Get()) {
-        enumList.Add(new Win32_PerfRawData_NvspPortStats_HyperVVirtualSwitchPort(instance));
+      using (var enumerator = new System.Management.ManagementObjectSearcher(connection, objectQuery)) {
+        enumerator.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+        using (var results = enumerator.Get()) {
+          foreach (System.Management.ManagementObject instance in results) {
+            enumList.Add(new Win32_PerfRawData_NvspPortStats_HyperVVirtualSwitchPort(instance));
+          }
+        }
       }
 
       return enumList;
