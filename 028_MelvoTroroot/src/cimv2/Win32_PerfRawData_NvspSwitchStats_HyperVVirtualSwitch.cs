@@ -226,11 +226,16 @@ namespace MelvoTro.root.cimv2
                 queryString = queryString + " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); //20 Minutes
-            foreach (ManagementObject mobj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_PerfRawData_NvspSwitchStats_HyperVVirtualSwitch(mobj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); //20 Minutes
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject mobj in collection)
+                    {
+                        result.Add(new Win32_PerfRawData_NvspSwitchStats_HyperVVirtualSwitch(mobj));
+                    }
+                }
             }
             return result;
         }
