@@ -70,12 +70,17 @@ namespace MelvoTro.root.cimv2
                 strQry += " where " + filter;
 
             var objectQuery = new ObjectQuery(strQry);
-            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                result.Add(
-                    new Win32_PerfRawData_PerfNet_Redirector(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(
+                            new Win32_PerfRawData_PerfNet_Redirector(obj));
+                    }
+                }
             }
 
             return result;
