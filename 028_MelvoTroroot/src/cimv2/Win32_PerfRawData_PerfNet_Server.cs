@@ -276,10 +276,13 @@ namespace MelvoTro.root.cimv2 {
                 whereClausule += " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(whereClausule);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) {
-                retCollection.Add(new Win32_PerfRawData_PerfNet_Server(obj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        retCollection.Add(new Win32_PerfRawData_PerfNet_Server(obj));
+                    }
+                }
             }
             return retCollection;
         }
