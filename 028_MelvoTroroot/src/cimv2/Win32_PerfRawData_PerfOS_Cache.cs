@@ -79,11 +79,11 @@ public class Win32_PerfRawData_PerfOS_Cache
         }
 
         var managementOperationObserver = new ObjectQuery(query);
-        var searcher                    = new ManagementObjectSearcher(scope, managementOperationObserver);
+        using var searcher              = new ManagementObjectSearcher(scope, managementOperationObserver);
 
         searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-        var targetInstances = searcher.Get();
+        using var targetInstances = searcher.Get();
         foreach (ManagementObject instance in targetInstances)
         {
             instances.Add(new Win32_PerfRawData_PerfOS_Cache(instance));
