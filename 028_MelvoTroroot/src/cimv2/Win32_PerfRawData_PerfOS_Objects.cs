@@ -118,14 +118,18 @@ namespace MelvoTro.root.cimv2
                 selectStr = selectStr + " where " + filter;
             
             ObjectQuery objQuery = new ObjectQuery(selectStr);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            
-            var objectCollection = searcher.Get();
-            foreach(var o in objectCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objQuery))
             {
-                var item = new Win32_PerfRawData_PerfOS_Objects(o as ManagementObject);
-                retval.Add(item);
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                
+                using (var objectCollection = searcher.Get())
+                {
+                    foreach(var o in objectCollection)
+                    {
+                        var item = new Win32_PerfRawData_PerfOS_Objects(o as ManagementObject);
+                        retval.Add(item);
+                    }
+                }
             }
 
             return retval;
