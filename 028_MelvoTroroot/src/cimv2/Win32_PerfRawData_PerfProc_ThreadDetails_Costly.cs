@@ -98,6 +98,9 @@ namespace MelvoTro.root.cimv2 {
 				results.Add(new Win32_PerfRawData_PerfProc_ThreadDetails_Costly(mi));
 			}
 
+			queryCollection.Dispose();
+			searcher.Dispose();
+
 			return results;
 		}
 	}
