@@ -95,13 +95,17 @@ namespace MelvoTro.root.cimv2 {
 
 			var query = new ObjectQuery(queryString);
 
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			var queryCollection = searcher.Get();
-			foreach (ManagementObject mi in queryCollection)
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new Win32_PerfRawData_PowerMeterCounter_PowerMeter(mi));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var queryCollection = searcher.Get())
+				{
+					foreach (ManagementObject mi in queryCollection)
+					{
+						results.Add(new Win32_PerfRawData_PowerMeterCounter_PowerMeter(mi));
+					}
+				}
 			}
 
 			return results;
