@@ -335,11 +335,16 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(connectionScope, query);
-            searcher.Options.Timeout= new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject m in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(connectionScope, query))
             {
-                resultList.Add(new Win32_PerfRawData_RemoteAccess_RASPort(m));
+                searcher.Options.Timeout= new System.TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject m in collection)
+                    {
+                        resultList.Add(new Win32_PerfRawData_RemoteAccess_RASPort(m));
+                    }
+                }
             }
             return resultList;
         }
