@@ -251,12 +251,17 @@ namespace MelvoTro.root.cimv2
                 q += " where " + filter;
             }
             var query = new ObjectQuery(q);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mgmtObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new Win32_PerfRawData_RemoteAccess_RASTotal(mgmtObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in results)
+                    {
+                        instances.Add(new Win32_PerfRawData_RemoteAccess_RASTotal(mgmtObj));
+                    }
+                }
             }
 
             return instances;
