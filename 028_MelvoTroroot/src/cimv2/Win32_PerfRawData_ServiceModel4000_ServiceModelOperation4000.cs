@@ -175,12 +175,17 @@ namespace MelvoTro.root.cimv2
 
             var query = new ObjectQuery(queryText);
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject item in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new Win32_PerfRawData_ServiceModel4000_ServiceModelOperation4000(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        instances.Add(new Win32_PerfRawData_ServiceModel4000_ServiceModelOperation4000(item));
+                    }
+                }
             }
 
             return instances;
