@@ -369,11 +369,16 @@ namespace MelvoTro.root.cimv2
                 query = query + " where " + filter;
             }
             ObjectQuery q = new ObjectQuery(query);
-            ManagementObjectSearcher mos = new ManagementObjectSearcher(scope, q);
-            mos.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mo in mos.Get())
+            using (ManagementObjectSearcher mos = new ManagementObjectSearcher(scope, q))
             {
-                list.Add(new Win32_PerfRawData_ServiceModel4000_ServiceModelService4000(mo));
+                mos.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection moc = mos.Get())
+                {
+                    foreach (ManagementObject mo in moc)
+                    {
+                        list.Add(new Win32_PerfRawData_ServiceModel4000_ServiceModelService4000(mo));
+                    }
+                }
             }
             return list;
         }
