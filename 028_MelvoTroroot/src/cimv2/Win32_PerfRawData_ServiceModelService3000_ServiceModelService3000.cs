@@ -491,13 +491,17 @@ namespace MelvoTro.root.cimv2
 			}
 
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			var queryCollection = searcher.Get();
-			foreach (ManagementObject m in queryCollection)
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MelvoTro.root.cimv2.Win32_PerfRawData_ServiceModelService3000_ServiceModelService3000(m));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var queryCollection = searcher.Get())
+				{
+					foreach (ManagementObject m in queryCollection)
+					{
+						result.Add(new MelvoTro.root.cimv2.Win32_PerfRawData_ServiceModelService3000_ServiceModelService3000(m));
+					}
+				}
 			}
 			return result;
 		}
