@@ -305,10 +305,11 @@ public class Win32_PerfRawData_TCPIPCounters_TCPIPPerformanceDiagnostics
 
         var query = new ObjectQuery(sql);
 
-        var searcher = new ManagementObjectSearcher(scope, query);
+        using var searcher = new ManagementObjectSearcher(scope, query);
         searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-        foreach (ManagementObject item in searcher.Get()) instances.Add(new Win32_PerfRawData_TCPIPCounters_TCPIPPerformanceDiagnostics(item));
+        using var results = searcher.Get();
+        foreach (ManagementObject item in results) instances.Add(new Win32_PerfRawData_TCPIPCounters_TCPIPPerformanceDiagnostics(item));
 
         return instances;
     }
