@@ -454,12 +454,17 @@ public static IList<Win32_PerfRawData_Tcpip_ICMP> GetInstances(string computerNa
     var scope = new ManagementScope(@"\\" + computerName + @"\root\cimv2");
     scope.Connect();
     var path = new ObjectQuery("select * from Win32_PerfRawData_Tcpip_ICMP" + (string.IsNullOrEmpty(filter) ? "" : " where " + filter));
-    var searcher = new ManagementObjectSearcher(scope, path);
-    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-    foreach (ManagementObject obj in searcher.Get())
+    using (var searcher = new ManagementObjectSearcher(scope, path))
     {
-        collection.Add(new Win32_PerfRawData_Tcpip_ICMP(obj));
+        searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+        using (var results = searcher.Get())
+        {
+            foreach (ManagementObject obj in results)
+            {
+                collection.Add(new Win32_PerfRawData_Tcpip_ICMP(obj));
+            }
+        }
     }
     return collection;
 }
