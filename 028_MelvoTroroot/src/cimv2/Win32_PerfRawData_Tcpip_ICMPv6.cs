@@ -535,10 +535,13 @@ namespace MelvoTro.root.cimv2 {
                 wql += $" where {filter}";
             }
             var query = new ObjectQuery(wql);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObj in searcher.Get()) {
-                result.Add(new Win32_PerfRawData_Tcpip_ICMPv6(managementObj));
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get()) {
+                    foreach (ManagementObject managementObj in collection) {
+                        result.Add(new Win32_PerfRawData_Tcpip_ICMPv6(managementObj));
+                    }
+                }
             }
             return result;
         }
