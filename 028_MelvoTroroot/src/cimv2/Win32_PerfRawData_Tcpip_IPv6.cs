@@ -187,11 +187,14 @@ namespace MelvoTro.root.cimv2
                 query = $"{query} where {filter}";
 
             var objectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject obj in searcher.Get())
-                retList.Add(new Win32_PerfRawData_Tcpip_IPv6(obj));
+                using (var results = searcher.Get())
+                    foreach (ManagementObject obj in results)
+                        retList.Add(new Win32_PerfRawData_Tcpip_IPv6(obj));
+            }
 
             return retList;
         }
