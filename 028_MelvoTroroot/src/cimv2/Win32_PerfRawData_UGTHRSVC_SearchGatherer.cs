@@ -434,13 +434,16 @@ namespace MelvoTro.root.cimv2 {
             }
 
             var query = new ObjectQuery(selectQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var queryCollection = searcher.Get();
-
-            foreach (ManagementObject obj in queryCollection)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Win32_PerfRawData_UGTHRSVC_SearchGatherer(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        list.Add(new Win32_PerfRawData_UGTHRSVC_SearchGatherer(obj));
+                    }
+                }
             }
 
             return list;
