@@ -782,7 +782,7 @@ namespace MelvoTro.root.cimv2
 		{
 			var col = new List<Win32_PerfRawData_UGatherer_SearchGathererProjects>();
 
-			var scope = new ManagementScope("\\\\" + computerName + @"\root\cimv2");
+			var scope = new ManagementScope("\\\\" + (string.IsNullOrEmpty(computerName) ? "." : computerName) + @"\root\cimv2");
 			scope.Connect();
 
 			string wql = "select * from Win32_PerfRawData_UGatherer_SearchGathererProjects";
@@ -792,14 +792,19 @@ namespace MelvoTro.root.cimv2
 
 			var query = new ObjectQuery(wql);
 			
-			var searcher = new ManagementObjectSearcher(scope, query);
-						
-			// Amount of minutes we should wait for the operation to complete
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (ManagementObject obj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				col.Add(new Win32_PerfRawData_UGatherer_SearchGathererProjects(obj));
+						
+				// Amount of minutes we should wait for the operation to complete
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject obj in results)
+					{
+						col.Add(new Win32_PerfRawData_UGatherer_SearchGathererProjects(obj));
+					}
+				}
 			}
 			return col;
 		}
