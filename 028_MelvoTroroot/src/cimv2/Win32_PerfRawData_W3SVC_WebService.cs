@@ -406,13 +406,18 @@ namespace MelvoTro.root.cimv2
 			}
 
 			ObjectQuery oquery = new ObjectQuery(query);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(mscope, oquery);
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-			foreach (ManagementObject managementObj in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(mscope, oquery))
 			{
-				data.Add(new Win32_PerfRawData_W3SVC_WebService(managementObj));
-			};
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+				using (ManagementObjectCollection results = searcher.Get())
+				{
+					foreach (ManagementObject managementObj in results)
+					{
+						data.Add(new Win32_PerfRawData_W3SVC_WebService(managementObj));
+					};
+				}
+			}
 			return data;
 		}
     }
