@@ -815,12 +815,17 @@ namespace MelvoTro.root.cimv2
 
             var query = new System.Management.ObjectQuery(queryString.ToString());
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject meBaseObj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Win32_PerfRawData_WSearchIdxPi_SearchIndexer(meBaseObj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject meBaseObj in results)
+                    {
+                        windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Win32_PerfRawData_WSearchIdxPi_SearchIndexer(meBaseObj));
+                    }
+                }
             }
 
             return windowManagementObjectCollection;
@@ -880,7 +885,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             }
             set
             {
-                this.ManagementObject["IndicationTime"] = value;
+                this.ManagementObject["IndicationTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         public string OtherSeverity
@@ -947,12 +952,17 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 
             var query = new System.Management.ObjectQuery(queryString.ToString());
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject meBaseObj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_Indication(meBaseObj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject meBaseObj in results)
+                    {
+                        windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_Indication(meBaseObj));
+                    }
+                }
             }
 
             return windowManagementObjectCollection;
@@ -1020,7 +1030,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             }
             set
             {
-                this.ManagementObject["IndicationTime"] = value;
+                this.ManagementObject["IndicationTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         public string OtherSeverity
@@ -1087,12 +1097,17 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 
             var query = new System.Management.ObjectQuery(queryString.ToString());
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject meBaseObj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_ClassIndication(meBaseObj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject meBaseObj in results)
+                    {
+                        windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_ClassIndication(meBaseObj));
+                    }
+                }
             }
 
             return windowManagementObjectCollection;
@@ -1160,7 +1175,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             }
             set
             {
-                this.ManagementObject["IndicationTime"] = value;
+                this.ManagementObject["IndicationTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         public string OtherSeverity
@@ -1227,12 +1242,17 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 
             var query = new System.Management.ObjectQuery(queryString.ToString());
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject meBaseObj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_ClassDeletion(meBaseObj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject meBaseObj in results)
+                    {
+                        windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_ClassDeletion(meBaseObj));
+                    }
+                }
             }
 
             return windowManagementObjectCollection;
@@ -1300,7 +1320,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             }
             set
             {
-                this.ManagementObject["IndicationTime"] = value;
+                this.ManagementObject["IndicationTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         public string OtherSeverity
@@ -1367,12 +1387,17 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 
             var query = new System.Management.ObjectQuery(queryString.ToString());
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject meBaseObj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_ClassCreation(meBaseObj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject meBaseObj in results)
+                    {
+                        windowManagementObjectCollection.Add(new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.CIM_ClassCreation(meBaseObj));
+                    }
+                }
             }
 
             return windowManagementObjectCollection;
