@@ -222,11 +222,12 @@ namespace MelvoTro.root.cimv2
 
 			// connectTimeout counts minutes, because this TimeSpan constructor takes hours,
 			// minutes and seconds: the default 20 becomes 00:20:00 on the searcher's options.
-			var searcher = new ManagementObjectSearcher(scope, queryObj) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
+			using (var searcher = new ManagementObjectSearcher(scope, queryObj) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
 
 			// Get runs the query, and each result is wrapped as it is enumerated. An error partway
 			// through throws out of the method, and the partly filled list is dropped.
-			foreach (ManagementObject instance in searcher.Get())
+			using (var results = searcher.Get())
+			foreach (ManagementObject instance in results)
 			resultCollection.Add(new Win32_PerfRawData_WindowsWorkflowFoundation3000_WindowsWorkflowFoundation(instance));
 			// The declared type is IList, but the object is a List that the caller owns and may
 			// change.
