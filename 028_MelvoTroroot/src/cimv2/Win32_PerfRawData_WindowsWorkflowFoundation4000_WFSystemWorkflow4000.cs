@@ -218,12 +218,14 @@ namespace MelvoTro.root.cimv2
 
 			// The timeout is built as 0 hours, connectTimeout minutes and 0 seconds, so the
 			// default 20 means twenty minutes on the searcher's options.
-			var searcher = new ManagementObjectSearcher(scope, queryObj) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-
-			// Results are wrapped as the query enumerates them. A failure midway throws, and the
-			// partial list is never returned.
-			foreach (ManagementObject instance in searcher.Get())
-			resultCollection.Add(new Win32_PerfRawData_WindowsWorkflowFoundation4000_WFSystemWorkflow4000(instance));
+			using (var searcher = new ManagementObjectSearcher(scope, queryObj) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+			using (var instances = searcher.Get())
+			{
+				// Results are wrapped as the query enumerates them. A failure midway throws, and the
+				// partial list is never returned.
+				foreach (ManagementObject instance in instances)
+				resultCollection.Add(new Win32_PerfRawData_WindowsWorkflowFoundation4000_WFSystemWorkflow4000(instance));
+			}
 			// The caller receives a fresh List, typed as IList, that it may change freely.
 			return resultCollection;
 		}
