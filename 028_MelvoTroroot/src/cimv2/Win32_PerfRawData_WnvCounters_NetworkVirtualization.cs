@@ -170,11 +170,16 @@ namespace MelvoTro.root.cimv2
             }
                 
             var query = new System.Management.ObjectQuery(queryClause);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new Win32_PerfRawData_WnvCounters_NetworkVirtualization(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                    {
+                        instances.Add(new Win32_PerfRawData_WnvCounters_NetworkVirtualization(obj));
+                    }
+                }
             }
 
             return instances;
