@@ -413,11 +413,15 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter)) queryString += $" where {filter}";
             
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(scope, query);
-
-            moSearcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-            
-            foreach (ManagementObject mo in moSearcher.Get()) result.Add(new Win32_PerfRawData_WorkflowServiceHost4000_WorkflowServiceHost4000(mo));
+            using (ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(scope, query))
+            {
+                moSearcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+                
+                using (ManagementObjectCollection moCollection = moSearcher.Get())
+                {
+                    foreach (ManagementObject mo in moCollection) result.Add(new Win32_PerfRawData_WorkflowServiceHost4000_WorkflowServiceHost4000(mo));
+                }
+            }
             
             return result;
         }
