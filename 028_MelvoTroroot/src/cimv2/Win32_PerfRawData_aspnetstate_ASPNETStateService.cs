@@ -88,11 +88,16 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery objectQuery = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher remoteManagementSearcher = new ManagementObjectSearcher(remoteManagementScope, objectQuery);
-            remoteManagementSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject remoteManagementObject in remoteManagementSearcher.Get())
+            using (ManagementObjectSearcher remoteManagementSearcher = new ManagementObjectSearcher(remoteManagementScope, objectQuery))
             {
-                results.Add(new Win32_PerfRawData_aspnetstate_ASPNETStateService(remoteManagementObject));
+                remoteManagementSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection remoteManagementObjects = remoteManagementSearcher.Get())
+                {
+                    foreach (ManagementObject remoteManagementObject in remoteManagementObjects)
+                    {
+                        results.Add(new Win32_PerfRawData_aspnetstate_ASPNETStateService(remoteManagementObject));
+                    }
+                }
             }
             return results;
         }
