@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
             }        
         public uint? MediaType
             {
-                get { return this.ManagementObject["MediaType"] as uint?; }
+                get { return (uint?)(this.ManagementObject["MediaType"] as ushort?); }
                 set { this.ManagementObject["MediaType"] = value; }
             }        
         public bool? WriteProtectOn
@@ -167,13 +167,18 @@ namespace MelvoTro.root.cimv2
                 ObjectQuery query = new ObjectQuery(queryText);
 
                 //get the instances
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);                   
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+                {
+                    searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);                   
 
-                foreach (ManagementObject queryObj in searcher.Get())
+                    using (ManagementObjectCollection results = searcher.Get())
                     {
-                        retValue.Add(new Win32_PhysicalMedia(queryObj));
+                        foreach (ManagementObject queryObj in results)
+                            {
+                                retValue.Add(new Win32_PhysicalMedia(queryObj));
+                            }
                     }
+                }
                     
                     return retValue;
             }
