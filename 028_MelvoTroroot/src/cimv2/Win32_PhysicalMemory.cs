@@ -61,7 +61,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["DataWidth"] as uint?;
+        return (uint?)(ManagementObject["DataWidth"] as ushort?);
       }
       set
       {
@@ -95,7 +95,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["FormFactor"] as uint?;
+        return (uint?)(ManagementObject["FormFactor"] as ushort?);
       }
       set
       {
@@ -136,7 +136,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["InterleaveDataDepth"] as uint?;
+        return (uint?)(ManagementObject["InterleaveDataDepth"] as ushort?);
       }
       set
       {
@@ -170,7 +170,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["MemoryType"] as uint?;
+        return (uint?)(ManagementObject["MemoryType"] as ushort?);
       }
       set
       {
@@ -324,7 +324,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["TotalWidth"] as uint?;
+        return (uint?)(ManagementObject["TotalWidth"] as ushort?);
       }
       set
       {
@@ -335,7 +335,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        return ManagementObject["TypeDetail"] as uint?;
+        return (uint?)(ManagementObject["TypeDetail"] as ushort?);
       }
       set
       {
