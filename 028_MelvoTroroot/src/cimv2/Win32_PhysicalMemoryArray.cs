@@ -328,12 +328,16 @@ namespace MelvoTro.root.cimv2
                 queryString += $" where {filter}";
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var objectEnumerator = searcher.Get();
-            foreach(ManagementObject obj in objectEnumerator)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_PhysicalMemoryArray(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var objectEnumerator = searcher.Get())
+                {
+                    foreach(ManagementObject obj in objectEnumerator)
+                    {
+                        result.Add(new Win32_PhysicalMemoryArray(obj));
+                    }
+                }
             }
             return result;
         }
