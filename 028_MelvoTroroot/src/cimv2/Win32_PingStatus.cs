@@ -209,7 +209,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["TimeStampRecord"] as uint?[];
+				var raw = ManagementObject["TimeStampRecord"] as uint[];
+				return raw == null ? null : Array.ConvertAll(raw, v => (uint?)v);
 			}
 			set
 			{
