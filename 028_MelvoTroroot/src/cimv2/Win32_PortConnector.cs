@@ -39,7 +39,8 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["ConnectorType"] as Nullable<UInt32>[];
+          var raw = ManagementObject["ConnectorType"] as UInt16[];
+          return raw == null ? null : Array.ConvertAll(raw, v => (Nullable<UInt32>)v);
         }
         set
         {
@@ -178,7 +179,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["PortType"] as Nullable<UInt32>;
+          return ManagementObject["PortType"] as Nullable<UInt16>;
         }
         set
         {
