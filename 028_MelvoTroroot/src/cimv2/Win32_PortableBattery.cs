@@ -7,11 +7,11 @@ namespace MelvoTro.root.cimv2 {
 		
 		public ManagementObject ManagementObject { get; set; }
 		
-		public uint? Availability { get { return ManagementObject["Availability"] as uint?; } set { ManagementObject["Availability"] = value; } }
-		public uint? BatteryStatus { get { return ManagementObject["BatteryStatus"] as uint?; } set { ManagementObject["BatteryStatus"] = value; } }
-		public uint? CapacityMultiplier { get { return ManagementObject["CapacityMultiplier"] as uint?; } set { ManagementObject["CapacityMultiplier"] = value; } }
+		public uint? Availability { get { return ManagementObject["Availability"] as ushort?; } set { ManagementObject["Availability"] = value; } }
+		public uint? BatteryStatus { get { return ManagementObject["BatteryStatus"] as ushort?; } set { ManagementObject["BatteryStatus"] = value; } }
+		public uint? CapacityMultiplier { get { return ManagementObject["CapacityMultiplier"] as ushort?; } set { ManagementObject["CapacityMultiplier"] = value; } }
 		public string Caption { get { return ManagementObject["Caption"] as string; } set { ManagementObject["Caption"] = value; } }
-		public uint? Chemistry { get { return ManagementObject["Chemistry"] as uint?; } set { ManagementObject["Chemistry"] = value; } }
+		public uint? Chemistry { get { return ManagementObject["Chemistry"] as ushort?; } set { ManagementObject["Chemistry"] = value; } }
 		public uint? ConfigManagerErrorCode { get { return ManagementObject["ConfigManagerErrorCode"] as uint?; } set { ManagementObject["ConfigManagerErrorCode"] = value; } }
 		public bool? ConfigManagerUserConfig { get { return ManagementObject["ConfigManagerUserConfig"] as bool?; } set { ManagementObject["ConfigManagerUserConfig"] = value; } }
 		public string CreationClassName { get { return ManagementObject["CreationClassName"] as string; } set { ManagementObject["CreationClassName"] = value; } }
@@ -21,7 +21,7 @@ namespace MelvoTro.root.cimv2 {
 		public string DeviceID { get { return ManagementObject["DeviceID"] as string; } set { ManagementObject["DeviceID"] = value; } }
 		public bool? ErrorCleared { get { return ManagementObject["ErrorCleared"] as bool?; } set { ManagementObject["ErrorCleared"] = value; } }
 		public string ErrorDescription { get { return ManagementObject["ErrorDescription"] as string; } set { ManagementObject["ErrorDescription"] = value; } }
-		public uint? EstimatedChargeRemaining { get { return ManagementObject["EstimatedChargeRemaining"] as uint?; } set { ManagementObject["EstimatedChargeRemaining"] = value; } }
+		public uint? EstimatedChargeRemaining { get { return ManagementObject["EstimatedChargeRemaining"] as ushort?; } set { ManagementObject["EstimatedChargeRemaining"] = value; } }
 		public uint? EstimatedRunTime { get { return ManagementObject["EstimatedRunTime"] as uint?; } set { ManagementObject["EstimatedRunTime"] = value; } }
 		public uint? ExpectedLife { get { return ManagementObject["ExpectedLife"] as uint?; } set { ManagementObject["ExpectedLife"] = value; } }
 		public uint? FullChargeCapacity { get { return ManagementObject["FullChargeCapacity"] as uint?; } set { ManagementObject["FullChargeCapacity"] = value; } }
@@ -34,11 +34,11 @@ namespace MelvoTro.root.cimv2 {
 		public uint? MaxRechargeTime { get { return ManagementObject["MaxRechargeTime"] as uint?; } set { ManagementObject["MaxRechargeTime"] = value; } }
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public string SmartBatteryVersion { get { return ManagementObject["SmartBatteryVersion"] as string; } set { ManagementObject["SmartBatteryVersion"] = value; } }
 		public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
-		public uint? StatusInfo { get { return ManagementObject["StatusInfo"] as uint?; } set { ManagementObject["StatusInfo"] = value; } }
+		public uint? StatusInfo { get { return ManagementObject["StatusInfo"] as ushort?; } set { ManagementObject["StatusInfo"] = value; } }
 		public string SystemCreationClassName { get { return ManagementObject["SystemCreationClassName"] as string; } set { ManagementObject["SystemCreationClassName"] = value; } }
 		public string SystemName { get { return ManagementObject["SystemName"] as string; } set { ManagementObject["SystemName"] = value; } }
 		public uint? TimeOnBattery { get { return ManagementObject["TimeOnBattery"] as uint?; } set { ManagementObject["TimeOnBattery"] = value; } }
