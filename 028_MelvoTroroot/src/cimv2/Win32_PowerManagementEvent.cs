@@ -44,7 +44,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
 			}
 			set
 			{
@@ -86,10 +87,13 @@ namespace MelvoTro.root.cimv2
 			var wql = "select * from Win32_PowerManagementEvent";
 			if (!string.IsNullOrEmpty(filter)) wql += " where " + filter;
 			var query = new ObjectQuery(wql);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject queryObj in searcher.Get())
-				instances.Add(new Win32_PowerManagementEvent(queryObj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+					foreach (ManagementObject queryObj in results)
+						instances.Add(new Win32_PowerManagementEvent(queryObj));
+			}
 			return instances;
 	
 		}
