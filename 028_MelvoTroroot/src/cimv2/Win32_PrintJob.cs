@@ -149,7 +149,7 @@ namespace MelvoTro.root.cimv2
             {
                 if ((ManagementObject["ElapsedTime"] != null))
                 {
-                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["ElapsedTime"] as string);
+                    return new System.DateTime(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["ElapsedTime"] as string).Ticks);
                 }
                 else
                 {
@@ -158,7 +158,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["ElapsedTime"] = value;
+                ManagementObject["ElapsedTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfTimeInterval(new System.TimeSpan(value.Value.Ticks)) : null;
             }
         }
         
@@ -203,7 +203,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["InstallDate"] = value;
+                ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -495,7 +495,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["StartTime"] = value;
+                ManagementObject["StartTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -559,7 +559,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["TimeSubmitted"] = value;
+                ManagementObject["TimeSubmitted"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -604,7 +604,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["UntilTime"] = value;
+                ManagementObject["UntilTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         #endregion
@@ -638,11 +638,16 @@ namespace MelvoTro.root.cimv2
                 queryString = (queryString + (" where " + filter));
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject managementObject in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                listObject.Add(new Win32_PrintJob(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in results)
+                    {
+                        listObject.Add(new Win32_PrintJob(managementObject));
+                    }
+                }
             }
             return listObject;
         }
