@@ -17,7 +17,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'Availability' property value
 		public uint? Availability {
-            get { return ManagementObject["Availability"] as uint?; }
+            get { return ManagementObject["Availability"] as ushort?; }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -35,7 +35,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'Capabilities' property value
 		public uint?[] Capabilities {
-            get { return ManagementObject["Capabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]); }
             set { ManagementObject["Capabilities"] = value; }
         }
 
@@ -83,7 +83,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'CurrentCapabilities' property value
 		public uint?[] CurrentCapabilities {
-            get { return ManagementObject["CurrentCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CurrentCapabilities"]); }
             set { ManagementObject["CurrentCapabilities"] = value; }
         }
 
@@ -125,7 +125,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'DefaultCapabilities' property value
 		public uint?[] DefaultCapabilities {
-            get { return ManagementObject["DefaultCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["DefaultCapabilities"]); }
             set { ManagementObject["DefaultCapabilities"] = value; }
         }
 
@@ -173,7 +173,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'DetectedErrorState' property value
 		public uint? DetectedErrorState {
-            get { return ManagementObject["DetectedErrorState"] as uint?; }
+            get { return ManagementObject["DetectedErrorState"] as ushort?; }
             set { ManagementObject["DetectedErrorState"] = value; }
         }
 
@@ -233,13 +233,13 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'ExtendedDetectedErrorState' property value
 		public uint? ExtendedDetectedErrorState {
-            get { return ManagementObject["ExtendedDetectedErrorState"] as uint?; }
+            get { return ManagementObject["ExtendedDetectedErrorState"] as ushort?; }
             set { ManagementObject["ExtendedDetectedErrorState"] = value; }
         }
 
 		//Available, Property for retrieving/setting the 'ExtendedPrinterStatus' property value
 		public uint? ExtendedPrinterStatus {
-            get { return ManagementObject["ExtendedPrinterStatus"] as uint?; }
+            get { return ManagementObject["ExtendedPrinterStatus"] as ushort?; }
             set { ManagementObject["ExtendedPrinterStatus"] = value; }
         }
 
@@ -275,7 +275,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'LanguagesSupported' property value
 		public uint?[] LanguagesSupported {
-            get { return ManagementObject["LanguagesSupported"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["LanguagesSupported"]); }
             set { ManagementObject["LanguagesSupported"] = value; }
         }
 
@@ -347,7 +347,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'PaperSizesSupported' property value
 		public uint?[] PaperSizesSupported {
-            get { return ManagementObject["PaperSizesSupported"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PaperSizesSupported"]); }
             set { ManagementObject["PaperSizesSupported"] = value; }
         }
 
@@ -377,7 +377,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'PowerManagementCapabilities' property value
 		public uint?[] PowerManagementCapabilities {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -401,7 +401,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'PrinterStatus' property value
 		public uint? PrinterStatus {
-            get { return ManagementObject["PrinterStatus"] as uint?; }
+            get { return ManagementObject["PrinterStatus"] as ushort?; }
             set { ManagementObject["PrinterStatus"] = value; }
         }
 
@@ -485,7 +485,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'StatusInfo' property value
 		public uint? StatusInfo {
-            get { return ManagementObject["StatusInfo"] as uint?; }
+            get { return ManagementObject["StatusInfo"] as ushort?; }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -543,10 +543,13 @@ namespace MelvoTro.root.cimv2
 		    if(!String.IsNullOrEmpty(filter)) { queryString += " where " + filter; }
             var query = new ObjectQuery(queryString);
             
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject result in searcher.Get()) {
-                list.Add(new Win32_Printer(result));
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject result in results) {
+                        list.Add(new Win32_Printer(result));
+                    }
+                }
             }
             
             return list;
