@@ -58,7 +58,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["CreationDate"] = value;
+                ManagementObject["CreationDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -114,7 +114,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["ExecutionState"] as uint?;
+                return ManagementObject["ExecutionState"] as ushort?;
             }
             set
             {
@@ -575,12 +575,17 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 q += " where " + filter;
             ObjectQuery query = new ObjectQuery(q);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject envVar in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, query))
             {
-                retobjs.Add(new Win32_Process(envVar));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject envVar in results)
+                    {
+                        retobjs.Add(new Win32_Process(envVar));
+                    }
+                }
             }
             return retobjs;
         }
