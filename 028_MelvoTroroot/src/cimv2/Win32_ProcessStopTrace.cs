@@ -70,7 +70,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
 			}
 			set
 			{
@@ -96,7 +97,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["Sid"] as byte?[];
+				var raw = ManagementObject["Sid"] as byte[];
+				return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
 			}
 			set
 			{
@@ -138,10 +140,15 @@ namespace MelvoTro.root.cimv2
 			var wql = "select * from Win32_ProcessStopTrace";
 			if (!string.IsNullOrEmpty(filter)) wql += " where " + filter;
 			var query = new ObjectQuery(wql);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject queryObj in searcher.Get())
-				instances.Add(new Win32_ProcessStopTrace(queryObj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in results)
+						instances.Add(new Win32_ProcessStopTrace(queryObj));
+				}
+			}
 			return instances;
 	
 		}
