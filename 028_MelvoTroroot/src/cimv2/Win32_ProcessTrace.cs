@@ -57,7 +57,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -83,7 +83,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["Sid"] as byte?[];
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Sid"]);
 			}
 			set
 			{
@@ -125,10 +125,15 @@ namespace MelvoTro.root.cimv2
 			var wql = "select * from Win32_ProcessTrace";
 			if (!string.IsNullOrEmpty(filter)) wql += " where " + filter;
 			var query = new ObjectQuery(wql);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject queryObj in searcher.Get())
-				instances.Add(new Win32_ProcessTrace(queryObj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in results)
+						instances.Add(new Win32_ProcessTrace(queryObj));
+				}
+			}
 			return instances;
 	
 		}
