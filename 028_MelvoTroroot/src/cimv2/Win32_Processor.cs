@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["AddressWidth"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["AddressWidth"]);
             }
             set
             {
@@ -38,7 +38,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Architecture"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["Architecture"]);
             }
             set
             {
@@ -57,7 +57,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Availability"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["Availability"]);
             }
             set
             {
@@ -129,7 +129,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["CpuStatus"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["CpuStatus"]);
             }
             set
             {
@@ -184,7 +184,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["CurrentVoltage"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["CurrentVoltage"]);
             }
             set
             {
@@ -202,7 +202,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["DataWidth"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["DataWidth"]);
             }
             set
             {
@@ -310,7 +310,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Family"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["Family"]);
             }
             set
             {
@@ -334,7 +334,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                this.ManagementObject["InstallDate"] = value;
+                this.ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         #endregion
@@ -438,7 +438,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Level"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["Level"]);
             }
             set
             {
@@ -456,7 +456,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["LoadPercentage"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["LoadPercentage"]);
             }
             set
             {
@@ -599,7 +599,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["PowerManagementCapabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {
@@ -653,7 +653,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["ProcessorType"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["ProcessorType"]);
             }
             set
             {
@@ -671,7 +671,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["Revision"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["Revision"]);
             }
             set
             {
@@ -762,7 +762,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["StatusInfo"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["StatusInfo"]);
             }
             set
             {
@@ -852,7 +852,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["UpgradeMethod"] as uint?;
+                return ToNullableUInt32(this.ManagementObject["UpgradeMethod"]);
             }
             set
             {
@@ -940,6 +940,11 @@ namespace MelvoTro.root.cimv2
         {
             this.ManagementObject = obj;
         }
+
+        private static uint? ToNullableUInt32(object value)
+        {
+            return value == null ? (uint?)null : Convert.ToUInt32(value);
+        }
         #endregion
 
         #region Static Methods
@@ -958,11 +963,16 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery q = new ObjectQuery(selectStatement);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject instance in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q))
             {
-                results.Add(new Win32_Processor(instance));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection instances = searcher.Get())
+                {
+                    foreach (ManagementObject instance in instances)
+                    {
+                        results.Add(new Win32_Processor(instance));
+                    }
+                }
             }
 
             return results;
