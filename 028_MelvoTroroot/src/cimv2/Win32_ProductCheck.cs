@@ -65,10 +65,13 @@ namespace MelvoTro.root.cimv2 {
             }
 
 			ObjectQuery q = new ObjectQuery(queryText);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject queryObj in searcher.Get()) {
-                list.Add(new Win32_ProductCheck(queryObj));
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, q)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = searcher.Get()) {
+					foreach (ManagementObject queryObj in results) {
+                        list.Add(new Win32_ProductCheck(queryObj));
+					}
+				}
 			}
             return list;
         }
