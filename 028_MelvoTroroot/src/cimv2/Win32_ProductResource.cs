@@ -33,10 +33,15 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 query += " where " + filter;
             var objectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject item in searcher.Get())
-                col.Add(new Win32_ProductResource(item));
+            using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                        col.Add(new Win32_ProductResource(item));
+                }
+            }
             return col;
         }
 
