@@ -28,7 +28,7 @@ namespace MelvoTro.root.cimv2
                     return null;
                 return ManagementDateTimeConverter.ToDateTime(ManagementObject["InstallDate"] as string);
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public string Name
@@ -58,12 +58,17 @@ namespace MelvoTro.root.cimv2
             if (!String.IsNullOrEmpty(filter))
                 queryStr = queryStr + " where " + filter;
             var queryObj = new ObjectQuery(queryStr);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, queryObj))
             {
-                results.Add(new Win32_ProgramGroupOrItem(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach (ManagementObject result in collection)
+                    {
+                        results.Add(new Win32_ProgramGroupOrItem(result));
+                    }
+                }
             }
 
             return results;
