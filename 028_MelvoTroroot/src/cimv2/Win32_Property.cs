@@ -25,11 +25,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var obbjectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, obbjectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, obbjectQuery))
             {
-                instances.Add(new Win32_Property(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new Win32_Property(obj));
+                    }
+                }
             }
             return instances;
         }
