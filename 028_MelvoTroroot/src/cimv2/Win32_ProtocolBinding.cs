@@ -77,10 +77,11 @@ namespace MelvoTro.root.cimv2
 
             var queryObject = new ObjectQuery(queryString);
 
-            var searcher = new ManagementObjectSearcher(managementScope, queryObject);
+            using var searcher = new ManagementObjectSearcher(managementScope, queryObject);
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using var results = searcher.Get();
+            foreach (System.Management.ManagementObject obj in results)
             {
                 instances.Add(new Win32_ProtocolBinding(obj));
             }
