@@ -50,7 +50,7 @@ namespace MelvoTro.root.cimv2
 
         public uint? Direction
         {
-            get { return ManagementObject["Direction"] as uint?;
+            get { return ManagementObject["Direction"] as ushort?;
 }
             set { ManagementObject["Direction"] = value;
 }
@@ -82,7 +82,7 @@ namespace MelvoTro.root.cimv2
 
         public uint? SoftwareElementState
         {
-            get { return ManagementObject["SoftwareElementState"] as uint?;
+            get { return ManagementObject["SoftwareElementState"] as ushort?;
 }
             set { ManagementObject["SoftwareElementState"] = value;
 }
@@ -90,7 +90,7 @@ namespace MelvoTro.root.cimv2
 
         public uint? TargetOperatingSystem
         {
-            get { return ManagementObject["TargetOperatingSystem"] as uint?;
+            get { return ManagementObject["TargetOperatingSystem"] as ushort?;
 }
             set { ManagementObject["TargetOperatingSystem"] = value;
 }
@@ -120,11 +120,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(completeFilter);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Win32_PublishComponentAction(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in collection)
+                    {
+                        result.Add(new Win32_PublishComponentAction(wmiObj));
+                    }
+                }
             }
 
             return result;
