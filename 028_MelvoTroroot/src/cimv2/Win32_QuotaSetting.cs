@@ -74,9 +74,12 @@ namespace MelvoTro.root.cimv2
 			string sQuery = @"select * from Win32_QuotaSetting";
 			if(!String.IsNullOrEmpty(filter)) sQuery = sQuery + " where " + filter;
 			ObjectQuery oObjectQuery = new ObjectQuery(sQuery);
-			ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach(ManagementObject oManagementObject in oSearcher.Get()) oWin32_QuotaSettings.Add(new Win32_QuotaSetting(oManagementObject));
+			using(ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery))
+			{
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using(ManagementObjectCollection oResults = oSearcher.Get())
+					foreach(ManagementObject oManagementObject in oResults) oWin32_QuotaSettings.Add(new Win32_QuotaSetting(oManagementObject));
+			}
 			return oWin32_QuotaSettings;
 		}
 
