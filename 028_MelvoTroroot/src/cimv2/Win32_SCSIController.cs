@@ -18,7 +18,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return (ManagementObject["Availability"] as System.Nullable<uint>);
+                return (ManagementObject["Availability"] != null ? (System.Nullable<uint>)Convert.ToUInt32(ManagementObject["Availability"]) : null);
             }
             set
             {
