@@ -89,12 +89,17 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter)) { queryString += " where " + filter; }
 
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                deviceConnectionList.Add(new Win32_SCSIControllerDevice(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        deviceConnectionList.Add(new Win32_SCSIControllerDevice(queryObj));
+                    }
+                }
             }
 
             return deviceConnectionList;
