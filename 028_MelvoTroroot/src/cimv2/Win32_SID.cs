@@ -20,7 +20,8 @@ namespace MelvoTro.root.cimv2 {
 
         public Byte?[] BinaryRepresentation {
             get {
-                return ManagementObject["BinaryRepresentation"] as Byte?[];
+                var raw = ManagementObject["BinaryRepresentation"] as Byte[];
+                return raw == null ? null : Array.ConvertAll(raw, b => (Byte?)b);
             }
             set {
                 ManagementObject["BinaryRepresentation"] = value;
@@ -70,11 +71,14 @@ namespace MelvoTro.root.cimv2 {
             }
 
             var query = new ObjectQuery(queryS);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject instance in searcher.Get()) {
-                result.Add(new Win32_SID(instance));
+                using (var collection = searcher.Get()) {
+                    foreach (ManagementObject instance in collection) {
+                        result.Add(new Win32_SID(instance));
+                    }
+                }
             }
 
             return result;
