@@ -26,7 +26,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["AdditionalErrorData"] as byte?[];
+				var data = ManagementObject["AdditionalErrorData"] as byte[];
+				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
 			}
 			set
 			{
@@ -208,7 +209,8 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["ErrorData"] as byte?[];
+				var data = ManagementObject["ErrorData"] as byte[];
+				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
 			}
 			set
 			{
