@@ -53,9 +53,12 @@ namespace MelvoTro.root.cimv2
 			string sQuery = @"select * from Win32_SecuritySetting";
 			if(!String.IsNullOrEmpty(filter)) sQuery = sQuery + " where " + filter;
 			ObjectQuery oObjectQuery = new ObjectQuery(sQuery);
-			ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach(ManagementObject oManagementObject in oSearcher.Get()) oWin32_SecuritySettings.Add(new Win32_SecuritySetting(oManagementObject));
+			using(ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery))
+			{
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using(ManagementObjectCollection oResults = oSearcher.Get())
+					foreach(ManagementObject oManagementObject in oResults) oWin32_SecuritySettings.Add(new Win32_SecuritySetting(oManagementObject));
+			}
 			return oWin32_SecuritySettings;
 		}
 
