@@ -250,7 +250,8 @@ namespace MelvoTro.root.cimv2 {
 
         public System.Nullable<uint> XOnXOffInFlowControl {
             get {
-                return ManagementObject["XOnXOffInFlowControl"] as System.Nullable<uint>;
+                var v = ManagementObject["XOnXOffInFlowControl"];
+                return v == null ? (System.Nullable<uint>)null : System.Convert.ToUInt32(v);
             }
             set {
                 ManagementObject["XOnXOffInFlowControl"] = value;
@@ -259,7 +260,8 @@ namespace MelvoTro.root.cimv2 {
 
         public System.Nullable<uint> XOnXOffOutFlowControl {
             get {
-                return ManagementObject["XOnXOffOutFlowControl"] as System.Nullable<uint>;
+                var v = ManagementObject["XOnXOffOutFlowControl"];
+                return v == null ? (System.Nullable<uint>)null : System.Convert.ToUInt32(v);
             }
             set {
                 ManagementObject["XOnXOffOutFlowControl"] = value;
