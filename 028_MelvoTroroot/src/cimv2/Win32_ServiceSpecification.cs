@@ -154,7 +154,7 @@ namespace MelvoTro.root.cimv2
 		public UInt32? SoftwareElementState {
 			get
 			{
-				return ManagementObject["SoftwareElementState"] as UInt32?;
+				return ManagementObject["SoftwareElementState"] as UInt16?;
 			}
 			set
 			{
@@ -187,7 +187,7 @@ namespace MelvoTro.root.cimv2
 		public UInt32? TargetOperatingSystem {
 			get
 			{
-				return ManagementObject["TargetOperatingSystem"] as UInt32?;
+				return ManagementObject["TargetOperatingSystem"] as UInt16?;
 			}
 			set
 			{
@@ -222,11 +222,16 @@ namespace MelvoTro.root.cimv2
 			   queryStr = queryStr + $" where {filter}";
 			}
 			var query = new ObjectQuery(queryStr);
-			var searcher = new ManagementObjectSearcher(scope,query);
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject obj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope,query))
 			{
-				results.Add(new Win32_ServiceSpecification(obj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (var collection = searcher.Get())
+				{
+					foreach (ManagementObject obj in collection)
+					{
+						results.Add(new Win32_ServiceSpecification(obj));
+					}
+				}
 			}
 			return results;
 		}
