@@ -110,11 +110,16 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(ms, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject p in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(ms, query))
             {
-                retCollection.Add(new Win32_ShadowStorage(p));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject p in results)
+                    {
+                        retCollection.Add(new Win32_ShadowStorage(p));
+                    }
+                }
             }
             return retCollection;
         }
