@@ -111,7 +111,7 @@ namespace MelvoTro.root.cimv2 {
                 return null;
             }
             set {
-                ManagementObject["CreationDate"] = value;
+                ManagementObject["CreationDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -502,13 +502,16 @@ namespace MelvoTro.root.cimv2 {
             var query = new System.Management.ObjectQuery(objectQueryBuilder);
 
             /// Create a searcher for the query
-            var searcher = new System.Management.ManagementObjectSearcher(ms, query);
+            using (var searcher = new System.Management.ManagementObjectSearcher(ms, query)) {
 
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            /// Execute the query and parse the results
-            foreach (System.Management.ManagementObject obj in searcher.Get()) {
-                result.Add(new Win32_ShortcutFile(obj));
+                /// Execute the query and parse the results
+                using (var collection = searcher.Get()) {
+                    foreach (System.Management.ManagementObject obj in collection) {
+                        result.Add(new Win32_ShortcutFile(obj));
+                    }
+                }
             }
 
             return result;
