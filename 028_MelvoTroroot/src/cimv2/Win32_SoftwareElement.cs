@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property Attributes</summary>
         public uint? Attributes
         {
-            get { return ManagementObject["Attributes"] as uint?; }
+            get { return ManagementObject["Attributes"] == null ? (uint?)null : Convert.ToUInt32(ManagementObject["Attributes"]); }
             set { ManagementObject["Attributes"] = value; }
         }
 
@@ -69,13 +69,13 @@ namespace MelvoTro.root.cimv2
                 }
                 return default(DateTime?);
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>Gets/sets WMI property InstallState</summary>
         public int? InstallState
         {
-            get { return ManagementObject["InstallState"] as int?; }
+            get { return ManagementObject["InstallState"] == null ? (int?)null : Convert.ToInt32(ManagementObject["InstallState"]); }
             set { ManagementObject["InstallState"] = value; }
         }
 
@@ -131,7 +131,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property SoftwareElementState</summary>
         public uint? SoftwareElementState
         {
-            get { return ManagementObject["SoftwareElementState"] as uint?; }
+            get { return ManagementObject["SoftwareElementState"] == null ? (uint?)null : Convert.ToUInt32(ManagementObject["SoftwareElementState"]); }
             set { ManagementObject["SoftwareElementState"] = value; }
         }
 
@@ -145,7 +145,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>Gets/sets WMI property TargetOperatingSystem</summary>
         public uint? TargetOperatingSystem
         {
-            get { return ManagementObject["TargetOperatingSystem"] as uint?; }
+            get { return ManagementObject["TargetOperatingSystem"] == null ? (uint?)null : Convert.ToUInt32(ManagementObject["TargetOperatingSystem"]); }
             set { ManagementObject["TargetOperatingSystem"] = value; }
         }
 
