@@ -55,13 +55,16 @@ namespace MelvoTro.root.cimv2
             }
   
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var objectCollection = searcher.Get();
-
-            foreach (ManagementObject obj in objectCollection)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                Instances.Add(new Win32_SoftwareElementCheck(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var objectCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in objectCollection)
+                    {
+                        Instances.Add(new Win32_SoftwareElementCheck(obj));
+                    }
+                }
             }
             
             return Instances;
