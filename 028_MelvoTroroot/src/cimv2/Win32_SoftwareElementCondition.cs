@@ -88,7 +88,7 @@ namespace MelvoTro.root.cimv2
 		public UInt32? SoftwareElementState {
 			get
 			{
-				return ManagementObject["SoftwareElementState"] as UInt32?;
+				return ManagementObject["SoftwareElementState"] as ushort?;
 			}
 			set
 			{
@@ -99,7 +99,7 @@ namespace MelvoTro.root.cimv2
 		public UInt32? TargetOperatingSystem {
 			get
 			{
-				return ManagementObject["TargetOperatingSystem"] as UInt32?;
+				return ManagementObject["TargetOperatingSystem"] as ushort?;
 			}
 			set
 			{
@@ -134,11 +134,16 @@ namespace MelvoTro.root.cimv2
 			   queryStr = queryStr + $" where {filter}";
 			}
 			var query = new ObjectQuery(queryStr);
-			var searcher = new ManagementObjectSearcher(scope,query);
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject obj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope,query))
 			{
-				results.Add(new Win32_SoftwareElementCondition(obj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (var collection = searcher.Get())
+				{
+					foreach (ManagementObject obj in collection)
+					{
+						results.Add(new Win32_SoftwareElementCondition(obj));
+					}
+				}
 			}
 			return results;
 		}
