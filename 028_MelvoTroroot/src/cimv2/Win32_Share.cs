@@ -127,12 +127,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new MSFT_ExtendedStatus(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new MSFT_ExtendedStatus(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -162,12 +166,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new __SecurityRelatedClass(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new __SecurityRelatedClass(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -191,7 +199,7 @@ namespace MelvoTro.root.cimv2
         }
         public System.Nullable<byte>[] SID
         {
-            get { return ManagementObject["SID"] as System.Nullable<byte>[];} 
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SID"]);} 
             set{ ManagementObject["SID"] = value;} 
         }
         public System.Nullable<uint> SidLength
@@ -227,12 +235,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new __Trustee(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new __Trustee(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -256,7 +268,7 @@ namespace MelvoTro.root.cimv2
         }
         public System.Nullable<byte>[] SID
         {
-            get { return ManagementObject["SID"] as System.Nullable<byte>[];} 
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SID"]);} 
             set{ ManagementObject["SID"] = value;} 
         }
         public System.Nullable<uint> SidLength
@@ -292,12 +304,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new Win32_Trustee(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new Win32_Trustee(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -352,12 +368,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new __NTLMUser9X(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new __NTLMUser9X(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -422,12 +442,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new __ACE(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new __ACE(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -492,12 +516,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new Win32_ACE(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new Win32_ACE(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -557,12 +585,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new __SecurityDescriptor(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new __SecurityDescriptor(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -661,12 +693,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new __PARAMETERS(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new __PARAMETERS(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -706,12 +742,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new Win32_CollectionStatistics(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new Win32_CollectionStatistics(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -751,12 +791,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new Win32_NamedJobObjectStatistics(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new Win32_NamedJobObjectStatistics(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -816,12 +860,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new SMS_RegLookupEntry(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new SMS_RegLookupEntry(obj));
+                    }
+                }
             }
             return collection;
         }
@@ -867,12 +915,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
-            ManagementObjectCollection queryCollection = searcher.Get();
-            foreach (ManagementObject obj in queryCollection)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new CIM_Configuration(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection queryCollection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in queryCollection)
+                    {
+                        collection.Add(new CIM_Configuration(obj));
+                    }
+                }
             }
             return collection;
         }
