@@ -209,8 +209,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var raw = ManagementObject["TimeStampRecord"] as uint[];
-				return raw == null ? null : Array.ConvertAll(raw, v => (uint?)v);
+				return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["TimeStampRecord"]);
 			}
 			set
 			{

@@ -39,8 +39,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          var raw = ManagementObject["ConnectorType"] as UInt16[];
-          return raw == null ? null : Array.ConvertAll(raw, v => (Nullable<UInt32>)v);
+          return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ConnectorType"]);
         }
         set
         {

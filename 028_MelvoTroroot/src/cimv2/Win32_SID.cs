@@ -20,8 +20,7 @@ namespace MelvoTro.root.cimv2 {
 
         public Byte?[] BinaryRepresentation {
             get {
-                var raw = ManagementObject["BinaryRepresentation"] as Byte[];
-                return raw == null ? null : Array.ConvertAll(raw, b => (Byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["BinaryRepresentation"]);
             }
             set {
                 ManagementObject["BinaryRepresentation"] = value;

@@ -26,8 +26,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var data = ManagementObject["AdditionalErrorData"] as byte[];
-				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
 			}
 			set
 			{
@@ -209,8 +208,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var data = ManagementObject["ErrorData"] as byte[];
-				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]);
 			}
 			set
 			{
