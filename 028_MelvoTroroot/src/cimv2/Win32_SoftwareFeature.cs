@@ -33,7 +33,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Accesses"] as System.Nullable<uint>;
+                return ManagementObject["Accesses"] as System.Nullable<ushort>;
             }
             set
             {
@@ -314,11 +314,16 @@ namespace MelvoTro.root.cimv2
                 queryString = (queryString + (" where " + filter));
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject managementObject in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                listObject.Add(new Win32_SoftwareFeature(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in results)
+                    {
+                        listObject.Add(new Win32_SoftwareFeature(managementObject));
+                    }
+                }
             }
             return listObject;
         }
