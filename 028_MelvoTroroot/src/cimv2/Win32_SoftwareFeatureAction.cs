@@ -32,11 +32,14 @@ namespace MelvoTro.root.cimv2 {
 			}
 
 			var qry = new ObjectQuery(qryString);
-			var searcher = new ManagementObjectSearcher(scope, qry);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			using (var searcher = new ManagementObjectSearcher(scope, qry)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-			foreach (ManagementObject queryObj in searcher.Get()) {
-				result.Add(new Win32_SoftwareFeatureAction(queryObj));
+				using (var collection = searcher.Get()) {
+					foreach (ManagementObject queryObj in collection) {
+						result.Add(new Win32_SoftwareFeatureAction(queryObj));
+					}
+				}
 			}
 
 			return result;
