@@ -33,9 +33,10 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 wql += " where " + filter;
             var query = new ObjectQuery(wql);
-            var searcher = new ManagementObjectSearcher(scope, query);
+            using var searcher = new ManagementObjectSearcher(scope, query);
             searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using var results = searcher.Get();
+            foreach (ManagementObject obj in results)
             {
                 objs.Add(new Win32_SoftwareFeatureParent(obj));
             }
