@@ -31,7 +31,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32? Availability {
 			get {
-				return ManagementObject["Availability"] as UInt32?;
+				return ManagementObject["Availability"] as UInt16?;
 			}
 			set {
 				ManagementObject["Availability"] = value;
@@ -185,7 +185,7 @@ namespace MelvoTro.root.cimv2
 				}
 			}
 			set {
-				ManagementObject["InstallDate"] = value;
+				ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 			}
 		}
 		/// <summary>
@@ -270,7 +270,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32?[] PowerManagementCapabilities {
 			get {
-				return ManagementObject["PowerManagementCapabilities"] as UInt32?[];
+				return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			}
 			set {
 				ManagementObject["PowerManagementCapabilities"] = value;
@@ -400,12 +400,17 @@ namespace MelvoTro.root.cimv2
 
 			ObjectQuery query = new ObjectQuery(path);
 
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (ManagementObject obj in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new Win32_SoundDevice(obj));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject obj in collection)
+					{
+						results.Add(new Win32_SoundDevice(obj));
+					}
+				}
 			}
 			return (results);
 		}
