@@ -95,14 +95,19 @@ namespace MelvoTro.root.cimv2 {
 
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
 
-            System.Management.ManagementObjectSearcher mSearcher = new System.Management.ManagementObjectSearcher(mScope, objectQuery);
-            mSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach(System.Management.ManagementObject obj in mSearcher.Get())
+            using(System.Management.ManagementObjectSearcher mSearcher = new System.Management.ManagementObjectSearcher(mScope, objectQuery))
             {
-                var instance = new Win32_StartupCommand(obj);
+                mSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                result.Add(instance);
+                using(System.Management.ManagementObjectCollection mCollection = mSearcher.Get())
+                {
+                    foreach(System.Management.ManagementObject obj in mCollection)
+                    {
+                        var instance = new Win32_StartupCommand(obj);
+
+                        result.Add(instance);
+                    }
+                }
             }
 
             return result;
