@@ -64,10 +64,13 @@ namespace MelvoTro.root.cimv2 {
 			  query += " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(query);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject obj in searcher.Get()) {
-			  mgmtList.Add(new Win32_SubDirectory(obj));
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = searcher.Get()) {
+					foreach (ManagementObject obj in results) {
+					  mgmtList.Add(new Win32_SubDirectory(obj));
+					}
+				}
 			}
 			return mgmtList;
 		}
