@@ -216,11 +216,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var oq = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(connection, oq);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(connection, oq))
             {
-                list.Add(new Win32_PerfRawData_PerfOS_System(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_PerfRawData_PerfOS_System(obj));
+                    }
+                }
             }
             return list;
         }
@@ -367,11 +372,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var oq = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(connection, oq);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(connection, oq))
             {
-                list.Add(new Win32_PerfFormattedData_PerfProc_FullImage_Costly(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_PerfFormattedData_PerfProc_FullImage_Costly(obj));
+                    }
+                }
             }
             return list;
         }
@@ -518,11 +528,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var oq = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(connection, oq);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(connection, oq))
             {
-                list.Add(new Win32_PerfRawData_PerfProc_FullImage_Costly(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_PerfRawData_PerfProc_FullImage_Costly(obj));
+                    }
+                }
             }
             return list;
         }
@@ -669,11 +684,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var oq = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(connection, oq);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(connection, oq))
             {
-                list.Add(new Win32_PerfFormattedData_PerfProc_Image_Costly(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_PerfFormattedData_PerfProc_Image_Costly(obj));
+                    }
+                }
             }
             return list;
         }
@@ -820,11 +840,16 @@ namespace MelvoTro.root.cimv2
                 query += " where " + filter;
             }
             var oq = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(connection, oq);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(connection, oq))
             {
-                list.Add(new Win32_PerfRawData_PerfProc_Image_Costly(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        list.Add(new Win32_PerfRawData_PerfProc_Image_Costly(obj));
+                    }
+                }
             }
             return list;
         }
