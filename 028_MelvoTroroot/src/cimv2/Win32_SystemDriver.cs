@@ -47,7 +47,7 @@ namespace MelvoTro.root.cimv2 {
         } else
           return null;
       }
-      set { ManagementObject["InstallDate"] = value; }
+      set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
     }
     public string Name {
       get { return ManagementObject["Name"] as string; }
