@@ -48,12 +48,16 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(queryString);
-            ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery);
-            query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
-            ManagementObjectCollection list = query.Get();
-            foreach (ManagementObject item in list)
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                Win32_SystemPartitionsList.Add(new Win32_SystemPartitions(item));
+                query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
+                using (ManagementObjectCollection list = query.Get())
+                {
+                    foreach (ManagementObject item in list)
+                    {
+                        Win32_SystemPartitionsList.Add(new Win32_SystemPartitions(item));
+                    }
+                }
             }
             return Win32_SystemPartitionsList;
         }
