@@ -39,7 +39,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["ConnectorType"] as Nullable<UInt32>[];
+          return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ConnectorType"]);
         }
         set
         {
@@ -63,7 +63,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["CurrentUsage"] as Nullable<UInt32>;
+          return ManagementObject["CurrentUsage"] as Nullable<UInt16>;
         }
         set
         {
@@ -142,7 +142,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["MaxDataWidth"] as Nullable<UInt32>;
+          return ManagementObject["MaxDataWidth"] as Nullable<UInt16>;
         }
         set
         {
@@ -358,7 +358,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["VccMixedVoltageSupport"] as Nullable<UInt32>[];
+          return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VccMixedVoltageSupport"]);
         }
         set
         {
@@ -382,7 +382,7 @@ namespace MelvoTro.root.cimv2
       {
         get
         {
-          return ManagementObject["VppMixedVoltageSupport"] as Nullable<UInt32>[];
+          return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VppMixedVoltageSupport"]);
         }
         set
         {
@@ -409,11 +409,16 @@ namespace MelvoTro.root.cimv2
           }
 
           ObjectQuery query = new ObjectQuery(wql);
-          ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-          searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-          foreach (ManagementObject obj in searcher.Get())
+          using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
           {
-            col.Add(new Win32_SystemSlot(obj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (ManagementObjectCollection results = searcher.Get())
+            {
+              foreach (ManagementObject obj in results)
+              {
+                col.Add(new Win32_SystemSlot(obj));
+              }
+            }
           }
           return col;
       }
