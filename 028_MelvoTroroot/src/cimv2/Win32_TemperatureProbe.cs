@@ -23,7 +23,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public int? Accuracy
         {
-            get { return ManagementObject["Accuracy"] as int?; }
+            get { return (int?)(ManagementObject["Accuracy"] as short?); }
             set { ManagementObject["Accuracy"] = value; }
         }
 
@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public uint? Availability
         {
-            get { return ManagementObject["Availability"] as uint?; }
+            get { return (uint?)(ManagementObject["Availability"] as ushort?); }
             set { ManagementObject["Availability"] = value; }
         }
 
@@ -131,7 +131,7 @@ namespace MelvoTro.root.cimv2
 
                 return null;
             }
-            set { ManagementObject["InstallDate"] = value; }
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public uint?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -283,7 +283,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public uint? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as uint?; }
+            get { return (uint?)(ManagementObject["StatusInfo"] as ushort?); }
             set { ManagementObject["StatusInfo"] = value; }
         }
 
@@ -310,7 +310,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public int? Tolerance
         {
-            get { return ManagementObject["Tolerance"] as int?; }
+            get { return (int?)(ManagementObject["Tolerance"] as short?); }
             set { ManagementObject["Tolerance"] = value; }
         }
 
@@ -370,10 +370,15 @@ namespace MelvoTro.root.cimv2
 
             var queryObject = new ObjectQuery(str);
 
-            var searchObject = new ManagementObjectSearcher(scope, queryObject);
-            searchObject.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searchObject.Get())
-                instances.Add(new Win32_TemperatureProbe(managementObject));
+            using (var searchObject = new ManagementObjectSearcher(scope, queryObject))
+            {
+                searchObject.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searchObject.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                        instances.Add(new Win32_TemperatureProbe(managementObject));
+                }
+            }
 
             return instances;
         }
