@@ -55,7 +55,7 @@ namespace MelvoTro.root.cimv2 {
         } else
           return null;
       }
-      set { ManagementObject["InstallDate"] = value; }
+      set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
     }
     public string Name {
       get { return ManagementObject["Name"] as string; }
@@ -130,10 +130,12 @@ namespace MelvoTro.root.cimv2 {
       if (!string.IsNullOrEmpty(filter))
         query += @" where " + filter;
       var q = new System.Management.ObjectQuery(query);
-      var searcher = new ManagementObjectSearcher(s, q);
-      searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-      foreach (ManagementObject wmiObj in searcher.Get())
-        retValue.Add(new Win32_TerminalService(wmiObj));
+      using (var searcher = new ManagementObjectSearcher(s, q)) {
+        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+        using (var results = searcher.Get())
+          foreach (ManagementObject wmiObj in results)
+            retValue.Add(new Win32_TerminalService(wmiObj));
+      }
       return retValue;
     }
 
