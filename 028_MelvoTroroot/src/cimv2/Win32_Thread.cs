@@ -221,11 +221,13 @@ namespace MelvoTro.root.cimv2 {
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(("select * from Win32_Thread" 
                             + (string.IsNullOrEmpty(filter) == false ? " where " + filter : string.Empty))
             );
-            System.Management.ManagementObjectSearcher oSearcher = new System.Management.ManagementObjectSearcher(mgmtScope, (System.Management.ObjectQuery)objectQuery);
-            oSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-            System.Management.ManagementObjectCollection coll = oSearcher.Get();
-            foreach (System.Management.ManagementObject obj in coll) {
-                retval.Add(new Win32_Thread(obj));
+            using (System.Management.ManagementObjectSearcher oSearcher = new System.Management.ManagementObjectSearcher(mgmtScope, (System.Management.ObjectQuery)objectQuery)) {
+                oSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+                using (System.Management.ManagementObjectCollection coll = oSearcher.Get()) {
+                    foreach (System.Management.ManagementObject obj in coll) {
+                        retval.Add(new Win32_Thread(obj));
+                    }
+                }
             }
             
             return retval;
