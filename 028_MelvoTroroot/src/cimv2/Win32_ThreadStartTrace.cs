@@ -31,7 +31,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -177,10 +177,13 @@ namespace MelvoTro.root.cimv2
 			var wql = "select * from Win32_ThreadStartTrace";
 			if (!string.IsNullOrEmpty(filter)) wql += " where " + filter;
 			var query = new ObjectQuery(wql);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject queryObj in searcher.Get())
-				instances.Add(new Win32_ThreadStartTrace(queryObj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+					foreach (ManagementObject queryObj in results)
+						instances.Add(new Win32_ThreadStartTrace(queryObj));
+			}
 			return instances;
 	
 		}
