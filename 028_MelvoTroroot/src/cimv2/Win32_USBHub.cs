@@ -78,7 +78,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32> USBVersion
 		{
-			get => ManagementObject["USBVersion"] as System.Nullable<UInt32>;
+			get => ManagementObject["USBVersion"] as System.Nullable<UInt16>;
 			set => ManagementObject["USBVersion"] = value;
 		}
 
