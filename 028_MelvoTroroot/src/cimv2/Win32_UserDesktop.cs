@@ -43,11 +43,14 @@ namespace MelvoTro.root.cimv2 {
             }
 
             var query = new ObjectQuery(queryS);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject instance in searcher.Get()) {
-                result.Add(new Win32_UserDesktop(instance));
+                using (var collection = searcher.Get()) {
+                    foreach (ManagementObject instance in collection) {
+                        result.Add(new Win32_UserDesktop(instance));
+                    }
+                }
             }
 
             return result;
