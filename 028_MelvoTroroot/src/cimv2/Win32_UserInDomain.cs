@@ -48,12 +48,16 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(queryString);
-            ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery);
-            query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
-            ManagementObjectCollection list = query.Get();
-            foreach (ManagementObject item in list)
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                Win32_UserInDomainList.Add(new Win32_UserInDomain(item));
+                query.Options.Timeout = new TimeSpan(0,connectTimeout, 0);
+                using (ManagementObjectCollection list = query.Get())
+                {
+                    foreach (ManagementObject item in list)
+                    {
+                        Win32_UserInDomainList.Add(new Win32_UserInDomain(item));
+                    }
+                }
             }
             return Win32_UserInDomainList;
         }
