@@ -86,7 +86,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["LastAttemptedProfileDownloadTime"] = value; }
+            set { ManagementObject["LastAttemptedProfileDownloadTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["LastAttemptedProfileUploadTime"] = value; }
+            set { ManagementObject["LastAttemptedProfileUploadTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["LastBackgroundRegistryUploadTime"] = value; }
+            set { ManagementObject["LastBackgroundRegistryUploadTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["LastDownloadTime"] = value; }
+            set { ManagementObject["LastDownloadTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["LastUploadTime"] = value; }
+            set { ManagementObject["LastUploadTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["LastUseTime"] = value; }
+            set { ManagementObject["LastUseTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         /// <summary>
@@ -330,13 +330,17 @@ namespace MelvoTro.root.cimv2
             var thisScope = new ManagementScope( @"\\" + computerName + @"\root\cimv2");
             thisScope.Connect();
             var path = new ObjectQuery("select * from Win32_UserProfile" + ((!string.IsNullOrEmpty(filter))? " where "+filter:""));
-            var searcher = new ManagementObjectSearcher(thisScope, path);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var queryCollection = searcher.Get();
-            foreach (var o in queryCollection)
+            using (var searcher = new ManagementObjectSearcher(thisScope, path))
             {
-                var wmi = (ManagementObject) o;
-                entities.Add(new Win32_UserProfile(wmi));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var queryCollection = searcher.Get())
+                {
+                    foreach (var o in queryCollection)
+                    {
+                        var wmi = (ManagementObject) o;
+                        entities.Add(new Win32_UserProfile(wmi));
+                    }
+                }
             }
             return entities;
         }
