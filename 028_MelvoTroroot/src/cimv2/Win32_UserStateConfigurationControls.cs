@@ -24,10 +24,13 @@ namespace MelvoTro.root.cimv2
             if (!string.IsNullOrEmpty(filter))
                 str = str + " where " + filter;
             var objectQuery = new ObjectQuery(str);
-            var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            managementObjectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in managementObjectSearcher.Get())
-                results.Add(new Win32_UserStateConfigurationControls(managementObject));
+            using (var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
+            {
+                managementObjectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var managementObjectCollection = managementObjectSearcher.Get())
+                    foreach (ManagementObject managementObject in managementObjectCollection)
+                        results.Add(new Win32_UserStateConfigurationControls(managementObject));
+            }
             return results;
         }
     }
