@@ -186,7 +186,7 @@ namespace MelvoTro.root.cimv2
             }
             set
             {
-                ManagementObject["DriverDate"] = value;
+                ManagementObject["DriverDate"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
@@ -398,12 +398,17 @@ namespace MelvoTro.root.cimv2
                 query = query + " where " + filter;
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(query);
-            System.Management.ManagementObjectSearcher search = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            
-            foreach (System.Management.ManagementObject instance in search.Get())
+            using (System.Management.ManagementObjectSearcher search = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new Win32_VideoConfiguration(instance));
+                search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                
+                using (System.Management.ManagementObjectCollection results = search.Get())
+                {
+                    foreach (System.Management.ManagementObject instance in results)
+                    {
+                        instances.Add(new Win32_VideoConfiguration(instance));
+                    }
+                }
             }
             return instances;
         }
