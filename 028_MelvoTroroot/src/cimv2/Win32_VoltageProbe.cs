@@ -33,9 +33,9 @@ namespace MelvoTro.root.cimv2
         
         public uint? Availability
         {
-            // The as cast to uint? returns null for a missing property and also for a value boxed
+            // The as cast to ushort? returns null for a missing property and also for a value boxed
             // as any other numeric type, with no exception either way.
-            get => ManagementObject["Availability"] as uint?;
+            get => ManagementObject["Availability"] as ushort?;
             // Only the local object changes here; a null assignment clears the property on that
             // copy.
             set => ManagementObject["Availability"] = value;
@@ -177,7 +177,7 @@ namespace MelvoTro.root.cimv2
         
         public uint?[] PowerManagementCapabilities
         {
-            get => ManagementObject["PowerManagementCapabilities"] as uint?[];
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
         
@@ -201,7 +201,7 @@ namespace MelvoTro.root.cimv2
         
         public uint? StatusInfo
         {
-            get => ManagementObject["StatusInfo"] as uint?;
+            get => ManagementObject["StatusInfo"] as ushort?;
             set => ManagementObject["StatusInfo"] = value;
         }
         
@@ -283,20 +283,24 @@ namespace MelvoTro.root.cimv2
         
             // Get on this searcher, called in the loop below, is what executes the query against
             // the connected scope.
-            var mbs = new ManagementObjectSearcher(scope, query);
-            
-            // The middle TimeSpan argument is minutes, so connectTimeout counts minutes for the
-            // query, not for the earlier Connect.
-            mbs.Options.Timeout = new TimeSpan(0,connectTimeout,0);              		
-            
-            //execute the query
-            foreach (ManagementObject m in  mbs.Get())
+            using (var mbs = new ManagementObjectSearcher(scope, query))
             {
-                // The wrapper holds the returned object itself, so edits and method calls through
-                // it act on that instance.
-                var newInstance = new Win32_VoltageProbe(m);
+                // The middle TimeSpan argument is minutes, so connectTimeout counts minutes for the
+                // query, not for the earlier Connect.
+                mbs.Options.Timeout = new TimeSpan(0,connectTimeout,0);              		
                 
-                result.Add(newInstance);
+                //execute the query
+                using (var found = mbs.Get())
+                {
+                    foreach (ManagementObject m in  found)
+                    {
+                        // The wrapper holds the returned object itself, so edits and method calls through
+                        // it act on that instance.
+                        var newInstance = new Win32_VoltageProbe(m);
+                        
+                        result.Add(newInstance);
+                    }
+                }
             }
             
             return result;     
