@@ -25,7 +25,7 @@ namespace MelvoTro.root.cimv2
 		/// </summary>
 		public UInt32? Access
 		{
-			get { return ManagementObject["Access"] as UInt32?; }
+			get { return ManagementObject["Access"] as UInt16?; }
 			set { ManagementObject["Access"] = value; }  
 		}
 
@@ -45,7 +45,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? Availability
         {
-            get { return ManagementObject["Availability"] as UInt32?; }
+            get { return ManagementObject["Availability"] as UInt16?; }
             set { ManagementObject["Availability"] = value; }  
         }
 
@@ -252,7 +252,7 @@ namespace MelvoTro.root.cimv2
                 else
                     return null;
             }
-            set { ManagementObject["InstallDate"] = value; }  
+            set { ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }  
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }  
         }
 
@@ -411,7 +411,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32? StatusInfo
         {
-            get { return ManagementObject["StatusInfo"] as UInt32?; }
+            get { return ManagementObject["StatusInfo"] as UInt16?; }
             set { ManagementObject["StatusInfo"] = value; }  
         }
 
