@@ -138,9 +138,14 @@ namespace MelvoTro.root.cimv2
 			string sQuery = @"select * from Win32_WMISetting";
 			if(!String.IsNullOrEmpty(filter)) sQuery = sQuery + " where " + filter;
 			ObjectQuery oObjectQuery = new ObjectQuery(sQuery);
-			ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery);
-			oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach(ManagementObject oManagementObject in oSearcher.Get()) oWin32_WMISettings.Add(new Win32_WMISetting(oManagementObject));
+			using(ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery))
+			{
+				oSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using(ManagementObjectCollection oResults = oSearcher.Get())
+				{
+					foreach(ManagementObject oManagementObject in oResults) oWin32_WMISettings.Add(new Win32_WMISetting(oManagementObject));
+				}
+			}
 			return oWin32_WMISettings;
 		}
 
