@@ -15,7 +15,7 @@ namespace MelvoTro.root.cimv2
 		// AcceleratorCapabilities (Array, Data Type: uint32, CIM Type: UInt16)                           
 		public uint?[] AcceleratorCapabilities
 		{
-			get => ManagementObject["AcceleratorCapabilities"] as uint?[];
+			get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["AcceleratorCapabilities"]);
 			set => ManagementObject["AcceleratorCapabilities"] = value;
 		}
 
@@ -47,7 +47,7 @@ namespace MelvoTro.root.cimv2
 		// Availability (Data Type: uint32, CIM Type: UInt16)                                             
 		public uint? Availability
 		{
-			get => ManagementObject["Availability"] as uint?;
+			get => ManagementObject["Availability"] as ushort?;
 			set => ManagementObject["Availability"] = value;
 		}
 
@@ -208,7 +208,7 @@ namespace MelvoTro.root.cimv2
 
 				return null;
             }
-			set => ManagementObject["DriverDate"] = value;
+			set => ManagementObject["DriverDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 		}
 
 		// ----------------------------------------------------------------------------------------------
@@ -375,7 +375,7 @@ namespace MelvoTro.root.cimv2
 		// PowerManagementCapabilities (Array, Data Type: uint32, CIM Type: UInt16)                       
 		public uint?[] PowerManagementCapabilities
 		{
-			get => ManagementObject["PowerManagementCapabilities"] as uint?[];
+			get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			set => ManagementObject["PowerManagementCapabilities"] = value;
 		}
 
@@ -471,7 +471,7 @@ namespace MelvoTro.root.cimv2
 		// VideoArchitecture (Data Type: uint32, CIM Type: UInt16)                                        
 		public uint? VideoArchitecture
 		{
-			get => ManagementObject["VideoArchitecture"] as uint?;
+			get => ManagementObject["VideoArchitecture"] as ushort?;
 			set => ManagementObject["VideoArchitecture"] = value;
 		}
 
@@ -545,14 +545,18 @@ namespace MelvoTro.root.cimv2
 
 			ObjectQuery query = new ObjectQuery(queryString);
 
-			ManagementObjectSearcher objectSearcher =
-				new ManagementObjectSearcher(scope, query);
-
-			objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach(ManagementObject obj in objectSearcher.Get())
+			using (ManagementObjectSearcher objectSearcher =
+				new ManagementObjectSearcher(scope, query))
 			{
-				coll.Add(new Win32_VideoController(obj));
+				objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (ManagementObjectCollection results = objectSearcher.Get())
+				{
+					foreach(ManagementObject obj in results)
+					{
+						coll.Add(new Win32_VideoController(obj));
+					}
+				}
 			}
 			return coll;
 		}
@@ -590,7 +594,7 @@ namespace MelvoTro.root.cimv2
 		// Availability (Data Type: uint32, CIM Type: UInt16)                                             
 		public uint? Availability
 		{
-			get => ManagementObject["Availability"] as uint?;
+			get => ManagementObject["Availability"] as ushort?;
 			set => ManagementObject["Availability"] = value;
 		}
 
@@ -671,7 +675,7 @@ namespace MelvoTro.root.cimv2
 
 				return null;
             }
-			set => ManagementObject["InstallDate"] = value;
+			set => ManagementObject["InstallDate"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 		}
 
 		// ----------------------------------------------------------------------------------------------
@@ -718,7 +722,7 @@ namespace MelvoTro.root.cimv2
 		// PowerManagementCapabilities (Array, Data Type: uint32, CIM Type: UInt16)                       
 		public uint?[] PowerManagementCapabilities
 		{
-			get => ManagementObject["PowerManagementCapabilities"] as uint?[];
+			get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			set => ManagementObject["PowerManagementCapabilities"] = value;
 		}
 
@@ -824,14 +828,18 @@ namespace MelvoTro.root.cimv2
 
 			ObjectQuery query = new ObjectQuery(queryString);
 
-			ManagementObjectSearcher objectSearcher =
-				new ManagementObjectSearcher(scope, query);
-
-			objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach(ManagementObject obj in objectSearcher.Get())
+			using (ManagementObjectSearcher objectSearcher =
+				new ManagementObjectSearcher(scope, query))
 			{
-				coll.Add(new CIM_USBController(obj));
+				objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (ManagementObjectCollection results = objectSearcher.Get())
+				{
+					foreach(ManagementObject obj in results)
+					{
+						coll.Add(new CIM_USBController(obj));
+					}
+				}
 			}
 			return coll;
 		}
@@ -869,7 +877,7 @@ namespace MelvoTro.root.cimv2
 		// Availability (Data Type: uint32, CIM Type: UInt16)                                             
 		public uint? Availability
 		{
-			get => ManagementObject["Availability"] as uint?;
+			get => ManagementObject["Availability"] as ushort?;
 			set => ManagementObject["Availability"] = value;
 		}
 
@@ -997,7 +1005,7 @@ namespace MelvoTro.root.cimv2
 		// PowerManagementCapabilities (Array, Data Type: uint32, CIM Type: UInt16)                       
 		public uint?[] PowerManagementCapabilities
 		{
-			get => ManagementObject["PowerManagementCapabilities"] as uint?[];
+			get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			set => ManagementObject["PowerManagementCapabilities"] = value;
 		}
 
@@ -1103,14 +1111,18 @@ namespace MelvoTro.root.cimv2
 
 			ObjectQuery query = new ObjectQuery(queryString);
 
-			ManagementObjectSearcher objectSearcher =
-				new ManagementObjectSearcher(scope, query);
-
-			objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach(ManagementObject obj in objectSearcher.Get())
+			using (ManagementObjectSearcher objectSearcher =
+				new ManagementObjectSearcher(scope, query))
 			{
-				coll.Add(new Win32_USBController(obj));
+				objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (ManagementObjectCollection results = objectSearcher.Get())
+				{
+					foreach(ManagementObject obj in results)
+					{
+						coll.Add(new Win32_USBController(obj));
+					}
+				}
 			}
 			return coll;
 		}
