@@ -35,7 +35,7 @@ namespace MelvoTro.root.cimv2 {
                 }
             }
             set {
-                ManagementObject["EventDateTime"] = value;
+                ManagementObject["EventDateTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
         
