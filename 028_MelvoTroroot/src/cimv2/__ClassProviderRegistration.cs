@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// This property indicates the cache refresh interval for this provider.The textual representation of all values are DATETIME type values of the format 'yyyymmddhhmmss.mmmmmm:000' with '00000000MMSS.MMMMM' representing a delta time - where MM represents the minutes, SS represents the seconds, and MMMM representing the milliseconds. If the cacheRefreshInterval property is unset, ReSynchronizeOnNamespaceOpen is false, and providerName is nonempty, a value of 5 minutes will be assumed.
         /// </summary>
-        public DateTime? CacheRefreshInterval { get { if (ManagementObject["CacheRefreshInterval"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["CacheRefreshInterval"] as String); } else return null; }set { ManagementObject["CacheRefreshInterval"] = value; } }
+        public DateTime? CacheRefreshInterval { get { if (ManagementObject["CacheRefreshInterval"] != null) { return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["CacheRefreshInterval"] as String)); } else return null; }set { ManagementObject["CacheRefreshInterval"] = value; } }
 
         /// <summary>
         /// This property indicates that the provider is 'WINMGMT' in nature when set to '3', was 'POLLING' in nature when set to '1', and is 'MIXED' when set to '5'. 'MIXED' means that queries go to the polling provider and events go to the event provider.
@@ -121,11 +121,16 @@ namespace MelvoTro.root.cimv2
 					wmiQLQuery += " where " + filter;
 		    }
             ObjectQuery query = new ObjectQuery(wmiQLQuery);
-            ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query);
-            mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mgmtObj in mgmtObjSearcher.Get())
+            using (ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query))
             {
-                retList.Add(new __ClassProviderRegistration(mgmtObj));
+                mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = mgmtObjSearcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in results)
+                    {
+                        retList.Add(new __ClassProviderRegistration(mgmtObj));
+                    }
+                }
             }
             return retList;
         }
