@@ -3,7 +3,7 @@ namespace MelvoTro.root.cimv2 {
 
         public System.Management.ManagementObject ManagementObject { get; set; }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{return ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+            get{return CIM_VolatileStorage.ToNullableByteArray(ManagementObject[ "SECURITY_DESCRIPTOR"]);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{
@@ -22,10 +22,13 @@ namespace MelvoTro.root.cimv2 {
             System.String query = @"select * from __ExtrinsicEvent";
             if (!System.String.IsNullOrEmpty(filter)) query += @" where " + filter;
             System.Management.ObjectQuery q = new System.Management.ObjectQuery( query );
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) {
-                retVal.Add(new __ExtrinsicEvent(m));
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+                    foreach (System.Management.ManagementObject m in results) {
+                        retVal.Add(new __ExtrinsicEvent(m));
+                    }
+                }
             }
             return retVal;
         }	
