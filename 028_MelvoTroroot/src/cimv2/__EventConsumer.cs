@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// Security ID (in binary form) of the creator of this consumer.
         /// </summary>
-        public Nullable<byte>[] CreatorSID { get { return ManagementObject["CreatorSID"] as Nullable<byte>[]; } set { ManagementObject["CreatorSID"] = value; } }
+        public Nullable<byte>[] CreatorSID { get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]); } set { ManagementObject["CreatorSID"] = value; } }
 
         /// <summary>
         /// Name of the machine from which events are forwarded?
@@ -52,11 +52,16 @@ namespace MelvoTro.root.cimv2
 					wmiQLQuery += " where " + filter;
 		    }
             ObjectQuery query = new ObjectQuery(wmiQLQuery);
-            ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query);
-            mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mgmtObj in mgmtObjSearcher.Get())
+            using (ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query))
             {
-                retList.Add(new __EventConsumer(mgmtObj));
+                mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = mgmtObjSearcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in results)
+                    {
+                        retList.Add(new __EventConsumer(mgmtObj));
+                    }
+                }
             }
             return retList;
         }
