@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// Security ID (in binary form) of the creator of this filter.
         /// </summary>
-        public Nullable<byte>[] CreatorSID { get { return ManagementObject["CreatorSID"] as Nullable<byte>[]; } set { ManagementObject["CreatorSID"] = value; } }
+        public Nullable<byte>[] CreatorSID { get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]); } set { ManagementObject["CreatorSID"] = value; } }
 
         /// <summary>
         /// Indicates permissions for this filter.  Do not use in .Net.
@@ -67,11 +67,16 @@ namespace MelvoTro.root.cimv2
 					wmiQLQuery += " where " + filter;
 		    }
             ObjectQuery query = new ObjectQuery(wmiQLQuery);
-            ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query);
-            mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mgmtObj in mgmtObjSearcher.Get())
+            using (ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query))
             {
-                retList.Add(new __EventFilter(mgmtObj));
+                mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = mgmtObjSearcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in results)
+                    {
+                        retList.Add(new __EventFilter(mgmtObj));
+                    }
+                }
             }
             return retList;
         }
