@@ -46,11 +46,16 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new System.Management.ObjectQuery(queryString);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject result in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                queryResults.Add(new __ExtendedStatus(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject result in results)
+                    {
+                        queryResults.Add(new __ExtendedStatus(result));
+                    }
+                }
             }
             return queryResults;
         }
