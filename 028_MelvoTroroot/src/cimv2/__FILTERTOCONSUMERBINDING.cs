@@ -7,7 +7,7 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["Consumer"] = value; }
         }
         public System.Nullable<System.Byte>[]CreatorSID{
-            get{return ManagementObject[ "CreatorSID"] as System.Nullable<System.Byte>[];}
+            get{return CIM_VolatileStorage.ToNullableByteArray(ManagementObject[ "CreatorSID"]);}
             set { ManagementObject["CreatorSID"] = value; }
         }
         public System.Nullable<System.Boolean>DeliverSynchronously{
