@@ -22,10 +22,13 @@ namespace MelvoTro.root.cimv2 {
             System.String query = @"select * from __TimerNextFiring";
             if (!System.String.IsNullOrEmpty(filter)) query += @" where " + filter;
             System.Management.ObjectQuery q = new System.Management.ObjectQuery( query );
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) {
-                retVal.Add(new __TimerNextFiring(m));
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+                    foreach (System.Management.ManagementObject m in results) {
+                        retVal.Add(new __TimerNextFiring(m));
+                    }
+                }
             }
             return retVal;
         }	
