@@ -48,7 +48,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
             get {
-                return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -103,10 +103,13 @@ namespace MelvoTro.root.cimv2 {
                 query = (query + (" where " + filter));
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject currentObject in searcher.Get()) {
-                results.Add(new __TimerEvent(currentObject));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (ManagementObject currentObject in collection) {
+                        results.Add(new __TimerEvent(currentObject));
+                    }
+                }
             }
             return results;
         }
