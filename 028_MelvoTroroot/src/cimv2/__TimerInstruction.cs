@@ -68,10 +68,13 @@ namespace MelvoTro.root.cimv2 {
                 query = (query + (" where " + filter));
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject currentObject in searcher.Get()) {
-                results.Add(new __TimerInstruction(currentObject));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (ManagementObject currentObject in collection) {
+                        results.Add(new __TimerInstruction(currentObject));
+                    }
+                }
             }
             return results;
         }
