@@ -202,11 +202,16 @@ namespace MelvoTro.root.cimv2
 					wmiQLQuery += " where " + filter;
 		    }
             ObjectQuery query = new ObjectQuery(wmiQLQuery);
-            ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query);
-            mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mgmtObj in mgmtObjSearcher.Get())
+            using (ManagementObjectSearcher mgmtObjSearcher = new ManagementObjectSearcher(scope, query))
             {
-                retList.Add(new __Win32Provider(mgmtObj));
+                mgmtObjSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = mgmtObjSearcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in results)
+                    {
+                        retList.Add(new __Win32Provider(mgmtObj));
+                    }
+                }
             }
             return retList;
         }
