@@ -8,7 +8,7 @@ namespace MelvoTro.root.cimv2
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[]; } set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]); } set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 
 
         public __thisNAMESPACE(System.Management.ManagementObject obj) { ManagementObject = obj; }
@@ -29,14 +29,17 @@ namespace MelvoTro.root.cimv2
 
             ObjectQuery oQuery = new ObjectQuery(query);
 
-            ManagementObjectSearcher search = new ManagementObjectSearcher(managementScope, oQuery);
-
-            search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            ManagementObjectCollection managementObjectCollection = search.Get();
-            foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+            using (ManagementObjectSearcher search = new ManagementObjectSearcher(managementScope, oQuery))
             {
-                list.Add(new __thisNAMESPACE(managementObject));
+                search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection managementObjectCollection = search.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+                    {
+                        list.Add(new __thisNAMESPACE(managementObject));
+                    }
+                }
             }
 
             return list;
