@@ -166,14 +166,17 @@ namespace MelvoTro.root.cimv2
 
             var query = new ObjectQuery(queryString);
 
-            var objectSearcher = new ManagementObjectSearcher(managementScope, query);
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            var instances = objectSearcher.Get();
-
-            foreach (ManagementObject instance in instances)
+            using (var objectSearcher = new ManagementObjectSearcher(managementScope, query))
             {
-                collection.Add(new Win32_PerfFormattedData_WindowsMediaPlayer_WindowsMediaPlayerMetadata(instance));
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var instances = objectSearcher.Get())
+                {
+                    foreach (ManagementObject instance in instances)
+                    {
+                        collection.Add(new Win32_PerfFormattedData_WindowsMediaPlayer_WindowsMediaPlayerMetadata(instance));
+                    }
+                }
             }
 
             return collection;
@@ -365,14 +368,17 @@ namespace MelvoTro.root.cimv2
 
             var query = new ObjectQuery(queryString);
 
-            var objectSearcher = new ManagementObjectSearcher(managementScope, query);
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            var instances = objectSearcher.Get();
-
-            foreach (ManagementObject instance in instances)
+            using (var objectSearcher = new ManagementObjectSearcher(managementScope, query))
             {
-                collection.Add(new Win32_PerfRawData_WindowsMediaPlayer_WindowsMediaPlayerMetadata(instance));
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var instances = objectSearcher.Get())
+                {
+                    foreach (ManagementObject instance in instances)
+                    {
+                        collection.Add(new Win32_PerfRawData_WindowsMediaPlayer_WindowsMediaPlayerMetadata(instance));
+                    }
+                }
             }
 
             return collection;
@@ -560,14 +566,17 @@ namespace MelvoTro.root.cimv2
 
             var query = new ObjectQuery(queryString);
 
-            var objectSearcher = new ManagementObjectSearcher(managementScope, query);
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            var instances = objectSearcher.Get();
-
-            foreach (ManagementObject instance in instances)
+            using (var objectSearcher = new ManagementObjectSearcher(managementScope, query))
             {
-                collection.Add(new Win32_PerfFormattedData_WindowsWorkflowFoundation3000_WindowsWorkflowFoundation(instance));
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var instances = objectSearcher.Get())
+                {
+                    foreach (ManagementObject instance in instances)
+                    {
+                        collection.Add(new Win32_PerfFormattedData_WindowsWorkflowFoundation3000_WindowsWorkflowFoundation(instance));
+                    }
+                }
             }
 
             return collection;
