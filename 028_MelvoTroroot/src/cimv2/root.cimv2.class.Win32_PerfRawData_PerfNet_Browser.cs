@@ -200,11 +200,16 @@ namespace MelvoTro.root.cimv2
 				query += " where " + filter;
 			}
 			ObjectQuery q = new ObjectQuery(query);
-			ManagementObjectSearcher s = new ManagementObjectSearcher(scope, q);
-			s.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject obj in s.Get())
+			using (ManagementObjectSearcher s = new ManagementObjectSearcher(scope, q))
 			{
-				ret.Add(new Win32_PerfRawData_PerfNet_Browser(obj));
+				s.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = s.Get())
+				{
+					foreach (ManagementObject obj in results)
+					{
+						ret.Add(new Win32_PerfRawData_PerfNet_Browser(obj));
+					}
+				}
 			}
 			return ret;
 		}
