@@ -64,7 +64,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public String ServerName
@@ -106,12 +106,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_ComServerLoadOperationEvent(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_ComServerLoadOperationEvent(obj));
+                    }
+                }
             }
 
             return list;
@@ -155,7 +160,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public ulong? TIME_CREATED
@@ -192,12 +197,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_OperationEvent_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_OperationEvent_Post(obj));
+                    }
+                }
             }
 
             return list;
@@ -261,7 +271,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public String StringParameter
@@ -303,12 +313,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_PutInstanceAsyncEvent_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_PutInstanceAsyncEvent_Post(obj));
+                    }
+                }
             }
 
             return list;
@@ -372,7 +387,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public String StringParameter
@@ -414,12 +429,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_CreateInstanceEnumAsyncEvent_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_CreateInstanceEnumAsyncEvent_Post(obj));
+                    }
+                }
             }
 
             return list;
@@ -483,7 +503,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public String StringParameter
@@ -525,12 +545,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_DeleteInstanceAsyncEvent_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_DeleteInstanceAsyncEvent_Post(obj));
+                    }
+                }
             }
 
             return list;
@@ -584,7 +609,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public ulong? TIME_CREATED
@@ -621,12 +646,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_CancelQuery_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_CancelQuery_Post(obj));
+                    }
+                }
             }
 
             return list;
@@ -690,7 +720,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public ulong? TIME_CREATED
@@ -727,12 +757,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_NewQuery_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_NewQuery_Post(obj));
+                    }
+                }
             }
 
             return list;
@@ -786,7 +821,7 @@ namespace MelvoTro.root.cimv2
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public ulong? TIME_CREATED
@@ -823,12 +858,17 @@ namespace MelvoTro.root.cimv2
             }
 
             var query = new ObjectQuery(queryString);
-            var result = new ManagementObjectSearcher(scope, query);
-            result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in result.Get())
+            using (var result = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new Msft_WmiProvider_ProvideEvents_Post(obj));
+                result.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var objects = result.Get())
+                {
+                    foreach (ManagementObject obj in objects)
+                    {
+                        list.Add(new Msft_WmiProvider_ProvideEvents_Post(obj));
+                    }
+                }
             }
 
             return list;
