@@ -40,11 +40,13 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            var result = searcher.Get();
-            foreach(ManagementObject managementObj in result) {
-                objList.Add(new Win32_PerfRawData_NETCLRNetworking4000_NETCLRNetworking4000(managementObj));
+            using(var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using(var result = searcher.Get()) {
+                    foreach(ManagementObject managementObj in result) {
+                        objList.Add(new Win32_PerfRawData_NETCLRNetworking4000_NETCLRNetworking4000(managementObj));
+                    }
+                }
             }
             return objList;
         }
@@ -79,11 +81,13 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            var result = searcher.Get();
-            foreach(ManagementObject managementObj in result) {
-                objList.Add(new Win32_PerfFormattedData_NETCLRNetworking_NETCLRNetworking(managementObj));
+            using(var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using(var result = searcher.Get()) {
+                    foreach(ManagementObject managementObj in result) {
+                        objList.Add(new Win32_PerfFormattedData_NETCLRNetworking_NETCLRNetworking(managementObj));
+                    }
+                }
             }
             return objList;
         }
@@ -118,11 +122,13 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            var result = searcher.Get();
-            foreach(ManagementObject managementObj in result) {
-                objList.Add(new Win32_PerfRawData_NETCLRNetworking_NETCLRNetworking(managementObj));
+            using(var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using(var result = searcher.Get()) {
+                    foreach(ManagementObject managementObj in result) {
+                        objList.Add(new Win32_PerfRawData_NETCLRNetworking_NETCLRNetworking(managementObj));
+                    }
+                }
             }
             return objList;
         }
@@ -166,11 +172,13 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            var result = searcher.Get();
-            foreach(ManagementObject managementObj in result) {
-                objList.Add(new Win32_PerfFormattedData_NETDataProviderforOracle_NETDataProviderforOracle(managementObj));
+            using(var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using(var result = searcher.Get()) {
+                    foreach(ManagementObject managementObj in result) {
+                        objList.Add(new Win32_PerfFormattedData_NETDataProviderforOracle_NETDataProviderforOracle(managementObj));
+                    }
+                }
             }
             return objList;
         }
@@ -214,11 +222,13 @@ namespace MelvoTro.root.cimv2
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            var result = searcher.Get();
-            foreach(ManagementObject managementObj in result) {
-                objList.Add(new Win32_PerfRawData_NETDataProviderforOracle_NETDataProviderforOracle(managementObj));
+            using(var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using(var result = searcher.Get()) {
+                    foreach(ManagementObject managementObj in result) {
+                        objList.Add(new Win32_PerfRawData_NETDataProviderforOracle_NETDataProviderforOracle(managementObj));
+                    }
+                }
             }
             return objList;
         }
