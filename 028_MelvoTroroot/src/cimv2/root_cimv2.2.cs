@@ -105,10 +105,12 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var queryObj = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject wmiObj in searcher.Get())
-                retVal.Add(new Win32_PerfRawData_Spooler_PrintQueue(wmiObj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject wmiObj in results)
+                        retVal.Add(new Win32_PerfRawData_Spooler_PrintQueue(wmiObj));
+            }
             return retVal;
         }
     }
@@ -180,10 +182,12 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var queryObj = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject wmiObj in searcher.Get())
-                retVal.Add(new Win32_PerfFormattedData_Synth3dVideoPerfProvider_RemoteFXRootGPUManagement(wmiObj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject wmiObj in results)
+                        retVal.Add(new Win32_PerfFormattedData_Synth3dVideoPerfProvider_RemoteFXRootGPUManagement(wmiObj));
+            }
             return retVal;
         }
     }
@@ -259,10 +263,12 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var queryObj = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject wmiObj in searcher.Get())
-                retVal.Add(new Win32_PerfRawData_Synth3dVideoPerfProvider_RemoteFXRootGPUManagement(wmiObj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject wmiObj in results)
+                        retVal.Add(new Win32_PerfRawData_Synth3dVideoPerfProvider_RemoteFXRootGPUManagement(wmiObj));
+            }
             return retVal;
         }
     }
@@ -326,10 +332,12 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var queryObj = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject wmiObj in searcher.Get())
-                retVal.Add(new Win32_PerfFormattedData_Synth3dVideoPerfProvider_RemoteFXVMvGPUManagement(wmiObj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject wmiObj in results)
+                        retVal.Add(new Win32_PerfFormattedData_Synth3dVideoPerfProvider_RemoteFXVMvGPUManagement(wmiObj));
+            }
             return retVal;
         }
     }
@@ -393,10 +401,12 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var queryObj = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject wmiObj in searcher.Get())
-                retVal.Add(new Win32_PerfRawData_Synth3dVideoPerfProvider_RemoteFXVMvGPUManagement(wmiObj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject wmiObj in results)
+                        retVal.Add(new Win32_PerfRawData_Synth3dVideoPerfProvider_RemoteFXVMvGPUManagement(wmiObj));
+            }
             return retVal;
         }
     }
@@ -488,10 +498,12 @@ namespace MelvoTro.root.cimv2 {
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var queryObj = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject wmiObj in searcher.Get())
-                retVal.Add(new Win32_PerfFormattedData_TapiSrv_Telephony(wmiObj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject wmiObj in results)
+                        retVal.Add(new Win32_PerfFormattedData_TapiSrv_Telephony(wmiObj));
+            }
             return retVal;
         }
     }
