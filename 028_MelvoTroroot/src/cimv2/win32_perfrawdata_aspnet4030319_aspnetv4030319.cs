@@ -223,12 +223,17 @@ namespace MelvoTro.root.cimv2
             var objectQuery = new ObjectQuery(qry);
 
 
-            var searcher = new ManagementObjectSearcher(mgmtScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(mgmtScope, objectQuery))
             {
-                col.Add(new Win32_PerfRawData_ASPNET4030319_ASPNETv4030319(obj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        col.Add(new Win32_PerfRawData_ASPNET4030319_ASPNETv4030319(obj));
+                    }
+                }
             }
             return col;
 
