@@ -232,11 +232,16 @@ namespace MelvoTro.root.cimv2 {
                query += " where " +   filter; 
             }
             var queryObj = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject item in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, queryObj))
             {
-                items.Add(new Win32_PerfRawData_NETFramework_NETCLRExceptions(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        items.Add(new Win32_PerfRawData_NETFramework_NETCLRExceptions(item));
+                    }
+                }
             }
             return items;
         }
