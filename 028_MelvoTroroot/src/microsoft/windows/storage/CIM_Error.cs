@@ -284,12 +284,17 @@ namespace MelvoTro.root.microsoft.windows.storage
             string wmiQuery = "select * from CIM_Error";
             if (!string.IsNullOrEmpty(filter)) { wmiQuery = wmiQuery + " where " + filter; }
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new CIM_Error(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in results)
+                    {
+                        collection.Add(new CIM_Error(wmiObj));
+                    }
+                }
             }
             return collection;
         }
