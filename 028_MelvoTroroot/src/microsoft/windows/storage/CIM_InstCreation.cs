@@ -30,7 +30,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
 			set { ManagementObject["OtherSeverity"] = value; }
 		}
 		public uint? PerceivedSeverity {
-			get { return ManagementObject["PerceivedSeverity"] as uint?; }
+			get { return ManagementObject["PerceivedSeverity"] as ushort?; }
 			set { ManagementObject["PerceivedSeverity"] = value; }
 		}
 		public string SequenceContext {
