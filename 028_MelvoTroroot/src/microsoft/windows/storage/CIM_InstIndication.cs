@@ -23,14 +23,14 @@ namespace MelvoTro.root.microsoft.windows.storage {
 		}
 		public DateTime? IndicationTime {
 			get { return ManagementObject["IndicationTime"] != null ? ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as string) : (DateTime?)null; }
-			set { ManagementObject["IndicationTime"] = value; }
+			set { ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
 		}
 		public string OtherSeverity {
 			get { return ManagementObject["OtherSeverity"] as string; }
 			set { ManagementObject["OtherSeverity"] = value; }
 		}
 		public uint? PerceivedSeverity {
-			get { return ManagementObject["PerceivedSeverity"] as uint?; }
+			get { return (uint?)(ManagementObject["PerceivedSeverity"] as ushort?); }
 			set { ManagementObject["PerceivedSeverity"] = value; }
 		}
 		public string SequenceContext {
@@ -71,10 +71,12 @@ namespace MelvoTro.root.microsoft.windows.storage {
 			if(!string.IsNullOrEmpty(filter)) str += " where " + filter;
 			var queryObj = new System.Management.ObjectQuery(str);
 			
-			var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject obj in searcher.Get())
-				result.Add(new CIM_InstIndication(obj));
+			using(var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(var collection = searcher.Get())
+					foreach(System.Management.ManagementObject obj in collection)
+						result.Add(new CIM_InstIndication(obj));
+			}
 			return result;
 		}
 	}
