@@ -91,7 +91,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
             set
             {
-                ManagementObject["IndicationTime"] = value;
+                ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -239,12 +239,17 @@ namespace MelvoTro.root.microsoft.windows.storage
             string wmiQuery = "select * from CIM_InstModification";
             if (!string.IsNullOrEmpty(filter)) { wmiQuery = wmiQuery + " where " + filter; }
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new CIM_InstModification(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in results)
+                    {
+                        collection.Add(new CIM_InstModification(wmiObj));
+                    }
+                }
             }
             return collection;
         }
