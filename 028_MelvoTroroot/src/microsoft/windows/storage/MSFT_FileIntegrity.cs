@@ -62,14 +62,16 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 queryStr += " where " + filter;
             }
             var query = new ObjectQuery(queryStr); 
-            var searcher = new ManagementObjectSearcher(scope, query) { 
+            using (var searcher = new ManagementObjectSearcher(scope, query) { 
                 Options = { 
                     Timeout = new TimeSpan(0, connectTimeout, 0), 
                 }, 
-            }; 
-            foreach (ManagementObject obj in searcher.Get()) {
-                collection.Add(new MSFT_FileIntegrity(obj)); 
-            } 
+            }) 
+            using (var results = searcher.Get()) {
+                foreach (ManagementObject obj in results) {
+                    collection.Add(new MSFT_FileIntegrity(obj)); 
+                } 
+            }
             return collection; 
         } 
         /// <summary>
