@@ -16,7 +16,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         public UInt32?[] FileSharingProtocols
         {
             set { ManagementObject["FileSharingProtocols"] = value; }
-            get { return ManagementObject["FileSharingProtocols"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["FileSharingProtocols"]); }
         }
 
         /// <p>File sharing protocol versions that are supported by the file share.</p>
@@ -41,7 +41,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         public UInt32? HealthStatus
         {
             set { ManagementObject["HealthStatus"] = value; }
-            get { return ManagementObject["HealthStatus"] as UInt32?; }
+            get { return ManagementObject["HealthStatus"] as UInt16?; }
         }
 
         /// <p>Host names (cluster names in the case of clustered file servers) that are configured when the file server is created.</p>
@@ -87,7 +87,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         public UInt32?[] OperationalStatus
         {
             set { ManagementObject["OperationalStatus"] = value; }
-            get { return ManagementObject["OperationalStatus"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
         }
 
         /// <p>String that describes the OperationalStatus property when it has a value of '<b>1</b> = Other'.</p>
@@ -180,12 +180,17 @@ namespace MelvoTro.root.microsoft.windows.storage
                 queryStr += " where " + filter;
 
             var objectQuery = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                retVal.Add(new MSFT_FileServer((ManagementObject)obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (var obj in results)
+                    {
+                        retVal.Add(new MSFT_FileServer((ManagementObject)obj));
+                    }
+                }
             }
 
             return retVal;
