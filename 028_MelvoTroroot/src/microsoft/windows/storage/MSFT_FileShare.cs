@@ -126,7 +126,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return ManagementObject["OperationalStatus"] as System.Nullable<System.UInt32>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
             }
             set
             {
@@ -258,19 +258,21 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
 
             var query = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(ms, query);
-
-            // The TimeSpan constructor takes hours, minutes and seconds, so the value is in
-            // minutes: the default 20 means 20 minutes. It applies to the searcher's query, not to
-            // the Connect call, which has already run.
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var data = searcher.Get();
-
-            // Each result is wrapped without copying, so the returned wrappers share the live
-            // objects from the search.
-            foreach (ManagementObject wmi in data)
+            using (var searcher = new ManagementObjectSearcher(ms, query))
             {
-                mcol.Add(new MSFT_FileShare(wmi));
+                // The TimeSpan constructor takes hours, minutes and seconds, so the value is in
+                // minutes: the default 20 means 20 minutes. It applies to the searcher's query, not to
+                // the Connect call, which has already run.
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var data = searcher.Get())
+                {
+                    // Each result is wrapped without copying, so the returned wrappers share the live
+                    // objects from the search.
+                    foreach (ManagementObject wmi in data)
+                    {
+                        mcol.Add(new MSFT_FileShare(wmi));
+                    }
+                }
             }
 
             return mcol;
