@@ -20,7 +20,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public uint?[] HostType
         {
-            get { return ManagementObject["HostType"] as uint?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["HostType"]); }
             set { ManagementObject["HostType"] = value; }
         }
 
