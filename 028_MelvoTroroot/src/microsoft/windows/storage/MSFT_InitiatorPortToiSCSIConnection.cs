@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["InitiatorPort"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["InitiatorPort"];
+				return value is ulong ? new IntPtr(unchecked((long)(ulong)value)) : (System.Nullable<IntPtr>)null;
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["iSCSIConnection"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["iSCSIConnection"];
+				return value is ulong ? new IntPtr(unchecked((long)(ulong)value)) : (System.Nullable<IntPtr>)null;
 			}
 			set
 			{
