@@ -112,10 +112,13 @@ namespace MelvoTro.root.microsoft.windows.storage
                 queryStr = (queryStr + (" where " + filter));
             }
             ObjectQuery query = new ObjectQuery(queryStr);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject currentObj in searcher.Get()) {
-                mSFT_MaskingSets.Add(new MSFT_MaskingSet(currentObj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject currentObj in results) {
+                        mSFT_MaskingSets.Add(new MSFT_MaskingSet(currentObj));
+                    }
+                }
             }
             return mSFT_MaskingSets;
         }
