@@ -66,10 +66,13 @@ namespace MelvoTro.root.microsoft.windows.storage
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject obj in searcher.Get())
-				instances.Add(new MSFT_PartitionToVolume(obj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+					foreach (ManagementObject obj in results)
+						instances.Add(new MSFT_PartitionToVolume(obj));
+			}
 			return instances;
 		}
 		#endregion
