@@ -19,7 +19,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         }
         public UInt32?[] CannotPoolReason
         {
-            get { return ManagementObject["CannotPoolReason"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CannotPoolReason"]); }
             set { ManagementObject["CannotPoolReason"] = value; }
         }
         public Boolean? CanPool
@@ -94,7 +94,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         }
         public UInt32?[] OperationalStatus
         {
-            get { return ManagementObject["OperationalStatus"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
             set { ManagementObject["OperationalStatus"] = value; }
         }
         public String OtherCannotPoolReasonDescription
@@ -164,7 +164,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         }
         public UInt32?[] SupportedUsages
         {
-            get { return ManagementObject["SupportedUsages"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedUsages"]); }
             set { ManagementObject["SupportedUsages"] = value; }
         }
         public String UniqueId
@@ -199,12 +199,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 		if (!string.IsNullOrEmpty(filter))
 			queryString += " where " + filter;
         var query = new ObjectQuery(queryString);
-        var searcher = new ManagementObjectSearcher(scope, query);
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        var objectCollection = searcher.Get();
-        foreach(ManagementObject obj in objectCollection)
+        using (var searcher = new ManagementObjectSearcher(scope, query))
         {
-            result.Add(new MSFT_PhysicalDisk(obj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var objectCollection = searcher.Get())
+            {
+                foreach(ManagementObject obj in objectCollection)
+                {
+                    result.Add(new MSFT_PhysicalDisk(obj));
+                }
+            }
         }
         return result;
     }
