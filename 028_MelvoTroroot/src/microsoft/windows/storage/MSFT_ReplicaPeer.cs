@@ -227,16 +227,18 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
 
             var query = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(ms, query);
-
-            // Interpreted as minutes by the TimeSpan constructor, so the default of 20 means 20
-            // minutes. It applies to the query, not to the earlier Connect call.
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var data = searcher.Get();
-
-            foreach (ManagementObject wmi in data)
+            using (var searcher = new ManagementObjectSearcher(ms, query))
             {
-                mcol.Add(new MSFT_ReplicaPeer(wmi));
+                // Interpreted as minutes by the TimeSpan constructor, so the default of 20 means 20
+                // minutes. It applies to the query, not to the earlier Connect call.
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var data = searcher.Get())
+                {
+                    foreach (ManagementObject wmi in data)
+                    {
+                        mcol.Add(new MSFT_ReplicaPeer(wmi));
+                    }
+                }
             }
 
             return mcol;
