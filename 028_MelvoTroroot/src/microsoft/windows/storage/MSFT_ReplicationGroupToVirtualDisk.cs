@@ -8,13 +8,13 @@ namespace MelvoTro.root.microsoft.windows.storage
         public System.Management.ManagementObject ManagementObject { get; set; }
         public IntPtr? ReplicationGroup
         {
-            get => ManagementObject["ReplicationGroup"] as IntPtr?;
+            get => ManagementObject["ReplicationGroup"] is ulong rg ? new IntPtr(unchecked((long)rg)) : (IntPtr?)null;
             set => ManagementObject["ReplicationGroup"] = value;
         }
 
         public IntPtr? VirtualDisk
         {
-            get => ManagementObject["VirtualDisk"] as IntPtr?;
+            get => ManagementObject["VirtualDisk"] is ulong vd ? new IntPtr(unchecked((long)vd)) : (IntPtr?)null;
             set => ManagementObject["VirtualDisk"] = value;
         }
 
