@@ -39,7 +39,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         }
         public UInt32?[] OperationalStatus
         {
-            get { return ManagementObject["OperationalStatus"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
             set { ManagementObject["OperationalStatus"] = value; }
         }
         public String PassThroughClass
@@ -94,12 +94,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 		if (!string.IsNullOrEmpty(filter))
 			queryString += " where " + filter;
         var query = new ObjectQuery(queryString);
-        var searcher = new ManagementObjectSearcher(scope, query);
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        var objectCollection = searcher.Get();
-        foreach(ManagementObject obj in objectCollection)
+        using (var searcher = new ManagementObjectSearcher(scope, query))
         {
-            result.Add(new MSFT_StorageChassis(obj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var objectCollection = searcher.Get())
+            {
+                foreach(ManagementObject obj in objectCollection)
+                {
+                    result.Add(new MSFT_StorageChassis(obj));
+                }
+            }
         }
         return result;
     }
