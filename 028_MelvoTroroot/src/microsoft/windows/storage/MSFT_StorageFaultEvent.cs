@@ -67,7 +67,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
             set
             {
-                ManagementObject["EventTime"] = value;
+                ManagementObject["EventTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -94,7 +94,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return ManagementObject["FaultingObject"] as IntPtr?;
+                return ManagementObject["FaultingObject"] != null ? (IntPtr?)new IntPtr((long)(ulong)ManagementObject["FaultingObject"]) : null;
             }
 
             set
