@@ -32,7 +32,7 @@ namespace MelvoTro.root.microsoft.windows.storage
                 else
                     return null;
             }
-            set { ManagementObject["EventTime"] = value; }
+            set { ManagementObject["EventTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public uint? PerceivedSeverity
@@ -117,12 +117,16 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
 
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var results = searcher.Get();
-            foreach (var result in results)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new MSFT_StorageHealthStatusChangeEvent((ManagementObject)result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (var result in results)
+                    {
+                        instances.Add(new MSFT_StorageHealthStatusChangeEvent((ManagementObject)result));
+                    }
+                }
             }
             return instances;
         }
