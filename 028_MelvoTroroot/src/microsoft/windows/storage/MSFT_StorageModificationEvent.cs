@@ -26,7 +26,7 @@ namespace MelvoTro.root.microsoft.windows.storage
                 else
                     return null;
             }
-            set { ManagementObject["EventTime"] = value; }
+            set { ManagementObject["EventTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
         public uint? PerceivedSeverity
