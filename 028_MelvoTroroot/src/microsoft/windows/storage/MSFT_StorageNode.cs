@@ -142,12 +142,17 @@ namespace MelvoTro.root.microsoft.windows.storage
                 queryStr += " where " + filter;
 
             var objectQuery = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (var obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                retVal.Add(new MSFT_StorageNode((ManagementObject)obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (var obj in results)
+                    {
+                        retVal.Add(new MSFT_StorageNode((ManagementObject)obj));
+                    }
+                }
             }
 
             return retVal;
