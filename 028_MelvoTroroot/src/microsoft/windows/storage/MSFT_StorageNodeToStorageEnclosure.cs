@@ -21,7 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["CurrentSensorOperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CurrentSensorOperationalStatus"]);
 			}
 			set
 			{
@@ -51,7 +51,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["FanOperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["FanOperationalStatus"]);
 			}
 			set
 			{
@@ -66,7 +66,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["HealthStatus"] as System.Nullable<uint>;
+				return ManagementObject["HealthStatus"] as System.Nullable<ushort>;
 			}
 			set
 			{
@@ -81,7 +81,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["IOControllerOperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["IOControllerOperationalStatus"]);
 			}
 			set
 			{
@@ -111,7 +111,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["PowerSupplyOperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerSupplyOperationalStatus"]);
 			}
 			set
 			{
@@ -126,11 +126,11 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["StorageEnclosure"] as System.Nullable<IntPtr>;
+				return ManagementObject["StorageEnclosure"] == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["StorageEnclosure"])));
 			}
 			set
 			{
-				ManagementObject["StorageEnclosure"] = value;
+				ManagementObject["StorageEnclosure"] = value.HasValue ? (object)unchecked((ulong)value.Value.ToInt64()) : null;
 			}
 		}
 		// Property StorageNode description: StorageNode associated with this pairing.
@@ -141,11 +141,11 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["StorageNode"] as System.Nullable<IntPtr>;
+				return ManagementObject["StorageNode"] == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["StorageNode"])));
 			}
 			set
 			{
-				ManagementObject["StorageNode"] = value;
+				ManagementObject["StorageNode"] = value.HasValue ? (object)unchecked((ulong)value.Value.ToInt64()) : null;
 			}
 		}
 		// Property TemperatureSensorOperationalStatus description: Array of temperature sensor operational statuses indexed by temperature sensor index.
@@ -156,7 +156,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["TemperatureSensorOperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["TemperatureSensorOperationalStatus"]);
 			}
 			set
 			{
@@ -171,7 +171,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["VoltageSensorOperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VoltageSensorOperationalStatus"]);
 			}
 			set
 			{
