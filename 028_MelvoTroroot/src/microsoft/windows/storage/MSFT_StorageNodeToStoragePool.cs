@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["StorageNode"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["StorageNode"];
+				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["StoragePool"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["StoragePool"];
+				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
 			}
 			set
 			{
