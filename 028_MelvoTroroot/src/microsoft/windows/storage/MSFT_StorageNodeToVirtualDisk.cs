@@ -22,7 +22,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return ManagementObject["StorageNode"] as IntPtr?;
+                return ManagementObject["StorageNode"] != null ? new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["StorageNode"]))) : (IntPtr?)null;
             }
 
             set
@@ -38,7 +38,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return ManagementObject["VirtualDisk"] as IntPtr?;
+                return ManagementObject["VirtualDisk"] != null ? new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["VirtualDisk"]))) : (IntPtr?)null;
             }
 
             set
