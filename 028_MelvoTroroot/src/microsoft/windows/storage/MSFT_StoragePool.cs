@@ -139,7 +139,7 @@ namespace MelvoTro.root.microsoft.windows.storage
       /// </summary>
       public uint?[] OperationalStatus
       {
-         get { return ManagementObject["OperationalStatus"] as uint?[]; }
+         get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
          set { ManagementObject["OperationalStatus"] = value; }
       }
 
@@ -376,11 +376,16 @@ namespace MelvoTro.root.microsoft.windows.storage
          }
 
          var objectQuery = new ObjectQuery(queryString);
-         var anEnumerator = new ManagementObjectSearcher(theScope, objectQuery);
-         anEnumerator.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-         foreach (ManagementObject obj in anEnumerator.Get())
+         using (var anEnumerator = new ManagementObjectSearcher(theScope, objectQuery))
          {
-            retVal.Add(new MSFT_StoragePool(obj));
+            anEnumerator.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var results = anEnumerator.Get())
+            {
+               foreach (ManagementObject obj in results)
+               {
+                  retVal.Add(new MSFT_StoragePool(obj));
+               }
+            }
          }
 
          return retVal;
