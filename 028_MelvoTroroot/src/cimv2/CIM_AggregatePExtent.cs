@@ -284,7 +284,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(x => (UInt32?)Convert.ToUInt32(x)).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

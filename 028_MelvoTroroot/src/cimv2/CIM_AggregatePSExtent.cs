@@ -290,7 +290,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return (ManagementObject["PowerManagementCapabilities"] as UInt16[])?.Select(x => (UInt32?)x).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -71,8 +71,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                ushort[] raw = ManagementObject["Characteristics"] as ushort[];
-                return raw == null ? null : Array.ConvertAll(raw, v => (System.Nullable<uint>)v);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Characteristics"]);
             }
             set
             {

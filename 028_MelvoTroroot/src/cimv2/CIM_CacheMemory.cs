@@ -17,8 +17,7 @@ namespace MelvoTro.root.cimv2
         public Nullable<System.Byte>[] AdditionalErrorData
         {
             get {
-                var raw = ManagementObject["AdditionalErrorData"] as System.Byte[];
-                return raw == null ? null : Array.ConvertAll<System.Byte, Nullable<System.Byte>>(raw, b => b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
             }
             set { ManagementObject["AdditionalErrorData"] = value; }
         }
@@ -116,8 +115,7 @@ namespace MelvoTro.root.cimv2
         public Nullable<System.Byte>[] ErrorData
         {
             get {
-                var raw = ManagementObject["ErrorData"] as System.Byte[];
-                return raw == null ? null : Array.ConvertAll<System.Byte, Nullable<System.Byte>>(raw, b => b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]);
             }
             set { ManagementObject["ErrorData"] = value; }
         }

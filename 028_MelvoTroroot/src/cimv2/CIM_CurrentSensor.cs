@@ -12,7 +12,6 @@ namespace MelvoTro.root.cimv2
 
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Each member indexes ManagementObject directly, so a null object makes every access throw
@@ -178,7 +177,7 @@ namespace MelvoTro.root.cimv2
         
         public uint?[] PowerManagementCapabilities
         {
-            get => (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(c => c == null ? (uint?) null : Convert.ToUInt32(c)).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
         

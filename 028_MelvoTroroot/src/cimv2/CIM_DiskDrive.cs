@@ -24,8 +24,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var v = ManagementObject["Capabilities"] as ushort[];
-                return v == null ? null : Array.ConvertAll(v, x => (uint?)x);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
             }
             set {
                 ManagementObject["Capabilities"] = value;
@@ -267,8 +266,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var v = ManagementObject["PowerManagementCapabilities"] as ushort[];
-                return v == null ? null : Array.ConvertAll(v, x => (uint?)x);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set {
                 ManagementObject["PowerManagementCapabilities"] = value;

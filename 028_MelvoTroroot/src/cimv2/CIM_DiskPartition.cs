@@ -216,7 +216,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { var caps = ManagementObject["PowerManagementCapabilities"] as Array; return caps == null ? null : caps.Cast<object>().Select(c => (UInt32?)Convert.ToUInt32(c)).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] Capabilities {
 				get
 				{
-					return (ManagementObject["Capabilities"] as System.Array)?.Cast<object>().Select(x => (System.UInt32?)Convert.ToUInt32(x)).ToArray();
+					return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
 				}
 				set
 				{
@@ -249,7 +249,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] PowerManagementCapabilities {
 				get
 				{
-					return (ManagementObject["PowerManagementCapabilities"] as System.Array)?.Cast<object>().Select(x => (System.UInt32?)Convert.ToUInt32(x)).ToArray();
+					return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 				}
 				set
 				{

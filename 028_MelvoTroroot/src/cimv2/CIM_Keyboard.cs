@@ -142,7 +142,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32?[] PowerManagementCapabilities
         {
-            get { var values = ManagementObject["PowerManagementCapabilities"] as UInt16[]; return values == null ? null : Array.ConvertAll(values, v => (UInt32?)v); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -160,8 +160,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var data = ManagementObject["ErrorData"] as byte[];
-                return data == null ? null : data.Select(b => (byte?)b).ToArray();
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]);
             }
             set { ManagementObject["ErrorData"] = value; }  
         }
@@ -302,8 +301,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var caps = ManagementObject["PowerManagementCapabilities"] as UInt16[];
-                return caps == null ? null : caps.Select(c => (UInt32?)c).ToArray();
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set { ManagementObject["PowerManagementCapabilities"] = value; }  
         }

@@ -95,7 +95,7 @@ namespace MelvoTro.root.cimv2 {
 
     // Default Property for PCIController
     public uint?[] PowerManagementCapabilities {
-      get {var pmc = ManagementObject["PowerManagementCapabilities"] as ushort[]; return pmc == null ? null : Array.ConvertAll(pmc, v => (uint?)v);}
+      get {return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);}
       set { ManagementObject["PowerManagementCapabilities"] = value; }
     }
 

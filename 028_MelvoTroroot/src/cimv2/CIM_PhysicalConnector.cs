@@ -33,8 +33,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var raw = ManagementObject["ConnectorType"] as ushort[];
-                return raw == null ? null : Array.ConvertAll<ushort, uint?>(raw, v => v);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ConnectorType"]);
             }
             set
             {

@@ -242,8 +242,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var capabilities = ManagementObject["PowerManagementCapabilities"] as ushort[];
-				return capabilities == null ? null : Array.ConvertAll(capabilities, c => (uint?)c);
+				return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			}
 			set
 			{

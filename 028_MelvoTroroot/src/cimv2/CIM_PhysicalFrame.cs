@@ -272,8 +272,7 @@ namespace MelvoTro.root.cimv2
     {
       get
       {
-        ushort[] values = ManagementObject["ServicePhilosophy"] as ushort[];
-        return values == null ? null : Array.ConvertAll(values, v => (uint?)v);
+        return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ServicePhilosophy"]);
       }
       set
       {

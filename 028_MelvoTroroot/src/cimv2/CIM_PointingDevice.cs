@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         public System.Nullable<byte> NumberOfButtons { get { return ManagementObject["NumberOfButtons"] as System.Nullable<byte>; } set { ManagementObject["NumberOfButtons"] = value; } }
         public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
         public System.Nullable<uint> PointingType { get { return ManagementObject["PointingType"] as System.Nullable<ushort>; } set { ManagementObject["PointingType"] = value; } }
-        public System.Nullable<uint>[] PowerManagementCapabilities { get { var v = ManagementObject["PowerManagementCapabilities"] as ushort[]; return v == null ? null : System.Array.ConvertAll(v, x => (System.Nullable<uint>)x); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+        public System.Nullable<uint>[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
         public System.Nullable<bool> PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as System.Nullable<bool>; } set { ManagementObject["PowerManagementSupported"] = value; } }
         public System.Nullable<uint> Resolution { get { return ManagementObject["Resolution"] as System.Nullable<uint>; } set { ManagementObject["Resolution"] = value; } }
         public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }

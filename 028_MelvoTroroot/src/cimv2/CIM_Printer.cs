@@ -4,7 +4,6 @@ namespace MelvoTro.root.cimv2
     using System.ComponentModel;
     using System.Management;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// <para>Destination to which a job is sent.</para>
@@ -88,7 +87,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] Capabilities
         {
-            get => (ManagementObject["Capabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
             set => ManagementObject["Capabilities"] = value;
         }
 
@@ -214,7 +213,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] CurrentCapabilities
         {
-            get => (ManagementObject["CurrentCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CurrentCapabilities"]);
             set => ManagementObject["CurrentCapabilities"] = value;
         }
 
@@ -300,7 +299,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] DefaultCapabilities
         {
-            get => (ManagementObject["DefaultCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["DefaultCapabilities"]);
             set => ManagementObject["DefaultCapabilities"] = value;
         }
 
@@ -503,7 +502,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] LanguagesSupported
         {
-            get => (ManagementObject["LanguagesSupported"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["LanguagesSupported"]);
             set => ManagementObject["LanguagesSupported"] = value;
         }
 
@@ -636,7 +635,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] PaperSizesSupported
         {
-            get => (ManagementObject["PaperSizesSupported"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PaperSizesSupported"]);
             set => ManagementObject["PaperSizesSupported"] = value;
         }
 
@@ -680,7 +679,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities
         {
-            get => (ManagementObject["PowerManagementCapabilities"] as ushort[])?.Select(v => (System.Nullable<uint>)v).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
 

@@ -384,8 +384,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                ushort[] v = this.ManagementObject["PowerManagementCapabilities"] as ushort[];
-                return v == null ? null : Array.ConvertAll(v, x => (uint?)x);
+                return CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

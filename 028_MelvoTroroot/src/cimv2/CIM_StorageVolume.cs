@@ -199,8 +199,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var caps = this.ManagementObject["PowerManagementCapabilities"] as ushort[];
-                return caps == null ? null : Array.ConvertAll(caps, c => (uint?)c);
+                return CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

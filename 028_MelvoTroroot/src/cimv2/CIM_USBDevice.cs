@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<Byte>[] CurrentAlternateSettings
 		{
-			get => ManagementObject["CurrentAlternateSettings"] is Byte[] a ? Array.ConvertAll(a, b => (System.Nullable<Byte>)b) : null;
+			get => CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CurrentAlternateSettings"]);
 			set => ManagementObject["CurrentAlternateSettings"] = value;
 		}
 
@@ -150,7 +150,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32>[] PowerManagementCapabilities
 		{
-			get => ManagementObject["PowerManagementCapabilities"] is UInt16[] a ? Array.ConvertAll(a, v => (System.Nullable<UInt32>)v) : null;
+			get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			set => ManagementObject["PowerManagementCapabilities"] = value;
 		}
 

@@ -113,8 +113,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                ushort[] caps = ManagementObject["PowerManagementCapabilities"] as ushort[];
-                return caps == null ? null : Array.ConvertAll(caps, c => (uint?)c);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

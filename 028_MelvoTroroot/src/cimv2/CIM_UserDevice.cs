@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Management;
 
 namespace MelvoTro.root.cimv2
@@ -122,7 +121,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(v => (UInt32?)Convert.ToUInt32(v)).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

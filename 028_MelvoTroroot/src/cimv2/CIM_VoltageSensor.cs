@@ -13,7 +13,6 @@ namespace MelvoTro.root.cimv2
 
     using System;
     using System.Collections.Generic;
-    using System.Linq;
 
     /// <summary>
     /// Every member reads through ManagementObject, so an instance works only while that property
@@ -178,7 +177,7 @@ namespace MelvoTro.root.cimv2
         
         public uint?[] PowerManagementCapabilities
         {
-            get => (ManagementObject["PowerManagementCapabilities"] as Array)?.Cast<object>().Select(v => (uint?) Convert.ToUInt32(v)).ToArray();
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
         

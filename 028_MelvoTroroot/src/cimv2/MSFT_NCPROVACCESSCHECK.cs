@@ -23,11 +23,11 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["Result"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{System.Byte[] v = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return v == null ? null : System.Array.ConvertAll(v, b => (System.Nullable<System.Byte>)b);}
+            get{return CIM_VolatileStorage.ToNullableByteArray(ManagementObject[ "SECURITY_DESCRIPTOR"]);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.Byte>[]Sid{
-            get{System.Byte[] v = ManagementObject[ "Sid"] as System.Byte[]; return v == null ? null : System.Array.ConvertAll(v, b => (System.Nullable<System.Byte>)b);}
+            get{return CIM_VolatileStorage.ToNullableByteArray(ManagementObject[ "Sid"]);}
             set { ManagementObject["Sid"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{

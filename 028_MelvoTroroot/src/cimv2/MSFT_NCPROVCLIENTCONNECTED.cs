@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["Result"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{System.Byte[] raw = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return raw == null ? null : System.Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);}
+            get{return CIM_VolatileStorage.ToNullableByteArray(ManagementObject[ "SECURITY_DESCRIPTOR"]);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{

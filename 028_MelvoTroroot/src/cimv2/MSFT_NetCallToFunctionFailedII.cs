@@ -57,8 +57,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
 
             set

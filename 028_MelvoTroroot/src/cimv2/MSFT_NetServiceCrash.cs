@@ -45,8 +45,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

@@ -31,8 +31,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                byte[] bytes = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return bytes == null ? null : Array.ConvertAll(bytes, b => (byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
 
             set

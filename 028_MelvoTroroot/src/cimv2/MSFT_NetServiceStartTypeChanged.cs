@@ -34,8 +34,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                System.Byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte[];
-                return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

@@ -31,8 +31,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var data = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
 
             set

@@ -35,8 +35,7 @@ namespace MelvoTro.root.cimv2 {
         {
             get
             {
-                byte[] raw = this.ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return raw == null ? null : raw.Select(b => (System.Nullable<byte>)b).ToArray();
+                return CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }

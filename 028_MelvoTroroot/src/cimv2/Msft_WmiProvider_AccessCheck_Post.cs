@@ -166,9 +166,8 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // Gives null whenever the stored value is missing or is neither a byte[] nor a
-                // byte?[] array.
-                return ToNullableBytes(ManagementObject["SECURITY_DESCRIPTOR"]);
+                // Gives null whenever the stored value is missing or is not a byte[] array.
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -184,19 +183,13 @@ namespace MelvoTro.root.cimv2
             get
             {
                 // Read the same way as SECURITY_DESCRIPTOR, so it is null whenever the stored
-                // value is neither a byte[] nor a byte?[] array.
-                return ToNullableBytes(ManagementObject["Sid"]);
+                // value is not a byte[] array.
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Sid"]);
             }
             set
             {
                 ManagementObject["Sid"] = value;
             }
-        }
-        
-        private static byte?[] ToNullableBytes(object value)
-        {
-            var raw = value as byte[];
-            return raw != null ? Array.ConvertAll(raw, b => (byte?)b) : value as byte?[];
         }
         
         ///<summary>

@@ -124,8 +124,7 @@ namespace MelvoTro.root.cimv2
 		public byte?[] SECURITY_DESCRIPTOR
 		{ 
 			get {
-				byte[] bytes = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return bytes == null ? null : bytes.Select(b => (byte?)b).ToArray();
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			} 
 			set { 
 				ManagementObject["SECURITY_DESCRIPTOR"]=value;

@@ -192,10 +192,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // A byte[] value is copied into a byte?[] array; a missing value or any other
-                // type gives null.
-                var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return raw == null ? (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]) : Array.ConvertAll<byte, byte?>(raw, b => b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

@@ -209,10 +209,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // A byte[] value is copied element by element; otherwise the as cast gives null
-                // whenever the stored value is missing or is not a byte?[] array.
-                var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-                return raw != null ? Array.ConvertAll(raw, b => (byte?)b) : (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

@@ -228,10 +228,9 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                // The as cast gives null whenever the stored value is missing or is not a byte[]
+                // Gives null whenever the stored value is missing or is not a byte[]
                 // array.
-                var raw = (ManagementObject["SECURITY_DESCRIPTOR"] as byte[]);
-                return raw == null ? null : Array.ConvertAll(raw, b => (byte?)b);
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

@@ -74,8 +74,7 @@ namespace MelvoTro.root.cimv2
 		public byte?[] SECURITY_DESCRIPTOR
 		{ 
 			get {
-				byte[] raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return raw == null ? null : raw.Select(b => (byte?)b).ToArray();
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			} 
 			set { 
 				ManagementObject["SECURITY_DESCRIPTOR"]=value;

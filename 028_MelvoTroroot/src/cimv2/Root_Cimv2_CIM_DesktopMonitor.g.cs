@@ -23,7 +23,7 @@ namespace MelvoTro.root.cimv2
 		public uint? LastErrorCode { get { return ManagementObject["LastErrorCode"] as uint?; } set { ManagementObject["LastErrorCode"] = value; } }
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { ushort[] v = ManagementObject["PowerManagementCapabilities"] as ushort[]; return v == null ? null : System.Array.ConvertAll(v, x => (uint?)x); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public uint? ScreenHeight { get { return ManagementObject["ScreenHeight"] as uint?; } set { ManagementObject["ScreenHeight"] = value; } }
 		public uint? ScreenWidth { get { return ManagementObject["ScreenWidth"] as uint?; } set { ManagementObject["ScreenWidth"] = value; } }

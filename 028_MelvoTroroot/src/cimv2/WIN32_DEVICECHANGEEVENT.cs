@@ -7,7 +7,7 @@ namespace MelvoTro.root.cimv2 {
             set { ManagementObject["EventType"] = value; }
         }
         public System.Nullable<System.Byte>[]SECURITY_DESCRIPTOR{
-            get{System.Byte[] b = ManagementObject[ "SECURITY_DESCRIPTOR"] as System.Byte[]; return b == null ? null : System.Array.ConvertAll(b, x => (System.Nullable<System.Byte>)x);}
+            get{return CIM_VolatileStorage.ToNullableByteArray(ManagementObject[ "SECURITY_DESCRIPTOR"]);}
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         public System.Nullable<System.UInt64>TIME_CREATED{

@@ -74,7 +74,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -218,7 +218,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -361,7 +361,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -504,7 +504,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -584,7 +584,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -646,7 +646,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -726,7 +726,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -815,7 +815,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -895,7 +895,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -957,7 +957,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -1037,7 +1037,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         
@@ -1126,7 +1126,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Byte?[] (byte?[])
         public System.Byte?[] SECURITY_DESCRIPTOR
          {
-            get { var raw = ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
                 set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         

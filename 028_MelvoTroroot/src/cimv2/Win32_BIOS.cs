@@ -21,8 +21,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var raw = ManagementObject["BiosCharacteristics"] as ushort[];
-                return raw == null ? null : Array.ConvertAll(raw, v => (uint?)v);
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["BiosCharacteristics"]);
             }
             set { ManagementObject["BiosCharacteristics"] = value; }
         }

@@ -16,7 +16,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.Byte>[] AdditionalErrorData
         {
-            get { var data = ManagementObject["AdditionalErrorData"] as System.Byte[]; return data == null ? null : Array.ConvertAll(data, b => (Nullable<System.Byte>)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]); }
             set { ManagementObject["AdditionalErrorData"] = value; }
         }
 
@@ -82,7 +82,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] CurrentSRAM
         {
-            get { var data = ManagementObject["CurrentSRAM"] as System.UInt16[]; return data == null ? null : Array.ConvertAll(data, v => (Nullable<System.UInt32>)v); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CurrentSRAM"]); }
             set { ManagementObject["CurrentSRAM"] = value; }
         }
 
@@ -130,7 +130,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.Byte>[] ErrorData
         {
-            get { var data = ManagementObject["ErrorData"] as System.Byte[]; return data == null ? null : Array.ConvertAll(data, b => (Nullable<System.Byte>)b); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]); }
             set { ManagementObject["ErrorData"] = value; }
         }
 
@@ -264,7 +264,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] PowerManagementCapabilities
         {
-            get { var data = ManagementObject["PowerManagementCapabilities"] as System.UInt16[]; return data == null ? null : Array.ConvertAll(data, v => (Nullable<System.UInt32>)v); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 
@@ -312,7 +312,7 @@ namespace MelvoTro.root.cimv2
 
         public Nullable<System.UInt32>[] SupportedSRAM
         {
-            get { var data = ManagementObject["SupportedSRAM"] as System.UInt16[]; return data == null ? null : Array.ConvertAll(data, v => (Nullable<System.UInt32>)v); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedSRAM"]); }
             set { ManagementObject["SupportedSRAM"] = value; }
         }
 

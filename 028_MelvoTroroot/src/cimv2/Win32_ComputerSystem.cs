@@ -75,7 +75,7 @@ namespace MelvoTro.root.cimv2 {
 
         public Nullable<System.UInt32> NumberOfProcessors { get { return ManagementObject["NumberOfProcessors"] as Nullable<System.UInt32>; } set { ManagementObject["NumberOfProcessors"] = value; } }
 
-        public Nullable<System.Byte>[] OEMLogoBitmap { get { return (ManagementObject["OEMLogoBitmap"] as System.Byte[])?.Select(b => (Nullable<System.Byte>)b).ToArray(); } set { ManagementObject["OEMLogoBitmap"] = value; } }
+        public Nullable<System.Byte>[] OEMLogoBitmap { get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["OEMLogoBitmap"]); } set { ManagementObject["OEMLogoBitmap"] = value; } }
 
         public String[] OEMStringArray { get { return ManagementObject["OEMStringArray"] as String[]; } set { ManagementObject["OEMStringArray"] = value; } }
 
@@ -87,7 +87,7 @@ namespace MelvoTro.root.cimv2 {
 
         public Nullable<System.UInt32> PCSystemTypeEx { get { return ManagementObject["PCSystemTypeEx"] as Nullable<System.UInt32>; } set { ManagementObject["PCSystemTypeEx"] = value; } }
 
-        public Nullable<System.UInt32>[] PowerManagementCapabilities { get { return (ManagementObject["PowerManagementCapabilities"] as System.UInt16[])?.Select(c => (Nullable<System.UInt32>)c).ToArray(); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+        public Nullable<System.UInt32>[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 
         public Nullable<System.Boolean> PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as Nullable<System.Boolean>; } set { ManagementObject["PowerManagementSupported"] = value; } }
 

@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] Capabilities {
 				get
 				{
-					return (ManagementObject["Capabilities"] as System.UInt16[])?.Select(c => (System.UInt32?)c).ToArray();
+					return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
 				}
 				set
 				{
@@ -339,7 +339,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] PowerManagementCapabilities {
 				get
 				{
-					return (ManagementObject["PowerManagementCapabilities"] as System.UInt16[])?.Select(c => (System.UInt32?)c).ToArray();
+					return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 				}
 				set
 				{

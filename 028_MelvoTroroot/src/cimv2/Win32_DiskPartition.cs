@@ -264,8 +264,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                var caps = ManagementObject["PowerManagementCapabilities"] as UInt16[];
-                return caps == null ? null : caps.Select(c => (UInt32?)c).ToArray();
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }

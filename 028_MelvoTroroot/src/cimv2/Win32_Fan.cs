@@ -260,7 +260,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public System.Nullable<uint>[] PowerManagementCapabilities
         {
-            get => ManagementObject["PowerManagementCapabilities"] is ushort[] capabilities ? Array.ConvertAll(capabilities, c => (System.Nullable<uint>)c) : null;
+            get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             set => ManagementObject["PowerManagementCapabilities"] = value;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Management;
 
 namespace MelvoTro.root.cimv2
@@ -87,7 +86,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint?[] PowerManagementCapabilities
         {
-            get { var caps = ManagementObject["PowerManagementCapabilities"] as Array; return caps == null ? null : caps.Cast<object>().Select(c => (uint?)Convert.ToUInt32(c)).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
         public bool? PowerManagementSupported

@@ -248,7 +248,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { var values = ManagementObject["PowerManagementCapabilities"] as Array; return values == null ? null : values.Cast<object>().Select(v => (UInt32?)Convert.ToUInt32(v)).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -29,8 +29,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var data = ManagementObject["AdditionalErrorData"] as byte[];
-				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]);
 			}
 			set
 			{
@@ -212,8 +211,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var data = ManagementObject["ErrorData"] as byte[];
-				return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]);
 			}
 			set
 			{
@@ -422,8 +420,7 @@ namespace MelvoTro.root.cimv2
 		{
 			get
 			{
-				var capabilities = ManagementObject["PowerManagementCapabilities"] as ushort[];
-				return capabilities == null ? null : Array.ConvertAll(capabilities, c => (uint?)c);
+				return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			}
 			set
 			{

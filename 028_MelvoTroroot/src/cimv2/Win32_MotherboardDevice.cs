@@ -219,8 +219,7 @@ namespace MelvoTro.root.cimv2
 		///</get>
 		public UInt32?[] PowerManagementCapabilities {
 			get {
-				UInt16[] capabilities = ManagementObject["PowerManagementCapabilities"] as UInt16[];
-				return capabilities == null ? null : Array.ConvertAll(capabilities, c => (UInt32?)c);
+				return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			}
 			set {
 				ManagementObject["PowerManagementCapabilities"] = value;

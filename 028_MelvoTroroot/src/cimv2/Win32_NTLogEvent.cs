@@ -90,7 +90,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] Data {
             get {
-                return (ManagementObject["Data"] is byte[]) ? Array.ConvertAll((byte[])ManagementObject["Data"], b => (System.Nullable<byte>)b) : null;
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Data"]);
             }
             set {
                 ManagementObject["Data"] = value;

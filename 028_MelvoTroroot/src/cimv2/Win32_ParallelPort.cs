@@ -16,7 +16,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint?[] Capabilities
         {
-            get { var v = ManagementObject["Capabilities"] as ushort[]; return v == null ? null : Array.ConvertAll(v, x => (uint?)x); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]); }
             set { ManagementObject["Capabilities"] = value; }
         }
         public string[] CapabilityDescriptions
@@ -101,7 +101,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint?[] PowerManagementCapabilities
         {
-            get { var v = ManagementObject["PowerManagementCapabilities"] as ushort[]; return v == null ? null : Array.ConvertAll(v, x => (uint?)x); }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
         public bool? PowerManagementSupported

@@ -41,7 +41,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
         
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { byte[] raw = this.ManagementObject["SECURITY_DESCRIPTOR"] as byte[]; return raw == null ? null : raw.Select(b => (byte?)b).ToArray(); }
+            get { return CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         

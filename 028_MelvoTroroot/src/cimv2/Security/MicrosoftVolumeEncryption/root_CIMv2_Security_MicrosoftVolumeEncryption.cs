@@ -9,8 +9,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -82,8 +81,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -167,8 +165,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -240,8 +237,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -313,8 +309,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -386,8 +381,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -495,8 +489,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -580,8 +573,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -653,8 +645,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -738,8 +729,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -811,8 +801,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -872,8 +861,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -957,8 +945,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -1054,8 +1041,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
@@ -1163,8 +1149,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 		{
 			get
 			{
-				byte[] rawDescriptor = ManagementObject["SECURITY_DESCRIPTOR"] as byte[];
-				return rawDescriptor == null ? null : System.Array.ConvertAll<byte, System.Nullable<byte>>(rawDescriptor, b => b);
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set
 			{
