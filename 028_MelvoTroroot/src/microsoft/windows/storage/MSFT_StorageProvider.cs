@@ -81,7 +81,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		}
 		public uint?[] SupportedRemoteSubsystemCacheModes {
 			get {
-				return ManagementObject["SupportedRemoteSubsystemCacheModes"] as uint?[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedRemoteSubsystemCacheModes"]);
 			}
 			set {
 				ManagementObject["SupportedRemoteSubsystemCacheModes"] = value;
