@@ -39,7 +39,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         }
         public UInt32?[] OperationalStatus
         {
-            get { return ManagementObject["OperationalStatus"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
             set { ManagementObject["OperationalStatus"] = value; }
         }
         public String PassThroughClass
