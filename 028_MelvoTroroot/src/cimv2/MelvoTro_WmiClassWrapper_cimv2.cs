@@ -484,6 +484,14 @@ namespace MelvoTro.root.cimv2 {
             return result;
         }
 
+        internal static System.Management.ManagementObject ToInstance(string namespacePath, System.Management.ManagementBaseObject obj) {
+            System.Management.ManagementObject instance = new System.Management.ManagementClass(namespacePath + ":" + obj.ClassPath.ClassName).CreateInstance();
+            foreach (System.Management.PropertyData property in obj.Properties) {
+                instance[property.Name] = property.Value;
+            }
+            return instance;
+        }
+
         public static System.Collections.Generic.IList<CIM_VolatileStorage> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
             System.Collections.Generic.List<CIM_VolatileStorage> results = new System.Collections.Generic.List<CIM_VolatileStorage>();
             System.Management.ManagementScope scope = new System.Management.ManagementScope("\\\\" + computerName + "\\root\\cimv2");

@@ -74,7 +74,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
 
             public System.UInt32? ReturnValue { get { return this.ManagementBaseObject["ReturnValue"] as System.UInt32?; } set { this.ManagementBaseObject["ReturnValue"] = value; } }
-            public MSFT_StorageSetting StorageSetting { get { return this.ManagementBaseObject["StorageSetting"] as MSFT_StorageSetting; } set { this.ManagementBaseObject["StorageSetting"] = value; } }
+            public MSFT_StorageSetting StorageSetting { get { System.Management.ManagementBaseObject embedded = this.ManagementBaseObject["StorageSetting"] as System.Management.ManagementBaseObject; return embedded == null ? null : new MSFT_StorageSetting(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\Microsoft\\Windows\\Storage", embedded)); } set { this.ManagementBaseObject["StorageSetting"] = value == null ? null : value.ManagementObject; } }
 
             public MSFT_StorageSetting_GetReturnValue(System.Management.ManagementBaseObject obj) { ManagementBaseObject = obj; }
         }
