@@ -24,13 +24,13 @@ namespace MelvoTro.root.microsoft.windows.storage
         public bool? MaskingOneInitiatorIdPerView { get { return ManagementObject["MaskingOneInitiatorIdPerView"] as bool?; } set { ManagementObject["MaskingOneInitiatorIdPerView"] = (object)value; } }
         public string[] MaskingOtherValidInitiatorIdTypes { get { return ManagementObject["MaskingOtherValidInitiatorIdTypes"] as string[]; } set { ManagementObject["MaskingOtherValidInitiatorIdTypes"] = (object)value; } }
         public uint? MaskingPortsPerView { get { return ManagementObject["MaskingPortsPerView"] as uint?; } set { ManagementObject["MaskingPortsPerView"] = (object)value; } }
-        public uint?[] MaskingValidInitiatorIdTypes { get { return ManagementObject["MaskingValidInitiatorIdTypes"] as uint?[]; } set { ManagementObject["MaskingValidInitiatorIdTypes"] = (object)value; } }
+        public uint?[] MaskingValidInitiatorIdTypes { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["MaskingValidInitiatorIdTypes"]); } set { ManagementObject["MaskingValidInitiatorIdTypes"] = (object)value; } }
         public string Model { get { return ManagementObject["Model"] as string; } set { ManagementObject["Model"] = (object)value; } }
         public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = (object)value; } }
         public uint? NameFormat { get { return ManagementObject["NameFormat"] as uint?; } set { ManagementObject["NameFormat"] = (object)value; } }
         public uint? NumberOfSlots { get { return ManagementObject["NumberOfSlots"] as uint?; } set { ManagementObject["NumberOfSlots"] = (object)value; } }
         public string ObjectId { get { return ManagementObject["ObjectId"] as string; } set { ManagementObject["ObjectId"] = (object)value; } }
-        public uint?[] OperationalStatus { get { return ManagementObject["OperationalStatus"] as uint?[]; } set { ManagementObject["OperationalStatus"] = (object)value; } }
+        public uint?[] OperationalStatus { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); } set { ManagementObject["OperationalStatus"] = (object)value; } }
         public string[] OtherHostTypeDescription { get { return ManagementObject["OtherHostTypeDescription"] as string[]; } set { ManagementObject["OtherHostTypeDescription"] = (object)value; } }
         public string[] OtherIdentifyingInfo { get { return ManagementObject["OtherIdentifyingInfo"] as string[]; } set { ManagementObject["OtherIdentifyingInfo"] = (object)value; } }
         public string[] OtherIdentifyingInfoDescription { get { return ManagementObject["OtherIdentifyingInfoDescription"] as string[]; } set { ManagementObject["OtherIdentifyingInfoDescription"] = (object)value; } }
@@ -45,11 +45,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         public uint? ReplicasPerSourceSnapshotMax { get { return ManagementObject["ReplicasPerSourceSnapshotMax"] as uint?; } set { ManagementObject["ReplicasPerSourceSnapshotMax"] = (object)value; } }
         public string SerialNumber { get { return ManagementObject["SerialNumber"] as string; } set { ManagementObject["SerialNumber"] = (object)value; } }
         public uint? StorageConnectionType { get { return ManagementObject["StorageConnectionType"] as uint?; } set { ManagementObject["StorageConnectionType"] = (object)value; } }
-        public uint?[] SupportedDeduplicationFileSystemTypes { get { return ManagementObject["SupportedDeduplicationFileSystemTypes"] as uint?[]; } set { ManagementObject["SupportedDeduplicationFileSystemTypes"] = (object)value; } }
-        public uint?[] SupportedDeduplicationObjectTypes { get { return ManagementObject["SupportedDeduplicationObjectTypes"] as uint?[]; } set { ManagementObject["SupportedDeduplicationObjectTypes"] = (object)value; } }
-        public uint?[] SupportedFileServerProtocols { get { return ManagementObject["SupportedFileServerProtocols"] as uint?[]; } set { ManagementObject["SupportedFileServerProtocols"] = (object)value; } }
-        public uint?[] SupportedFileSystems { get { return ManagementObject["SupportedFileSystems"] as uint?[]; } set { ManagementObject["SupportedFileSystems"] = (object)value; } }
-        public uint?[] SupportedHostType { get { return ManagementObject["SupportedHostType"] as uint?[]; } set { ManagementObject["SupportedHostType"] = (object)value; } }
+        public uint?[] SupportedDeduplicationFileSystemTypes { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedDeduplicationFileSystemTypes"]); } set { ManagementObject["SupportedDeduplicationFileSystemTypes"] = (object)value; } }
+        public uint?[] SupportedDeduplicationObjectTypes { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedDeduplicationObjectTypes"]); } set { ManagementObject["SupportedDeduplicationObjectTypes"] = (object)value; } }
+        public uint?[] SupportedFileServerProtocols { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedFileServerProtocols"]); } set { ManagementObject["SupportedFileServerProtocols"] = (object)value; } }
+        public uint?[] SupportedFileSystems { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedFileSystems"]); } set { ManagementObject["SupportedFileSystems"] = (object)value; } }
+        public uint?[] SupportedHostType { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedHostType"]); } set { ManagementObject["SupportedHostType"] = (object)value; } }
         public bool? SupportsAutomaticStoragePoolSelection { get { return ManagementObject["SupportsAutomaticStoragePoolSelection"] as bool?; } set { ManagementObject["SupportsAutomaticStoragePoolSelection"] = (object)value; } }
         public bool? SupportsCloneLocal { get { return ManagementObject["SupportsCloneLocal"] as bool?; } set { ManagementObject["SupportsCloneLocal"] = (object)value; } }
         public bool? SupportsCloneRemote { get { return ManagementObject["SupportsCloneRemote"] as bool?; } set { ManagementObject["SupportsCloneRemote"] = (object)value; } }
@@ -98,11 +98,16 @@ namespace MelvoTro.root.microsoft.windows.storage
                 selectQuery += " where " + filter;
             }
             var query = new ObjectQuery(selectQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject wmiObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                wmiObjectList.Add(new MSFT_StorageSubSystem(wmiObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObject in results)
+                    {
+                        wmiObjectList.Add(new MSFT_StorageSubSystem(wmiObject));
+                    }
+                }
             }
             return wmiObjectList;
         }
