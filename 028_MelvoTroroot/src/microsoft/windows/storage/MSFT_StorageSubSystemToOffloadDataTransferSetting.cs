@@ -44,10 +44,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 			System.Management.ObjectQuery objectquery = new System.Management.ObjectQuery(query);
 			System.Management.ManagementObjectSearcher objectsearcher = new System.Management.ManagementObjectSearcher(scope,objectquery);	
-			objectsearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-			foreach (System.Management.ManagementObject wmi in objectsearcher.Get())
+			using (objectsearcher)
 			{
-				ret.Add(new MSFT_StorageSubSystemToOffloadDataTransferSetting(wmi));
+				objectsearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+				using (System.Management.ManagementObjectCollection results = objectsearcher.Get())
+				{
+					foreach (System.Management.ManagementObject wmi in results)
+					{
+						ret.Add(new MSFT_StorageSubSystemToOffloadDataTransferSetting(wmi));
+					}
+				}
 			}
 			return ret;
 		}
