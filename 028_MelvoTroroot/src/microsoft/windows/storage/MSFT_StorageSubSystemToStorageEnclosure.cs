@@ -45,12 +45,16 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
 
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var results = searcher.Get();
-            foreach (var result in results)
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new MSFT_StorageSubSystemToStorageEnclosure((ManagementObject)result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (var result in results)
+                    {
+                        instances.Add(new MSFT_StorageSubSystemToStorageEnclosure((ManagementObject)result));
+                    }
+                }
             }
             return instances;
         }
