@@ -83,11 +83,16 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
 
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject WmiObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                enumList.Add(new MSFT_StorageSubSystemToStorageFaultDomain(WmiObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject WmiObject in results)
+                    {
+                        enumList.Add(new MSFT_StorageSubSystemToStorageFaultDomain(WmiObject));
+                    }
+                }
             }
             return enumList;
         }
