@@ -79,11 +79,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 
 			ObjectQuery query = new ObjectQuery(queryString);
-			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject mgmtObj in searcher.Get())
+			using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				instances.Add(new MSFT_StorageTier(mgmtObj));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (ManagementObjectCollection results = searcher.Get())
+				{
+					foreach (ManagementObject mgmtObj in results)
+					{
+						instances.Add(new MSFT_StorageTier(mgmtObj));
+					}
+				}
 			}
 
 			return instances;
@@ -271,7 +276,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 			public UInt64?[] SupportedSizes
 			{
-				get { return this.ManagementBaseObject["SupportedSizes"] as UInt64?[]; }
+				get { UInt64[] sizes = this.ManagementBaseObject["SupportedSizes"] as UInt64[]; return sizes == null ? null : Array.ConvertAll(sizes, s => (UInt64?)s); }
 				set { this.ManagementBaseObject["SupportedSizes"] = value; }
 			}
 			public UInt64? TierSizeDivisor
