@@ -190,12 +190,17 @@ namespace MelvoTro.root.microsoft.windows.storage
                 wql += $" where {filter}";
             }
             var query = new ObjectQuery(wql);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new MSFT_TargetPort(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        collection.Add(new MSFT_TargetPort(result));
+                    }
+                }
             }
 
             return collection;
