@@ -53,12 +53,13 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 queryStr += " where " + filter;
             }
             var query = new ObjectQuery(queryStr); 
-            var searcher = new ManagementObjectSearcher(scope, query) { 
+            using var searcher = new ManagementObjectSearcher(scope, query) { 
                 Options = { 
                     Timeout = new TimeSpan(0, connectTimeout, 0), 
                 }, 
             }; 
-            foreach (ManagementObject obj in searcher.Get()) {
+            using var results = searcher.Get();
+            foreach (ManagementObject obj in results) {
                 collection.Add(new MSFT_TargetPortToTargetPortal(obj)); 
             } 
             return collection; 
