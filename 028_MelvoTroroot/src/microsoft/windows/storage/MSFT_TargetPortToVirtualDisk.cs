@@ -34,13 +34,16 @@ namespace MelvoTro.root.microsoft.windows.storage
             if (!string.IsNullOrEmpty(filter))
                 qString += $" where {filter}";
             var mObjQuery = new System.Management.ObjectQuery(qString);
-            var mObjSearcher = new System.Management.ManagementObjectSearcher(mScope, mObjQuery)
+            using (var mObjSearcher = new System.Management.ManagementObjectSearcher(mScope, mObjQuery)
             {
                 Options = {Timeout = new TimeSpan(0,connectTimeout,0)}
-            };
-            foreach (System.Management.ManagementObject item in mObjSearcher.Get())
+            })
+            using (var mObjCollection = mObjSearcher.Get())
             {
-                mObj_List.Add(new MSFT_TargetPortToVirtualDisk(item));
+                foreach (System.Management.ManagementObject item in mObjCollection)
+                {
+                    mObj_List.Add(new MSFT_TargetPortToVirtualDisk(item));
+                }
             }
             return mObj_List;
         }
