@@ -74,12 +74,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 		if (!string.IsNullOrEmpty(filter))
 			queryString += " where " + filter;
         var query = new ObjectQuery(queryString);
-        var searcher = new ManagementObjectSearcher(scope, query);
-        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-        var objectCollection = searcher.Get();
-        foreach(ManagementObject obj in objectCollection)
+        using (var searcher = new ManagementObjectSearcher(scope, query))
         {
-            result.Add(new MSFT_TargetPortal(obj));
+            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var objectCollection = searcher.Get())
+            {
+                foreach(ManagementObject obj in objectCollection)
+                {
+                    result.Add(new MSFT_TargetPortal(obj));
+                }
+            }
         }
         return result;
     }
