@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["StorageTier"] as System.Nullable<IntPtr>;
+				var storageTier = ManagementObject["StorageTier"];
+				return storageTier == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(storageTier)));
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["VirtualDisk"] as System.Nullable<IntPtr>;
+				var virtualDisk = ManagementObject["VirtualDisk"];
+				return virtualDisk == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(virtualDisk)));
 			}
 			set
 			{
@@ -66,10 +68,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject obj in searcher.Get())
-				instances.Add(new MSFT_VirtualDiskToStorageTier(obj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject obj in results)
+						instances.Add(new MSFT_VirtualDiskToStorageTier(obj));
+				}
+			}
 			return instances;
 		}
 		#endregion
