@@ -34,7 +34,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> SyncState { get { return ManagementObject["SyncState"] as Nullable<UInt32>; } set { ManagementObject["SyncState"] = value; } }
 
-        public Nullable<DateTime> SyncTime { get { if (ManagementObject["SyncTime"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["SyncTime"] as String); } else { return null; } } set { ManagementObject["SyncTime"] = value; } }
+        public Nullable<DateTime> SyncTime { get { if (ManagementObject["SyncTime"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["SyncTime"] as String); } else { return null; } } set { ManagementObject["SyncTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; } }
 
         public Nullable<UInt32> SyncType { get { return ManagementObject["SyncType"] as Nullable<UInt32>; } set { ManagementObject["SyncType"] = value; } }
 
@@ -58,12 +58,16 @@ namespace MelvoTro.root.microsoft.windows.storage
                 queryBuilder.Append(@" where " + filter);
             var query = new ObjectQuery(queryBuilder.ToString());
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var data = searcher.Get();
-            foreach (ManagementObject disk in data)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                outList.Add(new MSFT_VirtualDiskToVirtualDisk(disk));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var data = searcher.Get())
+                {
+                    foreach (ManagementObject disk in data)
+                    {
+                        outList.Add(new MSFT_VirtualDiskToVirtualDisk(disk));
+                    }
+                }
             }
 
             return outList;
