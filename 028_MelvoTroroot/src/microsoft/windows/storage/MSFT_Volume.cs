@@ -244,12 +244,16 @@ namespace MelvoTro.root.microsoft.windows.storage
             if (!string.IsNullOrEmpty(filter))
                 queryBuilder += " where " + filter;
             var query = new ObjectQuery(queryBuilder);
-            var searcher = new ManagementObjectSearcher(scope, query);
-
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject m in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new MSFT_Volume(m));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject m in results)
+                    {
+                        retVal.Add(new MSFT_Volume(m));
+                    }
+                }
             }
 
             return retVal;
@@ -473,11 +477,12 @@ namespace MelvoTro.root.microsoft.windows.storage
             {
                 get
                 {
-                    return this.ManagementBaseObject["FormattedVolume"] as MSFT_Volume;
+                    var embedded = this.ManagementBaseObject["FormattedVolume"] as System.Management.ManagementBaseObject;
+                    return embedded == null ? null : new MSFT_Volume(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\Microsoft\\Windows\\Storage", embedded));
                 }
                 set
                 {
-                    this.ManagementBaseObject["FormattedVolume"] = value;
+                    this.ManagementBaseObject["FormattedVolume"] = value == null ? null : value.ManagementObject;
                 }
             }
 
