@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["FileShare"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["FileShare"];
+				return value == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["Volume"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["Volume"];
+				return value == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
 			}
 			set
 			{
@@ -66,10 +68,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject obj in searcher.Get())
-				instances.Add(new MSFT_VolumeToFileShare(obj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject obj in results)
+						instances.Add(new MSFT_VolumeToFileShare(obj));
+				}
+			}
 			return instances;
 		}
 		#endregion
