@@ -58,12 +58,16 @@ namespace MelvoTro.root.microsoft.windows.storage
                 queryBuilder.Append(@" where " + filter);
             var query = new ObjectQuery(queryBuilder.ToString());
 
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var data = searcher.Get();
-            foreach (ManagementObject disk in data)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                outList.Add(new MSFT_VolumeToReplicaPeer(disk));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var data = searcher.Get())
+                {
+                    foreach (ManagementObject disk in data)
+                    {
+                        outList.Add(new MSFT_VolumeToReplicaPeer(disk));
+                    }
+                }
             }
 
             return outList;
