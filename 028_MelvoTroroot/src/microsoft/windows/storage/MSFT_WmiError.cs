@@ -350,12 +350,17 @@ namespace MelvoTro.root.microsoft.windows.storage
             string wmiQuery = "select * from MSFT_WmiError";
             if (!string.IsNullOrEmpty(filter)) { wmiQuery = wmiQuery + " where " + filter; }
             var query = new ObjectQuery(wmiQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new MSFT_WmiError(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in results)
+                    {
+                        collection.Add(new MSFT_WmiError(wmiObj));
+                    }
+                }
             }
             return collection;
         }
