@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["Disk"] as System.Nullable<IntPtr>;
+				var disk = ManagementObject["Disk"];
+				return disk == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)(ulong)disk));
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["iSCSIConnection"] as System.Nullable<IntPtr>;
+				var connection = ManagementObject["iSCSIConnection"];
+				return connection == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)(ulong)connection));
 			}
 			set
 			{
