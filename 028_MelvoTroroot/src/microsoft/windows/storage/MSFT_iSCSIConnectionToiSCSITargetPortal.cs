@@ -13,13 +13,13 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public IntPtr? iSCSIConnection
         {
-            get { return ManagementObject["iSCSIConnection"] as IntPtr?; }
+            get { return ManagementObject["iSCSIConnection"] == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["iSCSIConnection"]))); }
             set { ManagementObject["iSCSIConnection"] = value; }
         }
 
         public IntPtr? iSCSITargetPortal
         {
-            get { return ManagementObject["iSCSITargetPortal"] as IntPtr?; }
+            get { return ManagementObject["iSCSITargetPortal"] == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["iSCSITargetPortal"]))); }
             set { ManagementObject["iSCSITargetPortal"] = value; }
         }
 
