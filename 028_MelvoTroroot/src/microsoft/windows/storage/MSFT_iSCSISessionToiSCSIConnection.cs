@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["iSCSIConnection"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["iSCSIConnection"] as System.Nullable<ulong>;
+				return value.HasValue ? new IntPtr((long)value.Value) : (System.Nullable<IntPtr>)null;
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["iSCSISession"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["iSCSISession"] as System.Nullable<ulong>;
+				return value.HasValue ? new IntPtr((long)value.Value) : (System.Nullable<IntPtr>)null;
 			}
 			set
 			{
