@@ -30,14 +30,17 @@ namespace MelvoTro.root.microsoft.windows.storage
 
             ObjectQuery oQuery = new ObjectQuery(query);
 
-            ManagementObjectSearcher search = new ManagementObjectSearcher(managementScope, oQuery);
-
-            search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            ManagementObjectCollection managementObjectCollection = search.Get();
-            foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+            using (ManagementObjectSearcher search = new ManagementObjectSearcher(managementScope, oQuery))
             {
-                list.Add(new MSFT_iSCSITarget(managementObject));
+                search.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection managementObjectCollection = search.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in managementObjectCollection)
+                    {
+                        list.Add(new MSFT_iSCSITarget(managementObject));
+                    }
+                }
             }
 
             return list;
