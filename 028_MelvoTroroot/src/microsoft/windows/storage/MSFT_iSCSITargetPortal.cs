@@ -216,11 +216,12 @@ namespace MelvoTro.root.microsoft.windows.storage
 			{
 				get
 				{
-					return ManagementBaseObject["CreatedTargetPortal"] as MSFT_iSCSITargetPortal;
+					var obj = ManagementBaseObject["CreatedTargetPortal"] as ManagementBaseObject;
+					return obj == null ? null : new MSFT_iSCSITargetPortal(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\Microsoft\\Windows\\Storage", obj));
 				}
 				set
 				{
-					ManagementBaseObject["CreatedTargetPortal"] = value;
+					ManagementBaseObject["CreatedTargetPortal"] = value == null ? null : value.ManagementObject;
 				}
 			}
 			// Property ReturnValue description: Returns the status of the request.
