@@ -21,7 +21,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["iSCSIConnection"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["iSCSIConnection"];
+				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
 			}
 			set
 			{
@@ -36,7 +37,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["iSCSITarget"] as System.Nullable<IntPtr>;
+				var value = ManagementObject["iSCSITarget"];
+				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
 			}
 			set
 			{
@@ -66,10 +68,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 				queryString += " where " + filter;
 			}
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-			foreach (ManagementObject obj in searcher.Get())
-				instances.Add(new MSFT_iSCSITargetToiSCSIConnection(obj));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject obj in results)
+						instances.Add(new MSFT_iSCSITargetToiSCSIConnection(obj));
+				}
+			}
 			return instances;
 		}
 		#endregion
