@@ -8,13 +8,13 @@ namespace MelvoTro.root.microsoft.windows.storage
         public System.Management.ManagementObject ManagementObject { get; set; }
         public IntPtr? iSCSITarget
         {
-            get => ManagementObject["iSCSITarget"] as IntPtr?;
+            get => ManagementObject["iSCSITarget"] is ulong v ? new IntPtr(unchecked((long)v)) : (IntPtr?)null;
             set => ManagementObject["iSCSITarget"] = value;
         }
 
         public IntPtr? iSCSITargetPortal
         {
-            get => ManagementObject["iSCSITargetPortal"] as IntPtr?;
+            get => ManagementObject["iSCSITargetPortal"] is ulong v ? new IntPtr(unchecked((long)v)) : (IntPtr?)null;
             set => ManagementObject["iSCSITargetPortal"] = value;
         }
 
