@@ -33,11 +33,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				query += " where " + filter;
 			}
 			System.Management.ObjectQuery objectquery = new System.Management.ObjectQuery(query);
-			System.Management.ManagementObjectSearcher objectsearcher = new System.Management.ManagementObjectSearcher(scope,objectquery);	
-			objectsearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-			foreach (System.Management.ManagementObject wmi in objectsearcher.Get())
+			using (System.Management.ManagementObjectSearcher objectsearcher = new System.Management.ManagementObjectSearcher(scope,objectquery))
 			{
-				ret.Add(new PS_StorageCmdlets(wmi));
+				objectsearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+				using (System.Management.ManagementObjectCollection results = objectsearcher.Get())
+				{
+					foreach (System.Management.ManagementObject wmi in results)
+					{
+						ret.Add(new PS_StorageCmdlets(wmi));
+					}
+				}
 			}
 			return ret;
 		}
