@@ -29,7 +29,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
             set
             {
-                this.ManagementObject["EventDateTime"] = value;
+                this.ManagementObject["EventDateTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -84,11 +84,16 @@ namespace MelvoTro.root.microsoft.windows.storage
                 
                 ObjectQuery options = new ObjectQuery(pathText);
                 
-                var searcher = new ManagementObjectSearcher(scope, options);
-                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var searcher = new ManagementObjectSearcher(scope, options))
+                {
+                    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                foreach (System.Management.ManagementObject obj in searcher.Get())
-                    retCollection.Add(new __AbsoluteTimerInstruction(obj));
+                    using (var results = searcher.Get())
+                    {
+                        foreach (System.Management.ManagementObject obj in results)
+                            retCollection.Add(new __AbsoluteTimerInstruction(obj));
+                    }
+                }
 
                 return retCollection;
         }
