@@ -78,7 +78,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; 
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]); 
             }
             set
             {
@@ -122,11 +122,16 @@ namespace MelvoTro.root.microsoft.windows.storage
                 
                 ObjectQuery options = new ObjectQuery(pathText);
                 
-                var searcher = new ManagementObjectSearcher(scope, options);
-                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var searcher = new ManagementObjectSearcher(scope, options))
+                {
+                    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                foreach (System.Management.ManagementObject obj in searcher.Get())
-                    retCollection.Add(new __QOSFailureEvent(obj));
+                    using (var results = searcher.Get())
+                    {
+                        foreach (System.Management.ManagementObject obj in results)
+                            retCollection.Add(new __QOSFailureEvent(obj));
+                    }
+                }
 
                 return retCollection;
         }
