@@ -26,10 +26,13 @@ namespace MelvoTro.root.microsoft.windows.storage {
 			if(!string.IsNullOrEmpty(filter)) str += " where " + filter;
 			var queryObj = new System.Management.ObjectQuery(str);
 			
-			var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject obj in searcher.Get())
-				result.Add(new __SystemSecurity(obj));
+			using(var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(var collection = searcher.Get()) {
+					foreach(System.Management.ManagementObject obj in collection)
+						result.Add(new __SystemSecurity(obj));
+				}
+			}
 			return result;
 		}
 
