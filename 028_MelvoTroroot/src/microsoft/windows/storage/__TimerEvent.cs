@@ -16,7 +16,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		public System.Nullable<uint> NumFirings { get { return ManagementObject["NumFirings"] as System.Nullable<uint>; } set { ManagementObject["NumFirings"] = value; } }
 		
 		/// Property: The security descriptor of the event would indicates the identity of the user/applcation that generated the event. 
-		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 		
 		/// Property: Time indicating when the object was created. The intrinsic event will return a MOF DateTime. In the case where timestamps are being projected in the extrinsic events, this value will be 100-nanosecond intervals since January 1, 1601.  This projection is controlled by the parameter NamespaceAndClassOperationTimestampInFILETIME.
 		public System.Nullable<ulong> TIME_CREATED { get { return ManagementObject["TIME_CREATED"] as System.Nullable<ulong>; } set { ManagementObject["TIME_CREATED"] = value; } }
@@ -37,10 +37,13 @@ namespace MelvoTro.root.microsoft.windows.storage
 			if (!string.IsNullOrEmpty(filter))
 				query += " where " + filter;								
 			System.Management.ObjectQuery q = new System.Management.ObjectQuery(query);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject currObj in searcher.Get())
-				objList.Add(new __TimerEvent(currObj));			
+			using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q))
+			{
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = searcher.Get())
+					foreach (System.Management.ManagementObject currObj in results)
+						objList.Add(new __TimerEvent(currObj));
+			}
             return objList;
         }			
 	}
