@@ -62,11 +62,16 @@ namespace MelvoTro.root.microsoft.windows.storage
                 
                 ObjectQuery options = new ObjectQuery(pathText);
                 
-                var searcher = new ManagementObjectSearcher(scope, options);
-                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var searcher = new ManagementObjectSearcher(scope, options))
+                {
+                    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                foreach (System.Management.ManagementObject obj in searcher.Get())
-                    retCollection.Add(new __TimerInstruction(obj));
+                    using (var results = searcher.Get())
+                    {
+                        foreach (System.Management.ManagementObject obj in results)
+                            retCollection.Add(new __TimerInstruction(obj));
+                    }
+                }
 
                 return retCollection;
         }
