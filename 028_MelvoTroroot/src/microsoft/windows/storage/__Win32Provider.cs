@@ -122,7 +122,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             {
                 if (this.ManagementObject["InitializationTimeoutInterval"] != null)
                 {
-                    return System.Management.ManagementDateTimeConverter.ToDateTime(this.ManagementObject["InitializationTimeoutInterval"] as string);
+                    return System.DateTime.MinValue.Add(System.Management.ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["InitializationTimeoutInterval"] as string));
                 }
                 else
                 {
@@ -174,7 +174,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             {
                 if (this.ManagementObject["OperationTimeoutInterval"] != null)
                 {
-                    return System.Management.ManagementDateTimeConverter.ToDateTime(this.ManagementObject["OperationTimeoutInterval"] as string);
+                    return System.DateTime.MinValue.Add(System.Management.ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["OperationTimeoutInterval"] as string));
                 }
                 else
                 {
@@ -340,7 +340,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             {
                 if (this.ManagementObject["UnloadTimeout"] != null)
                 {
-                    return System.Management.ManagementDateTimeConverter.ToDateTime(this.ManagementObject["UnloadTimeout"] as string);
+                    return System.DateTime.MinValue.Add(System.Management.ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["UnloadTimeout"] as string));
                 }
                 else
                 {
@@ -386,11 +386,14 @@ namespace MelvoTro.root.microsoft.windows.storage
                 
                 ObjectQuery options = new ObjectQuery(pathText);
                 
-                var searcher = new ManagementObjectSearcher(scope, options);
-                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var searcher = new ManagementObjectSearcher(scope, options))
+                {
+                    searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-                foreach (System.Management.ManagementObject obj in searcher.Get())
-                    retCollection.Add(new __Win32Provider(obj));
+                    using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject obj in results)
+                        retCollection.Add(new __Win32Provider(obj));
+                }
 
                 return retCollection;
         }
