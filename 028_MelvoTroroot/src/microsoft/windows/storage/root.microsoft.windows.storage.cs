@@ -135,7 +135,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             get {
                 if((ManagementObject["CacheRefreshInterval"] != null))
                 {
-                    return ManagementDateTimeConverter.ToDateTime(((string)(ManagementObject["CacheRefreshInterval"])));
+                    return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(((string)(ManagementObject["CacheRefreshInterval"]))));
                 }
                 else
                 {
@@ -143,7 +143,7 @@ namespace MelvoTro.root.microsoft.windows.storage
                 }
             }
             set {
-                ManagementObject["CacheRefreshInterval"] = value;
+                ManagementObject["CacheRefreshInterval"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfTimeInterval(value.Value - DateTime.MinValue) : null;
             }
         }
         
@@ -686,7 +686,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         
         public System.Nullable<byte>[] CreatorSID {
             get {
-                return (ManagementObject["CreatorSID"] as System.Nullable<byte>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
             }
             set {
                 ManagementObject["CreatorSID"] = value;
@@ -776,7 +776,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         
         public System.Nullable<byte>[] CreatorSID {
             get {
-                return (ManagementObject["CreatorSID"] as System.Nullable<byte>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
             }
             set {
                 ManagementObject["CreatorSID"] = value;
@@ -947,7 +947,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         
         public System.Nullable<byte>[] CreatorSID {
             get {
-                return (ManagementObject["CreatorSID"] as System.Nullable<byte>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
             }
             set {
                 ManagementObject["CreatorSID"] = value;
@@ -1037,7 +1037,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         
         public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
             get {
-                return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
