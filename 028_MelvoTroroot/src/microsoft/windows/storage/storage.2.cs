@@ -118,11 +118,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_StorageDiagnoseResult(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_StorageDiagnoseResult(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -203,11 +208,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_iSCSIConnection(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_iSCSIConnection(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -321,11 +331,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_DedupProperties(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_DedupProperties(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -373,11 +388,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_iSCSITargetToiSCSISession(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_iSCSITargetToiSCSISession(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -458,7 +478,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				return ManagementObject["OperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
 			}
 			set
 			{
@@ -513,11 +533,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_InitiatorPort(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_InitiatorPort(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -601,11 +626,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_VirtualDiskToPhysicalDisk(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_VirtualDiskToPhysicalDisk(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -653,11 +683,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_MaskingSetToInitiatorId(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_MaskingSetToInitiatorId(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -705,11 +740,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_StoragePoolToVolume(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_StoragePoolToVolume(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -757,11 +797,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_iSCSISessionToDisk(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_iSCSISessionToDisk(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -809,11 +854,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_DiskToPartition(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_DiskToPartition(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -861,11 +911,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_StorageSubSystemToVolume(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_StorageSubSystemToVolume(mObj));
+					}
+				}
 			}
 			return result;
 		}
@@ -1046,11 +1101,16 @@ namespace MelvoTro.root.microsoft.windows.storage
 				objectQuery += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(objectQuery);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject mObj in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSFT_Synchronized(mObj));
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using(System.Management.ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject mObj in collection)
+					{
+						result.Add(new MSFT_Synchronized(mObj));
+					}
+				}
 			}
 			return result;
 		}
