@@ -109,7 +109,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] OperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["OperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
 
                 return value;
             }
@@ -240,12 +240,17 @@ namespace MelvoTro.root.microsoft.windows.storage {
             System.Management.ManagementScope mgmtScope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
             mgmtScope.Connect();
             ObjectQuery objectQuery = new ObjectQuery("select * from MSFT_StorageFaultDomain" + (string.IsNullOrEmpty(filter) ? string.Empty : " where " + filter));
-            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery);
-            //Set the timeout
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject result in objectSearcher.Get())
+            using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery))
             {
-                retval.Add(new MSFT_StorageFaultDomain(result));
+                //Set the timeout
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = objectSearcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retval.Add(new MSFT_StorageFaultDomain(result));
+                    }
+                }
             }
 
             return retval;
@@ -355,7 +360,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] OperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["OperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
 
                 return value;
             }
@@ -486,12 +491,17 @@ namespace MelvoTro.root.microsoft.windows.storage {
             System.Management.ManagementScope mgmtScope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
             mgmtScope.Connect();
             ObjectQuery objectQuery = new ObjectQuery("select * from MSFT_StorageScaleUnit" + (string.IsNullOrEmpty(filter) ? string.Empty : " where " + filter));
-            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery);
-            //Set the timeout
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject result in objectSearcher.Get())
+            using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery))
             {
-                retval.Add(new MSFT_StorageScaleUnit(result));
+                //Set the timeout
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = objectSearcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retval.Add(new MSFT_StorageScaleUnit(result));
+                    }
+                }
             }
 
             return retval;
@@ -509,7 +519,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] CurrentSensorOperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["CurrentSensorOperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CurrentSensorOperationalStatus"]);
 
                 return value;
             }
@@ -553,7 +563,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] FanOperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["FanOperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["FanOperationalStatus"]);
 
                 return value;
             }
@@ -613,7 +623,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] IOControllerOperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["IOControllerOperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["IOControllerOperationalStatus"]);
 
                 return value;
             }
@@ -690,7 +700,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] OperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["OperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
 
                 return value;
             }
@@ -779,7 +789,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] PowerSupplyOperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["PowerSupplyOperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerSupplyOperationalStatus"]);
 
                 return value;
             }
@@ -809,7 +819,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] TemperatureSensorOperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["TemperatureSensorOperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["TemperatureSensorOperationalStatus"]);
 
                 return value;
             }
@@ -839,7 +849,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public System.Nullable<uint>[] VoltageSensorOperationalStatus {
             get {
-                System.Nullable<uint>[] value = ManagementObject["VoltageSensorOperationalStatus"] as System.Nullable<uint>[];
+                System.Nullable<uint>[] value = MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VoltageSensorOperationalStatus"]);
 
                 return value;
             }
@@ -866,12 +876,17 @@ namespace MelvoTro.root.microsoft.windows.storage {
             System.Management.ManagementScope mgmtScope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage");
             mgmtScope.Connect();
             ObjectQuery objectQuery = new ObjectQuery("select * from MSFT_StorageEnclosure" + (string.IsNullOrEmpty(filter) ? string.Empty : " where " + filter));
-            ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery);
-            //Set the timeout
-            objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject result in objectSearcher.Get())
+            using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(mgmtScope, objectQuery))
             {
-                retval.Add(new MSFT_StorageEnclosure(result));
+                //Set the timeout
+                objectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = objectSearcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        retval.Add(new MSFT_StorageEnclosure(result));
+                    }
+                }
             }
 
             return retval;
