@@ -56,7 +56,7 @@ namespace MelvoTro.root.standardcimv2.embedded
 		    }
 		    set
 		    {
-		        ManagementObject["IndicationTime"] = value;
+		        ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
 		    }
 		}
 
@@ -178,13 +178,17 @@ namespace MelvoTro.root.standardcimv2.embedded
             }
 
             var query = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            var queryCollection = searcher.Get();
-            foreach(ManagementObject m in queryCollection)
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new CIM_InstModification(m));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var queryCollection = searcher.Get())
+                {
+                    foreach(ManagementObject m in queryCollection)
+                    {
+                        instances.Add(new CIM_InstModification(m));
+                    }
+                }
             }
 
             return instances;
