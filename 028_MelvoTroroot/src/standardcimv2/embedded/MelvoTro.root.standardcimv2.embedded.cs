@@ -63,10 +63,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new UWF_Volume(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new UWF_Volume(obj));
+					}
+				}
 			}
 			return controls;
 		} 
@@ -213,10 +216,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new UWF_OverlayConfig(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new UWF_OverlayConfig(obj));
+					}
+				}
 			}
 			return controls;
 		} 
@@ -275,10 +281,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new UWF_RegistryFilter(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new UWF_RegistryFilter(obj));
+					}
+				}
 			}
 			return controls;
 		} 
@@ -398,10 +407,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new UWF_OverlayFile(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new UWF_OverlayFile(obj));
+					}
+				}
 			}
 			return controls;
 		} 
@@ -438,10 +450,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new UWF_Servicing(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new UWF_Servicing(obj));
+					}
+				}
 			}
 			return controls;
 		} 
@@ -525,10 +540,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new WEDL_AssignedAccess(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new WEDL_AssignedAccess(obj));
+					}
+				}
 			}
 			return controls;
 		} 
@@ -557,10 +575,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 				queryString += @" where " + filter;
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in querySearcher.Get()) {
-				controls.Add(new UWF_ExcludedFile(obj));
+			using (System.Management.ManagementObjectSearcher querySearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				querySearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = querySearcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results) {
+						controls.Add(new UWF_ExcludedFile(obj));
+					}
+				}
 			}
 			return controls;
 		} 
