@@ -28,10 +28,13 @@ namespace MelvoTro.root.standardcimv2.embedded
             if(!string.IsNullOrEmpty(filter))
                 queryStr += " where " + filter;
             var query = new ObjectQuery(queryStr);
-            var searcher = new ManagementObjectSearcher(scope,query);
-            searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-            foreach (ManagementObject wmiObj in searcher.Get())
-                result.Add(new UWF_Overlay(wmiObj));
+            using (var searcher = new ManagementObjectSearcher(scope,query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+                using (var collection = searcher.Get())
+                    foreach (ManagementObject wmiObj in collection)
+                        result.Add(new UWF_Overlay(wmiObj));
+            }
             return result;
         }
 
