@@ -21,7 +21,7 @@ namespace MelvoTro.root.standardcimv2.embedded
             }
             set
             {
-                ManagementObject["EventDateTime"] = value;
+                ManagementObject["EventDateTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
