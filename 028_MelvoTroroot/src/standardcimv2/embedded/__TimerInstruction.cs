@@ -40,12 +40,17 @@ namespace MelvoTro.root.standardcimv2.embedded
                 query += " where " + filter;
 
             ObjectQuery objQuery = new ObjectQuery(query);
-            ManagementObjectSearcher srch = new ManagementObjectSearcher(scope, objQuery);
-            srch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject instance in srch.Get())
+            using (ManagementObjectSearcher srch = new ManagementObjectSearcher(scope, objQuery))
             {
-                items.Add(new __TimerInstruction(instance));
+                srch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = srch.Get())
+                {
+                    foreach (ManagementObject instance in results)
+                    {
+                        items.Add(new __TimerInstruction(instance));
+                    }
+                }
             }
 
             return items;
