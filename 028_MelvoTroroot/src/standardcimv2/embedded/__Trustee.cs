@@ -10,7 +10,7 @@ namespace MelvoTro.root.standardcimv2.embedded
 
         public string Domain { get { return ManagementObject["Domain"] as string; } set { ManagementObject["Domain"] = value; } }
         public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
-        public System.Nullable<byte>[] SID { get { return ManagementObject["SID"] as System.Nullable<byte>[]; } set { ManagementObject["SID"] = value; } }
+        public System.Nullable<byte>[] SID { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SID"]); } set { ManagementObject["SID"] = value; } }
         public System.Nullable<uint> SidLength { get { return ManagementObject["SidLength"] as System.Nullable<uint>; } set { ManagementObject["SidLength"] = value; } }
         public string SIDString { get { return ManagementObject["SIDString"] as string; } set { ManagementObject["SIDString"] = value; } }
         public System.Nullable<ulong> TIME_CREATED { get { return ManagementObject["TIME_CREATED"] as System.Nullable<ulong>; } set { ManagementObject["TIME_CREATED"] = value; } }
