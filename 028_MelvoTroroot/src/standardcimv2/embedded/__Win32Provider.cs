@@ -111,7 +111,7 @@ namespace MelvoTro.root.standardcimv2.embedded
             {
                 if (ManagementObject["InitializationTimeoutInterval"] != null)
                 {
-                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["InitializationTimeoutInterval"] as string);
+                    return new DateTime(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["InitializationTimeoutInterval"] as string).Ticks);
                 }
                 else
                     return null;
@@ -152,7 +152,7 @@ namespace MelvoTro.root.standardcimv2.embedded
             {
                 if (ManagementObject["OperationTimeoutInterval"] != null)
                 {
-                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["OperationTimeoutInterval"] as string);
+                    return new DateTime(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["OperationTimeoutInterval"] as string).Ticks);
                 }
                 else
                     return null;
@@ -289,7 +289,7 @@ namespace MelvoTro.root.standardcimv2.embedded
             {
                 if (ManagementObject["UnloadTimeout"] != null)
                 {
-                    return ManagementDateTimeConverter.ToDateTime(ManagementObject["UnloadTimeout"] as string);
+                    return new DateTime(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["UnloadTimeout"] as string).Ticks);
                 }
                 else
                     return null;
