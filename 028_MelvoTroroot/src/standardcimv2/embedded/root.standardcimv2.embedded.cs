@@ -219,7 +219,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 		
 		public System.Nullable<byte>[] CreatorSID {
 			get {
-				return (ManagementObject["CreatorSID"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
 			}
 			set {
 				ManagementObject["CreatorSID"] = value;
@@ -301,7 +301,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] CreatorSID {
 			get {
-				return (ManagementObject["CreatorSID"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
 			}
 			set {
 				ManagementObject["CreatorSID"] = value;
@@ -448,7 +448,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] CreatorSID {
 			get {
-				return (ManagementObject["CreatorSID"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
 			}
 			set {
 				ManagementObject["CreatorSID"] = value;
@@ -530,7 +530,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -576,7 +576,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -640,7 +640,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 		
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -695,7 +695,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -750,7 +750,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -805,7 +805,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -860,7 +860,7 @@ namespace MelvoTro.root.standardcimv2.embedded {
 
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get {
-				return (ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]);
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				ManagementObject["SECURITY_DESCRIPTOR"] = value;
