@@ -16,11 +16,13 @@ namespace MelvoTro.root.wmi
                 objectPath = objectPath + " where " + filter;
             }
             System.Management.ObjectQuery wmiObjectPath = new System.Management.ObjectQuery(objectPath);
-            System.Management.ManagementObjectSearcher wmiObjectSearcher = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectPath);
-            wmiObjectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-            System.Management.ManagementObjectCollection wmiObjectCollection = wmiObjectSearcher.Get();
-            foreach (System.Management.ManagementObject wmiObject in wmiObjectCollection) {
-                wmiObjectList.Add(new AUTHFWCFG(wmiObject));
+            using (System.Management.ManagementObjectSearcher wmiObjectSearcher = new System.Management.ManagementObjectSearcher(wmiScope, wmiObjectPath)) {
+                wmiObjectSearcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+                using (System.Management.ManagementObjectCollection wmiObjectCollection = wmiObjectSearcher.Get()) {
+                    foreach (System.Management.ManagementObject wmiObject in wmiObjectCollection) {
+                        wmiObjectList.Add(new AUTHFWCFG(wmiObject));
+                    }
+                }
             }
             return wmiObjectList;
         }
