@@ -51,10 +51,13 @@ namespace MelvoTro.root.wmi {
                 wmiQuery = (wmiQuery + (" where " + filter));
             }
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject m in searcher.Get()) {
-                arr.Add(new BcdDevicePartitionData(m));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject m in results) {
+                        arr.Add(new BcdDevicePartitionData(m));
+                    }
+                }
             }
             return arr;
         }
