@@ -69,10 +69,13 @@ namespace MelvoTro.root.wmi {
                 wmiQuery = (wmiQuery + (" where " + filter));
             }
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject m in searcher.Get()) {
-                arr.Add(new BcdDeviceQualifiedPartitionData(m));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject m in results) {
+                        arr.Add(new BcdDeviceQualifiedPartitionData(m));
+                    }
+                }
             }
             return arr;
         }
