@@ -18,7 +18,7 @@ namespace MelvoTro.root.wmi {
         
         public byte?[] Data {
             get {
-                return this.ManagementObject["Data"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["Data"]);
             }
             set {
                 this.ManagementObject["Data"] = value;
@@ -51,10 +51,13 @@ namespace MelvoTro.root.wmi {
                 wmiQuery = (wmiQuery + (" where " + filter));
             }
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject m in searcher.Get()) {
-                arr.Add(new BcdDeviceUnknownData(m));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject m in results) {
+                        arr.Add(new BcdDeviceUnknownData(m));
+                    }
+                }
             }
             return arr;
         }
