@@ -75,12 +75,17 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
 
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new BcdObject(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                    {
+                        instances.Add(new BcdObject(obj));
+                    }
+                }
             }
 
             return instances;
@@ -121,7 +126,7 @@ namespace MelvoTro.root.wmi
             {
                 get
                 {
-                    return ManagementBaseObject[@"Types"] as UInt32?[];
+                    return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementBaseObject[@"Types"]);
                 }
                 set
                 {
