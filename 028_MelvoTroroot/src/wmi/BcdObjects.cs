@@ -81,11 +81,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -180,11 +185,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdObjectElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdObjectElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -279,11 +289,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdDeviceElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdDeviceElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -378,11 +393,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdUnknownElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdUnknownElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -477,11 +497,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdStringElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdStringElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -576,11 +601,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdBooleanElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdBooleanElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -675,11 +705,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdIntegerElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdIntegerElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -774,11 +809,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdObjectListElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdObjectListElement(managementObject));
+                    }
+                }
             }
             return items;
         }
@@ -801,7 +841,8 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return this.ManagementObject.Properties["Integers"].Value as System.UInt64?[];
+                System.UInt64[] values = this.ManagementObject.Properties["Integers"].Value as System.UInt64[];
+                return values == null ? null : System.Array.ConvertAll<System.UInt64, System.UInt64?>(values, v => v);
             }
             set
             {
@@ -873,11 +914,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new BcdIntegerListElement(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new BcdIntegerListElement(managementObject));
+                    }
+                }
             }
             return items;
         }
