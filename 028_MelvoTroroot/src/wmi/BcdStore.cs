@@ -37,18 +37,20 @@ namespace MelvoTro.root.wmi
                 queryString += " where " + filter;
 
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query)
+            using (var searcher = new ManagementObjectSearcher(scope, query)
             {
                 Options =
                 {
                     Timeout = new TimeSpan(0, connectTimeout, 0),
                 }
-            };
-
-            foreach (ManagementObject managementObject in searcher.Get())
+            })
+            using (var results = searcher.Get())
             {
-                var instance = new BcdStore(managementObject);
-                list.Add(instance);
+                foreach (ManagementObject managementObject in results)
+                {
+                    var instance = new BcdStore(managementObject);
+                    list.Add(instance);
+                }
             }
 
             return list;
