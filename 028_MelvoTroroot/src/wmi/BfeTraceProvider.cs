@@ -36,12 +36,17 @@ namespace MelvoTro.root.wmi
                 queryString += $" where {filter}";
 
             ObjectQuery objectQuery = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
 
-                mc.Add(new BfeTraceProvider(obj));
+                        mc.Add(new BfeTraceProvider(obj));
+                    }
+                }
             }
 
             return (mc);
