@@ -20,12 +20,14 @@ namespace MelvoTro.root.wmi
             var ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
             ms.Connect();
             var oq = new ObjectQuery("select * from Bid2Etw_ADODB_1" + (string.IsNullOrEmpty(filter) ? "" : " where " + filter));
-            var mos = new ManagementObjectSearcher(ms, oq) { Options = { Timeout = new TimeSpan(0, connectTimeout, 0) } };
-            var moc = mos.Get();
-            foreach (ManagementObject mo in moc)
+            using (var mos = new ManagementObjectSearcher(ms, oq) { Options = { Timeout = new TimeSpan(0, connectTimeout, 0) } })
+            using (var moc = mos.Get())
             {
-                var obj = new Bid2Etw_ADODB_1(mo);
-                result.Add(obj);
+                foreach (ManagementObject mo in moc)
+                {
+                    var obj = new Bid2Etw_ADODB_1(mo);
+                    result.Add(obj);
+                }
             }
             return result;
         }
