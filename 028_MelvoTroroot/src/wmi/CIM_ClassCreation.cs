@@ -74,7 +74,7 @@ namespace MelvoTro.root.wmi {
                return ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as string);
             }
             set {
-               ManagementObject["IndicationTime"] = value;
+               ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -147,12 +147,15 @@ namespace MelvoTro.root.wmi {
                filterString = " where " + filter;
             }
             var query = new ObjectQuery("select * from " + "CIM_ClassCreation" + filterString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new CIM_ClassCreation(obj));
+            
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                foreach (ManagementObject obj in collection)
+                {
+                    result.Add(new CIM_ClassCreation(obj));
+                }
             }
             return result;
           }
