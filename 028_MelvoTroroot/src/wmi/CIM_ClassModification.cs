@@ -74,7 +74,7 @@ namespace MelvoTro.root.wmi {
                return ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as string);
             }
             set {
-               ManagementObject["IndicationTime"] = value;
+               ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
