@@ -62,7 +62,7 @@ namespace MelvoTro.root.wmi {
                return ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as string);
             }
             set {
-               ManagementObject["IndicationTime"] = value;
+               ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -174,12 +174,16 @@ namespace MelvoTro.root.wmi {
                filterString = " where " + filter;
             }
             var query = new ObjectQuery("select * from " + "CIM_InstIndication" + filterString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new CIM_InstIndication(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new CIM_InstIndication(obj));
+                    }
+                }
             }
             return result;
           }
