@@ -32,7 +32,7 @@ namespace MelvoTro.root.wmi
         public DateTime? IndicationTime
         {
             get { return (ManagementObject["IndicationTime"] != null) ? ManagementDateTimeConverter.ToDateTime(ManagementObject["IndicationTime"] as string) : (DateTime?)null; }
-			set { ManagementObject["IndicationTime"] = value; }
+			set { ManagementObject["IndicationTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; }
         }
 
 
@@ -111,12 +111,17 @@ namespace MelvoTro.root.wmi
             }
 
             var objectQuery = new ObjectQuery(queryString);
-            var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); 
-            
-            foreach(ManagementObject managementObject in managementObjectSearcher.Get())
+            using (var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                managementObjectList.Add(new CIM_InstModification(managementObject));
+                managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); 
+                
+                using (var managementObjectCollection = managementObjectSearcher.Get())
+                {
+                    foreach(ManagementObject managementObject in managementObjectCollection)
+                    {
+                        managementObjectList.Add(new CIM_InstModification(managementObject));
+                    }
+                }
             }
 
             return managementObjectList;
