@@ -39,12 +39,17 @@ public class CIM_StatisticalInformation
                 query += " where " + filter;
             }
             ObjectQuery mgmtQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, mgmtQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, mgmtQuery))
             {
-                instances.Add(new CIM_StatisticalInformation(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new CIM_StatisticalInformation(obj));
+                    }
+                }
             }
             return instances;
         }
