@@ -94,7 +94,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] RawRecord
         {
-            get => ManagementObject["RawRecord"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["RawRecord"]);
             set => ManagementObject["RawRecord"] = value;
         }
         public ulong? RecordId
@@ -114,7 +114,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public uint? Size
@@ -163,8 +163,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new MSMCAEvent_MemoryError(managementObject));
@@ -263,7 +264,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] RawRecord
         {
-            get => ManagementObject["RawRecord"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["RawRecord"]);
             set => ManagementObject["RawRecord"] = value;
         }
         public ulong? RecordId
@@ -273,7 +274,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public uint? Size
@@ -312,8 +313,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new MSMCAEvent_PCIBusError(managementObject));
@@ -342,7 +344,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public ulong? TIME_CREATED
@@ -366,8 +368,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new ProcessorCStateEvent(managementObject));
@@ -406,7 +409,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public uint? Speed
@@ -440,8 +443,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new KernelPerfStateDomainChange(managementObject));
@@ -470,7 +474,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] NdisStatusDot11PhyStateChangeIndication
         {
-            get => ManagementObject["NdisStatusDot11PhyStateChangeIndication"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11PhyStateChangeIndication"]);
             set => ManagementObject["NdisStatusDot11PhyStateChangeIndication"] = value;
         }
         public uint? NumberElements
@@ -480,7 +484,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public ulong? TIME_CREATED
@@ -504,8 +508,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new MSNdis_StatusDot11PhyStateChange(managementObject));
@@ -534,7 +539,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public ulong? TIME_CREATED
@@ -558,8 +563,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new MSNdis_StatusResetStart(managementObject));
@@ -593,7 +599,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public ulong? TIME_CREATED
@@ -617,8 +623,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new WmiMonitorBrightnessEvent(managementObject));
@@ -647,7 +654,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] NdisStatusDot11RoamingStartIndication
         {
-            get => ManagementObject["NdisStatusDot11RoamingStartIndication"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11RoamingStartIndication"]);
             set => ManagementObject["NdisStatusDot11RoamingStartIndication"] = value;
         }
         public uint? NumberElements
@@ -657,7 +664,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
         public ulong? TIME_CREATED
@@ -681,8 +688,9 @@ namespace MelvoTro.root.wmi
                 wmiObjectPath += " where " + filter;
             }
             var q = new ObjectQuery(wmiObjectPath);
-            var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}};
-            foreach (var o in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q) {Options = {Timeout = new TimeSpan(0, connectTimeout, 0)}})
+            using (var results = searcher.Get())
+            foreach (var o in results)
             {
                 var managementObject = (ManagementObject) o;
                 entities.Add(new MSNdis_StatusDot11RoamingStart(managementObject));
