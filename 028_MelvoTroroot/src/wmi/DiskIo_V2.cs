@@ -31,11 +31,16 @@ namespace MelvoTro.root.wmi
 
             var query = new System.Management.ObjectQuery(queryStr);
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject result in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new DiskIo_V2(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject result in results)
+                    {
+                        collection.Add(new DiskIo_V2(result));
+                    }
+                }
             }
             return collection;
         }
