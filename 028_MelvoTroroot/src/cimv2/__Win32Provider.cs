@@ -88,7 +88,7 @@ namespace MelvoTro.root.cimv2
         ///  
         /// A 0 value indicates that the value is unspecified ('yyyymmddhhmmss.mmmmmm:000')
         /// </summary>
-        public DateTime? InitializationTimeoutInterval { get { if (ManagementObject["InitializationTimeoutInterval"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["InitializationTimeoutInterval"] as String); } else return null; }set { ManagementObject["InitializationTimeoutInterval"] = value; } }
+        public DateTime? InitializationTimeoutInterval { get { if (ManagementObject["InitializationTimeoutInterval"] != null) { return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["InitializationTimeoutInterval"] as String)); } else return null; }set { ManagementObject["InitializationTimeoutInterval"] = value; } }
 
         /// <summary>
         /// This property is obsolete and should no longer be used.
@@ -105,7 +105,7 @@ namespace MelvoTro.root.cimv2
         ///  
         /// Operation Timeout Interval - Specifies that operations that exceed this timeout will be cancelled. A value of 0 means that the value is infinite.
         /// </summary>
-        public DateTime? OperationTimeoutInterval { get { if (ManagementObject["OperationTimeoutInterval"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["OperationTimeoutInterval"] as String); } else return null; }set { ManagementObject["OperationTimeoutInterval"] = value; } }
+        public DateTime? OperationTimeoutInterval { get { if (ManagementObject["OperationTimeoutInterval"] != null) { return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["OperationTimeoutInterval"] as String)); } else return null; }set { ManagementObject["OperationTimeoutInterval"] = value; } }
 
         /// <summary>
         /// This property is obsolete and should no longer be used.
@@ -172,7 +172,7 @@ namespace MelvoTro.root.cimv2
         ///  
         /// WMI executes IWbemShutdown::Shutdown under the main WMI thread at the interval specified in 'UnloadTimeout', but the interval does not always mean that the provider will be shut down at the exact interval, if the supportShutdown property is set to 'TRUE'.There is also no way to guarantee how long WMI will wait if a provider performs work inside Shutdown, but WMI is moving towards limiting the total time spent shutting down providers.WMI does not have a way to cancel the work being done by Shutdown, therefore a provider may be required to commit suicide, as described in IWbemShutdown::Shutdown, because a provider has not shut itself down within some timeout period.
         /// </summary>
-        public DateTime? UnloadTimeout { get { if (ManagementObject["UnloadTimeout"] != null) { return ManagementDateTimeConverter.ToDateTime(ManagementObject["UnloadTimeout"] as String); } else return null; }set { ManagementObject["UnloadTimeout"] = value; } }
+        public DateTime? UnloadTimeout { get { if (ManagementObject["UnloadTimeout"] != null) { return DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(ManagementObject["UnloadTimeout"] as String)); } else return null; }set { ManagementObject["UnloadTimeout"] = value; } }
 
         /// <summary>
         /// The version number for this provider.

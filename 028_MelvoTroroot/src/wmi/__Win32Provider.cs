@@ -75,7 +75,7 @@ namespace MelvoTro.root.wmi {
 		public DateTime? InitializationTimeoutInterval {
 			get {
 				if ( this.ManagementObject["InitializationTimeoutInterval"] != null ) {
-					return (ManagementDateTimeConverter.ToDateTime(this.ManagementObject["InitializationTimeoutInterval"] as String));
+					return (DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["InitializationTimeoutInterval"] as String)));
 				}
 				return null;
 			}
@@ -102,7 +102,7 @@ namespace MelvoTro.root.wmi {
 		public DateTime? OperationTimeoutInterval {
 			get {
 				if ( this.ManagementObject["OperationTimeoutInterval"] != null ) {
-					return (ManagementDateTimeConverter.ToDateTime(this.ManagementObject["OperationTimeoutInterval"] as String));
+					return (DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["OperationTimeoutInterval"] as String)));
 				}
 				return null;
 			}
@@ -193,7 +193,7 @@ namespace MelvoTro.root.wmi {
 		public DateTime? UnloadTimeout {
 			get {
 				if ( this.ManagementObject["UnloadTimeout"] != null ) {
-					return (ManagementDateTimeConverter.ToDateTime(this.ManagementObject["UnloadTimeout"] as String));
+					return (DateTime.MinValue.Add(ManagementDateTimeConverter.ToTimeSpan(this.ManagementObject["UnloadTimeout"] as String)));
 				}
 				return null;
 			}
