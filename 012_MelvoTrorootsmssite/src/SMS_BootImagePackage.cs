@@ -282,8 +282,7 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                System.Byte[] raw = ManagementObject["ExtendedData"] as System.Byte[];
-                return raw == null ? null : Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);
+                return SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"]);
             }
             set
             {
@@ -380,8 +379,7 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                System.Byte[] raw = ManagementObject["Icon"] as System.Byte[];
-                return raw == null ? null : Array.ConvertAll(raw, b => (System.Nullable<System.Byte>)b);
+                return SiteServerHelper.ToNullableBytes(ManagementObject["Icon"]);
             }
             set
             {

@@ -762,12 +762,6 @@ namespace MelvoTro.root.sms.site
 		#endregion
 		public ManagementObject ManagementObject { get; set; }
 
-		private static System.Byte?[] ToNullableBytes(object value)
-		{
-			System.Byte[] bytes = value as System.Byte[];
-			return bytes == null ? null : Array.ConvertAll(bytes, b => (System.Byte?)b);
-		}
-
 		#region Define Properties
 		public System.UInt32? ActionInProgress
 		{
@@ -786,7 +780,7 @@ namespace MelvoTro.root.sms.site
 		}
 		public System.Byte?[] ExtendedData
 		{
-			get => ToNullableBytes(ManagementObject["ExtendedData"]);
+			get => SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"]);
 			set => ManagementObject["ExtendedData"] = value;
 		}
 		public System.UInt32? ExtendedDataSize
@@ -811,7 +805,7 @@ namespace MelvoTro.root.sms.site
 		}
 		public System.Byte?[] Icon
 		{
-			get => ToNullableBytes(ManagementObject["Icon"]);
+			get => SiteServerHelper.ToNullableBytes(ManagementObject["Icon"]);
 			set => ManagementObject["Icon"] = value;
 		}
 		public System.UInt32? IconSize
@@ -826,7 +820,7 @@ namespace MelvoTro.root.sms.site
 		}
 		public System.Byte?[] ISVData
 		{
-			get => ToNullableBytes(ManagementObject["ISVData"]);
+			get => SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]);
 			set => ManagementObject["ISVData"] = value;
 		}
 		public System.UInt32? ISVDataSize

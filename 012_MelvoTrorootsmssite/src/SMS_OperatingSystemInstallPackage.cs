@@ -38,8 +38,7 @@ namespace MelvoTro.root.sms.site{
         
         public byte?[] ExtendedData { 
             get{ 
-                var data = ManagementObject["ExtendedData"] as byte[];
-                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+                return SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"]);
             }
             set{
                 ManagementObject["ExtendedData"] = value;
@@ -84,8 +83,7 @@ namespace MelvoTro.root.sms.site{
         
         public byte?[] Icon { 
             get{ 
-                var data = ManagementObject["Icon"] as byte[];
-                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+                return SiteServerHelper.ToNullableBytes(ManagementObject["Icon"]);
             }
             set{
                 ManagementObject["Icon"] = value;
@@ -121,8 +119,7 @@ namespace MelvoTro.root.sms.site{
         
         public byte?[] ISVData { 
             get{ 
-                var data = ManagementObject["ISVData"] as byte[];
-                return data == null ? null : Array.ConvertAll(data, b => (byte?)b);
+                return SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]);
             }
             set{
                 ManagementObject["ISVData"] = value;

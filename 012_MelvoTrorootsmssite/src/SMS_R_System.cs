@@ -479,8 +479,7 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                var rawGuid = ManagementObject["ObjectGUID"] as byte[];
-                return rawGuid == null ? null : rawGuid.Select(b => (byte?) b).ToArray();
+                return SiteServerHelper.ToNullableBytes(ManagementObject["ObjectGUID"]);
             }
             set
             {

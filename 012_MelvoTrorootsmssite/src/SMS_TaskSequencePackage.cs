@@ -50,7 +50,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] ExtendedData
         {
-            get { return (ManagementObject["ExtendedData"] as byte[])?.Select(b => (byte?)b).ToArray(); }
+            get { return SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"]); }
             set { ManagementObject["ExtendedData"] = value; }
         }
         public uint? ExtendedDataSize
@@ -75,7 +75,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] Icon
         {
-            get { return (ManagementObject["Icon"] as byte[])?.Select(b => (byte?)b).ToArray(); }
+            get { return SiteServerHelper.ToNullableBytes(ManagementObject["Icon"]); }
             set { ManagementObject["Icon"] = value; }
         }
         public uint? IconSize
@@ -90,7 +90,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] ISVData
         {
-            get { return (ManagementObject["ISVData"] as byte[])?.Select(b => (byte?)b).ToArray(); }
+            get { return SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]); }
             set { ManagementObject["ISVData"] = value; }
         }
         public uint? ISVDataSize

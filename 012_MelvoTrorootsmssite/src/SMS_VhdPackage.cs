@@ -38,7 +38,7 @@ namespace MelvoTro.root.sms.site
     /// </summary>
     public byte?[] ExtendedData
         {
-            get { return ToNullableBytes(this.ManagementObject["ExtendedData"]); }
+            get { return SiteServerHelper.ToNullableBytes(this.ManagementObject["ExtendedData"]); }
             set { this.ManagementObject["ExtendedData"] = value; }
         }
     /// <summary>
@@ -78,7 +78,7 @@ namespace MelvoTro.root.sms.site
     /// </summary>
     public byte?[] Icon
         {
-            get { return ToNullableBytes(this.ManagementObject["Icon"]); }
+            get { return SiteServerHelper.ToNullableBytes(this.ManagementObject["Icon"]); }
             set { this.ManagementObject["Icon"] = value; }
         }
     /// <summary>
@@ -120,7 +120,7 @@ namespace MelvoTro.root.sms.site
     /// </summary>
     public byte?[] ISVData
         {
-            get { return ToNullableBytes(this.ManagementObject["ISVData"]); }
+            get { return SiteServerHelper.ToNullableBytes(this.ManagementObject["ISVData"]); }
             set { this.ManagementObject["ISVData"] = value; }
         }
     /// <summary>
@@ -390,12 +390,6 @@ namespace MelvoTro.root.sms.site
         {
             get { return this.ManagementObject["Version"] as string; }
             set { this.ManagementObject["Version"] = value; }
-        }
-
-    private static byte?[] ToNullableBytes(object value)
-        {
-            var bytes = value as byte[];
-            return bytes == null ? null : Array.ConvertAll(bytes, b => (byte?)b);
         }
 
     public SMS_VhdPackage(ManagementObject obj)

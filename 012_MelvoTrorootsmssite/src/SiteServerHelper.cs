@@ -40,5 +40,16 @@ namespace MelvoTro.root.sms.site
                 instance[property.Name] = property.Value;
             return instance;
         }
+
+        /// <summary>
+        /// Reads a byte array property, which the provider returns as a plain byte array, as the wrappers' nullable bytes.
+        /// </summary>
+        /// <param name="value">The property's value.</param>
+        /// <returns>The bytes, or null when the value is no byte array.</returns>
+        internal static byte?[] ToNullableBytes(object value)
+        {
+            var bytes = value as byte[];
+            return bytes == null ? null : Array.ConvertAll(bytes, b => (byte?)b);
+        }
     }
 }

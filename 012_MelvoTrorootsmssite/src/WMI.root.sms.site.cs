@@ -100,8 +100,7 @@ namespace MelvoTro.root.sms.site {
 		public System.Byte?[] ExtendedData {
 			get
 			{
-				var raw = ManagementObject["ExtendedData"] as System.Byte[];
-				return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
+				return SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"]);
 			}
 			set
 			{
@@ -161,8 +160,7 @@ namespace MelvoTro.root.sms.site {
 		public System.Byte?[] Icon {
 			get
 			{
-				var raw = ManagementObject["Icon"] as System.Byte[];
-				return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
+				return SiteServerHelper.ToNullableBytes(ManagementObject["Icon"]);
 			}
 			set
 			{
@@ -210,8 +208,7 @@ namespace MelvoTro.root.sms.site {
 		public System.Byte?[] ISVData {
 			get
 			{
-				var raw = ManagementObject["ISVData"] as System.Byte[];
-				return raw == null ? null : Array.ConvertAll(raw, b => (System.Byte?)b);
+				return SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]);
 			}
 			set
 			{

@@ -40,8 +40,7 @@ namespace MelvoTro
             {
                 get
                 {
-                    byte[] data = ManagementObject["ISVData"] as byte[];
-                    return data == null ? null : Array.ConvertAll(data, b => (Nullable<byte>)b);
+                    return MelvoTro.root.sms.site.SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]);
                 }
                 set { ManagementObject["ISVData"] = value; }
             }

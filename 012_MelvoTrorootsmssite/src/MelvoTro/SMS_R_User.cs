@@ -163,8 +163,7 @@ namespace MelvoTro
             {
                 get
                 {
-                    byte[] raw = ManagementObject["ObjectGUID"] as byte[];
-                    return raw == null ? null : Array.ConvertAll(raw, b => (Nullable<byte>)b);
+                    return MelvoTro.root.sms.site.SiteServerHelper.ToNullableBytes(ManagementObject["ObjectGUID"]);
                 }
                 set { ManagementObject["ObjectGUID"] = value; }
             }
