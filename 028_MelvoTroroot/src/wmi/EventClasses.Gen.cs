@@ -51,7 +51,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -88,13 +88,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new __QOSFailureEvent(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new __QOSFailureEvent(i));
+                    }
+                }
             }
 
             return l;
@@ -163,7 +167,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -200,13 +204,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new __ConsumerFailureEvent(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new __ConsumerFailureEvent(i));
+                    }
+                }
             }
 
             return l;
@@ -231,7 +239,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["AdditionalData"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalData"]);
             }
             set
             {
@@ -264,7 +272,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -323,13 +331,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new MSiSCSI_Eventlog(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new MSiSCSI_Eventlog(i));
+                    }
+                }
             }
 
             return l;
@@ -343,7 +355,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -380,13 +392,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new WMIEvent(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new WMIEvent(i));
+                    }
+                }
             }
 
             return l;
@@ -422,7 +438,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -459,13 +475,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new MSNdis_StatusMediaConnect(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new MSNdis_StatusMediaConnect(i));
+                    }
+                }
             }
 
             return l;
@@ -501,7 +521,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -538,13 +558,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new MSNdis_StatusResetEnd(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new MSNdis_StatusResetEnd(i));
+                    }
+                }
             }
 
             return l;
@@ -591,7 +615,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -628,13 +652,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new MSNdis_NotifyAdapterArrival(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new MSNdis_NotifyAdapterArrival(i));
+                    }
+                }
             }
 
             return l;
@@ -692,7 +720,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -729,13 +757,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new MSMCAInfo_RawCorrectedPlatformEvent(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new MSMCAInfo_RawCorrectedPlatformEvent(i));
+                    }
+                }
             }
 
             return l;
@@ -804,7 +836,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -841,13 +873,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new KernelIdleStateChange(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new KernelIdleStateChange(i));
+                    }
+                }
             }
 
             return l;
@@ -883,7 +919,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["NdisStatusDot11ConnectionCompletionIndication"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11ConnectionCompletionIndication"]);
             }
             set
             {
@@ -905,7 +941,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -942,13 +978,17 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery o = new System.Management.ObjectQuery(q);
-            System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o);
-
-            w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject i in w.Get())
+            using (System.Management.ManagementObjectSearcher w = new System.Management.ManagementObjectSearcher(m, o))
             {
-                l.Add(new MSNdis_StatusDot11ConnectionCompletion(i));
+                w.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (System.Management.ManagementObjectCollection c = w.Get())
+                {
+                    foreach (System.Management.ManagementObject i in c)
+                    {
+                        l.Add(new MSNdis_StatusDot11ConnectionCompletion(i));
+                    }
+                }
             }
 
             return l;
