@@ -279,7 +279,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["TimeZoneInformation"] as Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["TimeZoneInformation"]);
             }
             set
             {
