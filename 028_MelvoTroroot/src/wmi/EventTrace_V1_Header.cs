@@ -149,8 +149,8 @@ namespace MelvoTro.root.wmi
 
         public byte?[] TimeZoneInformation
         {
-            get { return this.ManagementObject["TimeZoneInformation"] as byte?[]; }
-            set { this.ManagementObject["TimeZoneInformation"] = value; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["TimeZoneInformation"]); }
+            set { this.ManagementObject["TimeZoneInformation"] = value == null ? null : Array.ConvertAll(value, b => b.GetValueOrDefault()); }
         }
 
         public uint? Version
