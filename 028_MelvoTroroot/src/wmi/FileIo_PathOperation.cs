@@ -67,12 +67,17 @@ namespace MelvoTro.root.wmi
             }
             ObjectQuery query = new ObjectQuery(
                 selectance);
-            ManagementObjectSearcher searcher =
-                new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher =
+                new ManagementObjectSearcher(scope, query))
             {
-                records.Add(new FileIo_PathOperation(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        records.Add(new FileIo_PathOperation(obj));
+                    }
+                }
             }
             return records;
         }
