@@ -53,7 +53,7 @@ namespace MelvoTro.root.wmi {
         [System.ComponentModel.DescriptionAttribute("HBAFC3MgmtInfo.IPAddress")]
         public System.Nullable<byte>[] IPAddress {
             get {
-                return (ManagementObject.Properties["IPAddress"].Value as System.Nullable<byte>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject.Properties["IPAddress"].Value);
             }
             set {
                 ManagementObject.Properties["IPAddress"].Value = value;
@@ -193,7 +193,7 @@ namespace MelvoTro.root.wmi {
         [System.ComponentModel.DescriptionAttribute("HBAFC3MgmtInfo.wwn")]
         public System.Nullable<byte>[] wwn {
             get {
-                return (ManagementObject.Properties["wwn"].Value as System.Nullable<byte>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject.Properties["wwn"].Value);
             }
             set {
                 ManagementObject.Properties["wwn"].Value = value;
