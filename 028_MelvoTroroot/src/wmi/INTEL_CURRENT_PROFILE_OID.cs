@@ -38,7 +38,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] ESSID {
 			get {
-				return ManagementObject["ESSID"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ESSID"]);
 			}
 			set {
 				ManagementObject["ESSID"] = value;
@@ -56,7 +56,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] MandatoryBSSID {
 			get {
-				return ManagementObject["MandatoryBSSID"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["MandatoryBSSID"]);
 			}
 			set {
 				ManagementObject["MandatoryBSSID"] = value;
@@ -74,7 +74,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] PreferredBSSID {
 			get {
-				return ManagementObject["PreferredBSSID"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PreferredBSSID"]);
 			}
 			set {
 				ManagementObject["PreferredBSSID"] = value;
@@ -83,7 +83,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] ProfileName {
 			get {
-				return ManagementObject["ProfileName"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ProfileName"]);
 			}
 			set {
 				ManagementObject["ProfileName"] = value;
