@@ -20,7 +20,7 @@ namespace MelvoTro.root.wmi
         }
         
         public uint?[] IdleTimeBuckets {
-            get => ManagementObject["IdleTimeBuckets"] as uint?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["IdleTimeBuckets"]);
             set => ManagementObject["IdleTimeBuckets"] = (object)value;
         }
         
@@ -58,12 +58,17 @@ namespace MelvoTro.root.wmi
             }
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
-            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject moPdt in moSearcher.Get())
+            using (var moSearcher = new ManagementObjectSearcher(ms, objectQuery))
             {
-                r.Add(new IdleStateAccounting(moPdt));
+                moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var moCollection = moSearcher.Get())
+                {
+                    foreach (ManagementObject moPdt in moCollection)
+                    {
+                        r.Add(new IdleStateAccounting(moPdt));
+                    }
+                }
             }
             
             return r;
