@@ -191,10 +191,15 @@ namespace MelvoTro.root.wmi
 				wmiPath = wmiPath + " where " + filter;
 			}
 			var query = new ObjectQuery(wmiPath);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach (ManagementObject item in searcher.Get()) {
-				instances.Add(new KernelPerfState(item));
+			using (var searcher = new ManagementObjectSearcher(scope, query))
+			{
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using (var results = searcher.Get())
+				{
+					foreach (ManagementObject item in results) {
+						instances.Add(new KernelPerfState(item));
+					}
+				}
 			}
 			return instances;
 		}
