@@ -4,7 +4,7 @@ namespace MelvoTro.root.wmi {
         public System.Management.ManagementObject ManagementObject { get; set; }
         
 		public System.Nullable<uint>[] Entries {
-			get { return ManagementObject["Entries"] as System.Nullable<uint>[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Entries"]); }
 			set { ManagementObject["Entries"] = value; }
 		}
 		public System.Nullable<uint> EntryCount {
