@@ -23,7 +23,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["ActiveTripPoint"] as uint?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ActiveTripPoint"]);
             }
             set
             {
