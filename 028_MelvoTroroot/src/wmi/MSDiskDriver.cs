@@ -23,12 +23,17 @@ namespace MelvoTro.root.wmi
             }
 
             var queryObj = new System.Management.ObjectQuery(queryString);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject managementObject in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj))
             {
-                list.Add(new MSDiskDriver(managementObject));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in results)
+                    {
+                        list.Add(new MSDiskDriver(managementObject));
+                    }
+                }
             }
 
             return list;
