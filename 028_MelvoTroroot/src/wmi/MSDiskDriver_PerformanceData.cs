@@ -160,7 +160,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["StorageManagerName"] as uint?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["StorageManagerName"]);
             }
 
             set
