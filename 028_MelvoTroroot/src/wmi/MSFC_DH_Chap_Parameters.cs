@@ -23,7 +23,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SharedSecret"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SharedSecret"]);
             }
             set
             {
