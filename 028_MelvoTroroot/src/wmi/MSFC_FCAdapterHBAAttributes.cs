@@ -173,7 +173,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (ManagementObject["NodeWWN"] as System.Byte?[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NodeWWN"]);
             }
             set
             {
