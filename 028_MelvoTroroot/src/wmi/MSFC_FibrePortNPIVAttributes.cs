@@ -56,7 +56,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] WWNN {
 			get {
-				return ManagementObject["WWNN"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWNN"]);
 			}
 			set {
 				ManagementObject["WWNN"] = value;
@@ -65,7 +65,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] WWPN {
 			get {
-				return ManagementObject["WWPN"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWPN"]);
 			}
 			set {
 				ManagementObject["WWPN"] = value;
@@ -84,10 +84,13 @@ namespace MelvoTro.root.wmi {
 			if(!string.IsNullOrEmpty(filter))
 				queryString += " where " + filter;
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in searcher.Get())
-				collection.Add(new MSFC_FibrePortNPIVAttributes(obj));
+			using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results)
+						collection.Add(new MSFC_FibrePortNPIVAttributes(obj));
+				}
+			}
 			return collection;
         }
     }
