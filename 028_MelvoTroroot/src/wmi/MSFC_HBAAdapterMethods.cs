@@ -40,10 +40,13 @@ namespace MelvoTro.root.wmi {
             }
 
             ObjectQuery objectQuery = new ObjectQuery(queryStr);
-            ManagementObjectSearcher mgmtSearch = new ManagementObjectSearcher(mgmtScope, objectQuery);
-            mgmtSearch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject item in mgmtSearch.Get()) {
-                results.Add(new MSFC_HBAAdapterMethods(item));
+            using (ManagementObjectSearcher mgmtSearch = new ManagementObjectSearcher(mgmtScope, objectQuery)) {
+                mgmtSearch.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = mgmtSearch.Get()) {
+                    foreach (System.Management.ManagementObject item in collection) {
+                        results.Add(new MSFC_HBAAdapterMethods(item));
+                    }
+                }
             }
 
             return results;
