@@ -15,7 +15,7 @@ namespace MelvoTro.root.wmi {
 		//Property AdapterWWN
 		public System.Nullable<byte>[] AdapterWWN {
 			get  {
-				return this.ManagementObject["AdapterWWN"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["AdapterWWN"]);
 			}
 			set {
 				this.ManagementObject["AdapterWWN"] = value;
@@ -42,7 +42,7 @@ namespace MelvoTro.root.wmi {
 		//Property RLIRBuffer
 		public System.Nullable<byte>[] RLIRBuffer {
 			get  {
-				return this.ManagementObject["RLIRBuffer"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["RLIRBuffer"]);
 			}
 			set {
 				this.ManagementObject["RLIRBuffer"] = value;
@@ -60,7 +60,7 @@ namespace MelvoTro.root.wmi {
 		//Property SECURITY_DESCRIPTOR
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get  {
-				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;
