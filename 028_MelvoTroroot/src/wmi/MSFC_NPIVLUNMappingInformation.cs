@@ -67,7 +67,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["WWPNPhysicalPort"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWPNPhysicalPort"]);
             }
             set
             {
@@ -78,7 +78,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["WWPNVirtualPort"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWPNVirtualPort"]);
             }
             set
             {
