@@ -95,7 +95,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (ManagementObject["WWPNPhysicalPort"] as System.Byte?[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWPNPhysicalPort"]);
             }
             set
             {
@@ -108,7 +108,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (ManagementObject["WWPNVirtualPort"] as System.Byte?[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWPNVirtualPort"]);
             }
             set
             {
