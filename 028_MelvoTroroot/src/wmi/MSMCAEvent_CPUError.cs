@@ -122,7 +122,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'RawRecord' property. </summary>
         public byte?[] RawRecord
         {
-            get => ManagementObject["RawRecord"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["RawRecord"]);
             set => ManagementObject["RawRecord"] = value;
         }
 
@@ -150,7 +150,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'SECURITY_DESCRIPTOR' property. </summary>
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
 
