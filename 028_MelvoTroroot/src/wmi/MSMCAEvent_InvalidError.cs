@@ -52,7 +52,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'RawRecord' property. </summary>
         public byte?[] RawRecord
         {
-            get => ManagementObject["RawRecord"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["RawRecord"]);
             set => ManagementObject["RawRecord"] = value;
         }
 
@@ -66,7 +66,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'SECURITY_DESCRIPTOR' property. </summary>
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
 
