@@ -118,7 +118,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["OEM_COMPONENT_ID"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["OEM_COMPONENT_ID"]);
             }
             set
             {
@@ -214,7 +214,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["RawRecord"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["RawRecord"]);
             }
             set
             {
@@ -246,7 +246,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -350,12 +350,17 @@ namespace MelvoTro.root.wmi
             }
             ObjectQuery query = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new MSMCAEvent_PlatformSpecificError(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        retVal.Add(new MSMCAEvent_PlatformSpecificError(queryObj));
+                    }
+                }
             }
 
             return retVal;
