@@ -84,7 +84,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["RawRecord"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["RawRecord"]);
             }
             set
             {
@@ -108,7 +108,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -315,12 +315,17 @@ namespace MelvoTro.root.wmi
             }
 
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new MSMCAEvent_SystemEventError(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new MSMCAEvent_SystemEventError(obj));
+                    }
+                }
             }
 
             return instances;
