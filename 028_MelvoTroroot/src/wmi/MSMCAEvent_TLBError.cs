@@ -154,10 +154,13 @@ namespace MelvoTro.root.wmi {
 				queryString += $" where {filter}";
 			}
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher objectSearcher = new System.Management.ManagementObjectSearcher(scope, query);
-			objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach(System.Management.ManagementObject ManagementObject in objectSearcher.Get()) {
-				instances.Add(new MSMCAEvent_TLBError(ManagementObject as System.Management.ManagementObject));
+			using (System.Management.ManagementObjectSearcher objectSearcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				objectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = objectSearcher.Get()) {
+					foreach(System.Management.ManagementObject ManagementObject in results) {
+						instances.Add(new MSMCAEvent_TLBError(ManagementObject as System.Management.ManagementObject));
+					}
+				}
 			}
 			return instances;
 		}
