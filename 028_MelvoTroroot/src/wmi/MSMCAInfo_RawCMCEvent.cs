@@ -68,11 +68,16 @@ namespace MelvoTro.root.wmi
                 queryText = queryText + " where " + filter;
             }
             var query = new ObjectQuery(queryText);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new MSMCAInfo_RawCMCEvent(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        instances.Add(new MSMCAInfo_RawCMCEvent(result));
+                    }
+                }
             }
             return instances;
         }
