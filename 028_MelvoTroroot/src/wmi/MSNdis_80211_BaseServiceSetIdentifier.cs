@@ -52,7 +52,7 @@ namespace MelvoTro.root.wmi
 		/// </summary>
 		public byte?[] Ndis80211MacAddress
 		{
-			get { return ManagementObject["Ndis80211MacAddress"] as byte?[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211MacAddress"]); }
 			set { ManagementObject["Ndis80211MacAddress"] = value; }
 		}
 
