@@ -26,7 +26,7 @@ namespace MelvoTro.root.wmi {
         }
         public byte?[] Ndis80211DataRate {
             get {
-                return ManagementObject["Ndis80211DataRate"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211DataRate"]);
             }
             set {
                 ManagementObject["Ndis80211DataRate"] = value;
