@@ -26,7 +26,7 @@ namespace MelvoTro.root.wmi {
         }
         public byte?[] Ndis80211DesiredRate {
             get {
-                return ManagementObject["Ndis80211DesiredRate"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211DesiredRate"]);
             }
             set {
                 ManagementObject["Ndis80211DesiredRate"] = value;
