@@ -36,7 +36,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Ndis80211SsId"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211SsId"]);
             }
             set
             {
