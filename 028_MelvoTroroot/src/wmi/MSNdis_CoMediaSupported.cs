@@ -22,7 +22,7 @@ namespace MelvoTro.root.wmi
         public string InstanceName { get => ManagementObject["InstanceName"] as string; set => ManagementObject["InstanceName"] = value; }
 
         ///<summary>Property <c>NdisCoMediaSupported</c> is mapped to WMI property NdisCoMediaSupported </summary>
-        public UInt32?[] NdisCoMediaSupported { get => ManagementObject["NdisCoMediaSupported"] as UInt32?[]; set => ManagementObject["NdisCoMediaSupported"] = value; }
+        public UInt32?[] NdisCoMediaSupported { get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["NdisCoMediaSupported"]); set => ManagementObject["NdisCoMediaSupported"] = value; }
 
         ///<summary>Property <c>NumberElements</c> is mapped to WMI property NumberElements </summary>
         public UInt32? NumberElements { get => ManagementObject["NumberElements"] as UInt32?; set => ManagementObject["NumberElements"] = value; }
