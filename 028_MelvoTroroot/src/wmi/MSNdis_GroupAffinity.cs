@@ -22,7 +22,7 @@ namespace MelvoTro.root.wmi
 
         public uint?[] Reserved
         {
-            get { return ManagementObject["Reserved"] as Nullable<uint>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Reserved"]); }
             set { ManagementObject["Reserved"] = value; }
         }
 
