@@ -19,7 +19,7 @@ namespace MelvoTro.root.wmi
         }
         public uint?[] NdisMediaInUse 
         {
-            get { return ManagementObject["NdisMediaInUse"] as uint?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["NdisMediaInUse"]); }
             set { ManagementObject["NdisMediaInUse"] = value; }
         }
         public uint? NumberElements 
