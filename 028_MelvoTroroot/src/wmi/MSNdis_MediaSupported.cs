@@ -48,7 +48,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["NdisMediaSupported"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["NdisMediaSupported"]);
                 
             }
             set
