@@ -12,7 +12,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Address"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Address"]);
             }
             set
             {
