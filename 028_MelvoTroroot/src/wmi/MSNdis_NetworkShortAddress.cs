@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
         public ManagementObject ManagementObject { get; set; }
         public byte?[] Address {
             get {
-                return ManagementObject["Address"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Address"]);
             }
             set {
                 ManagementObject["Address"] = value;
