@@ -12,7 +12,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["FieldByteArrayValue"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["FieldByteArrayValue"]);
             }
             set
             {
@@ -84,7 +84,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["ResultByteArrayValue"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ResultByteArrayValue"]);
             }
             set
             {
