@@ -77,10 +77,13 @@ namespace MelvoTro.root.wmi
             var scope = new System.Management.ManagementScope(@"\\" + computerName + @"\Root\WMI");
             scope.Connect();
             var q = new System.Management.ObjectQuery(@"select * from MSNdis_ReceiveQueueParameters" + ((string.IsNullOrEmpty(filter)) ? "" : " where " + filter));
-            var searcher = new System.Management.ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject obj in searcher.Get())
-                retval.Add(new MSNdis_ReceiveQueueParameters(obj));
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, q))
+            {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                    foreach (System.Management.ManagementObject obj in results)
+                        retval.Add(new MSNdis_ReceiveQueueParameters(obj));
+            }
             return retval;
         }
     }
