@@ -42,7 +42,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; 
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); 
             }
             set
             {
@@ -78,11 +78,16 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(query);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                ret.Add(new MSNdis_StatusDevicePowerOffEx(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                    {
+                        ret.Add(new MSNdis_StatusDevicePowerOffEx(obj));
+                    }
+                }
             }
             return ret;
         }
