@@ -33,7 +33,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["NdisStatusDot11AssociationStartIndication"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11AssociationStartIndication"]);
             }
             set
             {
@@ -55,7 +55,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
