@@ -54,7 +54,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["NdisStatusDot11RoamingCompletionIndication"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11RoamingCompletionIndication"]);
             }
             set
             {
@@ -86,7 +86,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -142,12 +142,17 @@ namespace MelvoTro.root.wmi
             }
             ObjectQuery query = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                retVal.Add(new MSNdis_StatusDot11RoamingCompletion(queryObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        retVal.Add(new MSNdis_StatusDot11RoamingCompletion(queryObj));
+                    }
+                }
             }
 
             return retVal;
