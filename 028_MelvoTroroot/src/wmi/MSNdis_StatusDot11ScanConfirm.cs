@@ -54,7 +54,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["NdisStatusDot11ScanConfirmIndication"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11ScanConfirmIndication"]);
             }
             set
             {
@@ -86,7 +86,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
