@@ -24,7 +24,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'SECURITY_DESCRIPTOR' property. </summary>
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
 
@@ -61,11 +61,16 @@ namespace MelvoTro.root.wmi
                 queryText = queryText + " where " + filter;
             }
             var query = new ObjectQuery(queryText);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject result in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new MSNdis_StatusProtocolUnbind(result));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject result in results)
+                    {
+                        instances.Add(new MSNdis_StatusProtocolUnbind(result));
+                    }
+                }
             }
             return instances;
         }
