@@ -40,11 +40,16 @@ namespace MelvoTro.root.wmi
             }
             var q = new ObjectQuery(queryText);
 
-            var searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach(var obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, q))
             {
-                retList.Add(new MSNdis_TokenRingCurrentAddress((ManagementObject)obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach(var obj in results)
+                    {
+                        retList.Add(new MSNdis_TokenRingCurrentAddress((ManagementObject)obj));
+                    }
+                }
             }
             return retList;
         }
