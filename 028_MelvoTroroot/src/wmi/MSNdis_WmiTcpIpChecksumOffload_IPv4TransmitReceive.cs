@@ -80,12 +80,16 @@ namespace MelvoTro.root.wmi
                 q = q + " where " + filter;
             }
             var qry = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(scope, qry);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            var queryCollection = searcher.Get();
-            foreach (var mo in queryCollection)
+            using (var searcher = new ManagementObjectSearcher(scope, qry))
             {
-                retVal.Add(new MSNdis_WmiTcpIpChecksumOffload_IPv4TransmitReceive((ManagementObject)mo));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var queryCollection = searcher.Get())
+                {
+                    foreach (var mo in queryCollection)
+                    {
+                        retVal.Add(new MSNdis_WmiTcpIpChecksumOffload_IPv4TransmitReceive((ManagementObject)mo));
+                    }
+                }
             }
 
             return retVal;
