@@ -104,12 +104,17 @@ namespace MelvoTro.root.wmi
                 strQuery += " where " + filter;
             }
             var query = new ObjectQuery(strQuery);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0); 
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new root.wmi.MSNdis_WmiTcpIpChecksumOffload_IPv6TransmitReceive(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0); 
+
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new root.wmi.MSNdis_WmiTcpIpChecksumOffload_IPv6TransmitReceive(obj));
+                    }
+                }
             }
 
             return result;
