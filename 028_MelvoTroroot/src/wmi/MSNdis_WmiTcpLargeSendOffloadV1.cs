@@ -77,12 +77,17 @@ namespace MelvoTro.root.wmi
 			}
 
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			foreach (var instance in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				result.Add(new MSNdis_WmiTcpLargeSendOffloadV1((ManagementObject)instance));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var collection = searcher.Get())
+				{
+					foreach (var instance in collection)
+					{
+						result.Add(new MSNdis_WmiTcpLargeSendOffloadV1((ManagementObject)instance));
+					}
+				}
 			}
 
 			return result;
