@@ -62,11 +62,14 @@ namespace MelvoTro.root.wmi {
                 queryString += " where " + filter;
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher mos = new System.Management.ManagementObjectSearcher(managementScope, objectQuery);
-            mos.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            using(System.Management.ManagementObjectSearcher mos = new System.Management.ManagementObjectSearcher(managementScope, objectQuery)) {
+                mos.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach(System.Management.ManagementObject obj in mos.Get()) {
-                ret.Add(new MSNdis_WmiTcpLargeSendOffloadV1_IPv4(obj));
+                using(System.Management.ManagementObjectCollection results = mos.Get()) {
+                    foreach(System.Management.ManagementObject obj in results) {
+                        ret.Add(new MSNdis_WmiTcpLargeSendOffloadV1_IPv4(obj));
+                    }
+                }
             }
 
             return ret;
