@@ -34,11 +34,16 @@ namespace MelvoTro.root.wmi {
             string query = "select * from MSNdis_WmiTcpLargeSendOffloadV2";
             if (!string.IsNullOrEmpty(filter)) query += " where " + filter;
             ObjectQuery objQuery = new ObjectQuery(query);
-            ManagementObjectSearcher mSearcher = new ManagementObjectSearcher(mScope, objQuery);
-            mSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mObj in mSearcher.Get())
+            using (ManagementObjectSearcher mSearcher = new ManagementObjectSearcher(mScope, objQuery))
             {
-                mcol.Add(new MSNdis_WmiTcpLargeSendOffloadV2(mObj));
+                mSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection mResults = mSearcher.Get())
+                {
+                    foreach (ManagementObject mObj in mResults)
+                    {
+                        mcol.Add(new MSNdis_WmiTcpLargeSendOffloadV2(mObj));
+                    }
+                }
             }
             return mcol;
         }
