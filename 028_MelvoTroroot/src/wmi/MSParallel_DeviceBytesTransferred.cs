@@ -155,7 +155,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["spare"] as uint?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["spare"]);
             }
             set
             {
