@@ -45,11 +45,16 @@ namespace MelvoTro.root.wmi
                 query += " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                items.Add(new MSProcessorClass(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        items.Add(new MSProcessorClass(managementObject));
+                    }
+                }
             }
             return items;
         }
