@@ -40,15 +40,15 @@ namespace MelvoTro.root.wmi
 
         public string InstanceName { get { return ManagementObject["InstanceName"] as string; } set { ManagementObject["InstanceName"] = value; } }
 
-        public byte?[] wcProvChar { get { return ManagementObject["wcProvChar"] as byte?[]; } set { ManagementObject["wcProvChar"] = value; } }
+        public byte?[] wcProvChar { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["wcProvChar"]); } set { ManagementObject["wcProvChar"] = value; } }
 
-        public uint? wPacketLength { get { return ManagementObject["wPacketLength"] as uint?; } set { ManagementObject["wPacketLength"] = value; } }
+        public uint? wPacketLength { get { return (uint?)(ManagementObject["wPacketLength"] as ushort?); } set { ManagementObject["wPacketLength"] = value; } }
 
-        public uint? wPacketVersion { get { return ManagementObject["wPacketVersion"] as uint?; } set { ManagementObject["wPacketVersion"] = value; } }
+        public uint? wPacketVersion { get { return (uint?)(ManagementObject["wPacketVersion"] as ushort?); } set { ManagementObject["wPacketVersion"] = value; } }
 
-        public uint? wSettableData { get { return ManagementObject["wSettableData"] as uint?; } set { ManagementObject["wSettableData"] = value; } }
+        public uint? wSettableData { get { return (uint?)(ManagementObject["wSettableData"] as ushort?); } set { ManagementObject["wSettableData"] = value; } }
 
-        public uint? wSettableStopParity { get { return ManagementObject["wSettableStopParity"] as uint?; } set { ManagementObject["wSettableStopParity"] = value; } }
+        public uint? wSettableStopParity { get { return (uint?)(ManagementObject["wSettableStopParity"] as ushort?); } set { ManagementObject["wSettableStopParity"] = value; } }
 
         public MSSerial_CommProperties(ManagementObject obj)
         {
@@ -63,11 +63,16 @@ namespace MelvoTro.root.wmi
             string strQuery = "select * from MSSerial_CommProperties";
             if (!string.IsNullOrEmpty(filter)) strQuery += " where " + filter;
             ObjectQuery objQuery = new ObjectQuery(strQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objQuery))
             {
-                ret.Add(new MSSerial_CommProperties(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        ret.Add(new MSSerial_CommProperties(obj));
+                    }
+                }
             }
             return ret;
         }
