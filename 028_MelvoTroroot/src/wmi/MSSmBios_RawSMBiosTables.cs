@@ -30,13 +30,17 @@ namespace MelvoTro.root.wmi
 
             var query = new System.Management.ObjectQuery(query_text);
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSSmBios_RawSMBiosTables(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var collection = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in collection)
+                    {
+                        result.Add(new MSSmBios_RawSMBiosTables(obj));
+                    }
+                }
             }
 
             return result;
@@ -63,7 +67,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] SMBiosData
         {
-            get { return ManagementObject["SMBiosData"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SMBiosData"]); }
             set { ManagementObject["SMBiosData"] = value; }
         }
         public byte? SmbiosMajorVersion
