@@ -97,12 +97,16 @@ namespace MelvoTro.root.wmi {
                filterString = " where " + filter;
             }
             var query = new ObjectQuery("select * from " + "MSStorageDriver_ClassErrorLog" + filterString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSStorageDriver_ClassErrorLog(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSStorageDriver_ClassErrorLog(obj));
+                    }
+                }
             }
             return result;
           }
