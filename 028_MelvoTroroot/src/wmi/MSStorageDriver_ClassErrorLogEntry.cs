@@ -96,7 +96,7 @@ namespace MelvoTro.root.wmi {
                return ManagementDateTimeConverter.ToDateTime(ManagementObject["eventTime"] as string);
             }
             set {
-               ManagementObject["eventTime"] = value;
+               ManagementObject["eventTime"] = value.HasValue ? ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null;
             }
         }
 
@@ -127,7 +127,7 @@ namespace MelvoTro.root.wmi {
 
 		public  System.Nullable<byte>[] reserved { 
 		    get {
-               return ManagementObject["reserved"] as System.Nullable<byte>[];
+               return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["reserved"]);
             }
             set {
                ManagementObject["reserved"] = value;
@@ -210,12 +210,16 @@ namespace MelvoTro.root.wmi {
                filterString = " where " + filter;
             }
             var query = new ObjectQuery("select * from " + "MSStorageDriver_ClassErrorLogEntry" + filterString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSStorageDriver_ClassErrorLogEntry(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSStorageDriver_ClassErrorLogEntry(obj));
+                    }
+                }
             }
             return result;
           }
