@@ -21,7 +21,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] VendorSpecific {
-            get => ManagementObject["VendorSpecific"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["VendorSpecific"]);
             set => ManagementObject["VendorSpecific"] = value;
         }
 
@@ -39,10 +39,13 @@ namespace MelvoTro.root.wmi {
 
             var q = new ObjectQuery(query);
 
-            var searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mObj in searcher.Get()) {
-                coll.Add(new MSStorageDriver_FailurePredictThresholds(mObj));
+            using (var searcher = new ManagementObjectSearcher(scope, q)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject mObj in results) {
+                        coll.Add(new MSStorageDriver_FailurePredictThresholds(mObj));
+                    }
+                }
             }
 
             return coll;
