@@ -64,10 +64,13 @@ namespace MelvoTro.root.wmi {
 
             var q = new ObjectQuery(query);
 
-            var searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mObj in searcher.Get()) {
-                coll.Add(new MSStorageDriver_ScsiInfoExceptions(mObj));
+            using (var searcher = new ManagementObjectSearcher(scope, q)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject mObj in results) {
+                        coll.Add(new MSStorageDriver_ScsiInfoExceptions(mObj));
+                    }
+                }
             }
 
             return coll;
