@@ -14,7 +14,7 @@ namespace MelvoTro.root.wmi
         public ManagementObject ManagementObject { get; set; }
         public byte?[] cdb
         {
-            get => ManagementObject["cdb"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["cdb"]);
             set => ManagementObject["cdb"] = value;
         }
 
@@ -159,16 +159,19 @@ namespace MelvoTro.root.wmi
 
             var query = new ObjectQuery(tempQuery);
 
-            var searcher = new ManagementObjectSearcher(scope, query)
+            using (var searcher = new ManagementObjectSearcher(scope, query)
             {
                 Options =
                 {
                     Timeout = new System.TimeSpan(0, connectTimeout, 0),
                 },
-            };
-            foreach (ManagementObject instance in searcher.Get())
+            })
+            using (var results = searcher.Get())
             {
-                vCol.Add(new MSStorageDriver_ScsiRequestBlock(instance));
+                foreach (ManagementObject instance in results)
+                {
+                    vCol.Add(new MSStorageDriver_ScsiRequestBlock(instance));
+                }
             }
             return vCol;
         }
