@@ -32,7 +32,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] commandSpecificInformation
         {
-            get => ManagementObject["commandSpecificInformation"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["commandSpecificInformation"]);
             set => ManagementObject["commandSpecificInformation"] = value;
         }
 
@@ -68,7 +68,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] information
         {
-            get => ManagementObject["information"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["information"]);
             set => ManagementObject["information"] = value;
         }
 
@@ -92,7 +92,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] senseKeySpecific
         {
-            get => ManagementObject["senseKeySpecific"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["senseKeySpecific"]);
             set => ManagementObject["senseKeySpecific"] = value;
         }
 
@@ -117,16 +117,19 @@ namespace MelvoTro.root.wmi
 
             var query = new ObjectQuery(tempQuery);
 
-            var searcher = new ManagementObjectSearcher(scope, query)
+            using (var searcher = new ManagementObjectSearcher(scope, query)
             {
                 Options =
                 {
                     Timeout = new System.TimeSpan(0, connectTimeout, 0),
                 },
-            };
-            foreach (ManagementObject instance in searcher.Get())
+            })
+            using (var results = searcher.Get())
             {
-                vCol.Add(new MSStorageDriver_SenseData(instance));
+                foreach (ManagementObject instance in results)
+                {
+                    vCol.Add(new MSStorageDriver_SenseData(instance));
+                }
             }
             return vCol;
         }
