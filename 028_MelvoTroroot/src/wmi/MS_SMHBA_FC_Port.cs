@@ -11,7 +11,7 @@ namespace MelvoTro.root.wmi {
         public ManagementObject ManagementObject { get; set; }
 
         public byte?[] FabricName {
-            get => ManagementObject["FabricName"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["FabricName"]);
             set => ManagementObject["FabricName"] = value;
         }
 
@@ -21,7 +21,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] NodeWWN {
-            get => ManagementObject["NodeWWN"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NodeWWN"]);
             set => ManagementObject["NodeWWN"] = value;
         }
 
@@ -36,7 +36,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] PortActiveFc4Types {
-            get => ManagementObject["PortActiveFc4Types"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortActiveFc4Types"]);
             set => ManagementObject["PortActiveFc4Types"] = value;
         }
 
@@ -46,7 +46,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] PortSupportedFc4Types {
-            get => ManagementObject["PortSupportedFc4Types"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortSupportedFc4Types"]);
             set => ManagementObject["PortSupportedFc4Types"] = value;
         }
 
@@ -56,7 +56,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] PortWWN {
-            get => ManagementObject["PortWWN"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortWWN"]);
             set => ManagementObject["PortWWN"] = value;
         }
 
