@@ -283,12 +283,16 @@ namespace MelvoTro.root.wmi {
                filterString = " where " + filter;
             }
             var query = new ObjectQuery("select * from " + "MS_SM_AdapterInformationQuery" + filterString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MS_SM_AdapterInformationQuery(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        result.Add(new MS_SM_AdapterInformationQuery(obj));
+                    }
+                }
             }
             return result;
           }
