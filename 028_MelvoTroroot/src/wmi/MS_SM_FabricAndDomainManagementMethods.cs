@@ -38,10 +38,13 @@ namespace MelvoTro.root.wmi {
                 subpath = subpath + " where " + filter;
             }
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(subpath);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0); // timeout = default 20 minutes
-            foreach (System.Management.ManagementObject obj in searcher.Get()) {
-                retVal.Add(new MS_SM_FabricAndDomainManagementMethods(obj));
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0); // timeout = default 20 minutes
+                using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+                    foreach (System.Management.ManagementObject obj in results) {
+                        retVal.Add(new MS_SM_FabricAndDomainManagementMethods(obj));
+                    }
+                }
             }
             return retVal;
         }
