@@ -24,7 +24,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["DiscoveredPortWWN"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["DiscoveredPortWWN"]);
             }
             set
             {
@@ -36,7 +36,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["DomainPortWWN"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["DomainPortWWN"]);
             }
             set
             {
@@ -72,7 +72,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["PortWWN"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortWWN"]);
             }
             set
             {
@@ -84,7 +84,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {
@@ -123,12 +123,17 @@ namespace MelvoTro.root.wmi
             }
 
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new MS_SM_TargetEvent(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new MS_SM_TargetEvent(obj));
+                    }
+                }
             }
 
             return instances;
