@@ -54,7 +54,7 @@ namespace MelvoTro.root.wmi
         public uint? SetIScsiIKEInfo(MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo AuthInfo, string InitiatorName, uint? InitiatorPortNumber, bool? Persist)
         {
             ManagementBaseObject inParams = ManagementObject.GetMethodParameters("SetIScsiIKEInfo");
-            inParams["AuthInfo"] = AuthInfo;
+            inParams["AuthInfo"] = AuthInfo == null ? null : AuthInfo.ManagementObject;
             inParams["InitiatorName"] = InitiatorName;
             inParams["InitiatorPortNumber"] = InitiatorPortNumber;
             inParams["Persist"] = Persist;
