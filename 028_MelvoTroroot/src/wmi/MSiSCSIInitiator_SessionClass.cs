@@ -47,7 +47,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] ISID {
 			get {
-				return ManagementObject["ISID"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ISID"]);
 			}
 			set {
 				ManagementObject["ISID"] = value;
@@ -83,7 +83,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] TSID {
 			get {
-				return ManagementObject["TSID"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["TSID"]);
 			}
 			set {
 				ManagementObject["TSID"] = value;
