@@ -53,11 +53,14 @@ namespace MelvoTro.root.wmi {
                 queryString += " where " + filter;
             }
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(queryString);
-            System.Management.ManagementObjectSearcher mos = new System.Management.ManagementObjectSearcher(managementScope, objectQuery);
-            mos.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            using(System.Management.ManagementObjectSearcher mos = new System.Management.ManagementObjectSearcher(managementScope, objectQuery)) {
+                mos.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach(System.Management.ManagementObject obj in mos.Get()) {
-                ret.Add(new MSiSCSIInitiator_TargetAddress(obj));
+                using(System.Management.ManagementObjectCollection results = mos.Get()) {
+                    foreach(System.Management.ManagementObject obj in results) {
+                        ret.Add(new MSiSCSIInitiator_TargetAddress(obj));
+                    }
+                }
             }
 
             return ret;
