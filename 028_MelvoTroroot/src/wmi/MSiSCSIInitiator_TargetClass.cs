@@ -111,10 +111,13 @@ namespace MelvoTro.root.wmi {
 			if(!string.IsNullOrEmpty(filter))
 				queryString += " where " + filter;
 			System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryString);
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-			foreach (System.Management.ManagementObject obj in searcher.Get())
-				collection.Add(new MSiSCSIInitiator_TargetClass(obj));
+			using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+				using (System.Management.ManagementObjectCollection results = searcher.Get()) {
+					foreach (System.Management.ManagementObject obj in results)
+						collection.Add(new MSiSCSIInitiator_TargetClass(obj));
+				}
+			}
 			return collection;
         }
 
