@@ -111,12 +111,17 @@ namespace MelvoTro.root.wmi
             scope.Connect();
             ObjectQuery q = new ObjectQuery("select * from MSiSCSI_DiscoveryConfig" + (string.IsNullOrEmpty(filter) ? "" : " where " + filter));
             
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            
-            foreach (ManagementObject wmiObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q))
             {
-                sublassInstances.Add(new MSiSCSI_DiscoveryConfig(wmiObj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject wmiObj in results)
+                    {
+                        sublassInstances.Add(new MSiSCSI_DiscoveryConfig(wmiObj));
+                    }
+                }
             }
             
             return sublassInstances;
