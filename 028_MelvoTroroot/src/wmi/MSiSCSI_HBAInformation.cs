@@ -128,7 +128,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["GenerationalGuid"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["GenerationalGuid"]);
             }
 
             set
@@ -391,12 +391,17 @@ namespace MelvoTro.root.wmi
             }
 
             var queryObj = new System.Management.ObjectQuery(queryString);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject managementObject in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, queryObj))
             {
-                list.Add(new MSiSCSI_HBAInformation(managementObject));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject managementObject in results)
+                    {
+                        list.Add(new MSiSCSI_HBAInformation(managementObject));
+                    }
+                }
             }
 
             return list;
