@@ -115,13 +115,16 @@ namespace MelvoTro.root.wmi {
                 q += " where " + filter;
 
             var query = new ObjectQuery(q);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (var searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
 
 
-            foreach (ManagementObject queryObj in searcher.Get()) {
-                enumList.Add(new MSiSCSI_NICPerformance(queryObj));
+                using (var results = searcher.Get()) {
+                    foreach (ManagementObject queryObj in results) {
+                        enumList.Add(new MSiSCSI_NICPerformance(queryObj));
+                    }
+                }
             }
 
             return enumList;
