@@ -82,7 +82,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (ManagementObject["SharedSecret"] as System.Byte?[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SharedSecret"]);
             }
             set
             {
@@ -138,11 +138,16 @@ namespace MelvoTro.root.wmi
             
             ObjectQuery query = new ObjectQuery(queryStr);
             
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); 
-            foreach (ManagementObject item in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new MSiSCSI_RADIUSConfig(item));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); 
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject item in results)
+                    {
+                        collection.Add(new MSiSCSI_RADIUSConfig(item));
+                    }
+                }
             }
             
             return collection;
