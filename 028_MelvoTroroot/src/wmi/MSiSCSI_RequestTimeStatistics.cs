@@ -109,12 +109,17 @@ public class MSiSCSI_RequestTimeStatistics
                 query += " where " + filter;
             }
             ObjectQuery mgmtQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, mgmtQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, mgmtQuery))
             {
-                instances.Add(new MSiSCSI_RequestTimeStatistics(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new MSiSCSI_RequestTimeStatistics(obj));
+                    }
+                }
             }
             return instances;
         }
