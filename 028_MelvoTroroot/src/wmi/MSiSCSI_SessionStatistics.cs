@@ -129,12 +129,17 @@ public class MSiSCSI_SessionStatistics
                 query += " where " + filter;
             }
             ObjectQuery mgmtQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, mgmtQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(mgmtScope, mgmtQuery))
             {
-                instances.Add(new MSiSCSI_SessionStatistics(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new MSiSCSI_SessionStatistics(obj));
+                    }
+                }
             }
             return instances;
         }
