@@ -144,10 +144,13 @@ namespace MelvoTro.root.wmi
             }
             var query = new ObjectQuery(format);
         
-            var searcher = new ManagementObjectSearcher(scope, query) { Options = { Timeout = TimeSpan.FromMinutes(connectTimeout)}};
-            foreach (var mObj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query) { Options = { Timeout = TimeSpan.FromMinutes(connectTimeout)}})
+            using (var collection = searcher.Get())
             {
-                result.Add(new MSiSCSI_TCPIPConfig((ManagementObject)mObj));
+                foreach (var mObj in collection)
+                {
+                    result.Add(new MSiSCSI_TCPIPConfig((ManagementObject)mObj));
+                }
             }
             
             return result;
