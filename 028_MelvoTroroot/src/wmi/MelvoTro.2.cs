@@ -379,7 +379,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<uint>[] ManufacturerName {
             get {
-                return ManagementObject["ManufacturerName"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ManufacturerName"]);
             }
             set {
                 ManagementObject["ManufacturerName"] = value;
@@ -388,7 +388,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<uint>[] ProductCodeID {
             get {
-                return ManagementObject["ProductCodeID"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ProductCodeID"]);
             }
             set {
                 ManagementObject["ProductCodeID"] = value;
@@ -397,7 +397,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<uint>[] SerialNumberID {
             get {
-                return ManagementObject["SerialNumberID"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SerialNumberID"]);
             }
             set {
                 ManagementObject["SerialNumberID"] = value;
@@ -406,7 +406,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<uint>[] UserFriendlyName {
             get {
-                return ManagementObject["UserFriendlyName"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["UserFriendlyName"]);
             }
             set {
                 ManagementObject["UserFriendlyName"] = value;
@@ -534,7 +534,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<byte>[] Content {
             get {
-                return ManagementObject["Content"] as System.Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Content"]);
             }
             set {
                 ManagementObject["Content"] = value;
