@@ -36,7 +36,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSMouse_ClassInformation(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSMouse_ClassInformation(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -103,7 +104,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSMouse_PortInformation(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSMouse_PortInformation(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -176,7 +178,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSRedbook_Performance(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSRedbook_Performance(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -213,7 +216,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new AcpiControlStatus(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new AcpiControlStatus(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -238,7 +242,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSDeviceUI(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSDeviceUI(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -281,7 +286,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSDeviceUI_FirmwareRevision(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSDeviceUI_FirmwareRevision(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -306,7 +312,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSSerial(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSSerial(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -379,7 +386,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSSerial_PerformanceInformation(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSSerial_PerformanceInformation(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -422,7 +430,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSSerial_PortName(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSSerial_PortName(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -609,7 +618,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSSerial_CommInfo(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSSerial_CommInfo(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
@@ -682,7 +692,8 @@ namespace MelvoTro.root.wmi {
 		    System.Management.ObjectQuery queryObject = new System.Management.ObjectQuery(query);
 		    System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, queryObject);		    
             searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject m in searcher.Get()) { items.Add(new MSSerial_HardwareConfiguration(m)); }
+            try { using (System.Management.ManagementObjectCollection results = searcher.Get()) foreach (System.Management.ManagementObject m in results) { items.Add(new MSSerial_HardwareConfiguration(m)); } }
+            finally { searcher.Dispose(); }
             return items;
         }
     }
