@@ -13,8 +13,8 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] BootDriveLetter
 	    {
-	        get { return ManagementObject["BootDriveLetter"] as char?[]; }
-	        set { ManagementObject["BootDriveLetter"] = value; }
+	        get { char[] v = ManagementObject["BootDriveLetter"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        set { ManagementObject["BootDriveLetter"] = value == null ? null : Array.ConvertAll(value, c => c.GetValueOrDefault()); }
 	    }
 	    
 	    public uint? BytesPerSector
@@ -43,7 +43,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] Manufacturer
 	    {
-	        get { return ManagementObject["Manufacturer"] as char?[]; }
+	        get { char[] v = ManagementObject["Manufacturer"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["Manufacturer"] = value; }
 	    }
 	    
@@ -91,7 +91,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] Spare
 	    {
-	        get { return ManagementObject["Spare"] as char?[]; }
+	        get { char[] v = ManagementObject["Spare"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["Spare"] = value; }
 	    }
 	    
@@ -116,10 +116,13 @@ namespace MelvoTro.root.wmi
 	        string query = "select * from SystemConfig_V1_PhyDisk";
 	        if (!string.IsNullOrEmpty(filter)) query += " where " + filter;
 	        ObjectQuery q = new ObjectQuery(query);
-	        ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
-	        searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-	        foreach (ManagementObject obj in searcher.Get())
-	            results.Add(new SystemConfig_V1_PhyDisk(obj));
+	        using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q))
+	        {
+	            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+	            using (ManagementObjectCollection found = searcher.Get())
+	                foreach (ManagementObject obj in found)
+	                    results.Add(new SystemConfig_V1_PhyDisk(obj));
+	        }
 	        return results;
 	    }
 	    
@@ -189,13 +192,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] ComputerName
 	    {
-	        get { return ManagementObject["ComputerName"] as char?[]; }
+	        get { char[] v = ManagementObject["ComputerName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["ComputerName"] = value; }
 	    }
 	    
 	    public char?[] DomainName
 	    {
-	        get { return ManagementObject["DomainName"] as char?[]; }
+	        get { char[] v = ManagementObject["DomainName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["DomainName"] = value; }
 	    }
 	    
@@ -335,13 +338,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] AdapterString
 	    {
-	        get { return ManagementObject["AdapterString"] as char?[]; }
+	        get { char[] v = ManagementObject["AdapterString"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["AdapterString"] = value; }
 	    }
 	    
 	    public char?[] BiosString
 	    {
-	        get { return ManagementObject["BiosString"] as char?[]; }
+	        get { char[] v = ManagementObject["BiosString"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["BiosString"] = value; }
 	    }
 	    
@@ -353,19 +356,19 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] ChipType
 	    {
-	        get { return ManagementObject["ChipType"] as char?[]; }
+	        get { char[] v = ManagementObject["ChipType"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["ChipType"] = value; }
 	    }
 	    
 	    public char?[] DACType
 	    {
-	        get { return ManagementObject["DACType"] as char?[]; }
+	        get { char[] v = ManagementObject["DACType"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["DACType"] = value; }
 	    }
 	    
 	    public char?[] DeviceId
 	    {
-	        get { return ManagementObject["DeviceId"] as char?[]; }
+	        get { char[] v = ManagementObject["DeviceId"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["DeviceId"] = value; }
 	    }
 	    
@@ -429,7 +432,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] DisplayName
 	    {
-	        get { return ManagementObject["DisplayName"] as char?[]; }
+	        get { char[] v = ManagementObject["DisplayName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["DisplayName"] = value; }
 	    }
 	    
@@ -447,13 +450,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] ProcessName
 	    {
-	        get { return ManagementObject["ProcessName"] as char?[]; }
+	        get { char[] v = ManagementObject["ProcessName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["ProcessName"] = value; }
 	    }
 	    
 	    public char?[] ServiceName
 	    {
-	        get { return ManagementObject["ServiceName"] as char?[]; }
+	        get { char[] v = ManagementObject["ServiceName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["ServiceName"] = value; }
 	    }
 	                
@@ -605,13 +608,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] NICName
 	    {
-	        get { return ManagementObject["NICName"] as char?[]; }
+	        get { char[] v = ManagementObject["NICName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["NICName"] = value; }
 	    }
 	    
 	    public char?[] PhysicalAddr
 	    {
-	        get { return ManagementObject["PhysicalAddr"] as char?[]; }
+	        get { char[] v = ManagementObject["PhysicalAddr"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
 	        set { ManagementObject["PhysicalAddr"] = value; }
 	    }
 	    
