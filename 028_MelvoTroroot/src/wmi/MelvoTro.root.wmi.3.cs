@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi {
 		}
 		public System.Nullable<uint>[] EncryptionAvailable
 		{
-			get {return ManagementObject["EncryptionAvailable"] as System.Nullable<uint>[]; }
+			get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["EncryptionAvailable"]); }
 			set {ManagementObject["EncryptionAvailable"] = value; }
 		}
 		public System.Nullable<uint> EncryptionAvailableCount
@@ -61,13 +61,17 @@ namespace MelvoTro.root.wmi {
 			
 			System.Management.ObjectQuery oq = new System.Management.ObjectQuery(query);
 			
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, oq);
-			
-			searcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-			
-			foreach(System.Management.ManagementObject entry in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, oq))
 			{
-				ret.Add(new MSiSCSI_SecurityCapabilities(entry));
+				searcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+				
+				using(System.Management.ManagementObjectCollection results = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject entry in results)
+					{
+						ret.Add(new MSiSCSI_SecurityCapabilities(entry));
+					}
+				}
 			}
 			
 			return ret;
@@ -251,7 +255,7 @@ namespace MelvoTro.root.wmi {
 		}
 		public System.Nullable<byte>[] KeyMaterial
 		{
-			get {return ManagementObject["KeyMaterial"] as System.Nullable<byte>[]; }
+			get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["KeyMaterial"]); }
 			set {ManagementObject["KeyMaterial"] = value; }
 		}
 		public System.Nullable<uint> Length
@@ -401,7 +405,7 @@ namespace MelvoTro.root.wmi {
 		}
 		public System.Nullable<byte>[] ISID
 		{
-			get {return ManagementObject["ISID"] as System.Nullable<byte>[]; }
+			get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ISID"]); }
 			set {ManagementObject["ISID"] = value; }
 		}
 		public System.Nullable<uint> MaxBurstLength
@@ -461,13 +465,17 @@ namespace MelvoTro.root.wmi {
 			
 			System.Management.ObjectQuery oq = new System.Management.ObjectQuery(query);
 			
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, oq);
-			
-			searcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-			
-			foreach(System.Management.ManagementObject entry in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, oq))
 			{
-				ret.Add(new ISCSI_SessionStaticInfo(entry));
+				searcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+				
+				using(System.Management.ManagementObjectCollection results = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject entry in results)
+					{
+						ret.Add(new ISCSI_SessionStaticInfo(entry));
+					}
+				}
 			}
 			
 			return ret;
@@ -626,13 +634,17 @@ namespace MelvoTro.root.wmi {
 			
 			System.Management.ObjectQuery oq = new System.Management.ObjectQuery(query);
 			
-			System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, oq);
-			
-			searcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
-			
-			foreach(System.Management.ManagementObject entry in searcher.Get())
+			using(System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, oq))
 			{
-				ret.Add(new MS_SM_EventControl(entry));
+				searcher.Options.Timeout = new System.TimeSpan(0,connectTimeout,0);
+				
+				using(System.Management.ManagementObjectCollection results = searcher.Get())
+				{
+					foreach(System.Management.ManagementObject entry in results)
+					{
+						ret.Add(new MS_SM_EventControl(entry));
+					}
+				}
 			}
 			
 			return ret;
@@ -762,7 +774,7 @@ namespace MelvoTro.root.wmi {
 		}
 		public System.Nullable<byte>[] CID
 		{
-			get {return ManagementObject["CID"] as System.Nullable<byte>[]; }
+			get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CID"]); }
 			set {ManagementObject["CID"] = value; }
 		}
 		public string ConnectionID
