@@ -21,7 +21,7 @@ namespace MelvoTro.root.wmi
         
         public System.Nullable<uint>[] EventInfo {
             get {
-                return (this.ManagementObject["EventInfo"] as System.Nullable<uint>[]);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["EventInfo"]);
             }
             set {
                 this.ManagementObject["EventInfo"] = value;
