@@ -60,11 +60,16 @@ namespace MelvoTro.root.wmi
                 wmiClassName = (wmiClassName + (" where " + filter));
             }
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(wmiClassName);
-            System.Management.ManagementObjectSearcher managementObjects = new System.Management.ManagementObjectSearcher(wmiScope, query);
-            managementObjects.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject instance in managementObjects.Get())
+            using (System.Management.ManagementObjectSearcher managementObjects = new System.Management.ManagementObjectSearcher(wmiScope, query))
             {
-                coll.Add(new ProcessorAcpiCst(instance));
+                managementObjects.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = managementObjects.Get())
+                {
+                    foreach (System.Management.ManagementObject instance in results)
+                    {
+                        coll.Add(new ProcessorAcpiCst(instance));
+                    }
+                }
             }
             return coll;
         }
