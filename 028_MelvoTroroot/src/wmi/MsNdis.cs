@@ -48,11 +48,16 @@ namespace MelvoTro.root.wmi
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSNdis_WmiReceiveScaleCapabilities(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSNdis_WmiReceiveScaleCapabilities(obj));
+                    }
+                }
             }
             return result;
         }
@@ -98,11 +103,16 @@ namespace MelvoTro.root.wmi
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSNdis_EthernetMaximumMulticastListSize(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSNdis_EthernetMaximumMulticastListSize(obj));
+                    }
+                }
             }
             return result;
         }
@@ -143,11 +153,16 @@ namespace MelvoTro.root.wmi
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSNdis_SetTcpOffloadParameters(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSNdis_SetTcpOffloadParameters(obj));
+                    }
+                }
             }
             return result;
         }
@@ -472,7 +487,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] Ndis80211MacAddress
         {
-            get => ManagementObject["Ndis80211MacAddress"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211MacAddress"]);
             set => ManagementObject["Ndis80211MacAddress"] = value;
         }
 
@@ -496,7 +511,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] Ndis80211SsId
         {
-            get => ManagementObject["Ndis80211SsId"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211SsId"]);
             set => ManagementObject["Ndis80211SsId"] = value;
         }
 
@@ -508,7 +523,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] Ndis80211SupportedRate
         {
-            get => ManagementObject["Ndis80211SupportedRate"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Ndis80211SupportedRate"]);
             set => ManagementObject["Ndis80211SupportedRate"] = value;
         }
 
@@ -540,11 +555,16 @@ namespace MelvoTro.root.wmi
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSNdis_80211_WLanBssId(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSNdis_80211_WLanBssId(obj));
+                    }
+                }
             }
             return result;
         }
@@ -745,11 +765,16 @@ namespace MelvoTro.root.wmi
                 queryString += " where " + filter;
             }
             var query = new ObjectQuery(queryString);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new MSNdis_PortChar(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new MSNdis_PortChar(obj));
+                    }
+                }
             }
             return result;
         }
