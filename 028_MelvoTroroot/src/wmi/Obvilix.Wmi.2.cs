@@ -55,11 +55,16 @@ namespace MelvoTro.root.wmi
                 queryText += " where " + filter;
             }
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryText);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new DPC(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        instances.Add(new DPC(item));
+                    }
+                }
             }
             return instances;
         }
@@ -935,7 +940,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Reserved"] as System.Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Reserved"]);
             }
             set
             {
@@ -1001,11 +1006,16 @@ namespace MelvoTro.root.wmi
                 queryText += " where " + filter;
             }
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryText);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new SpinLock(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        instances.Add(new SpinLock(item));
+                    }
+                }
             }
             return instances;
         }
@@ -1175,11 +1185,16 @@ namespace MelvoTro.root.wmi
                 queryText += " where " + filter;
             }
             System.Management.ObjectQuery query = new System.Management.ObjectQuery(queryText);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new CSwitch(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        instances.Add(new CSwitch(item));
+                    }
+                }
             }
             return instances;
         }
