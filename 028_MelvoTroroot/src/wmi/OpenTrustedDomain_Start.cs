@@ -27,12 +27,16 @@ namespace MelvoTro.root.wmi
 				query += " where " + filter;
 			}
 			ObjectQuery q = new ObjectQuery(query);
-			ManagementObjectSearcher srch = new ManagementObjectSearcher(sc, q);
-			srch.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			ManagementObjectCollection objs = srch.Get();
-			foreach (ManagementObject s in objs)
+			using (ManagementObjectSearcher srch = new ManagementObjectSearcher(sc, q))
 			{
-				collection.Add(new OpenTrustedDomain_Start(s));
+				srch.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection objs = srch.Get())
+				{
+					foreach (ManagementObject s in objs)
+					{
+						collection.Add(new OpenTrustedDomain_Start(s));
+					}
+				}
 			}
 			return collection;
 		}
