@@ -36,12 +36,17 @@ namespace MelvoTro.root.wmi
             }
 
             ObjectQuery query = new ObjectQuery(queryText);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject mgmtObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                list.Add(new PNRP(mgmtObj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject mgmtObj in results)
+                    {
+                        list.Add(new PNRP(mgmtObj));
+                    }
+                }
             }
 
             return list;
