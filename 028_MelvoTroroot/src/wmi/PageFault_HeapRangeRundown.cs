@@ -60,12 +60,17 @@ namespace MelvoTro.root.wmi
                 wmiObject += $" where {filter}";
             }
             var query = new ObjectQuery(wmiObject);
-            var searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject managementObject in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new PageFault_HeapRangeRundown(managementObject));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject managementObject in results)
+                    {
+                        instances.Add(new PageFault_HeapRangeRundown(managementObject));
+                    }
+                }
             }
 
             return instances;
