@@ -32,12 +32,14 @@ namespace MelvoTro.root.wmi
             var ms = new ManagementScope(@"\\" + computerName + @"\Root\WMI");
             ms.Connect();
             var oq = new ObjectQuery("select * from Partmgr" + (string.IsNullOrEmpty(filter) ? "" : " where " + filter));
-            var mos = new ManagementObjectSearcher(ms, oq) { Options = { Timeout = new TimeSpan(0, connectTimeout, 0) } };
-            var moc = mos.Get();
-            foreach (ManagementObject mo in moc)
+            using (var mos = new ManagementObjectSearcher(ms, oq) { Options = { Timeout = new TimeSpan(0, connectTimeout, 0) } })
+            using (var moc = mos.Get())
             {
-                var obj = new Partmgr(mo);
-                result.Add(obj);
+                foreach (ManagementObject mo in moc)
+                {
+                    var obj = new Partmgr(mo);
+                    result.Add(obj);
+                }
             }
             return result;
         }
