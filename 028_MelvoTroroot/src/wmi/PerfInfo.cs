@@ -43,10 +43,15 @@ namespace MelvoTro.root.wmi
             string queryStr = @"select * from PerfInfo";
             if (!string.IsNullOrEmpty(filter)) { queryStr += @" where " + filter; }
             ObjectQuery query = new ObjectQuery(queryStr);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            {
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject queryObj in searcher.Get()) { collection.Add(new PerfInfo(queryObj)); }
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results) { collection.Add(new PerfInfo(queryObj)); }
+                }
+            }
             return collection;
         }
     }
