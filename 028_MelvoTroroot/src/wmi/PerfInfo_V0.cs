@@ -66,11 +66,16 @@ namespace MelvoTro.root.wmi
 			    strQuery += " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(strQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
-            foreach (ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                collection.Add(new PerfInfo_V0(m));
+                searcher.Options.Timeout = new TimeSpan(0, 0, connectTimeout);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject m in results)
+                    {
+                        collection.Add(new PerfInfo_V0(m));
+                    }
+                }
             }
             return collection;
         }
