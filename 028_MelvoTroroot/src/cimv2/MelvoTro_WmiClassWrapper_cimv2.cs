@@ -472,6 +472,11 @@ namespace MelvoTro.root.cimv2 {
             return (bytes == null) ? null : System.Array.ConvertAll(bytes, b => (System.Nullable<byte>)b);
         }
 
+        internal static System.Nullable<char>[] ToNullableCharArray(object value) {
+            char[] chars = value as char[];
+            return (chars == null) ? null : System.Array.ConvertAll(chars, c => (System.Nullable<char>)c);
+        }
+
         internal static System.Nullable<uint>[] ToNullableUIntArray(object value) {
             System.Array values = value as System.Array;
             if (values == null) {

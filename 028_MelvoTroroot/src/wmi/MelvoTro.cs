@@ -13,7 +13,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] BootDriveLetter
 	    {
-	        get { char[] v = ManagementObject["BootDriveLetter"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["BootDriveLetter"]); }
 	        set { ManagementObject["BootDriveLetter"] = value == null ? null : Array.ConvertAll(value, c => c.GetValueOrDefault()); }
 	    }
 	    
@@ -43,7 +43,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] Manufacturer
 	    {
-	        get { char[] v = ManagementObject["Manufacturer"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Manufacturer"]); }
 	        set { ManagementObject["Manufacturer"] = value; }
 	    }
 	    
@@ -91,7 +91,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] Spare
 	    {
-	        get { char[] v = ManagementObject["Spare"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Spare"]); }
 	        set { ManagementObject["Spare"] = value; }
 	    }
 	    
@@ -192,13 +192,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] ComputerName
 	    {
-	        get { char[] v = ManagementObject["ComputerName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ComputerName"]); }
 	        set { ManagementObject["ComputerName"] = value; }
 	    }
 	    
 	    public char?[] DomainName
 	    {
-	        get { char[] v = ManagementObject["DomainName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DomainName"]); }
 	        set { ManagementObject["DomainName"] = value; }
 	    }
 	    
@@ -338,13 +338,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] AdapterString
 	    {
-	        get { char[] v = ManagementObject["AdapterString"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["AdapterString"]); }
 	        set { ManagementObject["AdapterString"] = value; }
 	    }
 	    
 	    public char?[] BiosString
 	    {
-	        get { char[] v = ManagementObject["BiosString"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["BiosString"]); }
 	        set { ManagementObject["BiosString"] = value; }
 	    }
 	    
@@ -356,19 +356,19 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] ChipType
 	    {
-	        get { char[] v = ManagementObject["ChipType"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ChipType"]); }
 	        set { ManagementObject["ChipType"] = value; }
 	    }
 	    
 	    public char?[] DACType
 	    {
-	        get { char[] v = ManagementObject["DACType"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DACType"]); }
 	        set { ManagementObject["DACType"] = value; }
 	    }
 	    
 	    public char?[] DeviceId
 	    {
-	        get { char[] v = ManagementObject["DeviceId"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DeviceId"]); }
 	        set { ManagementObject["DeviceId"] = value; }
 	    }
 	    
@@ -432,7 +432,7 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] DisplayName
 	    {
-	        get { char[] v = ManagementObject["DisplayName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DisplayName"]); }
 	        set { ManagementObject["DisplayName"] = value; }
 	    }
 	    
@@ -450,13 +450,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] ProcessName
 	    {
-	        get { char[] v = ManagementObject["ProcessName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ProcessName"]); }
 	        set { ManagementObject["ProcessName"] = value; }
 	    }
 	    
 	    public char?[] ServiceName
 	    {
-	        get { char[] v = ManagementObject["ServiceName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ServiceName"]); }
 	        set { ManagementObject["ServiceName"] = value; }
 	    }
 	                
@@ -608,13 +608,13 @@ namespace MelvoTro.root.wmi
 	    
 	    public char?[] NICName
 	    {
-	        get { char[] v = ManagementObject["NICName"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["NICName"]); }
 	        set { ManagementObject["NICName"] = value; }
 	    }
 	    
 	    public char?[] PhysicalAddr
 	    {
-	        get { char[] v = ManagementObject["PhysicalAddr"] as char[]; return v == null ? null : Array.ConvertAll(v, c => (char?)c); }
+	        get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["PhysicalAddr"]); }
 	        set { ManagementObject["PhysicalAddr"] = value; }
 	    }
 	    
