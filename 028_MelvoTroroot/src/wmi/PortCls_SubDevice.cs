@@ -15,7 +15,7 @@ namespace MelvoTro.root.wmi
         {
             get 
                 {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);}
             set 
             { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
@@ -57,11 +57,16 @@ namespace MelvoTro.root.wmi
             }
             
             var objectQuery = new ObjectQuery(query);
-            var searcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject instance in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                list.Add(new PortCls_SubDevice(instance));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject instance in results)
+                    {
+                        list.Add(new PortCls_SubDevice(instance));
+                    }
+                }
             }
 
             return list;
