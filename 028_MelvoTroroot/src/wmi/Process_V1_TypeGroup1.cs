@@ -126,11 +126,16 @@ namespace MelvoTro.root.wmi
             }
 
             ObjectQuery query = new ObjectQuery(wmiPath);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new Process_V1_TypeGroup1(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        result.Add(new Process_V1_TypeGroup1(obj));
+                    }
+                }
             }
             return result;
             }
