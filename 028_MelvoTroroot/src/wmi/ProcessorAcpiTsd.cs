@@ -53,12 +53,17 @@ namespace MelvoTro.root.wmi
             }
             
             ObjectQuery objectQuery = new ObjectQuery(query);
-            var moSearcher = new ManagementObjectSearcher(ms, objectQuery);
-            moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-            foreach (ManagementObject moPdt in moSearcher.Get())
+            using (var moSearcher = new ManagementObjectSearcher(ms, objectQuery))
             {
-                r.Add(new ProcessorAcpiTsd(moPdt));
+                moSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+                using (var moResults = moSearcher.Get())
+                {
+                    foreach (ManagementObject moPdt in moResults)
+                    {
+                        r.Add(new ProcessorAcpiTsd(moPdt));
+                    }
+                }
             }
             
             return r;
