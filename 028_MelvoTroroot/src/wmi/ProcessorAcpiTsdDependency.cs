@@ -149,12 +149,17 @@ namespace MelvoTro.root.wmi
             
 			System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(wmiQuery);
 
-            var searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject instance in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                instances.Add(new ProcessorAcpiTsdDependency(instance));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject instance in results)
+                    {
+                        instances.Add(new ProcessorAcpiTsdDependency(instance));
+                    }
+                }
             }
              
             return instances;
