@@ -12,7 +12,7 @@ namespace MelvoTro.root.wmi {
 			set { ManagementObject["key"] = value; }
 		}
 		public System.Nullable<uint>[] StackFrame {
-			get { return ManagementObject["StackFrame"] as System.Nullable<uint>[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["StackFrame"]); }
 			set { ManagementObject["StackFrame"] = value; }
 		}
 		
