@@ -17,7 +17,7 @@ namespace MelvoTro.root.wmi
         public ManagementObject ManagementObject { get; set; }
         public char?[] BootDriveLetter
         {
-            get { return ManagementObject["BootDriveLetter"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["BootDriveLetter"]); }
             set { ManagementObject["BootDriveLetter"] = value; }
         }
         public uint? BytesPerSector
@@ -42,7 +42,7 @@ namespace MelvoTro.root.wmi
         }
         public char?[] Manufacturer
         {
-            get { return ManagementObject["Manufacturer"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Manufacturer"]); }
             set { ManagementObject["Manufacturer"] = value; }
         }
         public byte? Pad
@@ -82,7 +82,7 @@ namespace MelvoTro.root.wmi
         }
         public char?[] Spare
         {
-            get { return ManagementObject["Spare"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Spare"]); }
             set { ManagementObject["Spare"] = value; }
         }
         public uint? TracksPerCylinder
@@ -111,12 +111,16 @@ namespace MelvoTro.root.wmi
 
             ObjectQuery query = new ObjectQuery(queryString);
 
-            ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
-
-            managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject queryObj in managementObjectSearcher.Get())
+            using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query))
             {
-                coll.Add(new SystemConfig_V0_PhyDisk(queryObj));
+                managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = managementObjectSearcher.Get())
+                {
+                    foreach (ManagementObject queryObj in results)
+                    {
+                        coll.Add(new SystemConfig_V0_PhyDisk(queryObj));
+                    }
+                }
             }
             return coll;
         }
