@@ -20,7 +20,7 @@ namespace MelvoTro.root.wmi
         public ManagementObject ManagementObject { get; set; }
         public char?[] DisplayName
         {
-            get { return ManagementObject["DisplayName"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DisplayName"]); }
             set { ManagementObject["DisplayName"] = value; }
         }
         public uint? Flags
@@ -35,12 +35,12 @@ namespace MelvoTro.root.wmi
         }
         public char?[] ProcessName
         {
-            get { return ManagementObject["ProcessName"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ProcessName"]); }
             set { ManagementObject["ProcessName"] = value; }
         }
         public char?[] ServiceName
         {
-            get { return ManagementObject["ServiceName"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ServiceName"]); }
             set { ManagementObject["ServiceName"] = value; }
         }
         #endregion
