@@ -17,12 +17,12 @@ namespace MelvoTro.root.wmi
         public ManagementObject ManagementObject { get; set; }
         public char?[] AdapterString
         {
-            get { return ManagementObject["AdapterString"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["AdapterString"]); }
             set { ManagementObject["AdapterString"] = value; }
         }
         public char?[] BiosString
         {
-            get { return ManagementObject["BiosString"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["BiosString"]); }
             set { ManagementObject["BiosString"] = value; }
         }
         public uint? BitsPerPixel
@@ -32,17 +32,17 @@ namespace MelvoTro.root.wmi
         }
         public char?[] ChipType
         {
-            get { return ManagementObject["ChipType"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ChipType"]); }
             set { ManagementObject["ChipType"] = value; }
         }
         public char?[] DACType
         {
-            get { return ManagementObject["DACType"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DACType"]); }
             set { ManagementObject["DACType"] = value; }
         }
         public char?[] DeviceId
         {
-            get { return ManagementObject["DeviceId"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DeviceId"]); }
             set { ManagementObject["DeviceId"] = value; }
         }
         public uint? Flags
