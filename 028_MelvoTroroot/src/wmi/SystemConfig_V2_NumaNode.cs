@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<UInt64>[] NodeMap
         {
-            get { return ManagementObject["NodeMap"] as Nullable<UInt64>[]; }
+            get { UInt64[] raw = ManagementObject["NodeMap"] as UInt64[]; return raw == null ? null : raw.Select(v => (Nullable<UInt64>)v).ToArray(); }
             set { ManagementObject["NodeMap"] = value; }
         }
         /// <summary>
@@ -64,11 +64,16 @@ namespace MelvoTro.root.wmi
                 query = query + " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                record_list.Add(new SystemConfig_V2_NumaNode(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        record_list.Add(new SystemConfig_V2_NumaNode(obj));
+                    }
+                }
             }
             return record_list;
         }
