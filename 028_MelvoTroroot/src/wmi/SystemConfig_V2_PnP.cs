@@ -108,11 +108,16 @@ namespace MelvoTro.root.wmi
                 query = query + " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                record_list.Add(new SystemConfig_V2_PnP(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        record_list.Add(new SystemConfig_V2_PnP(obj));
+                    }
+                }
             }
             return record_list;
         }
