@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<UInt32>[] ProcessorNumber
         {
-            get { return ManagementObject["ProcessorNumber"] as Nullable<UInt32>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ProcessorNumber"]); }
             set { ManagementObject["ProcessorNumber"] = value; }
         }
         /// <summary>
@@ -64,11 +64,16 @@ namespace MelvoTro.root.wmi
                 query = query + " where " + filter;
             }
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                record_list.Add(new SystemConfig_V2_ProcNumber(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        record_list.Add(new SystemConfig_V2_ProcNumber(obj));
+                    }
+                }
             }
             return record_list;
         }
