@@ -31,11 +31,16 @@ namespace MelvoTro.root.wmi
                 queryStr += " where " + filter;
             }
             var query = new System.Management.ObjectQuery(queryStr);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, query))
             {
-                instances.Add(new Thread_V0(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (var results = searcher.Get())
+                {
+                    foreach (ManagementObject obj in results)
+                    {
+                        instances.Add(new Thread_V0(obj));
+                    }
+                }
             }
 
             return instances;
