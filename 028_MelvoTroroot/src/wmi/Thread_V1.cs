@@ -44,13 +44,17 @@ namespace MelvoTro.root.wmi
 				queryStr += " where " + filter;
 
 			System.Management.ObjectQuery query = new ObjectQuery(queryStr);
-			System.Management.ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-
-			var e = searcher.Get();
-			foreach (var obj in e)
+			using (System.Management.ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new Thread_V1(obj as ManagementObject));
+				searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+
+				using (var e = searcher.Get())
+				{
+					foreach (var obj in e)
+					{
+						results.Add(new Thread_V1(obj as ManagementObject));
+					}
+				}
 			}
 
 			return results;
