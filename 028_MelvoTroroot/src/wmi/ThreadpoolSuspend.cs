@@ -26,11 +26,16 @@ namespace MelvoTro.root.wmi
                 queryString += $" where {filter}";
             }
             var query = new ObjectQuery(queryString);
-            var managementObjectSearcher = new ManagementObjectSearcher(managementScope, query);
-            managementObjectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mgmtObject in managementObjectSearcher.Get())
+            using (var managementObjectSearcher = new ManagementObjectSearcher(managementScope, query))
             {
-                resultsList.Add(new ThreadpoolSuspend(mgmtObject));
+                managementObjectSearcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (var managementObjectCollection = managementObjectSearcher.Get())
+                {
+                    foreach (ManagementObject mgmtObject in managementObjectCollection)
+                    {
+                        resultsList.Add(new ThreadpoolSuspend(mgmtObject));
+                    }
+                }
             }
             return resultsList;
         }
