@@ -51,14 +51,18 @@ namespace MelvoTro.root.wmi {
 				query = query + " where " + filter;
             
 			System.Management.ObjectQuery q = new System.Management.ObjectQuery(query);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q);
-            
-            System.TimeSpan timeoutTimespan = new System.TimeSpan(0, connectTimeout, 0);
-            searcher.Options.Timeout = timeoutTimespan;
-            
-            foreach (System.Management.ManagementObject queryObj in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, q))
             {
-                collection.Add(new UdpIp_V0_TypeGroup1(queryObj));
+                System.TimeSpan timeoutTimespan = new System.TimeSpan(0, connectTimeout, 0);
+                searcher.Options.Timeout = timeoutTimespan;
+                
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject queryObj in results)
+                    {
+                        collection.Add(new UdpIp_V0_TypeGroup1(queryObj));
+                    }
+                }
             }
             
             return collection;
