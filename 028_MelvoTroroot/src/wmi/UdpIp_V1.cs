@@ -42,11 +42,16 @@ namespace MelvoTro.root.wmi
             }
 
             ObjectQuery query = new ObjectQuery(wmiPath);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
             {
-                result.Add(new UdpIp_V1(obj));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get())
+                {
+                    foreach (ManagementObject obj in collection)
+                    {
+                        result.Add(new UdpIp_V1(obj));
+                    }
+                }
             }
             return result;
             }
