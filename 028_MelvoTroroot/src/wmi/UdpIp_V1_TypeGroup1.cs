@@ -78,11 +78,14 @@ namespace MelvoTro.root.wmi {
                 path = path + " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(path);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-            foreach (ManagementObject obj in searcher.Get()) {
-                collection.Add(new UdpIp_V1_TypeGroup1(obj));
+                using (ManagementObjectCollection results = searcher.Get()) {
+                    foreach (ManagementObject obj in results) {
+                        collection.Add(new UdpIp_V1_TypeGroup1(obj));
+                    }
+                }
             }
             return collection;
         }
