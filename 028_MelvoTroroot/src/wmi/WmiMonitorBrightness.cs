@@ -32,7 +32,7 @@ namespace MelvoTro.root.wmi
 
         public byte?[] Level
         {
-            get => ManagementObject["Level"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Level"]);
             set => ManagementObject["Level"] = value;
         }
 
