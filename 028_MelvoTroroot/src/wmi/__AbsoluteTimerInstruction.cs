@@ -17,7 +17,7 @@ namespace MelvoTro.root.wmi
             }
             set
             {
-                 ManagementObject["EventDateTime"] = value; 
+                 ManagementObject["EventDateTime"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfDateTime(value.Value) : null; 
             }
         }
         public bool? SkipIfPassed
