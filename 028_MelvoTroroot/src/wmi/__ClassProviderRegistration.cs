@@ -14,8 +14,8 @@ namespace MelvoTro.root.wmi {
 		/// CacheRefreshInterval identifies the time interval between two requests from CIMOM for a complete class enumeration from a provider. This only has meaning if the provider is a class provider.
 		/// </summary>
 		public System.DateTime? CacheRefreshInterval {
-			get { return (ManagementObject["CacheRefreshInterval"] != null) ? System.Management.ManagementDateTimeConverter.ToDateTime(ManagementObject["CacheRefreshInterval"] as string) as System.DateTime? : null; }
-			set { ManagementObject["CacheRefreshInterval"] = value; }
+			get { return (ManagementObject["CacheRefreshInterval"] != null) ? System.DateTime.MinValue.Add(System.Management.ManagementDateTimeConverter.ToTimeSpan(ManagementObject["CacheRefreshInterval"] as string)) as System.DateTime? : null; }
+			set { ManagementObject["CacheRefreshInterval"] = value.HasValue ? System.Management.ManagementDateTimeConverter.ToDmtfTimeInterval(value.Value - System.DateTime.MinValue) : null; }
 		}
 
 		/// <summary>
@@ -179,11 +179,13 @@ namespace MelvoTro.root.wmi {
 
 			var query = new System.Management.ObjectQuery(queryPath);
 
-			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			using (var searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-			foreach (System.Management.ManagementObject obj in searcher.Get())
-				retVal.Add(new __ClassProviderRegistration(obj));
+				using (var results = searcher.Get())
+					foreach (System.Management.ManagementObject obj in results)
+						retVal.Add(new __ClassProviderRegistration(obj));
+			}
 			
 			return retVal;
 		}
