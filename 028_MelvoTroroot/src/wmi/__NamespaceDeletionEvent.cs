@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -49,10 +49,12 @@ namespace MelvoTro.root.wmi {
             if (!string.IsNullOrEmpty(filter))
                 @__path += " where " + filter;
             ObjectQuery objectQuery = new System.Management.ObjectQuery(@__path);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject mo in searcher.Get())
-                mol.Add(new __NamespaceDeletionEvent(mo));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(ms, objectQuery)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                    foreach (ManagementObject mo in results)
+                        mol.Add(new __NamespaceDeletionEvent(mo));
+            }
             return mol;
         }
     }
