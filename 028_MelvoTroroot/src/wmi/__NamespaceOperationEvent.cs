@@ -14,7 +14,7 @@ namespace MelvoTro.root.wmi {
 		/// Security Descriptor of the object.
 		/// </summary>
 		public System.Byte?[] SECURITY_DESCRIPTOR {
-			get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
 			set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
 		}
 
@@ -59,11 +59,13 @@ namespace MelvoTro.root.wmi {
 
 			var query = new System.Management.ObjectQuery(queryPath);
 
-			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			using (var searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-			foreach (System.Management.ManagementObject obj in searcher.Get())
-				retVal.Add(new __NamespaceOperationEvent(obj));
+				using (var results = searcher.Get())
+					foreach (System.Management.ManagementObject obj in results)
+						retVal.Add(new __NamespaceOperationEvent(obj));
+			}
 			
 			return retVal;
 		}
