@@ -34,12 +34,17 @@ namespace MelvoTro.root.wmi
             }
 
             var objectQuery = new ObjectQuery(queryString);
-            var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery);
-            managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); 
-            
-            foreach(ManagementObject managementObject in managementObjectSearcher.Get())
+            using (var managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery))
             {
-                managementObjectList.Add(new __NotifyStatus(managementObject));
+                managementObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0); 
+            
+                using (var managementObjectCollection = managementObjectSearcher.Get())
+                {
+                    foreach(ManagementObject managementObject in managementObjectCollection)
+                    {
+                        managementObjectList.Add(new __NotifyStatus(managementObject));
+                    }
+                }
             }
 
             return managementObjectList;
