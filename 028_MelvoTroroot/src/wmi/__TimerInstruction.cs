@@ -45,11 +45,16 @@ namespace MelvoTro.root.wmi
             }
 
             System.Management.ObjectQuery objectQuery = new System.Management.ObjectQuery(query);
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (System.Management.ManagementObject obj in searcher.Get())
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(scope, objectQuery))
             {
-                ret.Add(new __TimerInstruction(obj));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (System.Management.ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject obj in results)
+                    {
+                        ret.Add(new __TimerInstruction(obj));
+                    }
+                }
             }
             return ret;
         }
