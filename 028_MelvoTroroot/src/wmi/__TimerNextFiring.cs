@@ -47,11 +47,13 @@ namespace MelvoTro.root.wmi {
 
 			var query = new System.Management.ObjectQuery(queryPath);
 
-			var searcher = new System.Management.ManagementObjectSearcher(scope, query);
-			searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+			using (var searcher = new System.Management.ManagementObjectSearcher(scope, query)) {
+				searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
 
-			foreach (System.Management.ManagementObject obj in searcher.Get())
-				retVal.Add(new __TimerNextFiring(obj));
+				using (var results = searcher.Get())
+					foreach (System.Management.ManagementObject obj in results)
+						retVal.Add(new __TimerNextFiring(obj));
+			}
 			
 			return retVal;
 		}
