@@ -48,7 +48,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public System.Nullable<byte>[] SID
         {
-            get { return ManagementObject["SID"] as System.Nullable<byte>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SID"]); }
             set { ManagementObject["SID"] = value; }
         }
         
