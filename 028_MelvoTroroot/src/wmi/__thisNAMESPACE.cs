@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
 		public ManagementObject ManagementObject { get; set; }
         public Byte?[] SECURITY_DESCRIPTOR {
             get {
-                return this.ManagementObject["SECURITY_DESCRIPTOR"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 this.ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -33,10 +33,13 @@ namespace MelvoTro.root.wmi {
 				query = query + " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(query);
-			ManagementObjectSearcher mos = new ManagementObjectSearcher(managementScope, objectQuery);
-			mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach ( ManagementObject mo in mos.Get() ) {
-				wmiObjects.Add(new __thisNAMESPACE(mo));
+			using ( ManagementObjectSearcher mos = new ManagementObjectSearcher(managementScope, objectQuery) ) {
+				mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using ( ManagementObjectCollection moc = mos.Get() ) {
+					foreach ( ManagementObject mo in moc ) {
+						wmiObjects.Add(new __thisNAMESPACE(mo));
+					}
+				}
 			}
 			return wmiObjects;
 		}
