@@ -31,9 +31,13 @@ namespace MelvoTro.root.wmi {
             oManagementScope.Connect();
 
             ObjectQuery oObjectQuery = new ObjectQuery("select * from fdResPubCtlGuid" + (String.IsNullOrEmpty(filter) ? "" : " where " + filter));
-            ManagementObjectSearcher oObjectSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery); oObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject oItem in oObjectSearcher.Get()) { 
-                result.Add(new fdResPubCtlGuid(oItem));
+            using (ManagementObjectSearcher oObjectSearcher = new ManagementObjectSearcher(oManagementScope, oObjectQuery)) {
+                oObjectSearcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection oCollection = oObjectSearcher.Get()) {
+                    foreach (ManagementObject oItem in oCollection) { 
+                        result.Add(new fdResPubCtlGuid(oItem));
+                    }
+                }
             }
             return result;
         }
