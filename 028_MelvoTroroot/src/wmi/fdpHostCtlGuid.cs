@@ -35,10 +35,13 @@ namespace MelvoTro.root.wmi {
                 queryString += " where " + filter;
             }
             ObjectQuery query = new ObjectQuery(queryString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject obj in searcher.Get()) {
-                result.Add(new fdpHostCtlGuid(obj));
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query)) {
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection collection = searcher.Get()) {
+                    foreach (ManagementObject obj in collection) {
+                        result.Add(new fdpHostCtlGuid(obj));
+                    }
+                }
             } return result;
         }
 
