@@ -34,11 +34,16 @@ namespace MelvoTro.root.wmi
             }
 
             ObjectQuery objectQuery = new ObjectQuery(objectString);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-            foreach (ManagementObject m in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery))
             {
-                collection.Add(new qoswmiQOSWMI(m));
+                searcher.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+                using (ManagementObjectCollection results = searcher.Get())
+                {
+                    foreach (ManagementObject m in results)
+                    {
+                        collection.Add(new qoswmiQOSWMI(m));
+                    }
+                }
             }
 
             return collection;
