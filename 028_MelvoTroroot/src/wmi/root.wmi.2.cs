@@ -54,12 +54,17 @@ namespace MelvoTro.root.wmi
             }
 
             var objQuery = new System.Management.ObjectQuery(query);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, objQuery))
             {
-                list.Add(new FileOperation(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        list.Add(new FileOperation(item));
+                    }
+                }
             }
 
             return list;
@@ -90,12 +95,17 @@ namespace MelvoTro.root.wmi
             }
 
             var objQuery = new System.Management.ObjectQuery(query);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, objQuery))
             {
-                list.Add(new ThreadPool(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        list.Add(new ThreadPool(item));
+                    }
+                }
             }
 
             return list;
@@ -485,12 +495,17 @@ namespace MelvoTro.root.wmi
             }
 
             var objQuery = new System.Management.ObjectQuery(query);
-            var searcher = new System.Management.ManagementObjectSearcher(scope, objQuery);
-            searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
-
-            foreach (System.Management.ManagementObject item in searcher.Get())
+            using (var searcher = new System.Management.ManagementObjectSearcher(scope, objQuery))
             {
-                list.Add(new TP_V2_CBEnqueue(item));
+                searcher.Options.Timeout = new System.TimeSpan(0, connectTimeout, 0);
+
+                using (var results = searcher.Get())
+                {
+                    foreach (System.Management.ManagementObject item in results)
+                    {
+                        list.Add(new TP_V2_CBEnqueue(item));
+                    }
+                }
             }
 
             return list;
