@@ -64,12 +64,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new KernelIdleStates(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new KernelIdleStates(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -115,12 +119,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new IdleStateBucketEx(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new IdleStateBucketEx(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -171,12 +179,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSiSCSI_InitiatorSessionInfo(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSiSCSI_InitiatorSessionInfo(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -232,12 +244,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSiSCSIInitiator_TargetMappings(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSiSCSIInitiator_TargetMappings(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -263,12 +279,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSChangerDriver(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSChangerDriver(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -339,12 +359,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSChangerParameters(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSChangerParameters(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -385,12 +409,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSChangerProblemDeviceError(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSChangerProblemDeviceError(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -441,12 +469,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSAcpiInfo(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSAcpiInfo(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -507,12 +539,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new ISCSI_RedirectPortalInfo(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new ISCSI_RedirectPortalInfo(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -598,12 +634,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new MSiSCSIInitiator_DeviceOnSession(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new MSiSCSIInitiator_DeviceOnSession(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -620,7 +660,7 @@ namespace MelvoTro.root.wmi {
 		 } 
 		 
 		public byte?[] Luid {
-			get { return ManagementObject["Luid"] as byte?[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Luid"]); }
 			set { ManagementObject["Luid"] = value; }
 		 } 
 		 
@@ -644,12 +684,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new HBAFCPScsiEntry(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new HBAFCPScsiEntry(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -690,12 +734,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new INTEL_INTEL_PACKET_BURST_OID(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (ManagementObjectCollection collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new INTEL_INTEL_PACKET_BURST_OID(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
