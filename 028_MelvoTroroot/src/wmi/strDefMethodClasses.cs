@@ -35,12 +35,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new Lenovo_PRELOADElement(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (var collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new Lenovo_PRELOADElement(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
@@ -87,12 +91,16 @@ namespace MelvoTro.root.wmi {
 			if (!string.IsNullOrEmpty(filter))
 					queryString += " where " + filter;                    
 			var query = new ObjectQuery(queryString);
-			var searcher = new ManagementObjectSearcher(scope, query);
-
-			searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
-			foreach (ManagementObject queryObj in searcher.Get())
+			using (var searcher = new ManagementObjectSearcher(scope, query))
 			{
-				results.Add(new Lenovo_SetPreloadLanguage(queryObj));
+				searcher.Options.Timeout = new TimeSpan(0,connectTimeout,0);
+				using (var collection = searcher.Get())
+				{
+					foreach (ManagementObject queryObj in collection)
+					{
+						results.Add(new Lenovo_SetPreloadLanguage(queryObj));
+					}
+				}
 			}
 			
 			return results;			 
