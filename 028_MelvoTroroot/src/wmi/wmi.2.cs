@@ -44,7 +44,7 @@ namespace MelvoTro.root.wmi {
 		//	--> BaseTypeName: Uint8 ValueType: Simple
 		public System.UInt32? ObjectType {
 			get {
-				return (ManagementObject["ObjectType"] as System.UInt32?);
+				return ((System.UInt32?)(ManagementObject["ObjectType"] as System.Byte?));
 			}
 			set {
 				ManagementObject["ObjectType"] = value;				
@@ -186,7 +186,7 @@ namespace MelvoTro.root.wmi {
 		//	--> BaseTypeName: Uint8 ValueType: Simple
 		public System.UInt32? ObjectType {
 			get {
-				return (ManagementObject["ObjectType"] as System.UInt32?);
+				return ((System.UInt32?)(ManagementObject["ObjectType"] as System.Byte?));
 			}
 			set {
 				ManagementObject["ObjectType"] = value;				
