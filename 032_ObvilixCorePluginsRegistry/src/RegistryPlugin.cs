@@ -122,6 +122,7 @@ public class RegistryPlugin : IRegistryPlugin
         ObvilixRegistryValueKind valueType = ObvilixRegistryValueKind.String)
     {
         using var baseKey = await _registrySessionProvider.GetSession(computerName).OpenBaseKey(hive);
+        if (baseKey == null) throw new KeyNotFoundException($"Could not find registry hive {hive.ToString()}");
         using var key = baseKey.OpenSubKey(subKey, true);
         if (key == null) throw new KeyNotFoundException($"Could not find registry key {subKey}");
         key.SetValue(valueName, value, valueType);
@@ -145,6 +146,7 @@ public class RegistryPlugin : IRegistryPlugin
         ObvilixRegistryHive hive = ObvilixRegistryHive.LocalMachine)
     {
         using var baseKey = await _registrySessionProvider.GetSession(computerName).OpenBaseKey(hive);
+        if (baseKey == null) throw new KeyNotFoundException($"Could not find registry hive {hive.ToString()}");
         using var key = baseKey.OpenSubKey(subKey);
         if (key == null) throw new KeyNotFoundException($"Could not find registry key {subKey}");
         return new RegistryValue(key.GetValue(valueName), key.GetValueKind(valueName));
@@ -170,8 +172,9 @@ public class RegistryPlugin : IRegistryPlugin
         if (baseKey == null) throw new KeyNotFoundException($"Could not find base key {baseKey}");
         using var key = baseKey.OpenSubKey(subKey, true);
         if (key == null) throw new KeyNotFoundException($"Could not find registry key {subKey}");
-        var value = key.GetValue(oldName);
-        key.SetValue(newName, value);
+        var value = key.GetValue(oldName, null, ObvilixRegistryValueOptions.DoNotExpandEnvironmentNames);
+        var valueKind = key.GetValueKind(oldName);
+        key.SetValue(newName, value, valueKind);
         key.DeleteValue(oldName);
     }
 

@@ -68,6 +68,16 @@ public class EngineJobTests : IDisposable
             var missing = Assert.Single(Run("Registry", Actions.ListValues, On(@"SOFTWARE\" + key + @"\none")));
             Assert.False(missing.IsSuccessful);
             Assert.Contains("Could not find registry key", missing.ErrorMessage);
+
+            // a renamed value keeps its kind (2 = ExpandString)
+            var expandString = (ObvilixRegistryValueKind)2;
+            Assert.True(Assert.Single(Run("Registry", Actions.SetValue, new(On(@"SOFTWARE\" + key))
+            {
+                [Parameters.ValueName] = "Path", [Parameters.Value] = @"%ProgramFiles%\Obvilix", [Parameters.ValueType] = expandString
+            })).IsSuccessful);
+            Assert.True(Assert.Single(Run("Registry", Actions.RenameValue, new(On(@"SOFTWARE\" + key)) { ["OldName"] = "Path", ["NewName"] = "InstallPath" })).IsSuccessful);
+            var renamed = Assert.IsType<RegistryValue>(Assert.Single(Run("Registry", Actions.GetValue, new(On(@"SOFTWARE\" + key)) { [Parameters.ValueName] = "InstallPath" })).Result);
+            Assert.Equal(expandString, renamed.Kind);
         }
         finally
         {

@@ -26,7 +26,8 @@ public enum ObvilixRegistryValueKind
 [Flags]
 public enum ObvilixRegistryValueOptions
 {
-    None = 0
+    None = 0,
+    DoNotExpandEnvironmentNames = 1
 }
 
 [Flags]
