@@ -214,13 +214,16 @@ namespace Obvilix.Core.Agent.Client.Authentication
 			try
 			{
 				var scope = new ManagementScope(@"root\ccm");
-				var cls = new ManagementClass(scope.Path.Path, "CCM_Client", null);
 				var query = new ObjectQuery("SELECT * FROM CCM_Client");
-				var searcher = new ManagementObjectSearcher(scope, query);
-				foreach (ManagementObject queryObj in searcher.Get())
+				using (var cls = new ManagementClass(scope.Path.Path, "CCM_Client", null))
+				using (var searcher = new ManagementObjectSearcher(scope, query))
+				using (var results = searcher.Get())
 				{
-					_cache.ConfigMgrClientID = queryObj["ClientId"]?.ToString();
-					return _cache.ConfigMgrClientID;
+					foreach (ManagementObject queryObj in results)
+					{
+						_cache.ConfigMgrClientID = queryObj["ClientId"]?.ToString() ?? "";
+						return _cache.ConfigMgrClientID;
+					}
 				}
 			}
 			catch
