@@ -133,6 +133,7 @@ namespace Obvilix.Core.Agent.Client.Enrollment
 			var enrollment = _context.Enrollment;
 			_context.RemoveRange(enrollment);
 			_context.SaveChanges();
+			_cache.Set(null);
 		}
 		/// <summary>
 		/// Updates the existing row if there is one, otherwise inserts, keeping the store to a
@@ -194,11 +195,12 @@ namespace Obvilix.Core.Agent.Client.Enrollment
 					if (response != null)
 					{
 						_logger.LogInformation("Start(): Successfully enrolled.");
-						// Only the database is written here; the cache fills on the next
-						// GetEnrollment.
-						this.SaveEnrollment(new AgentEnrollment(new X509Certificate2(response.ServerEnrollmentCertificate),
+						// The database and the cache are both updated with the new enrollment.
+						var newEnrollment = new AgentEnrollment(new X509Certificate2(response.ServerEnrollmentCertificate),
 							_options.ManagementServerUri,
-							_options.AgentEnrollmentCertificate));
+							_options.AgentEnrollmentCertificate);
+						this.SaveEnrollment(newEnrollment);
+						_cache.Set(newEnrollment);
 					}
 					else
 					{
