@@ -62,6 +62,7 @@ namespace Obvilix.Core.Agent
 
       var serviceProvider = _host.Services;
 
+      AppDomain.CurrentDomain.UnhandledException -= CurrentDomain_UnhandledException;
       AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 
       // A null result means the agent was never registered, for example when AddObvilixAgentCore
@@ -94,19 +95,19 @@ namespace Obvilix.Core.Agent
     }
 
     /// <summary>
-    /// async void is needed for an event handler; the exception is tracked before it is logged.
+    /// The exception is logged, then tracked synchronously so the process does not end first.
     /// </summary>
-    private async void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+    private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
     {
       switch (e.ExceptionObject)
       {
         case Exception ex:
+          Log.Error(ex, "Unhandled exception occurred: ");
+
           if (AnalyticsClient.Current != null)
           {
-            await AnalyticsClient.Current.TrackException(ex);
+            AnalyticsClient.Current.TrackException(ex).GetAwaiter().GetResult();
           }
-
-          Log.Error(ex, "Unhandled exception occurred: ");
 
           break;
       }
