@@ -43,9 +43,10 @@ namespace Obvilix.Core.Agent.Services
             }
             catch (Exception ex)
             {
-                // Exceptions are swallowed here, so DatabaseMigrationProvider still sees this
-                // migrator as successful.
+                // Exceptions are logged and rethrown, so DatabaseMigrationProvider sees this
+                // migrator as failed.
                 _logger.LogError(ex, "Error while applying migrations.");
+                throw;
             }
         }
     }
