@@ -82,8 +82,8 @@ namespace Obvilix.Core.Agent.Services
             var result = await _client.GetGlobalSetting("ProvideAnalyticsDataToObvilix");
             _cache.SetGlobal("ProvideAnalyticsDataToObvilix", result);
 
-            // This line throws if the gateway returns null.
-            return result.ToLower() == "true";
+            // A null result from the gateway is treated as false.
+            return result?.ToLower() == "true";
         }
     }
 }
