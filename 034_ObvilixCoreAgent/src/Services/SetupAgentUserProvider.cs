@@ -41,8 +41,8 @@ internal class SetupAgentUserProvider : ISetupAgentUserProvider
     public void SetupUserAgent()
     {
         var agentUserExe = "Obvilix.Agent.User.exe";
-        // Cleared first so any early return or exception leaves the flag false; it becomes true
-        // only after the whole block completes.
+        // Cleared first so a failing early return or exception leaves the flag false; it becomes true
+        // only after the whole block completes or when the task already exists.
         _userAgentSetup = false;
         
         _logger?.LogInformation($"Start(): Creating User Agent Scheduled Task");
@@ -53,8 +53,8 @@ internal class SetupAgentUserProvider : ISetupAgentUserProvider
         {
             // The 32-bit registry view is read explicitly, so on a 64-bit system the lookup goes
             // through the WOW6432Node branch regardless of this process's bitness.
-            var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32)
-                .OpenSubKey("SOFTWARE\\Obvilix Software\\Obvilix Agent");
+            using var baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+            using var key = baseKey.OpenSubKey("SOFTWARE\\Obvilix Software\\Obvilix Agent");
 
             if (key is null)
             {
@@ -116,8 +116,9 @@ internal class SetupAgentUserProvider : ISetupAgentUserProvider
                         {
                             _logger?.LogInformation(
                                 $"{MethodBase.GetCurrentMethod().Name}: Task already exists");
-                            // This return still falls through to set the setup flag true, so an
+                            // The setup flag is set before returning, so an
                             // existing task counts as success.
+                            _userAgentSetup = true;
                             return;
                         }
 
@@ -203,8 +204,8 @@ internal class SetupAgentUserProvider : ISetupAgentUserProvider
             return;
         }
 
-        // Reached after success, after a failed registration that was only logged, or after the
-        // task-already-exists return.
+        // Reached after success or after a failed registration that was only logged; the
+        // task-already-exists return sets the flag itself.
         _userAgentSetup = true;
     }
 
