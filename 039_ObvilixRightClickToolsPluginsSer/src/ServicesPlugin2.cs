@@ -33,6 +33,7 @@ namespace Obvilix.RightClickTools.Plugins.Services
             var services = new List<Win32_Service>();
 
             var session = _sessionProvider.GetSession(computerName, "root\\cimv2");
+            bool delivered = false;
             try
             {
                 using (var registryKey = await _registrySessionProvider.GetSession(computerName)
@@ -106,13 +107,14 @@ namespace Obvilix.RightClickTools.Plugins.Services
                         }
 
                         services.Add(win32Service);
+                        delivered = true;
                         callback.Invoke(services);
                         services.Clear();
                     }
                 }
 
             }
-            catch
+            catch when (!delivered)
             {
 
                 var instances = session.QueryInstances($"select * from Win32_Service");
@@ -200,7 +202,7 @@ namespace Obvilix.RightClickTools.Plugins.Services
                                 if (serviceKey == null)
                                     throw new NullReferenceException("Could not open the service registry key for " + service["Name"].Value);
 
-                                serviceKey.SetValue("DelayedAutostart", "1");
+                                serviceKey.SetValue("DelayedAutostart", 1);
                             }
                         }
 
@@ -356,7 +358,7 @@ namespace Obvilix.RightClickTools.Plugins.Services
                     {
                         new ObvilixCimMethodParameter { Name = "DesktopInteract", Value = null },
                         new ObvilixCimMethodParameter { Name = "DisplayName", Value = null },
-                        new ObvilixCimMethodParameter { Name = "ErrorControl", Value = (byte)0 },
+                        new ObvilixCimMethodParameter { Name = "ErrorControl", Value = null },
                         new ObvilixCimMethodParameter { Name = "LoadOrderGroup", Value = null },
                         new ObvilixCimMethodParameter { Name = "LoadOrderGroupDependencies", Value = null },
                         new ObvilixCimMethodParameter { Name = "PathName", Value = null },
