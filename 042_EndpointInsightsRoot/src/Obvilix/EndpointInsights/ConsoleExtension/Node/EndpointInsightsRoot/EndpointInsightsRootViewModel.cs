@@ -97,9 +97,9 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
                     await remoteClient.Test();
                     RemoteServer = ObvilixRootViewModel.RemoteServerStatus.Connected.ToString();
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    RemoteServer = $"{ObvilixRootViewModel.RemoteServerStatus.Error}: {ex.Message}";
                 }
 
             }
@@ -340,6 +340,8 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
             await LicenseStatus;
             Application.Current.Dispatcher.Invoke(() =>
             {
+                Categories.Clear();
+
                 #region ConfigMgr group
 
                 Categories.Add(new ReportCategory
@@ -668,6 +670,8 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
                             DisplayName = "Count of all instances of software registered with Add or Remove Programs",
                             Description = "Displays a summary of all instances of software installed and registered with Add or Remove Programs or Programs and Features on computers within the specified collection.",
                             ReportIcon = "Report2",
+                            ReportFolder = ReportFolder,
+                            ReportServerUri = ReportServerUri,
                             ReportRelativePath = @"Software - Companies and Products/Count of all instances of software registered with Add or Remove Programs",
                             EiLicense = EiLicense,
                         },
