@@ -74,12 +74,21 @@ namespace Obvilix.EndpointInsights.ConsoleExtension.Node.EndpointInsightsRoot
             if (e.NewItems != null)
             {
                 foreach (var item in e.NewItems)
+                {
+                    ((Report)item).PropertyChanged -= Report_PropertyChanged;
                     ((Report)item).PropertyChanged += Report_PropertyChanged;
+                }
             }
         }
 
         private void Report_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            var report = sender as Report;
+            if (report != null && (_reports == null || !_reports.Contains(report)))
+            {
+                report.PropertyChanged -= Report_PropertyChanged;
+                return;
+            }
             this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Report"));
         }
 
