@@ -93,11 +93,8 @@ namespace Obvilix.RightClickTools.Plugin.Collections
                     {
                         var wlistnew = wList?.Trim();
 
-                        // replace one "\" with two "\\" - need two for configmgr query to work but string however only contain one 
-                        if (!wlistnew.Contains(@"\\\\"))
-                        {
-                            wlistnew = wlistnew.Replace(@"\", @"\\");
-                        }
+                        // the server escapes "\" for the configmgr query itself, so a doubled "\\" is sent as one "\"
+                        wlistnew = wlistnew.Replace(@"\\", @"\");
 
                         whereClauseList.Add(wlistnew);
                     }
