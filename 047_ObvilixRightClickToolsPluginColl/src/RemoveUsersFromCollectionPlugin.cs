@@ -90,10 +90,8 @@ namespace Obvilix.RightClickTools.Plugin.Collections
                     if (!string.IsNullOrEmpty(item.Trim()))
                     {
                         var val = item.Trim();
-                        if (!val.Contains(@"\\\\"))
-                        {
-                            val = val.Replace("\\", "\\\\");
-                        }
+                        // the server escapes "\" for the configmgr query itself, so a doubled "\\" is sent as one "\"
+                        val = val.Replace("\\\\", "\\");
                         computerList.Add(val);
                     }
                 }
