@@ -116,7 +116,7 @@ namespace Obvilix.Core.ConsoleExtension.Client
         /// <param name="errorAction">Action to perform on each failure result</param>
         public static Task<IEnumerable<AddResourceToCollectionResults>> RemoveUserResourceIdsFromCollection(this IObvilixClient client, string smsProvider, string siteCode, IEnumerable<string> resourceIds, string collectionID, Action<ObvilixSuccessResult<AddResourceToCollectionResults>> successAction = null, Action<ObvilixFailureResult> errorAction = null)
         {
-            return client.RunActionWithMultipleResults<AddResourceToCollectionResults>("ConfigMgrServer", "RemoveUsersfromCollection", new List<Dictionary<string, object>> { new Dictionary<string, object> { { "SmsProvider", smsProvider }, { "SiteCode", siteCode }, { "ResourceIDs", resourceIds }, { "CollectionID", collectionID } } }, successAction, errorAction);
+            return client.RunActionWithMultipleResults<AddResourceToCollectionResults>("ConfigMgrServer", "RemoveUsersfromCollectionbyResourceId", new List<Dictionary<string, object>> { new Dictionary<string, object> { { "SmsProvider", smsProvider }, { "SiteCode", siteCode }, { "ResourceIDs", resourceIds }, { "CollectionID", collectionID } } }, successAction, errorAction);
         }
 
 
@@ -562,7 +562,7 @@ namespace Obvilix.Core.ConsoleExtension.Client
 
         public static Task<IEnumerable<SMS_SoftwareUpdate>> GetSoftwareUpdatesInGroup(this IObvilixClient client, string smsProvider, string siteCode, string SoftwareUpdateGroupId)
         {
-            return client.RunActionWithMultipleResults<SMS_SoftwareUpdate>("ConfigMgrServer", "GetSoftwareUpdatesInGroup", new List<Dictionary<string, object>> { new Dictionary<string, object> { { "SmsProvider", smsProvider }, { "SiteCode", siteCode } } });
+            return client.RunActionWithMultipleResults<SMS_SoftwareUpdate>("ConfigMgrServer", "GetSoftwareUpdatesInGroup", new List<Dictionary<string, object>> { new Dictionary<string, object> { { "SmsProvider", smsProvider }, { "SiteCode", siteCode }, { "SoftwareUpdateGroupId", SoftwareUpdateGroupId } } });
         }
 
         public static Task<IEnumerable<SMS_Query>> GetStatusMessageQueries(this IObvilixClient client, string smsProvider, string siteCode)
@@ -716,7 +716,7 @@ namespace Obvilix.Core.ConsoleExtension.Client
         /// <param name="dpGroupID">The ID of the Distribution Point Group</param>
         public static Task<IEnumerable<SMS_DistributionPointInfo>> GetDistributionPointsInDistributionPointGroup(this IObvilixClient client, string smsProvider, string siteCode, string dpGroupID)
         {
-            return client.RunActionWithMultipleResults<SMS_DistributionPointInfo>("ConfigMgrServer", "GetActiveAlerts", new List<Dictionary<string, object>> { new Dictionary<string, object> { { "SmsProvider", smsProvider }, { "SiteCode", siteCode }, { "DistributionGroupID", dpGroupID } } });
+            return client.RunActionWithMultipleResults<SMS_DistributionPointInfo>("ConfigMgrServer", "GetDistributionPointsInDistributionPointGroup", new List<Dictionary<string, object>> { new Dictionary<string, object> { { "SmsProvider", smsProvider }, { "SiteCode", siteCode }, { "DistributionGroupID", dpGroupID } } });
         }
     }
 }
