@@ -25,7 +25,7 @@ namespace Obvilix.RightClickTools.Plugins.WUA
                 string kbs = "";
                 foreach(String kb in u.KBArticleIDs)
                 {
-                    kbs = kb;
+                    kbs = kbs.Length == 0 ? kb : kbs + ", " + kb;
                 }
 
                 updates.Add(new WindowsUpdateInfo() {
