@@ -1,5 +1,6 @@
 using Obvilix.Core.ConsoleExtension.Plugin;
 using Obvilix.Core.DataStructures;
+using System;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
@@ -31,9 +32,9 @@ namespace Obvilix.RightClickTools.Plugin.Query
             {
                 viewModel.ModifyQueryText();
             }
-            catch
+            catch (Exception ex)
             {
-                //Nothing
+                MessageBox.Show(ex.Message, "Quick Query", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
