@@ -8,6 +8,7 @@ using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
 using Obvilix.Core.Plugins.Base.Abstractions.RegistryInterfaces;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -52,7 +53,7 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                     {
                         using (IRegistryKey hklmKey = localMachine.OpenSubKey("Software\\Northwind Labs\\Configurator"))
                         {
-                            hklmName = hklmKey.GetValue("ConfigurationFilename")?.ToString();
+                            hklmName = hklmKey?.GetValue("ConfigurationFilename")?.ToString();
                         }
 
                         ObvilixKey = false;
@@ -83,7 +84,7 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 profileContent = File.ReadAllText(GetFolderPath(name, hklmName));
                 string profileName = Path.GetFileNameWithoutExtension(hklmName);
                 DateTime? appliedDate = null;
-                if (DateTime.TryParse(profileName.Substring((profileName.Length - "mm-dd-yyyy".Length)), out DateTime parsed))
+                if (DateTime.TryParseExact(profileName.Substring((profileName.Length - "mm-dd-yyyy".Length)), "MM-dd-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime parsed))
                 {
                     appliedDate = parsed;
                 }
