@@ -119,7 +119,12 @@ namespace Obvilix.RightClickTools.Plugins.WMI
 		{
 			if (instancePath.Contains(':'))
 			{
-				instancePath = instancePath.ToLower().Split(':')[1];
+				int quoteIndex = instancePath.IndexOf('"');
+				int colonIndex = quoteIndex < 0 ? instancePath.IndexOf(':') : instancePath.LastIndexOf(':', quoteIndex);
+				if (colonIndex >= 0)
+				{
+					instancePath = instancePath.ToLower().Substring(colonIndex + 1);
+				}
 			}
 			instancePath = @"\\" + computerName + @"\" + nameSpace + ":" + instancePath;
 			_logger.LogDebug(message: "ListInstanceMethods() - ComputerName = " + computerName, args: null);
@@ -189,7 +194,12 @@ namespace Obvilix.RightClickTools.Plugins.WMI
 		{
 			if (instancePath.Contains(':'))
 			{
-				instancePath = instancePath.ToLower().Split(':')[1];
+				int quoteIndex = instancePath.IndexOf('"');
+				int colonIndex = quoteIndex < 0 ? instancePath.IndexOf(':') : instancePath.LastIndexOf(':', quoteIndex);
+				if (colonIndex >= 0)
+				{
+					instancePath = instancePath.ToLower().Substring(colonIndex + 1);
+				}
 			}
 			instancePath = @"\\" + computerName + @"\" + nameSpace + ":" + instancePath;
 			_logger.LogDebug(message: "runInstanceMethod() - ComputerName = " + computerName, args: null);
