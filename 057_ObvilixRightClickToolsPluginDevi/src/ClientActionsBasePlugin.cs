@@ -83,7 +83,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientActions
                 string name = GetComputerName(parameters.Parameters[0], useFqdn);
                 string ipAddress = GetComputerIp(parameters.Parameters[0]);
                 _logger.LogDebug("Execute() - Name = " + name);
-                _ = parameters.Parameters[0]["ResourceID"];
             }
             else
             {
