@@ -8,7 +8,7 @@ using System.Threading;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ClientActions
 {
-    class Device_ClientActions_ViewModel
+    class Device_ClientActions_ViewModel : INotifyPropertyChanged
     {
 
         public Device_ClientActions_ViewModel(string plugin, string action, List<Dictionary<string, object>> parameters, string title, IObvilixClientFactory clientFactory)
