@@ -65,11 +65,11 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
                 bool returnValue = true;
                 if(Max != null)
                 {
-                    returnValue &= (Value < Max.Value);
+                    returnValue &= (Value <= Max.Value);
                 }
                 if(Min != null)
                 {
-                    returnValue &= (Value > Min.Value);
+                    returnValue &= (Value >= Min.Value);
                 }
                 return returnValue;
             }
@@ -85,6 +85,8 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
             return new CustomIntegerParameterValueProvider()
             {
                 DefaultValue = DefaultValue,
+                Max = Max,
+                Min = Min,
                 Name = Name,
                 Value = Value
             };
