@@ -143,7 +143,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
                 }
                 if (!string.IsNullOrEmpty(ValidationRegex))
                 {
-                    returnValue &= Regex.IsMatch(Value, ValidationRegex);
+                    returnValue &= Regex.IsMatch(Value ?? string.Empty, ValidationRegex);
                 }
                 return returnValue;
             }
@@ -165,6 +165,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
                 MinLengthWarning = MinLengthWarning,
                 Name = Name,
                 ValidationRegex = ValidationRegex,
+                ValidationRegexWarning = ValidationRegexWarning,
                 Value = Value
             };
         }
