@@ -26,7 +26,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
       }
       catch (Exception ex)
       {
-          throw new Exception($"'{Variable.Name}' is EqualTo '{Variable.Value.ToString()}': {ex.Message}", ex.InnerException);
+          throw new Exception($"'{Variable.Name}' is EqualTo '{Variable.Value.ToString()}': {ex.Message}", ex);
       }
     }
   }
