@@ -120,6 +120,22 @@ public class BuilderActionTests : IDisposable
     }
 
     [Fact]
+    public void Comparison_conditions_compare_the_output_parameter_against_the_configured_value()
+    {
+        var output = new Dictionary<string, object> { ["Count"] = 7 };
+        T When<T>(int value) where T : LeafPredicate, new() => new T { Variable = new PredicateVariable { Name = "Count", Data = value } };
+
+        Assert.True(When<GreaterThan>(5).Evaluate(output));
+        Assert.False(When<GreaterThan>(9).Evaluate(output));
+        Assert.True(When<GreaterThanOrEqualTo>(7).Evaluate(output));
+        Assert.False(When<GreaterThanOrEqualTo>(9).Evaluate(output));
+        Assert.True(When<LessThan>(9).Evaluate(output));
+        Assert.False(When<LessThan>(5).Evaluate(output));
+        Assert.True(When<LessThanOrEqualTo>(7).Evaluate(output));
+        Assert.False(When<LessThanOrEqualTo>(5).Evaluate(output));
+    }
+
+    [Fact]
     public void Node_the_license_refuses_ends_the_run_as_a_failure()
     {
         _state.License(LicenseType.Pro); // not Free: the ping nodes are refused
