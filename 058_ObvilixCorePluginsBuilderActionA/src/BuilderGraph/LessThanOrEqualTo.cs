@@ -20,11 +20,11 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
           return false;
 
         var parameter = parameters[Variable.Name];
-        return Variable.Value.CompareTo(parameter) <= 0;
+        return Variable.Value.CompareTo(parameter) >= 0;
       }
       catch (Exception ex)
       {
-          throw new Exception($"'{Variable.Name}' is LessThanOrEqualTo '{Variable.Value.ToString()}': {ex.Message}", ex.InnerException);
+          throw new Exception($"'{Variable.Name}' is LessThanOrEqualTo '{Variable.Value?.ToString()}': {ex.Message}", ex);
       }
     }
   }
