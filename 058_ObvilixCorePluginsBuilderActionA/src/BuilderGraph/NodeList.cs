@@ -19,7 +19,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
 		{
 			// search the list for the value
 			foreach (Node<T> node in Items)
-				if (node.Value.Equals(value))
+				if (node != null && node.Value.Equals(value))
 					return node;
 
 			// if we reached here, we didn't find a matching node
