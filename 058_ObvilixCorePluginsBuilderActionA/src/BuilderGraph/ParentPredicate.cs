@@ -25,6 +25,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
     }
 
     private ObservableCollection<IPredicate> _children = null;
+    private List<IPredicate> _knownChildren = null;
     [DataMember]
     public ObservableCollection<IPredicate> Children
     {
@@ -46,6 +47,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
           foreach (var child in Children)
             child.PropertyChanged += Child_PropertyChange;
         }
+        _knownChildren = _children != null ? new List<IPredicate>(_children) : null;
 
         OnPropertyChanged(nameof(Children));
       }
@@ -80,6 +82,11 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
             foreach (IPredicate p2 in e.OldItems)
               p2.PropertyChanged -= Child_PropertyChange;
           }
+          if (_knownChildren != null)
+          {
+            foreach (IPredicate p3 in _knownChildren)
+              p3.PropertyChanged -= Child_PropertyChange;
+          }
           foreach (IPredicate p in Children)
             p.PropertyChanged += Child_PropertyChange;
           break;
@@ -87,6 +94,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph
         default:
           break;
       }
+      _knownChildren = _children != null ? new List<IPredicate>(_children) : null;
     }
 
     private void Child_PropertyChange(object sender, PropertyChangedEventArgs e)
