@@ -222,7 +222,7 @@ public class BuilderActionService : IBuilderActionService
 					tempResult.Result = results;
 					await callback.Invoke(new List<ObvilixResult>() { tempResult });
 				}
-				return;
+				break;
 			}
 
 			if (item.Value.TriggerOnUserInterface)
