@@ -11,17 +11,20 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups
             List<string> ouName = new List<string>();
             string folderName;
 
-            foreach(string area in distinguishedName.Split(','))
+            foreach(string piece in distinguishedName.Split(','))
             {
+                string area = piece.Trim();
+                if (area.Length < 3)
+                    continue;
                 switch (area.Substring(0,3).ToLower())
                 {
                     case "cn=":
                         break;
                     case "ou=":
-                        ouName.Add(area.Replace("OU=", ""));
+                        ouName.Add(area.Substring(3));
                         break;
                     case "dc=":
-                        domainName += area.Replace("DC=", "");
+                        domainName += area.Substring(3);
                         domainName += ".";
                         break;
                 }
