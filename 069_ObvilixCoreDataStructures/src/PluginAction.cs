@@ -21,7 +21,7 @@ namespace Obvilix.Core.DataStructures
             ParameterList = new List<IDictionary<string, string>>();
         }
 
-        public PluginAction(string PluginCommand)
+        public PluginAction(string PluginCommand) : this()
         {
             this.PluginCommand = PluginCommand;
         }
@@ -51,8 +51,11 @@ namespace Obvilix.Core.DataStructures
             PluginName = action.PluginName;
             Type = action.Type;
             PluginCommand = action.PluginCommand;
-            Parameters = new Dictionary<string, string>();
-            ActionTargets = new List<string>();
+            Parameters = action.Parameters != null ? new Dictionary<string, string>(action.Parameters) : new Dictionary<string, string>();
+            ActionTargets = action.ActionTargets != null ? new List<string>(action.ActionTargets) : new List<string>();
+            ParameterList = action.ParameterList != null ? new List<IDictionary<string, string>>(action.ParameterList) : new List<IDictionary<string, string>>();
+            Dangerous = action.Dangerous;
+            DangerousPromptString = action.DangerousPromptString;
         }
 
         public string Serialize()
