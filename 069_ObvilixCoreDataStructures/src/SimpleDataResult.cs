@@ -56,7 +56,7 @@ namespace Obvilix.Core.DataStructures {
         }
         else {
           try {
-            retVal.Add(prop.Name, prop.GetMethod.Invoke(this, new object[] { }).ToString());
+            retVal.Add(prop.Name, prop.GetMethod.Invoke(this, new object[] { })?.ToString() ?? "");
           }
           catch {
           }
