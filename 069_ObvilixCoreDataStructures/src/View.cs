@@ -12,7 +12,7 @@ namespace Obvilix.Core.DataStructures {
     public View(params ViewItem[] list) {
       this.ViewItems = new List<ViewItem>();
       foreach (var item in list) {
-        this.PluginName = item.Action.PluginName;
+        if (item.Action != null) this.PluginName = item.Action.PluginName;
         this.ViewItems.Add(item);
       }
     }
@@ -28,7 +28,7 @@ namespace Obvilix.Core.DataStructures {
     public View(IList<ViewItem> viewItems) {
       this.ViewItems = new List<ViewItem>();
       foreach (var item in viewItems) {
-        this.PluginName = item.Action.PluginName;
+        if (item.Action != null) this.PluginName = item.Action.PluginName;
         this.ViewItems.Add(item);
       }
     }
