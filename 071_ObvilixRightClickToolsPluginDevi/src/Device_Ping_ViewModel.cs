@@ -35,6 +35,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Ping
         long MinTime = 20000; //Inital Value for Comparison
         long AverageTime;
         long TotalTime;
+        int TimedCount;
 
         // Computer Name and IP
         string ComputerName = "";
@@ -74,7 +75,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Ping
                 }
                 catch (Exception ex)
                 {
-                    _logger.LogError("devicePingBackgroundThread()", ex);
+                    PingCount--;
+                    _logger.LogError(ex, "devicePingBackgroundThread()");
                 }
 
                 Thread.Sleep(400);
@@ -119,7 +121,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Ping
                     MinTime = (long)tempPing.Time;
 
                 TotalTime += (long)tempPing.Time;
-                AverageTime = TotalTime / PingCount;
+                TimedCount++;
+                AverageTime = TotalTime / TimedCount;
             }
 
             int successfulPercentage = (int)Math.Round((double)(UnsuccessfulCount * 100) / PingCount);
@@ -170,7 +173,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Ping
                     MinTime = (long)tempPing.Time;
 
                 TotalTime += (long)tempPing.Time;
-                AverageTime = TotalTime / PingCount;
+                TimedCount++;
+                AverageTime = TotalTime / TimedCount;
             }
 
             int successfulPercentage = (int)Math.Round((double)(UnsuccessfulCount * 100) / PingCount);
