@@ -27,6 +27,9 @@ namespace Obvilix.WPF.Wizard
             if (wizard == null)
                 return;
 
+            if (e.OldValue is IWizardNodeController oldNode)
+                oldNode.PropertyChanged -= wizard.Node_PropertyChanged;
+
             if (e.NewValue is IWizardNodeController node)
                 Application.Current.Dispatcher.Invoke(() => {
 
@@ -58,7 +61,8 @@ namespace Obvilix.WPF.Wizard
             {
                 SetValue(CurrentNodeProperty, value);
 
-                UpdateUI(value);
+                if (value != null)
+                    UpdateUI(value);
             }
         }
 
