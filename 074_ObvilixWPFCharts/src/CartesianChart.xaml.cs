@@ -137,6 +137,8 @@ namespace Obvilix.WPF.Charts
                         inpc.PropertyChangedExtended -= Notify_PropertyChanged;
                     }
 
+                    if (string.IsNullOrEmpty(LabelProperty) || string.IsNullOrEmpty(EnumProperty)) continue;
+
                     //Remove all items added to it
                     string labelPropertyName = this.GetValue(LabelPropertyProperty) as string;
                     string enumPropertyName = this.GetValue(EnumPropertyProperty) as string;
@@ -161,6 +163,8 @@ namespace Obvilix.WPF.Charts
                         inpc.PropertyChangedExtended -= Notify_PropertyChanged;
                         inpc.PropertyChangedExtended += Notify_PropertyChanged;
                     }
+
+                    if (string.IsNullOrEmpty(LabelProperty) || string.IsNullOrEmpty(EnumProperty)) continue;
 
                     //add the new item
                     var groupValue = item.GetType().GetProperty(EnumProperty).GetValue(item);
@@ -209,7 +213,7 @@ namespace Obvilix.WPF.Charts
                             StackMode = StackMode.Values,
                             DataLabels = true,
                             Name = title,
-                            Title = title
+                            Title = GetTitle(groupValue)
                         };
 
                         Series.Add(newSeries);
@@ -294,10 +298,19 @@ namespace Obvilix.WPF.Charts
             //UI element was created on a different thread
             this.Dispatcher.Invoke(() =>
             {
+                if (Items == null || !Items.Cast<object>().Contains(sender))
+                {
+                    if (sender is INotifyPropertyChangedExtended inpc)
+                    {
+                        inpc.PropertyChangedExtended -= Notify_PropertyChanged;
+                    }
+                    return;
+                }
+
                 if (e.PropertyName == EnumProperty) //Enum
                 {
-                    string oldTitle = GetTitle(e.OldValue);
-                    string newTitle = GetTitle(e.NewValue);
+                    string oldTitle = e.OldValue.ToString();
+                    string newTitle = e.NewValue.ToString();
 
                     if (e.NewValue.GetType().IsEnum)
                     {
@@ -324,7 +337,7 @@ namespace Obvilix.WPF.Charts
                             StackMode = StackMode.Values,
                             DataLabels = true,
                             Name = newTitle,
-                            Title = newTitle
+                            Title = GetTitle(e.NewValue)
                         };
 
                         var zero = (double)0;
@@ -480,7 +493,7 @@ namespace Obvilix.WPF.Charts
                         StackMode = StackMode.Values,
                         DataLabels = true,
                         Name = title,
-                        Title = title
+                        Title = instance.GetTitle(item.GetType().GetProperty(enumPropertyName).GetValue(item))
                     };
 
                     instance.Series.Add(newSeries);
