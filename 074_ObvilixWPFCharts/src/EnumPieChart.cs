@@ -124,6 +124,7 @@ namespace Obvilix.WPF.Charts
       foreach (var item in Items)
       {
         var enumVal = item.GetType().GetProperty(EnumProperty).GetValue(item); //Will be an enum value, or null
+        if (enumVal == null) continue;
 
         var t = enumVal.GetType();
 
@@ -204,8 +205,9 @@ namespace Obvilix.WPF.Charts
           }
 
           var oldEnumVal = item.GetType().GetProperty(EnumProperty).GetValue(item); //Will be an enum value, or null
+          if (oldEnumVal == null) continue;
 
-          var display = oldEnumVal.GetType().GetMember(oldEnumVal.ToString()).First().GetCustomAttribute<DisplayAttribute>(false);
+          var display = oldEnumVal.GetType().IsEnum ? oldEnumVal.GetType().GetMember(oldEnumVal.ToString()).First().GetCustomAttribute<DisplayAttribute>(false) : null;
 
           string name = oldEnumVal.ToString();
           if (display != null)
@@ -240,6 +242,7 @@ namespace Obvilix.WPF.Charts
           }
 
           var newEnumVal = item.GetType().GetProperty(EnumProperty).GetValue(item); //Will be an enum value, or null
+          if (newEnumVal == null) continue;
 
           var t = newEnumVal.GetType();
 
@@ -350,6 +353,7 @@ namespace Obvilix.WPF.Charts
       foreach (var item in items)
       {
         var enumVal = item.GetType().GetProperty(propertyName).GetValue(item); //Will be an enum value, or null
+        if (enumVal == null) continue;
 
         var t = enumVal.GetType();
 
@@ -399,15 +403,24 @@ namespace Obvilix.WPF.Charts
     {
       if (e.PropertyName == EnumProperty)
       {
+        if (Items == null || !Items.Cast<object>().Contains(sender))
+        {
+          if (sender is INotifyPropertyChangedExtended o)
+          {
+            o.PropertyChangedExtended -= Notify_PropertyChanged;
+          }
+          return;
+        }
+
         //load the old value
         string title = GetTitle(e.OldValue);
         string newTitle = GetTitle(e.NewValue);
 
         ColorAttribute color = null;
 
-        var t = e.NewValue.GetType();
+        var t = e.NewValue?.GetType();
 
-        if (t.IsEnum)
+        if (t != null && t.IsEnum)
         {
           color = e.NewValue.GetType().GetMember(e.NewValue.ToString()).First().GetCustomAttribute<ColorAttribute>(false);
         }
@@ -438,7 +451,7 @@ namespace Obvilix.WPF.Charts
           }
         }
 
-        if (!found)
+        if (!found && newTitle != null)
         {
           PieSeries series = new PieSeries
           {
