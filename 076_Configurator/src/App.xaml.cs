@@ -149,7 +149,7 @@ namespace Configurator
 
                 if (s.Contains("="))
                 {
-                    var split = s.Split('=');
+                    var split = s.Split(new[] { '=' }, 2);
 
                     var parameter = split[0].ToLower();
 
