@@ -60,6 +60,21 @@ public class KioskManagerJobTests : IDisposable
     }
 
     [Fact]
+    public void Renaming_a_kiosk_profile_to_a_taken_name_keeps_both_profiles_manageable()
+    {
+        var name = "Lobby " + Guid.NewGuid().ToString("N");
+        var taken = name + " taken";
+        foreach (var n in new[] { name, taken })
+            AssertSucceeded(Km(KM.Actions.SaveProfile, new() { [KM.Parameters.Profile] = new LabManagementConfiguratorProfile { Name = n, Profile = "<ModelData />" } }));
+
+        Km(KM.Actions.RenameProfile, new() { ["OldName"] = name, ["NewName"] = taken });
+
+        AssertSucceeded(Km(KM.Actions.DeleteProfile, new() { [KM.Parameters.ProfileName] = taken }));
+        Assert.Contains(name, KioskProfileNames());
+        AssertSucceeded(Km(KM.Actions.DeleteProfile, new() { [KM.Parameters.ProfileName] = name }));
+    }
+
+    [Fact]
     public void Preparing_a_profile_puts_the_payloads_and_the_profile_on_the_device()
     {
         foreach (var (folder, file) in new[] { ("Configurator", "Configurator.exe"), ("ObvilixShellW10", "ObvilixShell.exe"), ("ObvilixIdleWatcher", "ObvilixIdleWatcher.exe") })

@@ -88,12 +88,11 @@ namespace Obvilix.KioskManager.ConsoleExtension.Services
             var context = scope.ServiceProvider.GetRequiredService<KioskManagerContext>();
 
             var model = await context.KioskManagerProfiles.Where(p => p.Name == oldName).SingleOrDefaultAsync();
-            if (model != null)
+            if (model != null && (newName == oldName || !await context.KioskManagerProfiles.AnyAsync(p => p.Name == newName)))
             {
                 // Both the Name column and the name inside the serialized text change, so lookups
-                // by column and the decoded profile agree. newName is not checked against other
-                // rows; if another row already has it, later lookups by that name match two rows
-                // and throw.
+                // by column and the decoded profile agree. The rename is skipped when another row
+                // already has newName, so lookups by name keep matching at most one row.
                 model.Name = newName;
                 LabManagementConfiguratorProfile profile = LabManagementConfiguratorProfile.Deserialize(model.SerializedProfile);
                 profile.Name = newName;
