@@ -262,7 +262,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             Logger.AddLine("Writing new EI_ODBCDrivers instances.", 1);
                             for (int i = 0; i < EI_Plus.ODBCDriversInstances.Count; i++)
                             {
-                                results.Add(new EI_ODBCDrivers(EI_Plus.ODBCDriversInstances[i].DriverName, EI_Plus.ODBCDriversInstances[i].UserName, EI_Plus.ODBCDriversInstances[i].BitType, EI_Plus.ODBCDriversInstances[i].APILevel, EI_Plus.ODBCDriversInstances[i].ConnectedFunctions, EI_Plus.ODBCDriversInstances[i].CPTimeout, EI_Plus.ODBCDriversInstances[i].Driver, EI_Plus.ODBCDriversInstances[i].DriverODBCVer, EI_Plus.ODBCDriversInstances[i].FileUsage, EI_Plus.ODBCDriversInstances[i].Setup, EI_Plus.ODBCDriversInstances[i].UsageCount));
+                                results.Add(new EI_ODBCDrivers(EI_Plus.ODBCDriversInstances[i].DriverName, EI_Plus.ODBCDriversInstances[i].UserName, EI_Plus.ODBCDriversInstances[i].BitType, EI_Plus.ODBCDriversInstances[i].APILevel, EI_Plus.ODBCDriversInstances[i].ConnectedFunctions, EI_Plus.ODBCDriversInstances[i].CPTimeout, EI_Plus.ODBCDriversInstances[i].Driver, EI_Plus.ODBCDriversInstances[i].DriverODBCVer, EI_Plus.ODBCDriversInstances[i].FileUsage, EI_Plus.ODBCDriversInstances[i].Setup, EI_Plus.ODBCDriversInstances[i].UsageCount) { SQLLevel = EI_Plus.ODBCDriversInstances[i].SQLLevel });
                             }
                         }
                         // Written on every successful setup, whether or not rows were produced.
