@@ -54,6 +54,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": No Applications found", (int)Enums.LogLevel.Warning);
                     errlist.Add(MethodBase.GetCurrentMethod().Name + ": No Applications found");
 
+                    ciClass.Dispose();
                     return errlist;
                 }
                 // Any other query failure is logged as fatal. Execution does not stop here; it
@@ -69,6 +70,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // the next object ends the whole loop. It falls to the outer handlers, and the
                 // objects already added stay in the list.
                 foreach (ManagementObject mo in oc)
+                using (mo)
                 {
                     CM12Application_T CM12Application = new CM12Application_T();
                     try
@@ -369,6 +371,14 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // and end the loop.
                 Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, (int)Enums.LogLevel.Fatal);
                 errlist.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
+            }
+            finally
+            {
+                if (oc != null)
+                {
+                    oc.Dispose();
+                }
+                ciClass.Dispose();
             }
 
             // The list of applications is returned through the ref parameter, and the return value
