@@ -264,10 +264,14 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             {
                                 Logger.AddLine("........Found Group: " + (string)groupInstance["Name"], 1, "");
                                 //Get Associates Qualifiers
-                                WqlObjectQuery memberQuery = new WqlObjectQuery("select PartComponent from win32_groupuser where GroupComponent=\"Win32_Group.Domain='" + computerName + "',Name='" + (string)groupInstance["Name"] + "'\"");
+                                // The name is escaped twice: once for the object path and once more for
+                                // the WQL string that holds it.
+                                WqlObjectQuery memberQuery = new WqlObjectQuery("select PartComponent from win32_groupuser where GroupComponent=\"Win32_Group.Domain='" + computerName + "',Name='" + EscapeWqlValue(EscapeWqlValue((string)groupInstance["Name"])) + "'\"");
                                 // Each result is an association instance, and its PartComponent
                                 // holds the object path of one member.
-                                foreach (ManagementObject groupMember in new ManagementObjectSearcher(loop_scope, memberQuery).Get())
+                                using (ManagementObjectSearcher memberSearcher = new ManagementObjectSearcher(loop_scope, memberQuery))
+                                using (ManagementObjectCollection memberCollection = memberSearcher.Get())
+                                foreach (ManagementObject groupMember in memberCollection)
                                 {
                                     // An error in one member is recorded without dropping the
                                     // other members of the group.
@@ -433,9 +437,11 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // 0 is the domain and index 1 is the account name.
                 wmiQuery = new WqlObjectQuery("select SID from " + classArray[0] + " where Domain='" + EscapeWqlValue(infoArray[0]) + "' and Name='" + EscapeWqlValue(infoArray[1]) + "'");
 
-                foreach (ManagementObject item in new ManagementObjectSearcher(new ManagementScope(WmiGlobals.cimv2Scope), wmiQuery).Get())
+                using (ManagementObjectSearcher sidSearcher = new ManagementObjectSearcher(new ManagementScope(WmiGlobals.cimv2Scope), wmiQuery))
+                using (ManagementObjectCollection sidCollection = sidSearcher.Get())
+                foreach (ManagementObject item in sidCollection)
                 {
-                    sSID = item["SID"].ToString();
+                    using (item) { sSID = item["SID"].ToString(); }
                 }
                 // The flag is reset to "False" before any check, so only a match below can turn it
                 // to "True".
@@ -444,9 +450,9 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 if (sSID != null && sSID.Length == 0) { return; }
 
                 {
-                    // The last three characters of the SID are the relative ID when it has three
-                    // digits. For example, "S-1-5-21-...-500" gives "500".
-                    string sSidEnd = sSID.Substring(sSID.Length - 3);
+                    // The part of the SID after the last dash is the relative ID. For example,
+                    // "S-1-5-21-...-500" gives "500".
+                    string sSidEnd = sSID.Substring(sSID.LastIndexOf('-') + 1);
                     switch (sSidEnd)
                     {
                         case "500":
