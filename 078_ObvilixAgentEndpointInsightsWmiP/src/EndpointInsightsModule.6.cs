@@ -114,6 +114,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     // back at index 0 of this one-element argument array.
                     object[] objShareSD = new object[1];
                     ManagementBaseObject mboShareSD = null;
+                    blnNoShareSecurity = true;
 
                     // Obtain the Share Security Descriptor
                     try
@@ -136,9 +137,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         {
                             Logger.AddLine(MethodBase.GetCurrentMethod().Name + " No share permissions listed.", 2, "");
                             methodList.Add(MethodBase.GetCurrentMethod().Name + " No share permissions listed.");
-                            // Nothing in this method sets the flag back to true. Once it turns
-                            // false, a NullReferenceException in descriptor processing is no
-                            // longer logged or reported for any later share in this run.
+                            // The flag is set back to true for each share, so only this share's
+                            // NullReferenceException in descriptor processing goes unreported.
                             blnNoShareSecurity = false;
                         }
                         else
@@ -334,7 +334,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                     Logger.AddVLine("....................Value: " + obj.Allowed, 1);
 
                                     // Access Permissions 
-                                    string strShareAccess = "FULL";
+                                    string strShareAccess = string.Empty;
                                     Logger.AddLine("................Get Access", 1, "");
                                     try
                                     {
