@@ -20,11 +20,13 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 ManagementScope mgScope = new ManagementScope(WmiGlobals.DellScope);
                 ObjectQuery oQuery = new WqlObjectQuery(@"select * from DCIM_Chassis where CreationClassName = 'DCIM_DockingStation'");
-                ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery);
-                // Get returns a lazily evaluated collection. A missing namespace or class usually
-                // surfaces when the loop below enumerates it, not here, which is why the
-                // enumeration is wrapped in its own try.
-                moc = moSearcher.Get();      
+                using (ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery))
+                {
+                    // Get returns a lazily evaluated collection. A missing namespace or class usually
+                    // surfaces when the loop below enumerates it, not here, which is why the
+                    // enumeration is wrapped in its own try.
+                    moc = moSearcher.Get();
+                }
             }
             catch (NullReferenceException e)
             {
@@ -44,6 +46,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // The index is per method and starts at 1 for the first object. Entries from
                 // different methods can share index values and are told apart by DetectionMethod.
                 foreach (ManagementObject mo in moc)
+                using (mo)
                 {
                     Docking_T DockingInfo = new Docking_T();
 
@@ -181,6 +184,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 }
                 return false;
             }
+            finally
+            {
+                moc.Dispose();
+            }
         }
 
         private static bool DockMethodHP(ref List<Docking_T> DockingList)
@@ -194,8 +201,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // inserts a backslash separator as WMI namespace paths require.
                 ManagementScope mgScope = new ManagementScope(Path.Combine(WmiGlobals.HPScope, @"v1"));
                 ObjectQuery oQuery = new WqlObjectQuery(@"select * from HP_DockAccessory");
-                ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery);
-                moc = moSearcher.Get();
+                using (ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery))
+                {
+                    moc = moSearcher.Get();
+                }
             }
             catch (NullReferenceException e)
             {
@@ -213,6 +222,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 int iIndex = 0;
                 foreach (ManagementObject mo in moc)
+                using (mo)
                 {
                     Docking_T DockingInfo = new Docking_T();
 
@@ -319,6 +329,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 }
                 return false;
             }
+            finally
+            {
+                moc.Dispose();
+            }
         }
 
         private static bool DockMethodLenovo(ref List<Docking_T> DockingList)
@@ -330,8 +344,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 ManagementScope mgScope = new ManagementScope(WmiGlobals.LenovoScope);
                 ObjectQuery oQuery = new WqlObjectQuery(@"select * from DockInfo");
-                ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery);
-                moc = moSearcher.Get();
+                using (ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery))
+                {
+                    moc = moSearcher.Get();
+                }
             }
             catch (NullReferenceException e)
             {
@@ -349,6 +365,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 int iIndex = 0;
                 foreach (ManagementObject mo in moc)
+                using (mo)
                 {
                     Docking_T DockingInfo = new Docking_T();
 
@@ -444,6 +461,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 }
                 return false;
             }
+            finally
+            {
+                moc.Dispose();
+            }
         }
 
         private static bool DockMethodSurface(ref List<Docking_T> DockingList)
@@ -455,8 +476,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 ManagementScope mgScope = new ManagementScope(WmiGlobals.MSScope);
                 ObjectQuery oQuery = new WqlObjectQuery(@"select * from SurfaceDockComponent");
-                ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery);
-                moc = moSearcher.Get();
+                using (ManagementObjectSearcher moSearcher = new ManagementObjectSearcher(mgScope, oQuery))
+                {
+                    moc = moSearcher.Get();
+                }
             }
             catch (NullReferenceException e)
             {
@@ -474,6 +497,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 int iIndex = 0;
                 foreach (ManagementObject mo in moc)
+                using (mo)
                 {
                     Docking_T DockingInfo = new Docking_T();
 
@@ -568,6 +592,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 }
                 return false;
             }
+            finally
+            {
+                moc.Dispose();
+            }
         }
 
         private static bool DockMethodSystemEnclosure(ref List<Docking_T> DockingList)
@@ -578,9 +606,9 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
             try
             {
-                ManagementClass mc = new ManagementClass(WmiGlobals.cimv2Scope + @":Win32_SystemEnclosure");
-
-                foreach (ManagementObject mo in mc.GetInstances())
+                using (ManagementClass mc = new ManagementClass(WmiGlobals.cimv2Scope + @":Win32_SystemEnclosure"))
+                using (ManagementObjectCollection moc = mc.GetInstances())
+                foreach (ManagementObject mo in moc)
                 {
                     // A docking station appears as a chassis type value on a system enclosure
                     // instance. The cast throws if ChassisTypes is null, and the outer catch then
