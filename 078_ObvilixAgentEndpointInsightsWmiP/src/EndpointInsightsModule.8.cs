@@ -50,6 +50,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     {
                         continue;
                     }
+                    if (rk != null) rk.Dispose();
+                    if (rkb != null) rkb.Dispose();
                     if (arm == "x86")
                     {
                         // On a 64-bit OS the 32-bit view reads the redirected copy of the key used
@@ -74,6 +76,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         // The rk variable is reused for each driver's own key. This is harmless
                         // because the parent's subkey names were already enumerated into the
                         // foreach source.
+                        if (rk != null) rk.Dispose();
                         rk = rkb.OpenSubKey("Software\\ODBC\\ODBCINST.INI\\" + driver);
                         // The value names are scanned only to test for a "Driver" value. A subkey
                         // without one is not treated as a driver and produces no record. Value
@@ -288,6 +291,11 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + ex.Message, 3);
                 errors.Add(MethodBase.GetCurrentMethod().Name + ": " + ex.Message);
             }
+            finally
+            {
+                if (rk != null) rk.Dispose();
+                if (rkb != null) rkb.Dispose();
+            }
             return errors;
         }
 
@@ -330,6 +338,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // which the outer catch records, and the list is left unchanged.
                 if (rk == null)
                 {
+                    rkb.Dispose();
                     rkb = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                     rk = rkb.OpenSubKey(regKey);
                 }
@@ -347,6 +356,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         Logger.AddLine("............Found: " + protocol);
                         // The rk variable now points at the protocol's own key, and only its
                         // subkey names are used.
+                        if (rk != null) rk.Dispose();
                         rk = rkb.OpenSubKey(regKey + "\\" + protocol);
 
                         // Only "Client" and "Server" subkeys are read. When neither exists, the
@@ -360,6 +370,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                 // The rkc variable is shared by the Client and Server branches.
                                 // Each branch reopens its own path before reading, so no value
                                 // leaks between them.
+                                if (rkc != null) rkc.Dispose();
                                 rkc = rkb.OpenSubKey(regKey + "\\" + protocol + "\\Client");
 
                                 Logger.AddLine("............Get ClientDisabledByDefault");
@@ -402,6 +413,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             else if (value == "Server")
                             {
                                 Logger.AddLine("........Get Server Info");
+                                if (rkc != null) rkc.Dispose();
                                 rkc = rkb.OpenSubKey(regKey + "\\" + protocol + "\\Server");
 
                                 Logger.AddLine("............Get ServerDisabledByDefault");
@@ -457,6 +469,12 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + ex.Message, 3);
                 errors.Add(MethodBase.GetCurrentMethod().Name + ": " + ex.Message);
             }
+            finally
+            {
+                if (rkc != null) rkc.Dispose();
+                if (rk != null) rk.Dispose();
+                if (rkb != null) rkb.Dispose();
+            }
             return errors;
         }
 
@@ -485,11 +503,11 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
                 // If the root key is absent, OpenSubKey returns null. GetSubKeyNames then throws,
                 // the outer catch records the error, and no records are added.
-                foreach (string regSubKey in rkb.OpenSubKey(regKey).GetSubKeyNames())
+                foreach (string regSubKey in EI_OpenSubKeyNames(rkb, regKey))
                 {
                     // A missing version subkey would likewise throw here and end the whole scan
                     // through the outer catch, which discards any later versions.
-                    foreach (string regSubValue in rkb.OpenSubKey(regKey + "\\" + regSubKey).GetSubKeyNames())
+                    foreach (string regSubValue in EI_OpenSubKeyNames(rkb, regKey + "\\" + regSubKey))
                     {
                         // Only subkeys containing an engine subkey are reported. Other entries
                         // under the version key are ignored.
@@ -501,6 +519,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // found under, not a full path.
                             thisPowerShell.RegKey = regSubKey;
 
+                            if (rk != null) rk.Dispose();
                             rk = rkb.OpenSubKey(regKey + "\\" + regSubKey + "\\PowerShellEngine");
                             
                             Logger.AddLine("............Get PowerShellVersion");
@@ -576,7 +595,20 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + ex.Message, 3);
                 errors.Add(MethodBase.GetCurrentMethod().Name + ": " + ex.Message);
             }
+            finally
+            {
+                if (rk != null) rk.Dispose();
+                if (rkb != null) rkb.Dispose();
+            }
             return errors;
+        }
+
+        private static string[] EI_OpenSubKeyNames(RegistryKey baseKey, string path)
+        {
+            using (RegistryKey key = baseKey.OpenSubKey(path))
+            {
+                return key.GetSubKeyNames();
+            }
         }
 
     }
