@@ -83,6 +83,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 				regKey = @"Software\Microsoft\NET Framework Setup\NDP";
                 foreach (string bits in bit)
                 {
+                    if (RegKeyL != null)
+                        RegKeyL.Dispose();
+                    if (RegKeyS != null)
+                        RegKeyS.Dispose();
                     if (bits == "32")
                     {
                         // The 32-bit view is opened first, so when both views hold the same
@@ -111,7 +115,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // version without one is looked at again in the second view.
                             if (!versions.Contains(version))
                             {
-                                RegistryKey versionKey = RegKeyL.OpenSubKey(versionKeyName);
+                                using (RegistryKey versionKey = RegKeyL.OpenSubKey(versionKeyName))
                                 // Only the first character of the version is parsed. "3.5" gives 3
                                 // and its values are read straight from the version key, while "4"
                                 // or "4.0" gives 4 and is read from its "Full" subkey. A first
@@ -289,6 +293,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                             }
                                             Logger.AddVLine("................Value: " + dotNet.Release, 1);
                                             #endregion Get Release
+                                            if (subKey != null)
+                                                subKey.Dispose();
                                             dotNet.__exists = true;
                                             NetList.Add(dotNet);
                                             Logger.AddLine();
@@ -310,7 +316,12 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 err.Add(MethodBase.GetCurrentMethod().Name + ": " + Ex.Message);
             }
             finally
-            { }
+            {
+                if (RegKeyL != null)
+                    RegKeyL.Dispose();
+                if (RegKeyS != null)
+                    RegKeyS.Dispose();
+            }
             return err;
         }
         #endregion .Net
@@ -337,7 +348,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 // Querying or enumerating the instances can throw; the outer catch records that
                 // failure and no further entries are added.
-                foreach (ManagementObject WIRESNObject in WIRESNClass.GetInstances())
+                using (ManagementObjectCollection WIRESNCollection = WIRESNClass.GetInstances())
+                foreach (ManagementObject WIRESNObject in WIRESNCollection)
                 {
                     WIRE_SN_T WIRESN = new WIRE_SN_T();
                     #region Get Tag
@@ -387,6 +399,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     WIRESN.__exists = true;
                     WIRESNList.Add(WIRESN);
                     Logger.AddLine();
+                    WIRESNObject.Dispose();
                 }
             }
             catch (System.NullReferenceException Ex)
@@ -400,7 +413,9 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 err.Add(MethodBase.GetCurrentMethod().Name + ": " + Ex.Message);
             }
             finally
-            { }
+            {
+                WIRESNClass.Dispose();
+            }
             #endregion WIRE Baseboard SN
             return err;
         }
@@ -424,7 +439,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                 null);
             try
             {
-                foreach (ManagementObject WIRESKUObject in WIRESKUClass.GetInstances())
+                using (ManagementObjectCollection WIRESKUCollection = WIRESKUClass.GetInstances())
+                foreach (ManagementObject WIRESKUObject in WIRESKUCollection)
                 {
                     WIRE_SKU_T WIRESKU = new WIRE_SKU_T();
                     #region Get InstanceName
@@ -472,6 +488,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     WIRESKU.__exists = true;
                     WIRESKUList.Add(WIRESKU);
                     Logger.AddLine();
+                    WIRESKUObject.Dispose();
                 }
             }
             catch (System.NullReferenceException Ex)
@@ -485,7 +502,9 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 err.Add(MethodBase.GetCurrentMethod().Name + ": " + Ex.Message);
             }
             finally
-            { }
+            {
+                WIRESKUClass.Dispose();
+            }
             #endregion WIRE SystemSKU
             return err;
         }
