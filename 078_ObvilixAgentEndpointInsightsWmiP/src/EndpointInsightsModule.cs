@@ -21,6 +21,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             string[] users;
             string[] packageIDs = null;
             string[] packageInfoGUIDs = null;
+            RegistryKey rkLocalMachine = null;
             // The same path is used in both registry views. Each deeper level appends a subkey
             // name with a backslash.
             string regRUserHistoryPath = @"Software\Microsoft\SMS\Mobile Client\Software Distribution\Execution History";
@@ -29,7 +30,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             try
             {
                 // Check 64 bit registry first 
-                RegistryKey rkLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+                rkLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                 // The chain is reassigned on every level, so each lookup opens from the hive root
                 // with the full path rather than from the parent key. This lets each level fall
                 // back to the 32-bit view on its own.
@@ -91,6 +92,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     }
 
                     // Check 64 bit registry first   
+                    if (rkLocalMachine != null) rkLocalMachine.Close();
                     rkLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                     rkLocalMachine = rkLocalMachine.OpenSubKey(userPath);
 
@@ -119,6 +121,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             Logger.AddLine("............Package ID: " + packageName, 1);
 
                             // Check 64 bit registry first   
+                            if (rkLocalMachine != null) rkLocalMachine.Close();
                             rkLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                             rkLocalMachine = rkLocalMachine.OpenSubKey(packagePath);
 
@@ -145,6 +148,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                     Logger.AddLine("................GUID: " + packageInfoName, 1);
 
                                     // Check 64 bit registry first   
+                                    if (rkLocalMachine != null) rkLocalMachine.Close();
                                     rkLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
                                     rkLocalMachine = rkLocalMachine.OpenSubKey(packageInfoPath);
 
@@ -260,6 +264,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
             // The list holds only user-name lookup errors. An empty list does not mean the
             // registry was read.
+            if (rkLocalMachine != null) rkLocalMachine.Close();
             return errors;
         }
 
