@@ -97,6 +97,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 				// If the adapter query failed, NetAdapterWmiResults is null and enumerating it
 				// throws. The outer catch records that error, and NICList is left unchanged.
 				foreach ( ManagementObject queryObj in NetAdapterWmiResults )
+				using ( queryObj )
 				{
 					var tempNIC = new NetworkInterfaceCard_T( );
 					try
@@ -125,8 +126,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 					try
 					{
 						// Upper-cased because the instance names below are upper-cased before
-						// comparing. If this read fails, the ID stays empty, both prefixes
-						// truncate to "", and every wake device then matches this adapter.
+						// comparing. If this read fails, the ID stays empty and no wake device
+						// is matched to this adapter.
 						strPnPDeviceID = queryObj["PNPDeviceID"].ToString( ).ToUpper( );
 					}
 					catch ( NullReferenceException nullEx )
@@ -146,6 +147,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 						// If the wake-enable query failed, this collection is null. The throw is
 						// caught just below, so the adapter is still added without wake data.
 						foreach ( ManagementObject queryObj2 in WakeEnableWmiResults )
+						using ( queryObj2 )
 						{
 							var strWakeEnableDevice = string.Empty;
 							try
@@ -177,7 +179,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
 							// Every matching row overwrites the adapter's wake fields, so the last
 							// match in WMI enumeration order wins.
-							if ( strPnPDeviceID.Equals( strWakeEnableDevice ) )
+							if ( strPnPDeviceID.Length > 0 && strPnPDeviceID.Equals( strWakeEnableDevice ) )
 							{
 								Logger.AddLine( $"............PowerWakeEnable Device Instance Name: {strWakeEnableDevice}" );
 								tempNIC.PowerWakeDeviceInstanceName = strWakeEnableDevice;
@@ -239,6 +241,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 						// A null collection from a failed query is caught below in the same way,
 						// and the adapter is still added.
 						foreach ( ManagementObject queryObj2 in MagicPacketOnlyWmiResults )
+						using ( queryObj2 )
 						{
 							var strMagicPacketOnlyDevice = string.Empty;
 							try
@@ -247,7 +250,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								Logger.AddLine( message: $"............Found Device: {strMagicPacketOnlyDeviceDesc}" );
 
 								// Uses the same prefix rule as the PowerWakeEnable match. An empty
-								// PNP device ID likewise matches every row here.
+								// PNP device ID likewise matches no row here.
 								strMagicPacketOnlyDevice = strMagicPacketOnlyDeviceDesc.Substring( 0, Math.Min( strMagicPacketOnlyDeviceDesc.Length, strPnPDeviceID.Length ) ).ToUpper( );
 							}
 							catch ( NullReferenceException nullEx )
@@ -263,7 +266,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								continue;
 							}
 
-							if ( strPnPDeviceID.Equals( strMagicPacketOnlyDevice ) )
+							if ( strPnPDeviceID.Length > 0 && strPnPDeviceID.Equals( strMagicPacketOnlyDevice ) )
 							{
 								Logger.AddLine( message: $"........MagicPacketOnly Device Instance Name: {strMagicPacketOnlyDevice}" );
 
@@ -334,6 +337,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 				Logger.AddLine( $"{MethodBase.GetCurrentMethod( ).Name}: {ex.Message}", 2 );
 				errorMessages.Add( $"{MethodBase.GetCurrentMethod( ).Name}: {ex.Message}" );
 			}
+
+			NetAdapterWmiResults?.Dispose( );
+			WakeEnableWmiResults?.Dispose( );
+			MagicPacketOnlyWmiResults?.Dispose( );
 
 			return errorMessages;
 		}
@@ -528,6 +535,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
 			temp.__exists = true;
 			ProxyList.Add( temp );
+			registryRead.Dispose( );
 
 			Logger.AddLine( );
 
