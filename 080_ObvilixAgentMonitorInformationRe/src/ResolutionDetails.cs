@@ -18,6 +18,8 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
         private static int Mon_count;
 
+        private static readonly object goMonLock = new object();
+
         public struct Res_data
         {
             public string EI_MonitorName;
@@ -180,7 +182,7 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
         /// <summary>
         /// Each enumeration rebuilds the shared static goMon and Mon_count, so overlapping calls
-        /// would overwrite each other's rows.
+        /// run one at a time under a lock.
         /// </summary>
         [ManagementEnumerator]
         public static IEnumerable GetMonitorResolution()
@@ -191,6 +193,7 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
             {
                 // Runs the collection under the caller's own token; registry and query access
                 // follow that identity.
+                lock (goMonLock)
                 WindowsIdentity.RunImpersonated(
                     wi.AccessToken,
                     () =>
@@ -457,11 +460,9 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                 regMonitor = Registry.LocalMachine;
 
                 //get current configuration
-                sKeyNames = regMonitor
-                    .OpenSubKey(
-                        "System\\CurrentControlSet\\Control\\GraphicsDrivers\\Configuration",
-                        false)
-                    .GetSubKeyNames();
+                sKeyNames = GetRegSubKeyNames(
+                        regMonitor,
+                        "System\\CurrentControlSet\\Control\\GraphicsDrivers\\Configuration");
 
                 // Each subkey under Configuration is a saved display layout; the one with the
                 // largest Timestamp value is taken as the layout in use now.
@@ -478,9 +479,10 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
                     var lTimeStamp =
                         Convert.ToInt64(
-                            regMonitor.OpenSubKey(
-                                    "System\\CurrentControlSet\\Control\\GraphicsDrivers\\Configuration\\" + sName)
-                                .GetValue("Timestamp"));
+                            GetRegValue(
+                                regMonitor,
+                                "System\\CurrentControlSet\\Control\\GraphicsDrivers\\Configuration\\" + sName,
+                                "Timestamp"));
 
                     // Strict greater-than: on equal timestamps the earlier key in enumeration
                     // order wins.
@@ -505,11 +507,9 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
                     if (iIndex == iHighTimeStampIndex)
                     {
-                        string[] subKeyNames = regMonitor
-                            .OpenSubKey(
-                                "System\\CurrentControlSet\\Control\\GraphicsDrivers\\Configuration\\" + sName,
-                                false)
-                            .GetSubKeyNames();
+                        string[] subKeyNames = GetRegSubKeyNames(
+                                regMonitor,
+                                "System\\CurrentControlSet\\Control\\GraphicsDrivers\\Configuration\\" + sName);
 
                         sLocation = sName;
                         if (MonitorUtils.VerboseLogging)
@@ -554,22 +554,22 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                     // Path "00" holds the surface data of the single target and "00\00" the mode
                     // data below it. A missing value makes ToString throw, and the outer catch
                     // leaves the remaining fields at their defaults.
-                    goMon[0].sCurrentRes_Horiz = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("PrimSurfSize.cx")
+                    goMon[0].sCurrentRes_Horiz = GetRegValue(regMonitor, sRegKey + "\\00", "PrimSurfSize.cx")
                         .ToString();
-                    goMon[0].sCurrentRes_Vert = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("PrimSurfSize.cy")
+                    goMon[0].sCurrentRes_Vert = GetRegValue(regMonitor, sRegKey + "\\00", "PrimSurfSize.cy")
                         .ToString();
-                    goMon[0].sColorBasis = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("ColorBasis").ToString();
-                    goMon[0].sPixelFormat = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("PixelFormat").ToString();
-                    goMon[0].sStride = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("Stride").ToString();
-                    goMon[0].sPosition_Horiz = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("Position.cx")
+                    goMon[0].sColorBasis = GetRegValue(regMonitor, sRegKey + "\\00", "ColorBasis").ToString();
+                    goMon[0].sPixelFormat = GetRegValue(regMonitor, sRegKey + "\\00", "PixelFormat").ToString();
+                    goMon[0].sStride = GetRegValue(regMonitor, sRegKey + "\\00", "Stride").ToString();
+                    goMon[0].sPosition_Horiz = GetRegValue(regMonitor, sRegKey + "\\00", "Position.cx")
                         .ToString();
-                    goMon[0].sPosition_Vert = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("Position.cy").ToString();
+                    goMon[0].sPosition_Vert = GetRegValue(regMonitor, sRegKey + "\\00", "Position.cy").ToString();
 
-                    goMon[0].sFlags = regMonitor.OpenSubKey(sRegKey + "\\00\\00").GetValue("Flags").ToString();
-                    goMon[0].sPixelRate = regMonitor.OpenSubKey(sRegKey + "\\00\\00").GetValue("PixelRate").ToString();
-                    goMon[0].sRotation = regMonitor.OpenSubKey(sRegKey + "\\00\\00").GetValue("Rotation").ToString();
-                    goMon[0].sScaling = regMonitor.OpenSubKey(sRegKey + "\\00\\00").GetValue("Scaling").ToString();
-                    goMon[0].sVideoStandard = regMonitor.OpenSubKey(sRegKey + "\\00\\00").GetValue("VideoStandard")
+                    goMon[0].sFlags = GetRegValue(regMonitor, sRegKey + "\\00\\00", "Flags").ToString();
+                    goMon[0].sPixelRate = GetRegValue(regMonitor, sRegKey + "\\00\\00", "PixelRate").ToString();
+                    goMon[0].sRotation = GetRegValue(regMonitor, sRegKey + "\\00\\00", "Rotation").ToString();
+                    goMon[0].sScaling = GetRegValue(regMonitor, sRegKey + "\\00\\00", "Scaling").ToString();
+                    goMon[0].sVideoStandard = GetRegValue(regMonitor, sRegKey + "\\00\\00", "VideoStandard")
                         .ToString();
 
                     goMon[0].bCloned = false;
@@ -585,22 +585,22 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
                     // Every monitor in this branch shares the one surface under "00", so all get
                     // the same resolution and position and all are marked primary.
-                    var iHorizRes = Convert.ToInt32(regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("PrimSurfSize.cx"));
-                    var iVertRes = Convert.ToInt32(regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("PrimSurfSize.cy"));
+                    var iHorizRes = Convert.ToInt32(GetRegValue(regMonitor, sRegKey + "\\00", "PrimSurfSize.cx"));
+                    var iVertRes = Convert.ToInt32(GetRegValue(regMonitor, sRegKey + "\\00", "PrimSurfSize.cy"));
 
                     for (iIndex = 0; iIndex <= Mon_count - 1; iIndex++)
                     {
                         goMon[iIndex].sCurrentRes_Horiz = iHorizRes.ToString();
                         goMon[iIndex].sCurrentRes_Vert = iVertRes.ToString();
 
-                        goMon[iIndex].sColorBasis = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("ColorBasis")
+                        goMon[iIndex].sColorBasis = GetRegValue(regMonitor, sRegKey + "\\00", "ColorBasis")
                             .ToString();
-                        goMon[iIndex].sPixelFormat = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("PixelFormat")
+                        goMon[iIndex].sPixelFormat = GetRegValue(regMonitor, sRegKey + "\\00", "PixelFormat")
                             .ToString();
-                        goMon[iIndex].sStride = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("Stride").ToString();
-                        goMon[iIndex].sPosition_Horiz = regMonitor.OpenSubKey(sRegKey + "\\00")
-                            .GetValue("Position.cx").ToString();
-                        goMon[iIndex].sPosition_Vert = regMonitor.OpenSubKey(sRegKey + "\\00").GetValue("Position.cy")
+                        goMon[iIndex].sStride = GetRegValue(regMonitor, sRegKey + "\\00", "Stride").ToString();
+                        goMon[iIndex].sPosition_Horiz = GetRegValue(regMonitor, sRegKey + "\\00", "Position.cx")
+                            .ToString();
+                        goMon[iIndex].sPosition_Vert = GetRegValue(regMonitor, sRegKey + "\\00", "Position.cy")
                             .ToString();
                         goMon[iIndex].bPrimary = true;
                         goMon[iIndex].bCloned = false;
@@ -637,33 +637,32 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                                     sSubSection += iIndex.ToString();
                                     // iIndex counts every parsed entry, matched or not, so the
                                     // subkey digit follows the entry position in the layout name.
-                                    goMon[m].sFlags = regMonitor.OpenSubKey(sSubSection).GetValue("Flags").ToString();
-                                    goMon[m].sPixelRate = regMonitor.OpenSubKey(sSubSection).GetValue("PixelRate")
+                                    goMon[m].sFlags = GetRegValue(regMonitor, sSubSection, "Flags").ToString();
+                                    goMon[m].sPixelRate = GetRegValue(regMonitor, sSubSection, "PixelRate")
                                         .ToString();
-                                    goMon[m].sRotation = regMonitor.OpenSubKey(sSubSection).GetValue("Rotation")
+                                    goMon[m].sRotation = GetRegValue(regMonitor, sSubSection, "Rotation")
                                         .ToString();
-                                    goMon[m].sScaling = regMonitor.OpenSubKey(sSubSection).GetValue("Scaling")
+                                    goMon[m].sScaling = GetRegValue(regMonitor, sSubSection, "Scaling")
                                         .ToString();
-                                    goMon[m].sVideoStandard = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("VideoStandard").ToString();
+                                    goMon[m].sVideoStandard = GetRegValue(regMonitor, sSubSection, "VideoStandard")
+                                        .ToString();
                                     goMon[m].sSerial = sReg;
-
-                                    iEndIndex = sLocation.IndexOf("*");
-                                    if (iEndIndex > 0)
-                                    {
-                                        sLocation = sLocation.Substring(iEndIndex + 1);
-                                    }
-                                    else
-                                    {
-                                        // No match leaves sLocation unchanged; only the iLoopCount
-                                        // cap of 5 ends the loop, so at most five entries are
-                                        // read.
-                                        sLocation = "";
-                                    }
 
                                     sSubSection = sSubSection.Substring(0, sSubSection.Length - 1);
                                     break;
                                 }
+                            }
+
+                            iEndIndex = sLocation.IndexOf("*");
+                            if (iEndIndex > 0)
+                            {
+                                sLocation = sLocation.Substring(iEndIndex + 1);
+                            }
+                            else
+                            {
+                                // The iLoopCount cap of 5 also ends the loop, so at most five
+                                // entries are read.
+                                sLocation = "";
                             }
                         }
                         while (sLocation.Length > 0 && iLoopCount < 5);
@@ -761,38 +760,35 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                                 if (sName == goMon[m].EI_MonitorName && sSN == goMon[m].sSerial)
                                 {
                                     goMon[m].sCurrentRes_Horiz = Convert.ToInt32(
-                                            regMonitor.OpenSubKey(sSubSection).GetValue("PrimSurfSize.cx")).ToString();
+                                            GetRegValue(regMonitor, sSubSection, "PrimSurfSize.cx")).ToString();
                                     goMon[m].sCurrentRes_Vert = Convert.ToInt32(
-                                            regMonitor.OpenSubKey(sSubSection).GetValue("PrimSurfSize.cy")).ToString();
-                                    goMon[m].sColorBasis = regMonitor.OpenSubKey(sSubSection).GetValue("ColorBasis")
+                                            GetRegValue(regMonitor, sSubSection, "PrimSurfSize.cy")).ToString();
+                                    goMon[m].sColorBasis = GetRegValue(regMonitor, sSubSection, "ColorBasis")
                                         .ToString();
-                                    goMon[m].sPixelFormat = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("PixelFormat").ToString();
-                                    goMon[m].sStride = regMonitor.OpenSubKey(sSubSection).GetValue("Stride")
+                                    goMon[m].sPixelFormat = GetRegValue(regMonitor, sSubSection, "PixelFormat")
                                         .ToString();
-                                    goMon[m].sPosition_Horiz = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("Position.cx").ToString();
-                                    goMon[m].sPosition_Vert = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("Position.cy").ToString();
+                                    goMon[m].sStride = GetRegValue(regMonitor, sSubSection, "Stride")
+                                        .ToString();
+                                    goMon[m].sPosition_Horiz = GetRegValue(regMonitor, sSubSection, "Position.cx")
+                                        .ToString();
+                                    goMon[m].sPosition_Vert = GetRegValue(regMonitor, sSubSection, "Position.cy")
+                                        .ToString();
 
                                     // The per-target mode key may be missing for a cloned target;
                                     // failures here are swallowed so the surface data read above
                                     // are kept.
                                     try
                                     {
-                                        goMon[m].sFlags = regMonitor.OpenSubKey(sSubSection + "\\" + tData[i].sIndex)
-                                            .GetValue("Flags").ToString();
-                                        goMon[m].sPixelRate = regMonitor
-                                            .OpenSubKey(sSubSection + "\\" + tData[i].sIndex).GetValue("PixelRate")
-                                            .ToString();
-                                        goMon[m].sRotation = regMonitor
-                                            .OpenSubKey(sSubSection + "\\" + tData[i].sIndex).GetValue("Rotation")
-                                            .ToString();
-                                        goMon[m].sScaling = regMonitor.OpenSubKey(sSubSection + "\\" + tData[i].sIndex)
-                                            .GetValue("Scaling").ToString();
-                                        goMon[m].sVideoStandard = regMonitor
-                                            .OpenSubKey(sSubSection + "\\" + tData[i].sIndex)
-                                            .GetValue("VideoStandard").ToString();
+                                        goMon[m].sFlags = GetRegValue(
+                                                regMonitor, sSubSection + "\\" + tData[i].sIndex, "Flags").ToString();
+                                        goMon[m].sPixelRate = GetRegValue(
+                                                regMonitor, sSubSection + "\\" + tData[i].sIndex, "PixelRate").ToString();
+                                        goMon[m].sRotation = GetRegValue(
+                                                regMonitor, sSubSection + "\\" + tData[i].sIndex, "Rotation").ToString();
+                                        goMon[m].sScaling = GetRegValue(
+                                                regMonitor, sSubSection + "\\" + tData[i].sIndex, "Scaling").ToString();
+                                        goMon[m].sVideoStandard = GetRegValue(
+                                                regMonitor, sSubSection + "\\" + tData[i].sIndex, "VideoStandard").ToString();
                                     }
                                     catch
                                     {
@@ -867,31 +863,31 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                                     iIndex++;
                                     sSubSection += iIndex.ToString();
 
-                                    goMon[m].sCurrentRes_Horiz = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("PrimSurfSize.cx").ToString();
-                                    goMon[m].sCurrentRes_Vert = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("PrimSurfSize.cy").ToString();
-                                    goMon[m].sColorBasis = regMonitor.OpenSubKey(sSubSection).GetValue("ColorBasis")
+                                    goMon[m].sCurrentRes_Horiz = GetRegValue(regMonitor, sSubSection, "PrimSurfSize.cx")
                                         .ToString();
-                                    goMon[m].sPixelFormat = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("PixelFormat").ToString();
-                                    goMon[m].sStride = regMonitor.OpenSubKey(sSubSection).GetValue("Stride")
+                                    goMon[m].sCurrentRes_Vert = GetRegValue(regMonitor, sSubSection, "PrimSurfSize.cy")
                                         .ToString();
-                                    goMon[m].sPosition_Horiz = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("Position.cx").ToString();
-                                    goMon[m].sPosition_Vert = regMonitor.OpenSubKey(sSubSection)
-                                        .GetValue("Position.cy").ToString();
+                                    goMon[m].sColorBasis = GetRegValue(regMonitor, sSubSection, "ColorBasis")
+                                        .ToString();
+                                    goMon[m].sPixelFormat = GetRegValue(regMonitor, sSubSection, "PixelFormat")
+                                        .ToString();
+                                    goMon[m].sStride = GetRegValue(regMonitor, sSubSection, "Stride")
+                                        .ToString();
+                                    goMon[m].sPosition_Horiz = GetRegValue(regMonitor, sSubSection, "Position.cx")
+                                        .ToString();
+                                    goMon[m].sPosition_Vert = GetRegValue(regMonitor, sSubSection, "Position.cy")
+                                        .ToString();
 
-                                    goMon[m].sFlags = regMonitor.OpenSubKey(sSubSection + "\\00").GetValue("Flags")
+                                    goMon[m].sFlags = GetRegValue(regMonitor, sSubSection + "\\00", "Flags")
                                         .ToString();
-                                    goMon[m].sPixelRate = regMonitor.OpenSubKey(sSubSection + "\\00")
-                                        .GetValue("PixelRate").ToString();
-                                    goMon[m].sRotation = regMonitor.OpenSubKey(sSubSection + "\\00")
-                                        .GetValue("Rotation").ToString();
-                                    goMon[m].sScaling = regMonitor.OpenSubKey(sSubSection + "\\00")
-                                        .GetValue("Scaling").ToString();
-                                    goMon[m].sVideoStandard = regMonitor.OpenSubKey(sSubSection + "\\00")
-                                        .GetValue("VideoStandard").ToString();
+                                    goMon[m].sPixelRate = GetRegValue(regMonitor, sSubSection + "\\00", "PixelRate")
+                                        .ToString();
+                                    goMon[m].sRotation = GetRegValue(regMonitor, sSubSection + "\\00", "Rotation")
+                                        .ToString();
+                                    goMon[m].sScaling = GetRegValue(regMonitor, sSubSection + "\\00", "Scaling")
+                                        .ToString();
+                                    goMon[m].sVideoStandard = GetRegValue(
+                                            regMonitor, sSubSection + "\\00", "VideoStandard").ToString();
                                     goMon[m].sSerial = sReg;
 
                                     if (goMon[m].sPosition_Vert == "0" && goMon[m].sPosition_Horiz == "0")
@@ -1003,13 +999,13 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
             {
                 // Count and the numbered values "0", "1", … list the monitor device paths. A
                 // missing key or value throws and sends the code to the second VM method.
-                iCount = Convert.ToInt32(Registry.LocalMachine.OpenSubKey(sRegString).GetValue("Count"));
+                iCount = Convert.ToInt32(GetRegValue(Registry.LocalMachine, sRegString, "Count"));
 
                 if (iCount > 0)
                 {
                     for (iMon = 0; iMon <= iCount - 1; iMon++)
                     {
-                        sDevicename = Registry.LocalMachine.OpenSubKey(sRegString).GetValue(iMon.ToString()).ToString();
+                        sDevicename = GetRegValue(Registry.LocalMachine, sRegString, iMon.ToString()).ToString();
 
                         iStartIndex = sDevicename.IndexOf("\\");
                         sDevicename = sDevicename.Substring(iStartIndex + 1);
@@ -1035,7 +1031,14 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                     }
                 }
 
-                ReadResolutionDataForVM();
+                try
+                {
+                    ReadResolutionDataForVM();
+                }
+                catch (Exception ex)
+                {
+                    Logger.AddLine("Error in ReadResolutionDataForVM: " + ex.Message, 2);
+                }
             }
             catch (Exception ex)
             {
@@ -1061,18 +1064,17 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
             Logger.AddLine("Reading Resolution2 information for VM.");
             // This method has no try/catch, so a missing display key throws up to ReadData's catch
             // and out through the enumerator.
-            foreach (var s in Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\display")
-                .GetSubKeyNames())
+            foreach (var s in GetRegSubKeyNames(Registry.LocalMachine, "SYSTEM\\CurrentControlSet\\Enum\\display"))
             {
                 if (s == "Default_Monitor")
                 {
-                    var sArray = Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\display\\" + s)
-                        .GetSubKeyNames();
+                    var sArray = GetRegSubKeyNames(
+                        Registry.LocalMachine, "SYSTEM\\CurrentControlSet\\Enum\\display\\" + s);
 
                     foreach (var t in sArray)
                     {
-                        foreach (var str in Registry.LocalMachine.OpenSubKey(
-                                    "SYSTEM\\CurrentControlSet\\Enum\\display\\" + s + "\\" + t).GetSubKeyNames())
+                        foreach (var str in GetRegSubKeyNames(
+                                    Registry.LocalMachine, "SYSTEM\\CurrentControlSet\\Enum\\display\\" + s + "\\" + t))
                         {
                             // A "Control" subkey marks the device instance taken here; the last
                             // instance with one wins because the outer loop does not stop at the
@@ -1093,7 +1095,7 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
                         // Driver has the form "<class GUID>\<instance number>", pointing under
                         // Control\Class where MaxResolution is read.
-                        var sReg = (string)Registry.LocalMachine.OpenSubKey(sLocationOne).GetValue("Driver");
+                        var sReg = (string)GetRegValue(Registry.LocalMachine, sLocationOne, "Driver");
                         iStartIndex = sReg.IndexOf("\\");
 
                         sGUID = sReg.Substring(0, iStartIndex);
@@ -1106,7 +1108,7 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
                         try 
                         {
-                            sValue = (string)Registry.LocalMachine.OpenSubKey(sLocationOne).GetValue("MaxResolution");
+                            sValue = (string)GetRegValue(Registry.LocalMachine, sLocationOne, "MaxResolution");
                             iStartIndex = sValue.IndexOf(",");
 
                             Array.Resize(ref goMon, 1);
@@ -1117,10 +1119,10 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                             SetDefaults(0);
                             Mon_count = 1;
 
-                            // MaxResolution is "<width>,<height>"; the width is cut one character
-                            // short of the comma, so "1024,768" gives width "102" and height
-                            // "768". No comma throws into the catch.
-                            goMon[0].sCurrentRes_Horiz = sValue.Substring(0, iStartIndex - 1);
+                            // MaxResolution is "<width>,<height>"; the width ends at the comma,
+                            // so "1024,768" gives width "1024" and height "768". No comma throws
+                            // into the catch.
+                            goMon[0].sCurrentRes_Horiz = sValue.Substring(0, iStartIndex);
                             goMon[0].sCurrentRes_Vert = sValue.Substring(iStartIndex + 1);
 
                             Logger.AddLine("Resolution is: " + goMon[0].sCurrentRes_Horiz + "," + goMon[0].sCurrentRes_Vert);
@@ -1160,8 +1162,7 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
             Logger.AddLine("Reading Resolution information for VM.");
 
-            foreach (var s in Registry.LocalMachine.OpenSubKey("SYSTEM\\CurrentControlSet\\Enum\\display")
-                .GetSubKeyNames())
+            foreach (var s in GetRegSubKeyNames(Registry.LocalMachine, "SYSTEM\\CurrentControlSet\\Enum\\display"))
             {
                 iCount = 0;
                 // Each display subkey is compared with every VM row, so two rows with the same
@@ -1170,15 +1171,14 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                 {
                     if (s == goMon[iCount].EI_MonitorName)
                     {
-                        foreach (var str in Registry.LocalMachine.OpenSubKey(
-                            "SYSTEM\\CurrentControlSet\\Enum\\display\\" + s).GetSubKeyNames())
+                        foreach (var str in GetRegSubKeyNames(
+                            Registry.LocalMachine, "SYSTEM\\CurrentControlSet\\Enum\\display\\" + s))
                         {
                             if (str == goMon[iCount].sPNPID)
                             {
                                 sLocationOne = "SYSTEM\\CurrentControlSet\\Enum\\display\\" + s + "\\" + str;
 
-                                var sReg = (string)Registry.LocalMachine.OpenSubKey(sLocationOne)
-                                    .GetValue("Driver");
+                                var sReg = (string)GetRegValue(Registry.LocalMachine, sLocationOne, "Driver");
                                 iStartIndex = sReg.IndexOf("\\");
 
                                 sLocationTwo = sReg.Substring(0, iStartIndex);
@@ -1191,13 +1191,12 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                                     + sLocationThree;
                                 try
                                 {
-                                    sValue = (string)Registry.LocalMachine.OpenSubKey(sLocationOne)
-                                        .GetValue("MaxResolution");
+                                    sValue = (string)GetRegValue(Registry.LocalMachine, sLocationOne, "MaxResolution");
                                     iStartIndex = sValue.IndexOf(",");
 
                                     // Same MaxResolution parsing as ReadResolution2ForVM, with the
-                                    // width also ending one character before the comma.
-                                    goMon[iCount].sCurrentRes_Horiz = sValue.Substring(0, iStartIndex - 1);
+                                    // width also ending at the comma.
+                                    goMon[iCount].sCurrentRes_Horiz = sValue.Substring(0, iStartIndex);
                                     goMon[iCount].sCurrentRes_Vert = sValue.Substring(iStartIndex + 1);
                                     Logger.AddLine("Resolution is: " + goMon[iCount].sCurrentRes_Horiz
                                         + "," + goMon[iCount].sCurrentRes_Vert);
@@ -1212,6 +1211,29 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                 }
             }
         } // ReadResolutionDataForVM
+
+        /// <summary>
+        /// Opens the subkey, reads one value and closes the key again. A missing subkey throws
+        /// NullReferenceException, as reading it through an unclosed key did.
+        /// </summary>
+        private static object GetRegValue(RegistryKey baseKey, string sSubKey, string sName)
+        {
+            using (var regKey = baseKey.OpenSubKey(sSubKey))
+            {
+                return regKey.GetValue(sName);
+            }
+        }
+
+        /// <summary>
+        /// Opens the subkey, lists its subkey names and closes the key again.
+        /// </summary>
+        private static string[] GetRegSubKeyNames(RegistryKey baseKey, string sSubKey)
+        {
+            using (var regKey = baseKey.OpenSubKey(sSubKey))
+            {
+                return regKey.GetSubKeyNames();
+            }
+        }
 
         private static string CreateWMIDate()
         {
@@ -1240,10 +1262,8 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                     Logger.AddLine("WMI date offset" + sOffset);
                 }
 
-                // Keeps the first four characters of the offset in minutes, e.g. "-300" or "+60"
-                // padded is not done: "60" is only two characters, so Substring throws and the
-                // default date is returned.
-                sOffset = sOffset.Substring(0, 4);
+                // Formats the offset in minutes as a sign and three digits, e.g. "-300" or "+060".
+                sOffset = (dMinutes < 0 ? "-" : "+") + Math.Abs(dMinutes).ToString("000");
 
                 var year = DateTime.Today.Year;
                 var month = DateTime.Today.Month.ToString();

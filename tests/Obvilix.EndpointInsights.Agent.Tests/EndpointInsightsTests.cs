@@ -156,6 +156,43 @@ namespace Obvilix.EndpointInsights.Agent.Tests
             Assert.Equal(WmiGlobals.strNotAvailable, EndpointInsightsModule.CalculateDockVersion(bare.PNP));
         }
 
+        [Fact]
+        public void Monitor_provider_on_a_virtual_machine_reports_the_whole_width_of_max_resolution()
+        {
+            // Mono's registry gives subkey names back in lower case, and the provider compares them
+            // with the device path as written.
+            using (RegistryKey monitors = Registry.LocalMachine.CreateSubKey(@"System\CurrentControlSet\Services\Monitor\Enum"))
+            {
+                monitors.SetValue("Count", 1, RegistryValueKind.DWord);
+                monitors.SetValue("0", @"DISPLAY\vmw0001\5&1&0&uid0");
+            }
+            using (RegistryKey display = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Enum\display\vmw0001\5&1&0&uid0"))
+            {
+                display.SetValue("Driver", @"{4d36e96e-e325-11ce-bfc1-08002be10318}\0000");
+            }
+            using (RegistryKey driver = Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Class\{4d36e96e-e325-11ce-bfc1-08002be10318}\0000"))
+            {
+                driver.SetValue("MaxResolution", "1024,768");
+            }
+            FieldInfo goMon = typeof(ResolutionDetails).GetField("goMon", BindingFlags.Static | BindingFlags.NonPublic);
+            typeof(ResolutionDetails).GetField("Mon_count", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
+            goMon.SetValue(null, new ResolutionDetails.Res_data[257]);
+
+            typeof(ResolutionDetails).GetMethod("GetDisplayInfoIfVM", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
+            ResolutionDetails.Res_data monitor = ((ResolutionDetails.Res_data[])goMon.GetValue(null))[0];
+            Assert.Equal(new[] { "vmw0001", "1024", "768" }, new[] { monitor.EI_MonitorName, monitor.sCurrentRes_Horiz, monitor.sCurrentRes_Vert });
+        }
+
+        [Fact]
+        public void Monitor_provider_stamps_dates_as_cim_datetime_with_a_signed_offset()
+        {
+            string date = (string)typeof(ResolutionDetails).GetMethod("CreateWMIDate", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
+            Assert.Matches(@"^\d{14}\.000000[+-]\d{3}$", date);
+            Assert.Equal(TimeZone.CurrentTimeZone.GetUtcOffset(DateTime.Now).TotalMinutes, double.Parse(date.Substring(21)));
+        }
+
         /// <summary>
         /// The registry part of the agent plug-in's start (run when the Endpoint Insights licence is
         /// valid, which no licence here can be).
