@@ -33,12 +33,15 @@ namespace Obvilix.Analytics.DependencyInjection
             scope.Connect();
 
             var query = new ObjectQuery("select * from Win32_OperatingSystem");
-            var searcher = new ManagementObjectSearcher(scope, query);
-            foreach (ManagementBaseObject os in searcher.Get())
+            using (var searcher = new ManagementObjectSearcher(scope, query))
+            using (var results = searcher.Get())
             {
-                osCaption = os["Caption"]?.ToString();
-                osVersion = os["Version"]?.ToString();
-                osArch = os["OSArchitecture"]?.ToString();
+                foreach (ManagementBaseObject os in results)
+                {
+                    osCaption = os["Caption"]?.ToString();
+                    osVersion = os["Version"]?.ToString();
+                    osArch = os["OSArchitecture"]?.ToString();
+                }
             }
 
             var device = new DeviceDto
