@@ -198,10 +198,10 @@ namespace Obvilix.Core.Agent.WmiUtilities
             {
                 if (Directory.Exists(WmiGlobals.obvilixLogsProgramData))
                 {
-                    LogFile = Path.Combine(WmiGlobals.obvilixLogsProgramData, LogFileName);
-                    if (!VerifyWriteAccess(LogFile))
+                    LogFile = Path.Combine(Path.GetTempPath(), LogFileName);
+                    if (VerifyWriteAccess(Path.Combine(WmiGlobals.obvilixLogsProgramData, LogFileName)))
                     {
-                        LogFile = Path.Combine(Path.GetTempPath(), LogFileName);
+                        LogFile = Path.Combine(WmiGlobals.obvilixLogsProgramData, LogFileName);
                     }
                 }
                 else
@@ -220,7 +220,7 @@ namespace Obvilix.Core.Agent.WmiUtilities
 
         /// <summary>
         /// Probing creates the file if absent; a failure is logged through AddLine, which uses the
-        /// path that was just found unwritable.
+        /// fallback path already set in LogFile.
         /// </summary>
         private static bool VerifyWriteAccess(string logFile)
         {
