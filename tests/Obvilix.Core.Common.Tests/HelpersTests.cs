@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Obvilix.Core.Common.Authentication;
 using Obvilix.Core.Common.DataModeling;
 using Obvilix.Core.Common.Diagnostics;
 using Obvilix.Core.Common.Entry;
@@ -84,5 +85,15 @@ public class HelpersTests
         Assert.True(calls.TryTake(out var bounces, TimeSpan.FromSeconds(5)));
         Assert.Equal(2, bounces);
         Assert.False(calls.TryTake(out _, TimeSpan.FromMilliseconds(400)));
+    }
+
+    [Fact]
+    public void Organization_guid_equality_operators_treat_null_as_equal_only_to_null()
+    {
+        OrganizationGuid missing = null;
+
+        Assert.True(missing == null);
+        Assert.False(missing != null);
+        Assert.False(missing == new OrganizationGuid(Guid.NewGuid()));
     }
 }

@@ -29,12 +29,12 @@ public class OrganizationGuid : IEquatable<OrganizationGuid>
     public bool Equals(OrganizationGuid? other) => other is not null && Value == other.Value;
 
     /// <summary>
-    /// Null never equals anything here, not even null, so a == null is always false; use "is null"
-    /// for null checks.
+    /// Null equals only null, so a == null is true exactly when a is null; non-null instances
+    /// compare by Value.
     /// </summary>
     private static bool Equals(OrganizationGuid? a, OrganizationGuid? b)
     {
-        if (a is null) return false;
+        if (a is null) return b is null;
         if (b is null) return false;
         return a.Value == b.Value;
     }
