@@ -29,9 +29,11 @@ public class SystemPrincipal : ObvilixPrincipalBase
     /// </summary>
     public SystemPrincipal(OrganizationGuid organizationGuid, IIdentity identity)
     {
-        // The identifier comes from the identity's ToString, which for many identity types is just
-        // the type name and not unique per user.
-        _identifier = identity.ToString();
+        // The identifier is the SID for Windows identities, otherwise the identity's name, so it is
+        // distinct per user.
+        _identifier = identity is WindowsIdentity windowsIdentity && windowsIdentity.User != null
+            ? windowsIdentity.User.ToString()
+            : identity.Name ?? identity.ToString();
         _identity = identity;
         _name = identity.Name;
         _organizationGuid = organizationGuid;
