@@ -123,7 +123,7 @@ namespace Obvilix.Core.Common.DependencyInjection
 
             if (!_callSignatures.Add(callerSignature))
             {
-                throw new CircularDependencyException(_callSignatures.Concat(new[] { callerSignature }));
+                throw new CircularDependencyException(_callSignatures.Concat(new[] { callerSignature }).ToList());
             }
 
             try
