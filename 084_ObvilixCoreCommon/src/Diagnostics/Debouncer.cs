@@ -110,9 +110,9 @@ public static class Debouncer
 
     private static void EvictionCallback(object key, object value, EvictionReason reason, object state)
     {
-        if (value is Timer timer)
+        if (value is DebounceEntry entry)
         {
-            timer.Dispose();
+            entry.Timer.Dispose();
         }
     }
 
