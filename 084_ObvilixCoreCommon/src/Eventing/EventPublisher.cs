@@ -262,16 +262,16 @@ internal class EventPublisher : IEventPublisher
 
             if (subscription.HasReceivedEvent(transportData.EventInstanceId))
             {
-                return;
+                continue;
             }
 
-            Task.Run(() =>
+            Task.Run(async () =>
             {
                 try
                 {
                     if (subscriberTable.TryGetKey(token, out var subscriber))
                     {
-                        Unsafe.As<Action<object, object>>(subscription.Handler)(subscriber, transportData.EventData);
+                        await Unsafe.As<Func<object, object, Task>>(subscription.Handler)(subscriber, transportData.EventData);
                     }
                 }
                 catch (Exception e)
