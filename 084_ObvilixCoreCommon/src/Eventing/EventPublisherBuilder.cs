@@ -92,7 +92,14 @@ internal class EventPublisherBuilder : IEventPublisherBuilder
 
                 return new HostedSubscription(eventTypeId,
                     channel,
-                    async (sender, eventData) => await subscriber.HandleEvent((TEvent)eventData),
+                    async (sender, eventData) =>
+                    {
+                        using (var eventScope = services.CreateScope())
+                        {
+                            var eventSubscriber = eventScope.ServiceProvider.GetRequiredService<IHostedEventSubscriber<TEvent>>();
+                            await eventSubscriber.HandleEvent((TEvent)eventData);
+                        }
+                    },
                     subscriber);
             }
         });
