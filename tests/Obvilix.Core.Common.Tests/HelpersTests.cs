@@ -7,6 +7,7 @@ using Obvilix.Core.Common.DataModeling;
 using Obvilix.Core.Common.Diagnostics;
 using Obvilix.Core.Common.Entry;
 using Obvilix.Core.Common.Entry.Extensions;
+using Obvilix.Core.Common.Extensions;
 using Xunit;
 
 namespace Obvilix.Core.Common.Tests;
@@ -85,6 +86,12 @@ public class HelpersTests
         Assert.True(calls.TryTake(out var bounces, TimeSpan.FromSeconds(5)));
         Assert.Equal(2, bounces);
         Assert.False(calls.TryTake(out _, TimeSpan.FromMilliseconds(400)));
+    }
+
+    [Fact]
+    public void Display_name_of_a_combined_flags_value_falls_back_to_its_text()
+    {
+        Assert.Equal("ReadOnly, Hidden", (FileAttributes.ReadOnly | FileAttributes.Hidden).GetDisplayName());
     }
 
     [Fact]

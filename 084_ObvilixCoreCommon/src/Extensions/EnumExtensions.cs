@@ -17,7 +17,7 @@ public static class EnumExtensions
     {
         var displayAttribute = value?.GetType()
                                      ?.GetMember(value.ToString())
-                                     ?.First()
+                                     ?.FirstOrDefault()
                                      ?.GetCustomAttribute<DisplayAttribute>();
 
         return displayAttribute?.Name ?? value.ToString();
