@@ -15,9 +15,9 @@ internal class Registry : IRegistry
         {
             // The 32-bit view is opened explicitly, so a 64-bit process reads the same keys as a
             // 32-bit one.
-            var key = Microsoft.Win32.RegistryKey
-                .OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32)
-                .OpenSubKey("SOFTWARE\\Microsoft\\ConfigMgr10\\Setup");
+            using var baseKey = Microsoft.Win32.RegistryKey
+                .OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+            using var key = baseKey.OpenSubKey("SOFTWARE\\Microsoft\\ConfigMgr10\\Setup");
 
             if (key == null)
             {
@@ -49,9 +49,9 @@ internal class Registry : IRegistry
                 return Result.Fail<string>("Invalid URI provided in SaveRmsServerUrl.");
             }
 
-            var key = Microsoft.Win32.RegistryKey
-                .OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32)
-                .OpenSubKey("SOFTWARE\\Obvilix Software\\Obvilix Console Extension", true);
+            using var baseKey = Microsoft.Win32.RegistryKey
+                .OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+            using var key = baseKey.OpenSubKey("SOFTWARE\\Obvilix Software\\Obvilix Console Extension", true);
 
             if (key == null)
             {
