@@ -84,4 +84,20 @@ public class CommonCoreTests : IDisposable
         using var key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).OpenSubKey(keyPath);
         Assert.Equal("https://server.test/rms", key.GetValue("ServerUri"));
     }
+
+    [Fact]
+    public void Subkeys_are_created_and_opened_under_the_key_they_are_called_on()
+    {
+        var registry = _host.Services.GetRequiredService<IRegistry>();
+
+        using var baseKey = registry.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32);
+        using var parent = baseKey.CreateSubKey(@"SOFTWARE\Obvilix Software\Tests");
+        using (var child = parent.CreateSubKey("Child"))
+        {
+            child.SetValue("Name", "value", RegistryValueKind.String);
+        }
+
+        using var reopened = parent.OpenSubKey("Child", false);
+        Assert.Equal("value", reopened.GetValue("Name"));
+    }
 }

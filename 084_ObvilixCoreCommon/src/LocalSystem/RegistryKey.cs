@@ -22,6 +22,13 @@ internal class RegistryKey : IRegistryKey
 		_baseKey = Microsoft.Win32.RegistryKey.OpenBaseKey(hive, View).OpenSubKey(subkey, writable);
 	}
 
+	private RegistryKey(RegistryHive hive, RegistryView view, Microsoft.Win32.RegistryKey baseKey)
+	{
+		_hive = hive;
+		_view = view;
+		_baseKey = baseKey;
+	}
+
 	public int SubKeyCount => _baseKey.SubKeyCount;
 	public int ValueCount => _baseKey.ValueCount;
 
@@ -33,8 +40,7 @@ internal class RegistryKey : IRegistryKey
 									 bool writable = true,
 									 RegistryOptions options = RegistryOptions.None)
 	{
-		_baseKey.CreateSubKey(subkey, writable, options);
-		return new RegistryKey(_hive, _view, subkey, writable);
+		return new RegistryKey(_hive, _view, _baseKey.CreateSubKey(subkey, writable, options));
 	}
 
 	public void DeleteSubKey(string subkey) => _baseKey.DeleteSubKey(subkey);
@@ -65,7 +71,7 @@ internal class RegistryKey : IRegistryKey
 
 	public IRegistryKey OpenSubKey(string subkey, bool writable = true)
 	{
-		return new RegistryKey(_hive, _view, subkey, writable);
+		return new RegistryKey(_hive, _view, _baseKey.OpenSubKey(subkey, writable));
 	}
 
 	public void SetValue(string name, object value, RegistryValueKind valueKind = RegistryValueKind.Unknown) =>
