@@ -96,7 +96,7 @@ public abstract class PersistentSignalRBackgroundServiceBase : BackgroundService
                 }
             }
 
-            InvokeRequest(item, CancellationToken.None);
+            await InvokeRequest(item, CancellationToken.None);
         }
     }
 
