@@ -73,4 +73,20 @@ public class PersistentSignalRTests
         await host.StopAsync();
         GC.KeepAlive(listener);
     }
+
+    [Fact]
+    public async Task A_cancelled_wait_for_prerequisites_leaves_other_waiters_to_complete()
+    {
+        var prerequisites = new PersistentSignalRPrerequisiteService(NullLogger<PersistentSignalRPrerequisiteService>.Instance);
+        using var cancellation = new CancellationTokenSource();
+        var cancelledWait = prerequisites.WaitForPrerequisites(cancellation.Token);
+        var otherWait = prerequisites.WaitForPrerequisites(CancellationToken.None);
+
+        cancellation.Cancel();
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => cancelledWait);
+
+        prerequisites.PrerequisitesComplete();
+        Assert.Same(otherWait, await Task.WhenAny(otherWait, Task.Delay(10_000)));
+        await otherWait;
+    }
 }

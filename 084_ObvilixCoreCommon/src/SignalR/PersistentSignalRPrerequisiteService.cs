@@ -34,7 +34,8 @@ public class PersistentSignalRPrerequisiteService : IPersistentSignalRPrerequisi
     /// <inheritdoc cref="IPersistentSignalRPrerequisiteService.WaitForPrerequisites"/>
     public async Task WaitForPrerequisites(CancellationToken cancellationToken)
     {
-        using CancellationTokenRegistration registration = cancellationToken.Register(() => _taskCompletionSource.TrySetCanceled());
-        await _taskCompletionSource.Task.ConfigureAwait(false);
+        var cancelled = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
+        using CancellationTokenRegistration registration = cancellationToken.Register(() => cancelled.TrySetCanceled(cancellationToken));
+        await (await Task.WhenAny(_taskCompletionSource.Task, cancelled.Task).ConfigureAwait(false)).ConfigureAwait(false);
     }
 }
