@@ -4,7 +4,11 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using Obvilix.Core.Common.LocalSystem;
+using Obvilix.Core.ConsoleExtension.BrowserJson;
 using Obvilix.Core.ConsoleExtension.DependencyInjection;
+using Obvilix.Core.ConsoleExtension.Menu;
 using Obvilix.Core.ConsoleExtension.Node;
 using Obvilix.Core.ConsoleExtension.Node.RalriLorNode;
 using Obvilix.Core.ConsoleExtension.Properties;
@@ -41,5 +45,18 @@ public class GeneratorTests
             ?? (string)root.Descendants(ns + "ViewAssemblyDescription").First().Attribute("Type"));
         Assert.Contains(root.Descendants(ns + "RootNodeDescription").Concat(root.Descendants(ns + "NodeDescription")),
             e => (string)e.Attribute("Id") == ToolsId.ToString());
+    }
+
+    [Fact]
+    public void GenerateJson_writes_menu_json_past_a_device_menu_without_plugins()
+    {
+        using var host = new ConsoleHost(_ => { });
+        var generator = new BrowserExtensionJsonGenerator(host.Services.GetRequiredService<IFileSystem>(), null,
+            new IMenuRegistration[] { MenuRegistration.CreateFolder("Empty", 0, MenuType.Device, MenuItemVisibility.Console) },
+            Array.Empty<IMenuPluginLauncher>(), host.Services.GetRequiredService<ILogger<BrowserExtensionJsonGenerator>>());
+
+        generator.GenerateJson(host.Folder);
+
+        Assert.True(File.Exists(Path.Combine(host.Folder, "menu.json")));
     }
 }

@@ -67,7 +67,7 @@ internal class BrowserExtensionJsonGenerator : IBrowserExtensionJsonGenerator
         else
         {
             // If Features are specified, create a list of unique names
-            featuresToProcess = exportFeatures.Split(',').Distinct().ToList();
+            featuresToProcess = exportFeatures.Split(',').Select(f => f.Trim()).Distinct().ToList();
             _logger.LogDebug("Parameter Features: {exportFeatures}",exportFeatures);
         }
 
@@ -111,7 +111,7 @@ internal class BrowserExtensionJsonGenerator : IBrowserExtensionJsonGenerator
             if (RegistrationContainsPlugins(registration) == false)
             {
                 _logger.LogWarning("Registration {displayName} does not contain any plugins.", registration.DisplayName);
-                return;
+                continue;
             }
 
             var menuItem = _menuItemFactory.CreateMenuItem(registration);
