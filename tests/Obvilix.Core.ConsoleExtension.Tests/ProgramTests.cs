@@ -1,8 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Obvilix.ConsoleExtension;
 using Obvilix.Core.ConsoleExtension.CommandLine;
 using Obvilix.Core.ConsoleExtension.Entry;
+using Obvilix.Core.ConsoleExtension.Services;
+using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
 using Xunit;
 
 namespace Obvilix.Core.ConsoleExtension.Tests;
@@ -19,6 +25,57 @@ internal class RecordingHandlers : IVerbHandlers
     public int RunBuilder(RunBuilderOptions options) => Record(options);
     public int SetRmsUrl(SetRmsUrlOptions options) => Record(options);
     public int RunUrl(Uri uri) => Record(uri);
+}
+
+/// <summary>DNS that knows PC1 by its full name and PC3 by its short name only.</summary>
+internal class KnownHosts : IDnsUtility
+{
+    public IPHostEntry GetDnsResults(string hostName) => hostName switch
+    {
+        "PC1" => new IPHostEntry { HostName = "PC1.CONTOSO.COM", AddressList = new[] { IPAddress.Parse("10.0.0.1") } },
+        "PC3" => new IPHostEntry { HostName = "PC3", AddressList = new[] { IPAddress.Parse("10.0.0.3") } },
+        _ => throw new SocketException(),
+    };
+}
+
+/// <summary>An SMS Provider whose every query answers the devices of the given names.</summary>
+internal class SmsDevices : IObvilixCimSessionProvider, IObvilixCimSession
+{
+    private readonly string[] _names;
+
+    public SmsDevices(params string[] names) => _names = names;
+
+    public IObvilixCimSession GetSession(string ComputerName, string Namespace = @"root\cimv2") => this;
+    public IObvilixCimSession GetSession(string ComputerName, string Namespace, IObvilixCimSessionOptions options) => this;
+    public IEnumerable<IObvilixCimInstance> QueryInstances(string query) => _names.Select(n => new Device(n)).ToList();
+    public IObvilixCimInstance CreateInstance(string className, Dictionary<string, object> classValues) => throw new NotSupportedException();
+    public IObvilixCimInstance CreateLocalInstance(string className, Dictionary<string, object> classValues) => throw new NotSupportedException();
+    public void DeleteInstance(IObvilixCimInstance instance) => throw new NotSupportedException();
+    public IEnumerable<IObvilixCimClass> EnumerateClasses() => throw new NotSupportedException();
+    public IEnumerable<IObvilixCimClass> EnumerateClasses(string className) => throw new NotSupportedException();
+    public IObvilixCimInstance GetInstance(string className, string instancePath) => throw new NotSupportedException();
+    public IObvilixCimMethodResult InvokeMethod(string className, string methodName, IObvilixCimMethodParametersCollection parameters = null) => throw new NotSupportedException();
+    public IObvilixCimMethodResult InvokeMethod(IObvilixCimInstance instance, string methodName, IObvilixCimMethodParametersCollection parameters = null) => throw new NotSupportedException();
+    public void ModifyInstance(IObvilixCimInstance instance) => throw new NotSupportedException();
+    public IEnumerable<ObvilixCimSubscriptionResult> Subscribe(string query, ObvilixCimOperationOptions options = null) => throw new NotSupportedException();
+
+    private class Device : IObvilixCimInstance, IObvilixCimProperty
+    {
+        public Device(string name) => Value = name;
+
+        public IObvilixCimProperty this[string itemName] => this;
+        public string Name => "Name";
+        public object Value { get; set; }
+        public ObvilixCimType CimType => default;
+        public string Path => null;
+        public string ClassName => "SMS_R_System";
+        public string Namespace => null;
+        public bool ClientOnly => false;
+        public bool TryGetValue<T>(string propertyName, out T result) { result = default; return false; }
+        public IEnumerator<IObvilixCimProperty> GetEnumerator() => new[] { (IObvilixCimProperty)this }.AsEnumerable().GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        public void Dispose() { }
+    }
 }
 
 public class ProgramTests
@@ -87,5 +144,22 @@ public class ProgramTests
 
         handlers.SetRmsUrl(new SetRmsUrlOptions());
         Assert.Equal("", new RegistryUrlProvider().GetServerUri());
+    }
+
+    [Fact]
+    public void A_browser_launch_gives_dns_and_placeholder_devices_the_tenant_and_no_domain_for_a_short_name()
+    {
+        var rows = UrlParameterOptions.AddSystemInfo(null, new KnownHosts(), "pc1,pc2,pc3", aadTenantId: "tenant-1");
+
+        Assert.Equal(new[] { "PC1|CONTOSO.COM", "PC3|", "PC2|" }, rows.Select(r => r["ComputerName"] + "|" + r["Domain"]));
+        Assert.All(rows, r => Assert.Equal("tenant-1", r["AADTenantID"]));
+    }
+
+    [Fact]
+    public void A_browser_launch_device_given_by_its_full_name_and_found_in_configmgr_is_not_missing()
+    {
+        UrlParameterOptions.QueryCmDevices(new SmsDevices("PC1"), "cm01", "PS1", new List<string> { "PC1.CONTOSO.COM" }, out var missing, "Name");
+
+        Assert.Empty(missing);
     }
 }

@@ -112,7 +112,10 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
                                         SiteCode = siteOptions.Value.SiteCode;
                                     }
 
-                                    var parameters = AddSystemInfo(sessionProvider, dnsUtility, computerName, SiteCode, smsServer, aadTenant, aadDevice).Distinct().ToList();
+                                    var parameters = AddSystemInfo(sessionProvider, dnsUtility, computerName, SiteCode, smsServer, aadTenant, aadDevice)
+                                                     .GroupBy(p => String.Join(";", p.Select(kv => kv.Key + "=" + kv.Value)))
+                                                     .Select(g => g.First())
+                                                     .ToList();
 
                                     var inputParameters = new InputParameters
                                     {
@@ -157,12 +160,14 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
                     var dnsOutput = AddDnsSystemInfo(
                                                      dnsUtility,
                                                      out missingDevices,
-                                                     missingDevices);
+                                                     missingDevices,
+                                                     aadTenantId);
 
                     TotalOutputList.AddRange(dnsOutput);
 
                     var otherOutput = AddMissingSystemInfo(
-                                                           missingDevices);
+                                                           missingDevices,
+                                                           aadTenantId);
 
                     TotalOutputList.AddRange(otherOutput);
 
@@ -324,8 +329,9 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
                             {
                                 instances = session.QueryInstances(finalWmiQuery);
                             }
-                            catch
+                            catch (Exception e)
                             {
+                                Log.Error(e, "Failed to query devices in cm");
                                 instances = new List<IObvilixCimInstance>();
                             }
 
@@ -334,7 +340,7 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
 
                             wmiQuery.Clear();
                             wmiQuery.Append(wmiQueryBase);
-                            missing.AddRange(deviceListStepped.Where(d => !devicesFound.Contains(d)));
+                            missing.AddRange(deviceListStepped.Where(d => !devicesFound.Contains(d.Split('.')[0].ToUpper())));
                             deviceListStepped.Clear();
                         }
                     }
@@ -348,14 +354,15 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
                     {
                         instances = session.QueryInstances(finalWmiQuery);
                     }
-                    catch
+                    catch (Exception e)
                     {
+                        Log.Error(e, "Failed to query devices in cm");
                         instances = new List<IObvilixCimInstance>();
                     }
 
                     var devicesFound = instances.Select(d => (d[property].Value as string).ToUpper()).ToList();
                     output.AddRange(instances);
-                    missing.AddRange(deviceListStepped.Where(d => !devicesFound.Contains(d)));
+                    missing.AddRange(deviceListStepped.Where(d => !devicesFound.Contains(d.Split('.')[0].ToUpper())));
                     deviceListStepped.Clear();
                 }
 
@@ -401,7 +408,7 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
                 {
                     computerNameDNS = result.HostName;
                     domain = computerNameDNS.Split('.')[0];
-                    computerNameDNS = computerNameDNS.Substring(computerNameDNS.IndexOf('.') + 1);
+                    computerNameDNS = computerNameDNS.Contains('.') ? computerNameDNS.Substring(computerNameDNS.IndexOf('.') + 1) : String.Empty;
                 }
                 catch
                 {
@@ -481,7 +488,7 @@ namespace Obvilix.Core.ConsoleExtension.CommandLine
             foreach (var computerName in computerList)
             {
                 var domain = computerName.Split('.')[0];
-                var computerNameMissing = computerName.Substring(computerName.IndexOf('.') + 1);
+                var computerNameMissing = computerName.Contains('.') ? computerName.Substring(computerName.IndexOf('.') + 1) : String.Empty;
                 var ipAddress = String.Empty;
 
                 if (computerNameMissing.Length == 0)
