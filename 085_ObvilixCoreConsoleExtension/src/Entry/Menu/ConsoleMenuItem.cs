@@ -40,8 +40,11 @@ namespace Obvilix.Core.ConsoleExtension.Entry.Menu
             {
                 AppDomain currentDomain = AppDomain.CurrentDomain;
 
+                currentDomain.AssemblyResolve -= LoadFromSameFolder;
                 currentDomain.AssemblyResolve += LoadFromSameFolder;
+                currentDomain.ReflectionOnlyAssemblyResolve -= LoadFromSameFolder;
                 currentDomain.ReflectionOnlyAssemblyResolve += LoadFromSameFolder;
+                currentDomain.TypeResolve -= LoadFromSameFolder;
                 currentDomain.TypeResolve += LoadFromSameFolder;
 
                 var guid = action.NamespaceGuid;
@@ -233,7 +236,12 @@ namespace Obvilix.Core.ConsoleExtension.Entry.Menu
                 {
                     logger.LogError(ex, "Really failed to execute the plugin:", ex);
                 }
-            });
+            }).ContinueWith(t =>
+            {
+                var serviceProvider = StaticEntryPoint.ServiceProvider;
+                serviceProvider.GetRequiredService<ILogger<IPluginExecutor>>().LogError(t.Exception, "Failed to execute the plugin");
+                serviceProvider.GetRequiredService<IMessageBoxService>().Show("Error: " + t.Exception.GetBaseException().Message, "Error");
+            }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
         public static bool UserHasPermission(object sender, ScopeNode scopeNode, ActionDescription action,
@@ -244,8 +252,11 @@ namespace Obvilix.Core.ConsoleExtension.Entry.Menu
             {
             AppDomain currentDomain = AppDomain.CurrentDomain;
 
+            currentDomain.AssemblyResolve -= LoadFromSameFolder;
             currentDomain.AssemblyResolve += LoadFromSameFolder;
+            currentDomain.ReflectionOnlyAssemblyResolve -= LoadFromSameFolder;
             currentDomain.ReflectionOnlyAssemblyResolve += LoadFromSameFolder;
+            currentDomain.TypeResolve -= LoadFromSameFolder;
             currentDomain.TypeResolve += LoadFromSameFolder;
 
                 var serviceProvider = StaticEntryPoint.ServiceProvider;
