@@ -49,6 +49,7 @@ namespace Obvilix.Core.ConsoleExtension.Entry
         private static void ApplyMigrations(IServiceProvider services)
         {
             var migrationSignal = new AutoResetEvent(false);
+            Exception migrationError = null;
 
             Task.Run(async () =>
             {
@@ -67,6 +68,8 @@ namespace Obvilix.Core.ConsoleExtension.Entry
                 catch (Exception ex)
                 {
                     Log.Logger.Error(ex, "Failed to apply migrations.");
+                    migrationError = ex;
+                    migrationSignal.Set();
                     throw;
                 }
             });
@@ -75,6 +78,11 @@ namespace Obvilix.Core.ConsoleExtension.Entry
             if (!migrationSignal.WaitOne(20000))
             {
                 throw new TimeoutException("Timed out while trying to apply database migrations.");
+            }
+
+            if (migrationError != null)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(migrationError).Throw();
             }
         }
 
@@ -120,6 +128,8 @@ namespace Obvilix.Core.ConsoleExtension.Entry
                     // Load additional service registrars from other dlls.
                     LoadAllServiceRegistrars(services, hostContext.Configuration);
 
+                    _customAnalyticsUrl = hostContext.Configuration.GetValue<string>("Analytics:Uri");
+
                     // Allow callers to add additional services
                     configure?.Invoke(services);
                 })
@@ -159,9 +169,9 @@ namespace Obvilix.Core.ConsoleExtension.Entry
 
         private static async void Current_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
         {
+            e.Handled = true;
             var tracker = ServiceProvider.GetService<IUnhandledExceptionTracker>();
             await tracker.TrackException(e.Exception, "Dispatcher unhandled exception occurred: ");
-            e.Handled = true;
         }
 
         private static async void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
