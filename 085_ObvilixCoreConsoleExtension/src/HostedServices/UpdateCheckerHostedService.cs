@@ -171,7 +171,7 @@ namespace Obvilix.Core.ConsoleExtension.HostedServices
                                         {
                                             _logger.LogError(exp, "CheckForUpdatesBackgroundThread()");
                                         }
-                                        if (!string.IsNullOrEmpty(consoleExtensionUpdateMessage))
+                                        if (updatedProducts != UpdatedProducts.None)
                                         {
                                             _logger.LogDebug("UpdateCheckerHostedService() - Displaying Console Extension update info to user.");
                                             System.Windows.Application.Current?.Dispatcher.Invoke(() =>
