@@ -101,9 +101,12 @@ namespace Obvilix.Core.ConsoleExtension.Menu
                             return null;
                         }
 
-                        var icon = ImageHelper.ConvertBitmapToImage(bitmap, ImageFormat.Png);
+                        using (bitmap)
+                        {
+                            var icon = ImageHelper.ConvertBitmapToImage(bitmap, ImageFormat.Png);
 
-                        _iconImage = icon;
+                            _iconImage = icon;
+                        }
                     }
                     catch
                     {
