@@ -405,8 +405,10 @@ namespace Obvilix.Core.ConsoleExtension.Node.RalriLorNode
 					await client.Test();
 					RemoteServer = RemoteServerStatus.Connected.ToString();
 				}
-				catch
+				catch (Exception ex)
 				{
+					ErrorMessages.Add(ex.Message);
+					RemoteServer = RemoteServerStatus.Error.ToString();
 				}
 			}
             else
@@ -484,11 +486,14 @@ namespace Obvilix.Core.ConsoleExtension.Node.RalriLorNode
         {
             try
             {
-                var httpClient = new HttpClient();
-                var response = await httpClient.GetAsync("https://releases.vendor.example");
-                response.EnsureSuccessStatusCode();
+                string result;
+                using (var httpClient = new HttpClient())
+                using (var response = await httpClient.GetAsync("https://releases.vendor.example"))
+                {
+                    response.EnsureSuccessStatusCode();
 
-                var result = await response.Content.ReadAsStringAsync();
+                    result = await response.Content.ReadAsStringAsync();
+                }
                 var localReleases = JsonConvert.DeserializeObject<List<Releases>>(result);
 
                 var consoleExtensionProduction = localReleases.Where(x => x.type == "3").Where(x => x.applicationName == "Obvilix RCT").ToList();
