@@ -330,11 +330,13 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.General
             var extensionPath = Path.GetDirectoryName(Uri.UnescapeDataString(new UriBuilder(Assembly.GetExecutingAssembly().CodeBase).Path));
             psi.FileName = Path.Combine(extensionPath, "Obvilix.ConsoleExtension.exe");
             psi.Verb = "runas";
-            var process = Process.Start(psi);
-            var exited = process.WaitForExit(30000);
-            if (!exited)
+            using (var process = Process.Start(psi))
             {
-                throw new TimeoutException("Timed out trying to save Sever URI.");
+                var exited = process.WaitForExit(30000);
+                if (!exited)
+                {
+                    throw new TimeoutException("Timed out trying to save Sever URI.");
+                }
             }
 
             _serverUriOriginal = ServerUri;
