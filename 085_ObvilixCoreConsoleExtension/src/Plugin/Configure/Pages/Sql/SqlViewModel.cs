@@ -9,6 +9,7 @@ using Obvilix.Windows.Input;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 
@@ -26,6 +27,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.Sql
         private string _sqlDatabase;
         private string _sqlServer;
         private bool _unsavedChanges;
+        private int _pendingLoads = 2;
 
         public SqlViewModel(IObvilixClientFactory clientFactory, ILogger<SqlViewModel> logger)
         {
@@ -50,12 +52,14 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.Sql
                             SqlDatabase = sqlServerAndDb.Database;
                         }
                     }
-                    Executing = false;
-                    UnsavedChanges = false;
                 }
                 catch (Exception e)
                 {
                     _logger.LogError(e, nameof(SqlViewModel) + "()");
+                }
+                finally
+                {
+                    LoadFinished();
                 }
 
             });
@@ -77,14 +81,25 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.Sql
                             MBAMCSDB = mbamServiceConnectionDto.ComplianceStatusDatabase;
                         }
                     }
-                    Executing = false;
-                    UnsavedChanges = false;
                 }
                 catch (Exception e)
                 {
                     _logger.LogError(e, nameof(SqlViewModel) + "()");
                 }
+                finally
+                {
+                    LoadFinished();
+                }
             });
+        }
+
+        private void LoadFinished()
+        {
+            if (Interlocked.Decrement(ref _pendingLoads) == 0)
+            {
+                Executing = false;
+                UnsavedChanges = false;
+            }
         }
 
         private void SqlViewModel_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -120,6 +135,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.Sql
         public async void SaveCommand()
         {
             Executing = true;
+            try
+            {
             var client = _clientFactory.CreateClient();
             await client.RunAction("Administration", "CreateMemcmServiceConnection", new List<Dictionary<string, object>>()
             {
@@ -144,7 +161,15 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.Configure.Pages.Sql
                 }
             });
             UnsavedChanges = false;
-            Executing = false;
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e, nameof(SaveCommand));
+            }
+            finally
+            {
+                Executing = false;
+            }
         }
         #endregion
     }
