@@ -113,7 +113,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                         await PopulateClientHealthGroupParameters(parameters, resultObject);
                         break;
                     case MenuType.Device:
-                        await PopulateDeviceParameters(parameters, resultObject);
+                        if (!await PopulateDeviceParameters(parameters, resultObject))
+                            return;
                         break;
                     case MenuType.DeviceCollection:
                         if (!await PopulateDeviceCollectionParameters(parameters, resultObject))
@@ -367,10 +368,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                     var platformDeviceQuery = new WqlObjectQuery(
                         "Select Distinct * From SMS_CombinedDeviceResources where (" + partWhereClause +
                         ") AND ResourceType='2'");
-                    var ds = new ManagementObjectSearcher(mgmtScope, platformDeviceQuery);
+                    using (var ds = new ManagementObjectSearcher(mgmtScope, platformDeviceQuery))
                     try
                     {
-                        foreach (ManagementObject deviceRecord in ds.Get())
+                        using (var deviceRecords = ds.Get())
+                        foreach (ManagementObject deviceRecord in deviceRecords)
                         {
                             _pluginServiceProvider.Logger.LogDebug("Name = " + deviceRecord["Name"]);
                             parameters.Parameters.Add(new Dictionary<string, object>
@@ -391,8 +393,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                 {
                     var deviceQuery = new WqlObjectQuery("Select Distinct * From SMS_R_System where " +
                                                          partWhereClause);
-                    var mos = new ManagementObjectSearcher(mgmtScope, deviceQuery);
-                    foreach (ManagementObject deviceRecord in mos.Get())
+                    using (var mos = new ManagementObjectSearcher(mgmtScope, deviceQuery))
+                    using (var deviceRecords = mos.Get())
+                    foreach (ManagementObject deviceRecord in deviceRecords)
                     {
                         _pluginServiceProvider.Logger.LogDebug("Name = " + deviceRecord["Name"]);
                         parameters.Parameters.Add(new Dictionary<string, object>
@@ -480,14 +483,12 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                 });
                 var mgmtScope = new ManagementScope("\\\\" + parameters.SiteServer + "\\root\\sms\\site_" +
                                                     parameters.SiteCode);
-                var rs = new ManagementPath("\\\\" + parameters.SiteServer + "\\root\\sms\\site_" +
-                                            parameters.SiteCode + ":SMS_R_System");
-                var getOptions = new ObjectGetOptions();
-                var classInstance = new ManagementClass(mgmtScope, rs, getOptions);
+                var minResIdQuery = new WqlObjectQuery("Select ResourceID from SMS_R_System ORDER BY ResourceID");
+                var minResIdSearcher = new ManagementObjectSearcher(mgmtScope, minResIdQuery);
                 uint minResId = 0;
                 var processedIds = new HashSet<uint>();
 
-                foreach (ManagementObject resultObjectManObj in classInstance.GetInstances().Cast<ManagementObject>())
+                foreach (ManagementObject resultObjectManObj in minResIdSearcher.Get())
                 {
                     if (cancel) return false;
                     minResId = (uint)resultObjectManObj["ResourceID"];
@@ -504,7 +505,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                 foreach (ManagementObject classObj1 in wmiSearcher1.Get())
                 {
                     if (cancel) return false;
-                    maxRec = (int)classObj1["MemberCount"];
+                    maxRec = Convert.ToInt32(classObj1["MemberCount"]);
                     maxResId = (uint)(minResId + maxRec);
                 }
 
@@ -516,7 +517,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                 foreach (ManagementObject classObj1 in wmiSearcher2.Get())
                 {
                     if (cancel) return false;
-                    maxsysrec = maxsysrec + (int)classObj1["MemberCount"];
+                    maxsysrec = maxsysrec + Convert.ToInt32(classObj1["MemberCount"]);
                 }
 
                 _progressNotificationViewModel.Maximum = maxsysrec;
@@ -710,7 +711,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.DeviceGroupLauncher
                 {
                     _pluginServiceProvider.Logger.LogError(
                         "Failed to deserialize console metadata for {ToolName}: {ToolMetadata}",
-                        parameters.ActionDisplayName, parameters.Description);
+                        parameters.ActionDisplayName, parameters.PluginMetadata);
                     return;
                 }
 
