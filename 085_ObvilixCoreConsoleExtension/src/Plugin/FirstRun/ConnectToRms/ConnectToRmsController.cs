@@ -55,7 +55,18 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun.ConnectToRms
                 string directory = Path.GetDirectoryName(Uri.UnescapeDataString(new UriBuilder(Assembly.GetExecutingAssembly().CodeBase).Path));
                 startInfo.FileName = Path.Combine(directory, "Obvilix.ConsoleExtension.exe");
                 startInfo.Verb = "runas";
-                Process p = Process.Start(startInfo);
+                using (Process p = Process.Start(startInfo))
+                {
+                    if (!p.WaitForExit(30000))
+                    {
+                        throw new TimeoutException("Timed out trying to save the server address.");
+                    }
+
+                    if (p.ExitCode != 0)
+                    {
+                        throw new InvalidOperationException("The server address could not be stored (exit code " + p.ExitCode + ").");
+                    }
+                }
 
                 _firstRunViewModel.StartOverEnabled = false;
                 _firstRunPlugin.LicensingComplete = true;
