@@ -86,6 +86,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.FirstRun
 
                 PostLaunchFinished = true;
 
+                await Task.Yield();
+
                 try
                 {
                     window.Close();
