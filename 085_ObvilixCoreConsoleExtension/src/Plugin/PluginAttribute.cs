@@ -8,7 +8,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin
     {
         public PluginAttribute(object id)
         {
-            Id = (Guid)id;
+            Id = id as Guid? ?? new Guid(id.ToString());
         }
 
         public Guid Id { get; set; }
