@@ -206,7 +206,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugin.SoftwareUpdateLauncher
 			var oq = new ObjectQuery("select * from SMS_Collection where CollectionID='SMSDM003'");
 			var searcher = new ManagementObjectSearcher(ms, oq);
 			searcher.Options.Timeout = TimeSpan.FromMinutes(20);
-			foreach (ManagementObject resultObj in searcher.Get().Cast<ManagementObject>()) return (int)resultObj["MemberCount"];
+			foreach (ManagementObject resultObj in searcher.Get().Cast<ManagementObject>()) return Convert.ToInt32(resultObj["MemberCount"]);
 
 			return 0;
 		}
