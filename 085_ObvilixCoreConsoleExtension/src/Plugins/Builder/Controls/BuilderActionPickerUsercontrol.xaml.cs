@@ -274,7 +274,13 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
             {
                 await obvilixClient.RunAction("BuilderAction", "ListActions", null, null, null);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    MessageBox.Show("Failed to get Builder Actions: " + ex.Message, "Failed to Get Builder Actions", MessageBoxButton.OK, MessageBoxImage.Error);
+                });
+            }
         }
 
         private void LoadClient_ActionError(object sender, ObvilixActionErrorEventArgs e)
