@@ -226,10 +226,13 @@ namespace MelvoTro.root.wmi {
 				query = query + " where " + filter;
 			}
 			ObjectQuery objectQuery = new ObjectQuery(query);
-			ManagementObjectSearcher mos = new ManagementObjectSearcher(managementScope, objectQuery);
-			mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
-			foreach ( ManagementObject mo in mos.Get() ) {
-				wmiObjects.Add(new __Win32Provider(mo));
+			using ( ManagementObjectSearcher mos = new ManagementObjectSearcher(managementScope, objectQuery) ) {
+				mos.Options.Timeout = new TimeSpan(0, connectTimeout, 0);
+				using ( ManagementObjectCollection results = mos.Get() ) {
+					foreach ( ManagementObject mo in results ) {
+						wmiObjects.Add(new __Win32Provider(mo));
+					}
+				}
 			}
 			return wmiObjects;
 		}
