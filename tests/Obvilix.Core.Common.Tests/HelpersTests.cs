@@ -2,10 +2,12 @@ using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Obvilix.Core.Common.Authentication;
 using Obvilix.Core.Common.DataModeling;
 using Obvilix.Core.Common.Diagnostics;
 using Obvilix.Core.Common.Entry;
 using Obvilix.Core.Common.Entry.Extensions;
+using Obvilix.Core.Common.Extensions;
 using Xunit;
 
 namespace Obvilix.Core.Common.Tests;
@@ -84,5 +86,21 @@ public class HelpersTests
         Assert.True(calls.TryTake(out var bounces, TimeSpan.FromSeconds(5)));
         Assert.Equal(2, bounces);
         Assert.False(calls.TryTake(out _, TimeSpan.FromMilliseconds(400)));
+    }
+
+    [Fact]
+    public void Display_name_of_a_combined_flags_value_falls_back_to_its_text()
+    {
+        Assert.Equal("ReadOnly, Hidden", (FileAttributes.ReadOnly | FileAttributes.Hidden).GetDisplayName());
+    }
+
+    [Fact]
+    public void Organization_guid_equality_operators_treat_null_as_equal_only_to_null()
+    {
+        OrganizationGuid missing = null;
+
+        Assert.True(missing == null);
+        Assert.False(missing != null);
+        Assert.False(missing == new OrganizationGuid(Guid.NewGuid()));
     }
 }
