@@ -119,12 +119,7 @@ namespace Obvilix.RightClickTools.Plugins.WMI
 		{
 			if (instancePath.Contains(':'))
 			{
-				int quoteIndex = instancePath.IndexOf('"');
-				int colonIndex = quoteIndex < 0 ? instancePath.IndexOf(':') : instancePath.LastIndexOf(':', quoteIndex);
-				if (colonIndex >= 0)
-				{
-					instancePath = instancePath.ToLower().Substring(colonIndex + 1);
-				}
+				instancePath = RelativeInstancePath(instancePath);
 			}
 			instancePath = @"\\" + computerName + @"\" + nameSpace + ":" + instancePath;
 			_logger.LogDebug(message: "ListInstanceMethods() - ComputerName = " + computerName, args: null);
@@ -194,12 +189,7 @@ namespace Obvilix.RightClickTools.Plugins.WMI
 		{
 			if (instancePath.Contains(':'))
 			{
-				int quoteIndex = instancePath.IndexOf('"');
-				int colonIndex = quoteIndex < 0 ? instancePath.IndexOf(':') : instancePath.LastIndexOf(':', quoteIndex);
-				if (colonIndex >= 0)
-				{
-					instancePath = instancePath.ToLower().Substring(colonIndex + 1);
-				}
+				instancePath = RelativeInstancePath(instancePath);
 			}
 			instancePath = @"\\" + computerName + @"\" + nameSpace + ":" + instancePath;
 			_logger.LogDebug(message: "runInstanceMethod() - ComputerName = " + computerName, args: null);
@@ -250,6 +240,16 @@ namespace Obvilix.RightClickTools.Plugins.WMI
 			}
 		}
 
+		/// <summary>
+		/// Drops the namespace part of an instance path. The namespace ends at the last colon before the first quote,
+		/// so a key value such as DeviceID="C:" stays whole.
+		/// </summary>
+		private static string RelativeInstancePath(string instancePath)
+		{
+			int quoteIndex = instancePath.IndexOf('"');
+			int colonIndex = quoteIndex < 0 ? instancePath.IndexOf(':') : instancePath.LastIndexOf(':', quoteIndex);
+			return colonIndex < 0 ? instancePath : instancePath.ToLower().Substring(colonIndex + 1);
+		}
 		private IObvilixCimInstance getManagementBaseObjectFromProperties(IObvilixCimSession session, string className, IEnumerable<KeyValuePair<string, object>> properties)
 		{
 			IObvilixCimClass wmiClass = session.EnumerateClasses(className).First();
