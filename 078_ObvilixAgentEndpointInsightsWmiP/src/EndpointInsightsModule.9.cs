@@ -350,6 +350,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // failure and no further entries are added.
                 using (ManagementObjectCollection WIRESNCollection = WIRESNClass.GetInstances())
                 foreach (ManagementObject WIRESNObject in WIRESNCollection)
+                using (WIRESNObject)
                 {
                     WIRE_SN_T WIRESN = new WIRE_SN_T();
                     #region Get Tag
@@ -399,7 +400,6 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     WIRESN.__exists = true;
                     WIRESNList.Add(WIRESN);
                     Logger.AddLine();
-                    WIRESNObject.Dispose();
                 }
             }
             catch (System.NullReferenceException Ex)
@@ -441,6 +441,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 using (ManagementObjectCollection WIRESKUCollection = WIRESKUClass.GetInstances())
                 foreach (ManagementObject WIRESKUObject in WIRESKUCollection)
+                using (WIRESKUObject)
                 {
                     WIRE_SKU_T WIRESKU = new WIRE_SKU_T();
                     #region Get InstanceName
@@ -488,7 +489,6 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     WIRESKU.__exists = true;
                     WIRESKUList.Add(WIRESKU);
                     Logger.AddLine();
-                    WIRESKUObject.Dispose();
                 }
             }
             catch (System.NullReferenceException Ex)
