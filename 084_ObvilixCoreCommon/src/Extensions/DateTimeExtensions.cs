@@ -21,5 +21,5 @@ public static class DateTimeExtensions
 		new(time.Year, time.Month, time.Day, 0, 0, 0, time.Kind);
 
 	public static DateTime CeilingDay(this DateTime time) =>
-		new DateTime(time.Year, time.Month, time.Day, 23, 59, 59, 999, time.Kind).AddTicks(TimeSpan.TicksPerMillisecond - 1);
+		time.FloorDay().AddTicks(TimeSpan.TicksPerDay - 1);
 }
