@@ -135,7 +135,6 @@ namespace Obvilix.Core.ConsoleExtension.Entry
                 })
                 .Build();
 
-                _customAnalyticsUrl = _host.Services.GetRequiredService<IConfiguration>()?.GetValue<string>("Analytics:Uri");
                 AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
                 Application.Current.DispatcherUnhandledException += Current_DispatcherUnhandledException;
                 Application.Current.Dispatcher.Invoke(() =>
