@@ -477,7 +477,8 @@ namespace Obvilix.WPF.Charts
                     instance.chartVals.Add(label, prevLabelCount);
                 }
 
-                string title = item.GetType().GetProperty(enumPropertyName).GetValue(item).ToString();
+                var groupValue = item.GetType().GetProperty(enumPropertyName).GetValue(item);
+                string title = groupValue.ToString();
 
                 if (!instance.seriesDict.ContainsKey(title))
                 {
@@ -493,7 +494,7 @@ namespace Obvilix.WPF.Charts
                         StackMode = StackMode.Values,
                         DataLabels = true,
                         Name = title,
-                        Title = instance.GetTitle(item.GetType().GetProperty(enumPropertyName).GetValue(item))
+                        Title = instance.GetTitle(groupValue)
                     };
 
                     instance.Series.Add(newSeries);
