@@ -477,6 +477,11 @@ namespace MelvoTro.root.cimv2 {
             return (chars == null) ? null : System.Array.ConvertAll(chars, c => (System.Nullable<char>)c);
         }
 
+        internal static System.Nullable<ulong>[] ToNullableULongArray(object value) {
+            ulong[] values = value as ulong[];
+            return (values == null) ? null : System.Array.ConvertAll(values, v => (System.Nullable<ulong>)v);
+        }
+
         internal static System.Nullable<uint>[] ToNullableUIntArray(object value) {
             System.Array values = value as System.Array;
             if (values == null) {

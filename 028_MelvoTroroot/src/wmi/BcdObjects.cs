@@ -841,8 +841,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                System.UInt64[] values = this.ManagementObject.Properties["Integers"].Value as System.UInt64[];
-                return values == null ? null : System.Array.ConvertAll<System.UInt64, System.UInt64?>(values, v => v);
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableULongArray(this.ManagementObject.Properties["Integers"].Value);
             }
             set
             {

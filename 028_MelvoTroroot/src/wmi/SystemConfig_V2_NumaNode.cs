@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<UInt64>[] NodeMap
         {
-            get { UInt64[] raw = ManagementObject["NodeMap"] as UInt64[]; return raw == null ? null : raw.Select(v => (Nullable<UInt64>)v).ToArray(); }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableULongArray(ManagementObject["NodeMap"]); }
             set { ManagementObject["NodeMap"] = value; }
         }
         /// <summary>

@@ -276,7 +276,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 			public UInt64?[] SupportedSizes
 			{
-				get { UInt64[] sizes = this.ManagementBaseObject["SupportedSizes"] as UInt64[]; return sizes == null ? null : Array.ConvertAll(sizes, s => (UInt64?)s); }
+				get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableULongArray(this.ManagementBaseObject["SupportedSizes"]); }
 				set { this.ManagementBaseObject["SupportedSizes"] = value; }
 			}
 			public UInt64? TierSizeDivisor
