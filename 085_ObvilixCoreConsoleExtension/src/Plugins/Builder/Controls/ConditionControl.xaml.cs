@@ -358,10 +358,16 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
                     currentContainer.IsExpanded = true;
                     if (currentContainer.ItemContainerGenerator.Status != System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated)
                     {
-                        currentContainer.ItemContainerGenerator.StatusChanged += (a, b) =>
+                        EventHandler handler = null;
+                        handler = (a, b) =>
                         {
-                            SelectNode(currentContainer, node);
+                            if (currentContainer.ItemContainerGenerator.Status == System.Windows.Controls.Primitives.GeneratorStatus.ContainersGenerated)
+                            {
+                                currentContainer.ItemContainerGenerator.StatusChanged -= handler;
+                                SelectNode(currentContainer, node);
+                            }
                         };
+                        currentContainer.ItemContainerGenerator.StatusChanged += handler;
                     }
                     else
                     {
@@ -559,7 +565,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
                 }
             }
             conditions.Clear();
-            conditions.Add(condition);
+            if (condition != null)
+                conditions.Add(condition);
             d.SetValue(ConditionProperty, condition);
             var conditionControl = d as ConditionControl;
             if (conditionControl != null)
