@@ -29,6 +29,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
         static void OnPropertyChanged(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs e)
         {
             var view = dependencyObject as ConfigureNodeControl;
+            var node = e.NewValue as GBNode;
+            if (node != null && view.Delete != null)
+            {
+                view.Delete.CanExecute = node.IsStartNode;
+            }
             view.OnPropertyChanged("Node");
         }
 
