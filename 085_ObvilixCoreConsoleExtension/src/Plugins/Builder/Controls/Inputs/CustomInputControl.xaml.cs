@@ -146,10 +146,13 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls.Inputs
             this.MoveUp = new Command(this.moveUp, true);
             this.MoveDown = new Command(this.moveDown, true);
 
-            if (this.AvailableItems?.Count > 0)
+            this.Loaded += (sender, args) =>
             {
-                this.SelectedAvailableItem = this.AvailableItems[0];
-            }
+                if (this.SelectedAvailableItem == null && this.AvailableItems?.Count > 0)
+                {
+                    this.SelectedAvailableItem = this.AvailableItems[0];
+                }
+            };
         }
 
         /// <summary>
