@@ -281,6 +281,15 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
                 return compatibleOutputs.First();
             }
 
+            var savedOutput = compatibleOutputs.FirstOrDefault(op =>
+                !string.IsNullOrWhiteSpace(currentOutputParameterName) &&
+                string.Equals(op.Name, currentOutputParameterName, System.StringComparison.OrdinalIgnoreCase));
+
+            if (savedOutput != null)
+            {
+                return savedOutput;
+            }
+
             var preferredByName = compatibleOutputs.FirstOrDefault(op =>
                 !string.IsNullOrEmpty(op.Name) &&
                 op.Name.IndexOf(selectedInput.Name ?? string.Empty, System.StringComparison.OrdinalIgnoreCase) >= 0);
@@ -288,19 +297,6 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
             if (preferredByName != null)
             {
                 return preferredByName;
-            }
-
-            if (string.IsNullOrWhiteSpace(currentOutputParameterName))
-            {
-                return null;
-            }
-
-            var matchingOutput = compatibleOutputs.FirstOrDefault(op =>
-                string.Equals(op.Name, currentOutputParameterName, System.StringComparison.OrdinalIgnoreCase));
-
-            if (matchingOutput != null)
-            {
-                return matchingOutput;
             }
 
             return null;
