@@ -48,7 +48,7 @@ public partial class PowerShellScriptControl : UserControl
             return item is System.Management.Automation.Language.ParameterAst;
         }, false);
 
-        var graph = EdgeInputParameters.Where(o => o.Name == "InputParameters").FirstOrDefault();
+        var graph = EdgeInputParameters?.Where(o => o.Name == "InputParameters").FirstOrDefault();
         
         if (graph == null)
             return;
