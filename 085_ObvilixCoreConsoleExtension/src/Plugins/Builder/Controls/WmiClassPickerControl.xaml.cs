@@ -14,8 +14,17 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
     /// </summary>
     public partial class WmiClassPickerControl : UserControl
     {
-        public static DependencyProperty EdgeInputParametersProperty = DependencyProperty.Register("EdgeInputParameters", typeof(IEnumerable<InputParameterBuilder>), typeof(WmiClassPickerControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+        public static DependencyProperty EdgeInputParametersProperty = DependencyProperty.Register("EdgeInputParameters", typeof(IEnumerable<InputParameterBuilder>), typeof(WmiClassPickerControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnEdgeInputParametersChanged));
         public static DependencyProperty WmiClassProperty = DependencyProperty.Register("WmiClass", typeof(string), typeof(WmiClassPickerControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        private int _refreshGeneration;
+
+        private static void OnEdgeInputParametersChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            Thread thread = new Thread(((WmiClassPickerControl)d).RefreshBackground);
+            thread.IsBackground = true;
+            thread.Start();
+        }
 
         public ObservableCollection<string> Items { get; set; }
         public string SelectedItem { get; set; }
@@ -49,8 +58,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
             try
             {
                 var strNamespace = "root\\cimv2";
+                int generation = 0;
                 Application.Current.Dispatcher.Invoke(delegate
                 {
+                    generation = ++_refreshGeneration;
+                    Items.Clear();
                     if (EdgeInputParameters != null)
                     {
                         foreach (var inputparam in EdgeInputParameters)
@@ -68,14 +80,17 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
 
                 ObjectQuery query = new ObjectQuery("select * from meta_class");
 
-                ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-
-                foreach (ManagementBaseObject result in searcher.Get())
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+                using (ManagementObjectCollection results = searcher.Get())
                 {
-                    Application.Current.Dispatcher.Invoke(delegate
+                    foreach (ManagementBaseObject result in results)
                     {
-                        Items.Add(result["__CLASS"] as string);
-                    });
+                        Application.Current.Dispatcher.Invoke(delegate
+                        {
+                            if (generation == _refreshGeneration)
+                                Items.Add(result["__CLASS"] as string);
+                        });
+                    }
                 }
             }
             catch {}
