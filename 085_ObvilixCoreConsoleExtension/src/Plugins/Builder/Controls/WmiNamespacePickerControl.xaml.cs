@@ -58,8 +58,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
                 var scope = new ManagementScope(@"\\localhost\" + wmiNamespace.Path);
                 scope.Connect();
                 var objectQuery = new ObjectQuery("select * from __Namespace");
-                var searcher = new ManagementObjectSearcher(scope, objectQuery);
-                var objectCollection = searcher.Get();
+                using (var searcher = new ManagementObjectSearcher(scope, objectQuery))
+                using (var objectCollection = searcher.Get())
                 foreach (ManagementBaseObject item in objectCollection)
                 {
                     var child = new WmiNamespace { Path = wmiNamespace.Path + @"\" + item["Name"]?.ToString(), Name = item["Name"] as string };
