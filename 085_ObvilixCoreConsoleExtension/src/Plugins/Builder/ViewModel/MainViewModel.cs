@@ -120,7 +120,6 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
 
                 GetBuilderActions();
 
-                Initializing = false;
                 HelpUrl = "https://docs.vendor.example/help/right-click-tools-builder-templates";
                 CommunityHubUrl = "https://hub.vendor.example/public-automation-templates";
             })
@@ -339,6 +338,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                 if (_loadClientError)
                 {
                     MessageBox.Show("Error loading Builder actions. Please review Console Extension logs.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    Initializing = false;
                     return;
                 }
 
@@ -400,6 +400,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                     SelectedAction = SavedActions[0];
                 }
             });
+
+            Initializing = false;
         }
 
         private void LoadClient_ActionCommunicationFailure(object sender, EventArgs e)
@@ -458,12 +460,12 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                     ToolTipInfo = resourceValue,
                 };
 
-                UpdateType(action);
-
-                UnsavedChanges = false;
-
                 Application.Current.Dispatcher.Invoke(() =>
                 {
+                    UpdateType(action);
+
+                    UnsavedChanges = false;
+
                     SavedActions.Add(action);
                 });
             }
@@ -538,7 +540,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                 if (MessageBox.Show("Are you sure you want to delete this action?", "Delete action?", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
                 {
                     IObvilixClient client = ClientFactory.CreateClient();
+                    bool deleteError = false;
                     client.ActionError += DeleteClient_ActionError;
+                    client.ActionError += (s, args) => deleteError = true;
 
                     var parameters = new List<Dictionary<string, object>>
                     {
@@ -556,9 +560,13 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                     {
                         _logger.LogError(ex, "RemoveAction()");
                         MessageBox.Show(ex.Message);
+                        deleteError = true;
                     }
 
-                    SavedActions.Remove(SelectedAction);
+                    if (!deleteError)
+                    {
+                        SavedActions.Remove(SelectedAction);
+                    }
                 }
 
                 SelectedAction = null;
@@ -678,6 +686,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                         });
                     }));
                 }
+            }
+
+            if (action.ResultInputParameterName != null && !AvailableInputParameters.Any(p => p.Name == action.ResultInputParameterName))
+            {
+                action.ResultInputParameterName = null;
             }
 
             if (action.ResultInputParameterName == null)
@@ -816,8 +829,6 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
 
             _selectedAction.Graph = graph;
 
-            UnsavedChanges = false;
-
             IObvilixClient client = ClientFactory.CreateClient();
 
             if (client == null)
@@ -828,7 +839,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
                 return;
             }
 
+            bool saveError = false;
             client.ActionError += SaveClient_ActionError;
+            client.ActionError += (s, args) => saveError = true;
 
             BuilderAction action = _selectedAction.ToBuilderAction(_category.ToString());
 
@@ -851,6 +864,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.ViewModel
             try
             {
                 await client.RunAction("BuilderAction", "SaveAction", parameters);
+
+                if (!saveError)
+                {
+                    UnsavedChanges = false;
+                }
             }
             catch (Exception ex)
             {
