@@ -11,6 +11,7 @@ using Obvilix.Core.ConsoleExtension.Migrations;
 using Microsoft.Extensions.DependencyInjection;
 using Obvilix.Core.Common.Entry;
 using Obvilix.Core.ConsoleExtension.Data;
+using Obvilix.Core.ConsoleExtension.Plugins.Runner.MissingParameters;
 using Obvilix.Core.ConsoleExtension.Services.Builder;
 using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.Plugins.BuilderAction.Abstractions;
@@ -117,5 +118,15 @@ public class InputAndDatabaseTests
         {
             File.Delete(file);
         }
+    }
+
+    [Fact]
+    public void Missing_parameters_window_is_valid_once_valid_parameters_are_listed()
+    {
+        var vm = new MissingParametersViewModel();
+
+        vm.Items.Add(new InputParameterBuilder { Name = "Restart", Type = typeof(bool), Custom = true, ValueProvider = new CustomBoolParameterValueProvider() });
+
+        Assert.True(vm.IsValid);
     }
 }

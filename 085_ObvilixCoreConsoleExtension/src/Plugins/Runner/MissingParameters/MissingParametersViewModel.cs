@@ -64,6 +64,7 @@ public class MissingParametersViewModel : INotifyPropertyChanged
                 ((InputParameterBuilder)item).PropertyChanged += Item_PropertyChanged;
             }
         }
+        Item_PropertyChanged(this, new PropertyChangedEventArgs(nameof(InputParameterBuilder.IsValid)));
     }
     private void Item_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
