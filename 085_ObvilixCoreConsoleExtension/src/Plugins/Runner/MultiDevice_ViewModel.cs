@@ -464,11 +464,6 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			this._logger.LogDebug("_clientActionProgress - " + e.Result.GetType());
 			if (e.Result is BuilderActionResult actionResult)
 			{
-				if (actionResult.Complete)
-				{
-					this._logger.LogDebug("_clientActionProgress - Complete");
-					this.ProcessCompletion(actionResult);
-				}
 				if (actionResult.ShowResults)
 				{
 					this._logger.LogDebug("_clientActionProgress - Show results");
@@ -480,6 +475,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 					this.ProcessHiddenResult(actionResult);
 				}
 				this._results[actionResult.RunID].Success = this._results[actionResult.RunID].Success;
+				if (actionResult.Complete)
+				{
+					this._logger.LogDebug("_clientActionProgress - Complete");
+					this.ProcessCompletion(actionResult);
+				}
 				return;
 			}
 			if (e.Result is BuilderActionPartialResult partialResult)
@@ -815,7 +815,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			}
 			string baseName = name;
 			int counter = 1;
-			while (dict.ContainsKey(name))
+			while (dict.ContainsKey(name) || dict.Keys.Any(k => k.StartsWith(name + ":", StringComparison.Ordinal)))
 			{
 				name = baseName + counter.ToString();
 				counter++;
