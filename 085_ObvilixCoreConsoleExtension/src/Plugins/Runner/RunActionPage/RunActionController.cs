@@ -285,10 +285,12 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                             ObjectQuery query = new ObjectQuery("SELECT SMS_R_User.* FROM SMS_R_User JOIN SMS_FullCollectionMembership ON SMS_R_User.ResourceID = SMS_FullCollectionMembership.ResourceID WHERE SMS_FullCollectionMembership.CollectionID = '" + EscapeWql(parameter["CollectionID"].ToString()) + "'");
                             ManagementScope scope = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
                             scope.Connect();
-                            ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                            using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
 
-                            foreach (ManagementObject item in managementObjectSearcher.Get())
+                            using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                            foreach (ManagementObject item in managementObjectCollection)
                             {
+                                IDictionary<string, object> member = item.Properties.Cast<PropertyData>().ToDictionary(p => p.Name, p => p.Value);
                                 Dictionary<string, object> dictionary2 = new Dictionary<string, object>
                                 {
                                     {
@@ -305,16 +307,16 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                                     },
                                     {
                                         "UserName",
-                                        global::Obvilix.Core.ConsoleExtension.Shared.User.GetUser(parameter).QualifiedUserName
+                                        global::Obvilix.Core.ConsoleExtension.Shared.User.GetUser(member).QualifiedUserName
                                     },
                                     {
                                         "Domain",
-                                        global::Obvilix.Core.ConsoleExtension.Shared.User.GetUser(parameter).Domain
+                                        global::Obvilix.Core.ConsoleExtension.Shared.User.GetUser(member).Domain
                                     }
                                 };
-                                if (builderAction.Type == BuilderActionType.UserCollectionAction && parameter.ContainsKey("ResourceID"))
+                                if (builderAction.Type == BuilderActionType.UserCollectionAction && member.ContainsKey("ResourceID"))
                                 {
-                                    dictionary2.Add("ResourceID", parameter["ResourceID"]?.ToString());
+                                    dictionary2.Add("ResourceID", member["ResourceID"]?.ToString());
                                 }
                                 foreach (KeyValuePair<string, object> userInput2 in userInputs)
                                 {
@@ -344,6 +346,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                     list = await GetDeviceNodeInputParametersAsync(InputParameters, userInputs, builderAction);
                     break;
                 case MenuType.DeviceCollection:
+                case MenuType.MalwareDetected:
+                case MenuType.ClientHealth:
                     list = await GetDeviceCollectionNodeInputParametersAsync(InputParameters, userInputs, builderAction);
                     break;
                 case MenuType.Deployment:
@@ -384,8 +388,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                             text2 = text2.Substring(text2.IndexOf(" OR ") + " OR ".Length);
                         }
                         WqlObjectQuery query = new WqlObjectQuery("Select Distinct SMS_R_System.* From SMS_FullCollectionMembership join SMS_R_System on SMS_FullCollectionMembership.ResourceID = SMS_R_System.ResourceID where " + text2);
-                        ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope2, query);
-                        foreach (ManagementObject item2 in managementObjectSearcher2.Get().Cast<ManagementObject>())
+                        using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope2, query);
+                        using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
+                        foreach (ManagementObject item2 in managementObjectCollection2.Cast<ManagementObject>())
                         {
                             Dictionary<string, object> dictionary = new Dictionary<string, object>
                             {
@@ -531,9 +536,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 if (softwareUpdateLauncher.Required || softwareUpdateLauncher.Other)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_UpdateComplianceStatus ON SMS_R_System.ResourceID=SMS_UpdateComplianceStatus.MachineID where CI_ID='" + EscapeWql(parameter["CI_ID"]?.ToString()) + "' and Status=2");
-                    ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                    using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
                     managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
-                    foreach (ManagementObject item in managementObjectSearcher.Get().Cast<ManagementObject>())
+                    using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                    foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                     {
                         uint value = (uint)item["ResourceID"];
                         ConfigMgrObject configMgrObject = new ConfigMgrObject
@@ -555,9 +561,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 if (softwareUpdateLauncher.Compliant || softwareUpdateLauncher.Other)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_UpdateComplianceStatus ON SMS_R_System.ResourceID=SMS_UpdateComplianceStatus.MachineID where CI_ID='" + EscapeWql(parameter["CI_ID"]?.ToString()) + "' and Status=3");
-                    ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
+                    using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
                     managementObjectSearcher2.Options.Timeout = new TimeSpan(0, 20, 0);
-                    foreach (ManagementObject item2 in managementObjectSearcher2.Get().Cast<ManagementObject>())
+                    using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
+                    foreach (ManagementObject item2 in managementObjectCollection2.Cast<ManagementObject>())
                     {
                         uint value2 = (uint)item2["ResourceID"];
                         ConfigMgrObject configMgrObject2 = new ConfigMgrObject
@@ -579,9 +586,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 if (softwareUpdateLauncher.Other)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_FullCollectionMembership ON SMS_R_System.ResourceID=SMS_FullCollectionMembership.ResourceID where CollectionID = 'SMSDM003'");
-                    ManagementObjectSearcher managementObjectSearcher3 = new ManagementObjectSearcher(scope, query);
+                    using ManagementObjectSearcher managementObjectSearcher3 = new ManagementObjectSearcher(scope, query);
                     managementObjectSearcher3.Options.Timeout = new TimeSpan(0, 20, 0);
-                    foreach (ManagementObject item3 in managementObjectSearcher3.Get().Cast<ManagementObject>())
+                    using ManagementObjectCollection managementObjectCollection3 = managementObjectSearcher3.Get();
+                    foreach (ManagementObject item3 in managementObjectCollection3.Cast<ManagementObject>())
                     {
                         uint value3 = (uint)item3["ResourceID"];
                         if (!dictionary.ContainsKey(value3) && !dictionary2.ContainsKey(value3))
@@ -658,9 +666,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 if (softwareUpdateGroupLauncher.NonCompliant || softwareUpdateGroupLauncher.Unknown)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_UpdateComplianceStatus ON SMS_R_System.ResourceID=SMS_UpdateComplianceStatus.MachineID where CI_ID='" + EscapeWql(parameter["CI_ID"]?.ToString()) + "' and Status=2");
-                    ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                    using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
                     managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
-                    foreach (ManagementObject item in managementObjectSearcher.Get().Cast<ManagementObject>())
+                    using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                    foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                     {
                         uint value = (uint)item["ResourceID"];
                         ConfigMgrObject configMgrObject = new ConfigMgrObject
@@ -682,9 +691,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 if (softwareUpdateGroupLauncher.Compliant || softwareUpdateGroupLauncher.Unknown)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_UpdateComplianceStatus ON SMS_R_System.ResourceID=SMS_UpdateComplianceStatus.MachineID where CI_ID='" + EscapeWql(parameter["CI_ID"]?.ToString()) + "' and Status=3");
-                    ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
+                    using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
                     managementObjectSearcher2.Options.Timeout = new TimeSpan(0, 20, 0);
-                    foreach (ManagementObject item2 in managementObjectSearcher2.Get().Cast<ManagementObject>())
+                    using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
+                    foreach (ManagementObject item2 in managementObjectCollection2.Cast<ManagementObject>())
                     {
                         uint value2 = (uint)item2["ResourceID"];
                         ConfigMgrObject configMgrObject2 = new ConfigMgrObject
@@ -706,9 +716,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 if (softwareUpdateGroupLauncher.Unknown)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_FullCollectionMembership ON SMS_R_System.ResourceID=SMS_FullCollectionMembership.ResourceID where CollectionID = 'SMSDM003'");
-                    ManagementObjectSearcher managementObjectSearcher3 = new ManagementObjectSearcher(scope, query);
+                    using ManagementObjectSearcher managementObjectSearcher3 = new ManagementObjectSearcher(scope, query);
                     managementObjectSearcher3.Options.Timeout = new TimeSpan(0, 20, 0);
-                    foreach (ManagementObject item3 in managementObjectSearcher3.Get().Cast<ManagementObject>())
+                    using ManagementObjectCollection managementObjectCollection3 = managementObjectSearcher3.Get();
+                    foreach (ManagementObject item3 in managementObjectCollection3.Cast<ManagementObject>())
                     {
                         uint value3 = (uint)item3["ResourceID"];
                         if (!dictionary.ContainsKey(value3) && !dictionary2.ContainsKey(value3))
@@ -789,9 +800,10 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             foreach (IDictionary<string, object> parameter in InputParameters.Parameters)
             {
                 ObjectQuery query = new ObjectQuery("select * from SMS_DeploymentSummary where AssignmentID='" + EscapeWql(parameter["AssignmentID"]?.ToString()) + "'");
-                ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
                 managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
-                foreach (ManagementObject item in managementObjectSearcher.Get().Cast<ManagementObject>())
+                using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                 {
                     RunSoftwareUpdateDeploymentAction(text, item["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                 }
@@ -950,8 +962,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
         {
             ManagementScope scope = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
             ObjectQuery query2 = new ObjectQuery(query);
-            ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query2);
-            foreach (ManagementBaseObject item in managementObjectSearcher.Get())
+            using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query2))
+            using (ManagementObjectCollection results = managementObjectSearcher.Get())
+            foreach (ManagementBaseObject item in results)
             {
                 if (!(item["ResourceID"] is uint num))
                 {
@@ -1074,11 +1087,12 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
 
             WqlObjectQuery query = new WqlObjectQuery("Select Distinct * From SMS_CombinedDeviceResources where (" + text2 + ") AND ResourceType='2'");
             ManagementScope scope = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
-            ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+            using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
 
             try
             {
-                foreach (ManagementBaseObject item3 in managementObjectSearcher.Get())
+                using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                foreach (ManagementBaseObject item3 in managementObjectCollection)
                 {
                     string computerFqdn2 = _deviceUtilities.GetComputerFqdn(item3);
                     string computerIp2 = _deviceUtilities.GetComputerIp(item3);
@@ -1143,8 +1157,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             }
 
             query = new WqlObjectQuery("Select Distinct * From SMS_R_System where " + text2);
-            managementObjectSearcher = new ManagementObjectSearcher(scope, query);
-            foreach (ManagementBaseObject item4 in managementObjectSearcher.Get())
+            using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
+            using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
+            foreach (ManagementBaseObject item4 in managementObjectCollection2)
             {
                 string computerFqdn = _deviceUtilities.GetComputerFqdn(item4);
                 string computerIp = _deviceUtilities.GetComputerIp(item4);
