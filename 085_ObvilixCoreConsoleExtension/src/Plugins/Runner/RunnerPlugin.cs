@@ -205,6 +205,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                 if (param.Custom)
                 {
                     _select.Next = _missing;
+                    _missing.Previous = _select;
                     _run.Previous = _missing;
                     return;
                 }
@@ -306,10 +307,19 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
             }
         }
 
-        private void Finish()
+        private async void Finish()
         {
-            _ = ExecuteFinishAsync(false);
+            var finishTask = ExecuteFinishAsync(false);
             _window?.Close();
+            try
+            {
+                await finishTask;
+            }
+            catch (Exception ex)
+            {
+                _runLogger.LogError(ex, "Failed to run action.");
+                _pluginServiceProvider.MessageBoxService.Show(ex.Message, "Error");
+            }
         }
 
         public Task Execute(InputParameters parameters)
@@ -437,10 +447,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                             PropertyDataUpdated dataUpdatedDelegate,
                             Status status)
         {
+            AppDomain.CurrentDomain.AssemblyResolve -= LoadFromSameFolder;
             AppDomain.CurrentDomain.AssemblyResolve += LoadFromSameFolder;
+            var executeScope = _multiDeviceLogger.BeginScope(nameof(Execute));
             try
             {
-                _multiDeviceLogger.BeginScope(nameof(Execute));
                 _multiDeviceLogger.LogDebug("Start");
 
                 if (!ConsoleMetadata.TryDeserialize(out var deserialized, action.DisplayDescription))
@@ -454,7 +465,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                 {
                     ActionDisplayName = action.DisplayName,
                     PluginGuid = action.NamespaceGuid,
-                    PluginMetadata = deserialized.ToolMetadata,
+                    PluginMetadata = deserialized?.ToolMetadata,
                 };
 
                 try
@@ -506,6 +517,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
             }
 
             _multiDeviceLogger.LogDebug("End");
+            executeScope?.Dispose();
         }
 
         private static (bool disableIn, bool disableOut) ExtractMode(IList<IDictionary<string, object>> parameters)
