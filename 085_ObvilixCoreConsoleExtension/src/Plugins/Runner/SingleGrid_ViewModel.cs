@@ -319,8 +319,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                         Application.Current.Dispatcher.Invoke(
                             () =>
                                 {
-                                    table.Columns.Add(missingColumn, typeof(string), "").SetOrdinal(index);
-                                    del(missingColumn, index + 1);
+                                    table.Columns.Add(GetSafeColumnName(missingColumn), typeof(string), "").SetOrdinal(index);
+                                    del(GetSafeColumnName(missingColumn), index + 1);
                                 });
 
                         // Time to add a missing column
@@ -331,8 +331,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                         Application.Current.Dispatcher.Invoke(
                             () =>
                                 {
-                                    table.Columns.Add(missingColumn);
-                                    del(missingColumn, table.Columns.Count);
+                                    table.Columns.Add(GetSafeColumnName(missingColumn));
+                                    del(GetSafeColumnName(missingColumn), table.Columns.Count);
                                     
                                 });
                     }
@@ -462,11 +462,6 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
             var res = e.Result as BuilderActionResult;
             if (res != null)
             {
-                if (res.Complete)
-                {
-                    ProcessCompletion(res);
-                }
-
                 if (res.ShowResults)
                 {
                     ProcessResult(res);
@@ -477,6 +472,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                 }
 
                 _temporaryResults[res.RunID].Success &= _temporaryResults[res.RunID].Success;
+
+                if (res.Complete)
+                {
+                    ProcessCompletion(res);
+                }
             }
             else
             {
@@ -615,7 +615,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
         private Dictionary<string, object> HandlePowerShellResults(List<ObvilixResultEnvelope> results, string propertyBaseName)
         {
             var detailProps = new Dictionary<string, object>();
-            if (!string.IsNullOrEmpty(propertyBaseName))
+            if (!string.IsNullOrEmpty(propertyBaseName) && !propertyBaseName.EndsWith(":"))
             {
                 propertyBaseName += ":";
             }
@@ -891,7 +891,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 
             string propertyBaseName = propName;
             int count = 1;
-            while (dict.ContainsKey(propName))
+            while (dict.ContainsKey(propName) || dict.Keys.Any(k => k.StartsWith(propName + ":", StringComparison.Ordinal)))
             {
                 propName = $"{propertyBaseName}{count}";
                 count++;
