@@ -317,6 +317,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults.DataGridResult
                                     //property name sorts between this column and the next one.
                                     if (nextTestType != missingColumnType || (missingColumn.CompareTo(col.ColumnName) > 0 && missingColumn.CompareTo(nextColumnName) < 0))
                                     {
+                                        index++;
                                         break;
                                     }
                                 }
@@ -329,8 +330,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults.DataGridResult
                         {
                             DataColumn newColumn = table.Columns.Add(missingColumn, typeof(GridCell));
                             newColumn.SetOrdinal(index);
+                            FillNewColumn(table, newColumn);
 
-                            del.Invoke(missingColumn, index + 1);
+                            del.Invoke(missingColumn, index);
                         });
                     }
                     else
@@ -338,10 +340,19 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults.DataGridResult
                         _uiDispatcher.Invoke(() =>
                         {
                             table.Columns.Add(missingColumn, typeof(GridCell));
+                            FillNewColumn(table, table.Columns[missingColumn]);
                             del.Invoke(missingColumn, table.Columns.Count);
                         });
                     }
                 }
+            }
+        }
+
+        private static void FillNewColumn(DataTable table, DataColumn column)
+        {
+            foreach (DataRow existingRow in table.Rows)
+            {
+                existingRow[column] = new GridCell { Value = "" };
             }
         }
 
@@ -468,7 +479,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults.DataGridResult
                             }
                             else
                             {
-                                result.Add(propertyBaseName + "Error", r.Result.ErrorMessage);
+                                string errorKey = propertyBaseName + "Error";
+                                result[errorKey] = result.ContainsKey(errorKey) ? result[errorKey] + Environment.NewLine + r.Result.ErrorMessage : r.Result.ErrorMessage;
                             }
                         }
                     }
