@@ -86,7 +86,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults
             string displayName = string.Empty;
             string nodeName = string.Empty;
 
-            if (e.Result == null && !string.IsNullOrEmpty(e.ErrorMessage))
+            if (e.Result == null && !string.IsNullOrEmpty(e.ErrorMessage) && TabDictionary.Count > 0)
             {
                 var runID = Guid.NewGuid();
                 var tab = TabDictionary.Values.First();
@@ -105,15 +105,18 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults
                 };
                 e.Result = result;
                 var actionResult = new ActionResultCache { Name = "ActionError", RunID = runID };
-                actionResult.Results.Add(TabDictionary.Keys.First(), new BuilderActionResultViewModel(result));
                 actionResult.State = ActionState.Failed;
-                SelectedResult = actionResult;
+                Application.Current.Dispatcher.Invoke((System.Action)(() =>
+                {
+                    Results.Add(actionResult);
+                    SelectedResult = actionResult;
+                }));
 
                 _logger.LogDebug("_client_ActionError() - " + e.ErrorMessage);
             }
             else
             {
-                return;
+                _logger.LogDebug("_client_ActionError() - " + e.ErrorMessage);
             }
 
             if (e.Result is Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderActionResult)
@@ -193,6 +196,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults
         private void _clientActionComplete(object sender, ObvilixActionCompleteEventArgs e)
         {
             _logger.LogDebug("_client_ActionComplete() - " + e.JobId.ToString());
+            Executing = false;
         }
 
         private void _clientActionProgress(object sender, ObvilixActionProgressEventArgs e)
