@@ -77,7 +77,10 @@ namespace Obvilix.Core.ConsoleExtension.Services
 					{
 						_logger.LogDebug("Called with policy problem: {sslPolicyErrors}.", sslPolicyErrors);
 						_logger.LogDebug("Sender: {sender}", sender);
-						return IsValidInternal(request.RequestUri, new X509Certificate2(certificate), chain, sslPolicyErrors);
+						using (X509Certificate2 certificate2 = new X509Certificate2(certificate))
+						{
+							return IsValidInternal(request.RequestUri, certificate2, chain, sslPolicyErrors);
+						}
 					}
 				}
 
