@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using Microsoft.Extensions.Logging.Abstractions;
 using Obvilix.ConsoleExtension;
 using Obvilix.Core.ConsoleExtension.CommandLine;
 using Obvilix.Core.ConsoleExtension.Entry;
@@ -161,5 +162,17 @@ public class ProgramTests
         UrlParameterOptions.QueryCmDevices(new SmsDevices("PC1"), "cm01", "PS1", new List<string> { "PC1.CONTOSO.COM" }, out var missing, "Name");
 
         Assert.Empty(missing);
+    }
+
+    // by reflection: the other overloads take System.Management types, which this project does not reference
+    private static string FullComputerName(IDictionary<string, object> device) =>
+        (string)typeof(DeviceUtilities).GetMethod(nameof(DeviceUtilities.GetComputerName), new[] { typeof(IDictionary<string, object>), typeof(bool) })
+            .Invoke(new DeviceUtilities(NullLogger<DeviceUtilities>.Instance), new object[] { device, true });
+
+    [Fact]
+    public void A_device_given_by_its_short_name_in_another_case_gets_its_full_name_and_without_full_names_keeps_its_name()
+    {
+        Assert.Equal("PC1.CONTOSO.COM", FullComputerName(new Dictionary<string, object> { ["Name"] = "pc1", ["ResourceNames"] = new[] { "PC1.CONTOSO.COM" } }));
+        Assert.Equal("pc2", FullComputerName(new Dictionary<string, object> { ["Name"] = "pc2", ["ResourceNames"] = null }));
     }
 }

@@ -105,12 +105,12 @@ namespace Obvilix.Core.ConsoleExtension.Services
             if (!obj.ContainsKey("ResourceNames"))
                 return computerName;
 
-            foreach (var resourceName in obj["ResourceNames"] as string[])
+            foreach (var resourceName in obj["ResourceNames"] as string[] ?? Array.Empty<string>())
             {
                 if (string.IsNullOrEmpty(resourceName))
                     continue;
 
-                if (resourceName.Contains(computerName))
+                if (resourceName.IndexOf(computerName, StringComparison.OrdinalIgnoreCase) >= 0)
                     return resourceName;
             }
 
@@ -249,7 +249,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
 
         public bool ComputerRespondsToPing(string computerName)
         {
-            var ping = new Ping();
+            using var ping = new Ping();
             PingReply reply = null;
             try
             {
