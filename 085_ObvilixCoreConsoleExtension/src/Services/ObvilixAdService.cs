@@ -28,7 +28,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
             {
                 var ads = await UpdateObvilixAds();
 
-                if (ads == null)
+                if (ads == null || ads.Count == 0)
                 {
                     return new ObvilixAd
                     {
