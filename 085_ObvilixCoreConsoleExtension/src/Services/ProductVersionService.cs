@@ -31,12 +31,14 @@ namespace Obvilix.Core.ConsoleExtension.Services
             _logger.LogDebug("Start");
 
             ConsoleExtensionVersionInformation versionInfo = new ConsoleExtensionVersionInformation();
+            versionInfo.RunningVersion = _versionProvider.Version;
+            _logger.LogDebug("Running version: {RunningVersion}.", versionInfo.RunningVersion);
             try
             {
                 try
                 {                    
                     var updateUrl = "https://releases.example/releases/getlatest/CONSOLE_EXTENSION_PRODUCT_ID";
-                    HttpClient client = new HttpClient();
+                    using HttpClient client = new HttpClient();
                     _logger.LogDebug("Getting latest info from {updateUrl}", updateUrl);
                     var response = await client.GetAsync(updateUrl);
                     response.EnsureSuccessStatusCode();
@@ -54,10 +56,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
                     Version.TryParse(versionString, out latestVer);
 
                     versionInfo.LatestVersion = latestVer;
-                    _logger.LogDebug("Latest version: {LatestVersion}.", latestVer.ToString());
-                    
-                    versionInfo.RunningVersion = _versionProvider.Version;
-                    _logger.LogDebug("Running version: {RunningVersion}.", versionInfo.RunningVersion);
+                    _logger.LogDebug("Latest version: {LatestVersion}.", latestVer?.ToString());
                    
                     versionInfo.DownloadURL = result["downloadUrl"]?.ToString();
                     versionInfo.ReleaseNotes = result["changeLog"]?.ToString();
@@ -90,7 +89,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
                     try
                     {
                         string updateUrl = "https://releases.example/releases/getlatest/MANAGEMENT_SERVER_PRODUCT_ID";
-                        HttpClient client = new HttpClient();
+                        using HttpClient client = new HttpClient();
                         _logger.LogDebug("Getting latest info from {updateUrl}", updateUrl);
                         var response = await client.GetAsync(updateUrl);
                         response.EnsureSuccessStatusCode();
@@ -108,7 +107,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
                         Version.TryParse(versionString, out latestVer);
 
                         versionInfo.LatestVersion = latestVer;
-                        _logger.LogDebug("Latest version: {latestVersion}.", latestVer.ToString());
+                        _logger.LogDebug("Latest version: {latestVersion}.", latestVer?.ToString());
                         
                         versionInfo.DownloadURL = result["downloadUrl"]?.ToString();
                         versionInfo.ReleaseNotes = result["changeLog"]?.ToString();
