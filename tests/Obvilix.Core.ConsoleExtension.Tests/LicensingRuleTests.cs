@@ -2,12 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Obvilix.Core.Common;
 using Obvilix.Core.ConsoleExtension.Client;
 using Obvilix.Core.ConsoleExtension.Services;
 using Obvilix.Core.ConsoleExtension.Services.Licensing;
+using Obvilix.Core.ConsoleExtension.Shared;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.Services.Actions;
@@ -26,6 +30,29 @@ public class StatusLicenseClient(params ObvilixLicenseTypeStatus[] statuses) : I
 public class ListedActions(params ObvilixPluginAction[] actions) : IObvilixActionService
 {
     public IEnumerable<ObvilixPluginAction> GetActions() => actions;
+}
+
+/// <summary>A console tool whose first permission check fails, as while the server cannot be reached yet.</summary>
+public class FlakyTool : Plugin.IPlugin
+{
+    private int _checks;
+
+    public string DisplayName => "Flaky";
+
+    public Task<bool> UserHasPermission() => ++_checks == 1 ? throw new HttpRequestException("not reachable") : Task.FromResult(true);
+
+    public Task Execute(InputParameters parameters) => Task.CompletedTask;
+}
+
+/// <summary>Runs the dispatcher's work on the calling thread (no WPF application under test).</summary>
+public class InlineDispatcher() : RealProxy(typeof(IUiDispatcher))
+{
+    public override IMessage Invoke(IMessage msg)
+    {
+        var call = (IMethodCallMessage)msg;
+        ((Action)call.Args[0])();
+        return new ReturnMessage(Result.Ok(), null, 0, call.LogicalCallContext, call);
+    }
 }
 
 // PermissionService keeps one process-wide cache: its tests run one after the other.
@@ -99,5 +126,17 @@ public class LicensingRuleTests
         Assert.False(cache.FindLicense());
         await cache.PopulateLicenses();
         Assert.True(cache.FindLicense());
+    }
+
+    [Fact]
+    public async Task Tool_permissions_load_again_after_a_load_that_failed()
+    {
+        var id = Guid.NewGuid();
+        using var host = new ConsoleHost(s => s.AddSingleton<FlakyTool>().AddSingleton<Plugin.IPlugin>(p => p.GetRequiredService<FlakyTool>()));
+        host.Services.GetRequiredService<IPluginLoader>().Register<FlakyTool>(id);
+        var cache = new ToolPermissionCache(host.Services.GetRequiredService<IPluginLoader>(), host.Services, (IUiDispatcher)new InlineDispatcher().GetTransparentProxy(), NullLogger<ToolPermissionCache>.Instance);
+
+        Assert.False(await cache.HasPermissionAsync(id));
+        Assert.True(await cache.HasPermissionAsync(id));
     }
 }

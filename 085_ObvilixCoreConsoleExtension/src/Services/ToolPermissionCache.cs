@@ -76,6 +76,8 @@ internal class ToolPermissionCache : IToolPermissionCache
 
         _logger.LogDebug("Start");
 
+        var populateFailed = false;
+
         try
         {
             if (_permissionsCache == null)
@@ -89,7 +91,7 @@ internal class ToolPermissionCache : IToolPermissionCache
                     plugins = _serviceProvider.GetServices<Plugin.IPlugin>();
                 }));
 
-                if (plugins == null) return;
+                if (plugins == null) throw new InvalidOperationException("The console tools could not be resolved on the UI thread.");
 
                 foreach (var plugin in plugins)
                 {
@@ -110,17 +112,19 @@ internal class ToolPermissionCache : IToolPermissionCache
         catch (Exception e)
         {
             _logger.LogError(e, "Failed to populate the permissions cache:");
+            populateFailed = true;
+            _permissionsCache = null;
         }
         finally
         {
-            _permissionsSemaphore.Release();
-            _permissionsLoaded = true;
+            _permissionsLoaded = !populateFailed;
 
-            if (_permissionsCache == null)
+            if (_permissionsCache == null && !populateFailed)
             {
                 _permissionsCache = new ConcurrentDictionary<Guid, bool>();
             }
 
+            _permissionsSemaphore.Release();
             _logger.LogDebug("End");
         }
     }
