@@ -12,7 +12,7 @@ internal class UiDispatcher : Obvilix.Core.ConsoleExtension.Services.IUiDispatch
 {
     public Result Invoke(Action action)
     {
-        return Invoke(action, DispatcherPriority.Normal, CancellationToken.None);
+        return Invoke(action, DispatcherPriority.Send, CancellationToken.None);
     }
 
     public Result Invoke(Action action, DispatcherPriority dispatcherPriority)
@@ -31,7 +31,7 @@ internal class UiDispatcher : Obvilix.Core.ConsoleExtension.Services.IUiDispatch
                 return Result.Fail("WPF dispatcher does not exist.");
             }
 
-            Application.Current.Dispatcher?.Invoke(action);
+            Application.Current.Dispatcher?.Invoke(action, dispatcherPriority, cancellationToken);
 
             return Result.Ok();
         }
