@@ -159,7 +159,7 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI
                 foreach (var item in list.Cast<FlattenedObvilixResult>())
                     SelectedItems.Add(item);
 
-                SingleDeviceActionsAvailable = SelectedItems.Count >= 1;
+                SingleDeviceActionsAvailable = SelectedItems.Count == 1;
             }
         }
     }
