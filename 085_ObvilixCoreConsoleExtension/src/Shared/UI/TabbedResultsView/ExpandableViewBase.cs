@@ -281,7 +281,15 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView
 
         public string SmsProvider { get; set; }
 
-        public UserControl CustomControl { get => _customControl; set => SetProperty(ref _customControl, value); }
+        public UserControl CustomControl
+        {
+            get => _customControl;
+            set
+            {
+                SetProperty(ref _customControl, value);
+                NotifyPropertyChanged(nameof(ShowCustomControl));
+            }
+        }
 
         public void SetChildrenChecked(bool isChecked)
         {
