@@ -14,7 +14,7 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TabbedResultsView
         {
             if (value is ICollection paths)
             {
-                if (paths.Count < 0)
+                if (paths.Count == 0)
                 {
                     return false;
                 }
