@@ -328,6 +328,7 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults
             {
                 try
                 {
+                    _ = _client.CancelLastAction();
                     _clientThread.Abort();
                 }
                 catch
@@ -349,7 +350,7 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults
                 CancelCloseString = "Cancel";
             });
 
-            _clientThread = new Thread(async () =>
+            _clientThread = new Thread(() =>
             {
                 try
                 {
@@ -363,9 +364,9 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults
                     });
 
 
-                    await _client.RunAction(Plugin, Action, Parameters);
+                    _client.RunAction(Plugin, Action, Parameters).GetAwaiter().GetResult();
                 }
-                catch (Exception e)
+                catch (Exception e) when (e is not ThreadAbortException)
                 {
                     _logger.LogError(e, "RunAction()");
                     Application.Current.Dispatcher.Invoke(() =>
