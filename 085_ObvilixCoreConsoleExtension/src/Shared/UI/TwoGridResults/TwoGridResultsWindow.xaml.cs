@@ -28,7 +28,6 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults
                 if (value == null)
                     return;
 
-                value.RequestClose += Context_RequestClose;
                 DataContext = value;
             }
         }
@@ -89,17 +88,17 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.TwoGridResults
         {
             // Remove from event handlers from our old Context
             if (e.OldValue is TwoGridResultsViewModel oldViewModel)
-            {
                 oldViewModel.SuccessColumnAdded -= Context_SuccessColumnAdded;
-                oldViewModel.RequestClose -= Context_RequestClose;
-            }
+
+            if (e.OldValue is ITwoGridResultsViewModel oldContext)
+                oldContext.RequestClose -= Context_RequestClose;
 
             // Add the event handlers to our new Context
             if (e.NewValue is TwoGridResultsViewModel newViewModel)
-            {
                 newViewModel.SuccessColumnAdded += Context_SuccessColumnAdded;
-                newViewModel.RequestClose += Context_RequestClose;
-            }
+
+            if (e.NewValue is ITwoGridResultsViewModel newContext)
+                newContext.RequestClose += Context_RequestClose;
         }
 
         private void Txt_Log_TextChanged(object sender, TextChangedEventArgs e)
