@@ -90,10 +90,7 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI.UserControls
 			ConditionalContentControl cc = (ConditionalContentControl)d;
 			bool? source = (bool?)cc.GetValue(ConditionSourceProperty);
 			bool? value = (bool?)cc.GetValue(ConditionValueProperty);
-			if (source == value && cc._conditionalContent != null)
-			{
-				cc.Content = cc._conditionalContent;
-			}
+			cc.Content = source == value && cc._conditionalContent != null ? cc._conditionalContent : null;
 		}
 
 		/// <summary>
