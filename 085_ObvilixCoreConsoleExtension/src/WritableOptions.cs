@@ -53,6 +53,7 @@ namespace Obvilix.Core.ConsoleExtension
             }
             else
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(appDataPath)!);
                 root = JsonNode.Parse("{}");
             }
 
