@@ -145,6 +145,7 @@ namespace Obvilix.Core.ConsoleExtension.XML
                 catch (Exception ex)
                 {
                     _logger.LogError(ex, $"error: {ex.Message}");
+                    throw;
                 }
                 // Clean the output folder by deleting ALL Obvilix XML files.
                 _logger.LogInformation($"Clean the output folder by deleting any existing Obvilix XML files.");
