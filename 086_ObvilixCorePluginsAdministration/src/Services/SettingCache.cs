@@ -52,9 +52,9 @@ public class SettingCache : ISettingCache
     public Setting GetGlobalSetting(string name)
     {
         string key = "global:" + name;
-        if (_settings.ContainsKey(key))
+        if (_settings.TryGetValue(key, out var setting))
         {
-            return _settings[key];
+            return setting;
         }
 
         return null;
@@ -63,9 +63,9 @@ public class SettingCache : ISettingCache
     public Setting GetSetting(string plugin, string name)
     {
         var key = plugin + ":" + name;
-        if (_settings.ContainsKey(key))
+        if (_settings.TryGetValue(key, out var setting))
         {
-            return _settings[key];
+            return setting;
         }
 
         return null;
@@ -95,17 +95,18 @@ public class SettingCache : ISettingCache
     /// <param name="settings"></param>
     public void PopulateCache(IEnumerable<Setting> settings)
     {
-        _settings = new ConcurrentDictionary<string, Setting>(StringComparer.OrdinalIgnoreCase);
+        var newSettings = new ConcurrentDictionary<string, Setting>(StringComparer.OrdinalIgnoreCase);
         foreach (var setting in settings)
         {
             if (setting.Scope == SettingScope.Global)
             {
-                _settings.TryAdd("global:" + setting.Name, setting);
+                newSettings.TryAdd("global:" + setting.Name, setting);
             }
             else
             {
-                _settings.TryAdd(setting.Plugin + ":" + setting.Name, setting);
+                newSettings.TryAdd(setting.Plugin + ":" + setting.Name, setting);
             }
         }
+        _settings = newSettings;
     }
 }
