@@ -39,6 +39,10 @@ namespace Obvilix.Core.Plugins.AzureActiveDirectory
             var deviceResult = await GetData(token, qry);
             var jsonResult = JObject.Parse(deviceResult)["value"];
             var jsonDevices = JArray.Parse(jsonResult!.ToString());
+            if (jsonDevices.Count == 0)
+            {
+                yield break;
+            }
             var groups = jsonDevices[0]["transitiveMemberOf"];
             var jsonGroups = JArray.Parse(groups!.ToString()).ToList();
             
@@ -68,7 +72,7 @@ namespace Obvilix.Core.Plugins.AzureActiveDirectory
 
         private async Task<string> GetData(string token, string qry, string consistencyLevel = null, HttpContent postBody = null)
         {
-            var httpClient = new HttpClient();
+            using var httpClient = new HttpClient();
             httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
             if (!string.IsNullOrWhiteSpace(consistencyLevel))
             {
@@ -86,6 +90,7 @@ namespace Obvilix.Core.Plugins.AzureActiveDirectory
                 response = await httpClient.PostAsync(qry, postBody);
             }
             
+            using var responseScope = response;
             response.EnsureSuccessStatusCode();
             
             if (response.Content != null)
