@@ -213,4 +213,27 @@ public class PluginFrameworkTests : IDisposable
 
         await host.StopAsync();
     }
+
+    public class CountedItem
+    {
+        public int Count { get; set; }
+    }
+
+    public class NamedValues : Dictionary<string, string>
+    {
+    }
+
+    private static List<CountedItem> CountedItems() => null;
+
+    private static NamedValues Names() => null;
+
+    [Fact]
+    public void Output_parameters_are_described_for_items_with_a_count_and_for_a_derived_dictionary()
+    {
+        Dictionary<string, Type> Outputs(string method) =>
+            typeof(PluginFrameworkTests).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Static).GetOutputParameters();
+
+        Assert.Equal(typeof(int), Outputs(nameof(CountedItems))["IEnumerable<CountedItem>.Count"]);
+        Assert.Equal(typeof(NamedValues), Outputs(nameof(Names))["IDictionary<String,String>"]);
+    }
 }

@@ -439,7 +439,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
                 {
                     returnValue.Add(prefix + prop.Name, prop.PropertyType);
 
-                    if (prop.GetValue(o) != null && depth < maxDepth)
+                    if (prop.GetIndexParameters().Length == 0 && prop.GetValue(o) != null && depth < maxDepth)
                     {
                         foreach (var dr in ToTypeDictionaryInternal(prop.GetValue(o), prefix + prop.Name + ".", depth + 1, maxDepth))
                         {
@@ -471,10 +471,11 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
             {
                 // https://learn.microsoft.com/en-us/dotnet/csharp/programming-guide/types/how-to-identify-a-generic-type
                 // Make sure we account for all IDictionary implementations
-                t.GenericTypeArguments[0] = SanitizeType(t.GenericTypeArguments[0]);
-                t.GenericTypeArguments[1] = SanitizeType(t.GenericTypeArguments[1]);
+                var dictionaryType = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IDictionary<,>) ? t : t.GetInterfaces().First(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IDictionary<,>));
+                var keyType = SanitizeType(dictionaryType.GenericTypeArguments[0]);
+                var valueType = SanitizeType(dictionaryType.GenericTypeArguments[1]);
 
-                var tName = "IDictionary<" + SanitizeTypeName(t.GenericTypeArguments[0].Name) + "," + SanitizeTypeName(t.GenericTypeArguments[1].Name) + ">";
+                var tName = "IDictionary<" + SanitizeTypeName(keyType.Name) + "," + SanitizeTypeName(valueType.Name) + ">";
 
                 // Add Item
                 returnValue.Add(prefix + tName, t);
@@ -482,7 +483,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
                 // Do the item's T
                 prefix = prefix + tName + ".";
 
-                t = t.GenericTypeArguments[1];
+                t = valueType;
 
                 var innerDictionary = ToTypeDictionaryInternal(t, prefix, depth + 1, maxDepth);
 
@@ -526,7 +527,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
 
                 ToTypeDictionaryInternal(t, prefix, depth + 1, maxDepth).ToList().ForEach(x => returnValue[x.Key] = x.Value);
 
-                returnValue.Add(prefix + "Count", typeof(int));
+                returnValue[prefix + "Count"] = typeof(int);
             }
             else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IAsyncEnumerable<>))
             {
@@ -549,7 +550,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
 
                 ToTypeDictionaryInternal(t, prefix, depth + 1, maxDepth).ToList().ForEach(x => returnValue[x.Key] = x.Value);
 
-                returnValue.Add(prefix + "Count", typeof(int));
+                returnValue[prefix + "Count"] = typeof(int);
             }
             else if (!typeof(Task).IsAssignableFrom(t))
             {
