@@ -9,7 +9,6 @@ namespace Obvilix.Core.Plugins.Base.Abstractions;
 [DataContract]
 public class SanitizedType
 {
-    private static readonly Assembly[] _assemblies = AppDomain.CurrentDomain.GetAssemblies();
     [DataMember] public string Data { get; set; } = string.Empty;
 
     private static readonly ConcurrentDictionary<string, Type> _typeCache = new();
@@ -58,7 +57,7 @@ public class SanitizedType
             return t;
 
         // 2️⃣ Search loaded assemblies by simple name
-        foreach (var asm in _assemblies)
+        foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
         {
             t = asm.GetType(Data);
 
