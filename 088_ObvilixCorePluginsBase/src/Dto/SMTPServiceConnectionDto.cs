@@ -28,7 +28,7 @@ namespace Obvilix.Core.Plugins.Base.Dto
         public bool RequireSmtpServerAuthentication { get; set; }
 
         [DataMember, DisplayName("Use StartTLS")]
-        public SecureSocketOptions TLSEncryption { get; set; } = SecureSocketOptions.StartTls;
+        public SecureSocketOptions TLSEncryption { get; set; } = SecureSocketOptions.SslOnConnect;
 
         public override ServiceConnectionType Type => ServiceConnectionType.SMTP;
 
