@@ -104,15 +104,18 @@ namespace Obvilix.EndpointInsights.Agent
                                     // because SetValue rejects null.
                                     string[] wellKnownUserNames = ConfigurationManager.AppSettings[ComputerUtils.WellKnownUsersRegName]?.Split(';');
                                     wellKnownUserNames = wellKnownUserNames ?? new string[] { };
-                                    // The user and group lists and the verbose flag are rewritten
-                                    // on every start, so configuration changes always take effect.
+                                    // The user and group lists are rewritten on every start, so
+                                    // configuration changes always take effect.
                                     endpointInsightsReg.SetValue(ComputerUtils.WellKnownUsersRegName, wellKnownUserNames, RegistryValueKind.MultiString);
 
                                     string[] wellKnownUserGroups = ConfigurationManager.AppSettings[ComputerUtils.WellKnownGroupsRegName]?.Split(';');
                                     wellKnownUserGroups = wellKnownUserGroups ?? new string[] { };
                                     endpointInsightsReg.SetValue(ComputerUtils.WellKnownGroupsRegName, wellKnownUserGroups, RegistryValueKind.MultiString);
 
-                                    endpointInsightsReg.SetValue(WmiGlobals.EIVerboseLoggingRegName, WmiGlobals.EIVerboseLoggingRegDefault, RegistryValueKind.DWord);
+                                    if (!endpointInsightsReg.GetValueNames().Contains(WmiGlobals.EIVerboseLoggingRegName))
+                                    {
+                                        endpointInsightsReg.SetValue(WmiGlobals.EIVerboseLoggingRegName, WmiGlobals.EIVerboseLoggingRegDefault, RegistryValueKind.DWord);
+                                    }
 
                                     if (!endpointInsightsReg.GetSubKeyNames().Contains(WmiGlobals.ModulesRegName))
                                     {

@@ -202,5 +202,20 @@ namespace Obvilix.EndpointInsights.Agent.Tests
             var plugin = new ObvilixEndpointInsightsAgent(new ServiceCollection().BuildServiceProvider(), NullLogger<ObvilixEndpointInsightsAgent>.Instance);
             typeof(ObvilixEndpointInsightsAgent).GetMethod("VerifyEndpointInsightRegistryKeys", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(plugin, null);
         }
+
+        [Fact]
+        public void Verbose_logging_switched_on_on_the_device_stays_on_after_the_agent_starts()
+        {
+            using (RegistryKey ei = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32).CreateSubKey(WmiGlobals.EIRegKey))
+            {
+                ei.SetValue(WmiGlobals.EIVerboseLoggingRegName, 1, RegistryValueKind.DWord);
+            }
+            MonitorUtils.VerboseLogging = false;
+
+            WriteAgentSettings();
+            MonitorUtils.ReadDefaultsFromRegistry();
+
+            Assert.True(MonitorUtils.VerboseLogging);
+        }
     }
 }
