@@ -26,6 +26,8 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
         {
             vm = DataContext as ReportViewerViewModel;
             var parameters = e.Report.GetParameters();
+            vm.ComputerName = null;
+            vm.UserName = null;
             // Set the report query parameters
             foreach (ReportParameterInfo param in parameters)
             {
@@ -63,6 +65,11 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
 
         private void ConfigMgrContextMenu_Opened(object sender, RoutedEventArgs e)
         {
+            var existingItem = LeftMenu.Items.OfType<MenuItem>().FirstOrDefault(i => "Navigate to Report".Equals(i.Tag));
+            if (existingItem != null)
+            {
+                LeftMenu.Items.Remove(existingItem);
+            }
             MenuItem NavigateReportItem = new MenuItem() { Header = "Navigate to Report", Tag = "Navigate to Report", Command = vm.NavigateToReport };
             LeftMenu.Items.Add(NavigateReportItem);
 
