@@ -21,6 +21,7 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
         private readonly IPluginServiceProvider _serviceProvider;
         private readonly IEndpointInsightsSettingProvider _settingProvider;
         private readonly ILogger<ReportViewerPlugin> _logger;
+        private readonly object _lookupLock = new object();
 
         private ReportViewerViewModel()
         {
@@ -81,6 +82,8 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             viewModel.CloseAction = viewModel.CloseAction ?? new Action(() => window.Close());
             window.DataContext = viewModel;
             window.ShowDialog();
+            ReportServerUri = _settingProvider.GetReportServerUri();
+            ReportFolder = _settingProvider.GetReportFolder();
             InitReport();
         }
 
@@ -177,10 +180,13 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             set
             {
                 _resourceId = value;
-                var cmo = ConfigMgrObjects.FirstOrDefault();
-                if (cmo != null)
+                lock (_lookupLock)
                 {
-                    cmo.ResourceID = _resourceId;
+                    var cmo = ConfigMgrObjects.FirstOrDefault();
+                    if (cmo != null)
+                    {
+                        cmo.ResourceID = _resourceId;
+                    }
                 }
 
                 OnPropertyChanged(this, new PropertyChangedEventArgs("ResourceId"));
@@ -195,10 +201,13 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             set
             {
                 _ipAddress = value;
-                var cmo = ConfigMgrObjects.FirstOrDefault();
-                if (cmo != null)
+                lock (_lookupLock)
                 {
-                    cmo.IpAddress = _ipAddress;
+                    var cmo = ConfigMgrObjects.FirstOrDefault();
+                    if (cmo != null)
+                    {
+                        cmo.IpAddress = _ipAddress;
+                    }
                 }
 
                 OnPropertyChanged(this, new PropertyChangedEventArgs("IpAddress"));
@@ -213,10 +222,13 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             set
             {
                 _domain = value;
-                var cmo = ConfigMgrObjects.FirstOrDefault();
-                if (cmo != null)
+                lock (_lookupLock)
                 {
-                    cmo.Domain = _domain;
+                    var cmo = ConfigMgrObjects.FirstOrDefault();
+                    if (cmo != null)
+                    {
+                        cmo.Domain = _domain;
+                    }
                 }
 
                 OnPropertyChanged(this, new PropertyChangedEventArgs("Domain"));
@@ -231,7 +243,7 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             set
             {
                 _logger.LogDebug("ComputerName Set -- Initial _computerName " + _computerName);
-                if (_computerName.Equals(value, StringComparison.OrdinalIgnoreCase))
+                if (string.Equals(_computerName, value, StringComparison.OrdinalIgnoreCase))
                 {
                     _logger.LogDebug("ComputerName Set -- _computerName " + _computerName + " equals value");
                     return;
@@ -240,12 +252,15 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                 _computerName = value;
                 _logger.LogDebug("ComputerName Set -- After set _computerName " + _computerName);
 
-                ConfigMgrObjects.Clear();
-                if (!string.IsNullOrWhiteSpace(_computerName))
+                lock (_lookupLock)
                 {
-                    ConfigMgrObjects.Add(new ReportConfigMgrObject(true) {Name = _computerName});
-                    var t = new Thread(GetAdditionalParameters) {IsBackground = true};
-                    t.Start();
+                    ConfigMgrObjects.Clear();
+                    if (!string.IsNullOrWhiteSpace(_computerName))
+                    {
+                        ConfigMgrObjects.Add(new ReportConfigMgrObject(true) {Name = _computerName});
+                        var t = new Thread(GetAdditionalParameters) {IsBackground = true};
+                        t.Start();
+                    }
                 }
 
                 OnPropertyChanged(this, new PropertyChangedEventArgs("ComputerName"));
@@ -283,9 +298,18 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
 
         private void GetAdditionalParameters()
         {
-            IpAddress = "";
-            ResourceId = null;
-            Domain = "";
+            var computerName = ComputerName;
+            lock (_lookupLock)
+            {
+                if (!string.Equals(computerName, ComputerName, StringComparison.OrdinalIgnoreCase))
+                {
+                    return;
+                }
+
+                IpAddress = "";
+                ResourceId = null;
+                Domain = "";
+            }
             if (string.IsNullOrWhiteSpace(ComputerName))
             {
                 _logger.LogError("GetAdditionalParameters -- Report Viewer ComputerName is empty.");
@@ -298,13 +322,15 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                 return;
             }
 
+            ManagementObjectSearcher searcher = null;
+            ManagementObjectCollection results = null;
             try
             {
                 _logger.LogDebug("GetAdditionalParameters -- ComputerName " + ComputerName);
                 _logger.LogDebug("GetAdditionalParameters -- SmsProvider " + SmsProvider);
                 _logger.LogDebug("GetAdditionalParameters -- SiteCode " + SiteCode);
                 var scope = new ManagementScope(@"\\" + SmsProvider + @"\root\sms\site_" + SiteCode);
-                var escapedName = ComputerName.Replace("\\", "\\\\").Replace("'", "\\'");
+                var escapedName = computerName.Replace("\\", "\\\\").Replace("'", "\\'");
                 WqlObjectQuery query = new WqlObjectQuery(
                     "select Name,ResourceId,FullDomainName,IPAddresses from sms_r_system where name = '" +
                     escapedName + "'");
@@ -317,14 +343,14 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                 }
 
                 _logger.LogDebug($"GetAdditionalParameters scope {scope}");
-                var searcher = new ManagementObjectSearcher(scope, query);
+                searcher = new ManagementObjectSearcher(scope, query);
                 if (searcher == null)
                 {
                     _logger.LogDebug("GetAdditionalParameters -- searcher is null");
                 }
 
                 _logger.LogDebug($"GetAdditionalParameters searcher {searcher}");
-                var results = searcher.Get();
+                results = searcher.Get();
                 _logger.LogDebug($"GetAdditionalParameters results {results}");
                 if (results == null)
                 {
@@ -334,25 +360,33 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                 _logger.LogDebug($"GetAdditionalParameters results {results}");
                 foreach (var result in results)
                 {
-                    if (result == null)
+                    lock (_lookupLock)
                     {
-                        _logger.LogDebug("GetAdditionalParameters -- result is null");
-                    }
+                        if (!string.Equals(computerName, ComputerName, StringComparison.OrdinalIgnoreCase))
+                        {
+                            return;
+                        }
 
-                    if (result["IPAddresses"] != null)
-                    {
-                        IpAddress = (result["IPAddresses"] as string[])[0];
-                        _logger.LogDebug("GetAdditionalParameters -- IpAddress " + IpAddress);
-                    }
+                        if (result == null)
+                        {
+                            _logger.LogDebug("GetAdditionalParameters -- result is null");
+                        }
 
-                    ResourceId = result["ResourceID"] as uint?;
-                    _logger.LogDebug($"GetAdditionalParameters -- ResourceId {ResourceId}");
-                    if (result["FullDomainName"] != null)
-                    {
-                        Domain = result["FullDomainName"].ToString();
-                    }
+                        if (result["IPAddresses"] != null)
+                        {
+                            IpAddress = (result["IPAddresses"] as string[])[0];
+                            _logger.LogDebug("GetAdditionalParameters -- IpAddress " + IpAddress);
+                        }
 
-                    _logger.LogDebug("GetAdditionalParameters -- Domain " + Domain);
+                        ResourceId = result["ResourceID"] as uint?;
+                        _logger.LogDebug($"GetAdditionalParameters -- ResourceId {ResourceId}");
+                        if (result["FullDomainName"] != null)
+                        {
+                            Domain = result["FullDomainName"].ToString();
+                        }
+
+                        _logger.LogDebug("GetAdditionalParameters -- Domain " + Domain);
+                    }
                 }
 
                 if (string.IsNullOrWhiteSpace(IpAddress) || !ResourceId.HasValue)
@@ -370,6 +404,11 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                                  ": " + ex.Message);
                 MessageBox.Show("Unable to find additional parameters for " + ComputerName + ": " + ex.Message, "Error",
                     MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+            finally
+            {
+                results?.Dispose();
+                searcher?.Dispose();
             }
         }
 
