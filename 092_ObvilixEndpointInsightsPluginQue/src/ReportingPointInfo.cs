@@ -9,6 +9,7 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
     public class ReportingPointInfo
     {
         private static List<ReportingPointInfo> _reportingPoints;
+        private static readonly object _reportingPointsLock = new object();
         public string Name { get; set; }
         public string ReportServerUri { get; set; }
         public string RootFolder { get; set; }
@@ -23,10 +24,17 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                 }
             };
 
-            client.ActionProgress += ReportSettings_ActionProgress;
-            _reportingPoints = new List<ReportingPointInfo>();
+            var reportingPoints = new List<ReportingPointInfo>();
+            client.ActionProgress += (sender, e) =>
+            {
+                lock (_reportingPointsLock)
+                {
+                    _reportingPoints = reportingPoints;
+                    ReportSettings_ActionProgress(sender, e);
+                }
+            };
             await client.RunAction("ConfigMgrServer", "GetServersAndSiteSystemRoles", parameters);
-            return _reportingPoints;
+            return reportingPoints;
         }
 
         private static void ReportSettings_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
