@@ -56,6 +56,8 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             catch (Exception ex)
             {
                 Message = $"Error saving settings: {ex.Message}";
+                Executing = false;
+                return;
             }
             Executing = false; 
             CloseAction();
@@ -84,7 +86,8 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             rpDict.Clear();
             new Thread(new ThreadStart(async () =>
             {
-
+              try
+              {
                 var reportServers = await ReportingPointInfo
                     .GetReportingPointsAsync(SmsProvider, SiteCode, _serviceProvider.ClientFactory);
 
@@ -107,6 +110,15 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                     }
                     Executing = false;
                 });
+              }
+              catch (Exception ex)
+              {
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    Message = $"Error loading reporting points: {ex.Message}";
+                    Executing = false;
+                });
+              }
              })) { IsBackground = true }.Start();
         }
 
