@@ -65,7 +65,7 @@ namespace Obvilix.EndpointInsights.Plugins.ConfigMgrServer
                 {
                     _logger.LogDebug("...Can't serialize DDR - waiting for 3s");
                     Task.Delay(3000).Wait();
-                    oDDR.SerializeToFile(sFile);
+                    sRandomName = oDDR.SerializeToFile(sFile);
                 }
                 _logger.LogDebug("..." + sRandomName + " DDR Serialized successfully");
 
@@ -93,6 +93,10 @@ namespace Obvilix.EndpointInsights.Plugins.ConfigMgrServer
                     _log.LogDebug("Found active site server for DDM box: " + sRemoteSiteServer);
                 }
 
+                if (string.IsNullOrEmpty(sRemoteSiteServer))
+                {
+                    return "NF";
+                }
                 return sRemoteSiteServer + "\\sms_" + siteCode + "\\inboxes\\auth\\ddm.box";
             }
             catch (Exception e)

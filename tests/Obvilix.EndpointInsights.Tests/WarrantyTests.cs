@@ -148,5 +148,18 @@ namespace Obvilix.EndpointInsights.Tests
             probe.Stop();
             return port;
         }
+
+        [Fact]
+        public void Without_an_active_site_server_the_warranty_is_returned_and_no_DDR_is_written()
+        {
+            _state.License(LicenseType.EndpointInsights);
+            _state.Sms.Classes.Clear();
+            _state.CmDevices.Add(Device("16777222", "SN-2", "2021-01-15 00:00:00"));
+
+            var result = Assert.Single(Run(Actions.GetComputerWarranty, new Dictionary<string, object> { ["SmsProvider"] = "sms", ["SiteCode"] = "PS1", ["ResourceID"] = 16777222u }));
+
+            Assert.True(result.IsSuccessful, result.ErrorMessage);
+            Assert.Empty(Directory.GetFiles(_ddmBox));
+        }
     }
 }
