@@ -132,7 +132,7 @@ public static class CommonExtensions
 
     private static IEnumerable<Exception> GetInnerExceptions(this Exception ex)
     {
-        // Aggregate children are yielded first, then InnerException if it is set.
+        // Aggregate children are yielded; for any other exception, InnerException if it is set.
         if (ex is AggregateException aggregateException)
         {
             foreach (var innerException in aggregateException.InnerExceptions)
@@ -140,8 +140,7 @@ public static class CommonExtensions
                 yield return innerException;
             }
         }
-
-        if (ex.InnerException != null)
+        else if (ex.InnerException != null)
         {
             yield return ex.InnerException;
         }

@@ -49,4 +49,12 @@ public class OdysseyTests
         tokenGroups.Add("not a SID");
         Assert.Throws<InvalidCastException>(() => tokenGroups.AsEnumerable<byte[]>().ToList());
     }
+
+    [Fact]
+    public void GetMessageWithInnerExceptions_names_each_inner_exception_of_an_aggregate_once()
+    {
+        var ex = new AggregateException("outer", new InvalidOperationException("first"), new InvalidOperationException("second"));
+
+        Assert.Equal($"{ex.Message}, inner: first, inner: second", ex.GetMessageWithInnerExceptions());
+    }
 }
