@@ -29,11 +29,11 @@ public static class PathExtensions
 
     public static string NormalizePath(this string path)
     {
-        // Trims whitespace first and then backslashes, both at each end.
+        // Trims whitespace first and then directory separators, both at each end.
         return path
             .Replace('/', Path.DirectorySeparatorChar)
             .Replace('\\', Path.DirectorySeparatorChar)
             .Trim()
-            .Trim(['\\']);
+            .Trim([Path.DirectorySeparatorChar]);
     }
 }

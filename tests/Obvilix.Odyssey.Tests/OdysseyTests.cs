@@ -57,4 +57,11 @@ public class OdysseyTests
 
         Assert.Equal($"{ex.Message}, inner: first, inner: second", ex.GetMessageWithInnerExceptions());
     }
+
+    [Fact]
+    public void GetPathReversedHeadAndTail_splits_off_the_last_segment_despite_trailing_separators()
+    {
+        var sep = Path.DirectorySeparatorChar;
+        Assert.Equal(($"a{sep}b", "c"), PathExtensions.GetPathReversedHeadAndTail("/a\\b/c\\"));
+    }
 }
