@@ -65,7 +65,7 @@ namespace Obvilix.Odyssey.Dto.ActiveDirectory
 
         public virtual bool Equals(ADObject other)
         {
-            return ActiveDirectoryIdentifier == other?.ActiveDirectoryIdentifier;
+            return !ReferenceEquals(other, null) && ActiveDirectoryIdentifier == other.ActiveDirectoryIdentifier;
         }
 
         #endregion
