@@ -28,6 +28,7 @@ namespace Obvilix.PrivilegeManager.Dto
 
         public virtual bool Equals(UserAccount other)
         {
+            if (ReferenceEquals(other, null)) return false;
             return other.LoginName == LoginName && other.Sid == Sid;
         }
 
