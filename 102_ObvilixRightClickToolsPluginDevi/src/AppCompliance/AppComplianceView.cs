@@ -60,47 +60,57 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching.AppCompliance
 		private async void refreshBackground()
 		{
 			Executing = true;
-			System.Windows.Application.Current.Dispatcher.Invoke(() =>
+			try
 			{
-				Items.Clear();
-				Errors.Clear();
-				dictErrors.Clear();
-				listApps.Clear();
-				if (!DisabledDueToLicense)
+				System.Windows.Application.Current.Dispatcher.Invoke(() =>
 				{
-					IsMainContentEnabled = true;
-				}
-			});
-
-			// User the SharedDataService to get the ARP applications and the RCT applications - but only hit SQL/ConfigMgr once.
-			var arpData = await _sharedDataService.GetARPDataAsync();
-
-			// Let's make our call to get matched RCT apps. This should lead to better performance by keeping SQL recalls down.
-			var rationalizedApps = await _sharedDataService.CallGetRationalizedAppsAsync(arpData);
-
-			System.Windows.Application.Current.Dispatcher.Invoke(() =>
-			{
-				// Go through the applications
-				foreach (var app in rationalizedApps)
-				{
-					// Find the device count associated with the application
-					var matchingApps = arpData.Where(arpApp => arpApp.ProdID == app.ProductCode).ToArray();
-					int deviceCount = matchingApps.Any(arpApp => arpApp.DeviceCount.HasValue)
-										? matchingApps.Sum(arpApp => arpApp.DeviceCount ?? 0)
-										: -1; // One option is not gather the device count. If it has not been gathered, I need to pass something into the display.
-
-					var item = new MatchedApp(this)
+					Items.Clear();
+					Errors.Clear();
+					dictErrors.Clear();
+					listApps.Clear();
+					if (!DisabledDueToLicense)
 					{
-						Name = app.Name,
-						Publisher = app.Publisher,
-						RCTPatchingSupported = app.IsMatched ? "Yes" : "No",
-						DeviceCount = deviceCount,
-					};
-					this.Items.Add(item);
-					listApps.Add(item);
-				}
-			});
-			Executing = false;
+						IsMainContentEnabled = true;
+					}
+				});
+
+				// User the SharedDataService to get the ARP applications and the RCT applications - but only hit SQL/ConfigMgr once.
+				var arpData = await _sharedDataService.GetARPDataAsync();
+
+				// Let's make our call to get matched RCT apps. This should lead to better performance by keeping SQL recalls down.
+				var rationalizedApps = await _sharedDataService.CallGetRationalizedAppsAsync(arpData);
+
+				System.Windows.Application.Current.Dispatcher.Invoke(() =>
+				{
+					// Go through the applications
+					foreach (var app in rationalizedApps)
+					{
+						// Find the device count associated with the application
+						var matchingApps = arpData.Where(arpApp => arpApp.ProdID == app.ProductCode).ToArray();
+						int deviceCount = matchingApps.Any(arpApp => arpApp.DeviceCount.HasValue)
+											? matchingApps.Sum(arpApp => arpApp.DeviceCount ?? 0)
+											: -1; // One option is not gather the device count. If it has not been gathered, I need to pass something into the display.
+
+						var item = new MatchedApp(this)
+						{
+							Name = app.Name,
+							Publisher = app.Publisher,
+							RCTPatchingSupported = app.IsMatched ? "Yes" : "No",
+							DeviceCount = deviceCount,
+						};
+						this.Items.Add(item);
+						listApps.Add(item);
+					}
+				});
+			}
+			catch (Exception ex)
+			{
+				_serviceProvider.Logger.LogError(ex, "Failed to refresh App Compliance");
+			}
+			finally
+			{
+				Executing = false;
+			}
 		}
 
 		public async void about()

@@ -55,32 +55,42 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching.Catalog
 		private async void refreshBackground()
 		{
 			Executing = true;
-			Application.Current.Dispatcher.Invoke(() =>
+			try
 			{
-				Items.Clear();
-				Errors.Clear();
-				dictErrors.Clear();
-				listCatalog.Clear();
-				if (!DisabledDueToLicense)
+				Application.Current.Dispatcher.Invoke(() =>
 				{
-					IsMainContentEnabled = true;
-				}
-			});
+					Items.Clear();
+					Errors.Clear();
+					dictErrors.Clear();
+					listCatalog.Clear();
+					if (!DisabledDueToLicense)
+					{
+						IsMainContentEnabled = true;
+					}
+				});
 
-			var dictionaryCollection = new List<Dictionary<String, Object>>();
-			var paramDict = new Dictionary<String, Object>();
-			paramDict.Add("AppCatalogServer", "");
-			dictionaryCollection.Add(paramDict);
-			var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
-			obvilixClient.ActionProgress += Client_ActionProgress;
-			obvilixClient.ActionError += Client_ActionError;
-			await obvilixClient.RunAction(
-				"AppCatalog",
-				"GetApplications",
-				dictionaryCollection,
-				(Action<ObvilixResultEnvelope>)null,
-				(Action<ObvilixResultEnvelope>)null);
-			Executing = false;
+				var dictionaryCollection = new List<Dictionary<String, Object>>();
+				var paramDict = new Dictionary<String, Object>();
+				paramDict.Add("AppCatalogServer", "");
+				dictionaryCollection.Add(paramDict);
+				var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
+				obvilixClient.ActionProgress += Client_ActionProgress;
+				obvilixClient.ActionError += Client_ActionError;
+				await obvilixClient.RunAction(
+					"AppCatalog",
+					"GetApplications",
+					dictionaryCollection,
+					(Action<ObvilixResultEnvelope>)null,
+					(Action<ObvilixResultEnvelope>)null);
+			}
+			catch (Exception ex)
+			{
+				_serviceProvider.Logger.LogError(ex, "Failed to refresh the RCT Patching Catalog");
+			}
+			finally
+			{
+				Executing = false;
+			}
 		}
 
 		private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
