@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace EvviBex.Node.DeleteFilesOnRestart
 {
@@ -44,11 +45,14 @@ namespace EvviBex.Node.DeleteFilesOnRestart
             if (!string.IsNullOrEmpty(scriptText))
             {
                 File.WriteAllText(Path.Combine(ScriptPath, ScriptName), scriptText);
-                scriptsIni.ShutdownScripts.Add(new StartupShutdownScript
+                if (!scriptsIni.ShutdownScripts.Any(s => s.FilePath == ScriptName))
                 {
-                    FilePath = ScriptName,
-                    Parameters = ""
-                });
+                    scriptsIni.ShutdownScripts.Add(new StartupShutdownScript
+                    {
+                        FilePath = ScriptName,
+                        Parameters = ""
+                    });
+                }
                 scriptsIni.SaveIni(IniPath);
 
                 if (!gptIni.gPCMachineExtensionNames.Contains(GptShutdownScriptString))
