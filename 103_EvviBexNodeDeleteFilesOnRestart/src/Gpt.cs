@@ -14,6 +14,7 @@ namespace EvviBex.Node.DeleteFilesOnRestart
     {
         public uint Version { get; set; }
         public IList<string> gPCMachineExtensionNames { get; set; }
+        private readonly IList<string> otherEntries = new List<string>();
 
         public Gpt()
         {
@@ -46,6 +47,12 @@ namespace EvviBex.Node.DeleteFilesOnRestart
                 {
                     var lines = line.Split('=');
                     gpt.Version = uint.Parse(lines[1]);
+                }
+
+                if (!line.ToLower().Contains("version=") && !line.ToLower().Contains("gpcmachineextensionnames=")
+                    && line.Trim().Length > 0 && !line.Trim().Equals("[General]", StringComparison.OrdinalIgnoreCase))
+                {
+                    gpt.otherEntries.Add(line);
                 }
 
                 if (line.ToLower().Contains("gpcmachineextensionnames="))
@@ -84,6 +91,10 @@ namespace EvviBex.Node.DeleteFilesOnRestart
                 }
             }
             output += Environment.NewLine + "Version=" + Version.ToString() + Environment.NewLine;
+            foreach (var entry in otherEntries)
+            {
+                output += entry + Environment.NewLine;
+            }
             UTF8Encoding encoding = new UTF8Encoding(false);
             File.WriteAllText(path, output, encoding);
         }

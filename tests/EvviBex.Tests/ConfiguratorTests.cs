@@ -56,5 +56,24 @@ namespace EvviBex.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        [Fact]
+        public void GptKeepsItsOtherEntriesWhenSaved()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "evvibex-gpt-" + System.Guid.NewGuid() + ".ini");
+            try
+            {
+                const string userExtensions = "gPCUserExtensionNames=[{35378EAC-683F-11D2-A89A-00C04FBBCFA2}{D02B1F73-3407-48AE-BA88-E8213C6761F1}]";
+                File.WriteAllText(path, "[General]\r\ngPCMachineExtensionNames=[{35378EAC-683F-11D2-A89A-00C04FBBCFA2}{53D6AB1B-2488-11D1-A28C-00C04FB94F17}]\r\nVersion=10\r\n" + userExtensions + "\r\n");
+
+                Gpt.ReadIni(path).SaveIni(path);
+
+                Assert.Contains(userExtensions, File.ReadAllLines(path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
