@@ -39,13 +39,13 @@ namespace EvviBex.Node.DeleteFilesOnRestart
 
             if (contents.Contains("[Startup]"))
             {
-                startupLines = contents.Split(new[] { "[Startup]" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                startupLines = startupLines.Split(new[] { "[Shutdown]" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                startupLines = contents.Split(new[] { "[Startup]" }, StringSplitOptions.None)[1];
+                startupLines = startupLines.Split(new[] { "[Shutdown]" }, StringSplitOptions.None)[0];
             }
             if (contents.Contains("[Shutdown]"))
             {
-                shutdownLines = contents.Split(new[] { "[Shutdown]" }, StringSplitOptions.RemoveEmptyEntries)[1];
-                shutdownLines = shutdownLines.Split(new[] { "[Startup]" }, StringSplitOptions.RemoveEmptyEntries)[0];
+                shutdownLines = contents.Split(new[] { "[Shutdown]" }, StringSplitOptions.None)[1];
+                shutdownLines = shutdownLines.Split(new[] { "[Startup]" }, StringSplitOptions.None)[0];
             }
             return new ScriptsIni
             {
@@ -81,11 +81,11 @@ namespace EvviBex.Node.DeleteFilesOnRestart
 
                 if (cmdLine)
                 {
-                    output[count].FilePath = line.Split('=')[1].Trim();
+                    output[count].FilePath = line.Split(new[] { '=' }, 2)[1].Trim();
                 }
                 else
                 {
-                    output[count].Parameters = line.Split('=')[1].Trim();
+                    output[count].Parameters = line.Split(new[] { '=' }, 2)[1].Trim();
                 }
             }
             return output;

@@ -75,5 +75,23 @@ namespace EvviBex.Tests
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void ScriptsIniReadsAShutdownOnlyFileAndKeepsEqualsSignsInParameters()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "evvibex-scripts-" + System.Guid.NewGuid() + ".ini");
+            try
+            {
+                File.WriteAllText(path, "[Shutdown]\r\n0CmdLine=other.cmd\r\n0Parameters=/mode=quiet\r\n", System.Text.Encoding.Unicode);
+
+                var scripts = ScriptsIni.ReadIni(path);
+                Assert.Equal("other.cmd", scripts.ShutdownScripts.Single().FilePath);
+                Assert.Equal("/mode=quiet", scripts.ShutdownScripts.Single().Parameters);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }
