@@ -398,7 +398,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
                     inParams["RegistryKey"] = registryKey;
                     excludedKeyExists = regFilter.InvokeMethod("FindExclusion", inParams, null)["bFound"] as bool?;
                 }
-                else
+                else if (excludedKeyExists == null)
                 {
                     excludedKeyExists = false;
                 }
@@ -559,7 +559,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
             {
                 if ((bool)volume.GetPropertyValue("CurrentSession") == false)
                 {
-                    if (String.Equals(volumeName, (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
+                    if (String.Equals(volumeName, @"\\?\" + (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
                     || String.Equals(volumeName, (string)volume.GetPropertyValue("DriveLetter"), System.StringComparison.OrdinalIgnoreCase))
                     {
                         ManagementBaseObject inParams = volume.GetMethodParameters("CommitFile");
@@ -609,7 +609,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
             {
                 if ((bool)volume.GetPropertyValue("CurrentSession") == false)
                 {
-                    if (String.Equals(volumeName, (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
+                    if (String.Equals(volumeName, @"\\?\" + (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
                         || String.Equals(volumeName, (string)volume.GetPropertyValue("DriveLetter"), System.StringComparison.OrdinalIgnoreCase))
                     {
                         ManagementBaseObject inParams = volume.GetMethodParameters("CommitFileDeletion");
@@ -795,7 +795,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
             {
                 if ((bool)volume.GetPropertyValue("CurrentSession") == false)
                 {
-                    if (String.Equals(volumeName, (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
+                    if (String.Equals(volumeName, @"\\?\" + (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
                         || String.Equals(volumeName, (string)volume.GetPropertyValue("DriveLetter"), System.StringComparison.OrdinalIgnoreCase))
                     {
                         ManagementBaseObject inParams = volume.GetMethodParameters("AddExclusion");
@@ -846,7 +846,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
             {
                 if ((bool)volume.GetPropertyValue("CurrentSession") == false)
                 {
-                    if (String.Equals(volumeName, (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
+                    if (String.Equals(volumeName, @"\\?\" + (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
                         || String.Equals(volumeName, (string)volume.GetPropertyValue("DriveLetter"), System.StringComparison.OrdinalIgnoreCase))
                     {
                         ManagementBaseObject inParams = volume.GetMethodParameters("RemoveExclusion");
@@ -921,7 +921,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
             {
                 if ((bool)volume.GetPropertyValue("CurrentSession") == false)
                 {
-                    if (String.Equals(volumeName, (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
+                    if (String.Equals(volumeName, @"\\?\" + (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
                         || String.Equals(volumeName, (string)volume.GetPropertyValue("DriveLetter"), System.StringComparison.OrdinalIgnoreCase))
                     {
                         ManagementBaseObject inParams = volume.GetMethodParameters("FindExclusion");
@@ -1002,7 +1002,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
                             {
                                 //remove "\" from beginning of string
                                 string pureFileName = (exclusion["FileName"] as string).Substring(1);
-                                exclusions.Add(new Tuple<string, string>(drive.ToUpper(),pureFileName));
+                                exclusions.Add(new Tuple<string, string>(drive == "all" ? ((string)volume.GetPropertyValue("DriveLetter"))?.ToUpper() : drive.ToUpper(),pureFileName));
                             }
                         }
                     }
