@@ -158,11 +158,9 @@ namespace EvviBex.Plugins.Apply
                 {
                     Security = { Mode = NetNamedPipeSecurityMode.Transport }
                 };
-                using (var factory = new ChannelFactory<IConfiguratorService>(configuratorServiceBinding, new EndpointAddress(address)))
-                {
-                    var result = factory.CreateChannel();
-                    return result;
-                }
+                var factory = new ChannelFactory<IConfiguratorService>(configuratorServiceBinding, new EndpointAddress(address));
+                var result = factory.CreateChannel();
+                return result;
             }
             catch
             {
