@@ -346,10 +346,8 @@ namespace EvviBex.Plugins.Base
             var b = new NetNamedPipeBinding();
             b.Security.Mode = NetNamedPipeSecurityMode.Transport;
 
-            using (var cf = new ChannelFactory<IConfiguratorService>(b, new EndpointAddress(address)))
-            {
-                proxy = cf.CreateChannel();
-            }
+            var cf = new ChannelFactory<IConfiguratorService>(b, new EndpointAddress(address));
+            proxy = cf.CreateChannel();
         }
 
         public ModelData GetConfigurationModels()
@@ -405,6 +403,7 @@ namespace EvviBex.Plugins.Base
             {
                 Log.Logger.Error("SaveConfiguration() - Directory " + Path.GetDirectoryName(fileName) +
                                  " does not exist");
+                return false;
             }
 
             return true;
@@ -446,6 +445,11 @@ namespace EvviBex.Plugins.Base
             if (File.Exists(appliedFile))
             {
                 File.Delete(appliedFile);
+            }
+
+            if (File.Exists(ConfigurationAppliedFile))
+            {
+                File.Delete(ConfigurationAppliedFile);
             }
         }
 
