@@ -55,14 +55,14 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager.Appli
             var audio = new AudioController();
             var uwf = new UnifiedWriteFilterController();
 
-            _nodes.Add(autoLogin.ModelType, typeof(AutoLoginController));
-            _nodes.Add(shellReplacement.ModelType, typeof(ShellReplacementController));
-            _nodes.Add(restartOnIdle.ModelType, typeof(RestartOnIdleController));
-            _nodes.Add(deleteFilesOnRestart.ModelType, typeof(DeleteFilesOnRestartController));
-            _nodes.Add(internetBrowserWhitelist.ModelType, typeof(InternetBrowserWhitelistController));
-            _nodes.Add(keyboardRemappings.ModelType, typeof(KeyboardRemappingController));
-            _nodes.Add(audio.ModelType, typeof(AudioController));
-            _nodes.Add(uwf.ModelType, typeof(UnifiedWriteFilterController));
+            _nodes[autoLogin.ModelType] = typeof(AutoLoginController);
+            _nodes[shellReplacement.ModelType] = typeof(ShellReplacementController);
+            _nodes[restartOnIdle.ModelType] = typeof(RestartOnIdleController);
+            _nodes[deleteFilesOnRestart.ModelType] = typeof(DeleteFilesOnRestartController);
+            _nodes[internetBrowserWhitelist.ModelType] = typeof(InternetBrowserWhitelistController);
+            _nodes[keyboardRemappings.ModelType] = typeof(KeyboardRemappingController);
+            _nodes[audio.ModelType] = typeof(AudioController);
+            _nodes[uwf.ModelType] = typeof(UnifiedWriteFilterController);
 
             _window = new AppliedProfileStatusWindow();
 
