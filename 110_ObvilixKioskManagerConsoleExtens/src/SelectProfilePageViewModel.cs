@@ -21,6 +21,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
 
         private readonly ILogger _logger;
         private readonly IObvilixClientFactory _clientFactory;
+        private readonly SemaphoreSlim _loadLock = new SemaphoreSlim(1, 1);
 
         public ObservableCollection<LabManagementConfiguratorProfileViewModel> Profiles { get; set; }
 
@@ -96,7 +97,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             {
                 name = "New Profile " + count;
                 nameAcceptable = true;
-                foreach (var profile in Profiles)
+                foreach (var profile in Application.Current.Dispatcher.Invoke(() => Profiles.ToList()))
                 {
                     if (profile.Name.ToLower() == name.ToLower())
                     {
@@ -129,7 +130,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             }
             catch (Exception ex)
             {
-                _logger.LogError("newProfileBackgroundThread()", ex);
+                _logger.LogError(ex, "newProfileBackgroundThread()");
             }
 
             // Reload the profiles
@@ -176,7 +177,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             }
             catch (Exception ex)
             {
-                _logger.LogError("deleteProfileBackgroundThread()", ex);
+                _logger.LogError(ex, "deleteProfileBackgroundThread()");
             }
 
             // Reload the profiles
@@ -221,7 +222,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             }
             catch (Exception ex)
             {
-                _logger.LogError("copyProfileBackground()", ex);
+                _logger.LogError(ex, "copyProfileBackground()");
             }
             // Reload the profiles
             LoadProfilesBackgroundThread();
@@ -283,7 +284,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             }
             catch (Exception ex)
             {
-                _logger.LogError("renameProfileBackground()", ex);
+                _logger.LogError(ex, "renameProfileBackground()");
             }
 
             // Reload the profiles
@@ -310,7 +311,15 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
 
             if (saveFileDialog.ShowDialog() == true)
             {
-                File.WriteAllText(saveFileDialog.FileName, SelectedProfile.Profile);
+                try
+                {
+                    File.WriteAllText(saveFileDialog.FileName, SelectedProfile.Profile);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    _logger.LogError(ex, "ExecuteExportProfile()");
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -326,7 +335,17 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
 
             if (openFileDialog.ShowDialog() == true)
             {
-                var xml = File.ReadAllText(openFileDialog.FileName);
+                string xml;
+                try
+                {
+                    xml = File.ReadAllText(openFileDialog.FileName);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    _logger.LogError(ex, "ExecuteImportProfile()");
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
                 var name = Path.GetFileNameWithoutExtension(openFileDialog.FileName);
                 profile = new LabManagementConfiguratorProfile
                 {
@@ -358,7 +377,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             }
             catch (Exception ex)
             {
-                _logger.LogError("saveProfileBackgroundThread()", ex);
+                _logger.LogError(ex, "saveProfileBackgroundThread()");
             }
 
             // Reload the profiles
@@ -372,6 +391,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
 
         private async void LoadProfilesBackgroundThread()
         {
+            await _loadLock.WaitAsync();
             Executing = true;
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -414,9 +434,10 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             }
             catch (Exception ex)
             {
-                _logger.LogError("loadProfilesBackgroundThread()", ex);
+                _logger.LogError(ex, "loadProfilesBackgroundThread()");
             }
             Executing = false;
+            _loadLock.Release();
         }
     }
 }
