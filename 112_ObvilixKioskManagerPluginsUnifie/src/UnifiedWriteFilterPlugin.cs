@@ -762,7 +762,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                 string Volume = OSVolume.Replace("\\\\?\\", "").Replace("\\", ""); // required because OSVolume returned with scopes in different places
 
                 var session = GetUwfSession(name);
-                var uwfVolumes = session.QueryInstances("select * from uwf_volume where VolumeName = " + Volume);
+                var uwfVolumes = session.QueryInstances("select * from uwf_volume where VolumeName = '" + Volume + "'");
 
                 foreach (var uwfVolume in uwfVolumes)
                 {
@@ -931,7 +931,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                     var currentSession = (bool)uwfVolume["CurrentSession"].Value;
                     if (currentSession == false)
                     {
-                        if (string.Equals(drive, (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
+                        if (string.Equals(drive, "\\\\?\\" + (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
                             string.Equals(drive, (string)uwfVolume["DriveLetter"].Value, StringComparison.OrdinalIgnoreCase))
                         {
                             uint? result;
@@ -1015,7 +1015,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                     var currentSession = (bool)uwfVolume["CurrentSession"].Value;
                     if (currentSession == false)
                     {
-                        if (string.Equals(drive, (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
+                        if (string.Equals(drive, "\\\\?\\" + (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
                             string.Equals(drive, (string)uwfVolume["DriveLetter"].Value, StringComparison.OrdinalIgnoreCase))
                         {
                             var result = session.InvokeMethod(uwfVolume, "RemoveExclusion", new ObvilixCimMethodParametersCollection()
@@ -1105,7 +1105,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                     var currentSession = (bool)uwfVolume["CurrentSession"].Value;
                     if (currentSession == false)
                     {
-                        if (string.Equals(drive, (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
+                        if (string.Equals(drive, "\\\\?\\" + (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
                             string.Equals(drive, (string)uwfVolume["DriveLetter"].Value, StringComparison.OrdinalIgnoreCase))
                         {
                             var result = session.InvokeMethod(uwfVolume, "FindExclusion", new ObvilixCimMethodParametersCollection()
@@ -1169,7 +1169,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                     var currentSession = (bool)uwfVolume["CurrentSession"].Value;
                     if (currentSession == false)
                     {
-                        if (string.Equals(drive, (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
+                        if (string.Equals(drive, "\\\\?\\" + (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
                             string.Equals(drive, (string)uwfVolume["DriveLetter"].Value, StringComparison.OrdinalIgnoreCase))
                         {
                             var result = session.InvokeMethod(uwfVolume, "CommitFile", new ObvilixCimMethodParametersCollection()
@@ -1236,7 +1236,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                     var currentSession = (bool)uwfVolume["CurrentSession"].Value;
                     if (currentSession == false)
                     {
-                        if (string.Equals(drive, (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
+                        if (string.Equals(drive, "\\\\?\\" + (string)uwfVolume["VolumeName"].Value, StringComparison.OrdinalIgnoreCase) ||
                             string.Equals(drive, (string)uwfVolume["DriveLetter"].Value, StringComparison.OrdinalIgnoreCase))
                         {
                             var result = session.InvokeMethod(uwfVolume, "CommitFileDeletion", new ObvilixCimMethodParametersCollection()

@@ -28,6 +28,9 @@ public class HostState
     /// <summary>The server's data store, holding the Configurator, Shell and IdleWatcher payloads.</summary>
     public string DataStore { get; } = Path.Combine(Path.GetTempPath(), "obvilix-km-datastore-" + Guid.NewGuid().ToString("N"));
 
+    /// <summary>The device's write-filter volumes, as UWF_Volume gives them.</summary>
+    public List<Dictionary<string, object>> UwfVolumes { get; } = new();
+
     public void License(LicenseType type) => Licenses.Add(new ObvilixLicenseTypeStatus { LicenseType = type, Status = ObvilixLicenseFileStatus.Valid });
 }
 
@@ -80,12 +83,17 @@ public class FakeDevice(HostState state) : IObvilixCimSessionProvider, IObvilixC
 {
     public List<string> Queries { get; } = new();
 
+    /// <summary>The methods called on instances, each with its parameter values; every call succeeds.</summary>
+    public List<string> Calls { get; } = new();
+
     public IObvilixCimSession GetSession(string computerName, string nameSpace) => this;
     public IObvilixCimSession GetSession(string computerName, string nameSpace, IObvilixCimSessionOptions options) => this;
 
     public IEnumerable<IObvilixCimInstance> QueryInstances(string query)
     {
         Queries.Add(query);
+        if (query.IndexOf("uwf_volume", StringComparison.OrdinalIgnoreCase) >= 0)
+            return state.UwfVolumes.Select(v => new FakeInstance(v)).ToList();
         return query.IndexOf("Win32_OperatingSystem", StringComparison.OrdinalIgnoreCase) >= 0
             ? new[] { new FakeInstance(new() { ["SystemDrive"] = state.SystemDrive, ["Version"] = "10.0.19045" }) }
             : Array.Empty<IObvilixCimInstance>();
@@ -98,7 +106,11 @@ public class FakeDevice(HostState state) : IObvilixCimSessionProvider, IObvilixC
     public IEnumerable<IObvilixCimClass> EnumerateClasses(string className) => throw new NotSupportedException();
     public IObvilixCimInstance GetInstance(string className, string instancePath) => throw new NotSupportedException();
     public IObvilixCimMethodResult InvokeMethod(string className, string methodName, IObvilixCimMethodParametersCollection parameters = null) => throw new NotSupportedException();
-    public IObvilixCimMethodResult InvokeMethod(IObvilixCimInstance instance, string methodName, IObvilixCimMethodParametersCollection parameters = null) => throw new NotSupportedException();
+    public IObvilixCimMethodResult InvokeMethod(IObvilixCimInstance instance, string methodName, IObvilixCimMethodParametersCollection parameters = null)
+    {
+        Calls.Add(string.Join(" ", new[] { methodName }.Concat((parameters ?? Enumerable.Empty<IObvilixCimMethodParameter>()).Select(p => p.Value?.ToString()))));
+        return new ObvilixCimMethodResult { ReturnValue = new ObvilixCimMethodParameter { Name = "ReturnValue", Value = 0u } };
+    }
     public void ModifyInstance(IObvilixCimInstance instance) => throw new NotSupportedException();
     public IEnumerable<ObvilixCimSubscriptionResult> Subscribe(string query, ObvilixCimOperationOptions options = null) => throw new NotSupportedException();
 }

@@ -169,4 +169,16 @@ public class KioskManagerJobTests : IDisposable
         Assert.False(apply.IsSuccessful);
         Assert.Contains("not found", apply.ErrorMessage);
     }
+
+    [Fact]
+    public void A_write_filter_file_exclusion_given_by_volume_path_is_added_on_that_volume()
+    {
+        _state.UwfVolumes.Add(new() { ["VolumeName"] = "Volume{5c1b7e52-0000-0000-0000-100000000000}", ["DriveLetter"] = "C:", ["CurrentSession"] = false });
+
+        var results = _services.Run("UnifiedWriteFilter", UWF.Actions.AddFileExclusions,
+            new() { ["ComputerName"] = "localhost", ["FilePaths"] = new List<string> { @"\\?\Volume{5c1b7e52-0000-0000-0000-100000000000}\Exams" } });
+
+        Assert.True(Assert.Single(results).IsSuccessful);
+        Assert.Equal(@"AddExclusion \exams", Assert.Single(_services.GetRequiredService<FakeDevice>().Calls));
+    }
 }
