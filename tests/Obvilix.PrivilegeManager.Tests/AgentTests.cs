@@ -16,6 +16,7 @@ using Obvilix.PrivilegeManager.Agent.CredentialProvider;
 using Obvilix.PrivilegeManager.Agent.DependencyInjection;
 using Obvilix.PrivilegeManager.Dto;
 using Obvilix.PrivilegeManager.Dto.Enums;
+using Obvilix.PrivilegeManager.Shared.ActiveDirectory;
 using Obvilix.PrivilegeManager.Shared.Functions;
 using Obvilix.Stubs.ManagementServer;
 using Xunit;
@@ -202,5 +203,72 @@ public class AgentTests : IDisposable
     {
         using var hklm = Microsoft.Win32.RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
         hklm.DeleteSubKeyTree(PrivilegeManagerKey, false);
+    }
+
+    [Fact]
+    public void A_password_the_account_refused_is_not_reported_and_is_regenerated_next_time()
+    {
+        var services = new ServiceCollection();
+        services.AddLogging();
+        new ServiceRegistrar().RegisterServices(services, new ConfigurationBuilder().Build());
+        services.AddSingleton<IDirectoryEntryProvider, PasswordRefusingComputer>();
+        services.AddSingleton<ILogging, NoActionLog>();
+        using var provider = services.BuildServiceProvider();
+        var user = new LocalUser { Name = "Support", LoginName = "support", PasswordType = PasswordType.Randomized, RegeneratePassword = true };
+
+        provider.GetRequiredService<ILocalUsers>().UpdateUsers(new AgentSettings
+        {
+            ClientSettings = new ClientSettings { PasswordLength = 14 },
+            Users = new List<LocalUser> { user },
+            Groups = new List<LocalGroup>()
+        }, out var changed);
+
+        Assert.Empty(changed);
+        Assert.True(user.RegeneratePassword);
+    }
+
+    private class NoActionLog : ILogging
+    {
+        public void WriteActionLog(string message) { }
+    }
+
+    /// <summary>The local machine: every account asked for is there, and refuses the password it is given.</summary>
+    private class PasswordRefusingComputer : IDirectoryEntryProvider, IDirectoryEntry
+    {
+        public IDirectoryEntry GetLocalComputer() => this;
+        public IDirectoryEntry FindChild(string name, string schemaClassName) => new PasswordRefusingComputer { Name = name };
+        public void SetPassword(string password) => throw new UnauthorizedAccessException("The password does not meet the password policy requirements.");
+        public string Name { get; private set; }
+        public void Dispose() { }
+
+        public IDirectoryEntry CreateDirectoryEntry(string path) => throw new NotSupportedException();
+        public bool Exists(string path) => throw new NotSupportedException();
+        public IDirectoryEntrySearchResult SearchSingle(string path, string filter, string[] propertiesToLoad = null) => throw new NotSupportedException();
+        public string Path => throw new NotSupportedException();
+        public string SchemaClassName => throw new NotSupportedException();
+        public string ObjectSid => throw new NotSupportedException();
+        public IEnumerable<IDirectoryEntry> Children => throw new NotSupportedException();
+        public IEnumerable<IDirectoryEntry> Members => throw new NotSupportedException();
+        public T GetPropertyValue<T>(string propertyName) => throw new NotSupportedException();
+        public void RefreshCache(params string[] propertiesToLoad) => throw new NotSupportedException();
+        public IDirectoryEntry AddChild(string name, string schemaClassName) => throw new NotSupportedException();
+        public void AddPropertyValue(string propertyName, object value) => throw new NotSupportedException();
+        public void Add(string name) => throw new NotSupportedException();
+        public void Remove(string name) => throw new NotSupportedException();
+        public bool IsMember(string name) => throw new NotSupportedException();
+        public void Put(string key, object value) => throw new NotSupportedException();
+        public void CommitChanges() => throw new NotSupportedException();
+    }
+
+    [Fact]
+    public void An_identity_of_AzureAD_alone_is_refused_as_invalid_credentials()
+    {
+        using var server = ManagementServerStandIn.Start();
+        using var services = AgentServices(server);
+        var action = services.GetRequiredService<IActivationTypeActionsProvider>().Create(ActivationType.SelfServiceCustomRequester);
+
+        var result = action.GetActivationResult(new AgentSettings(), "support", "printer driver install", "AzureAD", "secret");
+
+        Assert.Equal(ActivationError.InvalidCredentials, result.Message);
     }
 }

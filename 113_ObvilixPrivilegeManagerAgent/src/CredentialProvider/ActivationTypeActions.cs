@@ -344,7 +344,7 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
 
                 // The "AzureAD" prefix is checked first, so it is never treated as an on-premises
                 // domain name.
-                if (identityUserAndDomain[0].EqualsIgnoreCase("AzureAD"))
+                if (identityUserAndDomain.Length > 1 && identityUserAndDomain[0].EqualsIgnoreCase("AzureAD"))
                 {
                     string tenantId = "Unknown";
 
