@@ -193,7 +193,8 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
                 _log.LogDebug(Logging.ExecutingContext + ", 12503, Connect to named pipe...");
                 var result = _win32api.ConnectNamedPipe(clientHandle, IntPtr.Zero);
 
-                if (result != 0)
+                // 535 (ERROR_PIPE_CONNECTED): the client connected before ConnectNamedPipe was called
+                if (result != 0 || _marshal.GetLastWin32Error() == 535)
                     return true;
 
                 _log.LogError(Logging.ExecutingContext + ", 12504, Failed to connect client!");
