@@ -130,11 +130,16 @@ namespace Obvilix.PrivilegeManager.Agent
                         // compare against the same snapshot taken before any changes are made.
                         IDirectoryEntry[] members = localGroup.Members.ToArray();
 
-                        CheckGroupMembers(groupName, settingsGroup, members);
-
-                        foreach (IDirectoryEntry member in members)
+                        try
                         {
-                            member.Dispose();
+                            CheckGroupMembers(groupName, settingsGroup, members);
+                        }
+                        finally
+                        {
+                            foreach (IDirectoryEntry member in members)
+                            {
+                                member.Dispose();
+                            }
                         }
                     }
                 }
