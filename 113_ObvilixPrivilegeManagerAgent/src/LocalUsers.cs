@@ -121,26 +121,29 @@ namespace Obvilix.PrivilegeManager.Agent
         // type action asks for a reset.
         var newPassword = _password.GenerateRandomPassword(settings.ClientSettings.PasswordLength, settings.ClientSettings?.RandomChars);
 
+        var applied = false;
         using (var localUser = FindLocalUser(user))
         {
           if (localUser == null)
           {
             // A new account always gets the new password, without consulting ResetPassword.
             CreateUser(user.LoginName, newPassword, user.Name, user.Description);
+            using (var createdUser = FindLocalUser(user.LoginName))
+              applied = createdUser != null;
           }
           else
           {
             if (typeActions.ResetPassword(user, out var resetInfo))
             {
-              SetUserProperties(localUser, newPassword, user.Name, user.Description);
+              applied = SetUserProperties(localUser, newPassword, user.Name, user.Description);
               _logging.WriteActionLog("User '" + user.LoginName + "' password reset. " + resetInfo);
             }
           }
 
-          // Reporting is decided separately from resetting, so the new password is reported
-          // whenever the type action says so, even if it was not applied; CreateUser and
-          // SetUserProperties log failures rather than throw.
-          if (typeActions.ReportPasswordChange(user))
+          // Reporting is decided separately from resetting, but the new password is reported
+          // only when it was applied; CreateUser and SetUserProperties log failures rather than
+          // throw.
+          if (applied && typeActions.ReportPasswordChange(user))
           {
             changedUsers.Add(
               new ReportUser
@@ -287,7 +290,8 @@ namespace Obvilix.PrivilegeManager.Agent
         return false;
       }
 
-      return SetUserProperties(user, password, fullName, description);
+      using (user)
+        return SetUserProperties(user, password, fullName, description);
     }
   }
 }
