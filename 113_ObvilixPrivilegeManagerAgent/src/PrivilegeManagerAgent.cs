@@ -67,8 +67,8 @@ namespace Obvilix.PrivilegeManager.Agent
         }
 
         /// <summary>
-        /// async void: an exception thrown here is not caught by any caller and can end the
-        /// process.
+        /// async void: no caller catches an exception thrown here. One from the product check can
+        /// end the process; the steps after it catch and log their own, and the next run is scheduled.
         /// </summary>
         internal async void RunTimedValidationActions(object e)
         {
@@ -76,18 +76,26 @@ namespace Obvilix.PrivilegeManager.Agent
 
             _validProduct = await CheckProductValidity();
 
-            // Creates the agent loop only once, on the first valid check; later invalid checks
-            // leave it running, guarded by _validProduct.
-            if (_validProduct && _agentTimer == null)
+            try
             {
-                _agentTimer = CreateTimer();
-            }
+                // Creates the agent loop only once, on the first valid check; later invalid checks
+                // leave it running, guarded by _validProduct.
+                if (_validProduct && _agentTimer == null)
+                {
+                    _agentTimer = CreateTimer();
+                    _agentTimer.Change(0, Timeout.Infinite);
+                }
 
-            if (!_validProduct)
+                if (!_validProduct)
+                {
+                    // The flag is the inverse of the result, so a failed deregistration still counts
+                    // as registered.
+                    _credentialProviderRegistered = !_credentialProviderRegistrar.TryDeregisterCredentialProvider();
+                }
+            }
+            catch (Exception ex)
             {
-                // The flag is the inverse of the result, so a failed deregistration still counts
-                // as registered.
-                _credentialProviderRegistered = !_credentialProviderRegistrar.TryDeregisterCredentialProvider();
+                _logger.LogError(ex, $"{nameof(RunTimedValidationActions)}(): Exception while running validation timed event.");
             }
 
             // run this again after specified interval 
@@ -98,7 +106,7 @@ namespace Obvilix.PrivilegeManager.Agent
 
         private Timer CreateTimer()
         {
-            return new Timer(RunTimedAgentActions, null, 0, Timeout.Infinite);
+            return new Timer(RunTimedAgentActions, null, Timeout.Infinite, Timeout.Infinite);
         }
 
         internal async void RunTimedAgentActions(object e)
