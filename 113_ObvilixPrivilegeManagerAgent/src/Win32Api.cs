@@ -72,7 +72,7 @@ namespace Obvilix.PrivilegeManager.Agent
         }
 
         /// <summary>
-        /// Reads the thread's last error directly; another native call in between can overwrite it.
+        /// Returns the last error the interop layer saved for the latest call declared with SetLastError.
         /// </summary>
         public uint GetLastError()
         {

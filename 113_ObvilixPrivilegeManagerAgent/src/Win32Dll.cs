@@ -86,11 +86,9 @@ namespace Obvilix.PrivilegeManager.Agent
         internal static extern bool GetComputerNameEx(ComputerNameFormat NameType, StringBuilder lpBuffer, ref uint lpnSize);
 
         /// <summary>
-        /// SetLastError is not set here, so this may return a code that the interop layer has
-        /// already overwritten.
+        /// Returns the last error saved by the interop layer for calls declared with SetLastError.
         /// </summary>
-        [DllImport("kernel32.dll")]
-        internal static extern uint GetLastError();
+        internal static uint GetLastError() => (uint)System.Runtime.InteropServices.Marshal.GetLastWin32Error();
 
         /// <summary>
         /// Field order and types must match the native layout exactly; PtrToStructure reads fields
