@@ -122,8 +122,9 @@ public class DirectoryEntry : IDirectoryEntry, IDisposable
     {
         get
         {
-            if (_entry.Parent == null) return null;
-            return new DirectoryEntry(_entry.Parent);
+            var parent = _entry.Parent;
+            if (parent == null) return null;
+            return new DirectoryEntry(parent);
         }
     }
 
