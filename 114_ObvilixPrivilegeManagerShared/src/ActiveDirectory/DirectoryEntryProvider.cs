@@ -40,8 +40,8 @@ public class DirectoryEntryProvider : IDirectoryEntryProvider
     }
 
     /// <summary>
-    /// The root entry made here is not disposed with the searcher; DirectorySearcher does not own
-    /// it.
+    /// The root entry made here is not disposed with the searcher (DirectorySearcher does not own
+    /// it), so the caller disposes it.
     /// </summary>
     private DirectorySearcher GetSearcher(string path, string filter, string[] propertiesToLoad = null)
     {
@@ -66,6 +66,7 @@ public class DirectoryEntryProvider : IDirectoryEntryProvider
         int? pageSize = null)
     {
         using var searcher = GetSearcher(path, filter, propertiesToLoad);
+        using var searchRoot = searcher.SearchRoot;
 
         if (pageSize.HasValue)
             searcher.PageSize = pageSize.Value;
@@ -76,7 +77,8 @@ public class DirectoryEntryProvider : IDirectoryEntryProvider
 
         // All results are copied into wrappers before the searcher is disposed at the end of the
         // method.
-        foreach (SearchResult result in searcher.FindAll())
+        using var found = searcher.FindAll();
+        foreach (SearchResult result in found)
             results.Add(new DirectoryEntrySearchResult(result));
 
         _log.LogDebug("Search(): Found {Count} objects", results.Count);
