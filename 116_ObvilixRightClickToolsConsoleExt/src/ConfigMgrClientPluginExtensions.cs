@@ -120,7 +120,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Client
                 new Dictionary<string, object>
                 {
                     { "ComputerName", device.ComputerName },
-                    { "IPAddress", device.IPAddress }
+                    { "IPAddress", device.IPAddress },
+                    { "FullUpdate", fullUpdate }
                 }
             });
         }
@@ -360,7 +361,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Client
                 new Dictionary<string, object>
                 {
                     { "ComputerName", device.ComputerName },
-                    { "IPAddress", device.IPAddress }
+                    { "IPAddress", device.IPAddress },
+                    { "Application", application }
                 }
             });
         }
@@ -379,7 +381,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Client
                 new Dictionary<string, object>
                 {
                     { "ComputerName", device.ComputerName },
-                    { "IPAddress", device.IPAddress }
+                    { "IPAddress", device.IPAddress },
+                    { "Application", application }
                 }
             });
         }

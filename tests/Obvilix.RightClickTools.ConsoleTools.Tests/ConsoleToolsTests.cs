@@ -131,5 +131,16 @@ namespace Obvilix.RightClickTools.ConsoleTools.Tests
             var call = Assert.Single(client.Calls);
             Assert.Equal("ABC", call.Parameters.Single()["SiteCode"]);
         }
+
+        // Install Application: the wrapper sends the application the client is to install.
+        [Fact]
+        public async Task ClientWrapper_SendsTheApplicationToInstall()
+        {
+            var client = new FakeClient();
+
+            await client.InstallApplication(new Device { ComputerName = "PC1", IPAddress = "10.0.0.5" }, "ScopeId_1/Application_2");
+
+            Assert.Equal("ScopeId_1/Application_2", Assert.Single(client.Calls).Parameters.Single()["Application"]);
+        }
     }
 }
