@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Windows;
@@ -22,6 +23,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.BitLockerScan
         private readonly IObvilixServerUrlProvider _clientSettings;
         private readonly ILogger<BitLockerScanViewModel> _vmLogger;
         private static NodeSummaryUserControl view;
+        private static string viewKey;
 
         public BitLockerScanNode(IPermissionService permissionService, IAnalyticsClient analyticsClient, IObvilixClientFactory clientFactory,
             IObvilixServerUrlProvider clientSettings, ILogger<BitLockerScanViewModel> vmLogger)
@@ -54,9 +56,9 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.BitLockerScan
             {
                 hasPermission = await UserHasPermission();
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                _vmLogger.LogError(ex, "Failed to check permissions for the {Name} dashboard.", Name);
             }
 
             return BuildControl(smsProvider, siteCode, _clientSettings.GetServerUri(), hasPermission);
@@ -64,7 +66,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.BitLockerScan
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string serverUrl, bool hasPermission)
         {
-            if (view != null && hasPermission) return view;
+            if (view != null && hasPermission && viewKey == smsProvider + "|" + siteCode) return view;
             view = new NodeSummaryUserControl
             {
                 Title = Name,
@@ -78,6 +80,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.BitLockerScan
                 Description = Description
             };
 
+            viewKey = hasPermission ? smsProvider + "|" + siteCode : null;
             if (hasPermission)
             {
                 view.Control = new BitLockerScanUserControl { DataContext = new BitLockerScanViewModel(siteCode, smsProvider, _clientFactory, _vmLogger) };

@@ -26,6 +26,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.Content
         private readonly IWindowService _windowService;
         private static NodeSummaryUserControl view;
         private static ContentViewModel vm;
+        private static string viewSmsProvider;
+        private static string viewSiteCode;
 
         public ContentNode(IPermissionService permissionService, IAnalyticsClient analyticsClient, IObvilixClientFactory clientFactory, Obvilix.Core.Plugins.Base.Abstractions.IObvilixServerUrlProvider clientSettings, Microsoft.Extensions.Logging.ILogger<ContentViewModel> vmLogger, IPluginExecutor pluginExecutor, IWindowService windowService)
         {
@@ -63,21 +65,29 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.Content
             }
 
             var hasPermission = false;
+            Exception permissionError = null;
             try
             {
                 hasPermission = await UserHasPermission();
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                permissionError = ex;
+                _vmLogger.LogError(ex, "Unable to verify Obvilix permissions");
             }
             var serverUrl = _clientSettings.GetServerUri();
-            return BuildControl(smsProvider, siteCode, serverUrl, hasPermission);
+            var result = BuildControl(smsProvider, siteCode, serverUrl, hasPermission);
+            if (permissionError != null && !string.IsNullOrEmpty(serverUrl))
+            {
+                result.Subtext = "Unable to verify Obvilix permissions: " + permissionError.Message;
+            }
+            return result;
         }
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string serverUrl, bool hasPermission)
         {
-            if (view != null && hasPermission) return view;
+            if (view != null && hasPermission && viewSmsProvider == smsProvider && viewSiteCode == siteCode) return view;
+            viewSmsProvider = viewSiteCode = null;
             view = new NodeSummaryUserControl
             {
                 Title = Name,
@@ -94,6 +104,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.Content
             {
                 var control = new ContentUserControl();
                 vm = new ContentViewModel(smsProvider, siteCode, _clientFactory, _pluginExecutor, _vmLogger, _windowService);
+                viewSmsProvider = smsProvider;
+                viewSiteCode = siteCode;
                 control.DataContext = vm;
                 view.Control = control;
                 view.ControlEnabled = true;
