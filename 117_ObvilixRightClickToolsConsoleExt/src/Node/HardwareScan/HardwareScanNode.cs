@@ -50,6 +50,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.HardwareScan {
 
         private static NodeSummaryUserControl view;
         private static HardwareScanViewModel vm;
+        private static string viewSmsProvider;
+        private static string viewSiteCode;
 
         #region IRctNode implementation
 
@@ -68,17 +70,21 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.HardwareScan {
             {
                 hasPermission = await UserHasPermission();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                _vmLogger.LogError(ex, "Failed to check permissions for the {Name} dashboard.", Name);
+            }
             var obvilixServerUrl = _clientSettings.GetServerUri();
             return BuildControl(smsProvider, siteCode, obvilixServerUrl, hasPermission);
         }
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string serverUrl, bool hasPermission)
         {
-            if (view != null && hasPermission)
+            if (view != null && hasPermission && viewSmsProvider == smsProvider && viewSiteCode == siteCode)
             {
                 return view;
             }
+            viewSmsProvider = viewSiteCode = null;
 
             // Always build the banner / snapshot shell — even on the
             // "no Obvilix Server" and "insufficient permissions" paths — so the conversion
@@ -101,6 +107,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.HardwareScan {
             {
                 var vw = new HardwareUserControl();
                 vm = new HardwareScanViewModel(siteCode, smsProvider, _clientFactory, _vmLogger, _contextMenuViewModel);
+                viewSmsProvider = smsProvider;
+                viewSiteCode = siteCode;
                 vw.DataContext = vm;
                 view.Control = vw;
                 view.ControlEnabled = true;
