@@ -23,6 +23,9 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
         private readonly IDeviceContextMenuViewModel _contextMenuViewModel;
         private static NodeSummaryUserControl view;
         private static LapsScanViewModel vm;
+        private static bool viewIsDashboard;
+        private static string viewSmsProvider;
+        private static string viewSiteCode;
 
         public LapsScanNode(IPermissionService permissionService, IAnalyticsClient analyticsClient,
             IObvilixClientFactory clientFactory, IObvilixServerUrlProvider clientSettings,
@@ -70,7 +73,10 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
             {
                 hasPermission = await UserHasPermission();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                _vmLogger.LogError(ex, "Unable to check LAPS Dashboard permissions.");
+            }
 
             string url = _clientSettings.GetServerUri();
 
@@ -79,8 +85,10 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string serverUrl, string domain, bool hasPermission)
         {
-            if (view != null && hasPermission)
+            if (view != null && hasPermission && viewIsDashboard && viewSmsProvider == smsProvider && viewSiteCode == siteCode)
                 return view;
+
+            viewIsDashboard = false;
 
             view = new NodeSummaryUserControl
             {
@@ -112,6 +120,9 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
 
                 TrackEvent("Dashboard");
 
+                viewIsDashboard = true;
+                viewSmsProvider = smsProvider;
+                viewSiteCode = siteCode;
                 return view;
             }
 
