@@ -65,6 +65,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
         readonly List<Core.DataStructures.ObvilixAction> _actions = new List<Core.DataStructures.ObvilixAction>();
         bool                                        _executing;
         Thread                                      _refreshOusThread;
+        int                                         _ouGeneration;
         Thread                                      _demoBackground;
         string                                      _domain;
         string                                      _autoSnapshotName;
@@ -236,7 +237,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
             {
                 var error = new Error { ErrorMessage =  $"Cannot retrieve Server Uri for for verifying server connectivity: {ex.Message}" };
                 if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                    Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                    Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                 doCheck = false;
             }
 
@@ -260,7 +261,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                         var error = new Error { ErrorMessage = $"Cannot successfully verify connection to configured Obvilix Management Server: {ex.Message}" };
 
                         if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                            Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                            Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                     }
                 }
                 else
@@ -307,7 +308,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                             var error = new Error { ErrorMessage = $"Failed to create snapshot: {result.Result.ErrorMessage}" };
 
                             if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                         }
                     }
                 }
@@ -316,7 +317,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                     var error = new Error { ErrorMessage = $"Error creating snapshot: {ex.Message}" };
 
                     if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                        Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                        Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                 }
             }
         }
@@ -389,15 +390,17 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
 
         async void RefreshOusBackground()
         {
+            var generation = 0;
             Application.Current.Dispatcher.Invoke(() =>
                                                   {
+                                                      generation = ++_ouGeneration;
                                                       OUs.Clear();
                                                       _adJobIds.Clear();
                                                   });
 
             var client = _clientFactory.CreateClient();
-            client.ActionProgress += GetADContainers_Progress;
-            client.ActionComplete += GetADContainers_Complete;
+            client.ActionProgress += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _ouGeneration) GetADContainers_Progress(s, args); });
+            client.ActionComplete += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _ouGeneration) GetADContainers_Complete(s, args); });
             client.ActionError    += ActionErrorCallback;
             var parameters =
                 new List<Dictionary<string, object>>
@@ -421,7 +424,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                           var error = new Error { ErrorMessage = e.Message };
 
                                                           if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                              Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                              Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                       });
             }
         }
@@ -536,7 +539,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
 
                     foreach (var ou in SelectedOus)
                     {
-                        if (!parents.Contains(ou.Parent))
+                        if (!parents.Exists(p => ou.DistinguishedName.EndsWith("," + p, StringComparison.OrdinalIgnoreCase)))
                         {
                             ((List<Dictionary<string, object>>)action.Parameters).Add(new Dictionary<string, object>
                             {
@@ -569,7 +572,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                           var error = new Error { ErrorMessage = e.Message };
 
                                                           if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                              Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                              Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                       });
             }
 
@@ -598,7 +601,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                           var error = new Error { ErrorMessage = e.Message };
 
                                                           if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                              Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                              Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                       });
                 HardwareInventorySupported = false;
             }
@@ -628,7 +631,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                           var error = new Error { ErrorMessage = e.Message };
 
                                                           if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                              Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                              Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                       });
                 HardwareInventorySupported = false;
             }
@@ -659,7 +662,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                           var error = new Error { ErrorMessage = e.Message };
 
                                                           if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                              Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                              Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                       });
                 HardwareInventorySupported = false;
             }
@@ -676,7 +679,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                       var error = new Error { ErrorMessage = e.ErrorMessage };
 
                                                       if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                          Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                          Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                   });
         }
 
@@ -751,7 +754,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                                                           var error = new Error { ErrorMessage = e.Message };
 
                                                           if (!_dictErrors.ContainsKey(error.ErrorMessage))
-                                                              Application.Current.Dispatcher.Invoke(() => Errors.Add(error));
+                                                              Application.Current.Dispatcher.Invoke(() => { _dictErrors[error.ErrorMessage] = error; Errors.Add(error); });
                                                       });
             }
             finally
