@@ -70,4 +70,12 @@ public class DashboardTests
         Assert.Equal(Node.BitLockerScan.BitlockerCompliance.NotManagedByCMSite, devices[1].Compliance);
         Assert.Equal(BitLockerLocations.None, devices[1].KeyLocations);
     }
+
+    [Fact]
+    public void Csv_export_doubles_quotes_inside_a_field()
+    {
+        var csv = Node.ObservableCollectionExtensions.GenerateCSV(new System.Collections.ObjectModel.ObservableCollection<Node.Ou> { new Node.Ou { Name = "Sales \"East\"" } });
+
+        Assert.Contains("\"Sales \"\"East\"\"\",", csv);
+    }
 }

@@ -35,7 +35,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node
 
                 foreach (T item in items)
                 {
-                    var fields = properties.Select(n => n.GetValue(item, null)).Select(n => n == null ? "\"null" : "\"" + n.ToString()).Aggregate((a, b) => a + "\"" + delimiter + b);
+                    var fields = properties.Select(n => n.GetValue(item, null)).Select(n => n == null ? "\"null" : "\"" + n.ToString().Replace("\"", "\"\"")).Aggregate((a, b) => a + "\"" + delimiter + b);
                     sw.WriteLine(fields + "\"");
                 }
 
