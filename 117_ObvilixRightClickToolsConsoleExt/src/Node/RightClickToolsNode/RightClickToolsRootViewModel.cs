@@ -522,11 +522,14 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.RightClickToolsNode
         {
             try
             {
-                var httpClient = new HttpClient();
-                var response = await httpClient.GetAsync("https://releases.ralrilor.com");
-                response.EnsureSuccessStatusCode();
+                string responseBody;
+                using (var httpClient = new HttpClient())
+                {
+                    var response = await httpClient.GetAsync("https://releases.ralrilor.com");
+                    response.EnsureSuccessStatusCode();
 
-                var responseBody = await response.Content.ReadAsStringAsync();
+                    responseBody = await response.Content.ReadAsStringAsync();
+                }
 
                 var releases = JsonConvert.DeserializeObject<List<Releases>>(responseBody);
 
