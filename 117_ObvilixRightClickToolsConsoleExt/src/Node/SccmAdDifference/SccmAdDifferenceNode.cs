@@ -26,6 +26,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
         private readonly IDeviceContextMenuViewModel _contextMenuViewModel;
         private static NodeSummaryUserControl Control;
         private static SccmAdDifferenceViewModel vm;
+        private static string viewKey;
 
         public SccmAdDifferenceNode(IPermissionService permissionService, IAnalyticsClient analyticsClient,
             IObvilixClientFactory clientFactory, IObvilixServerUrlProvider clientSettings,
@@ -97,8 +98,9 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
             {
                 hasPermission = await UserHasPermission();
             }
-            catch
+            catch (Exception ex)
             {
+                _vmLogger.LogError(ex, "Failed to check user permissions for {Node}", Name);
             }
 
             var clientUri = _clientSettings.GetServerUri();
@@ -108,7 +110,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string domain, string serverUrl,
             bool hasPermission)
         {
-            if (Control != null && hasPermission) return Control;
+            if (Control != null && hasPermission && viewKey == smsProvider + "|" + siteCode) return Control;
             Control = new NodeSummaryUserControl();
             Control.Title = Name;
             Control.Uri = HelpUri;
@@ -120,6 +122,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
             Control.SnapshotVisibility = Visibility.Visible;
 
             Control.Description = Description;
+            viewKey = hasPermission ? smsProvider + "|" + siteCode : null;
             if (hasPermission)
             {
                 var control = new SccmAdDifferenceControl();
