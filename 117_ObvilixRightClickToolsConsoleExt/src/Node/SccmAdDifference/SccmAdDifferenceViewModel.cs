@@ -57,6 +57,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
         private bool _sccmComplete;
         private Thread _refreshCollectionsFoldersThread;
         private Thread _refreshOusThread;
+        private int _ouGeneration;
+        private int _collectionsFoldersGeneration;
         private Thread _refreshCollectionsThread;
         private Thread _demoBackground;
 
@@ -108,6 +110,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 if (!_dictErrors.ContainsKey(current.ErrorMessage))
                     Application.Current.Dispatcher.Invoke(() =>
                     {
+                        _dictErrors[current.ErrorMessage] = current;
                         Errors.Add(current);
                     });
                 rmsConfigured = false;
@@ -134,6 +137,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                         if (!_dictErrors.ContainsKey(current.ErrorMessage))
                             Application.Current.Dispatcher.Invoke(() =>
                             {
+                                _dictErrors[current.ErrorMessage] = current;
                                 Errors.Add(current);
                             });
                     }
@@ -184,6 +188,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                             if (!_dictErrors.ContainsKey(current.ErrorMessage))
                                 Application.Current.Dispatcher.Invoke(() =>
                                 {
+                                    _dictErrors[current.ErrorMessage] = current;
                                     Errors.Add(current);
                                 });
                         }
@@ -198,6 +203,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                     if (!_dictErrors.ContainsKey(current.ErrorMessage))
                         Application.Current.Dispatcher.Invoke(() =>
                         {
+                            _dictErrors[current.ErrorMessage] = current;
                             Errors.Add(current);
                         });
                 }
@@ -451,18 +457,20 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
             _refreshCollectionsFoldersThread.Start();
         }
 
-        private void RefreshCollectionsFoldersBackground()
+        private async void RefreshCollectionsFoldersBackground()
         {
+            var generation = 0;
             Application.Current.Dispatcher.Invoke(() =>
             {
+                generation = ++_collectionsFoldersGeneration;
                 CmCollections.Clear();
                 _collectionJobIds.Clear();
             });
             try
             {
                 var siteServerClient = _clientFactory.CreateClient();
-                siteServerClient.ActionProgress += CollectionsFoldersClient_ActionProgress;
-                siteServerClient.ActionComplete += CollectionsFoldersClient_ActionComplete;
+                siteServerClient.ActionProgress += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _collectionsFoldersGeneration) CollectionsFoldersClient_ActionProgress(s, args); });
+                siteServerClient.ActionComplete += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _collectionsFoldersGeneration) CollectionsFoldersClient_ActionComplete(s, args); });
                 siteServerClient.ActionError += ColFolClient_ActionError;
                 var action = new ObvilixAction
                 {
@@ -476,7 +484,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                         }
                     }
                 };
-                siteServerClient.RunAction(action.Plugin, action.Name, (List<Dictionary<string, object>>)action.Parameters);
+                await siteServerClient.RunAction(action.Plugin, action.Name, (List<Dictionary<string, object>>)action.Parameters);
             }
             catch (Exception ex)
             {
@@ -489,6 +497,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                     if (!_dictErrors.ContainsKey(current.ErrorMessage))
                         Application.Current.Dispatcher.Invoke(() =>
                         {
+                            _dictErrors[current.ErrorMessage] = current;
                             Errors.Add(current);
                         });
                 });
@@ -506,6 +515,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 if (!_dictErrors.ContainsKey(current.ErrorMessage))
                     Application.Current.Dispatcher.Invoke(() =>
                     {
+                        _dictErrors[current.ErrorMessage] = current;
                         Errors.Add(current);
                     });
             });
@@ -549,16 +559,18 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
 
         private async void RefreshOusBackground()
         {
+            var generation = 0;
             Application.Current.Dispatcher.Invoke(() =>
             {
+                generation = ++_ouGeneration;
                 OUs.Clear();
                 _adJobIds.Clear();
             });
             try
             {
                 var adClient = _clientFactory.CreateClient();
-                adClient.ActionProgress += RefreshOus_ActionProgress;
-                adClient.ActionComplete += RefreshOus_ActionComplete;
+                adClient.ActionProgress += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _ouGeneration) RefreshOus_ActionProgress(s, args); });
+                adClient.ActionComplete += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _ouGeneration) RefreshOus_ActionComplete(s, args); });
                 adClient.ActionError += RefreshOusClient_ActionError;
                 var action = new ObvilixAction
                 {
@@ -586,6 +598,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                      if (!_dictErrors.ContainsKey(current.ErrorMessage))
                          Application.Current.Dispatcher.Invoke(() =>
                          {
+                             _dictErrors[current.ErrorMessage] = current;
                              Errors.Add(current);
                          });
                  });
@@ -603,6 +616,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 if (!_dictErrors.ContainsKey(current.ErrorMessage))
                     Application.Current.Dispatcher.Invoke(() =>
                     {
+                        _dictErrors[current.ErrorMessage] = current;
                         Errors.Add(current);
                     });
             });
@@ -611,17 +625,20 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
         private void RefreshOus_ActionComplete(object sender, ObvilixActionCompleteEventArgs e)
         {
             PreserveAdJobIds(e.JobId);
-            if (OUs.Count == 0)
+            Application.Current.Dispatcher.Invoke(() =>
             {
-                string ou = string.Empty;
-                foreach (var item in Domain.Split('.'))
+                if (OUs.Count == 0)
                 {
-                    ou += "DC=" + item + ",";
-                }
+                    string ou = string.Empty;
+                    foreach (var item in Domain.Split('.'))
+                    {
+                        ou += "DC=" + item + ",";
+                    }
 
-                ou = ou.TrimEnd(',');
-                OUs.Add(ou);
-            }
+                    ou = ou.TrimEnd(',');
+                    OUs.Add(ou);
+                }
+            });
         }
 
         private void RefreshOus_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
@@ -698,6 +715,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                     if (!_dictErrors.ContainsKey(current.ErrorMessage))
                         Application.Current.Dispatcher.Invoke(() =>
                         {
+                            _dictErrors[current.ErrorMessage] = current;
                             Errors.Add(current);
                         });
                 });
@@ -897,6 +915,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                     if (!_dictErrors.ContainsKey(current.ErrorMessage))
                         Application.Current.Dispatcher.Invoke(() =>
                         {
+                            _dictErrors[current.ErrorMessage] = current;
                             Errors.Add(current);
                         });
                 });
@@ -915,6 +934,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 if (!_dictErrors.ContainsKey(current.ErrorMessage))
                     Application.Current.Dispatcher.Invoke(() =>
                     {
+                        _dictErrors[current.ErrorMessage] = current;
                         Errors.Add(current);
                     });
             });
@@ -931,6 +951,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 if (!_dictErrors.ContainsKey(current.ErrorMessage))
                     Application.Current.Dispatcher.Invoke(() =>
                     {
+                        _dictErrors[current.ErrorMessage] = current;
                         Errors.Add(current);
                     });
             });
