@@ -23,6 +23,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SoftwareUpdates
         private readonly IDeviceContextMenuViewModel _contextMenuViewModel;
         private static NodeSummaryUserControl view;
         private static SoftwareUpdatesViewModel vm;
+        private static string viewKey;
 
         public SoftwareUpdatesNode(IPermissionService permissionService, IAnalyticsClient analyticsClient, IObvilixClientFactory clientFactory, IObvilixServerUrlProvider clientSettings, ILogger<SoftwareUpdatesViewModel> vmLogger, IDeviceContextMenuViewModel contextMenuViewModel)
         {
@@ -67,7 +68,10 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SoftwareUpdates
             {
                 hasPermission = await UserHasPermission();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                _vmLogger.LogError(ex, "Failed to check permissions for Software Updates Deployment Status.");
+            }
              
             var serverUrl = _clientSettings.GetServerUri();
             FrameworkElement element = BuildControl(smsProvider, siteCode, serverUrl, hasPermission);
@@ -76,7 +80,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SoftwareUpdates
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string serverUrl, bool hasPermission)
         {
-            if (view != null && hasPermission)
+            if (view != null && hasPermission && viewKey == smsProvider + "|" + siteCode)
             {
                 return view;
             }
@@ -95,6 +99,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SoftwareUpdates
                 Description = Description
             };
 
+            viewKey = hasPermission ? smsProvider + "|" + siteCode : null;
             if (hasPermission)
             {
                 var control = new SoftwareUpdatesUserControl();
