@@ -343,6 +343,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
             var error = new Error {ErrorMessage = $"Cannot retrieve Server Uri for for verifying server connectivity: {ex.Message}"};
             if (!_dictErrors.ContainsKey(error.ErrorMessage))
             {
+                _dictErrors[error.ErrorMessage] = error;
                 Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
             }
             serverAvailable = false;
@@ -368,6 +369,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                     var error = new Error {ErrorMessage = $"Cannot successfully verify connection to configured Obvilix Management Server: {ex.Message}"};
                     if (!_dictErrors.ContainsKey(error.ErrorMessage))
                     {
+                        _dictErrors[error.ErrorMessage] = error;
                         Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
                     }
                 }
@@ -418,6 +420,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                         var error = new Error {ErrorMessage = $"Failed to create snapshot: {envelope.Result.ErrorMessage}"};
                         if (!_dictErrors.ContainsKey(error.ErrorMessage))
                         {
+                            _dictErrors[error.ErrorMessage] = error;
                             Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
                         }
                     }
@@ -429,6 +432,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                 var error = new Error {ErrorMessage = $"Error creating snapshot: {ex.Message}"};
                 if (!_dictErrors.ContainsKey(error.ErrorMessage))
                 {
+                    _dictErrors[error.ErrorMessage] = error;
                     Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
                 }
             }
@@ -459,8 +463,8 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                 }
                 case MessageBoxResult.No:
                 {
-                    csvFilteredMissingUpdates = FilteredUpdates.GenerateCSV();
-                    csvFilteredDevices = FilteredDevices.GenerateCSV();
+                    csvFilteredMissingUpdates = MissingUpdates.GenerateCSV();
+                    csvFilteredDevices = Devices.GenerateCSV();
                     break;
                 }
                 default:
@@ -482,8 +486,8 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                 }
                 case MessageBoxResult.No:
                 {
-                    csvFilteredMissingUpdates = FilteredUpdates.GenerateCSV();
-                    csvFilteredDevices = FilteredDevices.GenerateCSV();
+                    csvFilteredMissingUpdates = MissingUpdates.GenerateCSV();
+                    csvFilteredDevices = Devices.GenerateCSV();
                     break;
                 }
                 default:
@@ -604,6 +608,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
     }
 
     private Thread _refreshCollectionsFoldersThread;
+    private int _collectionsFoldersGeneration;
 
     private async void FullRefreshBackground()
     {
@@ -888,12 +893,14 @@ public class SoftwareUpdatesViewModel : ViewModelBase
         catch (Exception e)
         {
             _logger.LogError(e, "InitBackground()");
+            Executing = false;
 
             Application.Current.Dispatcher.Invoke( () =>
             {
                 var error = new Error {ErrorMessage = e.Message};
                 if (!_dictErrors.ContainsKey(error.ErrorMessage))
                 {
+                    _dictErrors[error.ErrorMessage] = error;
                     Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
                 }
             } );
@@ -916,9 +923,10 @@ public class SoftwareUpdatesViewModel : ViewModelBase
         _refreshCollectionsFoldersThread.Start();
     }
 
-    private void RefreshCollectionsFoldersBackground()
+    private async void RefreshCollectionsFoldersBackground()
     {
-        Application.Current.Dispatcher.Invoke(() => { CmCollections.Clear(); });
+        var generation = 0;
+        Application.Current.Dispatcher.Invoke(() => { generation = ++_collectionsFoldersGeneration; CmCollections.Clear(); });
         try
         {
             var client = _clientFactory.CreateClient();
@@ -932,8 +940,8 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                                               new Dictionary<string, object> {{"SiteCode", SiteCode}, {"SmsProvider", SmsProvider}}
                                           }
                          };
-            client.RunAction( action.Plugin, action.Name, (List<Dictionary<string, object>>)action.Parameters,
-                              GetSiteDeviceCollectionsWithFolders_Progress, ActionErrorCallback );
+            await client.RunAction( action.Plugin, action.Name, (List<Dictionary<string, object>>)action.Parameters,
+                              r => Application.Current.Dispatcher.Invoke(() => { if (generation == _collectionsFoldersGeneration) GetSiteDeviceCollectionsWithFolders_Progress(r); }), ActionErrorCallback );
         }
 
         catch (Exception e)
@@ -943,6 +951,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
                 var error = new Error {ErrorMessage = e.Message};
                 if (!_dictErrors.ContainsKey(error.ErrorMessage))
                 {
+                    _dictErrors[error.ErrorMessage] = error;
                     Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
                 }
             });
@@ -956,6 +965,7 @@ public class SoftwareUpdatesViewModel : ViewModelBase
             var error = new Error {ErrorMessage = envelope.Result.ErrorMessage};
             if (!_dictErrors.ContainsKey(error.ErrorMessage))
             {
+                _dictErrors[error.ErrorMessage] = error;
                 Application.Current.Dispatcher.Invoke(() => { Errors.Add(error); });
             }
         });
