@@ -22,6 +22,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.Servic
     internal class ServiceNowViewModel : ObservableObject, IServiceNowViewModel, IObvilixConfigurationViewModel
     {
         private readonly IObvilixClientFactory _clientFactory;
+        private readonly ILogger<ServiceNowViewModel> _logger;
         private bool _executing;
         private string _instanceUrl;
         private bool _unsavedChanges;
@@ -31,6 +32,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.Servic
             ILogger<ServiceNowViewModel> logger)
         {
             _clientFactory = clientFactory;
+            _logger = logger;
 
             Save = new Command(SaveCommand);
 
@@ -107,12 +109,22 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.Servic
         public async void SaveCommand()
         {
             Executing = true;
-            var client = _clientFactory.CreateClient();
+            try
+            {
+                var client = _clientFactory.CreateClient();
 
-            await client.ChangeSetting("ServiceNow", "ServiceNowInstanceURL", SettingScope.All, InstanceUrl);
+                await client.ChangeSetting("ServiceNow", "ServiceNowInstanceURL", SettingScope.All, InstanceUrl);
 
-            UnsavedChanges = false;
-            Executing = false;
+                UnsavedChanges = false;
+            }
+            catch (Exception exception)
+            {
+                _logger.LogError(exception, $"{nameof(ServiceNowViewModel)}.{nameof(SaveCommand)}()");
+            }
+            finally
+            {
+                Executing = false;
+            }
         }
     }
 }
