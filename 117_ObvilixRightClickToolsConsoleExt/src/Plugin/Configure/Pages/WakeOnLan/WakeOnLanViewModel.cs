@@ -23,6 +23,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.WakeOn
     internal class WakeOnLanViewModel : ObservableObject, IWakeOnLanViewModel, IObvilixConfigurationViewModel
     {
         private readonly IObvilixClientFactory _clientFactory;
+        private readonly ILogger<WakeOnLanViewModel> _logger;
         private bool _executing;
         private uint _numberOfPackets;
         private uint _port;
@@ -35,6 +36,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.WakeOn
             ILogger<WakeOnLanViewModel> logger)
         {
             _clientFactory = clientFactory;
+            _logger = logger;
 
             Executing = true;
 
@@ -152,17 +154,26 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.Configure.Pages.WakeOn
                     {
                         Executing = true;
 
-                        var client = _clientFactory.CreateClient();
+                        try
+                        {
+                            var client = _clientFactory.CreateClient();
 
-                        // The three writes are awaited one after another, so each starts only
-                        // after the previous one completes. The flags are cleared only after the
-                        // last one.
-                        await client.ChangeSetting("ConfigMgrServer", "WakeOnLanPort", SettingScope.All, Port.ToString());
-                        await client.ChangeSetting("ConfigMgrServer", "Unicast", SettingScope.All, Unicast.ToString());
-                        await client.ChangeSetting("ConfigMgrServer", "NumberOfPackets", SettingScope.All, NumberOfPackets.ToString());
-                        UnsavedChanges = false;
-
-                        Executing = false;
+                            // The three writes are awaited one after another, so each starts only
+                            // after the previous one completes. UnsavedChanges is cleared only after
+                            // the last one.
+                            await client.ChangeSetting("ConfigMgrServer", "WakeOnLanPort", SettingScope.All, Port.ToString());
+                            await client.ChangeSetting("ConfigMgrServer", "Unicast", SettingScope.All, Unicast.ToString());
+                            await client.ChangeSetting("ConfigMgrServer", "NumberOfPackets", SettingScope.All, NumberOfPackets.ToString());
+                            UnsavedChanges = false;
+                        }
+                        catch (Exception exception)
+                        {
+                            _logger.LogError(exception, $"{nameof(WakeOnLanViewModel)}.{nameof(Save)}");
+                        }
+                        finally
+                        {
+                            Executing = false;
+                        }
                     });
                 }
 
