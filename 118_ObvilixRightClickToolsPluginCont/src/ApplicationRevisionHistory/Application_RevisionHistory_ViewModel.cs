@@ -404,7 +404,7 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 				foreach (DeploymentTypeRules item in window.DeplT_Det_Data_Rules.ItemsSource)
 				{
 					DataGridRow row = window.DeplT_Det_Data_Rules.ItemContainerGenerator.ContainerFromItem(item) as DataGridRow;
-					if (item.Highlight == true)
+					if (item.Highlight == true && row != null)
 					{
 						try
 						{
@@ -1067,7 +1067,7 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 				DateTime tempTime2 = ManagementDateTimeConverter.ToDateTime(wmiObject["DateLastModified"] as string);
 				appInfo.ModifiedDate = tempTime2.ToString();
 				appInfo.Superseded = wmiObject["IsSuperseded"].ToString();
-				if (appInfo.Superseded == "true")
+				if (appInfo.Superseded.ToLower() == "true")
 				{
 					appInfo.Superseded = "Yes";
 				}
@@ -1605,8 +1605,8 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 			TryUpdate(window.Dist_Txt_Priority.Text, appInfo.DistributionPriority, window.Dist_Txt_Priority, window.Tab_DistributionSettings);
 			TryUpdate(window.Dist_Chk_PreferredDPs.IsChecked, appInfo.PreferredDistributionPoints, window.Dist_Chk_PreferredDPs, window.Tab_DistributionSettings, null, window.Dist_Txt_PreferredDPs);
 			TryUpdate(window.Dist_Combo_Pre_Auto.IsChecked, appInfo.AutomaticallyDownloadContent, window.Dist_Combo_Pre_Auto, window.Tab_DistributionSettings, null, window.Dist_Txt_Prestage);
-			TryUpdate(window.Dist_Combo_Pre_Changes.IsChecked, appInfo.ManuallyDownloadContent, window.Dist_Combo_Pre_Changes, window.Tab_DistributionSettings, null, window.Dist_Txt_Prestage);
-			TryUpdate(window.Dist_Combo_Pre_Manual.IsChecked, appInfo.DeltaDownloadContent, window.Dist_Combo_Pre_Manual, window.Tab_DistributionSettings, null, window.Dist_Txt_Prestage);
+			TryUpdate(window.Dist_Combo_Pre_Changes.IsChecked, appInfo.DeltaDownloadContent, window.Dist_Combo_Pre_Changes, window.Tab_DistributionSettings, null, window.Dist_Txt_Prestage);
+			TryUpdate(window.Dist_Combo_Pre_Manual.IsChecked, appInfo.ManuallyDownloadContent, window.Dist_Combo_Pre_Manual, window.Tab_DistributionSettings, null, window.Dist_Txt_Prestage);
 			TryUpdate(window.Depl_Data_Types.ItemsSource, appInfo.DeploymentTypeGrid, window.Depl_Data_Types, window.Tab_DeploymentTypes);
 			TryUpdate(window.Super_Data_Supersedes.ItemsSource, appInfo.SupersedenceGrid, window.Super_Data_Supersedes, window.Tab_Supersedence);
 
@@ -1740,7 +1740,17 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 			OldDeploymentTypeDictionary = new Dictionary<string, DeploymentTypeInformation>();
 			CategoryNames = new ConcurrentDictionary<string, string>();
 			Title = applicationName;
-			GetRevisionsThread = new Thread(() => GetRevisionsBackgroundThread(modelID, server, siteCode));
+			GetRevisionsThread = new Thread(() =>
+			{
+				try
+				{
+					GetRevisionsBackgroundThread(modelID, server, siteCode);
+				}
+				catch (Exception ex)
+				{
+					_logger.LogError("AppRevisionHistory()", ex);
+				}
+			});
 			GetRevisionsThread.Start();
 			window.List_Revision.SelectionChanged += List_Revision_SelectionChanged;
 			window.Depl_Data_Types.SelectionChanged += Depl_Data_Types_SelectionChanged;
