@@ -62,7 +62,7 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
                 {
                     MessageBox.Show("Could not find source file location for Deployment Type: " + parameter["LocalizedDisplayName"]?.ToString(), "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                     _logger.LogError($"OpenContentSourcePath {nameof(Execute)}() - Path for application {parameter["AppModelName"]?.ToString()} deployment type {parameter["LocalizedDisplayName"]?.ToString()} is null or empty");
-                    return Task.CompletedTask;
+                    continue;
                 }
                 else
                 {
@@ -178,9 +178,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
 
             ObjectQuery query = new ObjectQuery(applicationQuery);
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
-
-            foreach (ManagementObject queryObj in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query))
+            using (ManagementObjectCollection results = searcher.Get())
+            foreach (ManagementObject queryObj in results)
             {
                 queryObj.Get();
                 XmlDocument xDoc = new XmlDocument();
@@ -210,8 +210,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
             //Get Package Source Path
             ObjectQuery packageQuery = new ObjectQuery($"Select PkgSourcePath from SMS_Package where PackageID like '{EscapeWql(packageId)}'");
-            ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery);
-            foreach (var item in packageSearcher.Get())
+            using (ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery))
+            using (ManagementObjectCollection results = packageSearcher.Get())
+            foreach (var item in results)
             {
                 result = item["PkgSourcePath"] as string;
             }
@@ -226,8 +227,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
             //Get Package Source Path
             ObjectQuery packageQuery = new ObjectQuery($"Select PkgSourcePath from SMS_SoftwareUpdatesPackage where PackageID like '{EscapeWql(packageId)}'");
-            ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery);
-            foreach (var item in packageSearcher.Get())
+            using (ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery))
+            using (ManagementObjectCollection results = packageSearcher.Get())
+            foreach (var item in results)
             {
                 result = item["PkgSourcePath"] as string;
             }
@@ -242,8 +244,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
             //Get Package Source Path
             ObjectQuery packageQuery = new ObjectQuery($"Select PkgSourcePath from SMS_DriverPackage where PackageID like '{EscapeWql(packageId)}'");
-            ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery);
-            foreach (var item in packageSearcher.Get())
+            using (ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery))
+            using (ManagementObjectCollection results = packageSearcher.Get())
+            foreach (var item in results)
             {
                 result = item["PkgSourcePath"] as string;
             }
@@ -258,8 +261,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
             //Get Package Source Path
             ObjectQuery packageQuery = new ObjectQuery($"Select PkgSourcePath from SMS_ImagePackage where PackageID like '{EscapeWql(packageId)}'");
-            ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery);
-            foreach (var item in packageSearcher.Get())
+            using (ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery))
+            using (ManagementObjectCollection results = packageSearcher.Get())
+            foreach (var item in results)
             {
                 result = item["PkgSourcePath"] as string;
             }
@@ -286,8 +290,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
             //Get Package Source Path
             ObjectQuery packageQuery = new ObjectQuery(query);
-            ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery);
-            foreach (var item in packageSearcher.Get())
+            using (ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery))
+            using (ManagementObjectCollection results = packageSearcher.Get())
+            foreach (var item in results)
             {
                 result = item["PkgSourcePath"] as string;
             }
@@ -305,8 +310,9 @@ namespace Obvilix.RightClickTools.Plugin.Content.OpenContentSourcePath
 
             ManagementScope scope = new ManagementScope(@"\\" + server + @"\root\sms\site_" + siteCode);
             ObjectQuery packageQuery = new ObjectQuery(query);
-            ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery);
-            foreach (var item in packageSearcher.Get())
+            using (ManagementObjectSearcher packageSearcher = new ManagementObjectSearcher(scope, packageQuery))
+            using (ManagementObjectCollection results = packageSearcher.Get())
+            foreach (var item in results)
             {
                 result = item["ImagePath"] as string;
             }
