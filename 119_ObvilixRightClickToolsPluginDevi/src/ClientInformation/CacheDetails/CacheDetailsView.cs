@@ -373,9 +373,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                 {
                     if (device.IsChecked == true)
                     {
-                        if (dict.ContainsKey(device))
+                        var existing = dict.Keys.OfType<CacheItem.CacheItemDevice>().FirstOrDefault(k => k.ComputerName == device.ComputerName);
+                        if (existing != null)
                         {
-                            dict[device.ComputerName].Add(device.CacheID);
+                            dict[existing].Add(device.CacheID);
                         }
                         else
                         {
