@@ -142,5 +142,23 @@ namespace Obvilix.RightClickTools.ConsoleTools.Tests
 
             Assert.Equal("ScopeId_1/Application_2", Assert.Single(client.Calls).Parameters.Single()["Application"]);
         }
+
+        // Cache Details: a content row's size and device columns follow the devices it still holds.
+        [Fact]
+        public void CacheDetails_SizeAndDeviceCountFollowRemovedDevices()
+        {
+            var item = new Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.CacheDetails.CacheItem(null);
+            var large = new Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.CacheDetails.CacheItem.CacheItemDevice(null) { Size = 50 };
+            item.Items.Add(new Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.CacheDetails.CacheItem.CacheItemDevice(null) { Size = 10 });
+            item.Items.Add(large);
+
+            item.Items.Remove(large);
+            Assert.Equal((uint?)10, item.MaxSize);
+            Assert.Equal(1, item.Devices);
+
+            item.Items.Clear();
+            Assert.Null(item.MaxSize);
+            Assert.Equal(0, item.Devices);
+        }
     }
 }

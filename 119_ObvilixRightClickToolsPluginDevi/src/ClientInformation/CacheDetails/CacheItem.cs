@@ -29,7 +29,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
             Devices -= e.OldItems?.Count ?? 0;
             Devices += e.NewItems?.Count ?? 0;
 
-            if (e.NewItems != null)
+            if (e.OldItems != null || e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                var sizes = Items.OfType<CacheItemDevice>().Select(d => d.Size.Value).ToList();
+                MaxSize = sizes.Count > 0 ? sizes.Max() : (uint?)null;
+                MinSize = sizes.Count > 0 ? sizes.Min() : (uint?)null;
+                Devices = Items.Count;
+            }
+            else if (e.NewItems != null)
             {
                 foreach (CacheItemDevice item in e.NewItems)
                 {
