@@ -57,9 +57,12 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Co
 
         Dictionary<string, Component> dictComponents = new Dictionary<string, Component>();
         Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private volatile IObvilixClient _currentClient;
 
         private async void refreshBackground()
         {
+            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
+            _currentClient = client;
             this.Executing = true;
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -82,12 +85,12 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Co
                 });
             }
 
-            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
-            client.ActionProgress += Client_ActionProgress;
-            client.ActionError += Client_ActionError;
+            client.ActionProgress += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (client == _currentClient) Client_ActionProgress(s, e); });
+            client.ActionError += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (client == _currentClient) Client_ActionError(s, e); });
             await client.RunAction("ConfigMgrClient", "ClientInstalledComponents", parameters);
 
-            this.Executing = false;
+            if (client == _currentClient)
+                this.Executing = false;
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
