@@ -24,6 +24,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ex
         private readonly string _siteCode;
         private Dictionary<string, Execution> dictExecutions = new Dictionary<string, Execution>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private volatile IObvilixClient _currentClient;
 
         public ExecutionHistoryView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider,
             string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient) : base(smsProvider,
@@ -56,6 +57,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ex
 
         private async void refreshBackground()
         {
+            _currentClient = null;
             Executing = true;
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -82,17 +84,20 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ex
             }
 
             IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
+            _currentClient = obvilixClient;
             obvilixClient.ActionProgress += Client_ActionProgress;
             obvilixClient.ActionError += Client_ActionError;
 
             await obvilixClient.RunAction("ConfigMgrClient", "ClientExecutionHistory", inputParameters);
-            Executing = false;
+            if (_currentClient == obvilixClient)
+                Executing = false;
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _currentClient) return;
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -132,6 +137,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ex
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _currentClient) return;
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
                 var ip = e.InputParameters["IPAddress"] as string;
