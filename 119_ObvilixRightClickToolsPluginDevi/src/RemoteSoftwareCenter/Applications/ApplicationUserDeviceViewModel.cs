@@ -107,7 +107,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
             {
                 if (application.SWType != SWType.CCM_Application)
                 {
-                    programs.Add(application);
+                    if (application.Items.OfType<Device>().Any(i => i.IsChecked == true))
+                    {
+                        programs.Add(application);
+                    }
                     continue;
                 }
                 foreach (Device item in application.Items)
