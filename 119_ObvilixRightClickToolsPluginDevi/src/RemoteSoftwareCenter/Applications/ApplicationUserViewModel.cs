@@ -70,6 +70,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 		private async void RefreshBackground()
 		{
 			Executing = true;
+			try
+			{
 
 			Application.Current.Dispatcher.Invoke(() =>
 			{
@@ -126,7 +128,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				{ "Users", inputs }
 				}
 			});
-			Executing = false;
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
+				Executing = false;
+			}
 		}
 
 		public void ClearAppsAndErrors()
