@@ -91,6 +91,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
             IsMainContentEnabled = false;
             Application.Current.Dispatcher.Invoke(new Action(() => {
                 Items.Clear();
+                ItemsFound.Clear();
                 dictConfigurationbaselines.Clear();
                 Errors.Clear();
                 dictErrors.Clear();
@@ -140,6 +141,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
                         error.Devices.Add(dg);
                     }
                 }
+                Application.Current.Dispatcher.Invoke(new Action(() => Errors.Add(error)));
             }
             if (!DisabledDueToLicense)
             {
@@ -200,6 +202,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
                 {
                     configurationBaseline.Items.Add(new CBDevice(this)
                     {
+                        ResourceID = resourceId,
                         ComputerName = computerName,
                         LastComplianceStatus = cb.LastComplianceStatus,
                         LastEvalTime = cb.LastEvalTime,
