@@ -76,6 +76,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 		private async void refreshBackground()
 		{
+			try
+			{
+				await refreshBackgroundCore();
+			}
+			catch (Exception ex)
+			{
+				_serviceProvider.UiDispatcher.Invoke(() => Errors.Add(new Error { ErrorMessage = ex.Message }));
+			}
+			finally
+			{
+				Executing = false;
+			}
+		}
+
+		private async Task refreshBackgroundCore()
+		{
 			Executing = true;
 
 			_serviceProvider.UiDispatcher.Invoke(() =>
@@ -83,6 +99,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				Items.Clear();
 				Errors.Clear();
 				dictErrors.Clear();
+				ItemsFound.Clear();
 
 				if (!DisabledDueToLicense)
 				{
@@ -150,6 +167,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 							ResourceID = computer.ResourceID
 						});
 					}
+				}
+
+				if (noFound.Devices.Any())
+				{
+					_serviceProvider.UiDispatcher.Invoke(() => Errors.Add(noFound));
 				}
 			}
 
@@ -329,7 +351,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			var computerName = item.InputParameters["ComputerName"] as string;
 
 			var ip = "n/a";
-			var resourceID = item.InputParameters["ResourceID"] as uint?;
+			var resourceID = item.InputParameters.TryGetValue("ResourceID", out var rid) ? rid as uint? : null;
 			string domain = "";
 
 			var errorDevice = new ErrorDevice()
@@ -411,8 +433,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 		{
 			Application.Current.Dispatcher.Invoke(() =>
 			{
-				var computerName = e.InputParameters["ComputerName"].ToString();
-				var resourceID = e.InputParameters["ResourceID"].ToString();
+				var computerName = e.InputParameters.TryGetValue("ComputerName", out var cn) ? cn?.ToString() : null;
+				var resourceID = e.InputParameters.TryGetValue("ResourceID", out var rid) ? rid?.ToString() : null;
 
 				var ip = "n/a";
 				var intResourceID = default(uint?);
