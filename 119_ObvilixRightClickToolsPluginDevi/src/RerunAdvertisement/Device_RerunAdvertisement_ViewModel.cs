@@ -9,7 +9,7 @@ using Obvilix.RightClickTools.ConsoleExtension.Client;
 
 namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RerunAdvertisement
 {
-	public class Device_RerunAdvertisement_ViewModel
+	public class Device_RerunAdvertisement_ViewModel : INotifyPropertyChanged
 	{
 		private string ComputerName;
 		private string Ip;
