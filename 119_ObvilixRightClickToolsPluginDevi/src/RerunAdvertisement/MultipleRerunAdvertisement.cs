@@ -135,26 +135,27 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RerunAdvertisement
         {
             ManagementScope managementScope = new ManagementScope($"\\\\{smsProvider}\\root\\sms\\site_{siteCode}");
             ObjectQuery objectQuery = new ObjectQuery(query);
-            ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery)
+            using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(managementScope, objectQuery)
             {
                 Options =
                 {
                     Timeout = TimeSpan.FromMinutes(20),
                 }
-            };
-
-
-            foreach (ManagementBaseObject managementBaseObject in managementObjectSearcher.Get())
+            })
+            using (ManagementObjectCollection results = managementObjectSearcher.Get())
             {
-                if (managementBaseObject["ResourceID"] is uint resourceId && !dictComputers.ContainsKey(resourceId))
+                foreach (ManagementBaseObject managementBaseObject in results)
                 {
-                    ConfigMgrObject configMgrObject = new ConfigMgrObject
+                    if (managementBaseObject["ResourceID"] is uint resourceId && !dictComputers.ContainsKey(resourceId))
                     {
-                        ResourceID = resourceId,
-                        Name = _deviceUtils.GetComputerFqdn(managementBaseObject),
-                        IpAddress = _deviceUtils.GetComputerIp(managementBaseObject)
-                    };
-                    dictComputers.Add(resourceId, configMgrObject);
+                        ConfigMgrObject configMgrObject = new ConfigMgrObject
+                        {
+                            ResourceID = resourceId,
+                            Name = _deviceUtils.GetComputerFqdn(managementBaseObject),
+                            IpAddress = _deviceUtils.GetComputerIp(managementBaseObject)
+                        };
+                        dictComputers.Add(resourceId, configMgrObject);
+                    }
                 }
             }
         }
