@@ -37,6 +37,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
     {
         readonly ILogger<Device_ShowCollections_ViewModel> _logger;
         private Thread ShowCollectionsThread;
+        private int _loadGeneration;
         private IObvilixClientFactory _clientFactory;
         public ObservableCollection<DeviceCollectionList> Collections { get; set; } = new ObservableCollection<DeviceCollectionList>();
         public ObservableCollection<CollectionVariableViewModel> Variables { get; set; } = new ObservableCollection<CollectionVariableViewModel>();
@@ -105,6 +106,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
         public async void ShowCollectionsBackgroundThread(string computerName, string resourceID, string server, string siteCode)
         {
             Executing = true;
+            int generation = Interlocked.Increment(ref _loadGeneration);
             Application.Current.Dispatcher.Invoke(() =>
             {
                 Collections.Clear();
@@ -120,6 +122,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
                 {
                     Application.Current.Dispatcher.Invoke(() =>
                     {
+                        if (generation == _loadGeneration)
                         Collections.Add(new DeviceCollectionList
                         {
                             CollectionFolder = collection.FolderPath,
@@ -131,21 +134,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            Variables.Add(new CollectionVariableViewModel(variable, collection.Name, collection.FolderPath));
+                            if (generation == _loadGeneration)
+                                Variables.Add(new CollectionVariableViewModel(variable, collection.Name, collection.FolderPath));
                         });
                     }
                     foreach (MaintenanceWindow mw in collection.MaintenanceWindows)
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            MaintenanceWindows.Add(new MaintenanceWindowViewModel(mw, collection.FolderPath));
+                            if (generation == _loadGeneration)
+                                MaintenanceWindows.Add(new MaintenanceWindowViewModel(mw, collection.FolderPath));
                         });
                     }
                     foreach (PowerPlan powerPlan in collection.PowerPlan)
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            PowerPlans.Add(new PowerPlanViewModel(powerPlan, collection.FolderPath));
+                            if (generation == _loadGeneration)
+                                PowerPlans.Add(new PowerPlanViewModel(powerPlan, collection.FolderPath));
                         });
                     }
                 }
@@ -153,7 +159,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
-                _logger.LogError("ShowCollectionsBackgroundThread()", e);
+                _logger.LogError(e, "ShowCollectionsBackgroundThread()");
             }
             Executing = false;
             ProgressValue = 100;
