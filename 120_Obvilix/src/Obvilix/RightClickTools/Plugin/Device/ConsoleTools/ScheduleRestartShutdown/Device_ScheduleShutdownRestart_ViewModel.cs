@@ -159,7 +159,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.ScheduleRestartShut
                 return false;
             }
 
-            if (Modifier == null && Frequency.ToLower() == "monthly (on day)")
+            if (Modifier == null && Frequency == ScheduleFrequency.Monthly.ToString())
             {
                 MessageBox.Show("Please select a modifier", "Error", MessageBoxButton.OK,
                     MessageBoxImage.Error);
@@ -299,12 +299,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.ScheduleRestartShut
         private void validateAndClose()
         {
             if(validateData())
+            {
+                complete = true;
                 close();
+            }
         }
 
         public void close()
         {
-            complete = true;
             window.Close();
         }
 
