@@ -25,6 +25,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private readonly string _siteCode;
 
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private int _refreshGeneration;
         private Dictionary<string, ValueTuple<LocalGroup, Dictionary<string, LocalGroupMember>>> dictGroups = new Dictionary<string, ValueTuple<LocalGroup, Dictionary<string, LocalGroupMember>>>();
 
         public LocalGroupsView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
@@ -68,9 +69,12 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private async void refreshBackground()
         {
             Executing = true;
+            int generation = 0;
 
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                generation = ++_refreshGeneration;
+
                 // Clear any previous data
                 Items.Clear();
                 dictGroups.Clear();
@@ -99,14 +103,17 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             }
 
             var client = _serviceProvider.ClientFactory.CreateClient();
-            client.ActionProgress += Client_ActionProgress;
-            client.ActionError += Client_ActionError;
-            client.ActionComplete += Client_ActionComplete;
+            client.ActionProgress += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (generation == _refreshGeneration) Client_ActionProgress(s, e); });
+            client.ActionError += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (generation == _refreshGeneration) Client_ActionError(s, e); });
+            client.ActionComplete += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (generation == _refreshGeneration) Client_ActionComplete(s, e); });
 
             // Send in the computer data to the service
             await client.RunAction("SystemInformation", "GetAllLocalGroupMembers", computerList);
 
-            Executing = false;
+            if (generation == Volatile.Read(ref _refreshGeneration))
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
