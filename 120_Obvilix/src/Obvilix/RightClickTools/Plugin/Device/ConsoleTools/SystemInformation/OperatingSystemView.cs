@@ -201,7 +201,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private string GetOSKey(GeneralSystemInformation info)
         {
-            return info.OperatingSystem + info.ServicePack;
+            return info.OperatingSystem + "|" + info.ServicePack + "|" + info.OsReleaseId;
         }
 
         private void ExportToCsv()
