@@ -275,6 +275,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                                 IP = ip,
                                 StartMode = service.StartMode,
                                 Status = service.State,
+                                Parent = newService,
                                 Parameters = e.InputParameters
                             }
                         );
