@@ -160,5 +160,35 @@ namespace Obvilix.RightClickTools.ConsoleTools.Tests
             Assert.Null(item.MaxSize);
             Assert.Equal(0, item.Devices);
         }
+
+        // System Information: a user allowed only to list user sessions still gets the tool, for its User Sessions tab.
+        [Fact]
+        public async Task SystemInformation_OfferedWithOnlyTheUserSessionsPermission()
+        {
+            var plugin = new Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.SystemInformationPlugin(
+                new OnePermission("SystemInformation/GetUserSessions"), null, null);
+
+            Assert.True(await plugin.UserHasPermission());
+        }
+
+        private sealed class OnePermission : Obvilix.Core.ConsoleExtension.Plugin.IPluginServiceProvider, Obvilix.Core.ConsoleExtension.Services.IPermissionService
+        {
+            private readonly string _granted;
+            public OnePermission(string granted) => _granted = granted;
+
+            public Task<bool> UserHasPermission(string plugin, string action) => Task.FromResult(plugin + "/" + action == _granted);
+            public bool? UserHasPermissionInCache(string plugin, string action) => null;
+            public Task<UserPermissions> GetPermissions() => throw new NotSupportedException();
+            public void Invalidate() { }
+
+            public Obvilix.Core.ConsoleExtension.Services.IPermissionService PermissionService => this;
+            public Obvilix.Core.ConsoleExtension.Client.IObvilixClientFactory ClientFactory => null;
+            public Microsoft.Extensions.Logging.ILogger Logger => null;
+            public Obvilix.Core.ConsoleExtension.Shared.UI.ObvilixMessageBox.IMessageBoxService MessageBoxService => null;
+            public Obvilix.Core.ConsoleExtension.Services.IPluginExecutor PluginExecutor => null;
+            public Obvilix.Core.ConsoleExtension.Services.Settings.ISettingProvider SettingProvider => null;
+            public Obvilix.Core.ConsoleExtension.Services.IUiDispatcher UiDispatcher => null;
+            public Obvilix.Core.ConsoleExtension.Services.IWindowService WindowService => null;
+        }
     }
 }

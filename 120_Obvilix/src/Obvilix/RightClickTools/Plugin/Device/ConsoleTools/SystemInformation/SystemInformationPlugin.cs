@@ -44,8 +44,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var permServiceServicesResult = await _serviceProvider.PermissionService.UserHasPermission("Services", "ListServices");
             var permServicesGroup = await _serviceProvider.PermissionService.UserHasPermission("SystemInformation", "GetAllLocalGroupMembers");
             var permServicesBattery = await _serviceProvider.PermissionService.UserHasPermission("SystemInformation", "GetBatteryInformation");
+            var permServicesSessions = await _serviceProvider.PermissionService.UserHasPermission("SystemInformation", "GetUserSessions");
 
-            if (permServiceReadResult || permServiceAppsResult || permServiceServicesResult || permServicesGroup || permServicesBattery)
+            if (permServiceReadResult || permServiceAppsResult || permServiceServicesResult || permServicesGroup || permServicesBattery || permServicesSessions)
             {
                 return true;
             }
