@@ -240,7 +240,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
                 foreach (var item in results)
                 {
-                    if (item.Result.Result is UserProfileSize userProfileSize)
+                    if (item.Result?.Result is UserProfileSize userProfileSize)
                     {
                         return userProfileSize.SizeInBytes.ToHumanReadableSize();
                     }
