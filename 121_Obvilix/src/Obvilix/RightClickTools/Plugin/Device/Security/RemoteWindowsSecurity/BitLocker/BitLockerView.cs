@@ -129,11 +129,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
                 });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
-            client.ActionProgress +=
-                StatusActionProgress;
-            client.ActionError += StatusActionError;
-            await client.RunAction("BitLocker", "GetBitLockerStatus", parameters);
+            try
+            {
+                var client = _serviceProvider.ClientFactory.CreateClient();
+                client.ActionProgress +=
+                    StatusActionProgress;
+                client.ActionError += StatusActionError;
+                await client.RunAction("BitLocker", "GetBitLockerStatus", parameters);
+            }
+            catch (Exception ex)
+            {
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    Errors.Add(new Error
+                    {
+                        ErrorMessage = ex.Message
+                    });
+                });
+            }
             
             Executing = false;
         }
