@@ -35,13 +35,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 			this.vm.PropertyChanged += Vm_PropertyChanged;
 
 			page.EncMethod_Combo.SelectedItem = EncryptionMethods.AES256;
-			vm.Passphrase = "ObvilixRocks!";
+			vm.Passphrase = String.Empty;
 
 			if (Data.ContainsKey(VolumeTypes.Fixed))
 			{
 				Data[VolumeTypes.Fixed].EncryptionMethod = EncryptionMethods.AES256;
 				Data[VolumeTypes.Fixed].Protectors.Add(KeyProtectorTypes.NumericalPassword);
-				Data[VolumeTypes.Fixed].Passphrase = "ObvilixRocks!";
+				Data[VolumeTypes.Fixed].Passphrase = String.Empty;
 				Data[VolumeTypes.Fixed].UsedSpaceOnly = true;
 			}
 		}
@@ -58,7 +58,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 
 		private Boolean IsValidInput()
 		{
-			return this.vm != null && (this.vm.NumPass_Checked || this.vm.Passphrase_Checked);
+			return this.vm != null && (this.vm.NumPass_Checked || this.vm.Passphrase_Checked)
+				&& (!this.vm.Passphrase_Checked || !String.IsNullOrEmpty(this.vm.Passphrase));
 		}
 
 		private void UpdateNavigationState()
