@@ -36,13 +36,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 
             vm.PropertyChanged += Vm_PropertyChanged;
             this.page.EncMethod_Combo.SelectedItem = EncryptionMethods.AES_256;
-            vm.Passphrase = "ObvilixRocks!";
+            vm.Passphrase = string.Empty;
 
             if (Data.ContainsKey(VolumeTypes.Removable))
             {
                 Data[VolumeTypes.Removable].EncryptionMethod = EncryptionMethods.AES_256;
                 Data[VolumeTypes.Removable].Protectors.Add(KeyProtectorTypes.NumericalPassword);
-                Data[VolumeTypes.Removable].Passphrase = "ObvilixRocks!";
+                Data[VolumeTypes.Removable].Passphrase = string.Empty;
                 Data[VolumeTypes.Removable].UsedSpaceOnly = true;
             }
         }
