@@ -69,7 +69,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
         {
             List<Dictionary<string, object>> parameters = new List<Dictionary<string, object>>();
 
-            foreach (var d in Data.Values)
+            foreach (var d in Data.Values.Where(v => v.Protectors.Any()))
             {
                 foreach (var p in d.computers)
                 {
