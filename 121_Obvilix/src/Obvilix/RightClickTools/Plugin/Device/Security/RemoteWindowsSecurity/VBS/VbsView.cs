@@ -28,6 +28,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
         private readonly string _siteCode;
         private Dictionary<string, Vbs> dictVbsSettings = new Dictionary<string, Vbs>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
         bool _dmaProtection = true;
         bool _uefiLock = true;
 
@@ -99,8 +100,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
         private async void refreshBackground()
         {
             Executing = true;
+            IObvilixClient client = this._serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictVbsSettings.Clear();
                 Errors.Clear();
@@ -123,7 +126,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
                 });
             }
 
-            IObvilixClient client = this._serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             await client.RunAction("WindowsSecurity", "GetAllVirtualizationBasedSecuritySettings", inputs);
@@ -135,6 +137,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
         {
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string MachineName = e.InputParameters["ComputerName"] as string;
                 string IPAddress = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -181,6 +187,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
             AllVbsSettings vbs = e.Result as AllVbsSettings;
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string MachineName = e.InputParameters["ComputerName"] as string;
                 string IPAddress = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
