@@ -102,7 +102,7 @@ namespace Obvilix.RightClickTools.Plugin.OpenFolder
                     if (Directory.Exists(@"\\" + computerName + @"\c$\windows\ccm"))
                     {
                         _serviceProvider.Logger.LogDebug($"GetPath() - Default path exists, returning");
-                        return @"\\" + computerName + @"\c$\windows\ccm";
+                        return @"\\" + computerName + @"\c$\windows\ccm\Logs";
                     }
                 }
                 catch { }
