@@ -74,7 +74,9 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.User.ChangePassword
 
             Enabled = false;
 
-            newThread = new Thread(() => changePasswordBackgroundThread(UserName, Domain, window.TopPassBox.Password, window.BottomPassBox.Password, UnlockAccount, ChangePasswordNextLogon, DisablePasswordNeverExpires));
+            string password1 = window.TopPassBox.Password;
+            string password2 = window.BottomPassBox.Password;
+            newThread = new Thread(() => changePasswordBackgroundThread(UserName, Domain, password1, password2, UnlockAccount, ChangePasswordNextLogon, DisablePasswordNeverExpires));
             newThread.IsBackground = true;
             newThread.Start();
         }
