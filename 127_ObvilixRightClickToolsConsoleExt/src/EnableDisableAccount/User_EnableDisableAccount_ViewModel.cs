@@ -36,6 +36,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.User.EnableDisableAcco
                         Application.Current.Dispatcher.Invoke(
                             () => MessageBox.Show(envelope.Result.ErrorMessage, "Error", MessageBoxButton.OK, MessageBoxImage.Error)
                         );
+                        return;
                     }
                 }
             }
