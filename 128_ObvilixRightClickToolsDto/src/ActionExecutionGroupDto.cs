@@ -66,19 +66,19 @@ namespace Obvilix.RightClickTools.Dto
 				switch (set.ServiceConnectionType)
 				{
 					case ServiceConnectionType.AD:
-						key = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "domain").FirstOrDefault().InputParameterValue.Replace("\"", "");
+						key = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "domain").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (!targetingData.Any(d => d.Key == key))
+						if (key != null && !targetingData.Any(d => d.Key == key))
 						{
 							targetingData.Add(key, new DisplayParametersDto { ServiceConnectionType = set.ServiceConnectionType, DisplayParameterValues = new List<Dictionary<string, string>>() });
 						}
 						break;
 					case ServiceConnectionType.Memcm:
-						string SMS_Provider = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "smsprovider").FirstOrDefault().InputParameterValue.Replace("\"", "");
-						string SITE_Code = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sitecode").FirstOrDefault().InputParameterValue.Replace("\"", "");
+						string SMS_Provider = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "smsprovider").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
+						string SITE_Code = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sitecode").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 						mCfMNames = $"{SMS_Provider}({SITE_Code})";
 
-						if (!targetingData.Any(d => d.Key == mCfMNames))
+						if (SMS_Provider != null && SITE_Code != null && !targetingData.Any(d => d.Key == mCfMNames))
 						{
 							List<Dictionary<string, string>> parameters = new List<Dictionary<string, string>>();
 							parameters.Add(new Dictionary<string, string> { { "SmsProvider", SMS_Provider } });
@@ -87,9 +87,9 @@ namespace Obvilix.RightClickTools.Dto
 						}
 						break;
 					case ServiceConnectionType.MBAM:
-						mBAMKeyName = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault().InputParameterValue.Replace("\"", "");
+						mBAMKeyName = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (!targetingData.Any(d => d.Key == mBAMKeyName))
+						if (mBAMKeyName != null && !targetingData.Any(d => d.Key == mBAMKeyName))
 						{
 							targetingData.Add(mBAMKeyName, new DisplayParametersDto { ServiceConnectionType = set.ServiceConnectionType, DisplayParameterValues = new List<Dictionary<string, string>>() });
 						}
@@ -110,9 +110,9 @@ namespace Obvilix.RightClickTools.Dto
 				{
 					case ServiceConnectionType.AD:
 						
-						key = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "domain").FirstOrDefault().InputParameterValue.Replace("\"", "");
+						key = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "domain").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (targetingData.TryGetValue(key, out value))
+						if (key != null && targetingData.TryGetValue(key, out value))
 						{
 							foreach (ObvilixActionInputDto param in set.ActionInputs.Where(i => i.InputParameterName.ToLower() != "domain"))
 							{
@@ -135,11 +135,11 @@ namespace Obvilix.RightClickTools.Dto
 
 						break;
 					case ServiceConnectionType.Memcm:
-						string SMS_Provider = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "smsprovider").FirstOrDefault().InputParameterValue.Replace("\"", "");
-						string SITE_Code = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sitecode").FirstOrDefault().InputParameterValue.Replace("\"", "");
+						string SMS_Provider = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "smsprovider").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
+						string SITE_Code = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sitecode").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 						mCfMNames = $"{SMS_Provider}({SITE_Code})";
 
-						if (targetingData.TryGetValue(mCfMNames, out value2))
+						if (SMS_Provider != null && SITE_Code != null && targetingData.TryGetValue(mCfMNames, out value2))
 						{
 							foreach (ObvilixActionInputDto param in set.ActionInputs.Where(i => i.InputParameterName.ToLower() != "smsprovider" && i.InputParameterName.ToLower() != "sitecode"))
 							{
@@ -151,9 +151,9 @@ namespace Obvilix.RightClickTools.Dto
 						}
 						break;
 					case ServiceConnectionType.MBAM:
-						mBAMKeyName = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault().InputParameterValue.Replace("\"", "");
+						mBAMKeyName = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (targetingData.TryGetValue(mBAMKeyName, out value3))
+						if (mBAMKeyName != null && targetingData.TryGetValue(mBAMKeyName, out value3))
 						{
 							foreach (ObvilixActionInputDto param in set.ActionInputs.Where(i => i.InputParameterName.ToLower() != "sqlserver"))
 							{
@@ -282,7 +282,7 @@ namespace Obvilix.RightClickTools.Dto
                         case "mbamadministrationuri":
                             return ServiceConnectionType.MBAM;
                         default:
-                            return ServiceConnectionType.AD;
+                            break;
                     }
                 }
                 return ServiceConnectionType.AD;
