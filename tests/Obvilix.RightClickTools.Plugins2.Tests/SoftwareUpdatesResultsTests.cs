@@ -39,4 +39,20 @@ public class SoftwareUpdatesResultsTests
         Assert.Empty(results.FilteredMissingUpdates);
         Assert.Equal(2, results.UnknownCount);
     }
+
+    [Fact]
+    public void An_update_reported_for_devices_in_two_batches_marks_both_non_compliant()
+    {
+        var devices = new[] { 1u, 2u }.Select(id => Envelope(new SMS_R_System { ResourceID = id, ComputerName = "PC0" + id })).ToList();
+        var batches = new[] { 1u, 2u }.Select(id => Envelope(new SoftwareUpdateWithDeviceData
+        {
+            Update = new SMS_SoftwareUpdate { CI_ID = 100, DateCreated = new DateTime(2026, 1, 1), CategoryInstance_UniqueIDs = new List<string>() },
+            DeviceResourceIdsMissingUpdate = { id }
+        })).ToList();
+        var results = new SoftwareUpdatesResults<SoftwareUpdateDevice>();
+
+        results.ProcessResults(devices, batches, null, null, new DateTime(2026, 6, 1));
+
+        Assert.Equal(2, results.NonCompliantCount);
+    }
 }

@@ -171,7 +171,11 @@ namespace Obvilix.RightClickTools.Dto.DashboardResults
                 ReleaseNotes = target.Update.LocalizedInformativeURL
             };
 
-            if (!_softwareUpdates.TryGetValue(softwareUpdate.ID, out var _))
+            if (_softwareUpdates.TryGetValue(softwareUpdate.ID, out var existingUpdate))
+            {
+                softwareUpdate = existingUpdate;
+            }
+            else
             {
                 _softwareUpdates.AddOrUpdate(softwareUpdate.ID, softwareUpdate);
             }
@@ -199,8 +203,8 @@ namespace Obvilix.RightClickTools.Dto.DashboardResults
                 }
             }
 
-            if (target.DeviceResourceIdsMissingUpdate.Any()) _allMissingUpdates.Add(softwareUpdate);
-            if (target.DeviceResourceIdsWithUpdateInstalled.Any()) _allInstalledUpdates.Add(softwareUpdate);
+            if (target.DeviceResourceIdsMissingUpdate.Any() && !_allMissingUpdates.Contains(softwareUpdate)) _allMissingUpdates.Add(softwareUpdate);
+            if (target.DeviceResourceIdsWithUpdateInstalled.Any() && !_allInstalledUpdates.Contains(softwareUpdate)) _allInstalledUpdates.Add(softwareUpdate);
 
             return softwareUpdate;
         }
