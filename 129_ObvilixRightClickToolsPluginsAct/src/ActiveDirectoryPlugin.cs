@@ -1165,23 +1165,25 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 			{
 				// Principal.FindByIdentity accepts any principal type, so a user, computer or
 				// group can be added as a member.
-				var context = Principal.FindByIdentity(ctx, name);
-				if(context == null)
-                {
-					throw new Exception("Failed to find account: " + name);
-
-				}
-				// The group is matched by FindByIdentity without a fixed identity type, so it need
-				// not be given as a sAMAccountName.
-				using (var grpContext = Principal.FindByIdentity(ctx, group) as GroupPrincipal)
+				using (var context = Principal.FindByIdentity(ctx, name))
 				{
-					if (grpContext == null)
+					if(context == null)
 					{
-						throw new Exception("Failed to find group: " + group);
+						throw new Exception("Failed to find account: " + name);
+
 					}
-					// The membership change is written only when Save is called on the group.
-					grpContext.Members.Add(context);
-					grpContext.Save();
+					// The group is matched by FindByIdentity without a fixed identity type, so it need
+					// not be given as a sAMAccountName.
+					using (var grpContext = Principal.FindByIdentity(ctx, group) as GroupPrincipal)
+					{
+						if (grpContext == null)
+						{
+							throw new Exception("Failed to find group: " + group);
+						}
+						// The membership change is written only when Save is called on the group.
+						grpContext.Members.Add(context);
+						grpContext.Save();
+					}
 				}
 
 			}
@@ -1425,8 +1427,8 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 						foreach (GroupPrincipal group in principalGroups)
 						{
 							// The match is made on the end of the SID's text, so the RID must
-							// appear as its final characters.
-							if (group.Sid.Value.EndsWith(primaryGroupID.ToString()))
+							// appear as its final dash-separated part.
+							if (group.Sid.Value.EndsWith("-" + primaryGroupID.ToString()))
 							{
 								return group.ToADGroup(domain);
 							}
@@ -1551,6 +1553,7 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 												DateChanged = x.Properties["whenChanged"]?.Value as DateTime?
 											});
 										}
+										i++;
                                     }
                                 }
 								// Returns only the entries since the last flush; a computer
@@ -1678,6 +1681,7 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 									}
 								}
 							}
+							i++;
 						}
 						return results;
 					}
