@@ -122,6 +122,10 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
                 {
 					computer.ComputerName = dnsHostName;
 				}
+				else
+				{
+					computer.ComputerName = p.SamAccountName.Replace("$","");
+				}
             }
             else
             {
