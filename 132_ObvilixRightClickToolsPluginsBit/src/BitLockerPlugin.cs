@@ -853,6 +853,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         case 0x80310040:
                             throw new Exception("BitLocker Drive Encryption can only be used for recovery purposes when used in Safe Mode.");
                         case 0x80310030:
+                            throw new Exception("A bootable CD/DVD is found in this computer. Remove the CD/DVD and restart the computer.");
+                        case 0x80310031:
                             throw new Exception("The provided key protector already exists on this volume.");
                         case 0x8031006A:
                             throw new Exception("Group policy does not permit the creation of a passphrase.");
