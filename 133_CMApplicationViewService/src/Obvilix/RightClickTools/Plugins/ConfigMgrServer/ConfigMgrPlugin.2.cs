@@ -20,13 +20,13 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 			var collectionMembers = GetPartial($"SELECT * FROM v_FullCollectionMembership WHERE resourceid IN ({queryCondition});", server, authType, connectionType, username, password);
 			var graph = new CimInstanceGraph();
 
-			foreach (var sysEnc in systemEncs.Join(collectionMembers, systemEnc => systemEnc["resourceid"].Value, coll => coll["resourceid"].Value, (systemEnc, coll) => systemEnc))
+			foreach (var sysEnc in systemEncs.Join(collectionMembers, systemEnc => systemEnc["resourceid"].Value, coll => coll["resourceid"].Value, (systemEnc, coll) => systemEnc).Distinct())
 				graph.Append(sysEnc["resourceid"].Value, sysEnc);
 
-			foreach (var sysEnc in systemFirmwares.Join(collectionMembers, systemFirmware => systemFirmware["resourceid"].Value, coll => coll["resourceid"].Value, (systemFirmware, coll) => systemFirmware))
+			foreach (var sysEnc in systemFirmwares.Join(collectionMembers, systemFirmware => systemFirmware["resourceid"].Value, coll => coll["resourceid"].Value, (systemFirmware, coll) => systemFirmware).Distinct())
 				graph.Append(sysEnc["resourceid"].Value, sysEnc);
 
-			foreach (var pcBios in pcBiosData.Join(collectionMembers, systemPcBios => systemPcBios["resourceid"].Value, coll => coll["resourceid"].Value, (systemPcBios, coll) => systemPcBios))
+			foreach (var pcBios in pcBiosData.Join(collectionMembers, systemPcBios => systemPcBios["resourceid"].Value, coll => coll["resourceid"].Value, (systemPcBios, coll) => systemPcBios).Distinct())
 				graph.Append(pcBios["resourceid"].Value, pcBios);
 
 			foreach (var resource in parameters)
@@ -34,7 +34,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 				results.Add(new MSCM_RESOURCE_RELATIONSHIPS(
 					resource,
 					resource,
-					graph.ListCimInstances(new string[] { "SMS_SystemEscrow_DATA", "SMS_SystemFirmware_DATA" }, new string[] { "ResourceID" })
+					graph.ListCimInstances(new string[] { "SMS_SystemEscrow_DATA", "SMS_SystemFirmware_DATA", "SMS_SystemPCBios_DATA" }, new string[] { "ResourceID" })
 				));
 			}
 		}
