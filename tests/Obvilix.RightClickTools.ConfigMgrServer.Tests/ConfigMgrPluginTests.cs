@@ -118,5 +118,21 @@ namespace Obvilix.RightClickTools.ConfigMgrServer.Tests
             probe.Stop();
             return port;
         }
+
+        [Fact]
+        public async Task GetChassisInformation_from_the_SMS_Provider_reads_the_first_chassis_type_of_each_device()
+        {
+            var sms = new FakeSessionProvider(new FakeInstance("SMS_G_System_SYSTEM_ENCLOSURE", new Dictionary<string, object>
+            {
+                { "ResourceID", 16777220u }, { "ChassisTypes", new uint[] { 10 } }
+            }));
+            var callback = new CollectingCallback<SMS_G_SYSTEM_SYSTEM_ENCLOSURE>();
+
+            await new ConfigMgrPlugin(NullLogger<ConfigMgrPlugin>.Instance, sms, new WqlOnlyServiceConnections(), new FakeSettings()).GetChassisInformation("sms", "P01", callback);
+
+            var result = Assert.Single(callback.Results);
+            Assert.True(result.IsSuccessful, result.ErrorMessage);
+            Assert.Equal((ChassisTypes)10, ((SMS_G_SYSTEM_SYSTEM_ENCLOSURE)result.Result).ChassisTypes);
+        }
     }
 }

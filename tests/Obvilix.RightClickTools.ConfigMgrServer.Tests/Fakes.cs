@@ -2,7 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Obvilix.Core.DataStructures;
+using Obvilix.Core.Plugins.Base.Abstractions;
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
+using Obvilix.Core.Plugins.Base.Dto;
+using Obvilix.Core.Plugins.Base.Services.ServiceConnections;
 using Obvilix.Core.Plugins.Base.Services.Settings;
 using Obvilix.Core.Plugins.Base.Settings;
 
@@ -72,5 +76,30 @@ namespace Obvilix.RightClickTools.ConfigMgrServer.Tests
         public Task<IEnumerable<Setting>> GetAllSettings() => Task.FromResult(Enumerable.Empty<Setting>());
         public Task<string> GetSetting(string plugin, string name) => Task.FromResult(plugin == "ConfigMgrServer" && Values.TryGetValue(name, out var v) ? v : null);
         public Task<string> GetGlobalSetting(string name) => Task.FromResult<string>(null);
+    }
+
+    /// <summary>A ConfigMgr service connection without a SQL database, so the plug-in queries the SMS Provider.</summary>
+    internal class WqlOnlyServiceConnections : IServiceConnectionProvider
+    {
+        public Task<MemcmServiceConnectionDto> GetMemcmServiceConnection(string smsProvider, string siteCode) => Task.FromResult(new MemcmServiceConnectionDto { SmsProvider = smsProvider, SiteCode = siteCode });
+        public Task CreateActiveDirectoryServiceConnection(string domain, bool confirmed, string proxyCertificate = "") => throw new System.NotSupportedException();
+        public Task CreateMbamServiceConnection(string a, string b, string c, string d, bool confirmed, string proxyCertificate = "") => throw new System.NotSupportedException();
+        public Task CreateMemcmServiceConnection(string a, string b, bool confirmed, string c = "", string d = "", string proxyCertificate = "") => throw new System.NotSupportedException();
+        public Task<IEnumerable<ActiveDirectoryServiceConnectionDto>> ListActiveDirectoryServiceConnections() => throw new System.NotSupportedException();
+        public Task<IEnumerable<AzureActiveDirectoryServiceConnectionDto>> ListAzureActiveDirectoryServiceConnections() => throw new System.NotSupportedException();
+        public Task<IEnumerable<MbamServiceConnectionDto>> ListMbamServiceConnections() => throw new System.NotSupportedException();
+        public Task<IEnumerable<MemcmServiceConnectionDto>> ListMemcmServiceConnections() => throw new System.NotSupportedException();
+        public Task<IEnumerable<SmtpServiceConnectionDto>> ListSmtpServiceConnections() => throw new System.NotSupportedException();
+    }
+
+    /// <summary>Keeps every result an action streams back.</summary>
+    internal class CollectingCallback<T> : IGenericCallback<T>
+    {
+        public List<ObvilixResult> Results { get; } = new List<ObvilixResult>();
+
+        public Task Invoke(IEnumerable<ObvilixResult> list) { Results.AddRange(list); return Task.CompletedTask; }
+        public Task Invoke(IEnumerable<T> items) => Invoke(items.Select(i => ObvilixResult.Success(i)).ToList());
+        public Task Invoke(IEnumerable<ObvilixResultEnvelope> list) => Invoke(list.Select(e => e.Result).ToList());
+        public void Yield() { }
     }
 }

@@ -130,7 +130,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                                         Caption = instance["Caption"]?.Value as string,
                                         CurrentRequiredOrProduced = instance["CurrentRequiredOrProduced"]?.Value as uint?,
                                         GroupID = instance["GroupID"]?.Value as uint?,
-                                        ChassisTypes = (ChassisTypes)Int32.Parse(instance["ChassisTypes"]?.Value.ToString()),
+                                        ChassisTypes = ToChassisTypes(instance["ChassisTypes"]?.Value),
                                         Manufacturer = instance["Manufacturer"]?.Value as string,
                                         ResourceID = instance["ResourceID"]?.Value as uint?,
                                         RevisionID = instance["RevisionID"]?.Value as uint?,
@@ -186,7 +186,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
             else
             {
                 var data = new List<SMS_G_SYSTEM_SYSTEM_ENCLOSURE>();
-                var winId = WindowsIdentity.GetCurrent();
+                using var winId = WindowsIdentity.GetCurrent();
 
                 try
                 {
@@ -306,6 +306,17 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
             _logger.LogInformation($"END GetChassisInformation");
 
             return new List<SMS_G_SYSTEM_SYSTEM_ENCLOSURE>();
+        }
+
+        private static ChassisTypes ToChassisTypes(object value)
+        {
+            if (value is Array arr)
+            {
+                value = arr.Length > 0 ? arr.GetValue(0) : null;
+            }
+
+            // Same default as the SQL path uses for a null chassis type
+            return value == null ? (ChassisTypes)2 : (ChassisTypes)Convert.ToInt32(value);
         }
     }
 }
