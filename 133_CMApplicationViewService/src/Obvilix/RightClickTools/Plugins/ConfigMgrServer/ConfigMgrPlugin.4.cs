@@ -266,6 +266,14 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                 {
                     throw new Exception($"Unable to retrieve BIOS data from Configuration Manager: {ex.Message}");
                 }
+                finally
+                {
+                    try
+                    {
+                        identity.Dispose();
+                    }
+                    catch { }
+                }
             }
 
             if (results.Count > 0)

@@ -205,7 +205,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                 else
                 {
                     // Sql Connect
-                    var lWindowsIdentity = System.Security.Principal.WindowsIdentity.GetCurrent();
+                    using var lWindowsIdentity = System.Security.Principal.WindowsIdentity.GetCurrent();
                     var currentRow = 0;
 
                     string query;
@@ -359,7 +359,6 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                     }
 
                     _logger.LogInformation($"SQL SMS_G_SYSTEM_BitLocker_Details results - Count: ({currentRow})");
-                    lWindowsIdentity = null;
                 }
                 _logger.LogInformation("END GetSystemsBitLockerEncryptionStatus");
                 return new List<SMS_G_SYSTEM_BitLocker_Details>();
