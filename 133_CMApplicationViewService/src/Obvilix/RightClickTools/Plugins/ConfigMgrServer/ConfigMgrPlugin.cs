@@ -118,7 +118,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                         CIType_ID = (CIType?) inst["CIType_ID"]?.Value,
                         CIVersion = inst["CIVersion"]?.Value as uint?,
                         ComplianceCount = inst["ComplianceCount"]?.Value as uint?,
-                        CompliantPercentage = (double?) (inst["CompliantPercentage"]?.Value as uint?),
+                        CompliantPercentage = (inst["CompliantPercentage"]?.Value as IConvertible)?.ToDouble(null),
                         CreatedBy = inst["CreatedBy"]?.Value as string,
                         DateCreated = inst["DateCreated"]?.Value as DateTime?,
                         DateLastModified = inst["DateLastModified"]?.Value as DateTime?,
