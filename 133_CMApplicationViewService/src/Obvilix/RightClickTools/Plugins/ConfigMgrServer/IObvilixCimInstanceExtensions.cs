@@ -72,7 +72,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 				IsProtected = instance["IsProtected"]?.Value as bool?,
 				IsPullDP = instance["IsPullDP"]?.Value as bool?,
 				IsPXE = instance["IsPXE"]?.Value as bool?,
-				MaintenanceMode = instance["MaintenanceMode"]?.Value as uint? == 0 ? false : true,
+				MaintenanceMode = (instance["MaintenanceMode"]?.Value as uint?).GetValueOrDefault() != 0,
 				NALPath = instance["NALPath"]?.Value as string,
 				Name = instance["Name"]?.Value as string,
 				OperatingSystem = instance["OperatingSystem"]?.Value as string,
