@@ -22,13 +22,15 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer {
                     if (property.Value != null) {
 
                         if (property.Value is IObvilixCimInstance[]) {
+                            int elementIndex = 0;
                             foreach (IObvilixCimInstance managementBaseObject in (property.Value as IObvilixCimInstance[])) {
                                 foreach (IObvilixCimProperty propertyData in managementBaseObject) {
-                                    string propertyIndexName = property.Name + "." + propertyData.Name;
+                                    string propertyIndexName = property.Name + (elementIndex > 0 ? "[" + elementIndex + "]" : "") + "." + propertyData.Name;
 
                                     resultDictionary.Result.Add(propertyIndexName, propertyData.Value?.ToString());
                                     resultDictionary.ObjectResult.Add(propertyIndexName, propertyData.Value);
                                 }
+                                elementIndex++;
                             }
                             isSubClass = true;
                         }
