@@ -29,7 +29,7 @@ public class HardwareHash : IHardwareHash
                 bool foundHash = false;
                 foreach (IObvilixCimInstance cimInstance in cimInstances)
                 {
-                    string? value = cimInstance["DeviceHardwareData"]?.Value.ToString();
+                    string? value = cimInstance["DeviceHardwareData"]?.Value?.ToString();
                     if (!string.IsNullOrEmpty(value))
                     {
                         output[computerName] = value;
