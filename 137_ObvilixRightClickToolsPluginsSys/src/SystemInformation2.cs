@@ -755,7 +755,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         var fileContents = operatingSystemResult["SystemDirectory"].Value + @"\manage-bde.exe -protectors -disable " + operatingSystemResult["SystemDrive"].Value + "\r\n";
         fileContents = fileContents + operatingSystemResult["SystemDirectory"].Value + @"\manage-bde.exe -protectors -delete " + operatingSystemResult["SystemDrive"].Value + " -type RecoveryPassword\r\n";
         fileContents = fileContents + operatingSystemResult["SystemDirectory"].Value + @"\manage-bde.exe -protectors -add " + operatingSystemResult["SystemDrive"].Value + " -RecoveryPassword\r\n";
-        fileContents = fileContents + operatingSystemResult["SystemDirectory"].Value + @"\manage-bde.exe -protectors -adbackup " + operatingSystemResult["SystemDrive"].Value + " -ID KeyProtectorID\r\n";
+        fileContents = fileContents + operatingSystemResult["SystemDirectory"].Value + @"\manage-bde.exe -protectors -adbackup " + operatingSystemResult["SystemDrive"].Value + "\r\n";
         fileContents = fileContents + operatingSystemResult["SystemDirectory"].Value + @"\manage-bde.exe -protectors -enable " + operatingSystemResult["SystemDrive"].Value + "\r\n";
         File.WriteAllText(remoteFileName, fileContents);
         session.Win32_Process_CreateProcessHidden(operatingSystemResult["SystemDirectory"].Value + @"\cmd.exe /c " + operatingSystemResult["WindowsDirectory"].Value + updateBitlockerKey);
@@ -831,7 +831,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
             throw new FileNotFoundException("File '" + sourceTaskPath + "' not found");
         }
 
-        var destPath = osResult["WindowsDirectory"].Value.ToString().ToLower().Replace("c:", @"\\" + name + @"\c$");
+        var destPath = @"\\" + name + @"\" + osResult["WindowsDirectory"].Value.ToString().Replace(':', '$');
         try
         {
             File.Copy(sourceExePath, Path.Combine(destPath, exeName), true);
@@ -844,6 +844,10 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         }
 
         var usersLoggedIn = getLoggedInUsers(name);
+        if (usersLoggedIn.Count == 0)
+        {
+            return ShutdownComputer(name, restart, false, countdownTime, userMessage);
+        }
         foreach (var user in usersLoggedIn)
         {
             var cmd = @"\""" + Path.Combine(osResult["WindowsDirectory"].Value as string, exeName).ToString() + @"\"" -noui=true -time=" + countdownTime.ToString() + @" -purpose=";
@@ -882,7 +886,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         var loggedonuser = _sessionProvider.GetSession(computerName).QueryInstances("select * from win32_loggedonuser");
         foreach (var result in loggedonuser)
         {
-            var antecedent = (result["Antecedent"].Value as string).Split('.')[2].Split(',');
+            var antecedent = (result["Antecedent"].Value as string).Split(new[] { ".Domain=" }, 2, StringSplitOptions.None)[1].Split(',');
             var domain = antecedent[0].Replace("\"", "").Replace("Domain=", "");
             var username = antecedent[1].Replace("\"", "").Replace("Name=", "");
             var logonId =
@@ -945,8 +949,10 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
                     throw new Exception("Log off failed with exit code " + logOffResult.ReturnValue.Value);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                _logger.LogError(ex, "LogOffAllUsers() - Log off failed on {Name}", name);
+                throw;
             }
         }
     }
@@ -1155,12 +1161,17 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
             {
                 var result = session.InvokeMethod(instance, "Terminate",
                     new ObvilixCimMethodParametersCollection() { new ObvilixCimMethodParameter() { Name = "Reason", Value = 0 } });
+                if ((uint)result.ReturnValue.Value != 0)
+                {
+                    throw new Exception("Terminate failed with return code " + result.ReturnValue.Value);
+                }
             }
             catch (Exception ex)
             {
-                // access denied cause they're running as the system
-                // user so if theres an exeption lets say victory
-                _logger.LogError("KillProcess()", ex);
+                // access denied can occur for processes running as the system
+                // user, so log the failure and pass it on to the caller
+                _logger.LogError(ex, "KillProcess()");
+                throw;
             }
         }
 
@@ -1517,7 +1528,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         if (preCommand)
         {
             _logger.LogDebug("ScheduleShutdown() - Copying Shutdown Tool files");
-            var destPath = windowsDir.ToLower().Replace(@"c:", @"\\" + name + @"\c$");
+            var destPath = @"\\" + name + @"\" + windowsDir.Replace(':', '$');
             try
             {
                 System.IO.File.Copy(Path.Combine(toolName, scriptName), Path.Combine(destPath, scriptName), true);
@@ -1527,6 +1538,10 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
             catch (Exception ex)
             {
                 _logger.LogDebug("ScheduleShutdown() - Failed to copy shutdown tool, continuing", ex);
+                if (!System.IO.File.Exists(Path.Combine(destPath, scriptName)))
+                {
+                    throw;
+                }
             }
         }
 
