@@ -151,7 +151,7 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
             if (registrySetting is null)
             {
                 _logger.LogDebug("DeviceGuard subkey not found. Attempting to create.");
-                baseKey.CreateSubKey(subKey);
+                baseKey.CreateSubKey(subKey)?.Dispose();
 
                 using (var newRegKey = baseKey.OpenSubKey(subKey, true))
                 {
@@ -214,7 +214,7 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
             if (registrySetting is null)
             {
                 _logger.LogDebug("Lsa subkey not found. Attempting to create.");
-                baseKey.CreateSubKey(subKey);
+                baseKey.CreateSubKey(subKey)?.Dispose();
 
                 using (var newRegKey = baseKey.OpenSubKey(subKey, true))
                 {
@@ -275,7 +275,7 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
             if (registrySetting is null)
             {
                 _logger.LogDebug("SystemGuard subkey not found. Attempting to create.");
-                baseKey.CreateSubKey(subKey);
+                baseKey.CreateSubKey(subKey)?.Dispose();
 
                 using (var newRegKey = baseKey.OpenSubKey(subKey, true))
                 {
@@ -586,7 +586,7 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
             var firewallQuery = session.QueryInstances("select * from msft_netfirewallrule");
             foreach (var rule in firewallQuery)
             {
-                var enforcementStatus = (from ushort i in rule["EnforcementStatus"]?.Value as ushort[]
+                var enforcementStatus = (from ushort i in (rule["EnforcementStatus"]?.Value as ushort[] ?? Array.Empty<ushort>())
                                          let v = (Enforcement)i
                                          select v).Aggregate(Enforcement.None, (current, v) => current | v);
 
