@@ -117,6 +117,9 @@ namespace Obvilix.RightClickTools.WPF.Charts
                         inotifyPropertyChanged.PropertyChangedExtended -= Notify_PropertyChanged;
                     }
 
+                    if (string.IsNullOrEmpty(LabelProperty) || string.IsNullOrEmpty(EnumProperty))
+                        continue;
+
                     String categoryProp = this.GetValue(LabelPropertyProperty) as String;
                     String enumProp = this.GetValue(EnumPropertyProperty) as String;
 
@@ -147,6 +150,9 @@ namespace Obvilix.RightClickTools.WPF.Charts
                         inotifyPropertyChanged.PropertyChangedExtended -= Notify_PropertyChanged;
                         inotifyPropertyChanged.PropertyChangedExtended += Notify_PropertyChanged;
                     }
+
+                    if (string.IsNullOrEmpty(LabelProperty) || string.IsNullOrEmpty(EnumProperty))
+                        continue;
 
                     //Attempt to retrieve Enum Properties
                     #region Enum Property
@@ -399,6 +405,13 @@ namespace Obvilix.RightClickTools.WPF.Charts
         {
             Dispatcher.Invoke(() =>
             {
+                //Items cleared from the collection are no longer tracked by the chart
+                if (Items == null || !Items.Cast<object>().Contains(sender))
+                {
+                    ((INotifyPropertyChangedExtended)sender).PropertyChangedExtended -= Notify_PropertyChanged;
+                    return;
+                }
+
                 if (e.PropertyName != EnumProperty)
                     return;
 
