@@ -158,6 +158,9 @@ namespace Obvilix.RightClickTools.WPF.Charts
                     if (itemExtended != null)
                         itemExtended.PropertyChangedExtended -= Notify_PropertyChanged;
 
+                    if (string.IsNullOrEmpty(EnumProperty))
+                        continue;
+
                     object value = item.GetType().GetProperty(EnumProperty).GetValue(item);
                     DisplayAttribute attribut = GetDisplayAttribute(value);
 
@@ -169,7 +172,11 @@ namespace Obvilix.RightClickTools.WPF.Charts
                     {
                         if(series.Title == title && series.Values != null && series.Values.Count > 0)
                         {
-                            (series.Values[0] as ObservableValue).Value -= 1;
+                            var currentValue = series.Values[0] as ObservableValue;
+                            currentValue.Value -= 1;
+                            if (currentValue.Value <= 0)
+                                Series.Remove(series);
+                            break;
                         }
                     }
                 }
@@ -185,6 +192,9 @@ namespace Obvilix.RightClickTools.WPF.Charts
                         itemExtended.PropertyChangedExtended -= Notify_PropertyChanged;
                         itemExtended.PropertyChangedExtended += Notify_PropertyChanged;
                     }
+
+                    if (string.IsNullOrEmpty(EnumProperty))
+                        continue;
 
                     object value = item.GetType().GetProperty(EnumProperty).GetValue(item);
                     DisplayAttribute attribut = GetDisplayAttribute(value);
@@ -328,6 +338,18 @@ namespace Obvilix.RightClickTools.WPF.Charts
         {
             if (e.PropertyName != EnumProperty)
                 return;
+
+            bool isCurrentItem = false;
+            if (Items != null)
+                foreach (object current in Items)
+                    if (ReferenceEquals(current, sender)) { isCurrentItem = true; break; }
+            if (!isCurrentItem)
+            {
+                INotifyPropertyChangedExtended staleItem = sender as INotifyPropertyChangedExtended;
+                if (staleItem != null)
+                    staleItem.PropertyChangedExtended -= Notify_PropertyChanged;
+                return;
+            }
 
             string oldValue = GetTitle(e.OldValue);
             string newValue = GetTitle(e.NewValue);
