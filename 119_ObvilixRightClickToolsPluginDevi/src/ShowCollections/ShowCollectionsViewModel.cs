@@ -161,7 +161,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
                 MessageBox.Show(e.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
                 _logger.LogError(e, "ShowCollectionsBackgroundThread()");
             }
-            Executing = false;
+            if (generation == _loadGeneration)
+                Executing = false;
             ProgressValue = 100;
         }
         private async void removeFromCollection()

@@ -72,12 +72,15 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
         Dictionary<string, CcmCache> dictCaches = new Dictionary<string, CcmCache>();
         Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         private async void refreshBackground()
         {
             this.Executing = true;
+            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = client;
                 this.Items.Clear();
                 dictCaches.Clear();
                 this.Errors.Clear();
@@ -97,7 +100,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                 });
             }
 
-            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             try
@@ -125,13 +127,16 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                     this.Errors.Add(error);
                 });
             }
-            this.Executing = false;
+            if (client == _activeClient)
+                this.Executing = false;
         }
         
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                    return;
                 string hostName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -174,6 +179,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
             
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                    return;
                 string hostName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;

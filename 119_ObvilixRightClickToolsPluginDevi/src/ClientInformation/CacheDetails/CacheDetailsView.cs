@@ -32,6 +32,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
         private Dictionary<string, CacheItem> dictCacheItems = new Dictionary<string, CacheItem>();
         private Dictionary<string, TabbedResultsView.Error> dictErrors = new Dictionary<string, TabbedResultsView.Error>();
+        private IObvilixClient _activeClient;
         private ConcurrentDictionary<string, string> dictContentIdToName = new ConcurrentDictionary<string, string>();
 
         public CacheDetailsView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient)
@@ -87,11 +88,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
         private async void refreshBackground()
         {
+            var client2 = _serviceProvider.ClientFactory.CreateClient();
             try
             {
                 Executing = true;
                 System.Windows.Application.Current.Dispatcher.Invoke(() =>
                 {
+                    _activeClient = client2;
                     Items.Clear();
                     dictCacheItems.Clear();
                     Errors.Clear();
@@ -198,7 +201,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                     });
                 }
 
-                var client2 = _serviceProvider.ClientFactory.CreateClient();
                 client2.ActionProgress += Client_ActionProgress;
                 client2.ActionError += Client_ActionError;
                 await client2.RunAction(
@@ -223,7 +225,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
 
 
-                Executing = false;
+                if (client2 == _activeClient)
+                {
+                    Executing = false;
+                }
             }
             catch (Exception e)
             {
@@ -241,7 +246,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                     {
                         IsMainContentEnabled = true;
                     }
-                    Executing = false;
+                    if (client2 == _activeClient)
+                    {
+                        Executing = false;
+                    }
 
 
                 });
@@ -252,6 +260,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
         {
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -280,6 +292,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;

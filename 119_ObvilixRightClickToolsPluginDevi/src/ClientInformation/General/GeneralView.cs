@@ -21,6 +21,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
         private readonly IList<ConfigMgrObject> _computers;
         private Dictionary<string, CMClient> dictClients = new Dictionary<string, CMClient>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
+        private IObvilixClient _activeAdvClient;
 
         public GeneralView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode,
             ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient) : base(smsProvider, siteCode, analyticsClient, true,
@@ -52,8 +54,12 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
         private async void refreshBackground()
         {
             Executing = true;
+            IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
+            IObvilixClient obvilixClient2 = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = obvilixClient;
+                _activeAdvClient = obvilixClient2;
                 Items.Clear();
                 dictClients.Clear();
                 Errors.Clear();
@@ -77,25 +83,30 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
                 });
             }
 
-            IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             obvilixClient.ActionProgress += Client_ActionProgress;
             obvilixClient.ActionError += Client_ActionError;
 
             await obvilixClient.RunAction("ConfigMgrClient", "GeneralClientInformation", inputParameters);
 
-            IObvilixClient obvilixClient2 = _serviceProvider.ClientFactory.CreateClient();
             obvilixClient2.ActionProgress += AdvClient_ActionProgress;
             obvilixClient2.ActionError += AdvClient_ActionError;
 
             await obvilixClient2.RunAction("ConfigMgrClient", "AdvancedClientInformation", inputParameters);
 
-            Executing = false;
+            if (obvilixClient2 == _activeAdvClient)
+            {
+                Executing = false;
+            }
         }
 
         private void AdvClient_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeAdvClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -135,6 +146,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeAdvClient)
+                {
+                    return;
+                }
                 uint? resourceId = e.InputParameters["ResourceID"] as uint?;
                 foreach (var item in dictClients)
                 {
@@ -156,6 +171,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -195,6 +214,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;

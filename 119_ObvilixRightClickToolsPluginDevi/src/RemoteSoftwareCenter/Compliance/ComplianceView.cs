@@ -89,7 +89,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
         {
             Executing = true;
             IsMainContentEnabled = false;
+            IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(new Action(() => {
+                _activeClient = obvilixClient;
                 Items.Clear();
                 ItemsFound.Clear();
                 dictConfigurationbaselines.Clear();
@@ -112,7 +114,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
                 };
                 computers.Add(computer);
             }
-            IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             obvilixClient.ActionProgress += CB_ActionProgress;
             obvilixClient.ActionError += CB_ActionError;
             obvilixClient.ActionComplete += CB_ActionComplete;
@@ -121,6 +122,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
         private void CB_ActionComplete(object sender, ObvilixActionCompleteEventArgs e)
         {
+            if (sender != _activeClient)
+            {
+                return;
+            }
             if (_computers.Count != ItemsFound.Count)
             {
                 Error error = new()
@@ -153,6 +158,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
         private void CB_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(new Action(() => {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
                 string ip = ((Dictionary<string, object>)e.InputParameters)["IPAddress"] as string;
                 uint? resourceId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;
@@ -197,6 +206,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
             string computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
             uint? resourceId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;
             Application.Current.Dispatcher.Invoke(new Action(() => {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 ConfigurationBaseline? configurationBaseline;
                 if (dictConfigurationbaselines.TryGetValue(cb.Name, out configurationBaseline))
                 {
@@ -283,6 +296,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
         Dictionary<string, ConfigurationBaseline> dictConfigurationbaselines = new();
         Dictionary<string, Error> dictErrors = new();
+        IObvilixClient _activeClient;
         List<string> itemsFound = new();
 
         #endregion

@@ -32,6 +32,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 		private readonly string _smsProvider;
 		private readonly string _siteCode;
 		private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+		private IObvilixClient _activeClient;
 		private List<string> _itemsFound = new List<string>();
 
 		public SoftwareUpdatesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient)
@@ -76,9 +77,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 		private async void refreshBackground()
 		{
+			var client = _serviceProvider.ClientFactory.CreateClient();
 			try
 			{
-				await refreshBackgroundCore();
+				await refreshBackgroundCore(client);
 			}
 			catch (Exception ex)
 			{
@@ -86,16 +88,20 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			}
 			finally
 			{
-				Executing = false;
+				if (client == _activeClient)
+				{
+					Executing = false;
+				}
 			}
 		}
 
-		private async Task refreshBackgroundCore()
+		private async Task refreshBackgroundCore(IObvilixClient client)
 		{
 			Executing = true;
 
 			_serviceProvider.UiDispatcher.Invoke(() =>
 			{
+				_activeClient = client;
 				Items.Clear();
 				Errors.Clear();
 				dictErrors.Clear();
@@ -110,7 +116,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			var listCM = new List<Dictionary<string, object>>();
 			var listCoM = new List<Dictionary<string, object>>();
 
-			var client = _serviceProvider.ClientFactory.CreateClient();
 			client.ActionError += Client_ActionError;
 			client.ActionComplete += Client_ActionComplete;
 
@@ -150,6 +155,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			if (listCoM.Count > 0)
 			{
 				await CollectWUpdateInfo(client, listCoM);
+			}
+
+			if (client != _activeClient)
+			{
+				return;
 			}
 
 			if (_computers.Count != ItemsFound.Count)
@@ -192,6 +202,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						Update updateEntry;
 
 						if (!dictUpdates.TryGetValue(update.UpdateID, out updateEntry))
@@ -223,6 +237,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				{
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						CreateErrorRecord(r);
 					});
 				}
@@ -245,6 +263,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						Update updateEntry;
 
 						if (!dictUpdates.TryGetValue(update.Id, out updateEntry))
@@ -275,6 +297,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				{
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						CreateErrorRecord(r);
 					});
 				}
@@ -433,6 +459,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 		{
 			Application.Current.Dispatcher.Invoke(() =>
 			{
+				if (sender != _activeClient)
+				{
+					return;
+				}
 				var computerName = e.InputParameters.TryGetValue("ComputerName", out var cn) ? cn?.ToString() : null;
 				var resourceID = e.InputParameters.TryGetValue("ResourceID", out var rid) ? rid?.ToString() : null;
 

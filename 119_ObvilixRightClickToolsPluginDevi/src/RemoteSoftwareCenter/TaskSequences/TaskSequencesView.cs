@@ -25,6 +25,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
         private readonly string _siteCode;
         private Dictionary<string, DeployedTaskSequence> dictTaskSequences = new Dictionary<string, DeployedTaskSequence>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
         private List<string> _itemsFound = new List<string>();
 
         public TaskSequencesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, Obvilix.Analytics.IAnalyticsClient analyticsClient) : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus)
@@ -71,8 +72,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
         {
             Executing = true;
 
+            var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = obvilixClient;
                 Items.Clear();
                 dictTaskSequences.Clear();
                 Errors.Clear();
@@ -95,7 +98,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
                 });
             }
 
-            var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             obvilixClient.ActionProgress += TS_ActionProgress;
             obvilixClient.ActionError += TS_ActionError;
             obvilixClient.ActionComplete += TS_ActionComplete;
@@ -105,6 +107,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
         private void TS_ActionComplete(object sender, ObvilixActionCompleteEventArgs e)
         {
+            if (sender != _activeClient)
+            {
+                return;
+            }
             if (_computers.Count != ItemsFound.Count)
             {
                 var newError = new Error
@@ -144,6 +150,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
                 var ipAddress = ((Dictionary<string, object>)e.InputParameters)["IPAddress"] as string;
                 var resourceId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;
@@ -193,6 +203,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var deviceTs = new TSDevice(this)
                 {
                     ResourceID = resourceId,
