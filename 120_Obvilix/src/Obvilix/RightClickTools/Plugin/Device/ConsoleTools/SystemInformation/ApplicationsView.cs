@@ -31,6 +31,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, InstalledApplication> dictApplications = new Dictionary<string, InstalledApplication>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public ApplicationsView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient)
             : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus, computers.Count)
@@ -82,8 +83,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictApplications.Clear();
 
@@ -108,20 +111,26 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Applications_ActionError;
             client.ActionComplete += Client_ActionComplete;
 
             await client.RunAction("InstalledSoftware", "ListSoftware", parameters);
 
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Applications_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
                 var ip = ((Dictionary<string, object>)e.InputParameters)["IPAddress"] as string;
                 uint? resId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;
@@ -173,6 +182,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
                 var ip = ((Dictionary<string, object>)e.InputParameters)["IPAddress"] as string;
                 uint? resId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;

@@ -26,6 +26,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, Battery> dictBatteries = new Dictionary<string, Battery>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public BatteriesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient)
             : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus, computers.Count)
@@ -66,8 +67,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictBatteries.Clear();
 
@@ -92,19 +95,25 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
 
             await client.RunAction("SystemInformation", "GetBatteryInformation", parameters);
 
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
                 var ip = ((Dictionary<string, object>)e.InputParameters)["IPAddress"] as string;
                 uint? resId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;
@@ -136,6 +145,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = ((Dictionary<string, object>)e.InputParameters)["ComputerName"] as string;
                 var ip = ((Dictionary<string, object>)e.InputParameters)["IPAddress"] as string;
                 uint? resId = ((Dictionary<string, object>)e.InputParameters)["ResourceID"] as uint?;

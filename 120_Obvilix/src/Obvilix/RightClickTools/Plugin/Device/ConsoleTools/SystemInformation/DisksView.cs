@@ -24,6 +24,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         readonly IList<ConfigMgrObject> _computers;
         readonly Dictionary<string, DiskSpaceInfo> dictDiskSpaceInfo = new Dictionary<string, DiskSpaceInfo>();
         readonly Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        IObvilixClient _activeClient;
 
         public DisksView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
             string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus,
@@ -72,8 +73,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictDiskSpaceInfo.Clear();
                 Errors.Clear();
@@ -96,18 +99,23 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
-
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             await client.RunAction(plugin: "SystemInformation", action: "GetDiskSpaceInfo", parameters: computers);
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -151,6 +159,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;

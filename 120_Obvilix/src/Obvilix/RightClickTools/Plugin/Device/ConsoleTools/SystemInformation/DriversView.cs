@@ -28,6 +28,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         Dictionary<string, InstalledDriver> dictDrivers = new Dictionary<string, InstalledDriver>();
         Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        IObvilixClient _activeClient;
 
         public DriversView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
             string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus,
@@ -90,6 +91,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Executing = true;
 
+            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
+            _activeClient = client;
             Items.Clear();
             dictDrivers.Clear();
             Errors.Clear();
@@ -115,12 +118,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                     });
                 }
 
-                IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
-
                 client.ActionProgress += Client_ActionProgress;
                 client.ActionError += Client_ActionError;
                 await client.RunAction(plugin: "SystemInformation", action: "GetDrivers", parameters: computers);
-                Executing = false;
+                if (client == _activeClient)
+                {
+                    Executing = false;
+                }
             });
         }
 
@@ -128,6 +132,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -171,6 +179,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;

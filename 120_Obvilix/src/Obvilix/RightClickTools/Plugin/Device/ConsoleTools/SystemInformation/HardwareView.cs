@@ -25,6 +25,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, HWModel> dictHW = new Dictionary<string, HWModel>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public HardwareView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
             string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient)
@@ -61,8 +62,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = client;
                 // Clear any previous data
                 Items.Clear();
                 dictHW.Clear();
@@ -90,20 +93,26 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 computerList.Add(computerRow);
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
 
             // Send in the computer data to the service
             await client.RunAction("SystemInformation", "GetGeneralInformation", computerList);
 
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -147,6 +156,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;

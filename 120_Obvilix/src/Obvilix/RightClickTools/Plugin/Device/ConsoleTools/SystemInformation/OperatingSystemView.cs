@@ -33,6 +33,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, OperatingSystems.OperatingSystem> dictOS = new Dictionary<string, OperatingSystems.OperatingSystem>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public OperatingSystemView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient) : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus, -1)
         {
@@ -66,8 +67,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictOS.Clear();
                 Errors.Clear();
@@ -89,18 +92,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
 
             await client.RunAction("SystemInformation", "GetGeneralInformation", inputParameters);
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -147,6 +156,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;

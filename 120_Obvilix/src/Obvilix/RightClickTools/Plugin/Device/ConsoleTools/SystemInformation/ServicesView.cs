@@ -31,6 +31,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, InstalledService> dictServices = new Dictionary<string, InstalledService>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public ServicesView(
             IPluginServiceProvider serviceProvider,
@@ -134,9 +135,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(
                 () =>
                 {
+                    _activeClient = client;
                     Items.Clear();
                     dictServices.Clear();
                     Errors.Clear();
@@ -160,7 +163,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                     });
             }
 
-            IObvilixClient client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             client.ActionComplete += Client_ActionComplete;
@@ -169,7 +171,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 action: "ListServices",
                 parameters: parameters
                 );
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(
@@ -180,6 +185,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             Application.Current.Dispatcher.Invoke(
                 () =>
                 {
+                    if (sender != _activeClient)
+                    {
+                        return;
+                    }
                     string computername = e.InputParameters["ComputerName"] as string;
                     string ip = e.InputParameters["IPAddress"] as string;
                     uint? resourceid = e.InputParameters["ResourceID"] as uint?;
@@ -241,6 +250,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             Application.Current.Dispatcher.Invoke(
                 () =>
                 {
+                    if (sender != _activeClient)
+                    {
+                        return;
+                    }
                     string computername = e.InputParameters["ComputerName"] as string;
                     string ip = e.InputParameters["IPAddress"] as string;
                     uint? resourceid = e.InputParameters["ResourceID"] as uint?;

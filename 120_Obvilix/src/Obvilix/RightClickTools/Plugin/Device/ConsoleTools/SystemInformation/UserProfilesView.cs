@@ -33,6 +33,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private readonly string _siteCode;
         private readonly Dictionary<string, UserProfiles.UserProfile> dictUserProfiles = new Dictionary<string, UserProfiles.UserProfile>();
         private readonly Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public UserProfilesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, Analytics.IAnalyticsClient analyticsClient) 
             : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus, computers.Count)
@@ -121,8 +122,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient() as IObvilixClient;
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictUserProfiles.Clear();
                 Errors.Clear();
@@ -138,20 +141,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 devicesToRunAction.Add(new Dictionary<string, object> { { "ResourceID", comp.ResourceID }, { "ComputerName", comp.Name }, { "IPAddress", comp.IpAddress } });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient() as IObvilixClient;
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             client.ActionComplete += Client_ActionComplete;
 
             await client.RunAction("SystemInformation", "GetUserProfiles", devicesToRunAction);
 
-            Executing = false;
+            if (client == _activeClient)
+                Executing = false;
         }
 
         void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                    return;
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -188,6 +193,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                    return;
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;

@@ -70,8 +70,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private async void refreshBackground()
         {
             Executing = true;
+            var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = obvilixClient;
                 Items.Clear();
                 dictUserSessions.Clear();
                 Errors.Clear();
@@ -94,18 +96,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 });
             }
 
-            var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             obvilixClient.ActionProgress += Client_ActionProgress;
             obvilixClient.ActionError += Client_ActionError;
             obvilixClient.ActionComplete += Client_ActionComplete;
             await obvilixClient.RunAction("SystemInformation", "GetUserSessions", parameters);
-            Executing = false;
+            if (obvilixClient == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ipAddress = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -143,6 +151,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, UserSession> dictUserSessions = new Dictionary<string, UserSession>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
         private void Client_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
         {
 
@@ -158,6 +167,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ipAddress = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;

@@ -60,8 +60,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private async void refreshBackground()
         {
             Executing = true;
+            var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
+                _activeClient = obvilixClient;
                 Items.Clear();
                 dictUpdates.Clear();
                 Errors.Clear();
@@ -84,18 +86,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 });
             }
 
-            var obvilixClient = _serviceProvider.ClientFactory.CreateClient();
             obvilixClient.ActionProgress += Client_ActionProgress;
             obvilixClient.ActionError += Client_ActionError;
             obvilixClient.ActionComplete += Client_ActionComplete;
             await obvilixClient.RunAction("SystemInformation", "GetUpdates", parameters);
-            Executing = false;
+            if (obvilixClient == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ipAddress = e.InputParameters["IPAddress"] as string;
                 var resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -128,6 +136,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private Dictionary<string, InstalledWindowsUpdate> dictUpdates = new Dictionary<string, InstalledWindowsUpdate>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         private void Client_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
         {
@@ -136,6 +145,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
 
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ipAddress = e.InputParameters["IPAddress"] as string;
