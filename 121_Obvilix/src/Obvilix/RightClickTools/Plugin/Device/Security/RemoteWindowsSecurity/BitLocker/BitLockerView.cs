@@ -27,6 +27,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
         private readonly string _siteCode;
         private Dictionary<string, EncryptableVolume> dictVolumes = new Dictionary<string, EncryptableVolume>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
         private EncryptPageController start;
         private Encrypt window;
 
@@ -106,8 +107,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
         private async void refreshBackground()
         {
             Executing = true;
+            var client = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictVolumes.Clear();
                 Errors.Clear();
@@ -131,7 +134,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 
             try
             {
-                var client = _serviceProvider.ClientFactory.CreateClient();
                 client.ActionProgress +=
                     StatusActionProgress;
                 client.ActionError += StatusActionError;
@@ -148,13 +150,20 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
                 });
             }
             
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void StatusActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ipAddress = e.InputParameters["IPAddress"] as string;
                 uint? resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -204,6 +213,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
             var volume = e.Result as BitLockerVolumeStatus;
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ipAddress = e.InputParameters["IPAddress"] as string;
                 uint? resourceId = e.InputParameters["ResourceID"] as uint?;

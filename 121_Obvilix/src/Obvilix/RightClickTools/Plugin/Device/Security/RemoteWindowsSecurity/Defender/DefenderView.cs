@@ -127,6 +127,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
         private Dictionary<string, DefenderSettings> dictDefenderSettings = new Dictionary<string, DefenderSettings>();
 
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public override void Refresh()
         {
@@ -142,8 +143,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
         private async void refreshBackground()
         {
             Executing = true;
+            var client = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictDefenderSettings.Clear();
                 Errors.Clear();
@@ -160,12 +163,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
                     { "IPAddress", computer.IpAddress }
                 });
             }
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
 
             await client.RunAction("SCEP", "GetDefenderStatus", parameters);
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
@@ -174,6 +179,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
             var defKey = GetDefenderKey(defender);
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceid = e.InputParameters["ResourceID"] as uint?;
@@ -232,6 +241,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceid = e.InputParameters["ResourceID"] as uint?;

@@ -37,6 +37,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
         private Dictionary<string, DefenderExclusion> dictDefenderExclusions = new Dictionary<string, DefenderExclusion>();
 
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public override ICommand RefreshCommand { get; }
 
@@ -53,8 +54,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
         private async void refreshBackground()
         {
             Executing = true;
+            var client = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictDefenderExclusions.Clear();
                 Errors.Clear();
@@ -71,18 +74,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
                     { "IPAddress", computer.IpAddress }
                 });
             }
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
 
             await client.RunAction("SCEP", "GetDefenderExclusions", parameters);
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceid = e.InputParameters["ResourceID"] as uint?;
@@ -131,6 +140,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.D
             var exclusion = e.Result as Obvilix.RightClickTools.Plugins.SCEP.Abstractions.DefenderExclusion;
             System.Windows.Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceid = e.InputParameters["ResourceID"] as uint?;

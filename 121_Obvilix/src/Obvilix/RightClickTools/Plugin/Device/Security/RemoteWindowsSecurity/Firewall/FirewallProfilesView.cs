@@ -22,6 +22,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
         
         private Dictionary<string, FirewallProfile> dictFirewallProfiles = new Dictionary<string, FirewallProfile>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public FirewallProfilesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, Analytics.IAnalyticsClient analyticsClient) : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus: enterpriseLicenseStatus)
         {
@@ -50,8 +51,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictFirewallProfiles.Clear();
                 Errors.Clear();
@@ -68,18 +71,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
             {
                 input.Add(new Dictionary<string, object> { { "ResourceID", computer.ResourceID }, { "ComputerName", computer.Name }, { "IPAddress", computer.IpAddress } });
             }
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             await client.RunAction("WindowsSecurity", "GetWindowsFirewallProfiles", input);
 
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
         
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -128,6 +137,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
             WindowsFirewallProfile profile = e.Result as WindowsFirewallProfile;
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                    if (sender != _activeClient)
+                    {
+                        return;
+                    }
                     string computerName = e.InputParameters["ComputerName"] as string;
                     string ip = e.InputParameters["IPAddress"] as string;
                     uint? resourceID = e.InputParameters["ResourceID"] as uint?;

@@ -19,6 +19,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
 
         private Dictionary<string, FirewallRule> dictFirewallRules = new Dictionary<string, FirewallRule>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public FirewallRulesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, Analytics.IAnalyticsClient analyticsClient) : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus: enterpriseLicenseStatus)
         {
@@ -44,8 +45,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictFirewallRules.Clear();
                 Errors.Clear();
@@ -62,18 +65,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
             {
                 input.Add(new Dictionary<string, object> { { "ResourceID", computer.ResourceID }, { "ComputerName", computer.Name }, { "IPAddress", computer.IpAddress } });
             }
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             await client.RunAction("WindowsSecurity", "GetWindowsFirewallRules", input);
 
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -117,6 +126,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
 
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string key = GetKey(rule);
                 if (!dictFirewallRules.TryGetValue(key, out FirewallRule firewallRule))
                 {

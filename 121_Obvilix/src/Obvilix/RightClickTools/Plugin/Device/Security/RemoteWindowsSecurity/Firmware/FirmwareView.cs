@@ -27,6 +27,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
         private Dictionary<string, Firmware> dictFirmwareItems = new Dictionary<string, Firmware>();
 
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
 
         public FirmwareView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, Analytics.IAnalyticsClient analyticsClient) : base(smsProvider, siteCode, analyticsClient, true, enterpriseLicenseStatus: enterpriseLicenseStatus)
         {
@@ -63,8 +64,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
         {
             Executing = true;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictFirmwareItems.Clear();
                 Errors.Clear();
@@ -81,18 +84,24 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
             {
                 input.Add(new Dictionary<string, object> { { "ResourceID", computer.ResourceID }, { "ComputerName", computer.Name }, { "IPAddress", computer.IpAddress } });
             }
-            var client = _serviceProvider.ClientFactory.CreateClient();
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             await client.RunAction("WindowsSecurity", "GetUefiSecureBootStatus", input);
 
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
         
         private void Client_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -137,6 +146,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.F
             UefiSecureBoot firmware = e.Result as UefiSecureBoot;
             System.Windows.Application.Current.Dispatcher.Invoke(new System.Action(() =>
             {
+                    if (sender != _activeClient)
+                    {
+                        return;
+                    }
                     string computerName = e.InputParameters["ComputerName"] as string;
                     string ip = e.InputParameters["IPAddress"] as string;
                     uint? resourceID = e.InputParameters["ResourceID"] as uint?;

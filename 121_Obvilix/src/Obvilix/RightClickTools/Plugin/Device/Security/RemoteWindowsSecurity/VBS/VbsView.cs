@@ -129,7 +129,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
             client.ActionProgress += Client_ActionProgress;
             client.ActionError += Client_ActionError;
             await client.RunAction("WindowsSecurity", "GetAllVirtualizationBasedSecuritySettings", inputs);
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
 
