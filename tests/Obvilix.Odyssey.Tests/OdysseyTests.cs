@@ -49,4 +49,19 @@ public class OdysseyTests
         tokenGroups.Add("not a SID");
         Assert.Throws<InvalidCastException>(() => tokenGroups.AsEnumerable<byte[]>().ToList());
     }
+
+    [Fact]
+    public void GetMessageWithInnerExceptions_names_each_inner_exception_of_an_aggregate_once()
+    {
+        var ex = new AggregateException("outer", new InvalidOperationException("first"), new InvalidOperationException("second"));
+
+        Assert.Equal($"{ex.Message}, inner: first, inner: second", ex.GetMessageWithInnerExceptions());
+    }
+
+    [Fact]
+    public void GetPathReversedHeadAndTail_splits_off_the_last_segment_despite_trailing_separators()
+    {
+        var sep = Path.DirectorySeparatorChar;
+        Assert.Equal(($"a{sep}b", "c"), PathExtensions.GetPathReversedHeadAndTail("/a\\b/c\\"));
+    }
 }

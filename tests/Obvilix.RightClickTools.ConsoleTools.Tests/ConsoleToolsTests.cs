@@ -131,5 +131,64 @@ namespace Obvilix.RightClickTools.ConsoleTools.Tests
             var call = Assert.Single(client.Calls);
             Assert.Equal("ABC", call.Parameters.Single()["SiteCode"]);
         }
+
+        // Install Application: the wrapper sends the application the client is to install.
+        [Fact]
+        public async Task ClientWrapper_SendsTheApplicationToInstall()
+        {
+            var client = new FakeClient();
+
+            await client.InstallApplication(new Device { ComputerName = "PC1", IPAddress = "10.0.0.5" }, "ScopeId_1/Application_2");
+
+            Assert.Equal("ScopeId_1/Application_2", Assert.Single(client.Calls).Parameters.Single()["Application"]);
+        }
+
+        // Cache Details: a content row's size and device columns follow the devices it still holds.
+        [Fact]
+        public void CacheDetails_SizeAndDeviceCountFollowRemovedDevices()
+        {
+            var item = new Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.CacheDetails.CacheItem(null);
+            var large = new Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.CacheDetails.CacheItem.CacheItemDevice(null) { Size = 50 };
+            item.Items.Add(new Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.CacheDetails.CacheItem.CacheItemDevice(null) { Size = 10 });
+            item.Items.Add(large);
+
+            item.Items.Remove(large);
+            Assert.Equal((uint?)10, item.MaxSize);
+            Assert.Equal(1, item.Devices);
+
+            item.Items.Clear();
+            Assert.Null(item.MaxSize);
+            Assert.Equal(0, item.Devices);
+        }
+
+        // System Information: a user allowed only to list user sessions still gets the tool, for its User Sessions tab.
+        [Fact]
+        public async Task SystemInformation_OfferedWithOnlyTheUserSessionsPermission()
+        {
+            var plugin = new Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation.SystemInformationPlugin(
+                new OnePermission("SystemInformation/GetUserSessions"), null, null);
+
+            Assert.True(await plugin.UserHasPermission());
+        }
+
+        private sealed class OnePermission : Obvilix.Core.ConsoleExtension.Plugin.IPluginServiceProvider, Obvilix.Core.ConsoleExtension.Services.IPermissionService
+        {
+            private readonly string _granted;
+            public OnePermission(string granted) => _granted = granted;
+
+            public Task<bool> UserHasPermission(string plugin, string action) => Task.FromResult(plugin + "/" + action == _granted);
+            public bool? UserHasPermissionInCache(string plugin, string action) => null;
+            public Task<UserPermissions> GetPermissions() => throw new NotSupportedException();
+            public void Invalidate() { }
+
+            public Obvilix.Core.ConsoleExtension.Services.IPermissionService PermissionService => this;
+            public Obvilix.Core.ConsoleExtension.Client.IObvilixClientFactory ClientFactory => null;
+            public Microsoft.Extensions.Logging.ILogger Logger => null;
+            public Obvilix.Core.ConsoleExtension.Shared.UI.ObvilixMessageBox.IMessageBoxService MessageBoxService => null;
+            public Obvilix.Core.ConsoleExtension.Services.IPluginExecutor PluginExecutor => null;
+            public Obvilix.Core.ConsoleExtension.Services.Settings.ISettingProvider SettingProvider => null;
+            public Obvilix.Core.ConsoleExtension.Services.IUiDispatcher UiDispatcher => null;
+            public Obvilix.Core.ConsoleExtension.Services.IWindowService WindowService => null;
+        }
     }
 }

@@ -32,6 +32,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 		private readonly string _smsProvider;
 		private readonly string _siteCode;
 		private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+		private IObvilixClient _activeClient;
 		private List<string> _itemsFound = new List<string>();
 
 		public SoftwareUpdatesView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers, string smsProvider, string siteCode, ObvilixLicenseStatus enterpriseLicenseStatus, IAnalyticsClient analyticsClient)
@@ -76,13 +77,35 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 		private async void refreshBackground()
 		{
+			var client = _serviceProvider.ClientFactory.CreateClient();
+			try
+			{
+				await refreshBackgroundCore(client);
+			}
+			catch (Exception ex)
+			{
+				_serviceProvider.UiDispatcher.Invoke(() => Errors.Add(new Error { ErrorMessage = ex.Message }));
+			}
+			finally
+			{
+				if (client == _activeClient)
+				{
+					Executing = false;
+				}
+			}
+		}
+
+		private async Task refreshBackgroundCore(IObvilixClient client)
+		{
 			Executing = true;
 
 			_serviceProvider.UiDispatcher.Invoke(() =>
 			{
+				_activeClient = client;
 				Items.Clear();
 				Errors.Clear();
 				dictErrors.Clear();
+				ItemsFound.Clear();
 
 				if (!DisabledDueToLicense)
 				{
@@ -93,7 +116,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			var listCM = new List<Dictionary<string, object>>();
 			var listCoM = new List<Dictionary<string, object>>();
 
-			var client = _serviceProvider.ClientFactory.CreateClient();
 			client.ActionError += Client_ActionError;
 			client.ActionComplete += Client_ActionComplete;
 
@@ -135,6 +157,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				await CollectWUpdateInfo(client, listCoM);
 			}
 
+			if (client != _activeClient)
+			{
+				return;
+			}
+
 			if (_computers.Count != ItemsFound.Count)
 			{
 				var noFound = new Error { ErrorMessage = "No software updates found" };
@@ -150,6 +177,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 							ResourceID = computer.ResourceID
 						});
 					}
+				}
+
+				if (noFound.Devices.Any())
+				{
+					_serviceProvider.UiDispatcher.Invoke(() => Errors.Add(noFound));
 				}
 			}
 
@@ -170,6 +202,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						Update updateEntry;
 
 						if (!dictUpdates.TryGetValue(update.UpdateID, out updateEntry))
@@ -201,6 +237,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				{
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						CreateErrorRecord(r);
 					});
 				}
@@ -223,6 +263,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						Update updateEntry;
 
 						if (!dictUpdates.TryGetValue(update.Id, out updateEntry))
@@ -253,6 +297,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 				{
 					_serviceProvider.UiDispatcher.Invoke(() =>
 					{
+						if (client != _activeClient)
+						{
+							return;
+						}
 						CreateErrorRecord(r);
 					});
 				}
@@ -329,7 +377,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			var computerName = item.InputParameters["ComputerName"] as string;
 
 			var ip = "n/a";
-			var resourceID = item.InputParameters["ResourceID"] as uint?;
+			var resourceID = item.InputParameters.TryGetValue("ResourceID", out var rid) ? rid as uint? : null;
 			string domain = "";
 
 			var errorDevice = new ErrorDevice()
@@ -411,8 +459,12 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 		{
 			Application.Current.Dispatcher.Invoke(() =>
 			{
-				var computerName = e.InputParameters["ComputerName"].ToString();
-				var resourceID = e.InputParameters["ResourceID"].ToString();
+				if (sender != _activeClient)
+				{
+					return;
+				}
+				var computerName = e.InputParameters.TryGetValue("ComputerName", out var cn) ? cn?.ToString() : null;
+				var resourceID = e.InputParameters.TryGetValue("ResourceID", out var rid) ? rid?.ToString() : null;
 
 				var ip = "n/a";
 				var intResourceID = default(uint?);

@@ -27,6 +27,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
         private readonly string _siteCode;
         private Dictionary<string, EncryptableVolume> dictVolumes = new Dictionary<string, EncryptableVolume>();
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
+        private IObvilixClient _activeClient;
         private EncryptPageController start;
         private Encrypt window;
 
@@ -106,8 +107,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
         private async void refreshBackground()
         {
             Executing = true;
+            var client = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
+                _activeClient = client;
                 Items.Clear();
                 dictVolumes.Clear();
                 Errors.Clear();
@@ -129,19 +132,38 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
                 });
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
-            client.ActionProgress +=
-                StatusActionProgress;
-            client.ActionError += StatusActionError;
-            await client.RunAction("BitLocker", "GetBitLockerStatus", parameters);
+            try
+            {
+                client.ActionProgress +=
+                    StatusActionProgress;
+                client.ActionError += StatusActionError;
+                await client.RunAction("BitLocker", "GetBitLockerStatus", parameters);
+            }
+            catch (Exception ex)
+            {
+                Application.Current.Dispatcher.Invoke(() =>
+                {
+                    Errors.Add(new Error
+                    {
+                        ErrorMessage = ex.Message
+                    });
+                });
+            }
             
-            Executing = false;
+            if (client == _activeClient)
+            {
+                Executing = false;
+            }
         }
 
         private void StatusActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ipAddress = e.InputParameters["IPAddress"] as string;
                 uint? resourceId = e.InputParameters["ResourceID"] as uint?;
@@ -191,6 +213,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
             var volume = e.Result as BitLockerVolumeStatus;
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 string computerName = e.InputParameters["ComputerName"] as string;
                 string ipAddress = e.InputParameters["IPAddress"] as string;
                 uint? resourceId = e.InputParameters["ResourceID"] as uint?;
