@@ -215,7 +215,6 @@ namespace Obvilix.Core.Agent.Client.Authentication
 			{
 				var scope = new ManagementScope(@"root\ccm");
 				var query = new ObjectQuery("SELECT * FROM CCM_Client");
-				using (var cls = new ManagementClass(scope.Path.Path, "CCM_Client", null))
 				using (var searcher = new ManagementObjectSearcher(scope, query))
 				using (var results = searcher.Get())
 				{
