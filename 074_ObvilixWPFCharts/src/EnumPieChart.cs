@@ -207,13 +207,7 @@ namespace Obvilix.WPF.Charts
           var oldEnumVal = item.GetType().GetProperty(EnumProperty).GetValue(item); //Will be an enum value, or null
           if (oldEnumVal == null) continue;
 
-          var display = oldEnumVal.GetType().IsEnum ? oldEnumVal.GetType().GetMember(oldEnumVal.ToString()).First().GetCustomAttribute<DisplayAttribute>(false) : null;
-
-          string name = oldEnumVal.ToString();
-          if (display != null)
-          {
-            name = display.Name;
-          }
+          string name = GetTitle(oldEnumVal);
 
           foreach (var s in Series)
           {
