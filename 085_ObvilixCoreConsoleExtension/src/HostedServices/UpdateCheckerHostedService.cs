@@ -124,7 +124,6 @@ namespace Obvilix.Core.ConsoleExtension.HostedServices
                                     else
                                     {
                                         _logger.LogDebug("UpdateCheckerHostedService() - Update info will be displayed to user.");
-                                        var consoleExtensionUpdateMessage = "";
                                         var consoleExtensionDownloadUrl = "";
                                         var consoleExtensionReleaseNotes = "";
                                         try
@@ -160,7 +159,6 @@ namespace Obvilix.Core.ConsoleExtension.HostedServices
                                                 var truncatedLatestVersion = new Version(consoleExtensionVersionInformation.LatestVersion.Major, consoleExtensionVersionInformation.LatestVersion.Minor, 0, 0);
                                                 if (truncatedRunningVersion < truncatedLatestVersion || (consoleExtensionVersionInformation.RunningVersion < consoleExtensionVersionInformation.LatestVersion && displayBugfixUpdatePromptsToUsers))
                                                 {
-                                                    consoleExtensionUpdateMessage = "New Obvilix Console Extension version available: " + consoleExtensionVersionInformation.LatestVersion?.ToString();
                                                     consoleExtensionDownloadUrl = consoleExtensionVersionInformation.DownloadURL;
                                                     consoleExtensionReleaseNotes = consoleExtensionVersionInformation.ReleaseNotes;
                                                     updatedProducts = updatedProducts | UpdatedProducts.RightClickTools;
