@@ -283,6 +283,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                 while (enumerator.MoveNext())
                 {
                     string missingColumn = enumerator.Current;
+                    string safeColumnName = GetSafeColumnName(missingColumn);
                     // This code puts grouped parameters into the same group on the results (separated by :)
                     if (missingColumn.Contains(":"))
                     {
@@ -319,8 +320,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                         Application.Current.Dispatcher.Invoke(
                             () =>
                                 {
-                                    table.Columns.Add(GetSafeColumnName(missingColumn), typeof(string), "").SetOrdinal(index);
-                                    del(GetSafeColumnName(missingColumn), index + 1);
+                                    table.Columns.Add(safeColumnName, typeof(string), "").SetOrdinal(index);
+                                    del(safeColumnName, index + 1);
                                 });
 
                         // Time to add a missing column
@@ -331,8 +332,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
                         Application.Current.Dispatcher.Invoke(
                             () =>
                                 {
-                                    table.Columns.Add(GetSafeColumnName(missingColumn));
-                                    del(GetSafeColumnName(missingColumn), table.Columns.Count);
+                                    table.Columns.Add(safeColumnName);
+                                    del(safeColumnName, table.Columns.Count);
                                     
                                 });
                     }
