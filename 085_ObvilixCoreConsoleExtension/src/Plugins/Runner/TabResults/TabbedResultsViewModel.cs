@@ -111,13 +111,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.TabResults
                     Results.Add(actionResult);
                     SelectedResult = actionResult;
                 }));
+            }
 
-                _logger.LogDebug("_client_ActionError() - " + e.ErrorMessage);
-            }
-            else
-            {
-                _logger.LogDebug("_client_ActionError() - " + e.ErrorMessage);
-            }
+            _logger.LogDebug("_client_ActionError() - " + e.ErrorMessage);
 
             if (e.Result is Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderActionResult)
             {
