@@ -90,7 +90,8 @@ namespace Obvilix.Core.ConsoleExtension.Shared.UI
                 e.Cancel = true;
             }
 
-            if (dg.ItemsSource.GetType().GetGenericArguments().Length > 0 && dg.ItemsSource.GetType().GetGenericArguments()[0] != typeof(Core.DataStructures.SimpleDataResult) && dg.ItemsSource.GetType().GetGenericArguments()[0] != typeof(Object) && dg.ItemsSource.GetType().GetGenericArguments()[0] != typeof(Core.DataStructures.DeviceSimpleResults) && dg.ItemsSource.GetType().GetGenericArguments()[0] != typeof(Core.DataStructures.DictionaryResult))
+            Type[] itemsSourceTypeArguments = dg.ItemsSource.GetType().GetGenericArguments();
+            if (itemsSourceTypeArguments.Length > 0 && itemsSourceTypeArguments[0] != typeof(Core.DataStructures.SimpleDataResult) && itemsSourceTypeArguments[0] != typeof(Object) && itemsSourceTypeArguments[0] != typeof(Core.DataStructures.DeviceSimpleResults) && itemsSourceTypeArguments[0] != typeof(Core.DataStructures.DictionaryResult))
             {
                 foreach (var item in typeof(Obvilix.Core.DataStructures.SimpleDataResult).GetProperties())
                 {
