@@ -8,8 +8,6 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
 {
     public class ReportingPointInfo
     {
-        private static List<ReportingPointInfo> _reportingPoints;
-        private static readonly object _reportingPointsLock = new object();
         public string Name { get; set; }
         public string ReportServerUri { get; set; }
         public string RootFolder { get; set; }
@@ -27,17 +25,16 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
             var reportingPoints = new List<ReportingPointInfo>();
             client.ActionProgress += (sender, e) =>
             {
-                lock (_reportingPointsLock)
+                lock (reportingPoints)
                 {
-                    _reportingPoints = reportingPoints;
-                    ReportSettings_ActionProgress(sender, e);
+                    ReportSettings_ActionProgress(reportingPoints, e);
                 }
             };
             await client.RunAction("ConfigMgrServer", "GetServersAndSiteSystemRoles", parameters);
             return reportingPoints;
         }
 
-        private static void ReportSettings_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
+        private static void ReportSettings_ActionProgress(List<ReportingPointInfo> reportingPoints, ObvilixActionProgressEventArgs e)
         {
             var resultObject = e.Result as SMS_SCI_SysResUse;
 
@@ -57,7 +54,7 @@ namespace Obvilix.EndpointInsights.Plugin.Query.Reports
                     info.RootFolder = p.Value2;
                 }
             }
-            _reportingPoints.Add(info);
+            reportingPoints.Add(info);
         }
     }
 }
