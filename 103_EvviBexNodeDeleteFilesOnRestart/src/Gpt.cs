@@ -48,14 +48,7 @@ namespace EvviBex.Node.DeleteFilesOnRestart
                     var lines = line.Split('=');
                     gpt.Version = uint.Parse(lines[1]);
                 }
-
-                if (!line.ToLower().Contains("version=") && !line.ToLower().Contains("gpcmachineextensionnames=")
-                    && line.Trim().Length > 0 && !line.Trim().Equals("[General]", StringComparison.OrdinalIgnoreCase))
-                {
-                    gpt.otherEntries.Add(line);
-                }
-
-                if (line.ToLower().Contains("gpcmachineextensionnames="))
+                else if (line.ToLower().Contains("gpcmachineextensionnames="))
                 {
                     var lines = line.Split('=');
                     var extSplit = lines[1].Split(']');
@@ -69,6 +62,10 @@ namespace EvviBex.Node.DeleteFilesOnRestart
                             }
                         }
                     }
+                }
+                else if (line.Trim().Length > 0 && !line.Trim().Equals("[General]", StringComparison.OrdinalIgnoreCase))
+                {
+                    gpt.otherEntries.Add(line);
                 }
             }
 
