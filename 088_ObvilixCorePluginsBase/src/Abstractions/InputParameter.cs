@@ -465,13 +465,11 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
 
             // Collections may not implement IEnumerable, but they should expose an Indexer
             // https://learn.microsoft.com/en-us/dotnet/api/system.reflection.defaultmemberattribute
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IDictionary<,>) ||
-                t.GetInterfaces().Any(x => x.IsGenericType &&
-                x.GetGenericTypeDefinition() == typeof(IDictionary<,>)))
+            var dictionaryType = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IDictionary<,>) ? t : t.GetInterfaces().FirstOrDefault(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IDictionary<,>));
+            if (dictionaryType != null)
             {
                 // https://learn.microsoft.com/en-us/dotnet/csharp/programming-guide/types/how-to-identify-a-generic-type
                 // Make sure we account for all IDictionary implementations
-                var dictionaryType = t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IDictionary<,>) ? t : t.GetInterfaces().First(x => x.IsGenericType && x.GetGenericTypeDefinition() == typeof(IDictionary<,>));
                 var keyType = SanitizeType(dictionaryType.GenericTypeArguments[0]);
                 var valueType = SanitizeType(dictionaryType.GenericTypeArguments[1]);
 
