@@ -93,11 +93,12 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager
             var nameAcceptable = false;
             var count = 1;
             string name = "";
+            var profiles = Application.Current.Dispatcher.Invoke(() => Profiles.ToList());
             while (!nameAcceptable)
             {
                 name = "New Profile " + count;
                 nameAcceptable = true;
-                foreach (var profile in Application.Current.Dispatcher.Invoke(() => Profiles.ToList()))
+                foreach (var profile in profiles)
                 {
                     if (profile.Name.ToLower() == name.ToLower())
                     {
