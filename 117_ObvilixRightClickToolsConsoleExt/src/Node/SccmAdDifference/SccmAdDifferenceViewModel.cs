@@ -625,20 +625,17 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
         private void RefreshOus_ActionComplete(object sender, ObvilixActionCompleteEventArgs e)
         {
             PreserveAdJobIds(e.JobId);
-            Application.Current.Dispatcher.Invoke(() =>
+            if (OUs.Count == 0)
             {
-                if (OUs.Count == 0)
+                string ou = string.Empty;
+                foreach (var item in Domain.Split('.'))
                 {
-                    string ou = string.Empty;
-                    foreach (var item in Domain.Split('.'))
-                    {
-                        ou += "DC=" + item + ",";
-                    }
-
-                    ou = ou.TrimEnd(',');
-                    OUs.Add(ou);
+                    ou += "DC=" + item + ",";
                 }
-            });
+
+                ou = ou.TrimEnd(',');
+                OUs.Add(ou);
+            }
         }
 
         private void RefreshOus_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
