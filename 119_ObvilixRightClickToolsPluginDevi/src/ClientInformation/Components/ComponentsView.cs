@@ -85,8 +85,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Co
                 });
             }
 
-            client.ActionProgress += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (client == _currentClient) Client_ActionProgress(s, e); });
-            client.ActionError += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (client == _currentClient) Client_ActionError(s, e); });
+            client.ActionProgress += Client_ActionProgress;
+            client.ActionError += Client_ActionError;
             await client.RunAction("ConfigMgrClient", "ClientInstalledComponents", parameters);
 
             if (client == _currentClient)
@@ -97,6 +97,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Co
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _currentClient)
+                    return;
                 string hostName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -139,6 +141,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Co
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _currentClient)
+                    return;
                 string hostName = e.InputParameters["ComputerName"] as string;
                 string ip = e.InputParameters["IPAddress"] as string;
                 uint? resourceID = e.InputParameters["ResourceID"] as uint?;
