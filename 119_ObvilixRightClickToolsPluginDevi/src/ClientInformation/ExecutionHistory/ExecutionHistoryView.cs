@@ -57,7 +57,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ex
 
         private async void refreshBackground()
         {
-            _currentClient = null;
+            IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
+            _currentClient = obvilixClient;
             Executing = true;
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -83,8 +84,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ex
                 });
             }
 
-            IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
-            _currentClient = obvilixClient;
             obvilixClient.ActionProgress += Client_ActionProgress;
             obvilixClient.ActionError += Client_ActionError;
 
