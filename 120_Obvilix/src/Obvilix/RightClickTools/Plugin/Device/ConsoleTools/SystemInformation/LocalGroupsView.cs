@@ -25,7 +25,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private readonly string _siteCode;
 
         private Dictionary<string, Error> dictErrors = new Dictionary<string, Error>();
-        private int _refreshGeneration;
+        private IObvilixClient _activeClient;
         private Dictionary<string, ValueTuple<LocalGroup, Dictionary<string, LocalGroupMember>>> dictGroups = new Dictionary<string, ValueTuple<LocalGroup, Dictionary<string, LocalGroupMember>>>();
 
         public LocalGroupsView(IPluginServiceProvider serviceProvider, IList<ConfigMgrObject> computers,
@@ -69,11 +69,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         private async void refreshBackground()
         {
             Executing = true;
-            int generation = 0;
 
+            var client = _serviceProvider.ClientFactory.CreateClient();
             await Application.Current.Dispatcher.InvokeAsync(() =>
             {
-                generation = ++_refreshGeneration;
+                _activeClient = client;
 
                 // Clear any previous data
                 Items.Clear();
@@ -102,15 +102,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
                 computerList.Add(computerRow);
             }
 
-            var client = _serviceProvider.ClientFactory.CreateClient();
-            client.ActionProgress += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (generation == _refreshGeneration) Client_ActionProgress(s, e); });
-            client.ActionError += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (generation == _refreshGeneration) Client_ActionError(s, e); });
-            client.ActionComplete += (s, e) => Application.Current.Dispatcher.Invoke(() => { if (generation == _refreshGeneration) Client_ActionComplete(s, e); });
+            client.ActionProgress += Client_ActionProgress;
+            client.ActionError += Client_ActionError;
+            client.ActionComplete += Client_ActionComplete;
 
             // Send in the computer data to the service
             await client.RunAction("SystemInformation", "GetAllLocalGroupMembers", computerList);
 
-            if (generation == Volatile.Read(ref _refreshGeneration))
+            if (client == _activeClient)
             {
                 Executing = false;
             }
@@ -120,6 +119,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;
@@ -159,7 +162,14 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
         private void Client_ActionComplete(object sender, ObvilixActionCompleteEventArgs e)
         {
-            IsMainContentEnabled = true;
+            Application.Current.Dispatcher.Invoke(() =>
+            {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
+                IsMainContentEnabled = true;
+            });
         }
 
         private string GetMemberKey(Obvilix.RightClickTools.Plugins.SystemInformation.Abstractions.LocalGroupMember member)
@@ -173,6 +183,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
 
             Application.Current.Dispatcher.Invoke(() =>
             {
+                if (sender != _activeClient)
+                {
+                    return;
+                }
                 var computerName = e.InputParameters["ComputerName"] as string;
                 var ip = e.InputParameters["IPAddress"] as string;
                 var resourceID = e.InputParameters["ResourceID"] as uint?;
