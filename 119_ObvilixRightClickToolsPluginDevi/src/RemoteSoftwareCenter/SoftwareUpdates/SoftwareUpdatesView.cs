@@ -184,8 +184,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 					_serviceProvider.UiDispatcher.Invoke(() => Errors.Add(noFound));
 				}
 			}
-
-			Executing = false;
 		}
 
 		internal async Task CollectCMSUpdateInfo(IObvilixClient client, List<Dictionary<string, object>> listCM)
