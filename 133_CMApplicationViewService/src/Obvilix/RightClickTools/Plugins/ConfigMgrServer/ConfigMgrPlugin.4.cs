@@ -156,7 +156,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
             }
             else
             {
-                var identity = WindowsIdentity.GetCurrent();
+                using var identity = WindowsIdentity.GetCurrent();
                 var biosList = new List<SMS_G_System_PC_BIOS>();
 
                 try
@@ -265,14 +265,6 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
                 catch (Exception ex)
                 {
                     throw new Exception($"Unable to retrieve BIOS data from Configuration Manager: {ex.Message}");
-                }
-                finally
-                {
-                    try
-                    {
-                        identity.Dispose();
-                    }
-                    catch { }
                 }
             }
 
