@@ -115,17 +115,10 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 
             // With useFQDN the name becomes dnsHostName when one is supplied; without it the name
             // is the sAMAccountName with $ removed, so PC01$ becomes PC01.
-            if (useFQDN)
+            if (useFQDN && !string.IsNullOrEmpty(dnsHostName))
             {
 				// set computername property to FQDN from DNSHostName attribute
-				if (!string.IsNullOrEmpty(dnsHostName))
-                {
-					computer.ComputerName = dnsHostName;
-				}
-				else
-				{
-					computer.ComputerName = p.SamAccountName.Replace("$","");
-				}
+				computer.ComputerName = dnsHostName;
             }
             else
             {
