@@ -13,7 +13,7 @@ namespace Obvilix.RightClickTools.Plugins.SCEP.Abstractions
         Full,
         [Display(Name = "File and Directory Custom")]
         FileCustom,
-        // names the console (121) uses
+        // names the console (Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity) uses
         QuickScan = Quick,
         FullScan = Full
     }

@@ -1,5 +1,5 @@
 /*
- * The Core "ConfigMgrServer" plug-in (contract 089 IConfigMgrServerPlugin): devices, users, collections and folders
+ * The Core "ConfigMgrServer" plug-in (contract Obvilix.Core.Plugins.ConfigMgrServer.Abstractions IConfigMgrServerPlugin): devices, users, collections and folders
  * of a ConfigMgr site for scoping and discovery, read from the SMS Provider (root\sms\site_<code>) over the
  * framework's CIM sessions; the ConfigMgr "Run Script" client operation; and Obvilix actions run on devices chosen
  * by their ConfigMgr resource IDs. String values go into WQL literals escaped (WQL has no parameters).

@@ -13,7 +13,7 @@ public enum SWType
     /// Package/Program
     /// </summary>
     Program,
-    // names the console (119) uses, after the client WMI classes
+    // names the console (Obvilix.RightClickTools.Plugin.Device.ClientTools) uses, after the client WMI classes
     CCM_Application = Application,
     CCM_Program = Program
 }

@@ -8,7 +8,7 @@ namespace Obvilix.RightClickTools.Plugins.Services.Abstractions
         Manual,
         Disabled,
         AutomaticDelayed,
-        // names the console (120) uses for the two automatic modes
+        // names the console (Obvilix.RightClickTools.Plugin.Device.ConsoleTools) uses for the two automatic modes
         Auto = Automatic,
         AutoDelayedStart = AutomaticDelayed
     }

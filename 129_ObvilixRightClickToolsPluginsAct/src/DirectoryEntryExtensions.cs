@@ -1,5 +1,5 @@
 /*
- * TryGetValue for DirectoryEntry and PropertyCollection, as 006's ResultPropertyCollectionExtensions
+ * TryGetValue for DirectoryEntry and PropertyCollection, as Obvilix.Core.Plugins.ActiveDirectory's ResultPropertyCollectionExtensions
  * has it for search results, in the same namespace.
  */
 using System.DirectoryServices;

@@ -10,7 +10,7 @@ using Serilog;
 namespace Obvilix.Agent
 {
     /// <summary>
-    /// Starts the Obvilix Agent (034 ObvilixAgentWindowsService): under the service control manager as a Windows
+    /// Starts the Obvilix Agent (Obvilix.Core.Agent ObvilixAgentWindowsService): under the service control manager as a Windows
     /// service; from a console, or anywhere but Windows (mono Obvilix.Agent.exe), in the foreground until Ctrl+C.
     /// </summary>
     internal static class Program

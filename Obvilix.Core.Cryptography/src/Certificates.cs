@@ -9,7 +9,7 @@ using System.Text;
 namespace Obvilix.Core.Cryptography
 {
     /// <summary>
-    /// Self-signed certificates, such as the agent's enrolment certificate (034).
+    /// Self-signed certificates, such as the agent's enrolment certificate (Obvilix.Core.Agent).
     /// </summary>
     public static class Certificates
     {

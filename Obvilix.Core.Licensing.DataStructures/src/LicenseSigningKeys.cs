@@ -1,7 +1,7 @@
 namespace Obvilix.Core.Licensing.DataStructures
 {
     /// <summary>
-    /// Public keys of the licence servers that sign licences (the same keys 024
+    /// Public keys of the licence servers that sign licences (the same keys Obvilix.Core.LicenseManager
     /// DefaultLicenseValidator.SignatureIsValid checks with); LicenseManifest.IsValid() tries each.
     /// </summary>
     internal static class LicenseSigningKeys

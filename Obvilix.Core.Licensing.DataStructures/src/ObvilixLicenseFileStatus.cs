@@ -6,42 +6,42 @@ namespace Obvilix.Core.Licensing.DataStructures
     /// </summary>
     public enum ObvilixLicenseFileStatus
     {
-        /// <summary>No licence of the type was found (024).</summary>
+        /// <summary>No licence of the type was found (Obvilix.Core.LicenseManager).</summary>
         NotInstalled = 0,
-        /// <summary>076's starting value when no status of the type is found.</summary>
+        /// <summary>Configurator's starting value when no status of the type is found.</summary>
         NotActivated = NotInstalled,
 
-        /// <summary>Signature good and not expiring within 30 days (034).</summary>
+        /// <summary>Signature good and not expiring within 30 days (Obvilix.Core.Agent).</summary>
         Valid = 1,
-        /// <summary>024's name for Valid: the licence is usable, activation may still be under way.</summary>
+        /// <summary>Obvilix.Core.LicenseManager's name for Valid: the licence is usable, activation may still be under way.</summary>
         Activating = Valid,
-        /// <summary>085 PermissionService pairs it with Expired where the comment says Valid.</summary>
+        /// <summary>Obvilix.Core.ConsoleExtension PermissionService pairs it with Expired where the comment says Valid.</summary>
         Good = Valid,
-        /// <summary>085 ILicenseProviderExtension.</summary>
+        /// <summary>Obvilix.Core.ConsoleExtension ILicenseProviderExtension.</summary>
         Licensed = Valid,
-        /// <summary>117, paired with GracePeriod as 085 pairs Valid with Trial.</summary>
+        /// <summary>Obvilix.RightClickTools.ConsoleExtension, paired with GracePeriod as Obvilix.Core.ConsoleExtension pairs Valid with Trial.</summary>
         Ok = Valid,
 
-        /// <summary>024's name: signature good, expires within 30 days.</summary>
+        /// <summary>Obvilix.Core.LicenseManager's name: signature good, expires within 30 days.</summary>
         Trial = 2,
-        /// <summary>034's name for Trial.</summary>
+        /// <summary>Obvilix.Core.Agent's name for Trial.</summary>
         ExpirationPending = Trial,
-        /// <summary>085 LicenseUpdateCheckerHostedService.</summary>
+        /// <summary>Obvilix.Core.ConsoleExtension LicenseUpdateCheckerHostedService.</summary>
         PendingExpiration = Trial,
-        /// <summary>085 ILicenseProviderExtension.</summary>
+        /// <summary>Obvilix.Core.ConsoleExtension ILicenseProviderExtension.</summary>
         TrialLicensed = Trial,
-        /// <summary>085 LicensingViewModel, paired with Valid.</summary>
+        /// <summary>Obvilix.Core.ConsoleExtension LicensingViewModel, paired with Valid.</summary>
         Pending = Trial,
-        /// <summary>117, paired with Ok.</summary>
+        /// <summary>Obvilix.RightClickTools.ConsoleExtension, paired with Ok.</summary>
         GracePeriod = Trial,
-        /// <summary>076, paired with Valid as the other statuses it accepts.</summary>
+        /// <summary>Configurator, paired with Valid as the other statuses it accepts.</summary>
         Inactive = Trial,
 
         /// <summary>Past its expiration date, or no expiration date.</summary>
         Expired = 3,
         /// <summary>The signature does not verify.</summary>
         Invalid = 4,
-        /// <summary>Reported by the management server; 034 LicenseStatus accepts it with Valid.</summary>
+        /// <summary>Reported by the management server; Obvilix.Core.Agent LicenseStatus accepts it with Valid.</summary>
         OutsideLicenseUseRange = 5,
     }
 }

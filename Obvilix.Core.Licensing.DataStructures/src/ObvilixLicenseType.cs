@@ -1,7 +1,7 @@
 namespace Obvilix.Core.Licensing.DataStructures
 {
     /// <summary>
-    /// Licence types named by product. 085 compares ObvilixLicenseTypeStatus.LicenseType with
+    /// Licence types named by product. Obvilix.Core.ConsoleExtension compares ObvilixLicenseTypeStatus.LicenseType with
     /// these, so they are LicenseType values.
     /// </summary>
     public static class ObvilixLicenseType

@@ -4,7 +4,7 @@ using Obvilix.Core.Plugins.Base.Abstractions;
 namespace Obvilix.Core.Plugins.ConfigMgrClient.Abstractions
 {
     /// <summary>
-    /// Core contract of the "ConfigMgrClient" plug-in (implemented by 055 ConfigMgrClientPlugin): triggers a
+    /// Core contract of the "ConfigMgrClient" plug-in (implemented by ConfigMgrClientPlugin): triggers a
     /// ConfigMgr client schedule on a device. The Right Click Tools contract of the same plug-in name
     /// (Obvilix.RightClickTools.Plugins.ConfigMgrClient.Abstractions) has RunClientAction and the named cycles.
     /// </summary>

@@ -4,8 +4,8 @@ using System.Runtime.Serialization;
 namespace Obvilix.Core.Plugins.TaskScheduler.Abstractions
 {
     /// <summary>
-    /// A scheduled task of the task scheduler plug-in, as trends (002 TrendCore, 128 Trend) carry it and the console
-    /// lists it (085 task result views).
+    /// A scheduled task of the task scheduler plug-in, as trends (TrendCore, Trend) carry it and the console
+    /// lists it (Obvilix.Core.ConsoleExtension task result views).
     /// </summary>
     [DataContract]
     public class ScheduledTask

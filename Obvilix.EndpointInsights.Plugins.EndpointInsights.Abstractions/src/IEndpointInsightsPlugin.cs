@@ -10,7 +10,7 @@ namespace Obvilix.EndpointInsights.Plugins.EndpointInsights.Abstractions
     /// </summary>
     /// <remarks>
     /// Any licence grants the permission: without an Endpoint Insights licence the viewer shows the sample
-    /// reports; the report tools check the EndpointInsights licence themselves (093, 042).
+    /// reports; the report tools check the EndpointInsights licence themselves (Obvilix.EndpointInsights.Plugin.Reports, Obvilix.EndpointInsights.ConsoleExtension).
     /// </remarks>
     [Plugin("EndpointInsights")]
     public interface IEndpointInsightsPlugin : IObvilixServerPluginInterface

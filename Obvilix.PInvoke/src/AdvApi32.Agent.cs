@@ -4,7 +4,7 @@ using System.Text;
 namespace Obvilix.PInvoke
 {
     /// <summary>
-    /// advapi32.dll calls used by the agent (034) to find the machine account's SID.
+    /// advapi32.dll calls used by the agent (Obvilix.Core.Agent) to find the machine account's SID.
     /// </summary>
     public static partial class AdvApi32
     {

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace Obvilix.PInvoke
 {
     /// <summary>
-    /// advapi32: loading and unloading registry hives, and logging a user on (used by the EvviBex nodes 016 and 061).
+    /// advapi32: loading and unloading registry hives, and logging a user on (used by the EvviBex nodes EvviBex.Node.ShellReplacement and EvviBex.Node.AutoLogin).
     /// </summary>
     public static partial class AdvApi32
     {

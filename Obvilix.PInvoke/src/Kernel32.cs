@@ -4,7 +4,7 @@ using System.Text;
 namespace Obvilix.PInvoke
 {
     /// <summary>
-    /// kernel32.dll calls used by the agent (034) to name the machine in its access token.
+    /// kernel32.dll calls used by the agent (Obvilix.Core.Agent) to name the machine in its access token.
     /// </summary>
     public static partial class Kernel32
     {

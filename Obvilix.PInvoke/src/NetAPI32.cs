@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Obvilix.PInvoke
 {
     /// <summary>
-    /// netapi32.dll calls used by the agent (034): the device's Azure AD (Entra ID) join state for its access token.
+    /// netapi32.dll calls used by the agent (Obvilix.Core.Agent): the device's Azure AD (Entra ID) join state for its access token.
     /// </summary>
     public static partial class NetAPI32
     {

@@ -16,7 +16,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker.Abstractions
     }
 
     /// <summary>
-    /// BitLocker on a device, through Win32_EncryptableVolume; 121 runs these actions by name.
+    /// BitLocker on a device, through Win32_EncryptableVolume; Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity runs these actions by name.
     /// </summary>
     [Plugin("BitLocker")]
     public interface IBitLockerPlugin : IObvilixServerPluginInterface

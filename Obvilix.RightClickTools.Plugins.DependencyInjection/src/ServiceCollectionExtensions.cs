@@ -46,7 +46,7 @@ using Obvilix.RightClickTools.Plugins.WUA.Abstractions;
 namespace Obvilix.RightClickTools.Plugins.DependencyInjection
 {
     /// <summary>
-    /// The Right Click Tools server plug-ins, for the agent (115) and for the console extension (117).
+    /// The Right Click Tools server plug-ins, for the agent (Obvilix.RightClickTools.Agent) and for the console extension (Obvilix.RightClickTools.ConsoleExtension).
     /// </summary>
     public static class ServiceCollectionExtensions
     {

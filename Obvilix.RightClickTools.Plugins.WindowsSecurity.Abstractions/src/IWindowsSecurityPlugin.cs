@@ -15,7 +15,7 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity.Abstractions
 
     /// <summary>
     /// Virtualization-based security, Credential Guard, System Guard, TPM, Secure Boot and firewall of a
-    /// device (registry and WMI); 121 runs these actions by name.
+    /// device (registry and WMI); Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity runs these actions by name.
     /// </summary>
     [Plugin("WindowsSecurity")]
     public interface IWindowsSecurityPlugin : IObvilixServerPluginInterface

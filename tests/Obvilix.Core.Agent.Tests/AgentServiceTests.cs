@@ -101,7 +101,7 @@ namespace Obvilix.Core.Agent.Tests
             {
                 agent.OnStart(new string[0]).GetAwaiter().GetResult();
 
-                // Obvilix.Probe.Agent.dll and Obvilix.RightClickTools.Agent.dll (115) lie beside Obvilix.Core.Agent.dll;
+                // Obvilix.Probe.Agent.dll and Obvilix.RightClickTools.Agent.dll lie beside Obvilix.Core.Agent.dll;
                 // their ServiceRegistrars add their plug-ins.
                 var plugins = agent.Services.GetServices<IObvilixAgentPlugin>().Select(p => p.GetType().FullName).ToArray();
                 Assert.Contains("Obvilix.Probe.Agent.ProbeAgentPlugin", plugins);

@@ -64,7 +64,7 @@ namespace Obvilix.Core.Agent.Tests
         /// </summary>
         public static void PrepareMachine(Uri serverUri)
         {
-            // 024 keeps licences under %PROGRAMDATA%, which only Windows sets.
+            // Obvilix.Core.LicenseManager keeps licences under %PROGRAMDATA%, which only Windows sets.
             if (Environment.GetEnvironmentVariable("PROGRAMDATA") == null)
             {
                 Environment.SetEnvironmentVariable("PROGRAMDATA", Path.Combine(Path.GetTempPath(), "obvilix-agent-tests-programdata"));

@@ -56,7 +56,7 @@ public class NoServiceConnections : IServiceConnectionProvider
 }
 
 /// <summary>
-/// A host as the agent's offline mode builds it (034 AddOfflineObvilixAgentCoreServices): 086's setting provider and
+/// A host as the agent's offline mode builds it (Obvilix.Core.Agent AddOfflineObvilixAgentCoreServices): Obvilix.Core.Plugins.Administration's setting provider and
 /// cache over the SQLite AdministrationContext, and the core plug-ins registered with AddPlugin. The Active Directory
 /// plug-in is left out: its contract's types use System.DirectoryServices.AccountManagement, which Mono lacks.
 /// </summary>

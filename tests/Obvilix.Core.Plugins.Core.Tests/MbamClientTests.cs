@@ -6,7 +6,7 @@ using Xunit;
 namespace Obvilix.Core.Plugins.Core.Tests;
 
 /// <summary>
-/// The MBAM administration service client (096) against the service's stand-in. Mono's WCF sends these Task-based
+/// The MBAM administration service client (MBAMAdministrationService) against the service's stand-in. Mono's WCF sends these Task-based
 /// message-contract operations and maps their faults, but cannot read their successful replies (it expects an
 /// "...AsyncResponse" wrapper): there the successful calls are checked by what reached the service, and their results
 /// only on .NET Framework.

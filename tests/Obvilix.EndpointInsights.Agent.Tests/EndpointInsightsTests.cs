@@ -19,7 +19,7 @@ namespace Obvilix.EndpointInsights.Agent.Tests
 {
     /// <summary>
     /// Endpoint Insights on the device as far as it runs without WMI: licence refusal, the settings
-    /// the agent plug-in (091) writes and the providers (078, 080) read, the module names, the dock
+    /// the agent plug-in (Obvilix.EndpointInsights.Agent) writes and the providers (Obvilix.Agent.EndpointInsights.WmiProvider, Obvilix.Agent.MonitorInformationReporting.WmiProvider) read, the module names, the dock
     /// XML. The machine is a file registry of this test run and a ProgramData without licences.
     /// </summary>
     public class EndpointInsightsTests : IDisposable
@@ -29,7 +29,7 @@ namespace Obvilix.EndpointInsights.Agent.Tests
 
         static EndpointInsightsTests()
         {
-            // Mono keeps the machine registry in files; 024 keeps licences under %PROGRAMDATA%.
+            // Mono keeps the machine registry in files; Obvilix.Core.LicenseManager keeps licences under %PROGRAMDATA%.
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Machine, "registry"));
             Environment.SetEnvironmentVariable("PROGRAMDATA", Path.Combine(Machine, "programdata"));
         }

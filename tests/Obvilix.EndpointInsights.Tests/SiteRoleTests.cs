@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Obvilix.EndpointInsights.Tests
 {
-    /// <summary>The console's client without a management server (as 085 CoreClientFactory hands it out); RunAction uses only the engine.</summary>
+    /// <summary>The console's client without a management server (as Obvilix.Core.ConsoleExtension CoreClientFactory hands it out); RunAction uses only the engine.</summary>
     public class SelfHostedClients : IObvilixClientFactory
     {
         private readonly IServiceProvider _services;

@@ -137,7 +137,7 @@ public class FakeProperty : IObvilixCimProperty
 
 /// <summary>
 /// The console extension's host as far as Kiosk Manager needs it: the plugin framework, the licence service and the
-/// Kiosk Manager registrar (077) without its console tools, with the device's WMI and the server's data store replaced.
+/// Kiosk Manager registrar (Obvilix.KioskManager.ConsoleExtension) without its console tools, with the device's WMI and the server's data store replaced.
 /// </summary>
 public static class Host
 {

@@ -18,7 +18,7 @@ namespace Obvilix.RightClickTools.ConsoleTools.Tests
 {
     public class ConsoleToolsTests
     {
-        // Refresh Updates Compliance State (one device) and the other Client Tools go through 116's wrappers.
+        // Refresh Updates Compliance State (one device) and the other Client Tools go through Obvilix.RightClickTools.ConsoleExtension.Client's wrappers.
         [Fact]
         public async Task ClientWrapper_RunsTheClientActionOnTheDevice_AndThrowsOnFailure()
         {

@@ -72,7 +72,7 @@ public static class Host
         services.AddSingleton(state);
         services.AddObvilixBasePlugins<TestSettingProvider, TestLicenseProvider, NoServiceConnections>(
             new ObvilixPluginOptions { SqliteDbConnectionString = "Data Source=:memory:" });
-        // as the agent (034) and console (085) hosts register them
+        // as the agent (Obvilix.Core.Agent) and console (Obvilix.Core.ConsoleExtension) hosts register them
         services.AddTransient<ILicenseService, Obvilix.Core.LicenseService.LicenseService>();
         services.AddSingleton<Obvilix.Core.Plugins.AzureActiveDirectory.IAzureTokenCredentialProvider, Obvilix.Core.Plugins.AzureActiveDirectory.NotImplementedAzureTokenCredentialProvider>();
 

@@ -1,5 +1,5 @@
 /*
- * The Core "ActiveDirectory" plug-in (contract 009 IActiveDirectoryPlugin): directory reads that scope and discovery
+ * The Core "ActiveDirectory" plug-in (contract IActiveDirectoryPlugin): directory reads that scope and discovery
  * use. It works as the Right Click Tools AD plug-in does: a domain name becomes a DC= search base, listings run an
  * LDAP DirectorySearcher (paged) below it or below the OU given as its full DN, and single objects are found through
  * a PrincipalContext; PrincipalExtensions turn principals into the DTOs. Listings are streamed item by item.

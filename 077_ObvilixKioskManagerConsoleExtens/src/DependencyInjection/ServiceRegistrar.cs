@@ -16,7 +16,7 @@ using System.Net.Http;
 namespace Obvilix.KioskManager.ConsoleExtension.DependencyInjection
 {
     /// <summary>
-    /// Registers Kiosk Manager in the console extension host: the console tools (110 kiosk profiles, 020 Unified Write
+    /// Registers Kiosk Manager in the console extension host: the console tools (Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager kiosk profiles, Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter Unified Write
     /// Filter) by their Ids and their device menus, the Kiosk Manager and Unified Write Filter server plugins, the
     /// profile stores they read (the local database, or the management server when one is set) and its migrator.
     /// </summary>

@@ -350,7 +350,7 @@ namespace Obvilix.Core.ConsoleExtension.Data
     
         /// <summary>
         /// The plug-in's server action (names matched ignoring case), as the action engine finds it;
-        /// IObvilixActionService (088) lists actions but hands out no IObvilixServerAction.
+        /// IObvilixActionService (Obvilix.Core.Plugins.Base) lists actions but hands out no IObvilixServerAction.
         /// </summary>
         private static IObvilixServerAction? FindAction(IServiceProvider services, string pluginName, string actionName)
         {

@@ -4,7 +4,7 @@ namespace Obvilix.Core.Plugins.ConfigMgrServer.Abstractions
     {
         Collection,
         Folder,
-        /// <summary>The console's name for a collection here (117): every collection this plug-in lists is a device collection.</summary>
+        /// <summary>The console's name for a collection here (Obvilix.RightClickTools.ConsoleExtension): every collection this plug-in lists is a device collection.</summary>
         DeviceCollection = Collection
     }
 }

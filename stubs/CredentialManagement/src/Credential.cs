@@ -1,5 +1,5 @@
 // Stand-in for the CredentialManagement package (namespace CredentialManagement), which is not served here: the
-// members 038 CredentialPrompt, 118 and 124 call - a Windows Credential Manager entry with Target, Type,
+// members Obvilix.Credentials CredentialPrompt, Obvilix.RightClickTools.Plugin.Content and Obvilix.RightClickTools.Plugin call - a Windows Credential Manager entry with Target, Type,
 // PersistanceType, Username and Password that can be saved (CredWrite) and looked up (CredRead). Written from the
 // callers and the Win32 credential API; it works on Windows only.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for GraphX (GraphX.Controls): the arrow head at an edge's target, placed by its EdgeControl. Written from
-// the edge template in 085's GraphControl.xaml (<controls:DefaultEdgePointer x:Name="PART_EdgePointerForTarget"
+// the edge template in Obvilix.Core.ConsoleExtension's GraphControl.xaml (<controls:DefaultEdgePointer x:Name="PART_EdgePointerForTarget"
 // NeedRotation="True"> holding a Path). The stand-in expects the content to point left, its tip at the middle of its
 // left side (as the caller's arrow path does).
 using System.Windows;

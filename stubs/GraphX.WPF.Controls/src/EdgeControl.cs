@@ -1,4 +1,4 @@
-// Stand-in for GraphX (GraphX.Controls): the control that draws one edge on a GraphArea. Written from 085's
+// Stand-in for GraphX (GraphX.Controls): the control that draws one edge on a GraphArea. Written from Obvilix.Core.ConsoleExtension's
 // GraphControl: new EdgeControl(sourceVC, targetVC, edge, false, true), its Style/ControlTemplate with the parts
 // PART_edgePath (a Path) and PART_EdgePointerForTarget (a DefaultEdgePointer), and its DataContext (the edge) used by
 // the template's triggers and mouse handlers. The stand-in draws a straight line between the borders of the two

@@ -1,4 +1,4 @@
-// Stand-in for GraphX (GraphX.PCL.Common.Enums): the algorithm choices 085's GraphControl sets on its logic core.
+// Stand-in for GraphX (GraphX.PCL.Common.Enums): the algorithm choices Obvilix.Core.ConsoleExtension's GraphControl sets on its logic core.
 // Only the values it sets; the stand-in lays graphs out itself (see GraphArea.GenerateGraph).
 namespace GraphX.PCL.Common.Enums
 {

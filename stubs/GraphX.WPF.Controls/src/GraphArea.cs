@@ -1,4 +1,4 @@
-// Stand-in for GraphX (GraphX.Controls): the panel that shows a graph as vertex and edge controls. Written from 085's
+// Stand-in for GraphX (GraphX.Controls): the panel that shows a graph as vertex and edge controls. Written from Obvilix.Core.ConsoleExtension's
 // GraphControl, whose GBGraphArea derives from it: LogicCore, VertexList, EdgesList, AddVertex/AddEdge,
 // RemoveVertex/RemoveEdge, RemoveAllVertices/RemoveAllEdges, GenerateGraph, ShowAllEdgesArrows, SetVerticesDrag.
 // The bool after the item in Add*/Remove* says whether the data graph (LogicCore.Graph) is changed too; the caller

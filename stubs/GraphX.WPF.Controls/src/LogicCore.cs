@@ -1,4 +1,4 @@
-// Stand-in for GraphX's logic core: the data graph of a GraphArea and its layout settings. Written from 085's
+// Stand-in for GraphX's logic core: the data graph of a GraphArea and its layout settings. Written from Obvilix.Core.ConsoleExtension's
 // GraphControl, which sets a subclass of it (its LogicCore) on the area: DefaultLayoutAlgorithm,
 // DefaultOverlapRemovalAlgorithm(+Params.HorizontalGap/VerticalGap), DefaultEdgeRoutingAlgorithm, EdgeCurvingEnabled,
 // EnableParallelEdges, ParallelEdgeDistance, and Graph. The stand-in's layout (GraphArea.GenerateGraph) uses the gaps;

@@ -1,4 +1,4 @@
-// Stand-in for GraphX (GraphX.Controls): the control that shows one vertex on a GraphArea. Written from 085's
+// Stand-in for GraphX (GraphX.Controls): the control that shows one vertex on a GraphArea. Written from Obvilix.Core.ConsoleExtension's
 // GraphControl: new VertexControl(node, true, true), SetPosition(point, true), GetPosition(false, false), its
 // TemplatedParent role (the look comes from the caller's Style/ControlTemplate), and vertex dragging
 // (GraphArea.SetVerticesDrag).

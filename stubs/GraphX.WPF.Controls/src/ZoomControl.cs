@@ -1,4 +1,4 @@
-// Stand-in for GraphX (GraphX.Controls): the zoom host around 085's graph canvas (<controls:ZoomControl x:Name="Zoom">,
+// Stand-in for GraphX (GraphX.Controls): the zoom host around Obvilix.Core.ConsoleExtension's graph canvas (<controls:ZoomControl x:Name="Zoom">,
 // Zoom.ZoomToFill()). The stand-in scales and centres its content so that everything drawn in it fits.
 using System;
 using System.Windows;

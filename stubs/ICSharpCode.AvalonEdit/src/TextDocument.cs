@@ -1,4 +1,4 @@
-// Stand-in for AvalonEdit (ICSharpCode.AvalonEdit.Document): the text an editor edits. Written from 085's
+// Stand-in for AvalonEdit (ICSharpCode.AvalonEdit.Document): the text an editor edits. Written from Obvilix.Core.ConsoleExtension's
 // PowerShellScriptControl: new TextDocument(), Text (get/set), the ChangeCompleted event, IsInUpdate.
 using System;
 

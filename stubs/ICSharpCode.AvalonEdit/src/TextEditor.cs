@@ -1,4 +1,4 @@
-// Stand-in for AvalonEdit (ICSharpCode.AvalonEdit): the code editor control, used by 085's PowerShellScriptControl
+// Stand-in for AvalonEdit (ICSharpCode.AvalonEdit): the code editor control, used by Obvilix.Core.ConsoleExtension's PowerShellScriptControl
 // (<avalonedit:TextEditor x:Name="textEditor"/>, textEditor.Document). The stand-in edits its Document in a plain
 // multi-line TextBox (no highlighting): typing changes the document, and a change of the document shows in the box.
 using System.Windows;

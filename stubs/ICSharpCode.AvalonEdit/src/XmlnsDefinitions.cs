@@ -1,4 +1,4 @@
-// Stand-in for AvalonEdit: the XAML namespace its callers use (085 PowerShellScriptControl.xaml:
+// Stand-in for AvalonEdit: the XAML namespace its callers use (Obvilix.Core.ConsoleExtension PowerShellScriptControl.xaml:
 // xmlns:avalonedit="http://icsharpcode.net/sharpdevelop/avalonedit").
 using System.Windows.Markup;
 

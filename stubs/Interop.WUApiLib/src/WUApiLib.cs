@@ -1,5 +1,5 @@
 // Stand-in for the COM interop of the Windows Update Agent type library (namespace WUApiLib), written from its callers
-// in 052 (WindowsUpdateAgent_ObvilixAgent, UpdateSessionProvider) and 062 (IUpdateSessionProvider); only the members
+// in Obvilix.RightClickTools.Plugins.WUA (WindowsUpdateAgent_ObvilixAgent, UpdateSessionProvider) and Obvilix.RightClickTools.Plugins.WUA.Abstractions (IUpdateSessionProvider); only the members
 // they use. These are plain .NET types, not COM declarations: the callers' casts of the COM objects they create
 // (UpdateSession, UpdateCollection from their CLSIDs) do not succeed against them, so the Windows Update calls do not
 // run with this stand-in. UpdateCollection collects in memory.

@@ -1,5 +1,5 @@
-// Stand-in for the vendor's licence/account server (029 LicenseClient), activation server (075 ActivationClient) and
-// the management server's licence routes (024 RMSLicenseProvider). Those servers issue and sign licences, so they
+// Stand-in for the vendor's licence/account server (Obvilix.Core.LicenseClient LicenseClient), activation server (Obvilix.Core.LicenseActivation ActivationClient) and
+// the management server's licence routes (Obvilix.Core.LicenseManager RMSLicenseProvider). Those servers issue and sign licences, so they
 // are not rebuilt: this one listens on 127.0.0.1 and refuses every request with 403 Forbidden. Nothing switches the
 // refusal off. It records what it was asked, so a caller can see that a client reached it.
 using System;

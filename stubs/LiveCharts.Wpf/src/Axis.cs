@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts.Wpf: an axis of a cartesian chart, set in XAML by 074/140
+// Stand-in for LiveCharts.Wpf: an axis of a cartesian chart, set in XAML by Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts
 // (<lvc:Axis Title= LabelFormatter= Labels=/> with bindings). A Freezable, so bindings in it find the chart's
 // DataContext; the chart redraws when it changes.
 using System;

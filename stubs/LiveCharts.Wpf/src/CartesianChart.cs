@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts.Wpf: a cartesian chart, used by 074/140 (CartesianChart.xaml: Series, AxisX, AxisY; code:
+// Stand-in for LiveCharts.Wpf: a cartesian chart, used by Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (CartesianChart.xaml: Series, AxisX, AxisY; code:
 // StackedRowSeries, Update(false, false), DataClick, DisableAnimations). The stand-in draws stacked horizontal rows:
 // row i stacks value i of each series, labelled with AxisY.Labels[i]; the X axis shows 0, half and the largest row
 // total through AxisX.LabelFormatter.

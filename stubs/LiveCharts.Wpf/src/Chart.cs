@@ -1,5 +1,5 @@
 // Stand-in for LiveCharts.Wpf (LiveCharts.Wpf.Charts.Base): what CartesianChart and PieChart share. Written from
-// the callers in 074/140: Series (bound in XAML), LegendLocation (XAML), ChartLegend (a UserControl that is an
+// the callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts: Series (bound in XAML), LegendLocation (XAML), ChartLegend (a UserControl that is an
 // IChartLegend), DisableAnimations, Update(...), and the DataClick event.
 // The stand-in draws plain shapes (no animations), fills the legend, and raises DataClick for the shape clicked.
 // It redraws whenever the series, their values or observable values change.

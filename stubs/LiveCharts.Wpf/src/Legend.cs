@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts.Wpf: the legend contract. Written from the legends in 074/140 (EnumPieChartLegend implements
+// Stand-in for LiveCharts.Wpf: the legend contract. Written from the legends in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (EnumPieChartLegend implements
 // IChartLegend, shows Series as a list of SeriesViewModel bound to Title, Fill, Stroke, StrokeThickness). The chart
 // fills Series each time it draws.
 using System.Collections.Generic;

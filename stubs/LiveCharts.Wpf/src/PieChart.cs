@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts.Wpf: a pie chart, used by 074/140 (EnumPieChart.xaml: Series, InnerRadius, LegendLocation;
+// Stand-in for LiveCharts.Wpf: a pie chart, used by Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (EnumPieChart.xaml: Series, InnerRadius, LegendLocation;
 // code: PieSeries of ObservableValue, ChartLegend, Update(), DataClick). Each series is one slice, sized by the sum of
 // its values; a positive InnerRadius leaves a hole in the middle.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts.Wpf: the series the callers in 074/140 create (PieSeries, StackedRowSeries) with the
+// Stand-in for LiveCharts.Wpf: the series the callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts create (PieSeries, StackedRowSeries) with the
 // properties they set (Title, Values, DataLabels, Fill, Name, StackMode). A chart draws them.
 using System.Windows.Media;
 using LiveCharts.Definitions.Series;

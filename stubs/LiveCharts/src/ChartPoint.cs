@@ -1,5 +1,5 @@
 // Stand-in for LiveCharts (core): the point a user clicked on a chart, handed to DataClick handlers. Written from the
-// callers in 074/140 (SeriesView, Key).
+// callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (SeriesView, Key).
 using LiveCharts.Definitions.Series;
 
 namespace LiveCharts

@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts (core): the values of a series. Written from the callers in 074/140 (CartesianChart,
+// Stand-in for LiveCharts (core): the values of a series. Written from the callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (CartesianChart,
 // EnumPieChart): they add values, read and write them by index through IList, and count them; charts redraw on
 // CollectionChanged.
 using System.Collections;

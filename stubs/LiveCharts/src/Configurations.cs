@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts (core, LiveCharts.Configurations). 140 imports the namespace but uses nothing from it;
+// Stand-in for LiveCharts (core, LiveCharts.Configurations). Obvilix.RightClickTools.WPF.Charts imports the namespace but uses nothing from it;
 // this internal type only keeps the namespace.
 namespace LiveCharts.Configurations
 {

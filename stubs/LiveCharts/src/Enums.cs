@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts (core): enums set by the callers in 074/140 (StackedRowSeries.StackMode in code,
+// Stand-in for LiveCharts (core): enums set by the callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (StackedRowSeries.StackMode in code,
 // Chart.LegendLocation in XAML).
 namespace LiveCharts
 {

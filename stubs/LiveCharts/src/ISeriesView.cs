@@ -1,4 +1,4 @@
-// Stand-in for LiveCharts (core): what a chart reads from a series. Written from the callers in 074/140 (Title,
+// Stand-in for LiveCharts (core): what a chart reads from a series. Written from the callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (Title,
 // Values).
 namespace LiveCharts.Definitions.Series
 {

@@ -1,5 +1,5 @@
 // Stand-in for LiveCharts (core, LiveCharts.Defaults): a single chart value that tells when it changes. Written from
-// the callers in 074/140 (new ObservableValue(1), Value++ / Value--); charts redraw on PropertyChanged.
+// the callers in Obvilix.WPF.Charts/Obvilix.RightClickTools.WPF.Charts (new ObservableValue(1), Value++ / Value--); charts redraw on PropertyChanged.
 using System.ComponentModel;
 
 namespace LiveCharts.Defaults

@@ -1,6 +1,6 @@
 // Stand-in for the Obvilix management server and agent gateway. The real one is a server that commands other machines,
 // so it is not rebuilt: this is a small HttpListener on 127.0.0.1 that answers the routes the agent (034) and its
-// plug-ins (109 Kiosk Manager, 113 Privilege Manager) call, and the Kiosk Manager console's (077) profile lists, from the
+// plug-ins (Obvilix.KioskManager.Agent Kiosk Manager, Obvilix.PrivilegeManager.Agent Privilege Manager) call, and the Kiosk Manager console's (Obvilix.KioskManager.ConsoleExtension) profile lists, from the
 // files it holds in its data directory and the requests it is sent. It refuses every licence request, always.
 using System;
 using System.IO;
@@ -187,7 +187,7 @@ namespace Obvilix.Stubs.ManagementServer
                 return Enroll(body);
             }
 
-            // The console (077's RmsHttpClient) reads the same profile lists as a user, not an agent: no agent token.
+            // The console (Obvilix.KioskManager.ConsoleExtension's RmsHttpClient) reads the same profile lists as a user, not an agent: no agent token.
             if (method == "GET" && lower == ConsoleKioskManagerRoute + "getkioskmanagerprofiles")
             {
                 return HeldProfiles("KioskManagerProfiles.json");
@@ -248,7 +248,7 @@ namespace Obvilix.Stubs.ManagementServer
             string computerName, thumbprint;
             try
             {
-                // Fields of AgentEnrollmentRequest (072); the agent serializes it with System.Text.Json defaults.
+                // Fields of AgentEnrollmentRequest (Obvilix.Core.ManagementServer.Dto); the agent serializes it with System.Text.Json defaults.
                 using (var request = JsonDocument.Parse(body))
                 {
                     computerName = StringProperty(request.RootElement, "ComputerName");
@@ -267,7 +267,7 @@ namespace Obvilix.Stubs.ManagementServer
 
             Write(Path.Combine("enrollments", computerName + ".json"), body);
 
-            // AgentEnrollmentResponse (072): the server certificate, public part, as base64 DER.
+            // AgentEnrollmentResponse (Obvilix.Core.ManagementServer.Dto): the server certificate, public part, as base64 DER.
             return Reply.Json(JsonSerializer.Serialize(new { ServerEnrollmentCertificate = ServerCertificate.RawData }));
         }
 

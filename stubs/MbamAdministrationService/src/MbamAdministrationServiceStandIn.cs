@@ -1,7 +1,7 @@
 // Stand-in for the MBAM Administration and Monitoring web service (AdministrationService.svc; contract
-// MBAMAdministrationService.IAdministrationService, 096). The real service is a server that cannot be had here: this
+// MBAMAdministrationService.IAdministrationService, MBAMAdministrationService). The real service is a server that cannot be had here: this
 // is a small HttpListener on 127.0.0.1 that answers the SOAP 1.1 requests (BasicHttpBinding) of the operations the
-// MBAM plug-ins call - GetTopology (010 connection test), GetRecoveryKey, GetTpmHash and GetTpmHashForUser (045) -
+// MBAM plug-ins call - GetTopology (Obvilix.Core.Plugins.MBAM connection test), GetRecoveryKey, GetTpmHash and GetTpmHashForUser (Obvilix.RightClickTools.Plugins.MBAM) -
 // from the recovery keys and TPM owner hashes it holds, with the service's faults for what it does not hold.
 using System;
 using System.Collections.Generic;

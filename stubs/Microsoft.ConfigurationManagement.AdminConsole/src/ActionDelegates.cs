@@ -1,6 +1,6 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole): the two extra arguments
-// the console passes to a menu action's Execute method. 085 only passes them on (IConsoleAction and its
-// implementers); their use is described in 085's IConsoleAction comments.
+// the console passes to a menu action's Execute method. Obvilix.Core.ConsoleExtension only passes them on (IConsoleAction and its
+// implementers); their use is described in Obvilix.Core.ConsoleExtension's IConsoleAction comments.
 namespace Microsoft.ConfigurationManagement.AdminConsole
 {
     /// <summary>Lets an action hand updated data back to the console view.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the ConfigMgr console's AdminUI.ViewCommon namespace. 085 imports it (ConsoleNodeController) but uses
+// Stand-in for the ConfigMgr console's AdminUI.ViewCommon namespace. Obvilix.Core.ConsoleExtension imports it (ConsoleNodeController) but uses
 // nothing from it; this internal type only keeps the namespace.
 namespace AdminUI.ViewCommon
 {

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole): a view that the console
-// loads for a node described in the extension's node XML. Written from its implementer in 085 (ConsoleNodeView).
+// loads for a node described in the extension's node XML. Written from its implementer in Obvilix.Core.ConsoleExtension (ConsoleNodeView).
 using System;
 using System.Xml;
 using Microsoft.ConfigurationManagement.AdminConsole.Schema;

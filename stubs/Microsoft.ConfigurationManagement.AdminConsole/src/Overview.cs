@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.EnterpriseManagement.UI.WpfViews.Overview, the console's overview view type. 085 names it
+// Stand-in for Microsoft.EnterpriseManagement.UI.WpfViews.Overview, the console's overview view type. Obvilix.Core.ConsoleExtension names it
 // as the view type of its node (ConsoleNodeView.TypeOfView); the view shows its controller's Content.
 using System.Windows.Controls;
 

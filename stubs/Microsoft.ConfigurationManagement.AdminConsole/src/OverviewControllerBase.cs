@@ -1,6 +1,6 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole.Views.Common): the base of
 // the controller of an overview view. The console sets ScopeNode and ConnectionManager, then calls EndInit; the
-// view shows Content. Written from its subclass in 085 (ConsoleNodeController).
+// view shows Content. Written from its subclass in Obvilix.Core.ConsoleExtension (ConsoleNodeController).
 using Microsoft.ConfigurationManagement.ManagementProvider;
 
 namespace Microsoft.ConfigurationManagement.AdminConsole.Views.Common

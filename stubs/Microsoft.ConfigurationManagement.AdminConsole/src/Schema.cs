@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole.Schema): the console's
-// objects for the extension XML it read (actions, assemblies, views). Written from the callers in 085; only the
+// objects for the extension XML it read (actions, assemblies, views). Written from the callers in Obvilix.Core.ConsoleExtension; only the
 // members they use.
 using System;
 
@@ -10,14 +10,14 @@ namespace Microsoft.ConfigurationManagement.AdminConsole.Schema
     {
         public string DisplayName { get; set; }
 
-        /// <summary>The action's description text (085 stores its console metadata there).</summary>
+        /// <summary>The action's description text (Obvilix.Core.ConsoleExtension stores its console metadata there).</summary>
         public string DisplayDescription { get; set; }
 
-        /// <summary>Id of the action (085: the plug-in id).</summary>
+        /// <summary>Id of the action (Obvilix.Core.ConsoleExtension: the plug-in id).</summary>
         public Guid NamespaceGuid { get; set; }
     }
 
-    /// <summary>An action entry of the console XML (085 aliases the name only).</summary>
+    /// <summary>An action entry of the console XML (Obvilix.Core.ConsoleExtension aliases the name only).</summary>
     public class Action
     {
     }

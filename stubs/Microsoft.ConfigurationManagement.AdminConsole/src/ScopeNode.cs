@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.AdminConsole): a node of the console
-// tree. 085 reads Location.Segments and takes the last segment as the node's id (ConsoleNodeController.EndInit).
+// tree. Obvilix.Core.ConsoleExtension reads Location.Segments and takes the last segment as the node's id (ConsoleNodeController.EndInit).
 using System;
 
 namespace Microsoft.ConfigurationManagement.AdminConsole

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.ManagementProvider): the console's
-// connection to the SMS provider. Here it only carries the named values the callers in 085 read
+// connection to the SMS provider. Here it only carries the named values the callers in Obvilix.Core.ConsoleExtension read
 // ("ConnectedSiteCode", "ProviderMachineName"); no WQL connection is made.
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.ManagementProvider): one property
-// value of a result object. Written from its callers in 085; only the members they use.
+// value of a result object. Written from its callers in Obvilix.Core.ConsoleExtension; only the members they use.
 namespace Microsoft.ConfigurationManagement.ManagementProvider
 {
     public interface IQueryPropertyItem

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.ManagementProvider): the result object
-// the console hands to a menu action (the selected rows). Written from its callers in 085 (ConsoleMenuItem, the
+// the console hands to a menu action (the selected rows). Written from its callers in Obvilix.Core.ConsoleExtension (ConsoleMenuItem, the
 // launcher plug-ins, BuilderPlugin, RunnerPlugin); only the members they use.
 using System.Collections.Generic;
 

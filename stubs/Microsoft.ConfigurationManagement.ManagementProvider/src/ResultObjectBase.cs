@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr console SDK (Microsoft.ConfigurationManagement.ManagementProvider): a result object
-// over an in-memory store. A row holds its class and property values; a selection holds rows. Callers in 085 take it
+// over an in-memory store. A row holds its class and property values; a selection holds rows. Callers in Obvilix.Core.ConsoleExtension take it
 // as a parameter type; the host (or a test) builds it with the constructors below.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr messaging SDK (Microsoft.ConfigurationManagement.Messaging.Framework): flags of a
-// property in a discovery data record. Written from its caller in 095 (ConfigMgrDDR); only the values it uses.
+// property in a discovery data record. Written from its caller in Obvilix.EndpointInsights.Plugins.ConfigMgrServer (ConfigMgrDDR); only the values it uses.
 using System;
 
 namespace Microsoft.ConfigurationManagement.Messaging.Framework

@@ -1,5 +1,5 @@
 // Stand-in for the ConfigMgr messaging SDK (Microsoft.ConfigurationManagement.Messaging.Messages.Server): a
-// discovery data record (DDR) written as a file into a site's discovery inbox. Written from its caller in 095
+// discovery data record (DDR) written as a file into a site's discovery inbox. Written from its caller in Obvilix.EndpointInsights.Plugins.ConfigMgrServer
 // (ConfigMgrDDR.CreateWarrantyDDR); only the members it uses.
 // The stand-in keeps the record and writes it as plain text (one line per property); this is not the file format
 // the site server reads.

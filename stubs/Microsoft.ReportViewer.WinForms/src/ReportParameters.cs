@@ -1,5 +1,5 @@
 // Stand-in for the Report Viewer WinForms library (Microsoft.Reporting.WinForms): report parameters. Written from
-// 092's ReportViewerViewModel and ObvilixEiReportViewer: ReportParameter(name, value, visible); ReportParameterInfo
+// Obvilix.EndpointInsights.Plugin.Query.Reports's ReportViewerViewModel and ObvilixEiReportViewer: ReportParameter(name, value, visible); ReportParameterInfo
 // Name, Prompt, Values, ValidValues, Visible; ValidValue.Value; ReportParameterInfoCollection (enumerated).
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

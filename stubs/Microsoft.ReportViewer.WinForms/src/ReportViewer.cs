@@ -1,5 +1,5 @@
-// Stand-in for the Report Viewer WinForms control (Microsoft.Reporting.WinForms.ReportViewer), hosted by 092's
-// ObvilixEiReportViewer in a WindowsFormsHost. Written from 092: ServerReport, Reset(), RefreshReport(), and the
+// Stand-in for the Report Viewer WinForms control (Microsoft.Reporting.WinForms.ReportViewer), hosted by Obvilix.EndpointInsights.Plugin.Query.Reports's
+// ObvilixEiReportViewer in a WindowsFormsHost. Written from Obvilix.EndpointInsights.Plugin.Query.Reports: ServerReport, Reset(), RefreshReport(), and the
 // Drillthrough event (XAML Drillthrough="..."). The stand-in renders no report: it shows which server report it would
 // show, and since it renders none, no drillthrough link is ever clicked.
 using System.Linq;

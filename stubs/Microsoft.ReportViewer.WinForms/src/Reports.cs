@@ -1,5 +1,5 @@
 // Stand-in for the Report Viewer WinForms library (Microsoft.Reporting.WinForms): a report, a server report and the
-// drillthrough event arguments. Written from 092 (ReportViewerPlugin, ReportViewerViewModel, ObvilixEiReportViewer):
+// drillthrough event arguments. Written from Obvilix.EndpointInsights.Plugin.Query.Reports (ReportViewerPlugin, ReportViewerViewModel, ObvilixEiReportViewer):
 // ServerReport.ReportServerUrl/ReportPath/SetParameters/GetParameters, Report.GetParameters, DrillthroughEventArgs
 // Report/ReportPath/Cancel. Reading a report's parameters needs the report server, which the stand-in does not talk
 // to: GetParameters throws NotSupportedException.

@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.Xaml.Behaviors.Wpf: the attached trigger list, used by 064's ADSecurityGroups-Add.xaml and
+// Stand-in for Microsoft.Xaml.Behaviors.Wpf: the attached trigger list, used by Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups's ADSecurityGroups-Add.xaml and
 // ADSecurityGroups-View.xaml (<i:Interaction.Triggers> on a DataGrid). Getting the list for an element creates it and
 // ties its triggers to that element.
 using System.Windows;

@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.Xaml.Behaviors.Wpf: the action that runs a command, as 064's XAML uses it
+// Stand-in for Microsoft.Xaml.Behaviors.Wpf: the action that runs a command, as Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups's XAML uses it
 // (<i:InvokeCommandAction Command="{Binding ...}" CommandParameter="{Binding SelectedItems, ElementName=...}"/>).
 // It runs Command with CommandParameter when the command can run.
 using System.Windows;

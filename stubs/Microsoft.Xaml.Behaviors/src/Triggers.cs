@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.Xaml.Behaviors.Wpf: triggers and their actions, as 064's XAML uses them
+// Stand-in for Microsoft.Xaml.Behaviors.Wpf: triggers and their actions, as Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups's XAML uses them
 // (<i:EventTrigger EventName="SelectionChanged"> holding an <i:InvokeCommandAction>). They are Freezables kept in
 // dependency properties, so bindings in the actions (DataContext, ElementName) resolve through the element they are
 // attached to.

@@ -1,4 +1,4 @@
-// Stand-in for Microsoft.Xaml.Behaviors.Wpf: the XAML namespace its callers use (064:
+// Stand-in for Microsoft.Xaml.Behaviors.Wpf: the XAML namespace its callers use (Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups:
 // xmlns:i="http://schemas.microsoft.com/xaml/behaviors").
 using System.Windows.Markup;
 

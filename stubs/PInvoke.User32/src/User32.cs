@@ -1,4 +1,4 @@
-// Stand-in for the PInvoke.User32 package (namespace PInvoke): the user32.dll functions 005's Win32Application calls
+// Stand-in for the PInvoke.User32 package (namespace PInvoke): the user32.dll functions Obvilix.Shell.Settings's Win32Application calls
 // (User32.EnumWindows with a lambda (hwnd, lParam) => bool). Declared here straight from the Win32 API; they work on
 // Windows only.
 using System;

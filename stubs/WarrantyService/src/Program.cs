@@ -1,5 +1,5 @@
 // Stand-in for the vendor's warranty web service: runs WarrantyServiceStandIn on 127.0.0.1 until Ctrl+C.
-// Point 095 at it: Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Warranty.sURL = the printed address.
+// Point Obvilix.EndpointInsights.Plugins.ConfigMgrServer at it: Obvilix.EndpointInsights.Plugins.ConfigMgrServer.Abstractions.Warranty.sURL = the printed address.
 using System;
 using System.Threading;
 

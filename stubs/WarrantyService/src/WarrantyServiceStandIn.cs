@@ -1,4 +1,4 @@
-// Stand-in for the vendor's warranty web service (095 ConfigMgrPlugin.SendWarrantyInfo posts one device as JSON to
+// Stand-in for the vendor's warranty web service (Obvilix.EndpointInsights.Plugins.ConfigMgrServer ConfigMgrPlugin.SendWarrantyInfo posts one device as JSON to
 // Warranty.sURL and reads a warranty record back). The real service looks devices up in the makers' warranty data,
 // which cannot be had here: this HttpListener on 127.0.0.1 answers each device from what it is sent. The serial
 // number is the first one given (BIOS, baseboard, enclosure), the warranty starts at the BIOS release date and runs

@@ -1,4 +1,4 @@
-// Stand-in for Windows.UI.Notifications (toasts), as far as 014's toast sender uses it: GetTemplateContent for
+// Stand-in for Windows.UI.Notifications (toasts), as far as ValteVia's toast sender uses it: GetTemplateContent for
 // ToastImageAndText02, a ToastNotification over that document, CreateToastNotifier(appId) and Show. The template is the
 // documented one for that type. Showing a toast needs the Windows Runtime, which this build lacks, so Show throws.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for Windows.ApplicationModel.Package and Windows.Management.Deployment.PackageManager, as far as 005 and 016 use
+// Stand-in for Windows.ApplicationModel.Package and Windows.Management.Deployment.PackageManager, as far as Obvilix.Shell.Settings and EvviBex.Node.ShellReplacement use
 // them: FindPackagesForUser(userSid) and a package's Id (Name, FullName, FamilyName). Listing installed packages needs the
 // Windows Runtime, which this build lacks, so FindPackagesForUser throws.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Windows Runtime XML DOM (Windows.Data.Xml.Dom), as far as 014's toast sender uses it: GetElementsByTagName,
+// Stand-in for the Windows Runtime XML DOM (Windows.Data.Xml.Dom), as far as ValteVia's toast sender uses it: GetElementsByTagName,
 // CreateTextNode, AppendChild, indexing a node list, Attributes.GetNamedItem and NodeValue. Written from those callers; the
 // document is held in System.Xml, so these calls do the real work.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Extended WPF Toolkit (Xceed.Wpf.Toolkit): a button with a drop-down part. Written from 085's
+// Stand-in for the Extended WPF Toolkit (Xceed.Wpf.Toolkit): a button with a drop-down part. Written from Obvilix.Core.ConsoleExtension's
 // ConditionControl: in XAML Content, Command, DropDownContent (a panel of buttons), layout properties and x:Name; in
 // code DataContext and IsOpen = false (the caller closes the drop-down after a choice). The main part runs Command;
 // the arrow part opens DropDownContent in a popup below the button.
