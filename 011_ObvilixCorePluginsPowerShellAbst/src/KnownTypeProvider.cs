@@ -16,14 +16,12 @@ namespace Obvilix.Core.Plugins.PowerShell.Abstractions
         /// <returns>An enumerable collection of types.</returns>
         public IEnumerable<Type> GetKnownTypes()
         {
-            var result = new List<Type>
+            return new List<Type>
             {
                 typeof (LogResult),
                 typeof (ProgressResult),
                 typeof (PSObject)
             };
-
-            return result;
         }
     }
 }
