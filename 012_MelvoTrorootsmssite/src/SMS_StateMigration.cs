@@ -295,8 +295,7 @@ namespace MelvoTro.root.sms.site
                 inParams["SourceClientResourceID"] = SourceClientResourceID;
                 inParams["UserNames"] = UserNames;
                 var outParams = classInstance.InvokeMethod("AddAssociation", inParams, null);
-                var result = outParams["ReturnValue"] as int?;
-                return result;
+                return outParams["ReturnValue"] as int?;
                 }
         }
 
@@ -312,8 +311,7 @@ namespace MelvoTro.root.sms.site
                 inParams["RestoreClientResourceID"] = RestoreClientResourceID;
                 inParams["SourceClientResourceID"] = SourceClientResourceID;
                 var outParams = classInstance.InvokeMethod("DeleteAssociation", inParams, null);
-                var result = outParams["ReturnValue"] as int?;
-                return result;
+                return outParams["ReturnValue"] as int?;
                 }
         }
 
@@ -371,8 +369,7 @@ namespace MelvoTro.root.sms.site
                 inParams["SourceClientResourceID"] = SourceClientResourceID;
                 inParams["UserNames"] = UserNames;
                 var outParams = classInstance.InvokeMethod("AddAssociationEx", inParams, null);
-                var result = outParams["ReturnValue"] as int?;
-                return result;
+                return outParams["ReturnValue"] as int?;
                 }
         }
     }
