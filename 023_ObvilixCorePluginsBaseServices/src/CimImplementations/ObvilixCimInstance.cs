@@ -4,13 +4,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using ObvilixDatalayer = global::Microsoft.Management.Infrastructure;
-
 namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 {
     internal class ObvilixCimInstance : IObvilixCimInstance
     {
-        public ObvilixDatalayer.CimInstance CimInstance { get; private set; }
+        public Microsoft.Management.Infrastructure.CimInstance CimInstance { get; private set; }
 
         public bool ClientOnly { get; private set; }
         public string Path { get; set; }
@@ -44,15 +42,15 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
         /// <summary>
         /// Populates the instance properties from the CimInstance, enhanced to track key properties when building the Path
         /// </summary>        
-        private void PopulateProperties(ObvilixDatalayer.CimInstance c)
+        private void PopulateProperties(Microsoft.Management.Infrastructure.CimInstance c)
         {            
-            List<ObvilixDatalayer.CimProperty> keyProperties = new List<ObvilixDatalayer.CimProperty>();
+            List<Microsoft.Management.Infrastructure.CimProperty> keyProperties = new List<Microsoft.Management.Infrastructure.CimProperty>();
 
-            foreach (ObvilixDatalayer.CimProperty property in c.CimInstanceProperties)
+            foreach (Microsoft.Management.Infrastructure.CimProperty property in c.CimInstanceProperties)
             {                
                 _properties.Add(property.Name, new ObvilixCimProperty(property));
 
-                if ((((long)property.Flags) & (long)ObvilixDatalayer.CimFlags.Key) == (long)ObvilixDatalayer.CimFlags.Key)
+                if ((((long)property.Flags) & (long)Microsoft.Management.Infrastructure.CimFlags.Key) == (long)Microsoft.Management.Infrastructure.CimFlags.Key)
                 {
                     keyProperties.Add(property);
                 }

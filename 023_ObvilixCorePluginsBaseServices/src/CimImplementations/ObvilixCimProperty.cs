@@ -1,23 +1,21 @@
 using Obvilix.Core.Plugins.Base.Abstractions.CimInterfaces;
 
-using CimDatalayer = Microsoft.Management.Infrastructure;
-
 namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 {
     internal class ObvilixCimProperty : IObvilixCimProperty
     {
-        private CimDatalayer.CimProperty _property;
+        private Microsoft.Management.Infrastructure.CimProperty _property;
         private object _originalValue;
 
         private ObvilixCimProperty() { }
 
-        public ObvilixCimProperty(CimDatalayer.CimProperty property)
+        public ObvilixCimProperty(Microsoft.Management.Infrastructure.CimProperty property)
         {
             _property = property;
 
-            if(property.CimType == CimDatalayer.CimType.Instance)
+            if(property.CimType == Microsoft.Management.Infrastructure.CimType.Instance)
             {
-                Value = new ObvilixCimInstance(property.Value as CimDatalayer.CimInstance, false);
+                Value = new ObvilixCimInstance(property.Value as Microsoft.Management.Infrastructure.CimInstance, false);
             }
             else
             {

@@ -4,19 +4,17 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using ObvilixDatalayer = global::Microsoft.Management.Infrastructure;
-
 namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 {
     internal class ObvilixCimSession : IObvilixCimSession
     {
-        private ObvilixDatalayer.CimSession cimSession;
+        private Microsoft.Management.Infrastructure.CimSession cimSession;
         private string _nameSpace;
 
         public ObvilixCimSession(string computerName, string nameSpace)
         {
             this._nameSpace = nameSpace;
-            this.cimSession = ObvilixDatalayer.CimSession.Create(computerName);
+            this.cimSession = Microsoft.Management.Infrastructure.CimSession.Create(computerName);
         }
 
         public ObvilixCimSession(string computerName,
@@ -24,16 +22,16 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
                                 IObvilixCimSessionOptions options)
         {
             this._nameSpace = nameSpace;
-            this.cimSession = ObvilixDatalayer.CimSession.Create(computerName);
+            this.cimSession = Microsoft.Management.Infrastructure.CimSession.Create(computerName);
         }
 
         public IObvilixCimInstance CreateInstance(string className, Dictionary<string, object> classValues)
         {
-            using (var newInstance = new ObvilixDatalayer.CimInstance(className))
+            using (var newInstance = new Microsoft.Management.Infrastructure.CimInstance(className))
             {
                 foreach (var item in classValues)
                 {
-                    newInstance.CimInstanceProperties.Add(ObvilixDatalayer.CimProperty.Create(item.Key, item.Value, ObvilixDatalayer.CimFlags.None));
+                    newInstance.CimInstanceProperties.Add(Microsoft.Management.Infrastructure.CimProperty.Create(item.Key, item.Value, Microsoft.Management.Infrastructure.CimFlags.None));
                 }
 
                 return new ObvilixCimInstance(cimSession.CreateInstance(_nameSpace, newInstance), false);
@@ -42,11 +40,11 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 
         public IObvilixCimInstance CreateLocalInstance(string className, Dictionary<string, object> classValues)
         {
-            var newInstance = new ObvilixDatalayer.CimInstance(className);
+            var newInstance = new Microsoft.Management.Infrastructure.CimInstance(className);
 
             foreach (var item in classValues)
             {
-                newInstance.CimInstanceProperties.Add(ObvilixDatalayer.CimProperty.Create(item.Key, item.Value, ObvilixDatalayer.CimFlags.None));
+                newInstance.CimInstanceProperties.Add(Microsoft.Management.Infrastructure.CimProperty.Create(item.Key, item.Value, Microsoft.Management.Infrastructure.CimFlags.None));
             }
 
             return new ObvilixCimInstance(newInstance, true);
@@ -93,7 +91,7 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
                 return new ObvilixCimInstance(item, false);
             }
 
-            throw new ObvilixDatalayer.CimException("Instance not found");
+            throw new Microsoft.Management.Infrastructure.CimException("Instance not found");
         }
 
         public IObvilixCimMethodResult InvokeMethod(IObvilixCimInstance instance, string methodName, IObvilixCimMethodParametersCollection parameters)
@@ -103,11 +101,11 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
             if (obvilixInstance == null)
                 throw new ArgumentException("Instance must be of type ObvilixCimInstance");
 
-            using (var outParameters = new ObvilixDatalayer.CimMethodParametersCollection())
+            using (var outParameters = new Microsoft.Management.Infrastructure.CimMethodParametersCollection())
             {
                 foreach (var item in parameters)
                 {
-                    outParameters.Add(ObvilixDatalayer.CimMethodParameter.Create(item.Name, item.Value, ObvilixDatalayer.CimFlags.In));
+                    outParameters.Add(Microsoft.Management.Infrastructure.CimMethodParameter.Create(item.Name, item.Value, Microsoft.Management.Infrastructure.CimFlags.In));
                 }
 
                 using var cimMethodResult = cimSession.InvokeMethod(obvilixInstance.CimInstance, methodName, outParameters);
@@ -137,11 +135,11 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 
         public IObvilixCimMethodResult InvokeMethod(string className, string methodName, IObvilixCimMethodParametersCollection parameters)
         {
-            using (var inParameters = new ObvilixDatalayer.CimMethodParametersCollection())
+            using (var inParameters = new Microsoft.Management.Infrastructure.CimMethodParametersCollection())
             {
                 foreach (var item in parameters)
                 {
-                    inParameters.Add(ObvilixDatalayer.CimMethodParameter.Create(item.Name, item.Value, ObvilixDatalayer.CimFlags.In));
+                    inParameters.Add(Microsoft.Management.Infrastructure.CimMethodParameter.Create(item.Name, item.Value, Microsoft.Management.Infrastructure.CimFlags.In));
                 }
 
                 using var cimMethodResult = cimSession.InvokeMethod(this._nameSpace, className, methodName, inParameters);
@@ -196,7 +194,7 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
             }
             else
             {
-                var cimOperationOptions = new ObvilixDatalayer.Options.CimOperationOptions { CancellationToken = options.CancellationToken, Timeout = options.Timeout };
+                var cimOperationOptions = new Microsoft.Management.Infrastructure.Options.CimOperationOptions { CancellationToken = options.CancellationToken, Timeout = options.Timeout };
                 return new ObvilixCimSubscribeResult(cimSession.Subscribe(_nameSpace, "WQL", query, cimOperationOptions));
             }
         }
@@ -204,9 +202,9 @@ namespace Obvilix.Core.Plugins.Base.Services.CimImplementations
 
     internal class ObvilixCimSubscribeResult : IEnumerable<ObvilixCimSubscriptionResult>
     {
-        IEnumerable<ObvilixDatalayer.CimSubscriptionResult> _results;
+        IEnumerable<Microsoft.Management.Infrastructure.CimSubscriptionResult> _results;
 
-        public ObvilixCimSubscribeResult(IEnumerable<ObvilixDatalayer.CimSubscriptionResult> results)
+        public ObvilixCimSubscribeResult(IEnumerable<Microsoft.Management.Infrastructure.CimSubscriptionResult> results)
         {
             _results = results;
         }

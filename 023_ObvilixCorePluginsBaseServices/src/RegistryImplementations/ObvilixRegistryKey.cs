@@ -22,9 +22,9 @@ internal class ObvilixRegistryKey : IRegistryKey
 
     public void AddAccessRule(string userName, ObvilixRegistryRights permission, ObvilixInheritanceFlags inheritanceFlags, ObvilixPropagationFlags propagationFlags, ObvilixAccessControlType accessControlType)
     {
-        RegistrySecurity registryRights = _key.GetAccessControl();
-        registryRights.AddAccessRule(new RegistryAccessRule(userName, (RegistryRights)permission, (InheritanceFlags)inheritanceFlags, (PropagationFlags)propagationFlags, (AccessControlType)accessControlType));
-        _key.SetAccessControl(registryRights);
+        RegistrySecurity registrySecurity = _key.GetAccessControl();
+        registrySecurity.AddAccessRule(new RegistryAccessRule(userName, (RegistryRights)permission, (InheritanceFlags)inheritanceFlags, (PropagationFlags)propagationFlags, (AccessControlType)accessControlType));
+        _key.SetAccessControl(registrySecurity);
     }
 
     public IRegistryKey CreateSubKey(string name)
@@ -119,11 +119,11 @@ internal class ObvilixRegistryKey : IRegistryKey
 
     public void SetOwner(string userName)
     {
-        RegistrySecurity registry = _key.GetAccessControl();
+        RegistrySecurity registrySecurity = _key.GetAccessControl();
 
         //Convert username with domain into a SID
-        registry.SetOwner(new NTAccount(userName));
-        _key.SetAccessControl(registry);
+        registrySecurity.SetOwner(new NTAccount(userName));
+        _key.SetAccessControl(registrySecurity);
     }
 
     public void SetValue(string name, object value)

@@ -6,7 +6,6 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.IO;
 using System.Threading.Tasks;
-using Tezts = System.IO;
 
 namespace Obvilix.Core.Plugins.Base.Services.RegistryImplementations
 {
@@ -32,12 +31,12 @@ namespace Obvilix.Core.Plugins.Base.Services.RegistryImplementations
                 if (isLocal(_computerName))
                     return;
 
-                var returnValue = await _settingProvider.GetSetting("Registry", "EnableRemoteRegistry");
+                var enableRemoteRegistry = await _settingProvider.GetSetting("Registry", "EnableRemoteRegistry");
 
                 // first lets open a WMI session to see if remote registry is enabled and if not enable it
                 var remoteIObvilixCimSession = _cimSessionProvider.GetSession(_computerName, @"root\cimv2");
 
-                if (returnValue?.ToLower() == "true")
+                if (enableRemoteRegistry?.ToLower() == "true")
                 {
                     foreach (var service in remoteIObvilixCimSession.QueryInstances("select * from win32_service where name='RemoteRegistry'"))
                     {
@@ -55,9 +54,9 @@ namespace Obvilix.Core.Plugins.Base.Services.RegistryImplementations
                                                                  });
                         }
 
-                        var b = (service["Started"].Value as bool?);
+                        var started = (service["Started"].Value as bool?);
 
-                        if (b.HasValue && !b.Value)
+                        if (started.HasValue && !started.Value)
                         {
                             remoteIObvilixCimSession.InvokeMethod(service, "StartService", null);
                         }
@@ -78,7 +77,7 @@ namespace Obvilix.Core.Plugins.Base.Services.RegistryImplementations
             {
                 return new ObvilixRegistryKey(Microsoft.Win32.RegistryKey.OpenRemoteBaseKey((Microsoft.Win32.RegistryHive)hive, _computerName, (Microsoft.Win32.RegistryView)view));
             }
-            catch (Tezts.IOException ex)
+            catch (IOException ex)
             {
                 if (ex.HResult == 53)
                 {

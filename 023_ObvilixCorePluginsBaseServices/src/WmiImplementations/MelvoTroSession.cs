@@ -42,14 +42,14 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
 
         private static ConnectionOptions GetConnectionOptions(IObvilixCimSessionOptions options)
         {
-            var connectionoOptions = new ConnectionOptions();
+            var connectionOptions = new ConnectionOptions();
 
             if (options.PacketPrivacy)
             {
-                connectionoOptions.Authentication = AuthenticationLevel.PacketPrivacy;
+                connectionOptions.Authentication = AuthenticationLevel.PacketPrivacy;
             }
 
-            return connectionoOptions;
+            return connectionOptions;
         }
 
         private static bool IsLocal(string computerName)
@@ -573,14 +573,14 @@ namespace Obvilix.Core.Plugins.Base.Services.WmiImplementations
                     scope.Connect();
                 }
 
-                EnumerationOptions enumerationoOptions = new EnumerationOptions();
-                enumerationoOptions.ReturnImmediately = false;
-                enumerationoOptions.Rewindable = false;
-                enumerationoOptions.BlockSize = 1024;
+                EnumerationOptions enumerationOptions = new EnumerationOptions();
+                enumerationOptions.ReturnImmediately = false;
+                enumerationOptions.Rewindable = false;
+                enumerationOptions.BlockSize = 1024;
 
                 var objectQuery = new ObjectQuery(query);
 
-                using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(scope, objectQuery, enumerationoOptions))
+                using (ManagementObjectSearcher objectSearcher = new ManagementObjectSearcher(scope, objectQuery, enumerationOptions))
                 {
                     
 

@@ -42,7 +42,7 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
 
     public override void AddStreamedInputs(Guid jobId, IList<GenericJob> parameters)
     {
-        using (var windowsPrincipal = WindowsIdentity.GetCurrent())
+        using (var windowsIdentity = WindowsIdentity.GetCurrent())
         {
             foreach (var item in parameters)
             {
@@ -50,7 +50,7 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
 
                 var child = new ChildJob(parent, item.Parameters);
                 child.Task = WindowsIdentity.RunImpersonated(
-                    windowsPrincipal.AccessToken,
+                    windowsIdentity.AccessToken,
                     async () =>
                         await Task.Run(async () => await ReportProgress(item, parent, child)).ConfigureAwait(false)
                     );
@@ -75,13 +75,13 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
     {
         _logger.LogDebug("ImpersonationSchedulerInternal {MethodName} - jobId: {jobId}", nameof(ScheduleAction), jobId);
         var parent = new ImpersonationJob(jobId, progressCallback, completeCallback);
-        using (var windowsPrincipal = WindowsIdentity.GetCurrent())
+        using (var windowsIdentity = WindowsIdentity.GetCurrent())
         {
             foreach (var item in parameters)
             {
                 var child = new ChildJob(parent, item.Parameters);
                 child.Task = WindowsIdentity.RunImpersonated(
-                        windowsPrincipal.AccessToken,
+                        windowsIdentity.AccessToken,
                         async () =>
                             await Task.Run(async () => await ReportProgress(item, parent, child)).ConfigureAwait(false)
                         );
@@ -95,11 +95,11 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
     public override void ScheduleAction(GenericJob job, Guid jobId, Func<ActionProgressEventArgs, Task> progressCallback = null, Func<ActionCompleteEventArgs, Task> completeCallback = null)
     {
         var parent = new ImpersonationJob(jobId, progressCallback, completeCallback);
-        using (var windowsPrincipal = WindowsIdentity.GetCurrent())
+        using (var windowsIdentity = WindowsIdentity.GetCurrent())
         {
             var child = new ChildJob(parent, job.Parameters);
             child.Task = WindowsIdentity.RunImpersonated(
-                    windowsPrincipal.AccessToken,
+                    windowsIdentity.AccessToken,
                     async () =>
                         await Task.Run(async () => await ReportProgress(job, parent, child)).ConfigureAwait(false)
                     );
@@ -130,9 +130,9 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
 
         _logger?.LogDebug("ImpersonationSchedulerInternal reportProgress() - Start");
 
-        using (var windowsPrincipal = WindowsIdentity.GetCurrent())
+        using (var windowsIdentity = WindowsIdentity.GetCurrent())
         {
-            _logger?.LogDebug("ImpersonationSchedulerInternal reportProgress() - Running as {IdentityName}", windowsPrincipal.Name);
+            _logger?.LogDebug("ImpersonationSchedulerInternal reportProgress() - Running as {IdentityName}", windowsIdentity.Name);
         }
 
         try
@@ -141,18 +141,18 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
         }
         catch (OperationCanceledException ex)
         {
-            var rr = ObvilixResult.Failure(ex, ex.Message);
+            var failResult = ObvilixResult.Failure(ex, ex.Message);
             parent.AddToTotal(1, true);
-            var dv = new ObvilixResultEnvelope()
+            var envelope = new ObvilixResultEnvelope()
             {
                 InputParameters = child.Parameters,
-                Result = rr,
+                Result = failResult,
                 Total = parent.GetTotal(),
                 Index = parent.GetCurrentResultSequenceIndex()
             };
             var args = new ActionProgressEventArgs()
             {
-                DataStreamed = dv,
+                DataStreamed = envelope,
                 JobId = parent.JobID
             };
             if (parent.ProgressCallback != null)
@@ -166,16 +166,16 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
 
             await foreach (var r in item.Delegate(item.Parameters, child))
             {
-                var dv = new ObvilixResultEnvelope();
+                var envelope = new ObvilixResultEnvelope();
                 if (r.Result is ObvilixResultEnvelope incoming)
                 {
                     incoming.Total = parent.GetTotal();
                     incoming.Index = parent.GetCurrentResultSequenceIndex();
-                    dv = incoming;
+                    envelope = incoming;
                 }
                 else
                 {
-                    dv = new ObvilixResultEnvelope()
+                    envelope = new ObvilixResultEnvelope()
                     {
                         InputParameters = child.Parameters,
                         Result = r,
@@ -185,7 +185,7 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
                 }
                 var args = new ActionProgressEventArgs()
                 {
-                    DataStreamed = dv,
+                    DataStreamed = envelope,
                     JobId = parent.JobID
                 };
 
@@ -200,18 +200,18 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
         catch (ObvilixException rex)
         {
             _logger?.LogDebug(rex, "reportProgress()");
-            var rr = ObvilixResult.Failure(rex, rex.Message);
-            rr.ErrorUrl = rex.DocumentationURL;
-            var dv = new ObvilixResultEnvelope()
+            var failResult = ObvilixResult.Failure(rex, rex.Message);
+            failResult.ErrorUrl = rex.DocumentationURL;
+            var envelope = new ObvilixResultEnvelope()
             {
                 InputParameters = child.Parameters,
-                Result = rr,
+                Result = failResult,
                 Total = parent.GetTotal(),
                 Index = parent.GetCurrentResultSequenceIndex()
             };
             var args = new ActionProgressEventArgs()
             {
-                DataStreamed = dv,
+                DataStreamed = envelope,
                 JobId = parent.JobID
             };
             if (parent.ProgressCallback != null)
@@ -223,18 +223,18 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
             _logger?.LogDebug(ex, "reportProgress()");
             if (ex.InnerException is ObvilixException rex)
             {
-                var rr = ObvilixResult.Failure(ex, rex.Message);
-                rr.ErrorUrl = rex.DocumentationURL;
-                var dv = new ObvilixResultEnvelope()
+                var failResult = ObvilixResult.Failure(ex, rex.Message);
+                failResult.ErrorUrl = rex.DocumentationURL;
+                var envelope = new ObvilixResultEnvelope()
                 {
                     InputParameters = child.Parameters,
-                    Result = rr,
+                    Result = failResult,
                     Total = parent.GetTotal(),
                     Index = parent.GetCurrentResultSequenceIndex()
                 };
                 var args = new ActionProgressEventArgs()
                 {
-                    DataStreamed = dv,
+                    DataStreamed = envelope,
                     JobId = parent.JobID
                 };
                 if (parent.ProgressCallback != null)
@@ -242,17 +242,17 @@ internal class ImpersonationSchedulerInternal : SchedulerInternalBase
             }
             else
             {
-                var rr = ObvilixResult.Failure(ex);
-                var dv = new ObvilixResultEnvelope()
+                var failResult = ObvilixResult.Failure(ex);
+                var envelope = new ObvilixResultEnvelope()
                 {
                     InputParameters = child.Parameters,
-                    Result = rr,
+                    Result = failResult,
                     Total = parent.GetTotal(),
                     Index = parent.GetCurrentResultSequenceIndex()
                 };
                 var args = new ActionProgressEventArgs()
                 {
-                    DataStreamed = dv,
+                    DataStreamed = envelope,
                     JobId = parent.JobID
                 };
                 if (parent.ProgressCallback != null)

@@ -88,8 +88,8 @@ namespace Obvilix.Core.Plugins.Base
             {
                 await foreach (var item in asyncEnumerable)
                 {
-                    yield return item is ObvilixResult result1 
-                        ? result1 
+                    yield return item is ObvilixResult itemResult 
+                        ? itemResult 
                         : ObvilixResult.Success(item);
                 }
 
@@ -119,8 +119,8 @@ namespace Obvilix.Core.Plugins.Base
                 {
                     foreach (var item in enumerable)
                     {
-                        yield return item is ObvilixResult itemResult1 
-                            ? itemResult1 
+                        yield return item is ObvilixResult itemResult 
+                            ? itemResult 
                             : ObvilixResult.Success(item);
                     }
 
@@ -219,11 +219,11 @@ namespace Obvilix.Core.Plugins.Base
                 if (parameters[n] != null && x.ParameterType == typeof(Dictionary<string, object>)
                     && parameters[n].GetType() != typeof(Dictionary<string, object>))
                 {
-                    var newDictinoary = new Dictionary<string, object>
+                    var newDictionary = new Dictionary<string, object>
                     {
                         { n, parameters[n] }
                     };
-                    args.Add(newDictinoary);
+                    args.Add(newDictionary);
                     continue;
                 }
 
