@@ -40,7 +40,7 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
                     {
                         using (result)
                         {
-                            packageId = ((ManagementObject)result)["PackageID"].ToString();
+                            packageId = result["PackageID"].ToString();
                         }
                     }
                 }

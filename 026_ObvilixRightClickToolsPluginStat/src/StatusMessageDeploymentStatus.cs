@@ -14,8 +14,7 @@ namespace Obvilix.RightClickTools.Plugin.StatusMessageQuery
 
         public override string GetParameters(IDictionary<string, object> item, string siteServer, string siteCode)
         {
-            var parameters = $"/SMS:Server=\\\\{ siteServer }\\ /SMS:Path=root\\sms\\site_{ siteCode } /SMS:STARTTIME=Prompt /SMS:PROPERTY=401,{ item["DeploymentID"]?.ToString() }";
-            return parameters;
+            return $"/SMS:Server=\\\\{ siteServer }\\ /SMS:Path=root\\sms\\site_{ siteCode } /SMS:STARTTIME=Prompt /SMS:PROPERTY=401,{ item["DeploymentID"]?.ToString() }";
         }
     }
 }
