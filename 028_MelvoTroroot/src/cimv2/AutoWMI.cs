@@ -533,8 +533,7 @@ namespace MelvoTro.root.cimv2
             methodParams["Context"] = Context;
             methodParams["Volume"] = Volume;
             var output = managementClass.InvokeMethod("Create", methodParams, null);
-            var result = new Win32_ShadowCopy_CreateReturnValue(output);
-            return result;
+            return new Win32_ShadowCopy_CreateReturnValue(output);
         }
         public class Win32_ShadowCopy_CreateReturnValue
         {

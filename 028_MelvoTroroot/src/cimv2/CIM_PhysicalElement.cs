@@ -40,7 +40,7 @@ namespace MelvoTro.root.cimv2 {
         public DateTime? InstallDate {
             get {
                 if ((this.ManagementObject["InstallDate"] != null)) {
-                    return ((DateTime)(System.Management.ManagementDateTimeConverter.ToDateTime((this.ManagementObject["InstallDate"] as string)))) ;
+                    return System.Management.ManagementDateTimeConverter.ToDateTime((this.ManagementObject["InstallDate"] as string));
                 }
                 else {
                     return null;

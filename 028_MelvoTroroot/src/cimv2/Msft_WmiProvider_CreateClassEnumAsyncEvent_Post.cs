@@ -135,7 +135,7 @@ namespace MelvoTro.root.cimv2
             {
                 // Returned as a plain object, so the caller must check its runtime type before
                 // casting it.
-                return ((object)(ManagementObject["ObjectParameter"]));
+                return ManagementObject["ObjectParameter"];
             }
             set
             {

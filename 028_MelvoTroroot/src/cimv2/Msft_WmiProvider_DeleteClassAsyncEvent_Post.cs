@@ -152,7 +152,7 @@ namespace MelvoTro.root.cimv2
             get
             {
                 // The value is not cast, so its runtime type has to be checked by the caller.
-                return ((object)(ManagementObject["ObjectParameter"]));
+                return ManagementObject["ObjectParameter"];
             }
             set
             {

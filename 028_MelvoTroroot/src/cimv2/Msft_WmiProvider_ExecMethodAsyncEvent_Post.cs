@@ -104,7 +104,7 @@ namespace MelvoTro.root.cimv2
             {
                 // The input parameters come back as a plain object with no cast, so the caller
                 // must inspect the runtime type before use.
-                return ((object)(ManagementObject["InputParameters"]));
+                return ManagementObject["InputParameters"];
             }
             set
             {
@@ -166,7 +166,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ((object)(ManagementObject["ObjectParameter"]));
+                return ManagementObject["ObjectParameter"];
             }
             set
             {

@@ -139,7 +139,7 @@ namespace MelvoTro.root.cimv2
             {
                 // The stored value comes back uncast, so a caller must test its runtime type
                 // before using it; a null stored value returns null.
-                return ((object)(ManagementObject["ObjectParameter"]));
+                return ManagementObject["ObjectParameter"];
             }
             set
             {

@@ -132,7 +132,7 @@ namespace MelvoTro.root.cimv2
             get
             {
                 // The value is returned uncast, so its runtime type must be checked before use.
-                return ((object)(ManagementObject["ObjectParameter"]));
+                return ManagementObject["ObjectParameter"];
             }
             set
             {

@@ -33,7 +33,7 @@ namespace MelvoTro.root.cimv2
             {
                 // The class object is returned uncast, so callers must test its runtime type
                 // before casting; a null stored value gives null.
-                return ((object)(ManagementObject["ClassObject"]));
+                return ManagementObject["ClassObject"];
             }
             set
             {
@@ -150,7 +150,7 @@ namespace MelvoTro.root.cimv2
             {
                 // Like ClassObject, this comes back as a plain object that the caller must
                 // type-check.
-                return ((object)(ManagementObject["ObjectParameter"]));
+                return ManagementObject["ObjectParameter"];
             }
             set
             {

@@ -154,7 +154,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Object (object)
         public object ClassObject
          {
-            get { return (object)ManagementObject["ClassObject"]; }
+            get { return ManagementObject["ClassObject"]; }
                 set { ManagementObject["ClassObject"] = value; }
         }
         
@@ -1019,7 +1019,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Object (object)
         public object Event
          {
-            get { return (object)ManagementObject["Event"]; }
+            get { return ManagementObject["Event"]; }
                 set { ManagementObject["Event"] = value; }
         }
         
@@ -1108,7 +1108,7 @@ namespace MelvoTro.root.cimv2
         // Data Type: System.Object (object)
         public object Event
          {
-            get { return (object)ManagementObject["Event"]; }
+            get { return ManagementObject["Event"]; }
                 set { ManagementObject["Event"] = value; }
         }
         

@@ -248,10 +248,10 @@ namespace MelvoTro.root.cimv2
                             + (computerName + "\\root\\cimv2:Win32_DfsNode")));
             System.Management.ManagementBaseObject inParams = null;
             inParams = mgmtCls.GetMethodParameters("Create");
-            inParams["Description"] = ((object)(Description));
-            inParams["DfsEntryPath"] = ((object)(DfsEntryPath));
-            inParams["ServerName"] = ((object)(ServerName));
-            inParams["ShareName"] = ((object)(ShareName));
+            inParams["Description"] = Description;
+            inParams["DfsEntryPath"] = DfsEntryPath;
+            inParams["ServerName"] = ServerName;
+            inParams["ShareName"] = ShareName;
             System.Management.ManagementBaseObject outParams = mgmtCls.InvokeMethod("Create", inParams, null);
             return outParams.Properties["ReturnValue"].Value as System.Nullable<uint>;
         }

@@ -67,7 +67,7 @@ namespace MelvoTro.root.cimv2 {
         public DateTime? CreationDate {
             get {
                 if ((this.ManagementObject["CreationDate"] != null)) {
-                    return ((DateTime)(ManagementDateTimeConverter.ToDateTime((this.ManagementObject["CreationDate"] as string)))) ;
+                    return ManagementDateTimeConverter.ToDateTime((this.ManagementObject["CreationDate"] as string));
                 }
                 else {
                     return null;
@@ -225,7 +225,7 @@ namespace MelvoTro.root.cimv2 {
         public DateTime? InstallDate {
             get {
                 if ((this.ManagementObject["InstallDate"] != null)) {
-                    return ((DateTime)(ManagementDateTimeConverter.ToDateTime((this.ManagementObject["InstallDate"] as string)))) ;
+                    return ManagementDateTimeConverter.ToDateTime((this.ManagementObject["InstallDate"] as string));
                 }
                 else {
                     return null;
@@ -248,7 +248,7 @@ namespace MelvoTro.root.cimv2 {
         public DateTime? LastAccessed {
             get {
                 if ((this.ManagementObject["LastAccessed"] != null)) {
-                    return ((DateTime)(ManagementDateTimeConverter.ToDateTime((this.ManagementObject["LastAccessed"] as string)))) ;
+                    return ManagementDateTimeConverter.ToDateTime((this.ManagementObject["LastAccessed"] as string));
                 }
                 else {
                     return null;
@@ -262,7 +262,7 @@ namespace MelvoTro.root.cimv2 {
         public DateTime? LastModified {
             get {
                 if ((this.ManagementObject["LastModified"] != null)) {
-                    return ((DateTime)(ManagementDateTimeConverter.ToDateTime((this.ManagementObject["LastModified"] as string)))) ;
+                    return ManagementDateTimeConverter.ToDateTime((this.ManagementObject["LastModified"] as string));
                 }
                 else {
                     return null;

@@ -31,7 +31,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 		public System.String Caption {
 			get { return ManagementObject["Caption"] as System.String; }
-			set { ManagementObject["Caption"] = (System.String)value; }
+			set { ManagementObject["Caption"] = value; }
 		}
 		public System.UInt32? ContextBlocksQueuedPersec {
 			get { return ManagementObject["ContextBlocksQueuedPersec"] as System.UInt32?; }
@@ -43,7 +43,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 		public System.String Description {
 			get { return ManagementObject["Description"] as System.String; }
-			set { ManagementObject["Description"] = (System.String)value; }
+			set { ManagementObject["Description"] = value; }
 		}
 		public System.UInt64? Frequency_Object {
 			get { return ManagementObject["Frequency_Object"] as System.UInt64?; }
@@ -59,7 +59,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 		public System.String Name {
 			get { return ManagementObject["Name"] as System.String; }
-			set { ManagementObject["Name"] = (System.String)value; }
+			set { ManagementObject["Name"] = value; }
 		}
 		public System.UInt32? QueueLength {
 			get { return ManagementObject["QueueLength"] as System.UInt32?; }

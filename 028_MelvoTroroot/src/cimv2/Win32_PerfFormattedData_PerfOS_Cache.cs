@@ -23,7 +23,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 		public System.String Caption {
 			get { return ManagementObject["Caption"] as System.String; }
-			set { ManagementObject["Caption"] = (System.String)value; }
+			set { ManagementObject["Caption"] = value; }
 		}
 		public System.UInt32? CopyReadHitsPercent {
 			get { return ManagementObject["CopyReadHitsPercent"] as System.UInt32?; }
@@ -55,7 +55,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 		public System.String Description {
 			get { return ManagementObject["Description"] as System.String; }
-			set { ManagementObject["Description"] = (System.String)value; }
+			set { ManagementObject["Description"] = value; }
 		}
 		public System.UInt64? DirtyPages {
 			get { return ManagementObject["DirtyPages"] as System.UInt64?; }
@@ -107,7 +107,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 		public System.String Name {
 			get { return ManagementObject["Name"] as System.String; }
-			set { ManagementObject["Name"] = (System.String)value; }
+			set { ManagementObject["Name"] = value; }
 		}
 		public System.UInt32? PinReadHitsPercent {
 			get { return ManagementObject["PinReadHitsPercent"] as System.UInt32?; }

@@ -1,97 +1,97 @@
 namespace MelvoTro.root.cimv2{using System;using System.ComponentModel;using System.Collections;using System.Management;using System.Collections.Generic; public class Win32_PerfRawData_Counters_TeredoRelay { public System.Management.ManagementObject ManagementObject { get; set; } 
 public string Caption {
 get{return ManagementObject["Caption"] as string ;}
-set{ManagementObject["Caption"] = (object)value;}}
+set{ManagementObject["Caption"] = value;}}
 public string Description {
 get{return ManagementObject["Description"] as string ;}
-set{ManagementObject["Description"] = (object)value;}}
+set{ManagementObject["Description"] = value;}}
 public Nullable<UInt64> Frequency_Object {
 get{return ManagementObject["Frequency_Object"] as Nullable<UInt64>;}
-set{ManagementObject["Frequency_Object"] = (object)value;}}
+set{ManagementObject["Frequency_Object"] = value;}}
 public Nullable<UInt64> Frequency_PerfTime {
 get{return ManagementObject["Frequency_PerfTime"] as Nullable<UInt64>;}
-set{ManagementObject["Frequency_PerfTime"] = (object)value;}}
+set{ManagementObject["Frequency_PerfTime"] = value;}}
 public Nullable<UInt64> Frequency_Sys100NS {
 get{return ManagementObject["Frequency_Sys100NS"] as Nullable<UInt64>;}
-set{ManagementObject["Frequency_Sys100NS"] = (object)value;}}
+set{ManagementObject["Frequency_Sys100NS"] = value;}}
 public Nullable<UInt32> InTeredoRelayErrorPacketsDestinationError {
 get{return ManagementObject["InTeredoRelayErrorPacketsDestinationError"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelayErrorPacketsDestinationError"] = (object)value;}}
+set{ManagementObject["InTeredoRelayErrorPacketsDestinationError"] = value;}}
 public Nullable<UInt32> InTeredoRelayErrorPacketsHeaderError {
 get{return ManagementObject["InTeredoRelayErrorPacketsHeaderError"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelayErrorPacketsHeaderError"] = (object)value;}}
+set{ManagementObject["InTeredoRelayErrorPacketsHeaderError"] = value;}}
 public Nullable<UInt32> InTeredoRelayErrorPacketsSourceError {
 get{return ManagementObject["InTeredoRelayErrorPacketsSourceError"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelayErrorPacketsSourceError"] = (object)value;}}
+set{ManagementObject["InTeredoRelayErrorPacketsSourceError"] = value;}}
 public Nullable<UInt32> InTeredoRelayErrorPacketsTotal {
 get{return ManagementObject["InTeredoRelayErrorPacketsTotal"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelayErrorPacketsTotal"] = (object)value;}}
+set{ManagementObject["InTeredoRelayErrorPacketsTotal"] = value;}}
 public Nullable<UInt32> InTeredoRelaySuccessPacketsBubbles {
 get{return ManagementObject["InTeredoRelaySuccessPacketsBubbles"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelaySuccessPacketsBubbles"] = (object)value;}}
+set{ManagementObject["InTeredoRelaySuccessPacketsBubbles"] = value;}}
 public Nullable<UInt64> InTeredoRelaySuccessPacketsDataPackets {
 get{return ManagementObject["InTeredoRelaySuccessPacketsDataPackets"] as Nullable<UInt64>;}
-set{ManagementObject["InTeredoRelaySuccessPacketsDataPackets"] = (object)value;}}
+set{ManagementObject["InTeredoRelaySuccessPacketsDataPackets"] = value;}}
 public Nullable<UInt64> InTeredoRelaySuccessPacketsDataPacketsKernelMode {
 get{return ManagementObject["InTeredoRelaySuccessPacketsDataPacketsKernelMode"] as Nullable<UInt64>;}
-set{ManagementObject["InTeredoRelaySuccessPacketsDataPacketsKernelMode"] = (object)value;}}
+set{ManagementObject["InTeredoRelaySuccessPacketsDataPacketsKernelMode"] = value;}}
 public Nullable<UInt64> InTeredoRelaySuccessPacketsDataPacketsUserMode {
 get{return ManagementObject["InTeredoRelaySuccessPacketsDataPacketsUserMode"] as Nullable<UInt64>;}
-set{ManagementObject["InTeredoRelaySuccessPacketsDataPacketsUserMode"] = (object)value;}}
+set{ManagementObject["InTeredoRelaySuccessPacketsDataPacketsUserMode"] = value;}}
 public Nullable<UInt64> InTeredoRelaySuccessPacketsTotal {
 get{return ManagementObject["InTeredoRelaySuccessPacketsTotal"] as Nullable<UInt64>;}
-set{ManagementObject["InTeredoRelaySuccessPacketsTotal"] = (object)value;}}
+set{ManagementObject["InTeredoRelaySuccessPacketsTotal"] = value;}}
 public Nullable<UInt32> InTeredoRelayTotalPacketsSuccessError {
 get{return ManagementObject["InTeredoRelayTotalPacketsSuccessError"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelayTotalPacketsSuccessError"] = (object)value;}}
+set{ManagementObject["InTeredoRelayTotalPacketsSuccessError"] = value;}}
 public Nullable<UInt32> InTeredoRelayTotalPacketsSuccessErrorPersec {
 get{return ManagementObject["InTeredoRelayTotalPacketsSuccessErrorPersec"] as Nullable<UInt32>;}
-set{ManagementObject["InTeredoRelayTotalPacketsSuccessErrorPersec"] = (object)value;}}
+set{ManagementObject["InTeredoRelayTotalPacketsSuccessErrorPersec"] = value;}}
 public string Name {
 get{return ManagementObject["Name"] as string ;}
-set{ManagementObject["Name"] = (object)value;}}
+set{ManagementObject["Name"] = value;}}
 public Nullable<UInt32> OutTeredoRelayErrorPackets {
 get{return ManagementObject["OutTeredoRelayErrorPackets"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelayErrorPackets"] = (object)value;}}
+set{ManagementObject["OutTeredoRelayErrorPackets"] = value;}}
 public Nullable<UInt32> OutTeredoRelayErrorPacketsDestinationError {
 get{return ManagementObject["OutTeredoRelayErrorPacketsDestinationError"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelayErrorPacketsDestinationError"] = (object)value;}}
+set{ManagementObject["OutTeredoRelayErrorPacketsDestinationError"] = value;}}
 public Nullable<UInt32> OutTeredoRelayErrorPacketsHeaderError {
 get{return ManagementObject["OutTeredoRelayErrorPacketsHeaderError"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelayErrorPacketsHeaderError"] = (object)value;}}
+set{ManagementObject["OutTeredoRelayErrorPacketsHeaderError"] = value;}}
 public Nullable<UInt32> OutTeredoRelayErrorPacketsSourceError {
 get{return ManagementObject["OutTeredoRelayErrorPacketsSourceError"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelayErrorPacketsSourceError"] = (object)value;}}
+set{ManagementObject["OutTeredoRelayErrorPacketsSourceError"] = value;}}
 public Nullable<UInt64> OutTeredoRelaySuccessPackets {
 get{return ManagementObject["OutTeredoRelaySuccessPackets"] as Nullable<UInt64>;}
-set{ManagementObject["OutTeredoRelaySuccessPackets"] = (object)value;}}
+set{ManagementObject["OutTeredoRelaySuccessPackets"] = value;}}
 public Nullable<UInt32> OutTeredoRelaySuccessPacketsBubbles {
 get{return ManagementObject["OutTeredoRelaySuccessPacketsBubbles"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelaySuccessPacketsBubbles"] = (object)value;}}
+set{ManagementObject["OutTeredoRelaySuccessPacketsBubbles"] = value;}}
 public Nullable<UInt64> OutTeredoRelaySuccessPacketsDataPackets {
 get{return ManagementObject["OutTeredoRelaySuccessPacketsDataPackets"] as Nullable<UInt64>;}
-set{ManagementObject["OutTeredoRelaySuccessPacketsDataPackets"] = (object)value;}}
+set{ManagementObject["OutTeredoRelaySuccessPacketsDataPackets"] = value;}}
 public Nullable<UInt64> OutTeredoRelaySuccessPacketsDataPacketsKernelMode {
 get{return ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsKernelMode"] as Nullable<UInt64>;}
-set{ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsKernelMode"] = (object)value;}}
+set{ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsKernelMode"] = value;}}
 public Nullable<UInt64> OutTeredoRelaySuccessPacketsDataPacketsUserMode {
 get{return ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsUserMode"] as Nullable<UInt64>;}
-set{ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsUserMode"] = (object)value;}}
+set{ManagementObject["OutTeredoRelaySuccessPacketsDataPacketsUserMode"] = value;}}
 public Nullable<UInt32> OutTeredoRelayTotalPacketsSuccessError {
 get{return ManagementObject["OutTeredoRelayTotalPacketsSuccessError"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelayTotalPacketsSuccessError"] = (object)value;}}
+set{ManagementObject["OutTeredoRelayTotalPacketsSuccessError"] = value;}}
 public Nullable<UInt32> OutTeredoRelayTotalPacketsSuccessErrorPersec {
 get{return ManagementObject["OutTeredoRelayTotalPacketsSuccessErrorPersec"] as Nullable<UInt32>;}
-set{ManagementObject["OutTeredoRelayTotalPacketsSuccessErrorPersec"] = (object)value;}}
+set{ManagementObject["OutTeredoRelayTotalPacketsSuccessErrorPersec"] = value;}}
 public Nullable<UInt64> Timestamp_Object {
 get{return ManagementObject["Timestamp_Object"] as Nullable<UInt64>;}
-set{ManagementObject["Timestamp_Object"] = (object)value;}}
+set{ManagementObject["Timestamp_Object"] = value;}}
 public Nullable<UInt64> Timestamp_PerfTime {
 get{return ManagementObject["Timestamp_PerfTime"] as Nullable<UInt64>;}
-set{ManagementObject["Timestamp_PerfTime"] = (object)value;}}
+set{ManagementObject["Timestamp_PerfTime"] = value;}}
 public Nullable<UInt64> Timestamp_Sys100NS {
 get{return ManagementObject["Timestamp_Sys100NS"] as Nullable<UInt64>;}
-set{ManagementObject["Timestamp_Sys100NS"] = (object)value;}}
+set{ManagementObject["Timestamp_Sys100NS"] = value;}}
 public Win32_PerfRawData_Counters_TeredoRelay (System.Management.ManagementObject obj) { ManagementObject = obj; }
 public static IList<Win32_PerfRawData_Counters_TeredoRelay> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20)
 {

@@ -11,7 +11,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Caption"] as System.String;
             }
             set {
-                ManagementObject["Caption"] = (object)value;
+                ManagementObject["Caption"] = value;
             }
         }
         public System.String Description {
@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Description"] as System.String;
             }
             set {
-                ManagementObject["Description"] = (object)value;
+                ManagementObject["Description"] = value;
             }
         }
         public System.UInt64? Frequency_Object {
@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Frequency_Object"] as System.UInt64?;
             }
             set {
-                ManagementObject["Frequency_Object"] = (object)value;
+                ManagementObject["Frequency_Object"] = value;
             }
         }
         public System.UInt64? Frequency_PerfTime {
@@ -35,7 +35,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Frequency_PerfTime"] as System.UInt64?;
             }
             set {
-                ManagementObject["Frequency_PerfTime"] = (object)value;
+                ManagementObject["Frequency_PerfTime"] = value;
             }
         }
         public System.UInt64? Frequency_Sys100NS {
@@ -43,7 +43,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Frequency_Sys100NS"] as System.UInt64?;
             }
             set {
-                ManagementObject["Frequency_Sys100NS"] = (object)value;
+                ManagementObject["Frequency_Sys100NS"] = value;
             }
         }
         public System.String Name {
@@ -51,7 +51,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Name"] as System.String;
             }
             set {
-                ManagementObject["Name"] = (object)value;
+                ManagementObject["Name"] = value;
             }
         }
         public System.UInt64? PhysicalPagesAllocated {
@@ -59,7 +59,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["PhysicalPagesAllocated"] as System.UInt64?;
             }
             set {
-                ManagementObject["PhysicalPagesAllocated"] = (object)value;
+                ManagementObject["PhysicalPagesAllocated"] = value;
             }
         }
         public System.UInt64? PreferredNUMANodeIndex {
@@ -67,7 +67,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["PreferredNUMANodeIndex"] as System.UInt64?;
             }
             set {
-                ManagementObject["PreferredNUMANodeIndex"] = (object)value;
+                ManagementObject["PreferredNUMANodeIndex"] = value;
             }
         }
         public System.UInt64? RemotePhysicalPages {
@@ -75,7 +75,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["RemotePhysicalPages"] as System.UInt64?;
             }
             set {
-                ManagementObject["RemotePhysicalPages"] = (object)value;
+                ManagementObject["RemotePhysicalPages"] = value;
             }
         }
         public System.UInt64? Timestamp_Object {
@@ -83,7 +83,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Timestamp_Object"] as System.UInt64?;
             }
             set {
-                ManagementObject["Timestamp_Object"] = (object)value;
+                ManagementObject["Timestamp_Object"] = value;
             }
         }
         public System.UInt64? Timestamp_PerfTime {
@@ -91,7 +91,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Timestamp_PerfTime"] as System.UInt64?;
             }
             set {
-                ManagementObject["Timestamp_PerfTime"] = (object)value;
+                ManagementObject["Timestamp_PerfTime"] = value;
             }
         }
         public System.UInt64? Timestamp_Sys100NS {
@@ -99,7 +99,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Timestamp_Sys100NS"] as System.UInt64?;
             }
             set {
-                ManagementObject["Timestamp_Sys100NS"] = (object)value;
+                ManagementObject["Timestamp_Sys100NS"] = value;
             }
         }
         public Win32_PerfRawData_VidPerfProvider_HyperVVMVidPartition(ManagementObject obj) {

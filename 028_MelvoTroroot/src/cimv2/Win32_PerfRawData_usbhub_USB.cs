@@ -11,7 +11,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["AvgBytesPerTransfer"] as System.UInt64?;
             }
             set {
-                ManagementObject["AvgBytesPerTransfer"] = (object)value;
+                ManagementObject["AvgBytesPerTransfer"] = value;
             }
         }
         public System.UInt32? AvgBytesPerTransfer_Base {
@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["AvgBytesPerTransfer_Base"] as System.UInt32?;
             }
             set {
-                ManagementObject["AvgBytesPerTransfer_Base"] = (object)value;
+                ManagementObject["AvgBytesPerTransfer_Base"] = value;
             }
         }
         public System.UInt64? AvgmslatencyforISOtransfers {
@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["AvgmslatencyforISOtransfers"] as System.UInt64?;
             }
             set {
-                ManagementObject["AvgmslatencyforISOtransfers"] = (object)value;
+                ManagementObject["AvgmslatencyforISOtransfers"] = value;
             }
         }
         public System.UInt32? AvgmslatencyforISOtransfers_Base {
@@ -35,7 +35,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["AvgmslatencyforISOtransfers_Base"] as System.UInt32?;
             }
             set {
-                ManagementObject["AvgmslatencyforISOtransfers_Base"] = (object)value;
+                ManagementObject["AvgmslatencyforISOtransfers_Base"] = value;
             }
         }
         public System.UInt32? BulkBytesPerSec {
@@ -43,7 +43,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["BulkBytesPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["BulkBytesPerSec"] = (object)value;
+                ManagementObject["BulkBytesPerSec"] = value;
             }
         }
         public System.String Caption {
@@ -51,7 +51,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Caption"] as System.String;
             }
             set {
-                ManagementObject["Caption"] = (object)value;
+                ManagementObject["Caption"] = value;
             }
         }
         public System.UInt32? ControlDataBytesPerSec {
@@ -59,7 +59,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["ControlDataBytesPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["ControlDataBytesPerSec"] = (object)value;
+                ManagementObject["ControlDataBytesPerSec"] = value;
             }
         }
         public System.UInt32? ControllerPCIInterruptsPerSec {
@@ -67,7 +67,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["ControllerPCIInterruptsPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["ControllerPCIInterruptsPerSec"] = (object)value;
+                ManagementObject["ControllerPCIInterruptsPerSec"] = value;
             }
         }
         public System.UInt32? ControllerWorkSignalsPerSec {
@@ -75,7 +75,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["ControllerWorkSignalsPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["ControllerWorkSignalsPerSec"] = (object)value;
+                ManagementObject["ControllerWorkSignalsPerSec"] = value;
             }
         }
         public System.String Description {
@@ -83,7 +83,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Description"] as System.String;
             }
             set {
-                ManagementObject["Description"] = (object)value;
+                ManagementObject["Description"] = value;
             }
         }
         public System.UInt64? Frequency_Object {
@@ -91,7 +91,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Frequency_Object"] as System.UInt64?;
             }
             set {
-                ManagementObject["Frequency_Object"] = (object)value;
+                ManagementObject["Frequency_Object"] = value;
             }
         }
         public System.UInt64? Frequency_PerfTime {
@@ -99,7 +99,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Frequency_PerfTime"] as System.UInt64?;
             }
             set {
-                ManagementObject["Frequency_PerfTime"] = (object)value;
+                ManagementObject["Frequency_PerfTime"] = value;
             }
         }
         public System.UInt64? Frequency_Sys100NS {
@@ -107,7 +107,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Frequency_Sys100NS"] as System.UInt64?;
             }
             set {
-                ManagementObject["Frequency_Sys100NS"] = (object)value;
+                ManagementObject["Frequency_Sys100NS"] = value;
             }
         }
         public System.UInt32? HostControllerAsyncCacheFlushCount {
@@ -115,7 +115,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["HostControllerAsyncCacheFlushCount"] as System.UInt32?;
             }
             set {
-                ManagementObject["HostControllerAsyncCacheFlushCount"] = (object)value;
+                ManagementObject["HostControllerAsyncCacheFlushCount"] = value;
             }
         }
         public System.UInt32? HostControllerAsyncIdle {
@@ -123,7 +123,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["HostControllerAsyncIdle"] as System.UInt32?;
             }
             set {
-                ManagementObject["HostControllerAsyncIdle"] = (object)value;
+                ManagementObject["HostControllerAsyncIdle"] = value;
             }
         }
         public System.UInt32? HostControllerIdle {
@@ -131,7 +131,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["HostControllerIdle"] as System.UInt32?;
             }
             set {
-                ManagementObject["HostControllerIdle"] = (object)value;
+                ManagementObject["HostControllerIdle"] = value;
             }
         }
         public System.UInt32? HostControllerPeriodicCacheFlushCount {
@@ -139,7 +139,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["HostControllerPeriodicCacheFlushCount"] as System.UInt32?;
             }
             set {
-                ManagementObject["HostControllerPeriodicCacheFlushCount"] = (object)value;
+                ManagementObject["HostControllerPeriodicCacheFlushCount"] = value;
             }
         }
         public System.UInt32? HostControllerPeriodicIdle {
@@ -147,7 +147,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["HostControllerPeriodicIdle"] as System.UInt32?;
             }
             set {
-                ManagementObject["HostControllerPeriodicIdle"] = (object)value;
+                ManagementObject["HostControllerPeriodicIdle"] = value;
             }
         }
         public System.UInt32? InterruptBytesPerSec {
@@ -155,7 +155,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["InterruptBytesPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["InterruptBytesPerSec"] = (object)value;
+                ManagementObject["InterruptBytesPerSec"] = value;
             }
         }
         public System.UInt32? IsochronousBytesPerSec {
@@ -163,7 +163,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["IsochronousBytesPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["IsochronousBytesPerSec"] = (object)value;
+                ManagementObject["IsochronousBytesPerSec"] = value;
             }
         }
         public System.UInt32? IsoPacketErrorsPerSec {
@@ -171,7 +171,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["IsoPacketErrorsPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["IsoPacketErrorsPerSec"] = (object)value;
+                ManagementObject["IsoPacketErrorsPerSec"] = value;
             }
         }
         public System.String Name {
@@ -179,7 +179,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Name"] as System.String;
             }
             set {
-                ManagementObject["Name"] = (object)value;
+                ManagementObject["Name"] = value;
             }
         }
         public System.UInt32? PercentTotalBandwidthUsedforInterrupt {
@@ -187,7 +187,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["PercentTotalBandwidthUsedforInterrupt"] as System.UInt32?;
             }
             set {
-                ManagementObject["PercentTotalBandwidthUsedforInterrupt"] = (object)value;
+                ManagementObject["PercentTotalBandwidthUsedforInterrupt"] = value;
             }
         }
         public System.UInt32? PercentTotalBandwidthUsedforIso {
@@ -195,7 +195,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["PercentTotalBandwidthUsedforIso"] as System.UInt32?;
             }
             set {
-                ManagementObject["PercentTotalBandwidthUsedforIso"] = (object)value;
+                ManagementObject["PercentTotalBandwidthUsedforIso"] = value;
             }
         }
         public System.UInt64? Timestamp_Object {
@@ -203,7 +203,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Timestamp_Object"] as System.UInt64?;
             }
             set {
-                ManagementObject["Timestamp_Object"] = (object)value;
+                ManagementObject["Timestamp_Object"] = value;
             }
         }
         public System.UInt64? Timestamp_PerfTime {
@@ -211,7 +211,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Timestamp_PerfTime"] as System.UInt64?;
             }
             set {
-                ManagementObject["Timestamp_PerfTime"] = (object)value;
+                ManagementObject["Timestamp_PerfTime"] = value;
             }
         }
         public System.UInt64? Timestamp_Sys100NS {
@@ -219,7 +219,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["Timestamp_Sys100NS"] as System.UInt64?;
             }
             set {
-                ManagementObject["Timestamp_Sys100NS"] = (object)value;
+                ManagementObject["Timestamp_Sys100NS"] = value;
             }
         }
         public System.UInt32? TransferErrorsPerSec {
@@ -227,7 +227,7 @@ namespace MelvoTro.root.cimv2 {
                 return ManagementObject["TransferErrorsPerSec"] as System.UInt32?;
             }
             set {
-                ManagementObject["TransferErrorsPerSec"] = (object)value;
+                ManagementObject["TransferErrorsPerSec"] = value;
             }
         }
         public Win32_PerfRawData_usbhub_USB(ManagementObject obj) {

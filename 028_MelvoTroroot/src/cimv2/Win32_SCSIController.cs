@@ -435,8 +435,8 @@ namespace MelvoTro.root.cimv2
 				string Time)
 		{
 			ManagementBaseObject inParams = ManagementObject.GetMethodParameters("SetPowerState");
-			inParams["PowerState"] = ((System.Nullable<uint>)(PowerState));
-			inParams["Time"] = ((string)(Time));
+			inParams["PowerState"] = PowerState;
+			inParams["Time"] = Time;
 			ManagementBaseObject outParams = ManagementObject.InvokeMethod("SetPowerState", inParams, null);
 			return (outParams.Properties["ReturnValue"].Value as System.Nullable<uint>);
 		}

@@ -228,12 +228,12 @@ namespace MelvoTro.root.cimv2 {
         public static Win32_ScheduledJob_CreateReturnValue Create(string Command, System.Nullable<uint> DaysOfMonth, System.Nullable<uint> DaysOfWeek, System.Nullable<bool> InteractWithDesktop, System.Nullable<bool> RunRepeatedly, string StartTime, string computerName = @".") {
             System.Management.ManagementClass wmiClass = new System.Management.ManagementClass(@"\\" + computerName + @"\:Win32_ScheduledJob");
             System.Management.ManagementBaseObject wmiMethodParameters = wmiClass.GetMethodParameters(@"Create");
-            wmiMethodParameters["Command"] = ((object)(Command));
-            wmiMethodParameters["DaysOfMonth"] = ((object)(DaysOfMonth));
-            wmiMethodParameters["DaysOfWeek"] = ((object)(DaysOfWeek));
-            wmiMethodParameters["InteractWithDesktop"] = ((object)(InteractWithDesktop));
-            wmiMethodParameters["RunRepeatedly"] = ((object)(RunRepeatedly));
-            wmiMethodParameters["StartTime"] = ((object)(StartTime));
+            wmiMethodParameters["Command"] = Command;
+            wmiMethodParameters["DaysOfMonth"] = DaysOfMonth;
+            wmiMethodParameters["DaysOfWeek"] = DaysOfWeek;
+            wmiMethodParameters["InteractWithDesktop"] = InteractWithDesktop;
+            wmiMethodParameters["RunRepeatedly"] = RunRepeatedly;
+            wmiMethodParameters["StartTime"] = StartTime;
             return new Win32_ScheduledJob_CreateReturnValue(wmiClass.InvokeMethod(@"Create", wmiMethodParameters, null));
         }
 

@@ -341,7 +341,7 @@ namespace MelvoTro.root.cimv2
         {
             System.Management.ManagementBaseObject inParams = null;
             inParams = ManagementObject.GetMethodParameters("Reinstall");
-            inParams["ReinstallMode"] = ((object)(ReinstallMode));
+            inParams["ReinstallMode"] = ReinstallMode;
             System.Management.ManagementBaseObject outParams = ManagementObject.InvokeMethod("Reinstall", inParams, null);
             return outParams.Properties["ReturnValue"].Value as System.Nullable<uint>;
         }
@@ -359,7 +359,7 @@ namespace MelvoTro.root.cimv2
         {
             System.Management.ManagementBaseObject inParams = null;
             inParams = ManagementObject.GetMethodParameters("Configure");
-            inParams["InstallState"] = ((object)(InstallState));
+            inParams["InstallState"] = InstallState;
             System.Management.ManagementBaseObject outParams = ManagementObject.InvokeMethod("Configure", inParams, null);
             return outParams.Properties["ReturnValue"].Value as System.Nullable<uint>;
         }

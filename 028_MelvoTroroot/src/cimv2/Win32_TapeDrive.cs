@@ -517,15 +517,13 @@ namespace MelvoTro.root.cimv2
             var inputParameters = ManagementObject.GetMethodParameters("SetPowerState");
             inputParameters["PowerState"] = PowerState;
             inputParameters["Time"] = Time;
-            var returnValue = ManagementObject.InvokeMethod("SetPowerState", inputParameters, null)["ReturnValue"] as System.Nullable<uint>;
-            return returnValue;
+            return ManagementObject.InvokeMethod("SetPowerState", inputParameters, null)["ReturnValue"] as System.Nullable<uint>;
         }
 
         public System.Nullable<uint> Reset()
         {
             var inputParameters = ManagementObject.GetMethodParameters("Reset");
-            var returnValue = ManagementObject.InvokeMethod("Reset", inputParameters, null)["ReturnValue"] as System.Nullable<uint>;
-            return returnValue;
+            return ManagementObject.InvokeMethod("Reset", inputParameters, null)["ReturnValue"] as System.Nullable<uint>;
         }
     }
 }

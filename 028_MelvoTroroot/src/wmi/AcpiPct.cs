@@ -30,7 +30,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((object)(this.ManagementObject["Control"]));
+                return this.ManagementObject["Control"];
             }
             set
             {
@@ -45,7 +45,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((object)(this.ManagementObject["Status"]));
+                return this.ManagementObject["Status"];
             }
             set
             {

@@ -8,7 +8,7 @@ namespace MelvoTro.root.wmi
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public object ContextId { get { return (object)(ManagementObject["ContextId"]); } set { ManagementObject["ContextId"] = value; } }
+        public object ContextId { get { return ManagementObject["ContextId"]; } set { ManagementObject["ContextId"] = value; } }
 
         public uint? Flags { get { return (ManagementObject["Flags"] as uint?); } set { ManagementObject["Flags"] = value; } }
 

@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi
 
         public ulong? ConnID { get { return (ManagementObject["ConnID"] as ulong?); } set { ManagementObject["ConnID"] = value; } }
 
-        public object ContextId { get { return (object)(ManagementObject["ContextId"]); } set { ManagementObject["ContextId"] = value; } }
+        public object ContextId { get { return ManagementObject["ContextId"]; } set { ManagementObject["ContextId"] = value; } }
 
         public uint? Flags { get { return (ManagementObject["Flags"] as uint?); } set { ManagementObject["Flags"] = value; } }
 

@@ -43,7 +43,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<AuthenticodeVerification> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<AuthenticodeVerification> collection = (List<AuthenticodeVerification>) new List<AuthenticodeVerification>();
+            List<AuthenticodeVerification> collection = new List<AuthenticodeVerification>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

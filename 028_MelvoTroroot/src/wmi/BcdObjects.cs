@@ -217,7 +217,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["Device"].Value));
+                return ManagementObject.Properties["Device"].Value;
             }
             set
             {

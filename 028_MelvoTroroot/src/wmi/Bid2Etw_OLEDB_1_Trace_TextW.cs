@@ -35,7 +35,7 @@ namespace MelvoTro.root.wmi
         }
         public object msgStr {
             get {
-                return ((object)(ManagementObject["msgStr"]));
+                return ManagementObject["msgStr"];
             }
             set {
                 ManagementObject["msgStr"] = value;

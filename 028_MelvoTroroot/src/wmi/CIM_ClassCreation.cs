@@ -17,7 +17,7 @@ namespace MelvoTro.root.wmi {
 
 		public object ClassDefinition { 
 		    get {
-               return (object)(ManagementObject["ClassDefinition"]);
+               return ManagementObject["ClassDefinition"];
             }
             set {
                ManagementObject["ClassDefinition"] = value;

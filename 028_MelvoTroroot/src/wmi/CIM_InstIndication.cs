@@ -126,7 +126,7 @@ namespace MelvoTro.root.wmi {
 
 		public object SourceInstance { 
 		    get {
-               return (object)(ManagementObject["SourceInstance"]);
+               return ManagementObject["SourceInstance"];
             }
             set {
                ManagementObject["SourceInstance"] = value;

@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<CLRAuthenticodeVerification> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<CLRAuthenticodeVerification> collection = (List<CLRAuthenticodeVerification>) new List<CLRAuthenticodeVerification>();
+            List<CLRAuthenticodeVerification> collection = new List<CLRAuthenticodeVerification>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<CLRMethod> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<CLRMethod> collection = (List<CLRMethod>) new List<CLRMethod>();
+            List<CLRMethod> collection = new List<CLRMethod>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

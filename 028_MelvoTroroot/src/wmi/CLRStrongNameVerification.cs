@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<CLRStrongNameVerification> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<CLRStrongNameVerification> collection = (List<CLRStrongNameVerification>) new List<CLRStrongNameVerification>();
+            List<CLRStrongNameVerification> collection = new List<CLRStrongNameVerification>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

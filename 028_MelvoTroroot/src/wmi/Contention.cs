@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<Contention> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<Contention> collection = (List<Contention>) new List<Contention>();
+            List<Contention> collection = new List<Contention>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -34,7 +34,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<CreateIOThread> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<CreateIOThread> collection = (List<CreateIOThread>) new List<CreateIOThread>();
+            List<CreateIOThread> collection = new List<CreateIOThread>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -34,7 +34,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<CreateWorkerThread> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<CreateWorkerThread> collection = (List<CreateWorkerThread>) new List<CreateWorkerThread>();
+            List<CreateWorkerThread> collection = new List<CreateWorkerThread>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

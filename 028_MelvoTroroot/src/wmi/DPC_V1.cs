@@ -27,7 +27,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (object)(ManagementObject["InitialTime"]);
+                return ManagementObject["InitialTime"];
             }
             set
             {

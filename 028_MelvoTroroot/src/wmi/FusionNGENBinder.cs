@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<FusionNGENBinder> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<FusionNGENBinder> collection = (List<FusionNGENBinder>) new List<FusionNGENBinder>();
+            List<FusionNGENBinder> collection = new List<FusionNGENBinder>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -21,7 +21,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["FCPId"].Value));
+                return ManagementObject.Properties["FCPId"].Value;
             }
             set
             {
@@ -33,7 +33,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["ScsiId"].Value));
+                return ManagementObject.Properties["ScsiId"].Value;
             }
             set
             {

@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<IOThreadCreation> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<IOThreadCreation> collection = (List<IOThreadCreation>) new List<IOThreadCreation>();
+            List<IOThreadCreation> collection = new List<IOThreadCreation>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -16,27 +16,27 @@ namespace MelvoTro.root.wmi
 
         public uint? FailedTransitions {
             get => ManagementObject["FailedTransitions"] as uint?;
-            set => ManagementObject["FailedTransitions"] = (object)value;
+            set => ManagementObject["FailedTransitions"] = value;
         }
         
         public uint?[] IdleTimeBuckets {
             get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["IdleTimeBuckets"]);
-            set => ManagementObject["IdleTimeBuckets"] = (object)value;
+            set => ManagementObject["IdleTimeBuckets"] = value;
         }
         
         public uint? IdleTransitions {
             get => ManagementObject["IdleTransitions"] as uint?;
-            set => ManagementObject["IdleTransitions"] = (object)value;
+            set => ManagementObject["IdleTransitions"] = value;
         }
         
         public uint? InvalidBucketIndex {
             get => ManagementObject["InvalidBucketIndex"] as uint?;
-            set => ManagementObject["InvalidBucketIndex"] = (object)value;
+            set => ManagementObject["InvalidBucketIndex"] = value;
         }
         
         public ulong? TotalTime {
             get => ManagementObject["TotalTime"] as ulong?;
-            set => ManagementObject["TotalTime"] = (object)value;
+            set => ManagementObject["TotalTime"] = value;
         }
         
         public IdleStateAccounting(ManagementObject obj) 

@@ -16,42 +16,42 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public uint? MaxLength {
             get => ManagementObject["MaxLength"] as uint?;
-            set => ManagementObject["MaxLength"] = (object)value;
+            set => ManagementObject["MaxLength"] = value;
         }
         
         public uint? MinLength {
             get => ManagementObject["MinLength"] as uint?;
-            set => ManagementObject["MinLength"] = (object)value;
+            set => ManagementObject["MinLength"] = value;
         }
         
         public uint? PasswordMode {
             get => ManagementObject["PasswordMode"] as uint?;
-            set => ManagementObject["PasswordMode"] = (object)value;
+            set => ManagementObject["PasswordMode"] = value;
         }
         
         public uint? PasswordState {
             get => ManagementObject["PasswordState"] as uint?;
-            set => ManagementObject["PasswordState"] = (object)value;
+            set => ManagementObject["PasswordState"] = value;
         }
         
         public uint? SupportedEncodings {
             get => ManagementObject["SupportedEncodings"] as uint?;
-            set => ManagementObject["SupportedEncodings"] = (object)value;
+            set => ManagementObject["SupportedEncodings"] = value;
         }
         
         public uint? SupportedKeyboard {
             get => ManagementObject["SupportedKeyboard"] as uint?;
-            set => ManagementObject["SupportedKeyboard"] = (object)value;
+            set => ManagementObject["SupportedKeyboard"] = value;
         }
         
         public Lenovo_BiosPasswordSettings(ManagementObject obj) 

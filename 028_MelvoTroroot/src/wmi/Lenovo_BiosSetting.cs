@@ -16,17 +16,17 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public string CurrentSetting {
             get => ManagementObject["CurrentSetting"] as string;
-            set => ManagementObject["CurrentSetting"] = (object)value;
+            set => ManagementObject["CurrentSetting"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public Lenovo_BiosSetting(ManagementObject obj) 

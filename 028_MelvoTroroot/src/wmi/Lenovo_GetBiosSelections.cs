@@ -16,12 +16,12 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public Lenovo_GetBiosSelections(ManagementObject obj) 
@@ -57,7 +57,7 @@ namespace MelvoTro.root.wmi
         public string GetBiosSelections(string Item)
         {
             var methodParams = ManagementObject.GetMethodParameters("GetBiosSelections");
-            methodParams["Item"] = (object)Item;
+            methodParams["Item"] = Item;
             var outParams = ManagementObject.InvokeMethod("GetBiosSelections", methodParams, null);
             return outParams["Selections"] as string;
         }

@@ -16,12 +16,12 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public Lenovo_SetBiosPassword(ManagementObject obj) 
@@ -57,7 +57,7 @@ namespace MelvoTro.root.wmi
         public string SetBiosPassword(string Parameter)
         {
             var methodParams = ManagementObject.GetMethodParameters("SetBiosPassword");
-            methodParams["Parameter"] = (object)Parameter;
+            methodParams["Parameter"] = Parameter;
             var outParams = ManagementObject.InvokeMethod("SetBiosPassword", methodParams, null);
             return outParams["Return"] as string;
         }

@@ -16,12 +16,12 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public Lenovo_SetBiosSetting(ManagementObject obj) 
@@ -57,7 +57,7 @@ namespace MelvoTro.root.wmi
         public string SetBiosSetting(string parameter)
         {
             var methodParams = ManagementObject.GetMethodParameters("SetBiosSetting");
-            methodParams["parameter"] = (object)parameter;
+            methodParams["parameter"] = parameter;
             var outParams = ManagementObject.InvokeMethod("SetBiosSetting", methodParams, null);
             return outParams["return"] as string;
         }

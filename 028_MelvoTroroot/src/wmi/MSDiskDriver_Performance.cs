@@ -64,7 +64,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (object)ManagementObject["PerfData"];
+                return ManagementObject["PerfData"];
             }
 
             set

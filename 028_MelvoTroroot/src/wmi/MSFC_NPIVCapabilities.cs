@@ -16,27 +16,27 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public bool? DhChapAvailableOnPhysicalPort {
             get => ManagementObject["DhChapAvailableOnPhysicalPort"] as bool?;
-            set => ManagementObject["DhChapAvailableOnPhysicalPort"] = (object)value;
+            set => ManagementObject["DhChapAvailableOnPhysicalPort"] = value;
         }
         
         public bool? DhChapAvailableOnVirtualPorts {
             get => ManagementObject["DhChapAvailableOnVirtualPorts"] as bool?;
-            set => ManagementObject["DhChapAvailableOnVirtualPorts"] = (object)value;
+            set => ManagementObject["DhChapAvailableOnVirtualPorts"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public uint? MaxVirtualPortCount {
             get => ManagementObject["MaxVirtualPortCount"] as uint?;
-            set => ManagementObject["MaxVirtualPortCount"] = (object)value;
+            set => ManagementObject["MaxVirtualPortCount"] = value;
         }
         
         public MSFC_NPIVCapabilities(ManagementObject obj) 

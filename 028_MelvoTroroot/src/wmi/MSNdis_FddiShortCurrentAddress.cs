@@ -34,7 +34,7 @@ public class MSNdis_FddiShortCurrentAddress
     {
         get
         {
-            return ManagementObject["NdisCurrentAddress"] as object;
+            return ManagementObject["NdisCurrentAddress"];
         }
         set
         {

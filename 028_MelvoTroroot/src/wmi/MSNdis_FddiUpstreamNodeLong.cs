@@ -34,7 +34,7 @@ public class MSNdis_FddiUpstreamNodeLong
     {
         get
         {
-            return ManagementObject["NdisFddiUpstreamNodeLong"] as object;
+            return ManagementObject["NdisFddiUpstreamNodeLong"];
         }
         set
         {

@@ -34,7 +34,7 @@ public class MSNdis_PortStateData
     {
         get
         {
-            return ManagementObject["Header"] as object;
+            return ManagementObject["Header"];
         }
         set
         {

@@ -12,7 +12,7 @@ public class MSNdis_WmiSetHeader
     {
         get
         {
-            return ManagementObject["Header"] as object;
+            return ManagementObject["Header"];
         }
         set
         {

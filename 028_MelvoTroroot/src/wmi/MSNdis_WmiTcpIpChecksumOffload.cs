@@ -12,7 +12,7 @@ public class MSNdis_WmiTcpIpChecksumOffload
     {
         get
         {
-            return ManagementObject["IPv4Receive"] as object;
+            return ManagementObject["IPv4Receive"];
         }
         set
         {
@@ -23,7 +23,7 @@ public class MSNdis_WmiTcpIpChecksumOffload
     {
         get
         {
-            return ManagementObject["IPv4Transmit"] as object;
+            return ManagementObject["IPv4Transmit"];
         }
         set
         {
@@ -34,7 +34,7 @@ public class MSNdis_WmiTcpIpChecksumOffload
     {
         get
         {
-            return ManagementObject["IPv6Receive"] as object;
+            return ManagementObject["IPv6Receive"];
         }
         set
         {
@@ -45,7 +45,7 @@ public class MSNdis_WmiTcpIpChecksumOffload
     {
         get
         {
-            return ManagementObject["IPv6Transmit"] as object;
+            return ManagementObject["IPv6Transmit"];
         }
         set
         {

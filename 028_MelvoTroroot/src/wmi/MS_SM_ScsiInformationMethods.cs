@@ -104,8 +104,7 @@ namespace MelvoTro.root.wmi
             _inParams_["InRespBufferMaxSize"] = InRespBufferMaxSize;
             _inParams_["InSenseBufferMaxSize"] = InSenseBufferMaxSize;
             _inParams_["SmhbaLUN"] = SmhbaLUN;
-            MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiInquiryReturnValue _result = new MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiInquiryReturnValue(this.ManagementObject.InvokeMethod("SM_ScsiInquiry", (System.Management.ManagementBaseObject)_inParams_, null));
-            return _result;
+            return new MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiInquiryReturnValue(this.ManagementObject.InvokeMethod("SM_ScsiInquiry", (System.Management.ManagementBaseObject)_inParams_, null));
         }
         
         /// <summary>Executes the SM_ScsiReportLuns method.</summary>
@@ -125,8 +124,7 @@ namespace MelvoTro.root.wmi
             _inParams_["HbaPortWWN"] = HbaPortWWN;
             _inParams_["InRespBufferMaxSize"] = InRespBufferMaxSize;
             _inParams_["InSenseBufferMaxSize"] = InSenseBufferMaxSize;
-            MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiReportLunsReturnValue _result = new MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiReportLunsReturnValue(this.ManagementObject.InvokeMethod("SM_ScsiReportLuns", (System.Management.ManagementBaseObject)_inParams_, null));
-            return _result;
+            return new MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiReportLunsReturnValue(this.ManagementObject.InvokeMethod("SM_ScsiReportLuns", (System.Management.ManagementBaseObject)_inParams_, null));
         }
         
         /// <summary>Executes the SM_ScsiReadCapacity method.</summary>
@@ -148,8 +146,7 @@ namespace MelvoTro.root.wmi
             _inParams_["InRespBufferMaxSize"] = InRespBufferMaxSize;
             _inParams_["InSenseBufferMaxSize"] = InSenseBufferMaxSize;
             _inParams_["SmhbaLUN"] = SmhbaLUN;
-            MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiReadCapacityReturnValue _result = new MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiReadCapacityReturnValue(this.ManagementObject.InvokeMethod("SM_ScsiReadCapacity", (System.Management.ManagementBaseObject)_inParams_, null));
-            return _result;
+            return new MelvoTro.root.wmi.MS_SM_ScsiInformationMethods.MS_SM_ScsiInformationMethods_SM_ScsiReadCapacityReturnValue(this.ManagementObject.InvokeMethod("SM_ScsiReadCapacity", (System.Management.ManagementBaseObject)_inParams_, null));
         }
         
         /// <summary>

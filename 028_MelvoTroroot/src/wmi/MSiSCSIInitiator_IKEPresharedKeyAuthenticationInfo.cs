@@ -16,27 +16,27 @@ namespace MelvoTro.root.wmi
 
         public uint? AuthMethod {
             get => ManagementObject["AuthMethod"] as uint?;
-            set => ManagementObject["AuthMethod"] = (object)value;
+            set => ManagementObject["AuthMethod"] = value;
         }
         
         public byte?[] Id {
             get => ManagementObject["Id"] as byte?[];
-            set => ManagementObject["Id"] = (object)value;
+            set => ManagementObject["Id"] = value;
         }
         
         public uint? IdType {
             get => ManagementObject["IdType"] as uint?;
-            set => ManagementObject["IdType"] = (object)value;
+            set => ManagementObject["IdType"] = value;
         }
         
         public byte?[] key {
             get => ManagementObject["key"] as byte?[];
-            set => ManagementObject["key"] = (object)value;
+            set => ManagementObject["key"] = value;
         }
         
         public ulong? SecurityFlags {
             get => ManagementObject["SecurityFlags"] as ulong?;
-            set => ManagementObject["SecurityFlags"] = (object)value;
+            set => ManagementObject["SecurityFlags"] = value;
         }
         
         public MSiSCSIInitiator_IKEPresharedKeyAuthenticationInfo(ManagementObject obj) 

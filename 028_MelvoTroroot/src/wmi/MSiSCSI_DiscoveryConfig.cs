@@ -62,7 +62,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (object)ManagementObject["iSNSServer"];
+                return ManagementObject["iSNSServer"];
             }
             
             set

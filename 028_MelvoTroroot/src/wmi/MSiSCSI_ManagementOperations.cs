@@ -103,8 +103,7 @@ namespace MelvoTro.root.wmi
             _inParams_["RequestCount"] = RequestCount;
             _inParams_["RequestSize"] = RequestSize;
             _inParams_["Timeout"] = Timeout;
-            MelvoTro.root.wmi.MSiSCSI_ManagementOperations.MSiSCSI_ManagementOperations_PingIPAddressReturnValue _result = new MelvoTro.root.wmi.MSiSCSI_ManagementOperations.MSiSCSI_ManagementOperations_PingIPAddressReturnValue(this.ManagementObject.InvokeMethod("PingIPAddress", (System.Management.ManagementBaseObject)_inParams_, null));
-            return _result;
+            return new MelvoTro.root.wmi.MSiSCSI_ManagementOperations.MSiSCSI_ManagementOperations_PingIPAddressReturnValue(this.ManagementObject.InvokeMethod("PingIPAddress", (System.Management.ManagementBaseObject)_inParams_, null));
         }
         
         /// <summary>

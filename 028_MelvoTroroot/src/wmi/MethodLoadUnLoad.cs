@@ -70,7 +70,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<MethodLoadUnLoad> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<MethodLoadUnLoad> collection = (List<MethodLoadUnLoad>) new List<MethodLoadUnLoad>();
+            List<MethodLoadUnLoad> collection = new List<MethodLoadUnLoad>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -97,7 +97,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<MethodLoadUnLoadVerbose> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<MethodLoadUnLoadVerbose> collection = (List<MethodLoadUnLoadVerbose>) new List<MethodLoadUnLoadVerbose>();
+            List<MethodLoadUnLoadVerbose> collection = new List<MethodLoadUnLoadVerbose>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

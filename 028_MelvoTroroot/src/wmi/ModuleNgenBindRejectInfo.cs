@@ -34,7 +34,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<ModuleNgenBindRejectInfo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<ModuleNgenBindRejectInfo> collection = (List<ModuleNgenBindRejectInfo>) new List<ModuleNgenBindRejectInfo>();
+            List<ModuleNgenBindRejectInfo> collection = new List<ModuleNgenBindRejectInfo>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

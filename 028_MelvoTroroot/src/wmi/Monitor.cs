@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<Monitor> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<Monitor> collection = (List<Monitor>) new List<Monitor>();
+            List<Monitor> collection = new List<Monitor>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

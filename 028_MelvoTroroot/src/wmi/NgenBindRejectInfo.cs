@@ -25,7 +25,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<NgenBindRejectInfo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<NgenBindRejectInfo> collection = (List<NgenBindRejectInfo>) new List<NgenBindRejectInfo>();
+            List<NgenBindRejectInfo> collection = new List<NgenBindRejectInfo>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -99,7 +99,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (object)(ManagementObject["UserSID"]);
+                return ManagementObject["UserSID"];
             }
             set
             {

@@ -60,7 +60,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((object)(this.ManagementObject["Register"]));
+                return this.ManagementObject["Register"];
             }
             set
             {

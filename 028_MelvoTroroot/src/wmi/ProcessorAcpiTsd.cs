@@ -16,22 +16,22 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public uint? Count {
             get => ManagementObject["Count"] as uint?;
-            set => ManagementObject["Count"] = (object)value;
+            set => ManagementObject["Count"] = value;
         }
         
         public object[] Dependency {
             get => ManagementObject["Dependency"] as object[];
-            set => ManagementObject["Dependency"] = (object)value;
+            set => ManagementObject["Dependency"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public ProcessorAcpiTsd(ManagementObject obj) 

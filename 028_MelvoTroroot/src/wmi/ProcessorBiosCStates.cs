@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi
 
         public bool? Active {
             get => ManagementObject["Active"] as bool?;
-            set => ManagementObject["Active"] = (object)value;
+            set => ManagementObject["Active"] = value;
         }
         
         public object Cst {
@@ -26,42 +26,42 @@ namespace MelvoTro.root.wmi
         
         public uint? CStateVersionInUse {
             get => ManagementObject["CStateVersionInUse"] as uint?;
-            set => ManagementObject["CStateVersionInUse"] = (object)value;
+            set => ManagementObject["CStateVersionInUse"] = value;
         }
         
         public uint? FadtC2Latency {
             get => ManagementObject["FadtC2Latency"] as uint?;
-            set => ManagementObject["FadtC2Latency"] = (object)value;
+            set => ManagementObject["FadtC2Latency"] = value;
         }
         
         public uint? FadtC3Latency {
             get => ManagementObject["FadtC3Latency"] as uint?;
-            set => ManagementObject["FadtC3Latency"] = (object)value;
+            set => ManagementObject["FadtC3Latency"] = value;
         }
         
         public string InstanceName {
             get => ManagementObject["InstanceName"] as string;
-            set => ManagementObject["InstanceName"] = (object)value;
+            set => ManagementObject["InstanceName"] = value;
         }
         
         public uint? NtNumber {
             get => ManagementObject["NtNumber"] as uint?;
-            set => ManagementObject["NtNumber"] = (object)value;
+            set => ManagementObject["NtNumber"] = value;
         }
         
         public uint? Reserved1 {
             get => ManagementObject["Reserved1"] as uint?;
-            set => ManagementObject["Reserved1"] = (object)value;
+            set => ManagementObject["Reserved1"] = value;
         }
         
         public uint? Reserved2 {
             get => ManagementObject["Reserved2"] as uint?;
-            set => ManagementObject["Reserved2"] = (object)value;
+            set => ManagementObject["Reserved2"] = value;
         }
         
         public ulong? Reserved3 {
             get => ManagementObject["Reserved3"] as ulong?;
-            set => ManagementObject["Reserved3"] = (object)value;
+            set => ManagementObject["Reserved3"] = value;
         }
         
         public ProcessorBiosCStates(ManagementObject obj) 

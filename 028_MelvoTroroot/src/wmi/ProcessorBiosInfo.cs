@@ -93,7 +93,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["Pct"].Value));
+                return ManagementObject.Properties["Pct"].Value;
             }
             set
             {
@@ -117,7 +117,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["Pss"].Value));
+                return ManagementObject.Properties["Pss"].Value;
             }
             set
             {

@@ -81,7 +81,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["Ptc"].Value));
+                return ManagementObject.Properties["Ptc"].Value;
             }
             set
             {
@@ -141,7 +141,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["Tss"].Value));
+                return ManagementObject.Properties["Tss"].Value;
             }
             set
             {

@@ -93,7 +93,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ((System.Object)(this.ManagementObject.Properties["PerfStates"].Value));
+                return ManagementObject.Properties["PerfStates"].Value;
             }
             set
             {

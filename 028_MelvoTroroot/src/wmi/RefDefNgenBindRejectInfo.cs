@@ -43,7 +43,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<RefDefNgenBindRejectInfo> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<RefDefNgenBindRejectInfo> collection = (List<RefDefNgenBindRejectInfo>) new List<RefDefNgenBindRejectInfo>();
+            List<RefDefNgenBindRejectInfo> collection = new List<RefDefNgenBindRejectInfo>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

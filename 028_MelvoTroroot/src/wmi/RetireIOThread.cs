@@ -34,7 +34,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<RetireIOThread> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<RetireIOThread> collection = (List<RetireIOThread>) new List<RetireIOThread>();
+            List<RetireIOThread> collection = new List<RetireIOThread>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

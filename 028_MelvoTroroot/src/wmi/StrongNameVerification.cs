@@ -43,7 +43,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<StrongNameVerification> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<StrongNameVerification> collection = (List<StrongNameVerification>) new List<StrongNameVerification>();
+            List<StrongNameVerification> collection = new List<StrongNameVerification>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -34,7 +34,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<TerminateIOThread> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<TerminateIOThread> collection = (List<TerminateIOThread>) new List<TerminateIOThread>();
+            List<TerminateIOThread> collection = new List<TerminateIOThread>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

@@ -34,7 +34,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<TerminateWorkerThread> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<TerminateWorkerThread> collection = (List<TerminateWorkerThread>) new List<TerminateWorkerThread>();
+            List<TerminateWorkerThread> collection = new List<TerminateWorkerThread>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

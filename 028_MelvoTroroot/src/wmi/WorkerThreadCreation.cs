@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi{
         
         // Enumerates all the subclass instances of the WMI class represented by this managed object. 
         public static IList<WorkerThreadCreation> GetInstances(string computerName = ".", string filter = "", int connectTimeout = 20) {
-            List<WorkerThreadCreation> collection = (List<WorkerThreadCreation>) new List<WorkerThreadCreation>();
+            List<WorkerThreadCreation> collection = new List<WorkerThreadCreation>();
             ManagementScope scope = new ManagementScope(("\\\\" 
                             + (computerName + "\\Root\\WMI")));
             scope.Connect();

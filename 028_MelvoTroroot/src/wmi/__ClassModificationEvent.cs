@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
 
         public object PreviousClass {
             get {
-                return ((object)(ManagementObject["PreviousClass"]));
+                return ManagementObject["PreviousClass"];
             }
             set {
                 ManagementObject["PreviousClass"] = value;
@@ -28,7 +28,7 @@ namespace MelvoTro.root.wmi {
         
         public object TargetClass {
             get {
-                return ((object)(ManagementObject["TargetClass"]));
+                return ManagementObject["TargetClass"];
             }
             set {
                 ManagementObject["TargetClass"] = value;

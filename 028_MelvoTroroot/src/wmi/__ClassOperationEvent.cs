@@ -19,7 +19,7 @@ namespace MelvoTro.root.wmi {
         
         public object TargetClass {
             get {
-                return ((object)(ManagementObject["TargetClass"]));
+                return ManagementObject["TargetClass"];
             }
             set {
                 ManagementObject["TargetClass"] = value;

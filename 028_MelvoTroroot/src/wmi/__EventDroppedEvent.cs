@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
 
         public object Event {
             get {
-                return ((object)(ManagementObject["Event"]));
+                return ManagementObject["Event"];
             }
             set {
                 ManagementObject["Event"] = value;

@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
 
         public object PreviousInstance {
             get {
-                return ((object)(ManagementObject["PreviousInstance"]));
+                return ManagementObject["PreviousInstance"];
             }
             set {
                 ManagementObject["PreviousInstance"] = value;
@@ -28,7 +28,7 @@ namespace MelvoTro.root.wmi {
         
         public object TargetInstance {
             get {
-                return ((object)(ManagementObject["TargetInstance"]));
+                return ManagementObject["TargetInstance"];
             }
             set {
                 ManagementObject["TargetInstance"] = value;

@@ -19,7 +19,7 @@ namespace MelvoTro.root.wmi {
         
         public object TargetInstance {
             get {
-                return ((object)(ManagementObject["TargetInstance"]));
+                return ManagementObject["TargetInstance"];
             }
             set {
                 ManagementObject["TargetInstance"] = value;

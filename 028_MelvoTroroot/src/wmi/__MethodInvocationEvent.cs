@@ -19,7 +19,7 @@ namespace MelvoTro.root.wmi {
         
         public object Parameters {
             get {
-                return ((object)(ManagementObject["Parameters"]));
+                return ManagementObject["Parameters"];
             }
             set {
                 ManagementObject["Parameters"] = value;
@@ -46,7 +46,7 @@ namespace MelvoTro.root.wmi {
         
         public object TargetInstance {
             get {
-                return ((object)(ManagementObject["TargetInstance"]));
+                return ManagementObject["TargetInstance"];
             }
             set {
                 ManagementObject["TargetInstance"] = value;

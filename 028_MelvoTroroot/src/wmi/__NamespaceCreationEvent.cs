@@ -19,7 +19,7 @@ namespace MelvoTro.root.wmi {
         
         public object TargetNamespace {
             get {
-                return ((object)(ManagementObject["TargetNamespace"]));
+                return ManagementObject["TargetNamespace"];
             }
             set {
                 ManagementObject["TargetNamespace"] = value;

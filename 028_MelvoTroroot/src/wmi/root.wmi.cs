@@ -1,13 +1,13 @@
  namespace MelvoTro.root.wmi { 
     public class MS_SM_PortEvent {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.Nullable<System.UInt32> EventType { get {return ManagementObject["EventType"] as System.Nullable<System.UInt32>;} set { ManagementObject["EventType"] = (object)value;}}
-        public System.Nullable<System.UInt32> FabricPortId { get {return ManagementObject["FabricPortId"] as System.Nullable<System.UInt32>;} set { ManagementObject["FabricPortId"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] PortWWN { get {return ManagementObject["PortWWN"] as System.Nullable<System.Byte>[];} set { ManagementObject["PortWWN"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.Nullable<System.UInt32> EventType { get {return ManagementObject["EventType"] as System.Nullable<System.UInt32>;} set { ManagementObject["EventType"] = value;}}
+        public System.Nullable<System.UInt32> FabricPortId { get {return ManagementObject["FabricPortId"] as System.Nullable<System.UInt32>;} set { ManagementObject["FabricPortId"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] PortWWN { get {return ManagementObject["PortWWN"] as System.Nullable<System.Byte>[];} set { ManagementObject["PortWWN"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MS_SM_PortEvent(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -42,11 +42,11 @@
 namespace MelvoTro.root.wmi { 
     public class MSNdis_StatusDevicePowerOff {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String Device { get {return ManagementObject["Device"] as System.String;} set { ManagementObject["Device"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String Device { get {return ManagementObject["Device"] as System.String;} set { ManagementObject["Device"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusDevicePowerOff(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -81,11 +81,11 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSNdis_StatusExternalConnectivityChange {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.UInt32> NdisMediaConnectStatus { get {return ManagementObject["NdisMediaConnectStatus"] as System.Nullable<System.UInt32>;} set { ManagementObject["NdisMediaConnectStatus"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.UInt32> NdisMediaConnectStatus { get {return ManagementObject["NdisMediaConnectStatus"] as System.Nullable<System.UInt32>;} set { ManagementObject["NdisMediaConnectStatus"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusExternalConnectivityChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -120,12 +120,12 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSNdis_StatusDot11MPDUMaxLengthChange {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] NdisStatusDot11MPDUMaxLengthChangeIndication { get {return ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] = (object)value;}}
-        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] NdisStatusDot11MPDUMaxLengthChangeIndication { get {return ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] = value;}}
+        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusDot11MPDUMaxLengthChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -160,10 +160,10 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSNdis_NotifyVcRemoval {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_NotifyVcRemoval(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -198,11 +198,11 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class ProcessorPerfStateEvent {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.Nullable<System.UInt32> HighestState { get {return ManagementObject["HighestState"] as System.Nullable<System.UInt32>;} set { ManagementObject["HighestState"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.Nullable<System.UInt32> HighestState { get {return ManagementObject["HighestState"] as System.Nullable<System.UInt32>;} set { ManagementObject["HighestState"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public ProcessorPerfStateEvent(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -237,12 +237,12 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSTapeDriveProblemEvent {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.Nullable<System.UInt32> DriveProblemType { get {return ManagementObject["DriveProblemType"] as System.Nullable<System.UInt32>;} set { ManagementObject["DriveProblemType"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.Byte>[] TapeData { get {return ManagementObject["TapeData"] as System.Nullable<System.Byte>[];} set { ManagementObject["TapeData"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.Nullable<System.UInt32> DriveProblemType { get {return ManagementObject["DriveProblemType"] as System.Nullable<System.UInt32>;} set { ManagementObject["DriveProblemType"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] TapeData { get {return ManagementObject["TapeData"] as System.Nullable<System.Byte>[];} set { ManagementObject["TapeData"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSTapeDriveProblemEvent(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -277,12 +277,12 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSNdis_StatusDot11Disassociation {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] NdisStatusDot11DisassociationIndication { get {return ManagementObject["NdisStatusDot11DisassociationIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisStatusDot11DisassociationIndication"] = (object)value;}}
-        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] NdisStatusDot11DisassociationIndication { get {return ManagementObject["NdisStatusDot11DisassociationIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisStatusDot11DisassociationIndication"] = value;}}
+        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusDot11Disassociation(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -317,12 +317,12 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSNdis_StatusPacketFilterChange {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] NdisPacketFilterStatusIndication { get {return ManagementObject["NdisPacketFilterStatusIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisPacketFilterStatusIndication"] = (object)value;}}
-        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] NdisPacketFilterStatusIndication { get {return ManagementObject["NdisPacketFilterStatusIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisPacketFilterStatusIndication"] = value;}}
+        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusPacketFilterChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -357,12 +357,12 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class KernelThermalPolicyChange {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.Nullable<System.Byte> CoolingMode { get {return ManagementObject["CoolingMode"] as System.Nullable<System.Byte>;} set { ManagementObject["CoolingMode"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.UInt64> Processors { get {return ManagementObject["Processors"] as System.Nullable<System.UInt64>;} set { ManagementObject["Processors"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.Nullable<System.Byte> CoolingMode { get {return ManagementObject["CoolingMode"] as System.Nullable<System.Byte>;} set { ManagementObject["CoolingMode"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.UInt64> Processors { get {return ManagementObject["Processors"] as System.Nullable<System.UInt64>;} set { ManagementObject["Processors"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public KernelThermalPolicyChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }
@@ -397,12 +397,12 @@ namespace MelvoTro.root.wmi {
 namespace MelvoTro.root.wmi { 
     public class MSNdis_StatusNetworkChange {
         public System.Management.ManagementObject ManagementObject {get;set;}
-        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = (object)value;}}
-        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = (object)value;}}
-        public System.Nullable<System.Byte>[] NdisNetworkChangeStatusIndication { get {return ManagementObject["NdisNetworkChangeStatusIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisNetworkChangeStatusIndication"] = (object)value;}}
-        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = (object)value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = (object)value;}}
-        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = (object)value;}}
+        public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
+        public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
+        public System.Nullable<System.Byte>[] NdisNetworkChangeStatusIndication { get {return ManagementObject["NdisNetworkChangeStatusIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisNetworkChangeStatusIndication"] = value;}}
+        public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusNetworkChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
         }

@@ -11,7 +11,7 @@ namespace MelvoTro.root.standardcimv2.embedded
         {
             get
             {
-                return (object)ManagementObject["ClassDefinition"];
+                return ManagementObject["ClassDefinition"];
             }
             set
             {

@@ -610,7 +610,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public object Representative {
             get {
-                return (object)ManagementObject["Representative"];
+                return ManagementObject["Representative"];
             }
             set {
                 ManagementObject["Representative"] = value;
@@ -870,7 +870,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public object TargetNamespace {
             get {
-                return (object)ManagementObject["TargetNamespace"];
+                return ManagementObject["TargetNamespace"];
             }
             set {
                 ManagementObject["TargetNamespace"] = value;
@@ -926,7 +926,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public object PreviousNamespace {
             get {
-                return (object)ManagementObject["PreviousNamespace"];
+                return ManagementObject["PreviousNamespace"];
             }
             set {
                 ManagementObject["PreviousNamespace"] = value;
@@ -944,7 +944,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public object TargetNamespace {
             get {
-                return (object)ManagementObject["TargetNamespace"];
+                return ManagementObject["TargetNamespace"];
             }
             set {
                 ManagementObject["TargetNamespace"] = value;
@@ -1009,7 +1009,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public object TargetNamespace {
             get {
-                return (object)ManagementObject["TargetNamespace"];
+                return ManagementObject["TargetNamespace"];
             }
             set {
                 ManagementObject["TargetNamespace"] = value;
@@ -1074,7 +1074,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public object TargetNamespace {
             get {
-                return (object)ManagementObject["TargetNamespace"];
+                return ManagementObject["TargetNamespace"];
             }
             set {
                 ManagementObject["TargetNamespace"] = value;

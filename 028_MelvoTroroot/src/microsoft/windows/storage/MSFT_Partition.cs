@@ -57,46 +57,46 @@ namespace MelvoTro.root.microsoft.windows.storage
         public MSFT_Partition_DeleteObjectReturnValue DeleteObject()
         {
             var parameters = ManagementObject.GetMethodParameters("DeleteObject");
-            return new MSFT_Partition_DeleteObjectReturnValue(ManagementObject.InvokeMethod("DeleteObject", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_DeleteObjectReturnValue(ManagementObject.InvokeMethod("DeleteObject", parameters, null));
         }
         public MSFT_Partition_GetAccessPathsReturnValue GetAccessPaths()
         {
             var parameters = ManagementObject.GetMethodParameters("GetAccessPaths");
-            return new MSFT_Partition_GetAccessPathsReturnValue(ManagementObject.InvokeMethod("GetAccessPaths", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_GetAccessPathsReturnValue(ManagementObject.InvokeMethod("GetAccessPaths", parameters, null));
         }
         public MSFT_Partition_AddAccessPathReturnValue AddAccessPath(string AccessPath, bool? AssignDriveLetter)
         {
             var parameters = ManagementObject.GetMethodParameters("AddAccessPath");
             parameters["AccessPath"] = AccessPath;
             parameters["AssignDriveLetter"] = AssignDriveLetter;
-            return new MSFT_Partition_AddAccessPathReturnValue(ManagementObject.InvokeMethod("AddAccessPath", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_AddAccessPathReturnValue(ManagementObject.InvokeMethod("AddAccessPath", parameters, null));
         }
         public MSFT_Partition_RemoveAccessPathReturnValue RemoveAccessPath(string AccessPath)
         {
             var parameters = ManagementObject.GetMethodParameters("RemoveAccessPath");
             parameters["AccessPath"] = AccessPath;
-            return new MSFT_Partition_RemoveAccessPathReturnValue(ManagementObject.InvokeMethod("RemoveAccessPath", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_RemoveAccessPathReturnValue(ManagementObject.InvokeMethod("RemoveAccessPath", parameters, null));
         }
         public MSFT_Partition_ResizeReturnValue Resize(ulong? Size)
         {
             var parameters = ManagementObject.GetMethodParameters("Resize");
             parameters["Size"] = Size;
-            return new MSFT_Partition_ResizeReturnValue(ManagementObject.InvokeMethod("Resize", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_ResizeReturnValue(ManagementObject.InvokeMethod("Resize", parameters, null));
         }
         public MSFT_Partition_GetSupportedSizeReturnValue GetSupportedSize()
         {
             var parameters = ManagementObject.GetMethodParameters("GetSupportedSize");
-            return new MSFT_Partition_GetSupportedSizeReturnValue(ManagementObject.InvokeMethod("GetSupportedSize", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_GetSupportedSizeReturnValue(ManagementObject.InvokeMethod("GetSupportedSize", parameters, null));
         }
         public MSFT_Partition_OnlineReturnValue Online()
         {
             var parameters = ManagementObject.GetMethodParameters("Online");
-            return new MSFT_Partition_OnlineReturnValue(ManagementObject.InvokeMethod("Online", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_OnlineReturnValue(ManagementObject.InvokeMethod("Online", parameters, null));
         }
         public MSFT_Partition_OfflineReturnValue Offline()
         {
             var parameters = ManagementObject.GetMethodParameters("Offline");
-            return new MSFT_Partition_OfflineReturnValue(ManagementObject.InvokeMethod("Offline", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_OfflineReturnValue(ManagementObject.InvokeMethod("Offline", parameters, null));
         }
         public MSFT_Partition_SetAttributesReturnValue SetAttributes(string GptType, bool? IsActive, bool? IsHidden, bool? IsReadOnly, uint? MbrType, bool? NoDefaultDriveLetter)
         {
@@ -107,7 +107,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             parameters["IsReadOnly"] = IsReadOnly;
             parameters["MbrType"] = MbrType;
             parameters["NoDefaultDriveLetter"] = NoDefaultDriveLetter;
-            return new MSFT_Partition_SetAttributesReturnValue(ManagementObject.InvokeMethod("SetAttributes", parameters, null) as ManagementBaseObject);
+            return new MSFT_Partition_SetAttributesReturnValue(ManagementObject.InvokeMethod("SetAttributes", parameters, null));
         }
         public class MSFT_Partition_DeleteObjectReturnValue
         {

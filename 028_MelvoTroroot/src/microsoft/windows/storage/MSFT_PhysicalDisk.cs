@@ -218,16 +218,14 @@ namespace MelvoTro.root.microsoft.windows.storage
             var parameters = ManagementObject.GetMethodParameters("Maintenance");
 
             parameters["EnableIndication"] = EnableIndication;
-            var result = new MSFT_PhysicalDisk_MaintenanceReturnValue(ManagementObject.InvokeMethod("Maintenance", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_MaintenanceReturnValue(ManagementObject.InvokeMethod("Maintenance", parameters, null));
         }
         
         public MSFT_PhysicalDisk_ResetReturnValue Reset()
         {
             var parameters = ManagementObject.GetMethodParameters("Reset");
 
-            var result = new MSFT_PhysicalDisk_ResetReturnValue(ManagementObject.InvokeMethod("Reset", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_ResetReturnValue(ManagementObject.InvokeMethod("Reset", parameters, null));
         }
         
         public MSFT_PhysicalDisk_SetFriendlyNameReturnValue SetFriendlyName(String FriendlyName)
@@ -235,8 +233,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             var parameters = ManagementObject.GetMethodParameters("SetFriendlyName");
 
             parameters["FriendlyName"] = FriendlyName;
-            var result = new MSFT_PhysicalDisk_SetFriendlyNameReturnValue(ManagementObject.InvokeMethod("SetFriendlyName", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_SetFriendlyNameReturnValue(ManagementObject.InvokeMethod("SetFriendlyName", parameters, null));
         }
         
         public MSFT_PhysicalDisk_SetDescriptionReturnValue SetDescription(String Description)
@@ -244,8 +241,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             var parameters = ManagementObject.GetMethodParameters("SetDescription");
 
             parameters["Description"] = Description;
-            var result = new MSFT_PhysicalDisk_SetDescriptionReturnValue(ManagementObject.InvokeMethod("SetDescription", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_SetDescriptionReturnValue(ManagementObject.InvokeMethod("SetDescription", parameters, null));
         }
         
         public MSFT_PhysicalDisk_SetUsageReturnValue SetUsage(UInt32? Usage)
@@ -253,8 +249,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             var parameters = ManagementObject.GetMethodParameters("SetUsage");
 
             parameters["Usage"] = Usage;
-            var result = new MSFT_PhysicalDisk_SetUsageReturnValue(ManagementObject.InvokeMethod("SetUsage", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_SetUsageReturnValue(ManagementObject.InvokeMethod("SetUsage", parameters, null));
         }
         
         public MSFT_PhysicalDisk_SetAttributesReturnValue SetAttributes(UInt32? MediaType)
@@ -262,24 +257,21 @@ namespace MelvoTro.root.microsoft.windows.storage
             var parameters = ManagementObject.GetMethodParameters("SetAttributes");
 
             parameters["MediaType"] = MediaType;
-            var result = new MSFT_PhysicalDisk_SetAttributesReturnValue(ManagementObject.InvokeMethod("SetAttributes", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_SetAttributesReturnValue(ManagementObject.InvokeMethod("SetAttributes", parameters, null));
         }
         
         public MSFT_PhysicalDisk_IsDeviceCacheEnabledReturnValue IsDeviceCacheEnabled()
         {
             var parameters = ManagementObject.GetMethodParameters("IsDeviceCacheEnabled");
 
-            var result = new MSFT_PhysicalDisk_IsDeviceCacheEnabledReturnValue(ManagementObject.InvokeMethod("IsDeviceCacheEnabled", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_IsDeviceCacheEnabledReturnValue(ManagementObject.InvokeMethod("IsDeviceCacheEnabled", parameters, null));
         }
         
         public MSFT_PhysicalDisk_IsPowerProtectedReturnValue IsPowerProtected()
         {
             var parameters = ManagementObject.GetMethodParameters("IsPowerProtected");
 
-            var result = new MSFT_PhysicalDisk_IsPowerProtectedReturnValue(ManagementObject.InvokeMethod("IsPowerProtected", parameters, null));
-            return result;
+            return new MSFT_PhysicalDisk_IsPowerProtectedReturnValue(ManagementObject.InvokeMethod("IsPowerProtected", parameters, null));
         }
 
         public class MSFT_PhysicalDisk_MaintenanceReturnValue

@@ -1366,7 +1366,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return (object)ManagementObject["Trustee"];
+                return ManagementObject["Trustee"];
             }
             set
             {
@@ -1433,7 +1433,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return (object)ManagementObject["Group"];
+                return ManagementObject["Group"];
             }
             set
             {
@@ -1445,7 +1445,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return (object)ManagementObject["Owner"];
+                return ManagementObject["Owner"];
             }
             set
             {

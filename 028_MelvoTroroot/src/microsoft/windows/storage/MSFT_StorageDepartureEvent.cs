@@ -43,7 +43,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public object SourceInstance
         {
-            get { return (object)ManagementObject["SourceInstance"]; }
+            get { return ManagementObject["SourceInstance"]; }
             set { ManagementObject["SourceInstance"] = value; }
         }
 

@@ -848,7 +848,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         
         public object Representative {
             get {
-                return ((object)(ManagementObject["Representative"]));
+                return ManagementObject["Representative"];
             }
             set {
                 ManagementObject["Representative"] = value;

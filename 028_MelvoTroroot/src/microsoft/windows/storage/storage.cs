@@ -18,12 +18,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Description {
             get {
-                System.String value = ManagementObject["Description"] as System.String;
-                return value;
+                return ManagementObject["Description"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Description"] = passedValue;
+                this.ManagementObject["Description"] = value;
             }
         }
         
@@ -33,12 +31,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string FriendlyName {
             get {
-                System.String value = ManagementObject["FriendlyName"] as System.String;
-                return value;
+                return ManagementObject["FriendlyName"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["FriendlyName"] = passedValue;
+                this.ManagementObject["FriendlyName"] = value;
             }
         }
         
@@ -53,8 +49,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint> passedValue = ((System.Nullable<uint>)(value));
-                this.ManagementObject["HealthStatus"] = passedValue;
+                this.ManagementObject["HealthStatus"] = value;
             }
         }
         
@@ -64,12 +59,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Manufacturer {
             get {
-                System.String value = ManagementObject["Manufacturer"] as System.String;
-                return value;
+                return ManagementObject["Manufacturer"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Manufacturer"] = passedValue;
+                this.ManagementObject["Manufacturer"] = value;
             }
         }
         
@@ -79,12 +72,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Model {
             get {
-                System.String value = ManagementObject["Model"] as System.String;
-                return value;
+                return ManagementObject["Model"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Model"] = passedValue;
+                this.ManagementObject["Model"] = value;
             }
         }
         
@@ -94,12 +85,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string ObjectId {
             get {
-                System.String value = ManagementObject["ObjectId"] as System.String;
-                return value;
+                return ManagementObject["ObjectId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["ObjectId"] = passedValue;
+                this.ManagementObject["ObjectId"] = value;
             }
         }
         
@@ -114,8 +103,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["OperationalStatus"] = passedValue;
+                this.ManagementObject["OperationalStatus"] = value;
             }
         }
         
@@ -125,12 +113,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughClass {
             get {
-                System.String value = ManagementObject["PassThroughClass"] as System.String;
-                return value;
+                return ManagementObject["PassThroughClass"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughClass"] = passedValue;
+                this.ManagementObject["PassThroughClass"] = value;
             }
         }
         
@@ -139,12 +125,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughIds {
             get {
-                System.String value = ManagementObject["PassThroughIds"] as System.String;
-                return value;
+                return ManagementObject["PassThroughIds"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughIds"] = passedValue;
+                this.ManagementObject["PassThroughIds"] = value;
             }
         }
         
@@ -154,12 +138,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughNamespace {
             get {
-                System.String value = ManagementObject["PassThroughNamespace"] as System.String;
-                return value;
+                return ManagementObject["PassThroughNamespace"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughNamespace"] = passedValue;
+                this.ManagementObject["PassThroughNamespace"] = value;
             }
         }
         
@@ -169,12 +151,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughServer {
             get {
-                System.String value = ManagementObject["PassThroughServer"] as System.String;
-                return value;
+                return ManagementObject["PassThroughServer"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughServer"] = passedValue;
+                this.ManagementObject["PassThroughServer"] = value;
             }
         }
         
@@ -184,12 +164,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PhysicalLocation {
             get {
-                System.String value = ManagementObject["PhysicalLocation"] as System.String;
-                return value;
+                return ManagementObject["PhysicalLocation"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PhysicalLocation"] = passedValue;
+                this.ManagementObject["PhysicalLocation"] = value;
             }
         }
         
@@ -199,12 +177,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string SerialNumber {
             get {
-                System.String value = ManagementObject["SerialNumber"] as System.String;
-                return value;
+                return ManagementObject["SerialNumber"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["SerialNumber"] = passedValue;
+                this.ManagementObject["SerialNumber"] = value;
             }
         }
         
@@ -214,12 +190,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string UniqueId {
             get {
-                System.String value = ManagementObject["UniqueId"] as System.String;
-                return value;
+                return ManagementObject["UniqueId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["UniqueId"] = passedValue;
+                this.ManagementObject["UniqueId"] = value;
             }
         }
 
@@ -269,12 +243,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Description {
             get {
-                System.String value = ManagementObject["Description"] as System.String;
-                return value;
+                return ManagementObject["Description"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Description"] = passedValue;
+                this.ManagementObject["Description"] = value;
             }
         }
         
@@ -284,12 +256,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string FriendlyName {
             get {
-                System.String value = ManagementObject["FriendlyName"] as System.String;
-                return value;
+                return ManagementObject["FriendlyName"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["FriendlyName"] = passedValue;
+                this.ManagementObject["FriendlyName"] = value;
             }
         }
         
@@ -304,8 +274,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint> passedValue = ((System.Nullable<uint>)(value));
-                this.ManagementObject["HealthStatus"] = passedValue;
+                this.ManagementObject["HealthStatus"] = value;
             }
         }
         
@@ -315,12 +284,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Manufacturer {
             get {
-                System.String value = ManagementObject["Manufacturer"] as System.String;
-                return value;
+                return ManagementObject["Manufacturer"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Manufacturer"] = passedValue;
+                this.ManagementObject["Manufacturer"] = value;
             }
         }
         
@@ -330,12 +297,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Model {
             get {
-                System.String value = ManagementObject["Model"] as System.String;
-                return value;
+                return ManagementObject["Model"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Model"] = passedValue;
+                this.ManagementObject["Model"] = value;
             }
         }
         
@@ -345,12 +310,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string ObjectId {
             get {
-                System.String value = ManagementObject["ObjectId"] as System.String;
-                return value;
+                return ManagementObject["ObjectId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["ObjectId"] = passedValue;
+                this.ManagementObject["ObjectId"] = value;
             }
         }
         
@@ -365,8 +328,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["OperationalStatus"] = passedValue;
+                this.ManagementObject["OperationalStatus"] = value;
             }
         }
         
@@ -376,12 +338,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughClass {
             get {
-                System.String value = ManagementObject["PassThroughClass"] as System.String;
-                return value;
+                return ManagementObject["PassThroughClass"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughClass"] = passedValue;
+                this.ManagementObject["PassThroughClass"] = value;
             }
         }
         
@@ -390,12 +350,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughIds {
             get {
-                System.String value = ManagementObject["PassThroughIds"] as System.String;
-                return value;
+                return ManagementObject["PassThroughIds"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughIds"] = passedValue;
+                this.ManagementObject["PassThroughIds"] = value;
             }
         }
         
@@ -405,12 +363,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughNamespace {
             get {
-                System.String value = ManagementObject["PassThroughNamespace"] as System.String;
-                return value;
+                return ManagementObject["PassThroughNamespace"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughNamespace"] = passedValue;
+                this.ManagementObject["PassThroughNamespace"] = value;
             }
         }
         
@@ -420,12 +376,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughServer {
             get {
-                System.String value = ManagementObject["PassThroughServer"] as System.String;
-                return value;
+                return ManagementObject["PassThroughServer"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughServer"] = passedValue;
+                this.ManagementObject["PassThroughServer"] = value;
             }
         }
         
@@ -435,12 +389,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PhysicalLocation {
             get {
-                System.String value = ManagementObject["PhysicalLocation"] as System.String;
-                return value;
+                return ManagementObject["PhysicalLocation"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PhysicalLocation"] = passedValue;
+                this.ManagementObject["PhysicalLocation"] = value;
             }
         }
         
@@ -450,12 +402,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string SerialNumber {
             get {
-                System.String value = ManagementObject["SerialNumber"] as System.String;
-                return value;
+                return ManagementObject["SerialNumber"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["SerialNumber"] = passedValue;
+                this.ManagementObject["SerialNumber"] = value;
             }
         }
         
@@ -465,12 +415,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string UniqueId {
             get {
-                System.String value = ManagementObject["UniqueId"] as System.String;
-                return value;
+                return ManagementObject["UniqueId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["UniqueId"] = passedValue;
+                this.ManagementObject["UniqueId"] = value;
             }
         }
 
@@ -524,8 +472,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["CurrentSensorOperationalStatus"] = passedValue;
+                this.ManagementObject["CurrentSensorOperationalStatus"] = value;
             }
         }
         
@@ -535,12 +482,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Description {
             get {
-                System.String value = ManagementObject["Description"] as System.String;
-                return value;
+                return ManagementObject["Description"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Description"] = passedValue;
+                this.ManagementObject["Description"] = value;
             }
         }
         
@@ -549,12 +494,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string DeviceId {
             get {
-                System.String value = ManagementObject["DeviceId"] as System.String;
-                return value;
+                return ManagementObject["DeviceId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["DeviceId"] = passedValue;
+                this.ManagementObject["DeviceId"] = value;
             }
         }
         
@@ -568,8 +511,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["FanOperationalStatus"] = passedValue;
+                this.ManagementObject["FanOperationalStatus"] = value;
             }
         }
         
@@ -578,12 +520,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string FirmwareVersion {
             get {
-                System.String value = ManagementObject["FirmwareVersion"] as System.String;
-                return value;
+                return ManagementObject["FirmwareVersion"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["FirmwareVersion"] = passedValue;
+                this.ManagementObject["FirmwareVersion"] = value;
             }
         }
         
@@ -593,12 +533,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string FriendlyName {
             get {
-                System.String value = ManagementObject["FriendlyName"] as System.String;
-                return value;
+                return ManagementObject["FriendlyName"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["FriendlyName"] = passedValue;
+                this.ManagementObject["FriendlyName"] = value;
             }
         }
         
@@ -613,8 +551,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint> passedValue = ((System.Nullable<uint>)(value));
-                this.ManagementObject["HealthStatus"] = passedValue;
+                this.ManagementObject["HealthStatus"] = value;
             }
         }
         
@@ -628,8 +565,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["IOControllerOperationalStatus"] = passedValue;
+                this.ManagementObject["IOControllerOperationalStatus"] = value;
             }
         }
         
@@ -639,12 +575,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Manufacturer {
             get {
-                System.String value = ManagementObject["Manufacturer"] as System.String;
-                return value;
+                return ManagementObject["Manufacturer"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Manufacturer"] = passedValue;
+                this.ManagementObject["Manufacturer"] = value;
             }
         }
         
@@ -654,12 +588,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string Model {
             get {
-                System.String value = ManagementObject["Model"] as System.String;
-                return value;
+                return ManagementObject["Model"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["Model"] = passedValue;
+                this.ManagementObject["Model"] = value;
             }
         }
         
@@ -674,8 +606,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint> passedValue = ((System.Nullable<uint>)(value));
-                this.ManagementObject["NumberOfSlots"] = passedValue;
+                this.ManagementObject["NumberOfSlots"] = value;
             }
         }
         
@@ -685,12 +616,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string ObjectId {
             get {
-                System.String value = ManagementObject["ObjectId"] as System.String;
-                return value;
+                return ManagementObject["ObjectId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["ObjectId"] = passedValue;
+                this.ManagementObject["ObjectId"] = value;
             }
         }
         
@@ -705,8 +634,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["OperationalStatus"] = passedValue;
+                this.ManagementObject["OperationalStatus"] = value;
             }
         }
         
@@ -716,12 +644,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughClass {
             get {
-                System.String value = ManagementObject["PassThroughClass"] as System.String;
-                return value;
+                return ManagementObject["PassThroughClass"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughClass"] = passedValue;
+                this.ManagementObject["PassThroughClass"] = value;
             }
         }
         
@@ -730,12 +656,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughIds {
             get {
-                System.String value = ManagementObject["PassThroughIds"] as System.String;
-                return value;
+                return ManagementObject["PassThroughIds"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughIds"] = passedValue;
+                this.ManagementObject["PassThroughIds"] = value;
             }
         }
         
@@ -745,12 +669,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughNamespace {
             get {
-                System.String value = ManagementObject["PassThroughNamespace"] as System.String;
-                return value;
+                return ManagementObject["PassThroughNamespace"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughNamespace"] = passedValue;
+                this.ManagementObject["PassThroughNamespace"] = value;
             }
         }
         
@@ -760,12 +682,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PassThroughServer {
             get {
-                System.String value = ManagementObject["PassThroughServer"] as System.String;
-                return value;
+                return ManagementObject["PassThroughServer"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PassThroughServer"] = passedValue;
+                this.ManagementObject["PassThroughServer"] = value;
             }
         }
         
@@ -775,12 +695,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string PhysicalLocation {
             get {
-                System.String value = ManagementObject["PhysicalLocation"] as System.String;
-                return value;
+                return ManagementObject["PhysicalLocation"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["PhysicalLocation"] = passedValue;
+                this.ManagementObject["PhysicalLocation"] = value;
             }
         }
         
@@ -794,8 +712,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["PowerSupplyOperationalStatus"] = passedValue;
+                this.ManagementObject["PowerSupplyOperationalStatus"] = value;
             }
         }
         
@@ -805,12 +722,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string SerialNumber {
             get {
-                System.String value = ManagementObject["SerialNumber"] as System.String;
-                return value;
+                return ManagementObject["SerialNumber"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["SerialNumber"] = passedValue;
+                this.ManagementObject["SerialNumber"] = value;
             }
         }
         
@@ -824,8 +739,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["TemperatureSensorOperationalStatus"] = passedValue;
+                this.ManagementObject["TemperatureSensorOperationalStatus"] = value;
             }
         }
         
@@ -835,12 +749,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public string UniqueId {
             get {
-                System.String value = ManagementObject["UniqueId"] as System.String;
-                return value;
+                return ManagementObject["UniqueId"] as System.String;
             }
             set {
-                System.String passedValue = ((System.String)(value));
-                this.ManagementObject["UniqueId"] = passedValue;
+                this.ManagementObject["UniqueId"] = value;
             }
         }
         
@@ -854,8 +766,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                 return value;
             }
             set {
-                System.Nullable<uint>[] passedValue = ((System.Nullable<uint>[])(value));
-                this.ManagementObject["VoltageSensorOperationalStatus"] = passedValue;
+                this.ManagementObject["VoltageSensorOperationalStatus"] = value;
             }
         }
 
@@ -924,12 +835,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
             /// </summary>
             public MSFT_StorageExtendedStatus ExtendedStatus {
                 get {
-                    MSFT_StorageExtendedStatus value = ManagementBaseObject["ExtendedStatus"] as MSFT_StorageExtendedStatus;
-                    return value;
+                    return ManagementBaseObject["ExtendedStatus"] as MSFT_StorageExtendedStatus;
                 }
                 set {
-                    MSFT_StorageExtendedStatus passedValue = ((MSFT_StorageExtendedStatus)(value));
-                    this.ManagementBaseObject["ExtendedStatus"] = passedValue;
+                    this.ManagementBaseObject["ExtendedStatus"] = value;
                 }
             }
             
@@ -943,8 +852,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
                     return value;
                 }
                 set {
-                    System.Nullable<uint> passedValue = ((System.Nullable<uint>)(value));
-                    this.ManagementBaseObject["ReturnValue"] = passedValue;
+                    this.ManagementBaseObject["ReturnValue"] = value;
                 }
             }
 
@@ -966,12 +874,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
             /// </summary>
             public MSFT_StorageExtendedStatus ExtendedStatus {
                 get {
-                    MSFT_StorageExtendedStatus value = ManagementBaseObject["ExtendedStatus"] as MSFT_StorageExtendedStatus;
-                    return value;
+                    return ManagementBaseObject["ExtendedStatus"] as MSFT_StorageExtendedStatus;
                 }
                 set {
-                    MSFT_StorageExtendedStatus passedValue = ((MSFT_StorageExtendedStatus)(value));
-                    this.ManagementBaseObject["ExtendedStatus"] = passedValue;
+                    this.ManagementBaseObject["ExtendedStatus"] = value;
                 }
             }
             
@@ -980,12 +886,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
             /// </summary>
             public System.Nullable<uint> ReturnValue {
                 get {
-                    System.Nullable<uint> value = ManagementBaseObject["ReturnValue"] as System.Nullable<uint>;
-                    return value;
+                    return ManagementBaseObject["ReturnValue"] as System.Nullable<uint>;
                 }
                 set {
-                    System.Nullable<uint> passedValue = ((System.Nullable<uint>)(value));
-                    this.ManagementBaseObject["ReturnValue"] = passedValue;
+                    this.ManagementBaseObject["ReturnValue"] = value;
                 }
             }
             
@@ -995,12 +899,10 @@ namespace MelvoTro.root.microsoft.windows.storage {
             /// </summary>
             public string VendorData {
                 get {
-                    System.String value = ManagementBaseObject["VendorData"] as System.String;
-                    return value;
+                    return ManagementBaseObject["VendorData"] as System.String;
                 }
                 set {
-                    System.String passedValue = ((System.String)(value));
-                    this.ManagementBaseObject["VendorData"] = passedValue;
+                    this.ManagementBaseObject["VendorData"] = value;
                 }
             }
 

@@ -19,7 +19,7 @@ namespace MelvoTro.root.wmi {
 
         public object msgStr {
             get {
-                return ((object)(ManagementObject["msgStr"]));
+                return ManagementObject["msgStr"];
             }
             set {
                 ManagementObject["msgStr"] = value;
@@ -65,7 +65,7 @@ namespace MelvoTro.root.wmi {
 
         public object msgStr {
             get {
-                return ((object)(ManagementObject["msgStr"]));
+                return ManagementObject["msgStr"];
             }
             set {
                 ManagementObject["msgStr"] = value;
@@ -250,7 +250,7 @@ namespace MelvoTro.root.wmi {
 
         public object msgStr {
             get {
-                return ((object)(ManagementObject["msgStr"]));
+                return ManagementObject["msgStr"];
             }
             set {
                 ManagementObject["msgStr"] = value;
@@ -296,7 +296,7 @@ namespace MelvoTro.root.wmi {
 
         public object msgStr {
             get {
-                return ((object)(ManagementObject["msgStr"]));
+                return ManagementObject["msgStr"];
             }
             set {
                 ManagementObject["msgStr"] = value;
