@@ -73,8 +73,8 @@ internal class SetupAgentUserProvider : ISetupAgentUserProvider
 
             // The helper is expected in a UserAgent subfolder of the install directory; without it
             // no task is registered, because the action would point at a missing file.
-            var userAgenExeePath = Path.Combine(installDir, "UserAgent", agentUserExe);
-            if (!File.Exists(userAgenExeePath))
+            var userAgentExePath = Path.Combine(installDir, "UserAgent", agentUserExe);
+            if (!File.Exists(userAgentExePath))
             {
                 _logger?.LogWarning($"{MethodBase.GetCurrentMethod().Name}: could not find Obvilix.Agent.User.exe");
                 return;
@@ -151,26 +151,26 @@ internal class SetupAgentUserProvider : ISetupAgentUserProvider
                             task.Triggers.Add(dailyTrigger);
 
                             //ConsoleConnect
-                            var trigger3 =
+                            var consoleConnectTrigger =
                                 new SessionStateChangeTrigger
                                 {
                                     StateChange = TaskSessionStateChangeType.ConsoleConnect,
                                     Delay = TimeSpan.FromMinutes(3)
                                 };
-                            task.Triggers.Add(trigger3);
+                            task.Triggers.Add(consoleConnectTrigger);
 
 
                             //remote connect
-                            var trigger4 =
+                            var remoteConnectTrigger =
                                 new SessionStateChangeTrigger
                                 {
                                     StateChange = TaskSessionStateChangeType.RemoteConnect,
                                     Delay = TimeSpan.FromMinutes(3)
                                 };
-                            task.Triggers.Add(trigger4);
+                            task.Triggers.Add(remoteConnectTrigger);
 
                             //add an action
-                            task.Actions.Add(new ExecAction(userAgenExeePath, null, null));
+                            task.Actions.Add(new ExecAction(userAgentExePath, null, null));
 
                             // Highest run level requests an elevated token when the logged-on user
                             // has one available.

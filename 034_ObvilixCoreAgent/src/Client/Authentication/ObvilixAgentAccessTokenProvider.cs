@@ -31,10 +31,10 @@ namespace Obvilix.Core.Agent.Client.Authentication
 		private readonly IObvilixAgentAccessTokenProviderCache _cache;
 
 		protected virtual string DeviceName => Environment.MachineName;
-		public ObvilixAgentAccessTokenProvider(ILogger<ObvilixAgentAccessTokenProvider> logger, IEnrollmentProvider enrollmentProivder, IObvilixAgentAccessTokenProviderCache cache)
+		public ObvilixAgentAccessTokenProvider(ILogger<ObvilixAgentAccessTokenProvider> logger, IEnrollmentProvider enrollmentProvider, IObvilixAgentAccessTokenProviderCache cache)
 		{
 			_logger = logger;
-			_enrollmentProvider = enrollmentProivder;
+			_enrollmentProvider = enrollmentProvider;
 			_cache = cache;
 		}
 		public string GetAccessToken()
@@ -105,9 +105,9 @@ namespace Obvilix.Core.Agent.Client.Authentication
 				}
 				else if (RuntimeInformation.IsOSPlatform(OSPlatform.Windows))
 				{
-					using (var a_computer_domain = System.DirectoryServices.ActiveDirectory.Domain.GetComputerDomain())
+					using (var computerDomain = System.DirectoryServices.ActiveDirectory.Domain.GetComputerDomain())
 					{
-						return a_computer_domain.Name;
+						return computerDomain.Name;
 					}
 				}
 				return "";

@@ -59,15 +59,15 @@ namespace Obvilix.Core.Agent.Client.Enrollment
 			{
 				// Only the first row is used; SaveEnrollment keeps at most one by updating it in
 				// place.
-				var enrollement = _context.Enrollment.FirstOrDefault();
-				if (enrollement == null)
+				var storedEnrollment = _context.Enrollment.FirstOrDefault();
+				if (storedEnrollment == null)
 				{
 					return;
 				}
 				// The client certificate comes from the current options, not the database, so only
 				// the server half is persisted.
-				var enrollment = new AgentEnrollment(new X509Certificate2(enrollement.ServerCertificate), 
-					enrollement.ServerUri, 
+				var enrollment = new AgentEnrollment(new X509Certificate2(storedEnrollment.ServerCertificate), 
+					storedEnrollment.ServerUri, 
 					_options.AgentEnrollmentCertificate);
 				_cache.Set(enrollment);
 			}

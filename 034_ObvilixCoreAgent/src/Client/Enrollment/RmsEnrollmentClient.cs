@@ -29,33 +29,30 @@ namespace Obvilix.Core.Agent.Client.Enrollment
 			{
 				return enrollmentResult;
 			}
-			enrollmentResult = await EnrollAnonymous(request);
-			return enrollmentResult;
+			return await EnrollAnonymous(request);
         }
 		private async Task<AgentEnrollmentResponse> EnrollDomain(AgentEnrollmentRequest request)
         {
-			var filecontent = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
-			var result = await Client.PostAsync($"/api/internal/core/ManagementServer/AgentEnrollment/EnrollDomain", filecontent);
+			var requestContent = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
+			var result = await Client.PostAsync($"/api/internal/core/ManagementServer/AgentEnrollment/EnrollDomain", requestContent);
 			// Any non-success status gives null instead of throwing, which lets Enroll fall
 			// through to the anonymous path.
 			if (result.IsSuccessStatusCode)
 			{
 				var content = await result.Content.ReadAsStringAsync();
 				// Deserialization uses default case-sensitive property matching.
-				var enrollment = JsonSerializer.Deserialize<AgentEnrollmentResponse>(content);
-				return enrollment;
+				return JsonSerializer.Deserialize<AgentEnrollmentResponse>(content);
 			}
 			return null;
         }
 		private async Task<AgentEnrollmentResponse> EnrollAnonymous(AgentEnrollmentRequest request)
         {
-			var filecontent = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
-			var result = await Client.PostAsync($"/api/internal/core/ManagementServer/AgentEnrollment/EnrollAnonymous", filecontent);
+			var requestContent = new StringContent(JsonSerializer.Serialize(request), Encoding.UTF8, "application/json");
+			var result = await Client.PostAsync($"/api/internal/core/ManagementServer/AgentEnrollment/EnrollAnonymous", requestContent);
 			if (result.IsSuccessStatusCode)
 			{
 				var content = await result.Content.ReadAsStringAsync();
-				var enrollment = JsonSerializer.Deserialize<AgentEnrollmentResponse>(content);
-				return enrollment;
+				return JsonSerializer.Deserialize<AgentEnrollmentResponse>(content);
 			}
 			return null;
         }
