@@ -21,8 +21,8 @@ namespace Obvilix.Agent.User
                 // Resolves the folder holding this executable via a URI so escaped characters such
                 // as %20 in the path are decoded. Only files matching Obvilix.*.Agent.User.dll
                 // there are tried.
-                var agentRunner = Directory.GetFiles(Path.GetDirectoryName(Uri.UnescapeDataString(new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().Location).Path)), "Obvilix.*.Agent.User.dll").ToList();
-                foreach (var f in agentRunner)
+                var agentAssemblyPaths = Directory.GetFiles(Path.GetDirectoryName(Uri.UnescapeDataString(new UriBuilder(System.Reflection.Assembly.GetExecutingAssembly().Location).Path)), "Obvilix.*.Agent.User.dll").ToList();
+                foreach (var f in agentAssemblyPaths)
                 {
                     Serilog.Log.Information("Attempting to load and run " + f);
                     var agentAssembly = new UserAgentAssembly(f);

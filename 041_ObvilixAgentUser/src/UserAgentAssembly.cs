@@ -10,7 +10,7 @@ namespace Obvilix.Agent.User
     public class UserAgentAssembly
     {
         private Assembly AgentAssembly;
-        private Type ExportedInterface;
+        private Type ExportedAgentType;
         private IObvilixUserAgent Agent;
 
         public UserAgentAssembly(string pathToAssembly)
@@ -20,12 +20,12 @@ namespace Obvilix.Agent.User
                 AgentAssembly = Assembly.LoadFrom(pathToAssembly);
                 // Picks the first exported concrete class implementing IObvilixUserAgent that has a
                 // public parameterless constructor; other matches are ignored.
-                ExportedInterface = AgentAssembly.GetExportedTypes()
+                ExportedAgentType = AgentAssembly.GetExportedTypes()
                     .Where(x => typeof(IObvilixUserAgent).IsAssignableFrom(x) && x.GetConstructor(Type.EmptyTypes) != null && x.IsInterface == false && x.IsAbstract == false)
                     .FirstOrDefault();
-                if (ExportedInterface != null)
+                if (ExportedAgentType != null)
                 {
-                    this.Agent = Activator.CreateInstance(ExportedInterface) as IObvilixUserAgent;
+                    this.Agent = Activator.CreateInstance(ExportedAgentType) as IObvilixUserAgent;
 
                 }
             }
