@@ -91,11 +91,11 @@ namespace Obvilix.RightClickTools.Plugin.Collections
             {
                 var client = _clientFactory.CreateClient();
                 var whereClauseList = new List<string>();
-                foreach (var wList in vm.ComputerList.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (var line in vm.ComputerList.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries))
                 {
-                    if (!String.IsNullOrEmpty(wList?.Trim()))
+                    if (!String.IsNullOrEmpty(line?.Trim()))
                     {
-                        whereClauseList.Add(wList?.Trim());
+                        whereClauseList.Add(line?.Trim());
                     }
                 }
 

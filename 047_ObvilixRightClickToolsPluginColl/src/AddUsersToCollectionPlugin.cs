@@ -86,17 +86,17 @@ namespace Obvilix.RightClickTools.Plugin.Collections
                 var client = _clientFactory.CreateClient();
 
                 var whereClauseList = new List<string>();
-                foreach (var wList in vm.ComputerList.Split(new string[] {"\r\n", "\r", "\n"},
+                foreach (var line in vm.ComputerList.Split(new string[] {"\r\n", "\r", "\n"},
                     StringSplitOptions.RemoveEmptyEntries))
                 {
-                    if (!string.IsNullOrEmpty(wList?.Trim()))
+                    if (!string.IsNullOrEmpty(line?.Trim()))
                     {
-                        var wlistnew = wList?.Trim();
+                        var userName = line?.Trim();
 
                         // the server escapes "\" for the configmgr query itself, so a doubled "\\" is sent as one "\"
-                        wlistnew = wlistnew.Replace(@"\\", @"\");
+                        userName = userName.Replace(@"\\", @"\");
 
-                        whereClauseList.Add(wlistnew);
+                        whereClauseList.Add(userName);
                     }
                 }
 

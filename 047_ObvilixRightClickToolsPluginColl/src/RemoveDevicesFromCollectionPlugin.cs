@@ -85,12 +85,12 @@ namespace Obvilix.RightClickTools.Plugin.Collections
             {
                 var client = _clientFactory.CreateClient();
                 var whereClauseList = new List<string>();
-                foreach (var wList in vm.ComputerList.Split(new string[] {"\r\n", "\r", "\n"},
+                foreach (var line in vm.ComputerList.Split(new string[] {"\r\n", "\r", "\n"},
                     StringSplitOptions.RemoveEmptyEntries))
                 {
-                    if (!string.IsNullOrEmpty(wList?.Trim()))
+                    if (!string.IsNullOrEmpty(line?.Trim()))
                     {
-                        whereClauseList.Add(wList?.Trim());
+                        whereClauseList.Add(line?.Trim());
                     }
                 }
 
