@@ -1,17 +1,17 @@
 using System;
-using SerializationObvilix = System.Runtime.Serialization;
+using System.Runtime.Serialization;
 
 namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph {
-    [SerializationObvilix.DataContract]
+    [DataContract]
     public class CustomDateTimeParameterValueProvider : InputValueProviderBase {
-        [SerializationObvilix.DataMember]
+        [DataMember]
         public DateTime? DefaultValue {
             get;
             set;
         }
 
         private DateTime? _value;
-        [SerializationObvilix.DataMember]
+        [DataMember]
         public DateTime? Value {
             get { return _value; }
             set {
@@ -21,7 +21,7 @@ namespace Obvilix.Core.Plugins.BuilderAction.Abstractions.BuilderGraph {
             }
         }
 
-        [SerializationObvilix.IgnoreDataMember]
+        [IgnoreDataMember]
         public override bool IsValid => Value != null;
 
         public override object GetValue(IChainedOutputParameters outputParameters) => Value;
