@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Obvilix.Core.ConsoleExtension.Plugin;
@@ -24,7 +23,7 @@ namespace Obvilix.RightClickTools.Plugin.CMUpdatesAndServicing.ViewReleaseNotes
 
         public Task Execute(InputParameters parameters)
         {
-            foreach (var param in (IList<IDictionary<string, object>>)parameters.Parameters)
+            foreach (var param in parameters.Parameters)
             {
                 Process.Start(param["MoreInfoLink"].ToString());
             }
