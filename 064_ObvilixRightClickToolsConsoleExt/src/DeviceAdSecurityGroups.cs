@@ -31,10 +31,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups
         {
             bool hasPermissions = true;
 
-            var temp = await _permissionService.UserHasPermission("ActiveDirectory", "GetPrimaryGroupForAccount");
-            hasPermissions &= temp;
-            temp = await _permissionService.UserHasPermission("ActiveDirectory", "GetAccountGroupMembership");
-            hasPermissions &= temp;
+            hasPermissions &= await _permissionService.UserHasPermission("ActiveDirectory", "GetPrimaryGroupForAccount");
+            hasPermissions &= await _permissionService.UserHasPermission("ActiveDirectory", "GetAccountGroupMembership");
 
             return hasPermissions;
         }
@@ -58,9 +56,9 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Plugin.ADSecurityGroups
                     string resourceId = inputParameter["ResourceID"].ToString();
                     string escapedResourceId = resourceId.Replace("\\", "\\\\").Replace("'", "\\'");
                     var wmiResults = SMS_R_System.GetInstances(parameters.SiteCode, parameters.SiteServer, "ResourceID='" + escapedResourceId + "'", 20);
-                    ADSecurityGroups_View arpWindow = new ADSecurityGroups_View();
-                    arpWindow.DataContext = new ADSecurityGroups_ViewModel(wmiResults[0].Name, wmiResults[0].FullDomainName, _clientFactory, _permissionService);
-                    arpWindow.Show();
+                    ADSecurityGroups_View securityGroupsWindow = new ADSecurityGroups_View();
+                    securityGroupsWindow.DataContext = new ADSecurityGroups_ViewModel(wmiResults[0].Name, wmiResults[0].FullDomainName, _clientFactory, _permissionService);
+                    securityGroupsWindow.Show();
 
                 }
                 catch (Exception ex)
