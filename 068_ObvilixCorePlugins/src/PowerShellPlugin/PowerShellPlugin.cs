@@ -47,9 +47,9 @@ namespace Obvilix.Core.Plugins.PowerShellPlugin
 
             if (pluginSection.Exists())
             {
-                int num = pluginSection.GetValue<int>("NumberOfRunspaces");
-                _logger.LogDebug("Found custom plugin configuration with NumberOfRunspaces value {NumberOfRunspaces}", num);
-                numRunspaces = num;
+                int configuredRunspaces = pluginSection.GetValue<int>("NumberOfRunspaces");
+                _logger.LogDebug("Found custom plugin configuration with NumberOfRunspaces value {NumberOfRunspaces}", configuredRunspaces);
+                numRunspaces = configuredRunspaces;
             }
 
             for (int i = 0; i < numRunspaces; i++)
@@ -222,11 +222,11 @@ namespace Obvilix.Core.Plugins.PowerShellPlugin
                                 LogLevel = PSLogLevel.Output
                             };
                             callback.Invoke(new List<ObvilixResult> { ObvilixResult.Success(logresult) });
-                            object thing = psObject?.BaseObject ?? (psObject as object)?.ToString();
+                            object thing = psObject?.BaseObject ?? psObject?.ToString();
                             if (thing != null)
                             {
                                 callback.Invoke(new List<ObvilixResult> { ObvilixResult.Success(thing) });
-                                results.Add((Dictionary<string, object>)DictionaryExtensions.ToDictionary(thing));
+                                results.Add(DictionaryExtensions.ToDictionary(thing));
                             }
                         };
                         shell.Invoke(outputCollection, outputBuffer, psInvocationSetting);
