@@ -125,10 +125,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Ping
                 AverageTime = TotalTime / TimedCount;
             }
 
-            int successfulPercentage = (int)Math.Round((double)(UnsuccessfulCount * 100) / PingCount);
+            int lossPercentage = (int)Math.Round((double)(UnsuccessfulCount * 100) / PingCount);
 
             string tempResultsBox = "Ping Statistics for: " + ComputerName + Environment.NewLine +
-                    "Packets: Sent = " + PingCount + ", Successful = " + SuccessfulCount + ", Unsuccessful = " + UnsuccessfulCount + " (" + successfulPercentage + "% loss)," + Environment.NewLine +
+                    "Packets: Sent = " + PingCount + ", Successful = " + SuccessfulCount + ", Unsuccessful = " + UnsuccessfulCount + " (" + lossPercentage + "% loss)," + Environment.NewLine +
                     "Approximate round trip in milli-seconds:" + Environment.NewLine +
                     "Minimum = " + MinTime + "ms, Maxium = " + MaxTime + "ms, Average = " + AverageTime + "ms";
 
@@ -177,10 +177,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Ping
                 AverageTime = TotalTime / TimedCount;
             }
 
-            int successfulPercentage = (int)Math.Round((double)(UnsuccessfulCount * 100) / PingCount);
+            int lossPercentage = (int)Math.Round((double)(UnsuccessfulCount * 100) / PingCount);
 
             string tempResultsBox = "Ping Statistics for: " + ComputerName + Environment.NewLine +
-                    "Packets: Sent = " + PingCount + ", Successful = " + SuccessfulCount + ", Unsuccessful = " + UnsuccessfulCount + " (" + successfulPercentage + "% loss)," + Environment.NewLine +
+                    "Packets: Sent = " + PingCount + ", Successful = " + SuccessfulCount + ", Unsuccessful = " + UnsuccessfulCount + " (" + lossPercentage + "% loss)," + Environment.NewLine +
                     "Approximate round trip in milli-seconds:" + Environment.NewLine +
                     "Minimum = " + MinTime + "ms, Maxium = " + MaxTime + "ms, Average = " + AverageTime + "ms";
 
