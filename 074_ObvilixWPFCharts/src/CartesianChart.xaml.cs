@@ -188,10 +188,10 @@ namespace Obvilix.WPF.Charts
 
                         //if doesn't exist: 
                         //add label to each series with 0 in them, and 1 in the new label, save the label
-                        foreach (ISeriesView item2 in Series)
+                        foreach (ISeriesView series in Series)
                         {
                             var zero = (double)0;
-                            ((IList)item2.Values).Add(zero);
+                            ((IList)series.Values).Add(zero);
                         }
                         Labels.Add(label);
                         chartVals.Add(label, prevLabelCount);
@@ -468,10 +468,10 @@ namespace Obvilix.WPF.Charts
 
                     //if doesn't exist: 
                     //add label to each series with 0 in them, and 1 in the new label, save the label
-                    foreach (ISeriesView item2 in instance.Series)
+                    foreach (ISeriesView series in instance.Series)
                     {
                         var zero = (double)0;
-                        ((IList)item2.Values).Add(zero);
+                        ((IList)series.Values).Add(zero);
                     }
                     instance.Labels.Add(label);
                     instance.chartVals.Add(label, prevLabelCount);
