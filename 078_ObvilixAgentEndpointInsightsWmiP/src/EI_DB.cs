@@ -71,8 +71,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // A class lookup failure is logged and population still runs.
                             try
                             {
-                                ManagementClass wmiClass1 = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Database");
-                                EI_Plus.endpointInsightsScopeClasses["EI_Database"] = wmiClass1;
+                                EI_Plus.endpointInsightsScopeClasses["EI_Database"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Database");
                             }
                             catch (Exception ex)
                             {

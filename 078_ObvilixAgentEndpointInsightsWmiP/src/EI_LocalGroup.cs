@@ -87,8 +87,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // stored earlier under this name, if any, stays in place.
                             try
                             {
-                                ManagementClass wmiClass1 = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_LocalGroup");
-                                EI_Plus.endpointInsightsScopeClasses["EI_LocalGroup"] = wmiClass1;
+                                EI_Plus.endpointInsightsScopeClasses["EI_LocalGroup"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_LocalGroup");
                             }
                             catch (Exception ex)
                             {

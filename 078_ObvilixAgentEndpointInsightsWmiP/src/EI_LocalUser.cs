@@ -106,8 +106,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // any class stored earlier under this name stays.
                             try
                             {
-                                ManagementClass wmiClass1 = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_LocalUser");
-                                EI_Plus.endpointInsightsScopeClasses["EI_LocalUser"] = wmiClass1;
+                                EI_Plus.endpointInsightsScopeClasses["EI_LocalUser"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_LocalUser");
                             }
                             catch (Exception ex)
                             {

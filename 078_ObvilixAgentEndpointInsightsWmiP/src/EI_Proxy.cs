@@ -93,8 +93,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // under this name stays.
                             try
                             {
-                                ManagementClass wmiClass1 = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Proxy");
-                                EI_Plus.endpointInsightsScopeClasses["EI_Proxy"] = wmiClass1;
+                                EI_Plus.endpointInsightsScopeClasses["EI_Proxy"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_Proxy");
                             }
                             catch (Exception ex)
                             {

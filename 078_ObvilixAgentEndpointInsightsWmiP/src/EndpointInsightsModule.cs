@@ -71,18 +71,18 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             userName = WmiOps.GetUserFromSID(userID);
                             Logger.AddLine("........Result: " + userName, 1);
                         }
-                        catch (NullReferenceException e1)
+                        catch (NullReferenceException e)
                         {
-                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             // On a failed lookup the raw subkey name becomes the user, so the
                             // package is still recorded rather than dropped.
                             userName = userID;
                         }
-                        catch (Exception e1)
+                        catch (Exception e)
                         {
-                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             userName = userID;
                         }
                     }
@@ -297,15 +297,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // throws, the exception is logged and recorded, and the method returns.
                 users = (String[])parameters[2];
             }
-            catch (NullReferenceException e1)
+            catch (NullReferenceException e)
             {
-                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
             }
-            catch (Exception e1)
+            catch (Exception e)
             {
-                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
             }
 
             // Enumeration and iteration sit in separate try blocks, so a failed enumeration is
@@ -330,16 +330,16 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             userName = WmiOps.GetUserFromSID(userID);
                             Logger.AddLine("........Result: " + userName, 1);
                         }
-                        catch (NullReferenceException e1)
+                        catch (NullReferenceException e)
                         {
-                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             userName = userID;
                         }
-                        catch (Exception e1)
+                        catch (Exception e)
                         {
-                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                            Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                            errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             userName = userID;
                         }
                     }
@@ -359,15 +359,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         clsReg.InvokeMethod("EnumKey", parameters);
                         packageIDs = (String[])parameters[2];
                     }
-                    catch (NullReferenceException e1)
+                    catch (NullReferenceException e)
                     {
-                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                     }
-                    catch (Exception e1)
+                    catch (Exception e)
                     {
-                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                     }
 
                     // If packageIDs is null, the throw is caught here and only this user is
@@ -388,15 +388,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                 clsReg.InvokeMethod("EnumKey", parameters);
                                 packageInfoGUIDs = (String[])parameters[2];
                             }
-                            catch (NullReferenceException e1)
+                            catch (NullReferenceException e)
                             {
-                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             }
-                            catch (Exception e1)
+                            catch (Exception e)
                             {
-                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             }
 
                             // A null packageInfoGUIDs throws into this catch, which skips only
@@ -422,15 +422,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                         clsReg.InvokeMethod("EnumValues", parameters); // Should exist but care not otherwise
                                         valueNames = (String[])parameters[2];
                                     }
-                                    catch (NullReferenceException e1)
+                                    catch (NullReferenceException e)
                                     {
-                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                     }
-                                    catch (Exception e1)
+                                    catch (Exception e)
                                     {
-                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                     }
 
                                     // Unlike the first version, a run is recorded here only if its
@@ -461,15 +461,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                 // listed below are fetched but ignored.
                                                 clsReg.InvokeMethod("GetStringValue", parameters);
                                             }
-                                            catch (NullReferenceException e1)
+                                            catch (NullReferenceException e)
                                             {
-                                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                             }
-                                            catch (Exception e1)
+                                            catch (Exception e)
                                             {
-                                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                             }
 
                                             if (valueName == "_ProgramID")
@@ -484,15 +484,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                     if (((String)parameters[3]).Length > 0)
                                                         package.ProgramID = (String)parameters[3];
                                                 }
-                                                catch (NullReferenceException e1)
+                                                catch (NullReferenceException e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
-                                                catch (Exception e1)
+                                                catch (Exception e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
                                                 Logger.AddVLine("........................Value: " + package.ProgramID, 1);
                                             }
@@ -508,15 +508,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                     if (((String)parameters[3]).Length > 0)
                                                         package.RunStartTime = Convert.ToDateTime((String)parameters[3]);
                                                 }
-                                                catch (NullReferenceException e1)
+                                                catch (NullReferenceException e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
-                                                catch (Exception e1)
+                                                catch (Exception e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
                                                 // This logs even when parsing failed, so a default
                                                 // DateTime here means the stamp was absent or
@@ -531,15 +531,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                     if (((String)parameters[3]).Length > 0)
                                                         package.State = (String)parameters[3];
                                                 }
-                                                catch (NullReferenceException e1)
+                                                catch (NullReferenceException e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
-                                                catch (Exception e1)
+                                                catch (Exception e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
                                                 Logger.AddVLine("........................Value: " + package.State, 1);
                                             }
@@ -551,15 +551,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                     if (((String)parameters[3]).Length > 0)
                                                         package.SuccessOrFailureCode = (String)parameters[3];
                                                 }
-                                                catch (NullReferenceException e1)
+                                                catch (NullReferenceException e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
-                                                catch (Exception e1)
+                                                catch (Exception e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
                                                 Logger.AddVLine("........................Value: " + package.SuccessOrFailureCode, 1);
                                             }
@@ -571,15 +571,15 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                                     if (((String)parameters[3]).Length > 0)
                                                         package.SuccessOrFailureReason = (String)parameters[3];
                                                 }
-                                                catch (NullReferenceException e1)
+                                                catch (NullReferenceException e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
-                                                catch (Exception e1)
+                                                catch (Exception e)
                                                 {
-                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                                    Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                                    errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                                 }
                                                 Logger.AddVLine("........................Value: " + package.SuccessOrFailureReason, 1);
                                             }
@@ -588,51 +588,51 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                         CM12PackageList.Add(package);
                                         Logger.AddLine();
                                     }
-                                    catch (NullReferenceException e1)
+                                    catch (NullReferenceException e)
                                     {
-                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                     }
-                                    catch (Exception e1)
+                                    catch (Exception e)
                                     {
-                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                                     }
                                 }
                             }
-                            catch (NullReferenceException e1)
+                            catch (NullReferenceException e)
                             {
-                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             }
-                            catch (Exception e1)
+                            catch (Exception e)
                             {
-                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                             }
                         } // End of foreach (string packageID in packageIDs)
                     }
-                    catch (NullReferenceException e1)
+                    catch (NullReferenceException e)
                     {
-                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                     }
-                    catch (Exception e1)
+                    catch (Exception e)
                     {
-                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                        Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                        errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
                     }
                 } // End of foreach (string userID in users)
             }
-            catch (NullReferenceException e1)
+            catch (NullReferenceException e)
             {
-                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 2);
-                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 2);
+                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
             }
-            catch (Exception e1)
+            catch (Exception e)
             {
-                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e1.Message, 3);
-                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e1.Message);
+                Logger.AddLine(MethodBase.GetCurrentMethod().Name + ": " + e.Message, 3);
+                errors.Add(MethodBase.GetCurrentMethod().Name + ": " + e.Message);
             }
 
             // The caller gets only the error texts. Packages reach it through CM12PackageList,

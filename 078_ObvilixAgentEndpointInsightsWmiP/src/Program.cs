@@ -356,9 +356,9 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 
                 Logger.AddLine("CleanUpUserDataAfter: " + iCleanupInstancesAfter.ToString() + " Days");
             }
-            catch (Exception EXC1)
+            catch (Exception ex)
             {
-                Logger.AddLine("Registry does not contain info for CleanUpDataDays. Utilizing " + iCleanupInstancesAfter.ToString() + " days: " + EXC1.Message);
+                Logger.AddLine("Registry does not contain info for CleanUpDataDays. Utilizing " + iCleanupInstancesAfter.ToString() + " days: " + ex.Message);
             }
 
             Logger.AddLine(MethodInfo.GetCurrentMethod().Name + ":", 2);
@@ -430,8 +430,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 int indx = sUser.IndexOf(@"\");
                 sUser = sUser.Substring(indx + 1);
 
-                ManagementClass mc2 = new ManagementClass(UserUtils.NamespacePath + ":" + sProduct);
-                foreach (ManagementObject mo in mc2.GetInstances())
+                ManagementClass wmiClass = new ManagementClass(UserUtils.NamespacePath + ":" + sProduct);
+                foreach (ManagementObject mo in wmiClass.GetInstances())
                 {
                     // An instance whose UserName is null throws and stops the rest of the cleanup.
                     if (mo["UserName"].ToString() == sUser)
@@ -454,8 +454,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 sProduct = moUserInfo[i].sProduct;
                 sUser = moUserInfo[i].sUser;
-                ManagementClass mc2 = new ManagementClass(UserUtils.NamespacePath + ":" + UserUtils.EIUserClassName);
-                foreach (ManagementObject mo in mc2.GetInstances())
+                ManagementClass wmiClass = new ManagementClass(UserUtils.NamespacePath + ":" + UserUtils.EIUserClassName);
+                foreach (ManagementObject mo in wmiClass.GetInstances())
                 {
                     // Only records matching both the full LastUser, domain included, and the
                     // module are removed. The full name is used here, unlike the shortened name in
@@ -494,8 +494,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                 // Removes the published EI_NIC class before base uninstall. Errors are ignored in
                 // both steps so uninstall goes on when the class or the registration is already
                 // gone.
-                ManagementClass mc2 = new ManagementClass("Root/RalriLor/ObvilixAgent_Computer:EI_NIC");
-                mc2.Delete();
+                ManagementClass wmiClass = new ManagementClass("Root/RalriLor/ObvilixAgent_Computer:EI_NIC");
+                wmiClass.Delete();
             }
             catch
             {
@@ -579,11 +579,11 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         Logger.AddLine("================");
                         Logger.AddLine("Beginning Data Collection for EI_NIC.");
 
-                        var flag = ComputerUtils.modulesConfigCheck;
+                        var modulesConfig = ComputerUtils.modulesConfigCheck;
                         moduleType = EndpointInsightsModuleType.NIC;
 
                         // Collection runs only when the NIC module is switched on in the registry.
-                        if (flag[moduleType])
+                        if (modulesConfig[moduleType])
                         {
                             try
                             {
@@ -592,36 +592,36 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                                 // entry is absent.
                                 EI_Plus.endpointInsightsScopeClasses["EI_NIC"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_NIC");
                             }
-                            catch (Exception exc1)
+                            catch (Exception ex)
                             {
-                                Logger.AddLine("Failed to get EI_NIC class:" + exc1.Message, 3);
+                                Logger.AddLine("Failed to get EI_NIC class:" + ex.Message, 3);
                             }
                             EI_Plus.PopulateModuleClass(moduleType);
                         }
 
 
-                        var flag1 = ComputerUtils.modulesConfigCheck;
+                        var modulesConfigRecheck = ComputerUtils.modulesConfigCheck;
                         moduleType = EndpointInsightsModuleType.NIC;
 
                         // This re-checks the same switch, so rows are returned exactly when
                         // collection ran.
-                        if (flag1[moduleType])
+                        if (modulesConfigRecheck[moduleType])
                         {
                             Logger.AddLine("--------");
                             ManagementClass mgmtClass = EI_Plus.endpointInsightsScopeClasses["EI_NIC"];
 
                             Logger.AddLine("Writing new EI_NIC instances.");
 
-                            for (int i1 = 0; i1 < EI_Plus.NICInstances.Count; i1++)
+                            for (int nicIndex = 0; nicIndex < EI_Plus.NICInstances.Count; nicIndex++)
                             {
                                 results.Add(new EI_NIC(
-                                    EI_Plus.NICInstances[i1].Name,
-                                    EI_Plus.NICInstances[i1].MACAddress,
-                                    EI_Plus.NICInstances[i1].PowerWakeActive,
-                                    EI_Plus.NICInstances[i1].PowerWakeDeviceInstanceName,
-                                    EI_Plus.NICInstances[i1].PowerWakeEnable,
-                                    EI_Plus.NICInstances[i1].WakeOnMagicPacketOnlyActive,
-                                    EI_Plus.NICInstances[i1].WakeOnMagicPacketOnlyEnable
+                                    EI_Plus.NICInstances[nicIndex].Name,
+                                    EI_Plus.NICInstances[nicIndex].MACAddress,
+                                    EI_Plus.NICInstances[nicIndex].PowerWakeActive,
+                                    EI_Plus.NICInstances[nicIndex].PowerWakeDeviceInstanceName,
+                                    EI_Plus.NICInstances[nicIndex].PowerWakeEnable,
+                                    EI_Plus.NICInstances[nicIndex].WakeOnMagicPacketOnlyActive,
+                                    EI_Plus.NICInstances[nicIndex].WakeOnMagicPacketOnlyEnable
                                     ));
                             }
                         }

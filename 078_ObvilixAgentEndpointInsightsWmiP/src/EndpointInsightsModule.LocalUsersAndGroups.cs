@@ -193,7 +193,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             catch (Exception exc) { Logger.AddLine(MethodBase.GetCurrentMethod().Name.ToString() + ": " + exc.Message, 3, ""); err.Add(MethodBase.GetCurrentMethod().Name.ToString() + ": " + exc.Message); }
                             Logger.AddVLine("............Value: " + newUser.WellKnownUser, 1);
 
-                            ((EI_T)newUser).__exists = true;
+                            newUser.__exists = true;
                             // The entry is marked as existing before it is added, and the caller's
                             // list is appended to, not replaced.
                             LocalUserList.Add(newUser);
@@ -395,7 +395,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             #endregion
                             Logger.AddLine("........Category: " + newGroup.Category, 1, "");
 
-                            ((EI_T)newGroup).__exists = true;
+                            newGroup.__exists = true;
                             LocalGroupList.Add(newGroup);
                             Logger.AddLine();
                         }
@@ -586,7 +586,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             {
                 foreach (SQL_T sql in sqlList)
                 {
-                    if (((EI_T)sql).__exists)
+                    if (sql.__exists)
                     {
                         if (sql.SQLInstance == value) { return true; }
                     }

@@ -146,13 +146,13 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 					{
 						// If the wake-enable query failed, this collection is null. The throw is
 						// caught just below, so the adapter is still added without wake data.
-						foreach ( ManagementObject queryObj2 in WakeEnableWmiResults )
-						using ( queryObj2 )
+						foreach ( ManagementObject wakeEnableObj in WakeEnableWmiResults )
+						using ( wakeEnableObj )
 						{
 							var strWakeEnableDevice = string.Empty;
 							try
 							{
-								var strWakeEnableDeviceDesc = queryObj2["InstanceName"].ToString( );
+								var strWakeEnableDeviceDesc = wakeEnableObj["InstanceName"].ToString( );
 								Logger.AddLine( $"............Found Device: {strWakeEnableDeviceDesc}" );
 
 								// Truncates the WMI instance name to the adapter's PNP device ID
@@ -187,7 +187,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								Logger.AddLine( $"................Get PowerWakeEnable" );
 								try
 								{
-									var val = queryObj2["Enable"].ToString( );
+									var val = wakeEnableObj["Enable"].ToString( );
 									// WMI may hand back a boolean as "True" or as "1". Either form
 									// becomes "True", and anything else becomes "False".
 									tempNIC.PowerWakeEnable = ( val == "True" || val == "1" ).ToString( );
@@ -207,7 +207,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								Logger.AddLine( $"................Get PowerWakeActive" );
 								try
 								{
-									var val = queryObj2["Active"].ToString( );
+									var val = wakeEnableObj["Active"].ToString( );
 									tempNIC.PowerWakeActive = ( val == "True" || val == "1" ).ToString( );
 								}
 								catch ( NullReferenceException nullEx )
@@ -240,13 +240,13 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 					{
 						// A null collection from a failed query is caught below in the same way,
 						// and the adapter is still added.
-						foreach ( ManagementObject queryObj2 in MagicPacketOnlyWmiResults )
-						using ( queryObj2 )
+						foreach ( ManagementObject wakeEnableObj in MagicPacketOnlyWmiResults )
+						using ( wakeEnableObj )
 						{
 							var strMagicPacketOnlyDevice = string.Empty;
 							try
 							{
-								var strMagicPacketOnlyDeviceDesc = queryObj2["InstanceName"].ToString( );
+								var strMagicPacketOnlyDeviceDesc = wakeEnableObj["InstanceName"].ToString( );
 								Logger.AddLine( message: $"............Found Device: {strMagicPacketOnlyDeviceDesc}" );
 
 								// Uses the same prefix rule as the PowerWakeEnable match. An empty
@@ -273,7 +273,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								Logger.AddLine( message: $"............Get WakeOnMagicPacketOnlyEnable" );
 								try
 								{
-									var val = queryObj2["EnableWakeOnMagicPacketOnly"].ToString( );
+									var val = wakeEnableObj["EnableWakeOnMagicPacketOnly"].ToString( );
 									tempNIC.WakeOnMagicPacketOnlyEnable = ( val == "True" || val == "1" ).ToString( );
 								}
 								catch ( NullReferenceException nullEx )
@@ -291,7 +291,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
 								Logger.AddLine( $"............Get WakeOnMagicPacketOnlyActive" );
 								try
 								{
-									var val = queryObj2["Active"].ToString( );
+									var val = wakeEnableObj["Active"].ToString( );
 									tempNIC.WakeOnMagicPacketOnlyActive = ( val == "True" || val == "1" ).ToString( );
 								}
 								catch ( NullReferenceException nullEx )

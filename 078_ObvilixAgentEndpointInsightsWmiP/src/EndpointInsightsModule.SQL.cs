@@ -24,13 +24,13 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
         {
             Logger.AddLine("....Searching for " + arch.ToString() + " SQL Server instances", 1);
             ManagementClass oReg = new ManagementClass(new ManagementScope(WmiGlobals.defaultScope), new ManagementPath("StdRegProv"), null);
-            string archregpath1 = "Software\\Microsoft\\Microsoft SQL Server\\Instance Names";
+            string instanceNamesKeyPath = "Software\\Microsoft\\Microsoft SQL Server\\Instance Names";
             if (arch == WmiGlobals.ArchType.wow6432node)
             {
-                archregpath1 = "Software\\Wow6432Node\\Microsoft\\Microsoft SQL Server\\Instance Names";
+                instanceNamesKeyPath = "Software\\Wow6432Node\\Microsoft\\Microsoft SQL Server\\Instance Names";
             }
             
-            object[] methodArgs = { WmiGlobals.HKEY_LOCAL_MACHINE, archregpath1, null, null };            
+            object[] methodArgs = { WmiGlobals.HKEY_LOCAL_MACHINE, instanceNamesKeyPath, null, null };            
             string[] subValues = null;
 
             try
@@ -85,10 +85,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                         Logger.AddLine("........Found instances of " + arch.ToString() + " " + compName, 1);
 
                         //Check to see if it exists 
-                        string archregpath2 = archregpath1 + "\\" + subValue;
+                        string componentKeyPath = instanceNamesKeyPath + "\\" + subValue;
                         // Slot 2 still holds the subkey array from EnumKey; EnumValues replaces it
                         // with the value names of this subkey.
-                        methodArgs[1] = archregpath2;
+                        methodArgs[1] = componentKeyPath;
 
                         string[] nodeNamesArr = null;
                         //Check if there are any values (it won't exist for the analysis and reporting components if we are using native tools)
@@ -547,12 +547,12 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
             //Search the registry for additional instances
             ManagementClass oReg = new ManagementClass(new ManagementScope(WmiGlobals.defaultScope), new ManagementPath("StdRegProv"), null);
 
-            string archregpath1 = "Software\\Microsoft\\Microsoft SQL Server\\Instance Names";
+            string instanceNamesKeyPath = "Software\\Microsoft\\Microsoft SQL Server\\Instance Names";
             if (arch == WmiGlobals.ArchType.wow6432node)
             {
-                archregpath1 = "Software\\Wow6432Node\\Microsoft\\Microsoft SQL Server\\Instance Names";
+                instanceNamesKeyPath = "Software\\Wow6432Node\\Microsoft\\Microsoft SQL Server\\Instance Names";
             }
-            object[] methodArgs = { WmiGlobals.HKEY_LOCAL_MACHINE, archregpath1, null, null };
+            object[] methodArgs = { WmiGlobals.HKEY_LOCAL_MACHINE, instanceNamesKeyPath, null, null };
             string[] subValues = null;
             Logger.AddLine("........Enumerating instances", 1);
             try
@@ -587,10 +587,10 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                     {
 
                         //Check to see if it exists 
-                        string archregpath2 = archregpath1 + "\\" + subValue;
+                        string componentKeyPath = instanceNamesKeyPath + "\\" + subValue;
                         // As in GetRegList, the shared methodArgs array is rewritten in place for
                         // each call.
-                        methodArgs[1] = archregpath2;
+                        methodArgs[1] = componentKeyPath;
 
                         string[] nodeNamesArr = null;
                         //Check if there are any values (it won't exist for the analysis and reporting components if we are using native tools)
