@@ -35,14 +35,14 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
         /// </summary>
         public static void FillLine(char Character, int Type, int Count = 80)
         {
-            StringBuilder charIndex = new StringBuilder();
+            StringBuilder line = new StringBuilder();
 
             for (int i = 0; i < Count; i++)
             {
-                charIndex.Append(Character);
+                line.Append(Character);
             }
 
-            AddLine(charIndex.ToString(), Type);
+            AddLine(line.ToString(), Type);
         }
         public static void AddLine()
         {
@@ -84,7 +84,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
 
             // The file is opened and closed on every call with no lock, so concurrent writers may
             // collide.
-            StreamWriter logFile = new StreamWriter((Stream)new FileStream(LogFile, FileMode.OpenOrCreate, FileAccess.Write));
+            StreamWriter logFile = new StreamWriter(new FileStream(LogFile, FileMode.OpenOrCreate, FileAccess.Write));
             // Seeks to the end so OpenOrCreate appends rather than overwriting the start of the
             // file.
             logFile.BaseStream.Seek(0, SeekOrigin.End);
@@ -167,8 +167,8 @@ namespace Obvilix.Agent.EndpointInsights.WmiUtilities
                 FileInfo oldFile = new FileInfo(logFile);
                 oldFile.Delete();
 
-                FileInfo neFile = new FileInfo(LogFile);
-                neFile.MoveTo(logFile);
+                FileInfo currentFile = new FileInfo(LogFile);
+                currentFile.MoveTo(logFile);
             }
         }
         /// <summary>
