@@ -331,11 +331,11 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
 
                     // SerialNumberID is a fixed-length array of UTF-16 code units padded with
                     // zeros; zero entries are skipped so the serial carries no trailing padding.
-                    foreach (ushort i in (ushort[])mo["SerialNumberID"])
+                    foreach (ushort codeUnit in (ushort[])mo["SerialNumberID"])
                     {
-                        if (i != 0)
+                        if (codeUnit != 0)
                         {
-                            sn += Convert.ToChar(i);
+                            sn += Convert.ToChar(codeUnit);
                         }
                     }
 
@@ -1154,8 +1154,8 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
         private static void ReadResolutionDataForVM()
         {
             string sLocationOne = null;
-            string sLocationTwo = null;
-            string sLocationThree = null;
+            string sGUID = null;
+            string sKey = null;
             var iStartIndex = 0;
             var sValue = "";
             var iCount = 0;
@@ -1181,14 +1181,14 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                                 var sReg = (string)GetRegValue(Registry.LocalMachine, sLocationOne, "Driver");
                                 iStartIndex = sReg.IndexOf("\\");
 
-                                sLocationTwo = sReg.Substring(0, iStartIndex);
-                                sLocationThree = sReg.Substring(iStartIndex + 1);
+                                sGUID = sReg.Substring(0, iStartIndex);
+                                sKey = sReg.Substring(iStartIndex + 1);
 
-                                Logger.AddLine("GUID: " + sLocationTwo);
-                                Logger.AddLine("Key: " + sLocationThree);
+                                Logger.AddLine("GUID: " + sGUID);
+                                Logger.AddLine("Key: " + sKey);
 
-                                sLocationOne = "SYSTEM\\CurrentControlSet\\Control\\Class\\" + sLocationTwo + "\\"
-                                    + sLocationThree;
+                                sLocationOne = "SYSTEM\\CurrentControlSet\\Control\\Class\\" + sGUID + "\\"
+                                    + sKey;
                                 try
                                 {
                                     sValue = (string)GetRegValue(Registry.LocalMachine, sLocationOne, "MaxResolution");
@@ -1249,11 +1249,11 @@ namespace Obvilix.Agent.MonitorInformationReporting.WmiProvider
                 // This code gets the current UTC offset from the computer time
                 // for use when creating the WMI datetime stamp value during
                 // Instance Creation
-                var sTimeZone = TimeZone.CurrentTimeZone;
+                var timeZone = TimeZone.CurrentTimeZone;
                 // Round-trips the time through text, which drops fractions of a second; this can
                 // throw under some culture settings and the method then returns the default text.
                 var dtCurrent = Convert.ToDateTime(DateTime.Now.ToString());
-                var tsMinutes = sTimeZone.GetUtcOffset(dtCurrent);
+                var tsMinutes = timeZone.GetUtcOffset(dtCurrent);
                 var dMinutes = tsMinutes.TotalMinutes;
                 var sOffset = dMinutes.ToString();
 
