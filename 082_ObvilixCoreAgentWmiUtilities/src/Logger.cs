@@ -210,11 +210,11 @@ namespace Obvilix.Core.Agent.WmiUtilities
                 } 
             }
 
-            catch (Exception restIssue)
+            catch (Exception ex)
             {
                 // If this runs before LogFile is set, AddLine itself throws because there is no
                 // path to open.
-                AddLine("Error in GetLogFilePath: " + restIssue.Message, 3);
+                AddLine("Error in GetLogFilePath: " + ex.Message, 3);
             }
         }
 
