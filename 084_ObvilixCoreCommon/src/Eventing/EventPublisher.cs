@@ -143,14 +143,14 @@ internal class EventPublisher : IEventPublisher
 
     public void ReceiveEvent(Type eventType, TransportDataDto transportDataDto)
     {
-        var tranportData = new TransportData(
+        var transportData = new TransportData(
             MessagePack.MessagePackSerializer.Deserialize(eventType, new MemoryStream(transportDataDto.EventContent)),
             eventType,
             transportDataDto.EventTypeId,
             transportDataDto.EventInstanceId,
             transportDataDto.Channel);
 
-        EventTransport_Received(this, tranportData);
+        EventTransport_Received(this, transportData);
     }
 
     public SubscriptionToken Subscribe<TSubscriber, TEvent>(TSubscriber subscriber, Guid eventTypeId,

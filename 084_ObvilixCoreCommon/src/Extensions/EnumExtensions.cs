@@ -108,8 +108,8 @@ public static class EnumExtensions
     {
         var currentType = Enum.GetUnderlyingType(currentValue.GetType());
         dynamic value    = Convert.ChangeType(currentValue, currentType);
-        dynamic addValue = Convert.ChangeType(flag, currentType);
-        return (T)(value | addValue);
+        dynamic flagBits = Convert.ChangeType(flag, currentType);
+        return (T)(value | flagBits);
     }
 
     /// <summary>
@@ -125,8 +125,8 @@ public static class EnumExtensions
     {
         var currentType = Enum.GetUnderlyingType(currentValue.GetType());
         dynamic value    = Convert.ChangeType(currentValue, currentType);
-        dynamic addValue = Convert.ChangeType(flag, currentType);
-        return (T)(value & ~addValue);
+        dynamic flagBits = Convert.ChangeType(flag, currentType);
+        return (T)(value & ~flagBits);
     }
 
     /// <summary>
@@ -159,8 +159,8 @@ public static class EnumExtensions
     {
         var currentType = Enum.GetUnderlyingType(currentValue.GetType());
         dynamic value    = Convert.ChangeType(currentValue, currentType);
-        dynamic addValue = Convert.ChangeType(flag, currentType);
-        return (T)(value ^ addValue);
+        dynamic flagBits = Convert.ChangeType(flag, currentType);
+        return (T)(value ^ flagBits);
     }
 
     private static FieldInfo GetFieldInfo(Enum value)

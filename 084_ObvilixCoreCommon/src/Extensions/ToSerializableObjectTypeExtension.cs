@@ -35,7 +35,7 @@ public static class ToSerializableObjectTypeExtension
             if(_typeCache.TryGetValue<Type>(persistenceKey, out var cachedType) && TryDeserialize(cachedType, serializedValue, out var cachedObj))
                 return Result.Ok(cachedObj);
 
-            var hasResult = serializedValue?.Trim().StartsWith("[") ?? false;
+            var isJsonArray = serializedValue?.Trim().StartsWith("[") ?? false;
 
             while (true)
             {
@@ -91,7 +91,7 @@ public static class ToSerializableObjectTypeExtension
 
                 if (typeof(IEnumerable).IsAssignableFrom(type))
                 {
-                    if (hasResult && TryDeserialize(type, serializedValue, out var obj))
+                    if (isJsonArray && TryDeserialize(type, serializedValue, out var obj))
                     {
                         PersistResult(type, persistenceKey);
                         return Result.Ok(obj);

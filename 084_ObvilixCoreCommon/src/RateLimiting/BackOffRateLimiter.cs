@@ -234,7 +234,7 @@ public class BackOffRateLimiter : ReplenishingRateLimiter
         return new RateLimiterStatistics
         {
             CurrentAvailablePermits = (long)_permitCount,
-            CurrentQueuedCount = (long)_queueCount,
+            CurrentQueuedCount = _queueCount,
             TotalFailedLeases = Interlocked.Read(ref _failedLeasesCount),
             TotalSuccessfulLeases = Interlocked.Read(ref _successfulLeasesCount)
         };
