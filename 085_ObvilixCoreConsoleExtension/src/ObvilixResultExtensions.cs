@@ -12,7 +12,7 @@ namespace Obvilix.Core.ConsoleExtension
             {
                 IsSuccessful = resultEnvelope.Result.IsSuccessful,
                 Result = resultEnvelope.Result,
-                Parameters = (Dictionary<string, object>)resultEnvelope.InputParameters,
+                Parameters = resultEnvelope.InputParameters,
                 ErrorMessage = resultEnvelope.Result.ErrorMessage,
                 ErrorUrl = resultEnvelope.Result.ErrorUrl,
                 StackTrace = resultEnvelope.Result.StackTrace

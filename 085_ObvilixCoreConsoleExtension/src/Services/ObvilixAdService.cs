@@ -180,7 +180,7 @@ namespace Obvilix.Core.ConsoleExtension.Services
 
         private List<ObvilixAd> Deserialize(string xml)
         {
-            List<ObvilixAd> obj = null;
+            List<ObvilixAd> ads = null;
 
             if (string.IsNullOrEmpty(xml) == false)
                 using (System.IO.Stream stream = new System.IO.MemoryStream())
@@ -189,10 +189,10 @@ namespace Obvilix.Core.ConsoleExtension.Services
                     stream.Write(data, 0, data.Length);
                     stream.Position = 0;
                     var deserializer = new DataContractSerializer(typeof(List<ObvilixAd>));
-                    obj = deserializer.ReadObject(stream) as List<ObvilixAd>;
+                    ads = deserializer.ReadObject(stream) as List<ObvilixAd>;
                 }
             
-            return obj;
+            return ads;
         }
 
         private readonly ObvilixAdCache _cache;

@@ -113,7 +113,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder
         public bool UserHasPermission(object sender, ScopeNode scopeNode,
             ActionDescription action, ResultObjectBase resultObject)
         {
-            // SILENCE PlA-3510: Toolbar buttons can't call async so we must use cache. If it fails to hit the cache
+            // Toolbar buttons can't call async so we must use cache. If it fails to hit the cache
             // then we incorrectly return true.
             var permission = _pluginServiceProvider.PermissionService.UserHasPermissionInCache(
                 "BuilderAction",

@@ -52,7 +52,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder
 		/// <value>The selected item.</value>
 		public object SelectedItem
 		{
-			get { return (object)GetValue(SelectedItemProperty); }
+			get { return GetValue(SelectedItemProperty); }
 			set { SetValue(SelectedItemProperty, value); }
 		}
 

@@ -71,7 +71,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			this._client.ActionProgress += this.ClientActionProgress;
 			this._clientThread = new Thread(async () =>
 			{
-				await this._client.RunAction(this.Action.Plugin, this.Action.Name, (List<Dictionary<string, object>>)this.Action.Parameters, null, null);
+				await this._client.RunAction(this.Action.Plugin, this.Action.Name, this.Action.Parameters, null, null);
 			});
 		}
 
@@ -166,9 +166,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 		{
 			get
 			{
-				if (this.Action != null && (List<Dictionary<string, object>>)this.Action.Parameters != null && ((List<Dictionary<string, object>>)this.Action.Parameters).Count != 0)
+				if (this.Action != null && this.Action.Parameters != null && this.Action.Parameters.Count != 0)
 				{
-					return (float)this.CompleteCount / (float)((List<Dictionary<string, object>>)this.Action.Parameters).Count;
+					return (float)this.CompleteCount / (float)this.Action.Parameters.Count;
 				}
 				return 0f;
 			}
@@ -247,7 +247,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			{
 				try
 				{
-					await this._client.RunAction(this.Action.Plugin, this.Action.Name, (List<Dictionary<string, object>>)this.Action.Parameters, null, null);
+					await this._client.RunAction(this.Action.Plugin, this.Action.Name, this.Action.Parameters, null, null);
 				}
 				catch (Exception e)
 				{
@@ -939,7 +939,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			TemporaryBuilderActionResultInfo info = new TemporaryBuilderActionResultInfo();
 			info.Parameters.Add("Name", this.GetDisplayName(result));
 			info.Success = success;
-			Dictionary<string, object> inputParameters = (Dictionary<string, object>)result.ActionInputParameters;
+			Dictionary<string, object> inputParameters = result.ActionInputParameters;
 			if (inputParameters != null)
 			{
 				foreach (KeyValuePair<string, object> pair in inputParameters)
@@ -998,7 +998,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner
 			}
 			TemporaryBuilderActionResultInfo info = new TemporaryBuilderActionResultInfo();
 			info.Parameters.Add("Name", this.GetDisplayName(result));
-			Dictionary<string, object> inputParameters = (Dictionary<string, object>)result.ActionInputParameters;
+			Dictionary<string, object> inputParameters = result.ActionInputParameters;
 			if (inputParameters != null)
 			{
 				foreach (KeyValuePair<string, object> pair in inputParameters)

@@ -160,8 +160,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Builder.Controls
             scope.Connect();
             ObjectQuery objectQuery = new ObjectQuery("select * from meta_class WHERE __Class = '" + EscapeWqlString(className) + "'");
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, objectQuery);
-            ManagementObjectCollection objectCollection = searcher.Get();
-            return objectCollection;
+            return searcher.Get();
         }
 
         private static string EscapeWqlString(string value)

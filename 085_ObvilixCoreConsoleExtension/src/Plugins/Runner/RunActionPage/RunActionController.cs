@@ -148,8 +148,8 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 }
             }
 
-            string text = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\ConfigMgr10\\AdminUI\\MRU\\1", "ServerName", null) as string;
-            string text2 = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\ConfigMgr10\\AdminUI\\MRU\\1", "SiteCode", null) as string;
+            string siteServer = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\ConfigMgr10\\AdminUI\\MRU\\1", "ServerName", null) as string;
+            string siteCode = Registry.GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\ConfigMgr10\\AdminUI\\MRU\\1", "SiteCode", null) as string;
             ObvilixAction obvilixAction = new ObvilixAction
             {
                 Plugin = "BuilderAction",
@@ -203,16 +203,16 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 {
                     {
                         "SiteCode",
-                        text2
+                        siteCode
                     },
                     {
                         "SmsProvider",
-                        text
+                        siteServer
                     }
                 };
-                foreach (KeyValuePair<string, object> item2 in userInputs)
+                foreach (KeyValuePair<string, object> item in userInputs)
                 {
-                    dictionary.Add(item2.Key, item2.Value);
+                    dictionary.Add(item.Key, item.Value);
                 }
                 obvilixAction.Parameters.Add(new Dictionary<string, object>
                 {
@@ -291,7 +291,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                             foreach (ManagementObject item in managementObjectCollection)
                             {
                                 IDictionary<string, object> member = item.Properties.Cast<PropertyData>().ToDictionary(p => p.Name, p => p.Value);
-                                Dictionary<string, object> dictionary2 = new Dictionary<string, object>
+                                Dictionary<string, object> dictionary = new Dictionary<string, object>
                                 {
                                     {
                                         "ActionGuid",
@@ -316,18 +316,18 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                                 };
                                 if (builderAction.Type == BuilderActionType.UserCollectionAction && member.ContainsKey("ResourceID"))
                                 {
-                                    dictionary2.Add("ResourceID", member["ResourceID"]?.ToString());
+                                    dictionary.Add("ResourceID", member["ResourceID"]?.ToString());
                                 }
-                                foreach (KeyValuePair<string, object> userInput2 in userInputs)
+                                foreach (KeyValuePair<string, object> userInput in userInputs)
                                 {
-                                    if (!dictionary2.ContainsKey(userInput2.Key))
+                                    if (!dictionary.ContainsKey(userInput.Key))
                                     {
-                                        dictionary2.Add(userInput2.Key, userInput2.Value);
+                                        dictionary.Add(userInput.Key, userInput.Value);
                                         continue;
                                     }
-                                    dictionary2[userInput2.Key] = userInput2.Value;
+                                    dictionary[userInput.Key] = userInput.Value;
                                 }
-                                list.Add(dictionary2);
+                                list.Add(dictionary);
                             }
                             break;
                         }
@@ -377,20 +377,20 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             {
                 case MenuType.DeviceCollection:
                     {
-                        string text2 = "";
-                        ManagementScope scope2 = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
+                        string collectionFilter = "";
+                        ManagementScope scope = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
                         foreach (IDictionary<string, object> parameter in inputParameters.Parameters)
                         {
-                            text2 = text2 + " OR CollectionID='" + EscapeWql(parameter["CollectionID"]?.ToString()) + "'";
+                            collectionFilter = collectionFilter + " OR CollectionID='" + EscapeWql(parameter["CollectionID"]?.ToString()) + "'";
                         }
-                        if (!string.IsNullOrEmpty(text2))
+                        if (!string.IsNullOrEmpty(collectionFilter))
                         {
-                            text2 = text2.Substring(text2.IndexOf(" OR ") + " OR ".Length);
+                            collectionFilter = collectionFilter.Substring(collectionFilter.IndexOf(" OR ") + " OR ".Length);
                         }
-                        WqlObjectQuery query = new WqlObjectQuery("Select Distinct SMS_R_System.* From SMS_FullCollectionMembership join SMS_R_System on SMS_FullCollectionMembership.ResourceID = SMS_R_System.ResourceID where " + text2);
-                        using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope2, query);
-                        using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
-                        foreach (ManagementObject item2 in managementObjectCollection2.Cast<ManagementObject>())
+                        WqlObjectQuery query = new WqlObjectQuery("Select Distinct SMS_R_System.* From SMS_FullCollectionMembership join SMS_R_System on SMS_FullCollectionMembership.ResourceID = SMS_R_System.ResourceID where " + collectionFilter);
+                        using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                        using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                        foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                         {
                             Dictionary<string, object> dictionary = new Dictionary<string, object>
                             {
@@ -404,15 +404,15 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                                 },
                                 {
                                     "ComputerName",
-                                    _deviceUtilities.GetComputerFqdn(item2)
+                                    _deviceUtilities.GetComputerFqdn(item)
                                 },
                                 {
                                     "IPAddress",
-                                    _deviceUtilities.GetComputerIp(item2)
+                                    _deviceUtilities.GetComputerIp(item)
                                 },
                                 {
                                     "ResourceID",
-                                    item2["ResourceID"]
+                                    item["ResourceID"]
                                 }
                             };
                             foreach (KeyValuePair<string, object> userInput in userInputs)
@@ -429,11 +429,11 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                         break;
                     }
                 case MenuType.MalwareDetected:
-                    foreach (IDictionary<string, object> parameter2 in inputParameters.Parameters)
+                    foreach (IDictionary<string, object> parameter in inputParameters.Parameters)
                     {
-                        foreach (SMS_R_System item3 in CollectionManager.GetCollectionMembers(parameter2["ThreatID"].ToString(), parameter2["CollectionID"].ToString(), siteCode, siteServer))
+                        foreach (SMS_R_System item in CollectionManager.GetCollectionMembers(parameter["ThreatID"].ToString(), parameter["CollectionID"].ToString(), siteCode, siteServer))
                         {
-                            Dictionary<string, object> dictionary2 = new Dictionary<string, object>
+                            Dictionary<string, object> dictionary = new Dictionary<string, object>
                             {
                                 {
                                     "ActionGuid",
@@ -449,36 +449,36 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                                 },
                                 {
                                     "ComputerName",
-                                    _deviceUtilities.GetComputerFqdn(item3.ManagementObject)
+                                    _deviceUtilities.GetComputerFqdn(item.ManagementObject)
                                 },
                                 {
                                     "IPAddress",
-                                    _deviceUtilities.GetComputerIp(item3.ManagementObject)
+                                    _deviceUtilities.GetComputerIp(item.ManagementObject)
                                 }
                             };
-                            if (builderAction.Type == BuilderActionType.DeviceCollectionAction && parameter2.ContainsKey("ResourceID"))
+                            if (builderAction.Type == BuilderActionType.DeviceCollectionAction && parameter.ContainsKey("ResourceID"))
                             {
-                                dictionary2.Add("ResourceID", parameter2["ResourceID"]?.ToString());
+                                dictionary.Add("ResourceID", parameter["ResourceID"]?.ToString());
                             }
-                            foreach (KeyValuePair<string, object> userInput2 in userInputs)
+                            foreach (KeyValuePair<string, object> userInput in userInputs)
                             {
-                                if (!dictionary2.ContainsKey(userInput2.Key))
+                                if (!dictionary.ContainsKey(userInput.Key))
                                 {
-                                    dictionary2.Add(userInput2.Key, userInput2.Value);
+                                    dictionary.Add(userInput.Key, userInput.Value);
                                     continue;
                                 }
-                                dictionary2[userInput2.Key] = userInput2.Value;
+                                dictionary[userInput.Key] = userInput.Value;
                             }
-                            list.Add(dictionary2);
+                            list.Add(dictionary);
                         }
                     }
                     break;
                 case MenuType.ClientHealth:
-                    foreach (IDictionary<string, object> parameter3 in inputParameters.Parameters)
+                    foreach (IDictionary<string, object> parameter in inputParameters.Parameters)
                     {
-                        foreach (SMS_R_System item4 in CollectionManager.GetCollectionMembers(parameter3["Bucket"].ToString(), parameter3["CollectionID"].ToString(), siteCode, siteServer))
+                        foreach (SMS_R_System item in CollectionManager.GetCollectionMembers(parameter["Bucket"].ToString(), parameter["CollectionID"].ToString(), siteCode, siteServer))
                         {
-                            Dictionary<string, object> dictionary3 = new Dictionary<string, object>
+                            Dictionary<string, object> dictionary = new Dictionary<string, object>
                             {
                                 {
                                     "ActionGuid",
@@ -494,27 +494,27 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                                 },
                                 {
                                     "ComputerName",
-                                    _deviceUtilities.GetComputerFqdn(item4.ManagementObject)
+                                    _deviceUtilities.GetComputerFqdn(item.ManagementObject)
                                 },
                                 {
                                     "IPAddress",
-                                    _deviceUtilities.GetComputerIp(item4.ManagementObject)
+                                    _deviceUtilities.GetComputerIp(item.ManagementObject)
                                 }
                             };
-                            if (builderAction.Type == BuilderActionType.DeviceCollectionAction && parameter3.ContainsKey("ResourceID"))
+                            if (builderAction.Type == BuilderActionType.DeviceCollectionAction && parameter.ContainsKey("ResourceID"))
                             {
-                                dictionary3.Add("ResourceID", parameter3["ResourceID"]?.ToString());
+                                dictionary.Add("ResourceID", parameter["ResourceID"]?.ToString());
                             }
-                            foreach (KeyValuePair<string, object> userInput3 in userInputs)
+                            foreach (KeyValuePair<string, object> userInput in userInputs)
                             {
-                                if (!dictionary3.ContainsKey(userInput3.Key))
+                                if (!dictionary.ContainsKey(userInput.Key))
                                 {
-                                    dictionary3.Add(userInput3.Key, userInput3.Value);
+                                    dictionary.Add(userInput.Key, userInput.Value);
                                     continue;
                                 }
-                                dictionary3[userInput3.Key] = userInput3.Value;
+                                dictionary[userInput.Key] = userInput.Value;
                             }
-                            list.Add(dictionary3);
+                            list.Add(dictionary);
                         }
                     }
                     break;
@@ -528,9 +528,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
             ManagementScope scope = new ManagementScope("\\\\" + InputParameters.SiteServer + "\\root\\sms\\site_" + InputParameters.SiteCode);
             scope.Connect();
-            Dictionary<uint, ConfigMgrObject> dictionary = new Dictionary<uint, ConfigMgrObject>();
-            Dictionary<uint, ConfigMgrObject> dictionary2 = new Dictionary<uint, ConfigMgrObject>();
-            Dictionary<uint, ConfigMgrObject> dictionary3 = new Dictionary<uint, ConfigMgrObject>();
+            Dictionary<uint, ConfigMgrObject> compliantDevices = new Dictionary<uint, ConfigMgrObject>();
+            Dictionary<uint, ConfigMgrObject> requiredDevices = new Dictionary<uint, ConfigMgrObject>();
+            Dictionary<uint, ConfigMgrObject> targetDevices = new Dictionary<uint, ConfigMgrObject>();
             foreach (IDictionary<string, object> parameter in InputParameters.Parameters)
             {
                 if (softwareUpdateLauncher.Required || softwareUpdateLauncher.Other)
@@ -548,69 +548,69 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                             Name = _deviceUtilities.GetComputerFqdn(item),
                             IpAddress = _deviceUtilities.GetComputerIp(item)
                         };
-                        if (!dictionary2.ContainsKey(value))
+                        if (!requiredDevices.ContainsKey(value))
                         {
-                            dictionary2.Add(value, configMgrObject);
+                            requiredDevices.Add(value, configMgrObject);
                         }
-                        if (softwareUpdateLauncher.Required && !dictionary3.ContainsKey(value))
+                        if (softwareUpdateLauncher.Required && !targetDevices.ContainsKey(value))
                         {
-                            dictionary3.Add(value, configMgrObject);
+                            targetDevices.Add(value, configMgrObject);
                         }
                     }
                 }
                 if (softwareUpdateLauncher.Compliant || softwareUpdateLauncher.Other)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_UpdateComplianceStatus ON SMS_R_System.ResourceID=SMS_UpdateComplianceStatus.MachineID where CI_ID='" + EscapeWql(parameter["CI_ID"]?.ToString()) + "' and Status=3");
-                    using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
-                    managementObjectSearcher2.Options.Timeout = new TimeSpan(0, 20, 0);
-                    using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
-                    foreach (ManagementObject item2 in managementObjectCollection2.Cast<ManagementObject>())
+                    using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                    managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
+                    using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                    foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                     {
-                        uint value2 = (uint)item2["ResourceID"];
-                        ConfigMgrObject configMgrObject2 = new ConfigMgrObject
+                        uint value = (uint)item["ResourceID"];
+                        ConfigMgrObject configMgrObject = new ConfigMgrObject
                         {
-                            ResourceID = value2,
-                            Name = _deviceUtilities.GetComputerFqdn(item2),
-                            IpAddress = _deviceUtilities.GetComputerIp(item2)
+                            ResourceID = value,
+                            Name = _deviceUtilities.GetComputerFqdn(item),
+                            IpAddress = _deviceUtilities.GetComputerIp(item)
                         };
-                        if (!dictionary.ContainsKey(value2))
+                        if (!compliantDevices.ContainsKey(value))
                         {
-                            dictionary.Add(value2, configMgrObject2);
+                            compliantDevices.Add(value, configMgrObject);
                         }
-                        if (softwareUpdateLauncher.Compliant && !dictionary3.ContainsKey(value2))
+                        if (softwareUpdateLauncher.Compliant && !targetDevices.ContainsKey(value))
                         {
-                            dictionary3.Add(value2, configMgrObject2);
+                            targetDevices.Add(value, configMgrObject);
                         }
                     }
                 }
                 if (softwareUpdateLauncher.Other)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_FullCollectionMembership ON SMS_R_System.ResourceID=SMS_FullCollectionMembership.ResourceID where CollectionID = 'SMSDM003'");
-                    using ManagementObjectSearcher managementObjectSearcher3 = new ManagementObjectSearcher(scope, query);
-                    managementObjectSearcher3.Options.Timeout = new TimeSpan(0, 20, 0);
-                    using ManagementObjectCollection managementObjectCollection3 = managementObjectSearcher3.Get();
-                    foreach (ManagementObject item3 in managementObjectCollection3.Cast<ManagementObject>())
+                    using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                    managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
+                    using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                    foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                     {
-                        uint value3 = (uint)item3["ResourceID"];
-                        if (!dictionary.ContainsKey(value3) && !dictionary2.ContainsKey(value3))
+                        uint value = (uint)item["ResourceID"];
+                        if (!compliantDevices.ContainsKey(value) && !requiredDevices.ContainsKey(value))
                         {
-                            ConfigMgrObject configMgrObject3 = new ConfigMgrObject
+                            ConfigMgrObject configMgrObject = new ConfigMgrObject
                             {
-                                ResourceID = value3,
-                                Name = _deviceUtilities.GetComputerFqdn(item3),
-                                IpAddress = _deviceUtilities.GetComputerIp(item3)
+                                ResourceID = value,
+                                Name = _deviceUtilities.GetComputerFqdn(item),
+                                IpAddress = _deviceUtilities.GetComputerIp(item)
                             };
-                            if (!dictionary3.ContainsKey(value3))
+                            if (!targetDevices.ContainsKey(value))
                             {
-                                dictionary3.Add(value3, configMgrObject3);
+                                targetDevices.Add(value, configMgrObject);
                             }
                         }
                     }
                 }
             }
-            foreach (ConfigMgrObject value4 in dictionary3.Values)
+            foreach (ConfigMgrObject value in targetDevices.Values)
             {
-                Dictionary<string, object> dictionary4 = new Dictionary<string, object>
+                Dictionary<string, object> dictionary = new Dictionary<string, object>
                 {
                     {
                         "ActionGuid",
@@ -626,29 +626,29 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                     },
                     {
                         "ComputerName",
-                        value4.Name
+                        value.Name
                     },
                     {
                         "IPAddress",
-                        value4.IpAddress
+                        value.IpAddress
                     },
                     {
                         "ResourceID",
-                        value4.ResourceID
+                        value.ResourceID
                     }
                 };
                 foreach (KeyValuePair<string, object> userInput in userInputs)
                 {
-                    if (!dictionary4.ContainsKey(userInput.Key))
+                    if (!dictionary.ContainsKey(userInput.Key))
                     {
-                        dictionary4.Add(userInput.Key, userInput.Value);
+                        dictionary.Add(userInput.Key, userInput.Value);
                     }
                     else
                     {
-                        dictionary4[userInput.Key] = userInput.Value;
+                        dictionary[userInput.Key] = userInput.Value;
                     }
                 }
-                list.Add(dictionary4);
+                list.Add(dictionary);
             }
             return list;
         }
@@ -658,9 +658,9 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
             ManagementScope scope = new ManagementScope("\\\\" + InputParameters.SiteServer + "\\root\\sms\\site_" + InputParameters.SiteCode);
             scope.Connect();
-            Dictionary<uint, ConfigMgrObject> dictionary = new Dictionary<uint, ConfigMgrObject>();
-            Dictionary<uint, ConfigMgrObject> dictionary2 = new Dictionary<uint, ConfigMgrObject>();
-            Dictionary<uint, ConfigMgrObject> dictionary3 = new Dictionary<uint, ConfigMgrObject>();
+            Dictionary<uint, ConfigMgrObject> compliantDevices = new Dictionary<uint, ConfigMgrObject>();
+            Dictionary<uint, ConfigMgrObject> nonCompliantDevices = new Dictionary<uint, ConfigMgrObject>();
+            Dictionary<uint, ConfigMgrObject> targetDevices = new Dictionary<uint, ConfigMgrObject>();
             foreach (IDictionary<string, object> parameter in InputParameters.Parameters)
             {
                 if (softwareUpdateGroupLauncher.NonCompliant || softwareUpdateGroupLauncher.Unknown)
@@ -678,69 +678,69 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                             Name = _deviceUtilities.GetComputerFqdn(item),
                             IpAddress = _deviceUtilities.GetComputerIp(item)
                         };
-                        if (!dictionary2.ContainsKey(value))
+                        if (!nonCompliantDevices.ContainsKey(value))
                         {
-                            dictionary2.Add(value, configMgrObject);
+                            nonCompliantDevices.Add(value, configMgrObject);
                         }
-                        if (softwareUpdateGroupLauncher.NonCompliant && !dictionary3.ContainsKey(value))
+                        if (softwareUpdateGroupLauncher.NonCompliant && !targetDevices.ContainsKey(value))
                         {
-                            dictionary3.Add(value, configMgrObject);
+                            targetDevices.Add(value, configMgrObject);
                         }
                     }
                 }
                 if (softwareUpdateGroupLauncher.Compliant || softwareUpdateGroupLauncher.Unknown)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_UpdateComplianceStatus ON SMS_R_System.ResourceID=SMS_UpdateComplianceStatus.MachineID where CI_ID='" + EscapeWql(parameter["CI_ID"]?.ToString()) + "' and Status=3");
-                    using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
-                    managementObjectSearcher2.Options.Timeout = new TimeSpan(0, 20, 0);
-                    using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
-                    foreach (ManagementObject item2 in managementObjectCollection2.Cast<ManagementObject>())
+                    using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                    managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
+                    using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                    foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                     {
-                        uint value2 = (uint)item2["ResourceID"];
-                        ConfigMgrObject configMgrObject2 = new ConfigMgrObject
+                        uint value = (uint)item["ResourceID"];
+                        ConfigMgrObject configMgrObject = new ConfigMgrObject
                         {
-                            ResourceID = value2,
-                            Name = _deviceUtilities.GetComputerFqdn(item2),
-                            IpAddress = _deviceUtilities.GetComputerIp(item2)
+                            ResourceID = value,
+                            Name = _deviceUtilities.GetComputerFqdn(item),
+                            IpAddress = _deviceUtilities.GetComputerIp(item)
                         };
-                        if (!dictionary.ContainsKey(value2))
+                        if (!compliantDevices.ContainsKey(value))
                         {
-                            dictionary.Add(value2, configMgrObject2);
+                            compliantDevices.Add(value, configMgrObject);
                         }
-                        if (softwareUpdateGroupLauncher.Compliant && !dictionary3.ContainsKey(value2))
+                        if (softwareUpdateGroupLauncher.Compliant && !targetDevices.ContainsKey(value))
                         {
-                            dictionary3.Add(value2, configMgrObject2);
+                            targetDevices.Add(value, configMgrObject);
                         }
                     }
                 }
                 if (softwareUpdateGroupLauncher.Unknown)
                 {
                     ObjectQuery query = new ObjectQuery("select SMS_R_System.* from SMS_R_System JOIN SMS_FullCollectionMembership ON SMS_R_System.ResourceID=SMS_FullCollectionMembership.ResourceID where CollectionID = 'SMSDM003'");
-                    using ManagementObjectSearcher managementObjectSearcher3 = new ManagementObjectSearcher(scope, query);
-                    managementObjectSearcher3.Options.Timeout = new TimeSpan(0, 20, 0);
-                    using ManagementObjectCollection managementObjectCollection3 = managementObjectSearcher3.Get();
-                    foreach (ManagementObject item3 in managementObjectCollection3.Cast<ManagementObject>())
+                    using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
+                    managementObjectSearcher.Options.Timeout = new TimeSpan(0, 20, 0);
+                    using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
+                    foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                     {
-                        uint value3 = (uint)item3["ResourceID"];
-                        if (!dictionary.ContainsKey(value3) && !dictionary2.ContainsKey(value3))
+                        uint value = (uint)item["ResourceID"];
+                        if (!compliantDevices.ContainsKey(value) && !nonCompliantDevices.ContainsKey(value))
                         {
-                            ConfigMgrObject configMgrObject3 = new ConfigMgrObject
+                            ConfigMgrObject configMgrObject = new ConfigMgrObject
                             {
-                                ResourceID = value3,
-                                Name = _deviceUtilities.GetComputerFqdn(item3),
-                                IpAddress = _deviceUtilities.GetComputerIp(item3)
+                                ResourceID = value,
+                                Name = _deviceUtilities.GetComputerFqdn(item),
+                                IpAddress = _deviceUtilities.GetComputerIp(item)
                             };
-                            if (!dictionary3.ContainsKey(value3))
+                            if (!targetDevices.ContainsKey(value))
                             {
-                                dictionary3.Add(value3, configMgrObject3);
+                                targetDevices.Add(value, configMgrObject);
                             }
                         }
                     }
                 }
             }
-            foreach (ConfigMgrObject value4 in dictionary3.Values)
+            foreach (ConfigMgrObject value in targetDevices.Values)
             {
-                Dictionary<string, object> dictionary4 = new Dictionary<string, object>
+                Dictionary<string, object> dictionary = new Dictionary<string, object>
                 {
                     {
                         "ActionGuid",
@@ -756,29 +756,29 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                     },
                     {
                         "ComputerName",
-                        value4.Name
+                        value.Name
                     },
                     {
                         "IPAddress",
-                        value4.IpAddress
+                        value.IpAddress
                     },
                     {
                         "ResourceID",
-                        value4.ResourceID
+                        value.ResourceID
                     }
                 };
                 foreach (KeyValuePair<string, object> userInput in userInputs)
                 {
-                    if (!dictionary4.ContainsKey(userInput.Key))
+                    if (!dictionary.ContainsKey(userInput.Key))
                     {
-                        dictionary4.Add(userInput.Key, userInput.Value);
+                        dictionary.Add(userInput.Key, userInput.Value);
                     }
                     else
                     {
-                        dictionary4[userInput.Key] = userInput.Value;
+                        dictionary[userInput.Key] = userInput.Value;
                     }
                 }
-                list.Add(dictionary4);
+                list.Add(dictionary);
             }
             return list;
         }
@@ -788,12 +788,12 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             string siteCode = InputParameters.SiteCode;
             string siteServer = InputParameters.SiteServer;
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
-            string text = "";
-            text += (softwareUpdateDeploymentLauncher.Success ? "1" : "");
-            text += (softwareUpdateDeploymentLauncher.InProgress ? "2" : "");
-            text += (softwareUpdateDeploymentLauncher.RequirementsNotMet ? "3" : "");
-            text += (softwareUpdateDeploymentLauncher.Unknown ? "4" : "");
-            text += (softwareUpdateDeploymentLauncher.Error ? "5" : "");
+            string statusTypes = "";
+            statusTypes += (softwareUpdateDeploymentLauncher.Success ? "1" : "");
+            statusTypes += (softwareUpdateDeploymentLauncher.InProgress ? "2" : "");
+            statusTypes += (softwareUpdateDeploymentLauncher.RequirementsNotMet ? "3" : "");
+            statusTypes += (softwareUpdateDeploymentLauncher.Unknown ? "4" : "");
+            statusTypes += (softwareUpdateDeploymentLauncher.Error ? "5" : "");
             IDictionary<uint, ConfigMgrObject> dictComputers = new Dictionary<uint, ConfigMgrObject>();
             ManagementScope scope = new ManagementScope("\\\\" + InputParameters.SiteServer + "\\root\\sms\\site_" + InputParameters.SiteCode);
             scope.Connect();
@@ -805,7 +805,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
                 foreach (ManagementObject item in managementObjectCollection.Cast<ManagementObject>())
                 {
-                    RunSoftwareUpdateDeploymentAction(text, item["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
+                    RunSoftwareUpdateDeploymentAction(statusTypes, item["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                 }
             }
 
@@ -860,31 +860,31 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             string siteCode = InputParameters.SiteCode;
             string siteServer = InputParameters.SiteServer;
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
-            string text = "";
-            text += (deploymentLauncher.Success ? "1" : "");
-            text += (deploymentLauncher.InProgress ? "2" : "");
-            text += (deploymentLauncher.RequirementsNotMet ? "3" : "");
-            text += (deploymentLauncher.Unknown ? "4" : "");
-            text += (deploymentLauncher.Error ? "5" : "");
+            string statusTypes = "";
+            statusTypes += (deploymentLauncher.Success ? "1" : "");
+            statusTypes += (deploymentLauncher.InProgress ? "2" : "");
+            statusTypes += (deploymentLauncher.RequirementsNotMet ? "3" : "");
+            statusTypes += (deploymentLauncher.Unknown ? "4" : "");
+            statusTypes += (deploymentLauncher.Error ? "5" : "");
             IDictionary<uint, ConfigMgrObject> dictComputers = new Dictionary<uint, ConfigMgrObject>();
             foreach (IDictionary<string, object> parameter in InputParameters.Parameters)
             {
                 switch (uint.Parse(parameter["FeatureType"].ToString()))
                 {
                     case 1u:
-                        RunApplicationDeploymentAction(text, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
+                        RunApplicationDeploymentAction(statusTypes, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                         break;
                     case 2u:
-                        RunPackageDeploymentAction(text, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
+                        RunPackageDeploymentAction(statusTypes, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                         break;
                     case 5u:
-                        RunSoftwareUpdateDeploymentAction(text, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
+                        RunSoftwareUpdateDeploymentAction(statusTypes, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                         break;
                     case 6u:
-                        RunCiDeploymentAction(text, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
+                        RunCiDeploymentAction(statusTypes, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                         break;
                     default:
-                        RunTaskSequenceDeploymentAction(text, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
+                        RunTaskSequenceDeploymentAction(statusTypes, parameter["DeploymentID"].ToString(), InputParameters.SiteServer, InputParameters.SiteCode, ref dictComputers);
                         break;
                 }
             }
@@ -961,24 +961,24 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
         private void PopulateResults(string query, string siteServer, string siteCode, ref IDictionary<uint, ConfigMgrObject> dictComputers)
         {
             ManagementScope scope = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
-            ObjectQuery query2 = new ObjectQuery(query);
-            using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query2))
+            ObjectQuery objectQuery = new ObjectQuery(query);
+            using (ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, objectQuery))
             using (ManagementObjectCollection results = managementObjectSearcher.Get())
             foreach (ManagementBaseObject item in results)
             {
-                if (!(item["ResourceID"] is uint num))
+                if (!(item["ResourceID"] is uint resourceId))
                 {
                     _logger.LogWarning("RunAction() - Skipping result because ResourceID was null");
                 }
-                else if (!dictComputers.ContainsKey(num))
+                else if (!dictComputers.ContainsKey(resourceId))
                 {
                     ConfigMgrObject configMgrObject = new ConfigMgrObject
                     {
-                        ResourceID = num,
+                        ResourceID = resourceId,
                         Name = _deviceUtilities.GetComputerFqdn(item),
                         IpAddress = _deviceUtilities.GetComputerIp(item)
                     };
-                    dictComputers.Add(num, configMgrObject);
+                    dictComputers.Add(resourceId, configMgrObject);
                 }
             }
         }
@@ -1012,49 +1012,49 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
 
         public void RunPackageDeploymentAction(string statusType, string deploymentId, string siteServer, string siteCode, ref IDictionary<uint, ConfigMgrObject> dictComputers)
         {
-            string text = "";
+            string statusTypeFilter = "";
             foreach (char item in statusType.ToCharArray())
             {
-                text = text + " OR StatusType=" + item;
+                statusTypeFilter = statusTypeFilter + " OR StatusType=" + item;
             }
-            if (text.StartsWith(" OR "))
+            if (statusTypeFilter.StartsWith(" OR "))
             {
-                text = text.Substring(" OR ".Length);
+                statusTypeFilter = statusTypeFilter.Substring(" OR ".Length);
             }
 
-            string query = "select distinct SMS_R_System.* from SMS_R_System JOIN SMS_ClassicDeploymentAssetDetails on SMS_R_System.ResourceID=SMS_ClassicDeploymentAssetDetails.DeviceID where SMS_ClassicDeploymentAssetDetails.DeploymentID='" + EscapeWql(deploymentId) + "' AND (" + text + ")";
+            string query = "select distinct SMS_R_System.* from SMS_R_System JOIN SMS_ClassicDeploymentAssetDetails on SMS_R_System.ResourceID=SMS_ClassicDeploymentAssetDetails.DeviceID where SMS_ClassicDeploymentAssetDetails.DeploymentID='" + EscapeWql(deploymentId) + "' AND (" + statusTypeFilter + ")";
             PopulateResults(query, siteServer, siteCode, ref dictComputers);
         }
 
         public void RunSoftwareUpdateDeploymentAction(string statusType, string deploymentId, string siteServer, string siteCode, ref IDictionary<uint, ConfigMgrObject> dictComputers)
         {
-            string text = "";
+            string statusTypeFilter = "";
             foreach (char item in statusType.ToCharArray())
             {
-                text = text + " OR StatusType=" + item;
+                statusTypeFilter = statusTypeFilter + " OR StatusType=" + item;
             }
-            if (text.StartsWith(" OR "))
+            if (statusTypeFilter.StartsWith(" OR "))
             {
-                text = text.Substring(" OR ".Length);
+                statusTypeFilter = statusTypeFilter.Substring(" OR ".Length);
             }
 
-            string query = "select distinct SMS_R_System.* from SMS_R_System JOIN SMS_SUMDeploymentAssetDetails ON SMS_R_System.ResourceID=SMS_SUMDeploymentAssetDetails.ResourceID where SMS_SUMDeploymentAssetDetails.AssignmentUniqueID='" + EscapeWql(deploymentId) + "' AND (" + text + ")";
+            string query = "select distinct SMS_R_System.* from SMS_R_System JOIN SMS_SUMDeploymentAssetDetails ON SMS_R_System.ResourceID=SMS_SUMDeploymentAssetDetails.ResourceID where SMS_SUMDeploymentAssetDetails.AssignmentUniqueID='" + EscapeWql(deploymentId) + "' AND (" + statusTypeFilter + ")";
             PopulateResults(query, siteServer, siteCode, ref dictComputers);
         }
 
         public void RunTaskSequenceDeploymentAction(string statusType, string deploymentId, string siteServer, string siteCode, ref IDictionary<uint, ConfigMgrObject> dictComputers)
         {
-            string text = "";
+            string statusTypeFilter = "";
             foreach (char item in statusType.ToCharArray())
             {
-                text = text + " OR StatusType=" + item;
+                statusTypeFilter = statusTypeFilter + " OR StatusType=" + item;
             }
-            if (text.StartsWith(" OR "))
+            if (statusTypeFilter.StartsWith(" OR "))
             {
-                text = text.Substring(" OR ".Length);
+                statusTypeFilter = statusTypeFilter.Substring(" OR ".Length);
             }
 
-            string query = "select distinct SMS_R_System.* from SMS_R_System JOIN SMS_ClassicDeploymentAssetDetails on SMS_R_System.ResourceID=SMS_ClassicDeploymentAssetDetails.DeviceID where SMS_ClassicDeploymentAssetDetails.DeploymentID='" + EscapeWql(deploymentId) + "' AND (" + text + ")";
+            string query = "select distinct SMS_R_System.* from SMS_R_System JOIN SMS_ClassicDeploymentAssetDetails on SMS_R_System.ResourceID=SMS_ClassicDeploymentAssetDetails.DeviceID where SMS_ClassicDeploymentAssetDetails.DeploymentID='" + EscapeWql(deploymentId) + "' AND (" + statusTypeFilter + ")";
             PopulateResults(query, siteServer, siteCode, ref dictComputers);
         }
 
@@ -1064,7 +1064,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
             string siteServer = inputParameters.SiteServer;
             List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
             HashSet<string> alreadySelected = new HashSet<string>();
-            string text2 = string.Empty;
+            string resourceIdFilter = string.Empty;
 
             foreach (IDictionary<string, object> parameter in inputParameters.Parameters)
             {
@@ -1075,28 +1075,28 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                     if (!string.IsNullOrEmpty(idString) && !alreadySelected.Contains(idString))
                     {
                         alreadySelected.Add(idString);
-                        text2 = text2 + " OR ResourceID='" + EscapeWql(idString) + "'";
+                        resourceIdFilter = resourceIdFilter + " OR ResourceID='" + EscapeWql(idString) + "'";
                     }
                 }
             }
 
-            if (!string.IsNullOrEmpty(text2))
+            if (!string.IsNullOrEmpty(resourceIdFilter))
             {
-                text2 = text2.Substring(text2.IndexOf(" OR ") + " OR ".Length);
+                resourceIdFilter = resourceIdFilter.Substring(resourceIdFilter.IndexOf(" OR ") + " OR ".Length);
             }
 
-            WqlObjectQuery query = new WqlObjectQuery("Select Distinct * From SMS_CombinedDeviceResources where (" + text2 + ") AND ResourceType='2'");
+            WqlObjectQuery query = new WqlObjectQuery("Select Distinct * From SMS_CombinedDeviceResources where (" + resourceIdFilter + ") AND ResourceType='2'");
             ManagementScope scope = new ManagementScope("\\\\" + siteServer + "\\root\\sms\\site_" + siteCode);
             using ManagementObjectSearcher managementObjectSearcher = new ManagementObjectSearcher(scope, query);
 
             try
             {
                 using ManagementObjectCollection managementObjectCollection = managementObjectSearcher.Get();
-                foreach (ManagementBaseObject item3 in managementObjectCollection)
+                foreach (ManagementBaseObject item in managementObjectCollection)
                 {
-                    string computerFqdn2 = _deviceUtilities.GetComputerFqdn(item3);
-                    string computerIp2 = _deviceUtilities.GetComputerIp(item3);
-                    Dictionary<string, object> dictionary2 = new Dictionary<string, object>
+                    string computerFqdn = _deviceUtilities.GetComputerFqdn(item);
+                    string computerIp = _deviceUtilities.GetComputerIp(item);
+                    Dictionary<string, object> dictionary = new Dictionary<string, object>
                     {
                         {
                             "ActionGuid",
@@ -1112,27 +1112,27 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                         },
                         {
                             "ComputerName",
-                            computerFqdn2
+                            computerFqdn
                         },
                         {
                             "IPAddress",
-                            computerIp2
+                            computerIp
                         },
                         {
                             "ResourceID",
-                            item3["ResourceID"]
+                            item["ResourceID"]
                         }
                     };
-                    foreach (KeyValuePair<string, object> userInput2 in userInputs)
+                    foreach (KeyValuePair<string, object> userInput in userInputs)
                     {
-                        if (!dictionary2.ContainsKey(userInput2.Key))
+                        if (!dictionary.ContainsKey(userInput.Key))
                         {
-                            dictionary2.Add(userInput2.Key, userInput2.Value);
+                            dictionary.Add(userInput.Key, userInput.Value);
                             continue;
                         }
-                        dictionary2[userInput2.Key] = userInput2.Value;
+                        dictionary[userInput.Key] = userInput.Value;
                     }
-                    list.Add(dictionary2);
+                    list.Add(dictionary);
                 }
             }
             catch (Exception ex)
@@ -1140,7 +1140,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 _logger.LogDebug("getDeviceNodeInputParameters() - Did not find any unknown records, looking for SMS_R_System records", ex);
             }
 
-            if (string.IsNullOrEmpty(text2))
+            if (string.IsNullOrEmpty(resourceIdFilter))
             {
                 foreach (IDictionary<string, object> parameter in inputParameters.Parameters)
                 {
@@ -1156,14 +1156,14 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                 return list;
             }
 
-            query = new WqlObjectQuery("Select Distinct * From SMS_R_System where " + text2);
+            query = new WqlObjectQuery("Select Distinct * From SMS_R_System where " + resourceIdFilter);
             using ManagementObjectSearcher managementObjectSearcher2 = new ManagementObjectSearcher(scope, query);
             using ManagementObjectCollection managementObjectCollection2 = managementObjectSearcher2.Get();
-            foreach (ManagementBaseObject item4 in managementObjectCollection2)
+            foreach (ManagementBaseObject item in managementObjectCollection2)
             {
-                string computerFqdn = _deviceUtilities.GetComputerFqdn(item4);
-                string computerIp = _deviceUtilities.GetComputerIp(item4);
-                Dictionary<string, object> dictionary2 = new Dictionary<string, object>
+                string computerFqdn = _deviceUtilities.GetComputerFqdn(item);
+                string computerIp = _deviceUtilities.GetComputerIp(item);
+                Dictionary<string, object> dictionary = new Dictionary<string, object>
                 {
                     {
                         "ActionGuid",
@@ -1187,31 +1187,31 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.RunActionPage
                     },
                     {
                         "ResourceID",
-                        item4["ResourceID"]
+                        item["ResourceID"]
                     }
                 };
-                foreach (KeyValuePair<string, object> userInput2 in userInputs)
+                foreach (KeyValuePair<string, object> userInput in userInputs)
                 {
-                    if (!dictionary2.ContainsKey(userInput2.Key))
+                    if (!dictionary.ContainsKey(userInput.Key))
                     {
-                        dictionary2.Add(userInput2.Key, userInput2.Value);
+                        dictionary.Add(userInput.Key, userInput.Value);
                         continue;
                     }
-                    dictionary2[userInput2.Key] = userInput2.Value;
+                    dictionary[userInput.Key] = userInput.Value;
                 }
-                list.Add(dictionary2);
+                list.Add(dictionary);
             }
             if (list.Count == 0)
             {
-                foreach (IDictionary<string, object> parameter2 in inputParameters.Parameters)
+                foreach (IDictionary<string, object> parameter in inputParameters.Parameters)
                 {
-                    Dictionary<string, object> dictionary3 = new Dictionary<string, object>();
-                    foreach (KeyValuePair<string, object> item5 in parameter2)
+                    Dictionary<string, object> dictionary = new Dictionary<string, object>();
+                    foreach (KeyValuePair<string, object> item in parameter)
                     {
-                        dictionary3.Add(item5.Key, item5.Value);
+                        dictionary.Add(item.Key, item.Value);
                     }
 
-                    list.Add(dictionary3);
+                    list.Add(dictionary);
                 }
             }
             return list;

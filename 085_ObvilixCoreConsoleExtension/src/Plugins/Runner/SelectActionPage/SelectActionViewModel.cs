@@ -174,8 +174,7 @@ namespace Obvilix.Core.ConsoleExtension.Plugins.Runner.SelectActionPage
         /// <param name="e"></param>
         private void LoadActionClient_ActionProgress(object sender, ObvilixActionProgressEventArgs e)
         {
-            object obj = e.Result;
-            BuilderAction builderAction = obj as BuilderAction;
+            BuilderAction builderAction = e.Result as BuilderAction;
             if (builderAction is null)
             {
                 return;
