@@ -392,9 +392,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
         /// </summary>
         public static Dictionary<string, Type> ToTypeDictionary(this MethodInfo m, int maxDepth = 10)
         {
-            var d = ToTypeDictionaryInternal(m.ReturnType, "", 0, maxDepth, m);
-
-            return d;
+            return ToTypeDictionaryInternal(m.ReturnType, "", 0, maxDepth, m);
         }
 
         /// <summary>
@@ -403,9 +401,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
         /// </summary>
         public static Dictionary<string, Type> ToTypeDictionary(this object o, int maxDepth = 10)
         {
-            var d = ToTypeDictionaryInternal(o, "", 0, maxDepth);
-
-            return d;
+            return ToTypeDictionaryInternal(o, "", 0, maxDepth);
         }
 
         /// <summary>
@@ -414,9 +410,7 @@ namespace Obvilix.Core.Plugins.Base.Abstractions
         /// </summary>
         public static Dictionary<string, Type> ToTypeDictionary(this Type t, int maxDepth = 10)
         {
-            var d = ToTypeDictionaryInternal(t, "", 0, maxDepth);
-
-            return d;
+            return ToTypeDictionaryInternal(t, "", 0, maxDepth);
         }
 
         private static Dictionary<string, Type> ToTypeDictionaryInternal(object o, string prefix, int depth, int maxDepth)

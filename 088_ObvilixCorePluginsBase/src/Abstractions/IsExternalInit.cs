@@ -1,4 +1,4 @@
-// InputParameter.2.cs uses init accessors; .NET Framework has no IsExternalInit.
+// InputParameter.NameAndDescription.cs uses init accessors; .NET Framework has no IsExternalInit.
 namespace System.Runtime.CompilerServices
 {
     internal static class IsExternalInit
