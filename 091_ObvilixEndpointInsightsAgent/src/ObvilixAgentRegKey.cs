@@ -13,6 +13,6 @@ namespace Obvilix.EndpointInsights.Agent
         public RegistryView GetView() { return RegistryView.Registry32; }
         public string GetKey() { return @"Software\Obvilix Software\Obvilix Agent"; }
         public string GetValue() { return "ServerUri"; }
-        public string Get_loggerValue() { return "_loggerLevel"; }
+        public string GetLoggerValue() { return "_loggerLevel"; }
     }
 }

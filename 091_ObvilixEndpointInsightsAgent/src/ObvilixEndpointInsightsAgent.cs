@@ -150,24 +150,24 @@ namespace Obvilix.EndpointInsights.Agent
                                         _logger.LogInformation($"{MethodBase.GetCurrentMethod().Name}() Creating {MonitorUtils.RegistryName} registry key.");
                                         using (endpointInsightsReg.CreateSubKey(MonitorUtils.RegistryName)) { }
                                     }
-                                    using (RegistryKey obvilixModules = endpointInsightsReg.OpenSubKey(MonitorUtils.RegistryName, true))
+                                    using (RegistryKey monitorKey = endpointInsightsReg.OpenSubKey(MonitorUtils.RegistryName, true))
                                     {
-                                        if (obvilixModules != null)
+                                        if (monitorKey != null)
                                         {
                                             // Value names are read once, and each default below is
                                             // written only when its name is missing.
-                                            string[] monitorValues = obvilixModules.GetValueNames();
+                                            string[] monitorValues = monitorKey.GetValueNames();
                                             if (!monitorValues.Contains(MonitorUtils.ActiveMonitorFilterRegName))
                                             {
-                                                obvilixModules.SetValue(MonitorUtils.ActiveMonitorFilterRegName, MonitorUtils.ActiveMonitorFilterRegDefault);
+                                                monitorKey.SetValue(MonitorUtils.ActiveMonitorFilterRegName, MonitorUtils.ActiveMonitorFilterRegDefault);
                                             }
                                             if (!monitorValues.Contains(MonitorUtils.IncludeDefaultIncludedRegName))
                                             {
-                                                obvilixModules.SetValue(MonitorUtils.IncludeDefaultIncludedRegName, MonitorUtils.IncludedDefaultRegDefault, RegistryValueKind.DWord);
+                                                monitorKey.SetValue(MonitorUtils.IncludeDefaultIncludedRegName, MonitorUtils.IncludedDefaultRegDefault, RegistryValueKind.DWord);
                                             }
                                             if (!monitorValues.Contains(MonitorUtils.SwapSerialRegName))
                                             {
-                                                obvilixModules.SetValue(MonitorUtils.SwapSerialRegName, MonitorUtils.SwapSerialRegDefault, RegistryValueKind.DWord);
+                                                monitorKey.SetValue(MonitorUtils.SwapSerialRegName, MonitorUtils.SwapSerialRegDefault, RegistryValueKind.DWord);
                                             }
                                         }
                                         else
@@ -182,12 +182,12 @@ namespace Obvilix.EndpointInsights.Agent
                                         _logger.LogInformation($"{MethodBase.GetCurrentMethod().Name}() Creating {WmiGlobals.EITaskInfoRegName} registry key.");
                                         using (endpointInsightsReg.CreateSubKey(WmiGlobals.EITaskInfoRegName)) { }
                                     }
-                                    using (RegistryKey obvilixModules = endpointInsightsReg.OpenSubKey(WmiGlobals.EITaskInfoRegName, true))
+                                    using (RegistryKey taskInfoKey = endpointInsightsReg.OpenSubKey(WmiGlobals.EITaskInfoRegName, true))
                                     {
-                                        if (obvilixModules != null)
+                                        if (taskInfoKey != null)
                                         {
-                                            string[] monitorValues = obvilixModules.GetValueNames();
-                                            if (!monitorValues.Contains(WmiGlobals.EITaskInfoCleanUpRegName))
+                                            string[] taskInfoValueNames = taskInfoKey.GetValueNames();
+                                            if (!taskInfoValueNames.Contains(WmiGlobals.EITaskInfoCleanUpRegName))
                                             {
                                                 // Convert.ToInt32 turns a missing setting into 0.
                                                 // Zero is then treated as not configured and
@@ -196,21 +196,21 @@ namespace Obvilix.EndpointInsights.Agent
                                                 // whole method.
                                                 int intSetting = Convert.ToInt32(ConfigurationManager.AppSettings[WmiGlobals.EITaskInfoCleanUpRegName]);
                                                 intSetting = (intSetting == 0) ? WmiGlobals.EITaskInfoCleanUpRegDefault : intSetting;
-                                                obvilixModules.SetValue(WmiGlobals.EITaskInfoCleanUpRegName, intSetting, RegistryValueKind.DWord);
+                                                taskInfoKey.SetValue(WmiGlobals.EITaskInfoCleanUpRegName, intSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EITaskInfoInstallRegName))
+                                            if (!taskInfoValueNames.Contains(WmiGlobals.EITaskInfoInstallRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EITaskInfoInstallRegDefault;
                                                 // A bool stored as DWord is written as 1 or 0.
-                                                obvilixModules.SetValue(WmiGlobals.EITaskInfoInstallRegName, boolSetting, RegistryValueKind.DWord);
+                                                taskInfoKey.SetValue(WmiGlobals.EITaskInfoInstallRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EITaskInfoUserRegName))
+                                            if (!taskInfoValueNames.Contains(WmiGlobals.EITaskInfoUserRegName))
                                             {
                                                 string strSetting = ConfigurationManager.AppSettings[WmiGlobals.EITaskInfoUserRegName]?.ToString();
                                                 // Both a null and an empty setting fall back to the
                                                 // default user.
                                                 strSetting = string.IsNullOrEmpty(strSetting) ? WmiGlobals.EITaskInfoUserRegDefault : strSetting;
-                                                obvilixModules.SetValue(WmiGlobals.EITaskInfoUserRegName, strSetting, RegistryValueKind.String);
+                                                taskInfoKey.SetValue(WmiGlobals.EITaskInfoUserRegName, strSetting, RegistryValueKind.String);
                                             }
                                         }
                                         else
@@ -225,79 +225,79 @@ namespace Obvilix.EndpointInsights.Agent
                                         _logger.LogInformation($"{MethodBase.GetCurrentMethod().Name}() Creating {WmiGlobals.EIInventoryResetRegName} registry key.");
                                         using (endpointInsightsReg.CreateSubKey(WmiGlobals.EIInventoryResetRegName)) { }
                                     }
-                                    using (RegistryKey obvilixModules = endpointInsightsReg.OpenSubKey(WmiGlobals.EIInventoryResetRegName, true))
+                                    using (RegistryKey inventoryResetKey = endpointInsightsReg.OpenSubKey(WmiGlobals.EIInventoryResetRegName, true))
                                     {
-                                        if (obvilixModules != null)
+                                        if (inventoryResetKey != null)
                                         {
-                                            string[] monitorValues = obvilixModules.GetValueNames();
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetHInvEnabledRegName))
+                                            string[] inventoryResetValueNames = inventoryResetKey.GetValueNames();
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetHInvEnabledRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetHInvEnabledRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetHInvEnabledRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetHInvEnabledRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetHInvDaysRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetHInvDaysRegName))
                                             {
                                                 // As with the cleanup value, 0 or a missing day
                                                 // count means the default is used.
                                                 int intSetting = Convert.ToInt32(ConfigurationManager.AppSettings[WmiGlobals.EIInventoryResetHInvDaysRegName]);
                                                 intSetting = (intSetting == 0) ? WmiGlobals.EIInventoryResetHInvDaysRegDefault : intSetting;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetHInvDaysRegName, intSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetHInvDaysRegName, intSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetHInvForceRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetHInvForceRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetHInvForceRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetHInvForceRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetHInvForceRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetHInvForceNowRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetHInvForceNowRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetHInvForceNowRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetHInvForceNowRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetHInvForceNowRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSInvEnabledRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSInvEnabledRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetSInvEnabledRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSInvEnabledRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSInvEnabledRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSInvDaysRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSInvDaysRegName))
                                             {
                                                 // As with the cleanup value, 0 or a missing day
                                                 // count means the default is used.
                                                 int intSetting = Convert.ToInt32(ConfigurationManager.AppSettings[WmiGlobals.EIInventoryResetSInvDaysRegName]);
                                                 intSetting = (intSetting == 0) ? WmiGlobals.EIInventoryResetSInvDaysRegDefault : intSetting;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSInvDaysRegName, intSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSInvDaysRegName, intSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSInvForceRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSInvForceRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetSInvForceRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSInvForceRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSInvForceRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSInvForceNowRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSInvForceNowRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetSInvForceNowRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSInvForceNowRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSInvForceNowRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSUEnabledRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSUEnabledRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetSUEnabledRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSUEnabledRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSUEnabledRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSUDaysRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSUDaysRegName))
                                             {
                                                 // As with the cleanup value, 0 or a missing day
                                                 // count means the default is used.
                                                 int intSetting = Convert.ToInt32(ConfigurationManager.AppSettings[WmiGlobals.EIInventoryResetSUDaysRegName]);
                                                 intSetting = (intSetting == 0) ? WmiGlobals.EIInventoryResetSUDaysRegDefault : intSetting;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSUDaysRegName, intSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSUDaysRegName, intSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSUForceRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSUForceRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetSUForceRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSUForceRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSUForceRegName, boolSetting, RegistryValueKind.DWord);
                                             }
-                                            if (!monitorValues.Contains(WmiGlobals.EIInventoryResetSUForceNowRegName))
+                                            if (!inventoryResetValueNames.Contains(WmiGlobals.EIInventoryResetSUForceNowRegName))
                                             {
                                                 bool boolSetting = WmiGlobals.EIInventoryResetSUForceNowRegDefault;
-                                                obvilixModules.SetValue(WmiGlobals.EIInventoryResetSUForceNowRegName, boolSetting, RegistryValueKind.DWord);
+                                                inventoryResetKey.SetValue(WmiGlobals.EIInventoryResetSUForceNowRegName, boolSetting, RegistryValueKind.DWord);
                                             }
                                         }
                                         else
@@ -524,11 +524,11 @@ namespace Obvilix.EndpointInsights.Agent
 
             try
             {
-                string className = "ROOT\\CIMV2";
+                string scope = "ROOT\\CIMV2";
                 string path = "Msft_Providers";
 
                 string methodName = "Load";
-                using (ManagementBaseObject methodParams = WmiOps.GetMethodParameters(className, path, methodName))
+                using (ManagementBaseObject methodParams = WmiOps.GetMethodParameters(scope, path, methodName))
                 {
                     // The parameter names are logged because SetPropertyValue below throws if a
                     // name does not match the method signature.
@@ -543,7 +543,7 @@ namespace Obvilix.EndpointInsights.Agent
 
                     _logger.LogDebug($"RegisterProvider() Set properties.");
 
-                    using (ManagementBaseObject methodRes = WmiOps.InvokeMethod(className, path, methodName, methodParams)) { }
+                    using (ManagementBaseObject methodRes = WmiOps.InvokeMethod(scope, path, methodName, methodParams)) { }
                 }
             }
             catch (Exception e)
