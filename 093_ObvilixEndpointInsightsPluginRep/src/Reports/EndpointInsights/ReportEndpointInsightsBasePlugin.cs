@@ -26,11 +26,10 @@ namespace Obvilix.EndpointInsights.Plugin.Reports.Reports.EndpointInsights
 
 		public override Dictionary<string, string> ReportParameters(ConfigMgrObject computer)
 		{
-			var parameters = new Dictionary<string, string>
+			return new Dictionary<string, string>
 				{
 					{"PC", computer.Name.Split('.').FirstOrDefault()}
 				};
-			return parameters;
 		}
 
 		#region public methods
