@@ -63,15 +63,15 @@ public static class CommonExtensions
         // completes. Awaiting here instead of returning the task keeps the service alive for the
         // whole call.
         using var scope = serviceProvider.GetRequiredService<IServiceScopeFactory>().CreateScope();
-        var domainEventDispatcher = scope.ServiceProvider.GetRequiredService<TService>();
-        return await func(domainEventDispatcher);
+        var service = scope.ServiceProvider.GetRequiredService<TService>();
+        return await func(service);
     }
 
     public static async Task WithScopedServiceAsync<TService>(this IServiceProvider serviceProvider, Func<TService, Task> func)
     {
         using var scope = serviceProvider.GetRequiredService<IServiceScopeFactory>().CreateScope();
-        var domainEventDispatcher = scope.ServiceProvider.GetRequiredService<TService>();
-        await func(domainEventDispatcher);
+        var service = scope.ServiceProvider.GetRequiredService<TService>();
+        await func(service);
     }
 
     /// <summary>
