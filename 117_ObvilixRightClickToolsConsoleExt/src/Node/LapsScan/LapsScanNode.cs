@@ -144,26 +144,26 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
         {
             if (e.PropertyName == "Snapshot")
             {
-                Application.Current.Dispatcher.Invoke((Action)(() =>
+                Application.Current.Dispatcher.Invoke(() =>
                 {
                     view.SnapshotCommand = vm.Snapshot;
-                }));
+                });
             }
             if (e.PropertyName == "SnapshotAllowed")
             {
-                Application.Current.Dispatcher.Invoke((Action)(() =>
+                Application.Current.Dispatcher.Invoke(() =>
                 {
                     view.SnapshotAllowed = vm.SnapshotAllowed;
-                }));
+                });
             }
         }
 
         public FrameworkElement Demo()
         {
             var userControl = new LapsScanUserControl();
-            var _vm = new LapsScanViewModel("", "", "demo.local", _clientFactory, _clientSettings, _vmLogger, _contextMenuViewModel);
-            userControl.DataContext = _vm;
-            _vm.RunDemo();
+            var demoVm = new LapsScanViewModel("", "", "demo.local", _clientFactory, _clientSettings, _vmLogger, _contextMenuViewModel);
+            userControl.DataContext = demoVm;
+            demoVm.RunDemo();
             return userControl;
         }
 

@@ -509,26 +509,26 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                              };
 
                 var adPath = OUs[OUs.Count - 1];
-                var dn = "";
+                var domain = "";
                 var parts = adPath.Split(',');
                 foreach (var part in parts)
                 {
                     if (part.StartsWith("DC="))
-                        dn += $"{part.Replace("DC=", "")}.";
+                        domain += $"{part.Replace("DC=", "")}.";
                 }
 
-                dn = dn.Remove(dn.Length - 1, 1);
+                domain = domain.Remove(domain.Length - 1, 1);
 
                 if (SelectedOus.Count < 1)
                 {
                     ((List<Dictionary<string, object>>)action.Parameters).Add(new Dictionary<string, object>
                     {
-                        { "Domain", dn },
+                        { "Domain", domain },
                         { "ADPath", adPath },
                         { "IncludeLAPS", true }
                     });
 
-                    AutoSnapshotName = $"{dn} Domain";
+                    AutoSnapshotName = $"{domain} Domain";
                 }
                 else
                 {
@@ -551,13 +551,13 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.LapsScan
                     }
 
                     if (SelectedOus.Count > 3)
-                        AutoSnapshotName = $"{SelectedOus.Count.ToString()} OUs in {dn} Domain";
+                        AutoSnapshotName = $"{SelectedOus.Count.ToString()} OUs in {domain} Domain";
                     else if (SelectedOus.Count == 3)
-                        AutoSnapshotName = $"{SelectedOus[0].Name}, {SelectedOus[1].Name}, and {SelectedOus[2].Name} OUs in {dn} Domain";
+                        AutoSnapshotName = $"{SelectedOus[0].Name}, {SelectedOus[1].Name}, and {SelectedOus[2].Name} OUs in {domain} Domain";
                     else if (SelectedOus.Count == 2)
-                        AutoSnapshotName = $"{SelectedOus[0].Name} and {SelectedOus[1].Name} OUs in {dn} Domain";
+                        AutoSnapshotName = $"{SelectedOus[0].Name} and {SelectedOus[1].Name} OUs in {domain} Domain";
                     else if (SelectedOus.Count == 1)
-                        AutoSnapshotName = $"{SelectedOus[0].Name} OU in {dn} Domain";
+                        AutoSnapshotName = $"{SelectedOus[0].Name} OU in {domain} Domain";
                 }
                 
                 await client.RunAction(action.Plugin, action.Name, (List<Dictionary<string, object>>)action.Parameters);

@@ -103,8 +103,8 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 _vmLogger.LogError(ex, "Failed to check user permissions for {Node}", Name);
             }
 
-            var clientUri = _clientSettings.GetServerUri();
-            return BuildControl(smsProvider, siteCode, domain, clientUri, hasPermission);
+            var serverUrl = _clientSettings.GetServerUri();
+            return BuildControl(smsProvider, siteCode, domain, serverUrl, hasPermission);
         }
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string domain, string serverUrl,

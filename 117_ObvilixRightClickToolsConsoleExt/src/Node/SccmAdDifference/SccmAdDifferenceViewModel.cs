@@ -81,7 +81,6 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
             _clientFactory = clientFactory;
             _clientSettings = clientSettings;
             _logger = logger;
-            _logger = logger;
             SelectionChanged = new Command(SelectionChangedExecute, true);
             ExportCSV = new Command(ExportCsvExecute, true);
             RefreshOusExecute();
@@ -471,7 +470,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
                 var siteServerClient = _clientFactory.CreateClient();
                 siteServerClient.ActionProgress += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _collectionsFoldersGeneration) CollectionsFoldersClient_ActionProgress(s, args); });
                 siteServerClient.ActionComplete += (s, args) => Application.Current.Dispatcher.Invoke(() => { if (generation == _collectionsFoldersGeneration) CollectionsFoldersClient_ActionComplete(s, args); });
-                siteServerClient.ActionError += ColFolClient_ActionError;
+                siteServerClient.ActionError += CollectionsFoldersClient_ActionError;
                 var action = new ObvilixAction
                 {
                     Plugin = "ConfigMgrServer",
@@ -504,7 +503,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
             }
         }
 
-        private void ColFolClient_ActionError(object sender, ObvilixActionErrorEventArgs e)
+        private void CollectionsFoldersClient_ActionError(object sender, ObvilixActionErrorEventArgs e)
         {
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -531,18 +530,18 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SccmAdDifference
             var current = e.Result as CollectionFolder;
             Application.Current.Dispatcher.Invoke(() =>
                 {
-                    var obj = new CmCollection()
+                    var cmCollection = new CmCollection()
                     {
                         Name = current.Name,
                         Id = current.Id,
                         ParentId = current.ParentId,
                         Type = current.Type
                     };
-                    if (obj.Type == CmObjectType.Folder)
+                    if (cmCollection.Type == CmObjectType.Folder)
                     {
-                        obj.Icon = @"pack://application:,,,/Obvilix.RightClickTools.ConsoleExtension;component/Resources/folder.png";
+                        cmCollection.Icon = @"pack://application:,,,/Obvilix.RightClickTools.ConsoleExtension;component/Resources/folder.png";
                     }
-                    CmCollections.Add(obj);
+                    CmCollections.Add(cmCollection);
                 });
         }
 

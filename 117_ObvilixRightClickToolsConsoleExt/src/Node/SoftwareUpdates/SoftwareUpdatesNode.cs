@@ -74,8 +74,7 @@ namespace Obvilix.RightClickTools.ConsoleExtension.Node.SoftwareUpdates
             }
              
             var serverUrl = _clientSettings.GetServerUri();
-            FrameworkElement element = BuildControl(smsProvider, siteCode, serverUrl, hasPermission);
-            return element;
+            return BuildControl(smsProvider, siteCode, serverUrl, hasPermission);
         }
 
         public NodeSummaryUserControl BuildControl(string smsProvider, string siteCode, string serverUrl, bool hasPermission)
