@@ -515,18 +515,18 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 						byte[] newValue = new byte[0];
 						try
 						{
-							BmpBitmapEncoder ofirist = new BmpBitmapEncoder();
-							BmpBitmapEncoder onewist = new BmpBitmapEncoder();
-							ofirist.Frames.Add(BitmapFrame.Create(originalImage));
-							onewist.Frames.Add(BitmapFrame.Create(newImage));
+							BmpBitmapEncoder originalEncoder = new BmpBitmapEncoder();
+							BmpBitmapEncoder newEncoder = new BmpBitmapEncoder();
+							originalEncoder.Frames.Add(BitmapFrame.Create(originalImage));
+							newEncoder.Frames.Add(BitmapFrame.Create(newImage));
 							using (MemoryStream stream = new MemoryStream())
 							{
-								ofirist.Save(stream);
+								originalEncoder.Save(stream);
 								orginalValue = stream.ToArray();
 							}
 							using (MemoryStream stream = new MemoryStream())
 							{
-								onewist.Save(stream);
+								newEncoder.Save(stream);
 								newValue = stream.ToArray();
 							}
 							if (orginalValue.SequenceEqual(newValue) == false)
@@ -1053,8 +1053,8 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 				}
 				appInfo.Owners = ReadApplicationXMLValue(rootNode, "/ns:AppMgmtDigest/ns:Application/ns:Owners/ns:User", namespaceManager, "Id", true) as string;
 				appInfo.SupportContacts = ReadApplicationXMLValue(rootNode, "/ns:AppMgmtDigest/ns:Application/ns:Contacts/ns:User", namespaceManager, "Id", true) as string;
-				DateTime tempTime = ManagementDateTimeConverter.ToDateTime(wmiObject["DateCreated"] as string);
-				appInfo.CreatedDate = tempTime.ToString();
+				DateTime createdTime = ManagementDateTimeConverter.ToDateTime(wmiObject["DateCreated"] as string);
+				appInfo.CreatedDate = createdTime.ToString();
 				appInfo.CreatedBy = wmiObject["CreatedBy"] as string;
 				if ((bool)wmiObject["IsExpired"] == true)
 				{
@@ -1064,8 +1064,8 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 				{
 					appInfo.Status = "Active";
 				}
-				DateTime tempTime2 = ManagementDateTimeConverter.ToDateTime(wmiObject["DateLastModified"] as string);
-				appInfo.ModifiedDate = tempTime2.ToString();
+				DateTime modifiedTime = ManagementDateTimeConverter.ToDateTime(wmiObject["DateLastModified"] as string);
+				appInfo.ModifiedDate = modifiedTime.ToString();
 				appInfo.Superseded = wmiObject["IsSuperseded"].ToString();
 				if (appInfo.Superseded.ToLower() == "true")
 				{
@@ -1311,11 +1311,11 @@ namespace Obvilix.RightClickTools.Plugin.Content.ApplicationRevisionHistory
 				{
 					ManagementObject ci = dtDictionary[uniqueID];
 					dtInfo.CreatedBy = ci["CreatedBy"] as string;
-					DateTime tempTime = ManagementDateTimeConverter.ToDateTime(ci["DateCreated"] as string);
-					dtInfo.CreatedDate = tempTime.ToString();
+					DateTime createdTime = ManagementDateTimeConverter.ToDateTime(ci["DateCreated"] as string);
+					dtInfo.CreatedDate = createdTime.ToString();
 					dtInfo.ModifiedBy = ci["LastModifiedBy"] as string;
-					DateTime tempTime2 = ManagementDateTimeConverter.ToDateTime(ci["DateLastModified"] as string);
-					dtInfo.ModifiedDate = tempTime2.ToString();
+					DateTime modifiedTime = ManagementDateTimeConverter.ToDateTime(ci["DateLastModified"] as string);
+					dtInfo.ModifiedDate = modifiedTime.ToString();
 				}
 				catch(Exception ex)
 				{

@@ -23,10 +23,10 @@ namespace Obvilix.RightClickTools.Plugin.Content.TaskSequenceContent
 
         public async Task<bool> UserHasPermission()
         {
-            var result1 = await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetTaskSequenceContent");
-            var result2 = await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetDistributionPoints");
+            var canGetTaskSequenceContent = await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetTaskSequenceContent");
+            var canGetDistributionPoints = await _serviceProvider.PermissionService.UserHasPermission("ConfigMgrServer", "GetDistributionPoints");
 
-            return result1 && result2;
+            return canGetTaskSequenceContent && canGetDistributionPoints;
         }
         public Task Execute(InputParameters parameters)
         {
