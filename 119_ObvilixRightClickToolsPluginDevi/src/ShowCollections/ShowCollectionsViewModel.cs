@@ -170,9 +170,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ShowCollections
             var tempCollection = new List<DeviceCollectionList>();
             List<Dictionary<string, object>> collectionDictionary;
             IObvilixClient obvilixClient;
-            foreach (var tempO in SelectedCollections)
+            foreach (var selectedCollection in SelectedCollections)
             {
-                tempCollection.Add(tempO);
+                tempCollection.Add(selectedCollection);
             }
             if (tempCollection.Count == 0)
             {

@@ -84,12 +84,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
                 {
                     foreach (var boundary in await boundaryClient.GetBoundaries(new ConsoleExtension.Client.Device { ComputerName = computer.Name, IPAddress = computer.IpAddress }, _smsProvider, _siteCode, computer.ResourceID?.ToString()))
                     {
-                        var boundary1 = boundary;
                         Application.Current.Dispatcher.Invoke(() =>
                         {
-                            if (Boundaries.Any(p => p.BoundaryID == boundary1.BoundaryID))
+                            if (Boundaries.Any(p => p.BoundaryID == boundary.BoundaryID))
                             {
-                                foreach (var cb in Boundaries.Where(p => p.BoundaryID == boundary1.BoundaryID))
+                                foreach (var cb in Boundaries.Where(p => p.BoundaryID == boundary.BoundaryID))
                                 {
                                     var device = new BoundaryDevice(this)
                                     {
@@ -106,11 +105,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
                             {
                                 var b = new Boundary(this)
                                 {
-                                    BoundaryName = boundary1.Boundary,
-                                    BoundaryID = boundary1.BoundaryID,
-                                    DateCreated = boundary1.DateCreated,
-                                    GroupCount = boundary1.GroupCount,
-                                    Type = boundary1.Type
+                                    BoundaryName = boundary.Boundary,
+                                    BoundaryID = boundary.BoundaryID,
+                                    DateCreated = boundary.DateCreated,
+                                    GroupCount = boundary.GroupCount,
+                                    Type = boundary.Type
                                 };
                                 var device = new BoundaryDevice(this)
                                 {
@@ -128,12 +127,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
                 }
                 catch (Exception ex)
                 {
-                    var e = ex;
                     Application.Current.Dispatcher.Invoke(() =>
                     {
-                        if (_dictErrors.ContainsKey(e.Message))
+                        if (_dictErrors.ContainsKey(ex.Message))
                         {
-                            _dictErrors[e.Message].Devices.Add(new ErrorDevice
+                            _dictErrors[ex.Message].Devices.Add(new ErrorDevice
                             {
                                 ComputerName = computer.Name,
                                 IP = computer.IpAddress,
@@ -144,7 +142,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
                         {
                             var error = new Error
                             {
-                                ErrorMessage = e.Message
+                                ErrorMessage = ex.Message
                             };
                             error.Devices.Add(new ErrorDevice
                             {
@@ -152,7 +150,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
                                 IP = computer.IpAddress,
                                 ResourceID = computer.ResourceID
                             });
-                            _dictErrors.Add(e.Message, error);
+                            _dictErrors.Add(ex.Message, error);
                             Errors.Add(error);
                         }
                     });
@@ -197,14 +195,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
                     // Add boundaries to group
                     foreach (var boundaryGroup in boundaryGroups)
                     {
-                        var boundaryGroup1 = boundaryGroup;
                         Application.Current.Dispatcher.Invoke(() =>
                         {
                             var found = false;
                             foreach (BoundaryGroup vm in Items)
                             {
-                                if (vm.DisplayName == boundaryGroup1.DisplayName &&
-                                    vm.SiteAssignment == boundaryGroup1.SiteAssignment)
+                                if (vm.DisplayName == boundaryGroup.DisplayName &&
+                                    vm.SiteAssignment == boundaryGroup.SiteAssignment)
                                 {
                                     boundary.Group = vm;
                                     vm.Items.Add(boundary);
@@ -214,31 +211,30 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Bo
 
                             if (!found)
                             {
-                                var boundaryGroup2 = new BoundaryGroup(this)
+                                var newBoundaryGroup = new BoundaryGroup(this)
                                 {
-                                    Description = boundaryGroup1.Description,
-                                    DisplayName = boundaryGroup1.DisplayName,
-                                    SiteAssignment = boundaryGroup1.SiteAssignment
+                                    Description = boundaryGroup.Description,
+                                    DisplayName = boundaryGroup.DisplayName,
+                                    SiteAssignment = boundaryGroup.SiteAssignment
                                 };
-                                boundary.Group = boundaryGroup2;
-                                boundaryGroup2.Items.Add(boundary);
-                                Items.Add(boundaryGroup2);
+                                boundary.Group = newBoundaryGroup;
+                                newBoundaryGroup.Items.Add(boundary);
+                                Items.Add(newBoundaryGroup);
                             }
                         });
                     }
                 }
                 catch (Exception ex)
                 {
-                    var e = ex;
-                    if (!_dictErrors.ContainsKey(e.Message))
+                    if (!_dictErrors.ContainsKey(ex.Message))
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
                             var error = new Error
                             {
-                                ErrorMessage = "Failed to get boundary groups for boundary '" + boundary.BoundaryName + "': " + e.Message
+                                ErrorMessage = "Failed to get boundary groups for boundary '" + boundary.BoundaryName + "': " + ex.Message
                             };
-                            _dictErrors.Add(e.Message, error);
+                            _dictErrors.Add(ex.Message, error);
                             Errors.Add(error);
                         });
                     }

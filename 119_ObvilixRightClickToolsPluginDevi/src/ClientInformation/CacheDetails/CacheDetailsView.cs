@@ -63,8 +63,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
             };
             var exportButton = new System.Windows.Controls.Button { Content = "Export CSV", Width = 120 };
             exportButton.Command = new Command(ExportToCsv, true);
-            var control1 = new System.Windows.Controls.UserControl { Content = exportButton };
-            CustomControl = control1;
+            CustomControl = new System.Windows.Controls.UserControl { Content = exportButton };
             CustomControl.DataContext = this;
 
 
@@ -88,13 +87,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
         private async void refreshBackground()
         {
-            var client2 = _serviceProvider.ClientFactory.CreateClient();
+            var cacheClient = _serviceProvider.ClientFactory.CreateClient();
             try
             {
                 Executing = true;
                 System.Windows.Application.Current.Dispatcher.Invoke(() =>
                 {
-                    _activeClient = client2;
+                    _activeClient = cacheClient;
                     Items.Clear();
                     dictCacheItems.Clear();
                     Errors.Clear();
@@ -201,9 +200,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                     });
                 }
 
-                client2.ActionProgress += Client_ActionProgress;
-                client2.ActionError += Client_ActionError;
-                await client2.RunAction(
+                cacheClient.ActionProgress += Client_ActionProgress;
+                cacheClient.ActionError += Client_ActionError;
+                await cacheClient.RunAction(
                     "ConfigMgrClient",
                     "ClientCacheInformation",
                     cacheListParams);
@@ -225,7 +224,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
 
 
 
-                if (client2 == _activeClient)
+                if (cacheClient == _activeClient)
                 {
                     Executing = false;
                 }
@@ -246,7 +245,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ca
                     {
                         IsMainContentEnabled = true;
                     }
-                    if (client2 == _activeClient)
+                    if (cacheClient == _activeClient)
                     {
                         Executing = false;
                     }

@@ -55,11 +55,11 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
         {
             Executing = true;
             IObvilixClient obvilixClient = _serviceProvider.ClientFactory.CreateClient();
-            IObvilixClient obvilixClient2 = _serviceProvider.ClientFactory.CreateClient();
+            IObvilixClient advClient = _serviceProvider.ClientFactory.CreateClient();
             Application.Current.Dispatcher.Invoke(() =>
             {
                 _activeClient = obvilixClient;
-                _activeAdvClient = obvilixClient2;
+                _activeAdvClient = advClient;
                 Items.Clear();
                 dictClients.Clear();
                 Errors.Clear();
@@ -88,12 +88,12 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.ClientInformation.Ge
 
             await obvilixClient.RunAction("ConfigMgrClient", "GeneralClientInformation", inputParameters);
 
-            obvilixClient2.ActionProgress += AdvClient_ActionProgress;
-            obvilixClient2.ActionError += AdvClient_ActionError;
+            advClient.ActionProgress += AdvClient_ActionProgress;
+            advClient.ActionError += AdvClient_ActionError;
 
-            await obvilixClient2.RunAction("ConfigMgrClient", "AdvancedClientInformation", inputParameters);
+            await advClient.RunAction("ConfigMgrClient", "AdvancedClientInformation", inputParameters);
 
-            if (obvilixClient2 == _activeAdvClient)
+            if (advClient == _activeAdvClient)
             {
                 Executing = false;
             }

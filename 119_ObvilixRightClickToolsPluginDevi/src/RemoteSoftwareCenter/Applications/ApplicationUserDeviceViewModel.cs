@@ -222,7 +222,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 
 				if (_dictApplications.TryGetValue(prog.FullName, out var app))
 				{
-					device.Parent = (ITreeNode)app;
+					device.Parent = app;
 					app.Items.Add(device);
 				}
 				else

@@ -154,10 +154,9 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
 			{
 				var result = (Dictionary<string, object>)e.InputParameters;
 				var users = result["Users"] as IEnumerable<UserDeviceRelationship>;
-				foreach (var item in users)
+				foreach (var user in users)
 				{
 					// get value from resource id
-					var user = item;
 					var compName = _dictComputers[user.DeviceResourceId].Name;
 					var ip = _dictComputers[user.DeviceResourceId].IpAddress;
 					uint.TryParse(user.DeviceResourceId, out var resourceID);

@@ -233,7 +233,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.ClientTools.RemoteSoftwareCenter
                                     new ApplicationUserViewModel(_serviceProvider, _computers, _siteCode,
                                         _smsProvider, loggedInuser.Sid, loggedInuser.Domain, loggedInuser.Username,
                                         this));
-                                Users.Add((ApplicationUserViewModel)_dictUsers[loggedInuser.Sid]);
+                                Users.Add(_dictUsers[loggedInuser.Sid]);
                             });
                         }
                     }
