@@ -304,22 +304,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true && device.Status != "Running")
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ResourceID", device.ResourceID },
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name }
+                                { "ServiceName", service.Name }
                             });
                     }
                 }
@@ -349,21 +349,21 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true && device.Status != "Stopped")
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name }
+                                { "ServiceName", service.Name }
                             });
                     }
                 }
@@ -393,21 +393,21 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true)
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name }
+                                { "ServiceName", service.Name }
                             });
                     }
                 }
@@ -437,22 +437,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true && device.StartMode != ServiceStartMode.Auto)
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ResourceID", device.ResourceID },
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name },
+                                { "ServiceName", service.Name },
                                 { "StartMode", ServiceStartMode.Auto }
                             });
                     }
@@ -483,22 +483,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true && device.StartMode != ServiceStartMode.AutoDelayedStart)
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ResourceID", device.ResourceID },
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name },
+                                { "ServiceName", service.Name },
                                 { "StartMode", ServiceStartMode.AutoDelayedStart }
                             });
                     }
@@ -529,22 +529,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true && device.StartMode != ServiceStartMode.Manual)
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ResourceID", device.ResourceID },
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name },
+                                { "ServiceName", service.Name },
                                 { "StartMode", ServiceStartMode.Manual }
                             });
                     }
@@ -575,22 +575,22 @@ namespace Obvilix.RightClickTools.Plugin.Device.ConsoleTools.SystemInformation
             var parameters = new List<Dictionary<string, object>>();
             HashSet<string> serviceNames = new HashSet<string>();
             HashSet<string> computerNames = new HashSet<string>();
-            foreach (var tgroup in Items)
+            foreach (var item in Items)
             {
-                InstalledService group = (InstalledService)tgroup;
-                foreach (Device device in group.Items)
+                InstalledService service = (InstalledService)item;
+                foreach (Device device in service.Items)
                 {
                     if (device.IsChecked == true && device.StartMode != ServiceStartMode.Disabled)
                     {
                         computerNames.Add(device.ComputerName);
-                        serviceNames.Add(group.Name);
+                        serviceNames.Add(service.Name);
                         parameters.Add(
                             new Dictionary<string, object>()
                             {
                                 { "ResourceID", device.ResourceID },
                                 { "ComputerName", device.ComputerName },
                                 { "IPAddress", device.IP },
-                                { "ServiceName", group.Name },
+                                { "ServiceName", service.Name },
                                 { "StartMode", ServiceStartMode.Disabled }
                             });
                     }
