@@ -42,19 +42,19 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 			Nodes.Add("Fixed Disk", fc);
 			Nodes.Add("Removable Disk", rc);
 
-			var i = new EncryptPageViewModel.VolumeTypes { Name = "System", Selected = systemVols, Enabled = systemVols};
-			this.vm.Items.Add(i);
-			this.itemsDict.Add(i.Name, i);
+			var systemType = new EncryptPageViewModel.VolumeTypes { Name = "System", Selected = systemVols, Enabled = systemVols};
+			this.vm.Items.Add(systemType);
+			this.itemsDict.Add(systemType.Name, systemType);
 
-			var i2 = new EncryptPageViewModel.VolumeTypes { Name = "Fixed Disk", Selected = fixedVols, Enabled = fixedVols };
-			this.vm.Items.Add(i2);
-			this.itemsDict.Add(i2.Name, i2);
+			var fixedType = new EncryptPageViewModel.VolumeTypes { Name = "Fixed Disk", Selected = fixedVols, Enabled = fixedVols };
+			this.vm.Items.Add(fixedType);
+			this.itemsDict.Add(fixedType.Name, fixedType);
 
-			var i3 = new EncryptPageViewModel.VolumeTypes { Name = "Removable Disk", Selected = removableVols,Enabled = removableVols };
-			this.vm.Items.Add(i3);
-			this.itemsDict.Add(i3.Name, i3);
+			var removableType = new EncryptPageViewModel.VolumeTypes { Name = "Removable Disk", Selected = removableVols,Enabled = removableVols };
+			this.vm.Items.Add(removableType);
+			this.itemsDict.Add(removableType.Name, removableType);
 
-			this.Item_PropertyChanged(i, new PropertyChangedEventArgs("Selected"));
+			this.Item_PropertyChanged(systemType, new PropertyChangedEventArgs("Selected"));
 		}
 
 		private void Items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -80,7 +80,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.B
 					{
 						c.Next = this.Nodes[item.Name];
 						c.Next.Previous = c;
-						c = (WizardNodeControllerBase)this.Nodes[item.Name];
+						c = this.Nodes[item.Name];
 
 						if (c != this)
 						{

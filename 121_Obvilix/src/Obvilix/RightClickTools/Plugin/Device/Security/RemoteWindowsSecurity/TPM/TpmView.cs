@@ -191,10 +191,10 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.T
                 var key = GetTPMKey(tpm);
                 if (!string.IsNullOrEmpty(key))
                 {
-                    TPM tp;
-                    if (dictTPMs.TryGetValue(key, out tp))
+                    TPM existingTpm;
+                    if (dictTPMs.TryGetValue(key, out existingTpm))
                     {
-                        tp.Items.Add(new Device(this)
+                        existingTpm.Items.Add(new Device(this)
                         {
                             ResourceID = resourceId,
                             ComputerName = computerName,
@@ -204,13 +204,13 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.T
                             IsPhysicalClearDisabled = tpm.IsPhysicalClearDisabled,
                             Manufacturer = tpm.ManufacturerIdTxt,
                             ManufacturerVersion = tpm.ManufacturerVersionFull20,
-                            Parent = tp,
+                            Parent = existingTpm,
                             Parameters = e.InputParameters
                         });
                         return;
                     }
 
-                    var tPM = new TPM(this)
+                    var newTpm = new TPM(this)
                     {
                         Activated = tpm.IsActivated,
                         Enabled = tpm.IsEnabled,
@@ -219,7 +219,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.T
                         Ready = tpm.IsReady,
                         TcgSpecVersion = tpm.SpecVersion
                     };
-                    tPM.Items.Add(new Device(this)
+                    newTpm.Items.Add(new Device(this)
                     {
                         ResourceID = resourceId,
                         ComputerName = computerName,
@@ -229,42 +229,42 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.T
                         IsPhysicalClearDisabled = tpm.IsPhysicalClearDisabled,
                         Manufacturer = tpm.ManufacturerIdTxt,
                         ManufacturerVersion = tpm.ManufacturerVersionFull20,
-                        Parent = tPM,
+                        Parent = newTpm,
                         Parameters = e.InputParameters
                     });
-                    dictTPMs.Add(key, tPM);
-                    Items.Add(tPM);
+                    dictTPMs.Add(key, newTpm);
+                    Items.Add(newTpm);
                     return;
                 }
 
-                TPM tP;
-                if (dictTPMs.TryGetValue(key, out tP))
+                TPM existingNoTpm;
+                if (dictTPMs.TryGetValue(key, out existingNoTpm))
                 {
-                    tP.Items.Add(new Device(this)
+                    existingNoTpm.Items.Add(new Device(this)
                     {
                         ResourceID = resourceId,
                         ComputerName = computerName,
                         IP = ip,
-                        Parent = tP,
+                        Parent = existingNoTpm,
                         Parameters = e.InputParameters
                     });
                     return;
                 }
 
-                var tPM1 = new TPM(this)
+                var newNoTpm = new TPM(this)
                 {
                     TcgSpecVersion = "No TPM"
                 };
-                tPM1.Items.Add(new Device(this)
+                newNoTpm.Items.Add(new Device(this)
                 {
                     ResourceID = resourceId,
                     ComputerName = computerName,
                     IP = ip,
-                    Parent = tPM1,
+                    Parent = newNoTpm,
                     Parameters = e.InputParameters
                 });
-                dictTPMs.Add(key, tPM1);
-                Items.Add(tPM1);
+                dictTPMs.Add(key, newNoTpm);
+                Items.Add(newNoTpm);
             });
         }
 

@@ -161,20 +161,20 @@ namespace Obvilix.RightClickTools.Plugin.Device.Security.RemoteWindowsSecurity.V
                 }
                 else
                 {
-                    Error x = new Error()
+                    Error error = new Error()
                     {
                         ErrorMessage = e.ErrorMessage,
                         ErrorUrl = e.ErrorURL
                     };
-                    x.Devices.Add(new ErrorDevice()
+                    error.Devices.Add(new ErrorDevice()
                     {
                         ComputerName = MachineName,
                         Domain = Domain,
                         IP = IPAddress,
                         ResourceID = resourceID
                     });
-                    dictErrors.Add(e.ErrorMessage, x);
-                    Errors.Add(x);
+                    dictErrors.Add(e.ErrorMessage, error);
+                    Errors.Add(error);
                 }
             }));
         }
