@@ -141,8 +141,6 @@ namespace Obvilix.RightClickTools.Plugin.Device.OpenFolder
             return true;
          }
 
-         var computerName1 = computerName;
-
          var parameters = new InputParameters
          {
             SiteCode = siteCode,
@@ -151,7 +149,7 @@ namespace Obvilix.RightClickTools.Plugin.Device.OpenFolder
 
          var dict = new Dictionary<string, object>
          {
-            { "Name", computerName1 },
+            { "Name", computerName },
             { "IP Address", ip }
          };
 
