@@ -60,8 +60,8 @@ namespace Obvilix.RightClickTools.Dto
 			foreach (ObvilixActionInputSetDto set in ObvilixActionInputSets)
 			{
 				string key;
-				string mCfMNames;
-				string mBAMKeyName;
+				string memcmKey;
+				string mbamKey;
 
 				switch (set.ServiceConnectionType)
 				{
@@ -76,22 +76,22 @@ namespace Obvilix.RightClickTools.Dto
 					case ServiceConnectionType.Memcm:
 						string SMS_Provider = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "smsprovider").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 						string SITE_Code = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sitecode").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
-						mCfMNames = $"{SMS_Provider}({SITE_Code})";
+						memcmKey = $"{SMS_Provider}({SITE_Code})";
 
-						if (SMS_Provider != null && SITE_Code != null && !targetingData.Any(d => d.Key == mCfMNames))
+						if (SMS_Provider != null && SITE_Code != null && !targetingData.Any(d => d.Key == memcmKey))
 						{
 							List<Dictionary<string, string>> parameters = new List<Dictionary<string, string>>();
 							parameters.Add(new Dictionary<string, string> { { "SmsProvider", SMS_Provider } });
 							parameters.Add(new Dictionary<string, string> { { "SiteCode", SITE_Code } });
-							targetingData.Add(mCfMNames, new DisplayParametersDto { ServiceConnectionType = set.ServiceConnectionType, DisplayParameterValues = parameters });
+							targetingData.Add(memcmKey, new DisplayParametersDto { ServiceConnectionType = set.ServiceConnectionType, DisplayParameterValues = parameters });
 						}
 						break;
 					case ServiceConnectionType.MBAM:
-						mBAMKeyName = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
+						mbamKey = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (mBAMKeyName != null && !targetingData.Any(d => d.Key == mBAMKeyName))
+						if (mbamKey != null && !targetingData.Any(d => d.Key == mbamKey))
 						{
-							targetingData.Add(mBAMKeyName, new DisplayParametersDto { ServiceConnectionType = set.ServiceConnectionType, DisplayParameterValues = new List<Dictionary<string, string>>() });
+							targetingData.Add(mbamKey, new DisplayParametersDto { ServiceConnectionType = set.ServiceConnectionType, DisplayParameterValues = new List<Dictionary<string, string>>() });
 						}
 						break;
 				}
@@ -100,11 +100,11 @@ namespace Obvilix.RightClickTools.Dto
 			foreach (ObvilixActionInputSetDto set in ObvilixActionInputSets)
 			{
 				string key;
-				DisplayParametersDto value;
-				string mCfMNames;
-				DisplayParametersDto value2;
-				string mBAMKeyName;
-				DisplayParametersDto value3;
+				DisplayParametersDto adDisplayParameters;
+				string memcmKey;
+				DisplayParametersDto memcmDisplayParameters;
+				string mbamKey;
+				DisplayParametersDto mbamDisplayParameters;
 
 				switch (set.ServiceConnectionType)
 				{
@@ -112,18 +112,18 @@ namespace Obvilix.RightClickTools.Dto
 						
 						key = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "domain").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (key != null && targetingData.TryGetValue(key, out value))
+						if (key != null && targetingData.TryGetValue(key, out adDisplayParameters))
 						{
 							foreach (ObvilixActionInputDto param in set.ActionInputs.Where(i => i.InputParameterName.ToLower() != "domain"))
 							{
 								if (param.InputParameterValue != null)
 								{
-									if (!value.DisplayParameterValues.Any(p => p.ContainsKey(param.InputParameterName) && p.ContainsValue(param.InputParameterValue.Replace("\"", ""))))
+									if (!adDisplayParameters.DisplayParameterValues.Any(p => p.ContainsKey(param.InputParameterName) && p.ContainsValue(param.InputParameterValue.Replace("\"", ""))))
 									{
-										value.DisplayParameterValues.Add(new Dictionary<string, string> { { param.InputParameterName, param.InputParameterValue.Replace("\"", "") } });
+										adDisplayParameters.DisplayParameterValues.Add(new Dictionary<string, string> { { param.InputParameterName, param.InputParameterValue.Replace("\"", "") } });
 										if (param.InputParameterName.ToLower() == "adpath" && param.InputParameterValue.Replace("\"", "").Length > 0)
 										{
-											value.DisplayParameterValues.Add(new Dictionary<string, string> { 
+											adDisplayParameters.DisplayParameterValues.Add(new Dictionary<string, string> { 
 											{ 
 												"OU", param.InputParameterValue.Replace("\"", "").Split(',')[0].Split('=')[1]
 											} });
@@ -137,29 +137,29 @@ namespace Obvilix.RightClickTools.Dto
 					case ServiceConnectionType.Memcm:
 						string SMS_Provider = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "smsprovider").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 						string SITE_Code = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sitecode").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
-						mCfMNames = $"{SMS_Provider}({SITE_Code})";
+						memcmKey = $"{SMS_Provider}({SITE_Code})";
 
-						if (SMS_Provider != null && SITE_Code != null && targetingData.TryGetValue(mCfMNames, out value2))
+						if (SMS_Provider != null && SITE_Code != null && targetingData.TryGetValue(memcmKey, out memcmDisplayParameters))
 						{
 							foreach (ObvilixActionInputDto param in set.ActionInputs.Where(i => i.InputParameterName.ToLower() != "smsprovider" && i.InputParameterName.ToLower() != "sitecode"))
 							{
-								if (param.InputParameterValue != null && !value2.DisplayParameterValues.Any(p => p.ContainsKey(param.InputParameterName) && p.ContainsValue(param.InputParameterValue.Replace("\"", ""))))
+								if (param.InputParameterValue != null && !memcmDisplayParameters.DisplayParameterValues.Any(p => p.ContainsKey(param.InputParameterName) && p.ContainsValue(param.InputParameterValue.Replace("\"", ""))))
 								{
-									value2.DisplayParameterValues.Add(new Dictionary<string, string> { { param.InputParameterName, param.InputParameterValue.Replace("\"", "") } });
+									memcmDisplayParameters.DisplayParameterValues.Add(new Dictionary<string, string> { { param.InputParameterName, param.InputParameterValue.Replace("\"", "") } });
 								}
 							}
 						}
 						break;
 					case ServiceConnectionType.MBAM:
-						mBAMKeyName = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
+						mbamKey = set.ActionInputs.Where(i => i.InputParameterName.ToLower() == "sqlserver").FirstOrDefault()?.InputParameterValue?.Replace("\"", "");
 
-						if (mBAMKeyName != null && targetingData.TryGetValue(mBAMKeyName, out value3))
+						if (mbamKey != null && targetingData.TryGetValue(mbamKey, out mbamDisplayParameters))
 						{
 							foreach (ObvilixActionInputDto param in set.ActionInputs.Where(i => i.InputParameterName.ToLower() != "sqlserver"))
 							{
-								if (param.InputParameterValue != null && !value3.DisplayParameterValues.Any(p => p.ContainsKey(param.InputParameterName) && p.ContainsValue(param.InputParameterValue.Replace("\"", ""))))
+								if (param.InputParameterValue != null && !mbamDisplayParameters.DisplayParameterValues.Any(p => p.ContainsKey(param.InputParameterName) && p.ContainsValue(param.InputParameterValue.Replace("\"", ""))))
 								{
-									value3.DisplayParameterValues.Add(new Dictionary<string, string> { { param.InputParameterName, param.InputParameterValue.Replace("\"", "") } });
+									mbamDisplayParameters.DisplayParameterValues.Add(new Dictionary<string, string> { { param.InputParameterName, param.InputParameterValue.Replace("\"", "") } });
 								}
 							}
 						}
