@@ -1322,7 +1322,7 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 			// For example, a user in A, with A in B, B in C and C in A, gives A with no parent, B
 			// with parent A and C with parent B; the path back to A stops because A is already
 			// recorded.
-			using (var principalGroups = group.GetGroups() as PrincipalSearchResult<Principal>)
+			using (var principalGroups = group.GetGroups())
 			{
 				foreach (GroupPrincipal principalGroup in principalGroups)
 				{
@@ -1358,7 +1358,7 @@ namespace Obvilix.RightClickTools.Plugins.ActiveDirectory
 
 			using (PrincipalContext ctx = new PrincipalContext(ContextType.Domain, domain))
 			{
-				using (var context = GroupPrincipal.FindByIdentity(ctx, name) as GroupPrincipal)
+				using (var context = GroupPrincipal.FindByIdentity(ctx, name))
 				{
 					if (context == null)
 					{
