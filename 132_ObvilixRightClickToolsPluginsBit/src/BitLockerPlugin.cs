@@ -63,11 +63,11 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         {
             _logger.LogDebug(computerName);
             List<BitLockerVolumeStatus> st = new List<BitLockerVolumeStatus>();
-            var issess = GetSession(computerName);
+            var session = GetSession(computerName);
             // This second session targets root\cimv2, where Win32_Volume lives, and is opened
             // without the packet-privacy option that GetSession applies.
             var cimv2Session = _sessionProvider.GetSession(computerName, "root\\cimv2");
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 string driveLetter = null;
                 string deviceID = null;
@@ -108,7 +108,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         // the result.
                         if (protectionStatus == ProtectionStates.Unprotected)
                         {
-                            var suspend = issess.InvokeMethod(volume, "GetSuspendCount");
+                            var suspend = session.InvokeMethod(volume, "GetSuspendCount");
                             suspendCount = (uint)suspend.OutParameters["SuspendCount"].Value;
                             if (suspendCount > 0)
                             {
@@ -146,7 +146,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                 // Output parameters are matched by name, so their order does not matter. If
                 // EncryptionPercentage is missing, the percentage stays null while the conversion
                 // state may still be set.
-                foreach (var outputParameter in issess.InvokeMethod(volume, "GetConversionStatus").OutParameters)
+                foreach (var outputParameter in session.InvokeMethod(volume, "GetConversionStatus").OutParameters)
                 {
                     if (outputParameter.Name == "ConversionStatus")
                     {
@@ -159,7 +159,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                 }
 
                 // Only LockStatus is read from this call; any other outputs are ignored.
-                foreach (var outputParameter in issess.InvokeMethod(volume, "GetLockStatus").OutParameters)
+                foreach (var outputParameter in session.InvokeMethod(volume, "GetLockStatus").OutParameters)
                 {
                     if (outputParameter.Name == "LockStatus")
                     {
@@ -181,7 +181,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
 
                 // The loop below enumerates this array directly, so the call must return an ID
                 // array for the status request to complete.
-                var keyProtectorIDs = issess.InvokeMethod(volume, "GetKeyProtectors", keyProtectorArgs).OutParameters["VolumeKeyProtectorID"].Value as string[];
+                var keyProtectorIDs = session.InvokeMethod(volume, "GetKeyProtectors", keyProtectorArgs).OutParameters["VolumeKeyProtectorID"].Value as string[];
 
                 foreach (var vKeyProtectorID in keyProtectorIDs)
                 {
@@ -198,7 +198,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                     // One round trip per protector. Two protectors of the same type add that type
                     // twice, so KeyProtectors can contain duplicates and its count equals the
                     // number of protector IDs.
-                    foreach (var outputParameter in issess.InvokeMethod(volume, "GetKeyProtectorType", keyProtectorTypeArgs).OutParameters)
+                    foreach (var outputParameter in session.InvokeMethod(volume, "GetKeyProtectorType", keyProtectorTypeArgs).OutParameters)
                     {
                         if (outputParameter.Name == "KeyProtectorType")
                         {
@@ -238,8 +238,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void SetVolumeIDField(string computerName, string volumeIdentification, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -252,12 +252,12 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var set = issess.InvokeMethod(volume, "SetIdentificationField", setIDFieldParams);
+                    var set = session.InvokeMethod(volume, "SetIdentificationField", setIDFieldParams);
                     // Return codes with a known meaning get their own message. Every other
                     // non-zero code is reported with its raw value so it can still be identified.
                     switch ((uint)set.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80310000:
                             throw new Exception("Identification Field cannot be set while the volume is locked.");
@@ -281,8 +281,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void SuspendBitLockerVolume(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -295,12 +295,12 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var sus = issess.InvokeMethod(volume, "DisableKeyProtectors", setDisableParams);
+                    var sus = session.InvokeMethod(volume, "DisableKeyProtectors", setDisableParams);
                     // Only the locked-volume code has its own message here; any other failure is
                     // reported with its raw return code.
                     switch ((uint)sus.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80310000:
                             throw new Exception("Cannot suspend Key Protectors. The volume is locked.");
@@ -320,15 +320,15 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void ResumeBitLockerVolume(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
-                    var resume = issess.InvokeMethod(volume, "EnableKeyProtectors");
+                    var resume = session.InvokeMethod(volume, "EnableKeyProtectors");
                     switch ((uint)resume.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80310007:
                             throw new Exception("No Key Protectors exist on this volume. Add one or more and try again.");
@@ -353,8 +353,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void BackupProtectorToAD(string computerName)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 var getParams = new ObvilixCimMethodParametersCollection
                 {
@@ -367,7 +367,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
 
                 // Unlike the per-drive methods, there is no drive-letter filter here; every
                 // encryptable volume is a candidate.
-                var IDs = issess.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
+                var IDs = session.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
 
                 foreach (var id in IDs)
                 {
@@ -380,10 +380,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var sus = issess.InvokeMethod(volume, "BackupRecoveryInformationtoActiveDirectory", setParams);
+                    var backup = session.InvokeMethod(volume, "BackupRecoveryInformationtoActiveDirectory", setParams);
                     // A zero code returns from the whole method, not just the inner loop, which is
                     // why later protectors and volumes are not processed.
-                    switch ((uint)sus.ReturnValue.Value)
+                    switch ((uint)backup.ReturnValue.Value)
                     {
                         case 0:
                             return;
@@ -394,7 +394,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         case 0x8031003A:
                             throw new Exception("The specified key protector is not a numerical password key protector");
                         default:
-                            throw new Exception("Could not backup key protector. Return code " + sus.ReturnValue.Value);
+                            throw new Exception("Could not backup key protector. Return code " + backup.ReturnValue.Value);
                     }
                 }
             }
@@ -409,8 +409,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void BackupProtectorToAzureAD(string computerName)     
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 var getParams = new ObvilixCimMethodParametersCollection
                 {
@@ -420,7 +420,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         Value = 3
                     }
                 };
-                var IDs = issess.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
+                var IDs = session.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
                 
                 foreach (var id in IDs)
                 {
@@ -433,13 +433,13 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var sus = issess.InvokeMethod(volume, "BackupRecoveryInformationtoCloudDomain", setParams);
-                    switch ((uint)sus.ReturnValue.Value)
+                    var backup = session.InvokeMethod(volume, "BackupRecoveryInformationtoCloudDomain", setParams);
+                    switch ((uint)backup.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             return;
                         default:
-                            throw new Exception("Unable to backup Recovery Key to Azure Active Directory. Return code " + sus.ReturnValue.Value);
+                            throw new Exception("Unable to backup Recovery Key to Azure Active Directory. Return code " + backup.ReturnValue.Value);
                     }
                 }
             }
@@ -453,17 +453,17 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void DecryptVolume(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
-                    var dec = issess.InvokeMethod(volume, "Decrypt");
+                    var dec = session.InvokeMethod(volume, "Decrypt");
                     // The automatic-unlock case is reported separately because decryption is
                     // refused while those keys exist, as its message states.
                     switch ((uint)dec.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80310000:
                             throw new Exception("The volume is locked");
@@ -486,8 +486,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void EncryptVolume(string computerName, string driveLetter, EncryptionMethods encryptionMethod, bool usedSpaceOnly)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -511,13 +511,13 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         });
                     }
 
-                    var enc = issess.InvokeMethod(volume, "Encrypt", encParams);
+                    var enc = session.InvokeMethod(volume, "Encrypt", encParams);
                     // The mapped codes cover missing or policy-required protectors, policy
                     // conflicts, locked or clustered volumes, and a method mismatch with an
                     // already partly encrypted volume. Any other non-zero code is reported raw.
                     switch ((uint)enc.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x8031002C:
                             throw new Exception("Numerical Password Key Protector has not been added to this volume, but Group Policy requires the backup of this value to Active Directory. Cannot begin encryption until at least one key protector of this type has been added.");
@@ -554,10 +554,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void AddProtectorsAndEncrypt(string computerName, KeyProtectorTypes keyProtector, string driveLetter, EncryptionMethods encryptionMethod, bool usedSpaceOnly, string pin = "", string passphrase = "")
         {
-            var issess = GetSession(computerName);
+            var session = GetSession(computerName);
             // The volume list is requested here, before any protector is added; the Encrypt call
             // further down runs against these instances.
-            var volumes = issess.QueryInstances(encryptableVolumeQuery);
+            var volumes = session.QueryInstances(encryptableVolumeQuery);
 
             // HasFlag tests individual bits, so a combined value such as TPM plus recovery
             // password adds both protectors in one call.
@@ -606,10 +606,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         });
                     }
 
-                    var enc = issess.InvokeMethod(volume, "Encrypt", encParams);
+                    var enc = session.InvokeMethod(volume, "Encrypt", encParams);
                     switch ((uint)enc.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x8031002C:
                             throw new Exception("Numerical Password Key Protector has not been added to this volume, but Group Policy requires the backup of this value to Active Directory. Cannot begin encryption until at least one key protector of this type has been added.");
@@ -643,8 +643,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void AddTPMKeyProtector(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -659,10 +659,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
 
                     // Only FriendlyName is passed; no platform validation profile is supplied, so
                     // the remote method chooses its own.
-                    var tpm = issess.InvokeMethod(volume, "ProtectKeyWithTPM", setTPMParams);
+                    var tpm = session.InvokeMethod(volume, "ProtectKeyWithTPM", setTPMParams);
                     switch ((uint)tpm.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80284008:
                             throw new Exception("No compatible TPM is found on this computer.");
@@ -688,8 +688,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void AddNumericalPasswordKeyProtector(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -702,10 +702,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var numpass = issess.InvokeMethod(volume, "ProtectKeyWithNumericalPassword", numPassParams);
+                    var numpass = session.InvokeMethod(volume, "ProtectKeyWithNumericalPassword", numPassParams);
                     switch ((uint)numpass.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80310000:
                             throw new Exception("Cannot add Numerical Password Key Protector. The volume is locked.");
@@ -726,8 +726,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void AddTPMAndPINKeyProtector(string computerName, string driveLetter, string pin)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -745,10 +745,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var tpmpin = issess.InvokeMethod(volume, "ProtectKeyWithTPMAndPIN", tpmPinParams);
+                    var tpmpin = session.InvokeMethod(volume, "ProtectKeyWithTPMAndPIN", tpmPinParams);
                     switch ((uint)tpmpin.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80284008:
                             throw new Exception("No compatible TPM is found on this computer.");
@@ -779,8 +779,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void AddTPMAndSKKeyProtector(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -793,10 +793,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var sk = issess.InvokeMethod(volume, "ProtectKeyWithTPMAndStartupKey", skParams);
+                    var sk = session.InvokeMethod(volume, "ProtectKeyWithTPMAndStartupKey", skParams);
                     switch ((uint)sk.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80284008:
                             throw new Exception("No compatible TPM is found on this computer.");
@@ -825,8 +825,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void AddPassphraseKeyProtector(string computerName, string driveLetter, string passphrase)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 if ((volume["DriveLetter"].Value as string) == driveLetter)
                 {
@@ -843,10 +843,10 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                             Value = passphrase
                         }
                     };
-                    var pp = issess.InvokeMethod(volume, "ProtectKeyWithPassphrase", ppParams);
+                    var pp = session.InvokeMethod(volume, "ProtectKeyWithPassphrase", ppParams);
                     switch ((uint)pp.ReturnValue.Value)
                     {
-                        case (uint)0:
+                        case 0:
                             break;
                         case 0x80310000:
                             throw new Exception("The volume is already locked by BitLocker Drive Encryption.You must unlock the drive from Control Panel.");
@@ -887,8 +887,8 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void ForceBitLockerRecovery(string computerName)
         {
-            var issess = GetSession(computerName);
-            foreach (var volume in issess.QueryInstances(encryptableVolumeQuery))
+            var session = GetSession(computerName);
+            foreach (var volume in session.QueryInstances(encryptableVolumeQuery))
             {
                 var getParams = new ObvilixCimMethodParametersCollection
                 {
@@ -898,7 +898,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         Value = 1
                     }
                 };
-                var IDs = issess.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
+                var IDs = session.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
                 foreach (var id in IDs)
                 {
                     var setParams = new ObvilixCimMethodParametersCollection
@@ -910,7 +910,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var tpm = issess.InvokeMethod(volume, "DeleteKeyProtector", setParams);
+                    var tpm = session.InvokeMethod(volume, "DeleteKeyProtector", setParams);
 
                     switch ((uint)tpm.ReturnValue.Value)
                     {
@@ -933,7 +933,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         public IEnumerable<NumericalPassword> GetRecoveryPasswordsFromDevice(string computerName, string driveLetter)
         {
             var ret = new List<NumericalPassword>();
-            var issess = GetSession(computerName);
+            var session = GetSession(computerName);
             if (!driveLetter.EndsWith(":"))
             {
                 driveLetter += ":";
@@ -945,7 +945,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                 throw new Exception("Drive Letter input parameter must be in one of the following example formats: C: or C");
             }
 
-            foreach (var volume in issess.QueryInstances($"Select * from win32_encryptablevolume where DriveLetter = '{driveLetter}'"))
+            foreach (var volume in session.QueryInstances($"Select * from win32_encryptablevolume where DriveLetter = '{driveLetter}'"))
             {
                 var args = new ObvilixCimMethodParametersCollection
                 {
@@ -958,7 +958,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
 
                 // Type 3 restricts the list to recovery-password protectors, the only kind that
                 // has a numerical password to read.
-                var IDs = issess.InvokeMethod(volume, "GetKeyProtectors", args).OutParameters["VolumeKeyProtectorID"].Value as string[];
+                var IDs = session.InvokeMethod(volume, "GetKeyProtectors", args).OutParameters["VolumeKeyProtectorID"].Value as string[];
 
                 foreach (var id in IDs)
                 {
@@ -971,7 +971,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var password = issess.InvokeMethod(volume, "GetKeyProtectorNumericalPassword", setParams);
+                    var password = session.InvokeMethod(volume, "GetKeyProtectorNumericalPassword", setParams);
                     // Protectors whose password call returns a non-zero code are skipped silently
                     // rather than failing the whole request.
                     if ((uint)password.ReturnValue.Value == 0)
@@ -1008,13 +1008,13 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
         /// </summary>
         public void RegenerateBitLockerRecoveryKey(string computerName, string driveLetter)
         {
-            var issess = GetSession(computerName);
+            var session = GetSession(computerName);
 
             // Find volume with DriveLetter
             var escapedDriveLetter = driveLetter?.Replace("\\", "\\\\").Replace("'", "\\'");
             // Backslashes and single quotes are escaped so the value can sit inside the WQL string
             // literal; an input such as C' is sent as C\'.
-            var volume = TrySingleOrDefault(issess.QueryInstances($"select * from win32_encryptablevolume where DriveLetter = '{escapedDriveLetter}'"));
+            var volume = TrySingleOrDefault(session.QueryInstances($"select * from win32_encryptablevolume where DriveLetter = '{escapedDriveLetter}'"));
             // TrySingleOrDefault returns null both when nothing matches and when several volumes
             // match, so both cases share this exception.
             if (volume is null)
@@ -1031,7 +1031,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                     Value = 3 // Numerical/Recovery Protector
                 }
             };
-            var ids = issess.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
+            var ids = session.InvokeMethod(volume, "GetKeyProtectors", getParams).OutParameters["VolumeKeyProtectorID"].Value as string[];
             // The IDs are copied into a separate list before the new protector exists; this list,
             // not a fresh query, drives the deletions below.
             foreach (var id in ids)
@@ -1050,7 +1050,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                 };
             // The new protector's ID is not captured. It is absent from existingKeyProtectors, so
             // the deletion loop can never remove it.
-            var numpass = issess.InvokeMethod(volume, "ProtectKeyWithNumericalPassword", setParams);
+            var numpass = session.InvokeMethod(volume, "ProtectKeyWithNumericalPassword", setParams);
             if ((uint)numpass.ReturnValue.Value == 0)
             {
                 // Remove old Numerical/Recovery protector
@@ -1065,7 +1065,7 @@ namespace Obvilix.RightClickTools.Plugins.BitLocker
                         }
                     };
 
-                    var delete = issess.InvokeMethod(volume, "DeleteKeyProtector", removeParams);
+                    var delete = session.InvokeMethod(volume, "DeleteKeyProtector", removeParams);
 
                     switch ((uint)delete.ReturnValue.Value)
                     {
