@@ -23,8 +23,8 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
 			foreach (var sysEnc in systemEncs.Join(collectionMembers, systemEnc => systemEnc["resourceid"].Value, coll => coll["resourceid"].Value, (systemEnc, coll) => systemEnc).Distinct())
 				graph.Append(sysEnc["resourceid"].Value, sysEnc);
 
-			foreach (var sysEnc in systemFirmwares.Join(collectionMembers, systemFirmware => systemFirmware["resourceid"].Value, coll => coll["resourceid"].Value, (systemFirmware, coll) => systemFirmware).Distinct())
-				graph.Append(sysEnc["resourceid"].Value, sysEnc);
+			foreach (var sysFirmware in systemFirmwares.Join(collectionMembers, systemFirmware => systemFirmware["resourceid"].Value, coll => coll["resourceid"].Value, (systemFirmware, coll) => systemFirmware).Distinct())
+				graph.Append(sysFirmware["resourceid"].Value, sysFirmware);
 
 			foreach (var pcBios in pcBiosData.Join(collectionMembers, systemPcBios => systemPcBios["resourceid"].Value, coll => coll["resourceid"].Value, (systemPcBios, coll) => systemPcBios).Distinct())
 				graph.Append(pcBios["resourceid"].Value, pcBios);

@@ -316,7 +316,7 @@ namespace Obvilix.RightClickTools.Plugins.ConfigMgrServer
             }
 
             // Same default as the SQL path uses for a null chassis type
-            return value == null ? (ChassisTypes)2 : (ChassisTypes)Convert.ToInt32(value);
+            return value == null ? ChassisTypes.Unknown : (ChassisTypes)Convert.ToInt32(value);
         }
     }
 }
