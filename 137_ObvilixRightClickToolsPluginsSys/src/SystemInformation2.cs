@@ -919,7 +919,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         foreach (IObvilixCimInstance operatingSystem in operatingSystemResult)
         {
             var logOffResult =
-                ((IObvilixCimSession)session).InvokeMethod(operatingSystem, "win32shutdown", new ObvilixCimMethodParametersCollection() { new ObvilixCimMethodParameter() { Name = "Flags", Value = logOffMethod } });
+                session.InvokeMethod(operatingSystem, "win32shutdown", new ObvilixCimMethodParametersCollection() { new ObvilixCimMethodParameter() { Name = "Flags", Value = logOffMethod } });
             if ((uint)logOffResult.ReturnValue.Value != 0)
             {
                 throw new Exception("Log off failed with exit code " + logOffResult.ReturnValue.Value);
@@ -942,7 +942,7 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         {
             try
             {
-                var logOffResult = ((IObvilixCimSession)session).InvokeMethod(operatingSystem,
+                var logOffResult = session.InvokeMethod(operatingSystem,
                     "win32shutdown", new ObvilixCimMethodParametersCollection() { new ObvilixCimMethodParameter() { Name = "Flags", Value = logOffMethod } });
                 if ((uint)logOffResult.ReturnValue.Value != 0)
                 {
@@ -1035,10 +1035,9 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
             try
             {
                 var messageType = (int)messageBoxType | (int)messageBoxDefault | (int)messageBoxIcon;
-                var sendMessageResult = server.SendMessageToUserSession(sessionId, message, title,
+                return server.SendMessageToUserSession(sessionId, message, title,
                     messageType, waitForResponse,
                     waitForResponseTime);
-                return sendMessageResult;
             }
             catch (Exception ex)
             {
@@ -1985,11 +1984,11 @@ public class SystemInformation2 : ISystemInformationPlugin, IObvilixServerPlugin
         foreach (var processResult in session.QueryInstances(@"select * from win32_process where Name = 'ValteVia.exe'"))
         {
             _logger.LogDebug("CopyValteViaToMachine() - Terminating process " + processResult["Name"].Value + " - " + processResult["ProcessId"].Value);
-            ((IObvilixCimSession)session).InvokeMethod(processResult, "Terminate", new ObvilixCimMethodParametersCollection() { new ObvilixCimMethodParameter() { Name = "Reason", Value = 0 } });
+            session.InvokeMethod(processResult, "Terminate", new ObvilixCimMethodParametersCollection() { new ObvilixCimMethodParameter() { Name = "Reason", Value = 0 } });
         }
 
-        var _computerPath = _dataStoreDirectory.GetDirectory();
-        var toolPath = GetUtilityDirectory(_computerPath, "ValteVia.exe");
+        var dataStoreDirectory = _dataStoreDirectory.GetDirectory();
+        var toolPath = GetUtilityDirectory(dataStoreDirectory, "ValteVia.exe");
 
         var remoteProfileDir = GetFolderPath(computerName, osDisk + @"\ProgramData\Obvilix Software\ValteVia");
         if (System.IO.Directory.Exists(remoteProfileDir) == false)
