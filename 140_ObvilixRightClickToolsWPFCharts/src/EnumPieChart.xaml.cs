@@ -198,7 +198,7 @@ namespace Obvilix.RightClickTools.WPF.Charts
 
                     object value = item.GetType().GetProperty(EnumProperty).GetValue(item);
                     DisplayAttribute attribut = GetDisplayAttribute(value);
-                    ColorAttribute attribut2 = GetColorAttribute(value);
+                    ColorAttribute colorAttribute = GetColorAttribute(value);
 
                     string title = value.ToString();
                     if (attribut is DisplayAttribute)
@@ -224,8 +224,8 @@ namespace Obvilix.RightClickTools.WPF.Charts
                             Values = new ChartValues<ObservableValue> { new ObservableValue(1) },
                             DataLabels = true
                         };
-                        if (attribut2 != null)
-                            newSeries.Fill = attribut2.Brush;
+                        if (colorAttribute != null)
+                            newSeries.Fill = colorAttribute.Brush;
                         Series.Add(newSeries);
                     }
                 }
@@ -299,7 +299,7 @@ namespace Obvilix.RightClickTools.WPF.Charts
             {
                 var value = item.GetType().GetProperty(propertyName).GetValue(item);
                 DisplayAttribute attribut = GetDisplayAttribute(value);
-                ColorAttribute attribut2 = GetColorAttribute(value);
+                ColorAttribute colorAttribute = GetColorAttribute(value);
 
                 string title = value.ToString();
 
@@ -314,8 +314,8 @@ namespace Obvilix.RightClickTools.WPF.Charts
                         Values = new ChartValues<ObservableValue> { new ObservableValue(1) },
                         DataLabels = true
                     };
-                    if (attribut2 != null)
-                        newSeries.Fill = attribut2.Brush;
+                    if (colorAttribute != null)
+                        newSeries.Fill = colorAttribute.Brush;
                     instance.Series.Add(newSeries);
 
                     OutList.Add(title, index);
