@@ -124,7 +124,7 @@ namespace EvviBex.Models
 			var clone = (InternetBrowserShellBaseClass)this.MemberwiseClone();
 			clone.PropertyChanged = null;
 			clone.InternetUrlAllowList = this.InternetUrlAllowList == null ? null : new List<string>(this.InternetUrlAllowList);
-			return clone as IShell;
+			return clone;
 		}
 
 		public event PropertyChangedEventHandler PropertyChanged;
