@@ -257,13 +257,13 @@ namespace EvviBex.Node.UnifiedWriteFilter
         /// <param name="type">The type.</param>
         public void UWF_OverlayConfig_SetType(uint type)
         {
-            foreach (ManagementObject oc in getManagementObjects("UWF_OverlayConfig"))
+            foreach (ManagementObject overlayConfig in getManagementObjects("UWF_OverlayConfig"))
             {
-                if ((bool)oc.GetPropertyValue("CurrentSession") == false)
+                if ((bool)overlayConfig.GetPropertyValue("CurrentSession") == false)
                 {
-                    ManagementBaseObject inParams = oc.GetMethodParameters("SetType");
+                    ManagementBaseObject inParams = overlayConfig.GetMethodParameters("SetType");
                     inParams["type"] = type;
-                    var returnValue = oc.InvokeMethod("SetType", inParams, null)["ReturnValue"];
+                    var returnValue = overlayConfig.InvokeMethod("SetType", inParams, null)["ReturnValue"];
                 }
             };
         }
@@ -276,11 +276,11 @@ namespace EvviBex.Node.UnifiedWriteFilter
         {
             uint? type = null;
 
-            foreach (var oc in getManagementObjects("UWF_OverlayConfig"))
+            foreach (var overlayConfig in getManagementObjects("UWF_OverlayConfig"))
             {
-                if ((bool)oc.GetPropertyValue("CurrentSession") == false)
+                if ((bool)overlayConfig.GetPropertyValue("CurrentSession") == false)
                 {
-                    type = oc.GetPropertyValue("Type") as uint?;
+                    type = overlayConfig.GetPropertyValue("Type") as uint?;
                 }
             };
 
@@ -292,13 +292,13 @@ namespace EvviBex.Node.UnifiedWriteFilter
         /// <param name="size">The size.</param>
         public void UWF_OverlayConfig_SetMaximumSize(uint size)
         {
-            foreach (ManagementObject oc in getManagementObjects("UWF_OverlayConfig"))
+            foreach (ManagementObject overlayConfig in getManagementObjects("UWF_OverlayConfig"))
             {
-                if ((bool)oc.GetPropertyValue("CurrentSession") == false)
+                if ((bool)overlayConfig.GetPropertyValue("CurrentSession") == false)
                 {
-                    ManagementBaseObject inParams = oc.GetMethodParameters("SetMaximumSize");
+                    ManagementBaseObject inParams = overlayConfig.GetMethodParameters("SetMaximumSize");
                     inParams["size"] = size;
-                    var returnValue = oc.InvokeMethod("SetMaximumSize", inParams, null)["ReturnValue"];
+                    var returnValue = overlayConfig.InvokeMethod("SetMaximumSize", inParams, null)["ReturnValue"];
                 }
             };
         }
@@ -310,11 +310,11 @@ namespace EvviBex.Node.UnifiedWriteFilter
         {
             uint? size = null;
 
-            foreach (var oc in getManagementObjects("UWF_OverlayConfig"))
+            foreach (var overlayConfig in getManagementObjects("UWF_OverlayConfig"))
             {
-                if ((bool)oc.GetPropertyValue("CurrentSession") == false)
+                if ((bool)overlayConfig.GetPropertyValue("CurrentSession") == false)
                 {
-                    size = oc.GetPropertyValue("MaximumSize") as uint?;
+                    size = overlayConfig.GetPropertyValue("MaximumSize") as uint?;
                 }
             };
 
@@ -505,17 +505,17 @@ namespace EvviBex.Node.UnifiedWriteFilter
         /// <returns></returns>
         public uint? UWF_Servicing_UpdateWindows()
         {
-            uint? retVal = null;
+            uint? updateStatus = null;
             foreach (ManagementObject servicing in getManagementObjects("UWF_Servicing"))
             {
                 if ((bool)servicing.GetPropertyValue("CurrentSession") == false)
                 {
                     ManagementBaseObject outParams = servicing.InvokeMethod("UpdateWindows", null, null);
                     var returnValue = outParams["ReturnValue"];
-                    retVal = outParams["UpdateStatus"] as uint?;
+                    updateStatus = outParams["UpdateStatus"] as uint?;
                 }
             };
-            return retVal;
+            return updateStatus;
         }
         #endregion
 
@@ -534,21 +534,21 @@ namespace EvviBex.Node.UnifiedWriteFilter
             string volumePattern = @"\\\\\?\\[^\\]+";
             string driveLetterPattern = @"\w:";
 
-            Regex rgx1 = new Regex(volumePattern, RegexOptions.IgnoreCase);
-            Regex rgx2 = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
-            Match m;
+            Regex volumeRegex = new Regex(volumePattern, RegexOptions.IgnoreCase);
+            Regex driveLetterRegex = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
+            Match match;
 
-            if (rgx1.IsMatch(driveAndFile))
+            if (volumeRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, volumePattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, volumePattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
-            else if (rgx2.IsMatch(driveAndFile))
+            else if (driveLetterRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, driveLetterPattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, driveLetterPattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
             else
             {
@@ -584,21 +584,21 @@ namespace EvviBex.Node.UnifiedWriteFilter
             string volumePattern = @"\\\\\?\\[^\\]+";
             string driveLetterPattern = @"\w:";
 
-            Regex rgx1 = new Regex(volumePattern, RegexOptions.IgnoreCase);
-            Regex rgx2 = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
-            Match m;
+            Regex volumeRegex = new Regex(volumePattern, RegexOptions.IgnoreCase);
+            Regex driveLetterRegex = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
+            Match match;
 
-            if (rgx1.IsMatch(driveAndFile))
+            if (volumeRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, volumePattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, volumePattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
-            else if (rgx2.IsMatch(driveAndFile))
+            else if (driveLetterRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, driveLetterPattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, driveLetterPattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
             else
             {
@@ -626,16 +626,16 @@ namespace EvviBex.Node.UnifiedWriteFilter
         /// <param name="drive">The drive.</param>
         public void UWF_Volume_Protect(string drive)
         {
-           ManagementObjectCollection c= getManagementObjects("UWF_Volume");
-             bool containsvol = false;
-            foreach (ManagementObject volume in c)
+           ManagementObjectCollection uwfVolumes= getManagementObjects("UWF_Volume");
+             bool containsVolume = false;
+            foreach (ManagementObject volume in uwfVolumes)
             {
                 if ((bool)volume.GetPropertyValue("CurrentSession") == false)
                 {
                     if (String.Equals(drive, @"\\?\" + (string)volume.GetPropertyValue("VolumeName"), System.StringComparison.OrdinalIgnoreCase)
                         || String.Equals(drive, (string)volume.GetPropertyValue("DriveLetter"), System.StringComparison.OrdinalIgnoreCase))
                     {
-                        containsvol = true;
+                        containsVolume = true;
                         if((bool)volume.GetPropertyValue("Protected") == true)
                         { return; }
                         var returnValue = volume.InvokeMethod("Protect", null, null)["ReturnValue"];
@@ -644,7 +644,7 @@ namespace EvviBex.Node.UnifiedWriteFilter
 
                 }
             };
-            if (!containsvol)
+            if (!containsVolume)
             {
                 //Create volume
                 ManagementScope scope = new ManagementScope(@"\\.\root\cimv2");
@@ -654,26 +654,26 @@ namespace EvviBex.Node.UnifiedWriteFilter
 
                 ObjectQuery volumeQuery = new ObjectQuery(queryString);
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, volumeQuery);
-               foreach(ManagementObject vol in searcher.Get())
+               foreach(ManagementObject win32Volume in searcher.Get())
                 {
-                    string dl = vol.GetPropertyValue("DriveLetter") as string;
-                    string vn = (vol.GetPropertyValue("DeviceID") as string).ToLower().Substring(4,44);
-                    if (dl != null && drive.ToLower() == dl.ToLower())
+                    string driveLetter = win32Volume.GetPropertyValue("DriveLetter") as string;
+                    string volumeName = (win32Volume.GetPropertyValue("DeviceID") as string).ToLower().Substring(4,44);
+                    if (driveLetter != null && drive.ToLower() == driveLetter.ToLower())
                     {
-                        foreach (ManagementObject x in c)
+                        foreach (ManagementObject uwfVolume in uwfVolumes)
                         {
-                            if ((x.GetPropertyValue("VolumeName") as string).ToLower() == vn)
+                            if ((uwfVolume.GetPropertyValue("VolumeName") as string).ToLower() == volumeName)
                             {
-                                ManagementClass mc = new ManagementClass(@"Root\StandardCimv2\embedded", "UWF_Volume", null);
-                                ManagementObject uVol = mc.CreateInstance();
-                                uVol["CurrentSession"] = false;
-                                uVol["DriveLetter"] = x.GetPropertyValue("DriveLetter");
-                                uVol["VolumeName"] = x.GetPropertyValue("VolumeName");
-                                uVol["BindByDriveLetter"] = x.GetPropertyValue("BindByDriveLetter");
-                                uVol["CommitPending"] = x.GetPropertyValue("CommitPending");
-                                uVol["Protected"] = x.GetPropertyValue("Protected");
-                                uVol.Put();
-                                var returnValue = uVol.InvokeMethod("Protect", null, null)["ReturnValue"];
+                                ManagementClass volumeClass = new ManagementClass(@"Root\StandardCimv2\embedded", "UWF_Volume", null);
+                                ManagementObject newVolume = volumeClass.CreateInstance();
+                                newVolume["CurrentSession"] = false;
+                                newVolume["DriveLetter"] = uwfVolume.GetPropertyValue("DriveLetter");
+                                newVolume["VolumeName"] = uwfVolume.GetPropertyValue("VolumeName");
+                                newVolume["BindByDriveLetter"] = uwfVolume.GetPropertyValue("BindByDriveLetter");
+                                newVolume["CommitPending"] = uwfVolume.GetPropertyValue("CommitPending");
+                                newVolume["Protected"] = uwfVolume.GetPropertyValue("Protected");
+                                newVolume.Put();
+                                var returnValue = newVolume.InvokeMethod("Protect", null, null)["ReturnValue"];
                                 return;
                             }
                         }
@@ -770,21 +770,21 @@ namespace EvviBex.Node.UnifiedWriteFilter
             string volumePattern = @"\\\\\?\\[^\\]+";
             string driveLetterPattern = @"\w:";
 
-            Regex rgx1 = new Regex(volumePattern, RegexOptions.IgnoreCase);
-            Regex rgx2 = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
-            Match m;
+            Regex volumeRegex = new Regex(volumePattern, RegexOptions.IgnoreCase);
+            Regex driveLetterRegex = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
+            Match match;
 
-            if (rgx1.IsMatch(driveAndFile))
+            if (volumeRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, volumePattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, volumePattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
-            else if (rgx2.IsMatch(driveAndFile))
+            else if (driveLetterRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, driveLetterPattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, driveLetterPattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
             else
             {
@@ -820,21 +820,21 @@ namespace EvviBex.Node.UnifiedWriteFilter
             string volumePattern = @"\\\\\?\\[^\\]+";
             string driveLetterPattern = @"\w:";
 
-            Regex rgx1 = new Regex(volumePattern, RegexOptions.IgnoreCase);
-            Regex rgx2 = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
-            Match m;
+            Regex volumeRegex = new Regex(volumePattern, RegexOptions.IgnoreCase);
+            Regex driveLetterRegex = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
+            Match match;
 
-            if (rgx1.IsMatch(driveAndFile))
+            if (volumeRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, volumePattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, volumePattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
-            else if (rgx2.IsMatch(driveAndFile))
+            else if (driveLetterRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, driveLetterPattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, driveLetterPattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
             else
             {
@@ -895,21 +895,21 @@ namespace EvviBex.Node.UnifiedWriteFilter
             string volumePattern = @"\\\\\?\\[^\\]+";
             string driveLetterPattern = @"\w:";
 
-            Regex rgx1 = new Regex(volumePattern, RegexOptions.IgnoreCase);
-            Regex rgx2 = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
-            Match m;
+            Regex volumeRegex = new Regex(volumePattern, RegexOptions.IgnoreCase);
+            Regex driveLetterRegex = new Regex(driveLetterPattern, RegexOptions.IgnoreCase);
+            Match match;
 
-            if (rgx1.IsMatch(driveAndFile))
+            if (volumeRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, volumePattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, volumePattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
-            else if (rgx2.IsMatch(driveAndFile))
+            else if (driveLetterRegex.IsMatch(driveAndFile))
             {
-                m = Regex.Match(driveAndFile, driveLetterPattern);
-                volumeName = m.Groups[0].Value;
-                fileName = driveAndFile.Substring(m.Groups[0].Length);
+                match = Regex.Match(driveAndFile, driveLetterPattern);
+                volumeName = match.Groups[0].Value;
+                fileName = driveAndFile.Substring(match.Groups[0].Length);
             }
             else
             {

@@ -18,8 +18,8 @@ namespace EvviBex.Node.UnifiedWriteFilter
         {
             try
             {
-                Expander ex = (Expander)sender;
-                ex.BringIntoView();
+                Expander expander = (Expander)sender;
+                expander.BringIntoView();
             }
             catch (InvalidCastException)
             { }
