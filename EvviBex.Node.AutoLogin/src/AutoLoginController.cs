@@ -33,9 +33,9 @@ namespace EvviBex.Node.AutoLogin
         {
             try
             {
-                using (var winlogon_hklmlm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                using (var localMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
                 {
-                    using (var winlogon = winlogon_hklmlm.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon", false))
+                    using (var winlogon = localMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon", false))
                     {
                         _vm.SetAutoLogin = winlogon.GetValue("AutoAdminLogon", "").ToString() == "1";
                         _vm.Domain = winlogon.GetValue("DefaultDomainName", "").ToString();
@@ -182,9 +182,9 @@ namespace EvviBex.Node.AutoLogin
             }
 
             //set the autologon registry values
-            using (var winlogon_hklmlm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (var localMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
             {
-                using (var winlogon = winlogon_hklmlm.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon", true))
+                using (var winlogon = localMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon", true))
                 {
                     if (winlogon.GetValue("DefaultPassword") != null)
                     {
@@ -262,8 +262,8 @@ namespace EvviBex.Node.AutoLogin
                         string password_plain = _vm.GetPassword();
                         for (int i = 0; i < password_plain.Length; i++)
                         {
-                            char pc = password_plain[i];
-                            password.AppendChar(pc);
+                            char passwordChar = password_plain[i];
+                            password.AppendChar(passwordChar);
                         }
 
                         processStartInfo.Password = password;
@@ -280,9 +280,9 @@ namespace EvviBex.Node.AutoLogin
 
                             using (var principalContext = new PrincipalContext(ContextType.Machine, Environment.MachineName))
                             {
-                                using (var use = UserPrincipal.FindByIdentity(principalContext, IdentityType.SamAccountName, $"{Environment.MachineName}\\{localCurrentUser}"))
+                                using (var userPrincipal = UserPrincipal.FindByIdentity(principalContext, IdentityType.SamAccountName, $"{Environment.MachineName}\\{localCurrentUser}"))
                                 {
-                                    autologonSID = use.Sid.ToString();
+                                    autologonSID = userPrincipal.Sid.ToString();
                                 }
                             }
                             Logger.Debug("autologonSID - " + autologonSID);
@@ -294,9 +294,9 @@ namespace EvviBex.Node.AutoLogin
 
                             using (var principalContext = new PrincipalContext(ContextType.Domain, _vm.Domain))
                             {
-                                using (var use = UserPrincipal.FindByIdentity(principalContext, IdentityType.SamAccountName, $"{_vm.Domain}\\{localCurrentUser}"))
+                                using (var userPrincipal = UserPrincipal.FindByIdentity(principalContext, IdentityType.SamAccountName, $"{_vm.Domain}\\{localCurrentUser}"))
                                 {
-                                    autologonSID = use.Sid.ToString();
+                                    autologonSID = userPrincipal.Sid.ToString();
                                 }
                             }
 
@@ -309,12 +309,12 @@ namespace EvviBex.Node.AutoLogin
                             Thread.Sleep(1000);
                             using (var users = RegistryKey.OpenBaseKey(RegistryHive.Users, RegistryView.Registry64))
                             {
-                                using (var sid = users.OpenSubKey(autologonSID, true))
+                                using (var userHive = users.OpenSubKey(autologonSID, true))
                                 {
                                     //if this key exists we can be reasonably certain the hive is loaded
-                                    if (sid.OpenSubKey(GetStuckRectsPath()) != null)
+                                    if (userHive.OpenSubKey(GetStuckRectsPath()) != null)
                                     {
-                                        foreach (string subkey in sid.GetSubKeyNames())
+                                        foreach (string subkey in userHive.GetSubKeyNames())
                                         {
                                             Logger.Debug("wait loop subkey: " + subkey);
                                         }
@@ -370,9 +370,9 @@ namespace EvviBex.Node.AutoLogin
                 return true;
 
             var applied = true;
-            using (var winlogon_hklmlm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (var localMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
             {
-                using (var winlogon = winlogon_hklmlm.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon"))
+                using (var winlogon = localMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon"))
                 {
                     applied = applied && winlogon.GetValue("AutoAdminLogon", "").ToString() == "1";
                     applied = applied && winlogon.GetValue("DefaultDomainName", "").ToString() == _vm.Domain;
@@ -427,9 +427,9 @@ namespace EvviBex.Node.AutoLogin
             if (!_vm.SetAutoLogin)
                 return true;
 
-            using (var winlogon_hklmlm = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+            using (var localMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
             {
-                using (var winlogon = winlogon_hklmlm.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon", true))
+                using (var winlogon = localMachine.OpenSubKey("Software\\Microsoft\\Windows NT\\CurrentVersion\\WinLogon", true))
                 {
                     winlogon.SetValue("AutoAdminLogon", "0");
                     winlogon.DeleteValue("DefaultDomainName", false);

@@ -27,8 +27,8 @@ namespace EvviBex.Node.AutoLogin
 
         private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
         {
-            var pwdbox = sender as PasswordBox;
-            Context.SetPassword(pwdbox.Password);
+            var passwordBox = sender as PasswordBox;
+            Context.SetPassword(passwordBox.Password);
         }
 
         private void Expander_Expanded(object sender, RoutedEventArgs e)
