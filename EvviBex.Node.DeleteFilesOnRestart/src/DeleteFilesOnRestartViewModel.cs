@@ -30,13 +30,13 @@ namespace EvviBex.Node.DeleteFilesOnRestart
 
         private void ExecuteRemoveFile(object obj)
         {
-            if (obj is not IList iList || iList.Count == 0)
+            if (obj is not IList selectedItems || selectedItems.Count == 0)
             {
                 return;
             }
 
             IList<ILocalFile> toRemove = new List<ILocalFile>();
-            foreach (var listItem in iList)
+            foreach (var listItem in selectedItems)
             {
                 toRemove.Add(listItem as ILocalFile);
             }

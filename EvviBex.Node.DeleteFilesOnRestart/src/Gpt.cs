@@ -45,13 +45,13 @@ namespace EvviBex.Node.DeleteFilesOnRestart
             {
                 if (line.ToLower().Contains("version="))
                 {
-                    var lines = line.Split('=');
-                    gpt.Version = uint.Parse(lines[1]);
+                    var keyAndValue = line.Split('=');
+                    gpt.Version = uint.Parse(keyAndValue[1]);
                 }
                 else if (line.ToLower().Contains("gpcmachineextensionnames="))
                 {
-                    var lines = line.Split('=');
-                    var extSplit = lines[1].Split(']');
+                    var keyAndValue = line.Split('=');
+                    var extSplit = keyAndValue[1].Split(']');
                     foreach (var entry in extSplit)
                     {
                         if (!string.IsNullOrEmpty(entry))

@@ -54,38 +54,38 @@ namespace EvviBex.Node.DeleteFilesOnRestart
             };
         }
 
-        private static IList<StartupShutdownScript> ProcessArray(string array)
+        private static IList<StartupShutdownScript> ProcessArray(string sectionText)
         {
             IList<StartupShutdownScript> output = new List<StartupShutdownScript>();
-            var lines = array.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            var lines = sectionText.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             foreach (var line in lines)
             {
                 var key = line.Split('=')[0];
                 var keySplit = key.Split(new string[] { "CmdLine" }, StringSplitOptions.RemoveEmptyEntries);
                 var cmdLine = true;
-                int count;
-                if (string.IsNullOrEmpty(keySplit[0]) || int.TryParse(keySplit[0], out count) == false)
+                int index;
+                if (string.IsNullOrEmpty(keySplit[0]) || int.TryParse(keySplit[0], out index) == false)
                 {
                     cmdLine = false;
                     keySplit = key.Split(new string[] { "Parameters" }, StringSplitOptions.RemoveEmptyEntries);
-                    if (string.IsNullOrEmpty(keySplit[0]) || int.TryParse(keySplit[0], out count) == false)
+                    if (string.IsNullOrEmpty(keySplit[0]) || int.TryParse(keySplit[0], out index) == false)
                     {
                         continue;
                     }
                 }
 
-                if (output.Count <= count)
+                if (output.Count <= index)
                 {
                     output.Add(new StartupShutdownScript());
                 }
 
                 if (cmdLine)
                 {
-                    output[count].FilePath = line.Split(new[] { '=' }, 2)[1].Trim();
+                    output[index].FilePath = line.Split(new[] { '=' }, 2)[1].Trim();
                 }
                 else
                 {
-                    output[count].Parameters = line.Split(new[] { '=' }, 2)[1].Trim();
+                    output[index].Parameters = line.Split(new[] { '=' }, 2)[1].Trim();
                 }
             }
             return output;
