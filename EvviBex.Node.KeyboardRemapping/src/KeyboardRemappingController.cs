@@ -108,15 +108,15 @@ namespace EvviBex.Node.KeyboardRemapping
         /// </summary>
         private byte[] KeyMappingToScanCode(IList<Tuple<ScancodeKey, ScancodeKey>> codeMappings)
         {
-            var noRemaps = new Dictionary<ushort, ushort>();
+            var uniqueRemaps = new Dictionary<ushort, ushort>();
             foreach(var mapping in codeMappings) {
                 // if we already have this key remapped to something, ignore this remapping
-                if(!noRemaps.ContainsKey(mapping.Item1.ScanCode)) {
-                    noRemaps.Add(mapping.Item1.ScanCode, mapping.Item2.ScanCode);
+                if(!uniqueRemaps.ContainsKey(mapping.Item1.ScanCode)) {
+                    uniqueRemaps.Add(mapping.Item1.ScanCode, mapping.Item2.ScanCode);
                 }
             }
 
-            return KeyMappingToScanCode(noRemaps);
+            return KeyMappingToScanCode(uniqueRemaps);
         }
         /// <summary>
         /// Converts Obvilix key mappings to Windows scancode as a byte array.
