@@ -122,9 +122,9 @@ namespace EvviBex.Node.RestartOnIdle
                 {
                     if (subKey != null)
                     {
-                        var sysdir = Path.Combine(Environment.SystemDirectory, "restart.cmd");
-                        var val = subKey.GetValue("SCRNSAVE.EXE")?.ToString();
-                        if (val == null ? false : val.Equals(sysdir,
+                        var restartScriptPath = Path.Combine(Environment.SystemDirectory, "restart.cmd");
+                        var screenSaver = subKey.GetValue("SCRNSAVE.EXE")?.ToString();
+                        if (screenSaver == null ? false : screenSaver.Equals(restartScriptPath,
                         StringComparison.OrdinalIgnoreCase))
                         {
                             Logger.Debug(
