@@ -102,9 +102,9 @@ namespace EvviBex.Node.InternetBrowserWhitelist
                 itemsToRemove.Add(s as WhitelistUrl);
             }
 
-            foreach (var stu in itemsToRemove)
+            foreach (var whitelistUrl in itemsToRemove)
             {
-                SiteWhitelist.Remove(stu);
+                SiteWhitelist.Remove(whitelistUrl);
             }
         }
 
