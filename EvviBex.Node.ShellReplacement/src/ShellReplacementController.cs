@@ -31,7 +31,7 @@ namespace EvviBex.Node.ShellReplacement
         /// <summary>
         /// Path to the Winlogon registry key that contains the Shell path.
         /// </summary>
-        private const string AUTO_LOGIN_PATH = "Software\\Microsoft\\Windows NT\\CurrentVersion\\Winlogon";
+        private const string WINLOGON_PATH = "Software\\Microsoft\\Windows NT\\CurrentVersion\\Winlogon";
 
         /// <summary>
         /// Path to the registry key that contains the Obvilix Shell Path & Arguments
@@ -201,7 +201,7 @@ namespace EvviBex.Node.ShellReplacement
             provider.SaveSettings(settings);
 
             {
-                using (RegistryKey winlogon = _baseLM.OpenSubKey(AUTO_LOGIN_PATH, true))
+                using (RegistryKey winlogon = _baseLM.OpenSubKey(WINLOGON_PATH, true))
                 {
                     if (!_vm.UseExplorer)
                     {
@@ -364,7 +364,7 @@ namespace EvviBex.Node.ShellReplacement
                 try
                 {
                     Logger.Information("Starting ObvilixShell at " + ObvilixShellPath);
-                    using (Process user = Process.Start(ObvilixShellPath)) { }
+                    using (Process shellProcess = Process.Start(ObvilixShellPath)) { }
                 }
                 catch (Exception e)
                 {
@@ -389,7 +389,7 @@ namespace EvviBex.Node.ShellReplacement
             if (_vm.SelectedAvailableShell is ExplorerShell)
             {
                 {
-                    using (RegistryKey winlogon = _baseCU.OpenSubKey(AUTO_LOGIN_PATH, false))
+                    using (RegistryKey winlogon = _baseCU.OpenSubKey(WINLOGON_PATH, false))
                     {
                         if (winlogon.GetValue("Shell", "").ToString() != _vm.SelectedAvailableShell.Path)
                         {
@@ -401,11 +401,11 @@ namespace EvviBex.Node.ShellReplacement
             else
             {
                 {
-                    using (RegistryKey path = _baseCU.OpenSubKey(SHELL_PATH, true))
+                    using (RegistryKey shellKey = _baseCU.OpenSubKey(SHELL_PATH, true))
                     {
-                        if (path.GetValue("Shell", "").ToString() != _vm.SelectedAvailableShell.Path ||
-                            path.GetValue("ShellArguments", "").ToString() != _vm.SelectedAvailableShell.GetArguments() ||
-                            (int)path.GetValue("PreApplicationLaunchSleepTime", 0) != _vm.SelectedAvailableShell.Delay)
+                        if (shellKey.GetValue("Shell", "").ToString() != _vm.SelectedAvailableShell.Path ||
+                            shellKey.GetValue("ShellArguments", "").ToString() != _vm.SelectedAvailableShell.GetArguments() ||
+                            (int)shellKey.GetValue("PreApplicationLaunchSleepTime", 0) != _vm.SelectedAvailableShell.Delay)
                         {
                             return false;
                         }
@@ -413,7 +413,7 @@ namespace EvviBex.Node.ShellReplacement
                 }
 
                 {
-                    using (RegistryKey winlogon = _baseCU.OpenSubKey(AUTO_LOGIN_PATH, true))
+                    using (RegistryKey winlogon = _baseCU.OpenSubKey(WINLOGON_PATH, true))
                     {
                         if (!_vm.UseExplorer)
                         {
@@ -572,7 +572,7 @@ namespace EvviBex.Node.ShellReplacement
                     key.DeleteValue("ShellArguments", false);
                     key.DeleteValue("PreApplicationLaunchSleepTime", false);
                 }
-                using (RegistryKey key = _baseLM.OpenSubKey(AUTO_LOGIN_PATH, true))
+                using (RegistryKey key = _baseLM.OpenSubKey(WINLOGON_PATH, true))
                 {
                     key.SetValue("Shell", ExplorerShellPath);
                 }

@@ -61,12 +61,12 @@ namespace EvviBex.Node.ShellReplacement
                     return "";
                 }
 
-                string text = "";
+                string joinedTranslations = "";
                 foreach (var item in (IList)value)
                 {
-                    text += GetTranslation(item.ToString()) + ", ";
+                    joinedTranslations += GetTranslation(item.ToString()) + ", ";
                 }
-                return (text.Remove(text.Length - 2));
+                return (joinedTranslations.Remove(joinedTranslations.Length - 2));
             }
 
             return value;
