@@ -80,8 +80,8 @@ namespace Obvilix.RightClickTools.Plugin.Device.Patching.Catalog
 					"AppCatalog",
 					"GetApplications",
 					dictionaryCollection,
-					(Action<ObvilixResultEnvelope>)null,
-					(Action<ObvilixResultEnvelope>)null);
+					null,
+					null);
 			}
 			catch (Exception ex)
 			{
