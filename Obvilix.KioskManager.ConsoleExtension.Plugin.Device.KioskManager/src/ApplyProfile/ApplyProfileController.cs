@@ -50,29 +50,29 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager.Apply
         {
             if (_vm.ScheduleDeployment)
             {
-                var ra = new ObvilixAction
+                var scheduleAction = new ObvilixAction
                 {
                     Plugin = "TaskScheduler",
                     Name = "ScheduleTask",
                     Parameters = new List<Dictionary<string, dynamic>>()
                 };
 
-                ObvilixAction ra1 = GetObvilixActionHelper(computers, selectedProfile);
+                ObvilixAction helperAction = GetObvilixActionHelper(computers, selectedProfile);
 
-                var paraDictionary = new Dictionary<string, dynamic>
+                var parameters = new Dictionary<string, dynamic>
                 {
-                    {"Plugin", ra1.Plugin},
-                    {"Action", ra1.Name},
-                    {"InputParameters", ra1.Parameters},
+                    {"Plugin", helperAction.Plugin},
+                    {"Action", helperAction.Name},
+                    {"InputParameters", helperAction.Parameters},
                     {"DisplayName", _vm.TaskName},
                     {"StartDate", _vm.StartDate.ToUniversalTime()},
                     {"EndDate", _vm.EndDate?.ToUniversalTime()},
                     {"RepeatInterval", _vm.RepeatInterval}
                 };
 
-                ra.Parameters.Add(paraDictionary);
+                scheduleAction.Parameters.Add(parameters);
 
-                return ra;
+                return scheduleAction;
             }
 
             return GetObvilixActionHelper(computers, selectedProfile);
