@@ -91,7 +91,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.KioskManager.Apply
             var obvilixAction = _apply.GetObvilixAction(_computers, _start.GetProfileName());
 
             var twoGridResults = _serviceProvider.WindowService.Get<ITwoGridResultsDeviceView>();
-            twoGridResults.ConfigMgrObjects = (IList<ConfigMgrObject>)_computers;
+            twoGridResults.ConfigMgrObjects = _computers;
 
             if (_apply.IsScheduled())
             {
