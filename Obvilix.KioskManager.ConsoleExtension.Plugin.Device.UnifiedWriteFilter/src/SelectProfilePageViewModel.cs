@@ -336,10 +336,10 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
                 {
                     if (r.Result.IsSuccessful)
                     {
-                        var pr = r.Result.Result as Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile;
-                        if (pr != null)
+                        var profile = r.Result.Result as Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile;
+                        if (profile != null)
                         {
-                            var profileVm = new UnifiedWriteFilterProfileViewModel(pr, _unifiedLogger);
+                            var profileVm = new UnifiedWriteFilterProfileViewModel(profile, _unifiedLogger);
                             profileVm.PropertyChangedExtended += Profile_PropertyChangedExtended;
                             loaded.Add(profileVm);
                             continue;
@@ -375,18 +375,18 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
 
         private Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile DeserializeProfile(string strData)
 {
-    Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile obj = null;
+    Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile profile = null;
     if (string.IsNullOrEmpty(strData))
-        return obj;
+        return profile;
     using (Stream stream = new MemoryStream())
     {
         byte[] data = System.Text.Encoding.UTF8.GetBytes(strData);
         stream.Write(data, 0, data.Length);
         stream.Position = 0;
         DataContractSerializer deserializer = new DataContractSerializer(typeof(Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile));
-        obj = (Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile)deserializer.ReadObject(stream);
+        profile = (Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile)deserializer.ReadObject(stream);
     }
-    return obj;
+    return profile;
 }
         private string SerializeProfile(Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions.UnifiedWriteFilterProfile value)
         {

@@ -104,23 +104,23 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
             OverlaySize = profile.OverlaySize;
             OverlayType = profile.OverlayType;
             if (profile.FileExclusions != null)
-                foreach (string item in profile.FileExclusions)
+                foreach (string fileExclusion in profile.FileExclusions)
                     System.Windows.Application.Current.Dispatcher.Invoke(delegate
                     {
                         Exclusions.Add(new Exclusion
                         {
                             Type = ExclusionType.File,
-                            Path = item
+                            Path = fileExclusion
                         });
                     });
             if (profile.RegistryExclusions != null)
-                foreach (string item2 in profile.RegistryExclusions)
+                foreach (string registryExclusion in profile.RegistryExclusions)
                     System.Windows.Application.Current.Dispatcher.Invoke(delegate
                     {
                         Exclusions.Add(new Exclusion
                         {
                             Type = ExclusionType.Registry,
-                            Path = item2
+                            Path = registryExclusion
                         });
                     });
         }
