@@ -62,7 +62,7 @@ namespace Obvilix.KioskManager.ConsoleExtension.Plugin.Device.UnifiedWriteFilter
 					{ "InputParameters", obvilixActionHelper.Parameters },
 					{ "DisplayName", _vm.TaskName },
 					{ "StartDate", _vm.StartDate.ToUniversalTime() },
-					{ "EndDate", _vm.EndDate.HasValue ? (DateTime?)_vm.EndDate.Value.ToUniversalTime() : _vm.EndDate },
+					{ "EndDate", _vm.EndDate.HasValue ? _vm.EndDate.Value.ToUniversalTime() : _vm.EndDate },
 					{ "RepeatInterval", _vm.RepeatInterval }
 				};
 				((List<Dictionary<string, object>>)obvilixAction.Parameters).Add(parameters);
