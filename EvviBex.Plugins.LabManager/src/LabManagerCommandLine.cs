@@ -25,35 +25,35 @@ namespace EvviBex.Plugins.LabManager
             _window = new MainWindow();
 
             //Collect Pages
-            var lmc = WizardNodeLoader.Get(new Guid("2A035EFE-AFC1-478F-81C4-870A51C37BB0"));
-            var cr = WizardNodeLoader.Get(new Guid("596DAA35-A91B-4276-B9D5-F870E29C3B98"));
-            var srv = WizardNodeLoader.Get(new Guid("07241528-C950-4365-ACFC-A5AC0CAECAA6"));
-            var clnt = WizardNodeLoader.Get(new Guid("03299EB1-1A33-42F5-9555-23599F271B11"));
-            var db = WizardNodeLoader.Get(new Guid("46F9B48E-6A53-4177-9CE3-6D89D66C0F16"));
-            var rd = WizardNodeLoader.Get(new Guid("A9C7CDCC-A378-4177-85DC-9B5DF3DC9437"));
-            var lps = WizardNodeLoader.Get(new Guid("5A09D386-D949-463D-955D-344AB84A7E4D"));
-            var caps = WizardNodeLoader.Get(new Guid("0b5d3f51-d783-44fb-88e6-f2f9e4cc2b6d"));
+            var autoLogin = WizardNodeLoader.Get(new Guid("2A035EFE-AFC1-478F-81C4-870A51C37BB0"));
+            var shellReplacement = WizardNodeLoader.Get(new Guid("596DAA35-A91B-4276-B9D5-F870E29C3B98"));
+            var restartOnIdle = WizardNodeLoader.Get(new Guid("07241528-C950-4365-ACFC-A5AC0CAECAA6"));
+            var deleteFilesOnRestart = WizardNodeLoader.Get(new Guid("03299EB1-1A33-42F5-9555-23599F271B11"));
+            var internetBrowserWhitelist = WizardNodeLoader.Get(new Guid("46F9B48E-6A53-4177-9CE3-6D89D66C0F16"));
+            var keyboardRemapping = WizardNodeLoader.Get(new Guid("A9C7CDCC-A378-4177-85DC-9B5DF3DC9437"));
+            var audio = WizardNodeLoader.Get(new Guid("5A09D386-D949-463D-955D-344AB84A7E4D"));
+            var unifiedWriteFilter = WizardNodeLoader.Get(new Guid("0b5d3f51-d783-44fb-88e6-f2f9e4cc2b6d"));
 
-            _start = lmc;
+            _start = autoLogin;
             _start.LoadUI();
 
             _current = _start;
 
-            AssignNextPage(ref _current, cr);
-            AssignNextPage(ref _current, srv);
-            AssignNextPage(ref _current, clnt);
-            AssignNextPage(ref _current, db);
-            AssignNextPage(ref _current, rd);
-            AssignNextPage(ref _current, lps);
-            AssignNextPage(ref _current, caps);
+            AssignNextPage(ref _current, shellReplacement);
+            AssignNextPage(ref _current, restartOnIdle);
+            AssignNextPage(ref _current, deleteFilesOnRestart);
+            AssignNextPage(ref _current, internetBrowserWhitelist);
+            AssignNextPage(ref _current, keyboardRemapping);
+            AssignNextPage(ref _current, audio);
+            AssignNextPage(ref _current, unifiedWriteFilter);
 
-            var mvm = new MainViewModel()
+            var viewModel = new MainViewModel()
             {
                 CurrentNode = _start,
                 Finish = new Command(Finish, true)
             };
 
-            _window.DataContext = mvm;
+            _window.DataContext = viewModel;
             _window.Closing += Window_Closing;
             _window.Show();
         }
