@@ -22,14 +22,14 @@ namespace EvviBex.Plugins.Rollback
             {
                 this.Logger.Debug("Load() - Start");
 
-                string startupPath = "";
+                string filename = "";
                 bool force = arguments.ContainsKey("force");
 
                 if (arguments.ContainsKey("filename"))
                 {
-                    startupPath = arguments["filename"];
+                    filename = arguments["filename"];
 
-                    RollbackFilename(startupPath, force);
+                    RollbackFilename(filename, force);
                     Application.Current.Shutdown();
                     return;
                 }
@@ -62,11 +62,11 @@ namespace EvviBex.Plugins.Rollback
             {
                 try
                 {
-                    var loader = WizardNodeLoader.Get(config.ModelType);
-                    loader.LoadModelData(config);
+                    var node = WizardNodeLoader.Get(config.ModelType);
+                    node.LoadModelData(config);
 
-                    if (force || loader.IsApplied()) loader.RollBack();
-                    if (loader.IsUserConfigurationApplied()) loader.RollBackUserConfiguration();
+                    if (force || node.IsApplied()) node.RollBack();
+                    if (node.IsUserConfigurationApplied()) node.RollBackUserConfiguration();
                 }
                 catch (Exception e)
                 {
