@@ -159,8 +159,7 @@ namespace EvviBex.Plugins.Apply
                     Security = { Mode = NetNamedPipeSecurityMode.Transport }
                 };
                 var factory = new ChannelFactory<IConfiguratorService>(configuratorServiceBinding, new EndpointAddress(address));
-                var result = factory.CreateChannel();
-                return result;
+                return factory.CreateChannel();
             }
             catch
             {
