@@ -67,11 +67,11 @@ namespace EvviBex.Plugins.Apply
         private void ApplyFilename(string fileName, bool force)
         {
             Logger.Debug("ApplyFilename() - Start");
-            var text = File.ReadAllText(fileName);
-            var modelDatas = ModelDataSerializer.Deserialize<IList<IModelData>>(text, ModelDataSerializer.GetIModelTypes(), false);
+            var xml = File.ReadAllText(fileName);
+            var modelDatas = ModelDataSerializer.Deserialize<IList<IModelData>>(xml, ModelDataSerializer.GetIModelTypes(), false);
             if (modelDatas.Count == 0)
             {
-                modelDatas = ModelDataSerializer.Deserialize<ModelData>(text, ModelDataSerializer.GetIModelTypes(), false)?.Data;
+                modelDatas = ModelDataSerializer.Deserialize<ModelData>(xml, ModelDataSerializer.GetIModelTypes(), false)?.Data;
                 if (modelDatas == null)
                 {
                     Logger.Error($"Could not deserialize xml: {fileName}");
