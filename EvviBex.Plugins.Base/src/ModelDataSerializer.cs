@@ -46,8 +46,7 @@ namespace EvviBex.Plugins.Base
                         }
                         catch
                         {
-                            var dm = default(T);
-                            return dm;
+                            return default(T);
                         }
                     }
                 }
