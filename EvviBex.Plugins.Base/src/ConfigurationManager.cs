@@ -100,10 +100,10 @@ namespace EvviBex.Plugins.Base
             {
                 try
                 {
-                    var wn = WizardNodeLoader.Get(m.ModelType);
-                    wn.LoadModelData(m);
+                    var node = WizardNodeLoader.Get(m.ModelType);
+                    node.LoadModelData(m);
                     Log.Logger.Debug("RemoveAppliedProfile() - Calling model.RollBackUserConfiguration()");
-                    wn.RollBackUserConfiguration();
+                    node.RollBackUserConfiguration();
                 }
                 catch (Exception e)
                 {
@@ -128,10 +128,10 @@ namespace EvviBex.Plugins.Base
             {
                 try
                 {
-                    var wn = WizardNodeLoader.Get(m.ModelType);
-                    wn.LoadModelData(m);
+                    var node = WizardNodeLoader.Get(m.ModelType);
+                    node.LoadModelData(m);
                     Log.Logger.Debug("RemoveAppliedSystemProfile() - Calling model.Rollback()");
-                    wn.RollBack();
+                    node.RollBack();
                 }
                 catch (Exception e)
                 {
@@ -474,9 +474,9 @@ namespace EvviBex.Plugins.Base
         {
             foreach (var md in data.Data)
             {
-                var item = WizardNodeLoader.Get(md.ModelType);
-                item.LoadModelData(md);
-                item.ApplyUserConfiguration();
+                var node = WizardNodeLoader.Get(md.ModelType);
+                node.LoadModelData(md);
+                node.ApplyUserConfiguration();
             }
         }
 
@@ -487,9 +487,9 @@ namespace EvviBex.Plugins.Base
                 try
                 {
                     Log.Logger.Debug("ApplySystemConfiguration() - Loading " + md.ModelType);
-                    var item = WizardNodeLoader.Get(md.ModelType);
-                    item.LoadModelData(md);
-                    item.Apply();
+                    var node = WizardNodeLoader.Get(md.ModelType);
+                    node.LoadModelData(md);
+                    node.Apply();
                 }
                 catch (Exception e)
                 {
@@ -577,16 +577,16 @@ namespace EvviBex.Plugins.Base
 
                 using (var hklm = RegistryKey.OpenBaseKey(hive, view))
                 {
-                    using (var hkcu = hklm.OpenSubKey(@"Software\Obvilix Software\Configurator\Applied Profiles",
+                    using (var appliedProfilesKey = hklm.OpenSubKey(@"Software\Obvilix Software\Configurator\Applied Profiles",
                                true))
                     {
-                        if (hkcu == null)
+                        if (appliedProfilesKey == null)
                         {
                             throw new KeyNotFoundException(
                                 @"Could not find registry key Software\Obvilix Software\Configurator\Applied Profiles");
                         }
 
-                        hkcu.SetValue(appliedProfileIdentifier, appliedProfileFilename, RegistryValueKind.String);
+                        appliedProfilesKey.SetValue(appliedProfileIdentifier, appliedProfileFilename, RegistryValueKind.String);
                     }
                 }
 
