@@ -65,10 +65,10 @@ namespace Configurator
                     {
                         if (typeof(IConfiguratorCommandLine).IsAssignableFrom(type) && !type.IsAbstract)
                         {
-                            var iOC = type.GetConstructor(Type.EmptyTypes).Invoke(new object[] { }) as IConfiguratorCommandLine;
-                            if (iOC != null && RegisteredPlugins.ContainsKey(iOC.CommandLineParameter) == false)
+                            var plugin = type.GetConstructor(Type.EmptyTypes).Invoke(new object[] { }) as IConfiguratorCommandLine;
+                            if (plugin != null && RegisteredPlugins.ContainsKey(plugin.CommandLineParameter) == false)
                             {
-                                RegisteredPlugins.Add(iOC.CommandLineParameter.ToLower(), iOC);
+                                RegisteredPlugins.Add(plugin.CommandLineParameter.ToLower(), plugin);
                             }
                         }
                     }
