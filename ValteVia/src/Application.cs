@@ -63,7 +63,7 @@ namespace ValteVia
                 }
             }
 
-            ObvilixNotifier RN = new ObvilixNotifier();
+            ObvilixNotifier notifier = new ObvilixNotifier();
             if (e.Args.Length > 0)
             {
                 if (e.Args[0] != "/?")
@@ -73,12 +73,12 @@ namespace ValteVia
                         if (e.Args.Length == 3)
                         {
                             //With image
-                            await RN.SendToastNotification(e.Args[0], e.Args[1], e.Args[2]);
+                            await notifier.SendToastNotification(e.Args[0], e.Args[1], e.Args[2]);
                         }
                         else if (e.Args.Length == 2)
                         {
                             //Without images
-                            await RN.SendToastNotification(e.Args[0], e.Args[1], "");
+                            await notifier.SendToastNotification(e.Args[0], e.Args[1], "");
                         }
                     }
                     else
@@ -86,12 +86,12 @@ namespace ValteVia
                         if (e.Args.Length > 1)
                         {
                             //Community Edition
-                            await RN.SendCommunityToastNotification(e.Args[1]);
+                            await notifier.SendCommunityToastNotification(e.Args[1]);
                         }
                         if (e.Args.Length == 1)
                         {
                             //Community Edition
-                            await RN.SendCommunityToastNotification(e.Args[0]);
+                            await notifier.SendCommunityToastNotification(e.Args[0]);
                         }
                     }
                 }
@@ -104,9 +104,9 @@ namespace ValteVia
                  * 
                  * **/
 
-                MainWindow TN = new MainWindow();
-                TN.PrepUiLicenseStatus(Enterprise);
-                TN.Show();
+                MainWindow mainWindow = new MainWindow();
+                mainWindow.PrepUiLicenseStatus(Enterprise);
+                mainWindow.Show();
             }
 
         }

@@ -24,10 +24,10 @@ namespace ValteVia
         }
         private async void Send_Notification(object sender, RoutedEventArgs e)
         {
-            ObvilixNotifier RN = new();
+            ObvilixNotifier notifier = new();
             try
             {
-                await RN.SendToastNotification(TitleBox.Text, MessageText.Text, ImagePath.Text);
+                await notifier.SendToastNotification(TitleBox.Text, MessageText.Text, ImagePath.Text);
             }
             catch (System.Exception ex)
             {
