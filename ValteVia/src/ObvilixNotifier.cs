@@ -69,16 +69,16 @@ namespace ValteVia
             //Write Embeded Resource Icon
             using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(Resources.ObvilixLogo)))
             {
-                using (Image Icon = Image.FromStream(ms))
+                using (Image logo = Image.FromStream(ms))
                 {
                     ImageCodecInfo imgFormat = ImageCodecInfo.GetImageEncoders()[4]; //Png
                     EncoderParameter qualityParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 50L); //Quality
-                    using (EncoderParameters tmpEP = new EncoderParameters())
+                    using (EncoderParameters encoderParameters = new EncoderParameters())
                     {
-                        tmpEP.Param[0] = qualityParam;
-                        string ImgPath = Path.Combine(Path.GetTempPath(), "ValteVia") + Path.DirectorySeparatorChar;
-                        string savePath = ImgPath + "ObvilixLogo.png";
-                        if (System.IO.Directory.Exists(ImgPath))
+                        encoderParameters.Param[0] = qualityParam;
+                        string imageFolder = Path.Combine(Path.GetTempPath(), "ValteVia") + Path.DirectorySeparatorChar;
+                        string savePath = imageFolder + "ObvilixLogo.png";
+                        if (System.IO.Directory.Exists(imageFolder))
                         {
                             if (System.IO.File.Exists(savePath))
                             {
@@ -87,9 +87,9 @@ namespace ValteVia
                         }
                         else
                         {
-                            System.IO.Directory.CreateDirectory(ImgPath);
+                            System.IO.Directory.CreateDirectory(imageFolder);
                         }
-                        Icon.Save(savePath, imgFormat, tmpEP);
+                        logo.Save(savePath, imgFormat, encoderParameters);
                         return savePath;
                     }
                 }
