@@ -85,7 +85,7 @@ namespace Obvilix.Shell.Settings
 
         public void SaveSettings(ObvilixShellSettings settings)
         {
-            var incomingSettings = new SerializableObvilixShellSettings()
+            var serializableSettings = new SerializableObvilixShellSettings()
             {
                 ProcessRunKeys = settings.ProcessRunKeys,
                 RemoveWindowBorders = settings.RemoveWindowBorders,
@@ -98,7 +98,7 @@ namespace Obvilix.Shell.Settings
                 switch (app)
                 {
                     case Win32Application win32:
-                        incomingSettings.Applications.Add(new Win32ApplicationData()
+                        serializableSettings.Applications.Add(new Win32ApplicationData()
                         {
                             Arguments = win32.Arguments,
                             CloseBehavior = win32.CloseBehavior,
@@ -109,7 +109,7 @@ namespace Obvilix.Shell.Settings
                         });
                         break;
                     case UwpApplication uwp:
-                        incomingSettings.Applications.Add(new UwpApplicationData()
+                        serializableSettings.Applications.Add(new UwpApplicationData()
                         {
                             Arguments = uwp.Arguments,
                             BaseApplicationName = uwp.BaseApplicationName,
@@ -124,7 +124,7 @@ namespace Obvilix.Shell.Settings
                 }
             }
 
-            var jsonString = JsonConvert.SerializeObject(incomingSettings, Newtonsoft.Json.Formatting.Indented, new JsonSerializerSettings() { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All });
+            var jsonString = JsonConvert.SerializeObject(serializableSettings, Newtonsoft.Json.Formatting.Indented, new JsonSerializerSettings() { TypeNameHandling = Newtonsoft.Json.TypeNameHandling.All });
             File.WriteAllText(_fileName, jsonString);
         }
 

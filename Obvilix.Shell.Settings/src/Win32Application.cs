@@ -59,9 +59,9 @@ namespace Obvilix.Shell.Settings
                 {
                     try
                     {
-                        using (Process isProcessRunning = Process.GetProcessById(_process.Id))
+                        using (Process runningProcess = Process.GetProcessById(_process.Id))
                         {
-                            if (isProcessRunning != null)
+                            if (runningProcess != null)
                             {
                                 return true;
                             }
