@@ -53,7 +53,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions
 
         public string Serialize()
         {
-            string json = "";
+            string serializedProfile = "";
 
             using (MemoryStream mstream = new MemoryStream())
             {
@@ -62,11 +62,11 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter.Abstractions
                     var ser = new DataContractSerializer(typeof(UnifiedWriteFilterProfile));
                     ser.WriteObject(mstream, this);
                     mstream.Position = 0;
-                    json = reader.ReadToEnd();
+                    serializedProfile = reader.ReadToEnd();
                 }
             }
 
-            return json;
+            return serializedProfile;
         }
     }
 
