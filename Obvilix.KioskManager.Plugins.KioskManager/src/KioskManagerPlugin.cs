@@ -35,28 +35,28 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
 
             IRegistrySession registrySession = _registrySessionProvider.GetSession(name);
 
-            string hklmName = "";
+            string configurationFileName = "";
             string appliedState = "Unknown";
             if (registrySession != null)
             {
-                bool ObvilixKey = true;
+                bool obvilixKeyFound = true;
                 using (IRegistryKey localMachine = await registrySession.OpenBaseKey(ObvilixRegistryHive.HKEY_LOCAL_MACHINE, ObvilixRegistryView.Registry64))
                 {
                     try
                     {
                         using (IRegistryKey hklmKey = localMachine.OpenSubKey("Software\\Obvilix Software\\Configurator"))
                         {
-                            hklmName = hklmKey.GetValue("ConfigurationFilename")?.ToString();
+                            configurationFileName = hklmKey.GetValue("ConfigurationFilename")?.ToString();
                         }
                     }
                     catch
                     {
                         using (IRegistryKey hklmKey = localMachine.OpenSubKey("Software\\Northwind Labs\\Configurator"))
                         {
-                            hklmName = hklmKey?.GetValue("ConfigurationFilename")?.ToString();
+                            configurationFileName = hklmKey?.GetValue("ConfigurationFilename")?.ToString();
                         }
 
-                        ObvilixKey = false;
+                        obvilixKeyFound = false;
                     }
 
                     using (IRegistryKey hklmKey = localMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run"))
@@ -64,7 +64,7 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                         if (!(string.IsNullOrEmpty(hklmKey.GetValue("Apply", "", ObvilixRegistryValueOptions.None)?.ToString())))
                         {
                             appliedState = "Applied";
-                            if (!(ObvilixKey))
+                            if (!(obvilixKeyFound))
                             {
                                 appliedState = "Applied - Old Version";
                             }
@@ -79,10 +79,10 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             }
 
             string profileContent = "";
-            if (!(string.IsNullOrEmpty(hklmName)))
+            if (!(string.IsNullOrEmpty(configurationFileName)))
             {
-                profileContent = File.ReadAllText(GetFolderPath(name, hklmName));
-                string profileName = Path.GetFileNameWithoutExtension(hklmName);
+                profileContent = File.ReadAllText(GetFolderPath(name, configurationFileName));
+                string profileName = Path.GetFileNameWithoutExtension(configurationFileName);
                 DateTime? appliedDate = null;
                 if (DateTime.TryParseExact(profileName.Substring((profileName.Length - "mm-dd-yyyy".Length)), "MM-dd-yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime parsed))
                 {
@@ -102,8 +102,8 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
         {
             IObvilixCimSession session = _sessionProvider.GetSession(name, @"root\cimv2");
             string osDisk = session.QueryInstances("select * from Win32_OperatingSystem").First()["SystemDrive"].Value as string;
-            string programFilesPath = GetFolderPath(name, osDisk + "\\Program Files\\Northwind Labs\\Configurator\\Configurator.exe");
-            if (File.Exists(programFilesPath))
+            string legacyConfiguratorPath = GetFolderPath(name, osDisk + "\\Program Files\\Northwind Labs\\Configurator\\Configurator.exe");
+            if (File.Exists(legacyConfiguratorPath))
             {
                 await UninstallLabManagement(name, false);
             }
@@ -121,10 +121,10 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             IObvilixCimMethodResult returnResult = session.Win32_Process_CreateProcess(configuratorLocalApply, null);
             _logger.LogDebug("Apply Profile - Started Configurator with return value " + returnResult.ReturnValue.Value?.ToString() + " and process ID " + returnResult.OutParameters["ProcessId"].Value?.ToString());
             int time = 120;
-            var deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
-            while (deleteCount != null && deleteCount.Count() > 0 && time > 0)
+            var runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+            while (runningProcesses != null && runningProcesses.Count() > 0 && time > 0)
             {
-                deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
                 Thread.Sleep(1000);
                 time--;
             }
@@ -184,8 +184,8 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             IObvilixCimSession session = _sessionProvider.GetSession(name, @"root\cimv2");
             string osDisk = session.QueryInstances("select * from Win32_OperatingSystem").First()["SystemDrive"].Value as string;
             string configuratorRollbackLocal = $"\"{Path.Combine(osDisk + "\\", "Program Files", "Obvilix Software", "Configurator", "Configurator.exe")}\" -Mode=Rollback";
-            string configurator32 = GetFolderPath(name, osDisk + "\\Program Files\\Northwind Labs\\Configurator\\Configurator.exe");
-            string remoteDirTest2 = GetFolderPath(name, osDisk + "\\Program Files\\Obvilix Software\\Configurator\\Configurator.exe");
+            string legacyConfiguratorPath = GetFolderPath(name, osDisk + "\\Program Files\\Northwind Labs\\Configurator\\Configurator.exe");
+            string configuratorPath = GetFolderPath(name, osDisk + "\\Program Files\\Obvilix Software\\Configurator\\Configurator.exe");
             string remoteLicensePath = GetFolderPath(name, osDisk + "\\ProgramData\\Obvilix Software\\Licenses");
 
             foreach (LicenseManifest<ObvilixLicense> license in await _licenseService.GetLicenses())
@@ -200,12 +200,12 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 }
             }
 
-            if (File.Exists(configurator32))
+            if (File.Exists(legacyConfiguratorPath))
             {
                 await UninstallLabManagement(name, false);
             }
 
-            if (!File.Exists(remoteDirTest2))
+            if (!File.Exists(configuratorPath))
             {
                 await CopyFiles(name);
             }
@@ -215,10 +215,10 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 _logger.LogDebug("Remove Profile - Started Configurator with return value " + returnResult.ReturnValue.Value?.ToString() + " and process ID " + returnResult.OutParameters["ProcessId"].Value?.ToString());
 
                 int time = 120;
-                var deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
-                while (deleteCount != null && deleteCount.Count() > 0 && time > 0)
+                var runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                while (runningProcesses != null && runningProcesses.Count() > 0 && time > 0)
                 {
-                    deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                    runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
                     Thread.Sleep(1000);
                     time--;
                 }
@@ -260,10 +260,10 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 string configuratorRollback = $"\"{Path.Combine(osDisk + "\\", "Program Files", "Northwind Labs", "Configurator", "Configurator.exe")}\" -mode=rollback";
                 IObvilixCimMethodResult returnResult = session.Win32_Process_CreateProcess(configuratorRollback, null);
                 int time = 120;
-                var deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
-                while (deleteCount != null && deleteCount.Count() > 0 && time > 0)
+                var runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                while (runningProcesses != null && runningProcesses.Count() > 0 && time > 0)
                 {
-                    deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                    runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
                     Thread.Sleep(1000);
                     time--;
                 }
@@ -311,13 +311,13 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                     }
                 }
 
-                string ras_dir = $"\"{Path.Combine(osDisk + "\\", "Program Files", "Northwind Labs", "Obvilix Agent Service", "ObvilixAgentService.exe")}\" -uninstall";
-                returnResult = session.Win32_Process_CreateProcess(ras_dir, null);
+                string agentUninstallCommand = $"\"{Path.Combine(osDisk + "\\", "Program Files", "Northwind Labs", "Obvilix Agent Service", "ObvilixAgentService.exe")}\" -uninstall";
+                returnResult = session.Win32_Process_CreateProcess(agentUninstallCommand, null);
                 time = 120;
-                deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
-                while (deleteCount != null && deleteCount.Count() > 0 && time > 0)
+                runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                while (runningProcesses != null && runningProcesses.Count() > 0 && time > 0)
                 {
-                    deleteCount = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
+                    runningProcesses = session.QueryInstances("select * from Win32_Process where ProcessId='" + returnResult.OutParameters["ProcessId"].Value?.ToString() + "'");
                     Thread.Sleep(1000);
                     time--;
                 }
@@ -366,11 +366,11 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
 
             Dictionary<string, LabManagementConfiguratorProfile> configProfiles = new Dictionary<string, LabManagementConfiguratorProfile>();
 
-            foreach (LabManagementConfiguratorProfile labProfiles in profiles)
+            foreach (LabManagementConfiguratorProfile profile in profiles)
             {
-                if (!(string.IsNullOrEmpty(labProfiles.Name)))
+                if (!(string.IsNullOrEmpty(profile.Name)))
                 {
-                    configProfiles.Add(labProfiles.Name, labProfiles);
+                    configProfiles.Add(profile.Name, profile);
                 }
             }
 
@@ -393,7 +393,7 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             IObvilixCimSession session = _sessionProvider.GetSession(computer, @"root\cimv2");
             IObvilixCimInstance operatingSystem = session.QueryInstances("select * from Win32_OperatingSystem").First();
 
-            string version = operatingSystem["SystemDrive"].Value as string;
+            string osDisk = operatingSystem["SystemDrive"].Value as string;
             Version osVersion = Version.Parse(operatingSystem["Version"].Value as string);
 
             if (osVersion < Version.Parse("10.0.0.0"))
@@ -401,18 +401,18 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 shellPath = Path.Combine(dataPath, "ObvilixShellW7");
             }
 
-            string remoteDirTest = GetFolderPath(computersName, version + "\\Program Files\\Obvilix Software\\Shell");
-            string remoteDirTest2 = GetFolderPath(computersName, version + "\\Program Files\\Obvilix Software\\Configurator");
-            string remoteDirTest3 = GetFolderPath(computersName, version + "\\Program Files\\Obvilix Software\\ObvilixIdleWatcher");
-            string remoteLicensePath = GetFolderPath(computersName, version + "\\ProgramData\\Obvilix Software\\Licenses");
+            string remoteShellDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\Shell");
+            string remoteConfiguratorDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\Configurator");
+            string remoteIdleWatcherDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\ObvilixIdleWatcher");
+            string remoteLicensePath = GetFolderPath(computersName, osDisk + "\\ProgramData\\Obvilix Software\\Licenses");
 
-            _logger.LogDebug("PrepareProfile - Creating folder " + remoteDirTest);
-            _logger.LogDebug("PrepareProfile - Creating folder " + remoteDirTest2);
-            _logger.LogDebug("PrepareProfile - Creating folder " + remoteDirTest3);
+            _logger.LogDebug("PrepareProfile - Creating folder " + remoteShellDir);
+            _logger.LogDebug("PrepareProfile - Creating folder " + remoteConfiguratorDir);
+            _logger.LogDebug("PrepareProfile - Creating folder " + remoteIdleWatcherDir);
             _logger.LogDebug("PrepareProfile - Creating folder " + remoteLicensePath);
-            Directory.CreateDirectory(remoteDirTest);
-            Directory.CreateDirectory(remoteDirTest2);
-            Directory.CreateDirectory(remoteDirTest3);
+            Directory.CreateDirectory(remoteShellDir);
+            Directory.CreateDirectory(remoteConfiguratorDir);
+            Directory.CreateDirectory(remoteIdleWatcherDir);
             Directory.CreateDirectory(remoteLicensePath);
 
             foreach(IObvilixCimInstance process in session.QueryInstances("select * from Win32_Process"))
@@ -421,9 +421,9 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 if (process != null && !(string.IsNullOrEmpty(commandLine)))
                 {
                     if (
-                        commandLine.ToLower().Contains(version.ToLower() + "\\program files\\obvilix software\\shell\\recastshell.exe") ||
-                        commandLine.ToLower().Contains(version.ToLower() + "\\program files\\obvilix software\\configurator\\configurator.exe") ||
-                        commandLine.ToLower().Contains(version.ToLower() + "\\program files\\obvilix software\\recastidlewatcher\\recastidlewatcher.exe")
+                        commandLine.ToLower().Contains(osDisk.ToLower() + "\\program files\\obvilix software\\shell\\recastshell.exe") ||
+                        commandLine.ToLower().Contains(osDisk.ToLower() + "\\program files\\obvilix software\\configurator\\configurator.exe") ||
+                        commandLine.ToLower().Contains(osDisk.ToLower() + "\\program files\\obvilix software\\recastidlewatcher\\recastidlewatcher.exe")
                        )
                     {
                         _logger.LogDebug("PrepareProfile - Terminating process " + process["Name"].Value?.ToString());
@@ -443,12 +443,12 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             {
                 try
                 {
-                    File.Copy(f, Path.Combine(remoteDirTest, Path.GetFileName(f)), true);
+                    File.Copy(f, Path.Combine(remoteShellDir, Path.GetFileName(f)), true);
                 }
                 catch (Exception ex)
                 {
                     _logger.LogDebug("Failure copying file " + f + ": " + ex.Message + " - Retrying file copy...");
-                    File.Copy(f, Path.Combine(remoteDirTest, Path.GetFileName(f)), true);
+                    File.Copy(f, Path.Combine(remoteShellDir, Path.GetFileName(f)), true);
                 }
             }
 
@@ -456,13 +456,13 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             {
                 try
                 {
-                    _logger.LogDebug("PrepareProfile() - Copying " + f + " to " + Path.Combine(remoteDirTest2, Path.GetFileName(f)));
-                    File.Copy(f, Path.Combine(remoteDirTest2, Path.GetFileName(f)), true);
+                    _logger.LogDebug("PrepareProfile() - Copying " + f + " to " + Path.Combine(remoteConfiguratorDir, Path.GetFileName(f)));
+                    File.Copy(f, Path.Combine(remoteConfiguratorDir, Path.GetFileName(f)), true);
                 }
                 catch (Exception ex)
                 {
                     _logger.LogDebug("Failure copying file " + f + ": " + ex.Message + " - Retrying file copy...");
-                    File.Copy(f, Path.Combine(remoteDirTest2, Path.GetFileName(f)), true);
+                    File.Copy(f, Path.Combine(remoteConfiguratorDir, Path.GetFileName(f)), true);
                 }
             }
 
@@ -470,13 +470,13 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             {
                 try
                 {
-                    _logger.LogDebug("PrepareProfile() - Copying " + f + " to " + Path.Combine(remoteDirTest3, Path.GetFileName(f)));
-                    File.Copy(f, Path.Combine(remoteDirTest3, Path.GetFileName(f)), true);
+                    _logger.LogDebug("PrepareProfile() - Copying " + f + " to " + Path.Combine(remoteIdleWatcherDir, Path.GetFileName(f)));
+                    File.Copy(f, Path.Combine(remoteIdleWatcherDir, Path.GetFileName(f)), true);
                 }
                 catch (Exception ex)
                 {
                     _logger.LogDebug("Failure copying file " + f + ": " + ex.Message + " - Retrying file copy...");
-                    File.Copy(f, Path.Combine(remoteDirTest3, Path.GetFileName(f)), true);
+                    File.Copy(f, Path.Combine(remoteIdleWatcherDir, Path.GetFileName(f)), true);
                 }
             }
 
@@ -495,23 +495,23 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
 
         private async Task PrepareProfileHelper(string computer, string profileName)
         {
-            IRegistrySession registySession = _registrySessionProvider.GetSession(computer);
+            IRegistrySession registrySession = _registrySessionProvider.GetSession(computer);
             await CopyFiles(computer);
 
             string computersName = computer;
-            LabManagementConfiguratorProfile LMProfile = (await GetProfiles())[profileName];
+            LabManagementConfiguratorProfile profile = (await GetProfiles())[profileName];
 
             IObvilixCimSession session = _sessionProvider.GetSession(computer, @"root\cimv2");
             IObvilixCimInstance operatingSystem = session.QueryInstances("select * from Win32_OperatingSystem").First();
-            string version = operatingSystem["SystemDrive"].Value as string;
+            string osDisk = operatingSystem["SystemDrive"].Value as string;
 
-            string remoteDirTest = GetFolderPath(computersName, version + "\\Program Files\\Obvilix Software\\Shell");
+            string remoteShellDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\Shell");
             string fileName = profileName + DateTime.Now.ToString("MM-dd-yyyy") + ".xml";
-            string configPath = Path.Combine(version + "\\", "Program Files", "Obvilix Software", "Shell", fileName);
-            _logger.LogDebug("PrepareProfile - Writing config file to " + Path.Combine(remoteDirTest, fileName));
-            File.WriteAllText(Path.Combine(remoteDirTest, fileName), LMProfile.Profile);
+            string configPath = Path.Combine(osDisk + "\\", "Program Files", "Obvilix Software", "Shell", fileName);
+            _logger.LogDebug("PrepareProfile - Writing config file to " + Path.Combine(remoteShellDir, fileName));
+            File.WriteAllText(Path.Combine(remoteShellDir, fileName), profile.Profile);
 
-            using (IRegistryKey localMachine = await registySession.OpenBaseKey(ObvilixRegistryHive.HKEY_LOCAL_MACHINE, ObvilixRegistryView.Registry64))
+            using (IRegistryKey localMachine = await registrySession.OpenBaseKey(ObvilixRegistryHive.HKEY_LOCAL_MACHINE, ObvilixRegistryView.Registry64))
             {
                 _logger.LogDebug("PrepareProfile - Connected to remote registry");
 
