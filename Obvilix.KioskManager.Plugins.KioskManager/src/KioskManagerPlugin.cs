@@ -379,7 +379,6 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
 
         private async Task CopyFiles(string computer)
         {
-            string computersName = computer;
             string dataPath = _dataStoreDirectory.GetDirectory();
             if (string.IsNullOrEmpty(dataPath) || !Directory.Exists(dataPath))
             {
@@ -401,10 +400,10 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
                 shellPath = Path.Combine(dataPath, "ObvilixShellW7");
             }
 
-            string remoteShellDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\Shell");
-            string remoteConfiguratorDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\Configurator");
-            string remoteIdleWatcherDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\ObvilixIdleWatcher");
-            string remoteLicensePath = GetFolderPath(computersName, osDisk + "\\ProgramData\\Obvilix Software\\Licenses");
+            string remoteShellDir = GetFolderPath(computer, osDisk + "\\Program Files\\Obvilix Software\\Shell");
+            string remoteConfiguratorDir = GetFolderPath(computer, osDisk + "\\Program Files\\Obvilix Software\\Configurator");
+            string remoteIdleWatcherDir = GetFolderPath(computer, osDisk + "\\Program Files\\Obvilix Software\\ObvilixIdleWatcher");
+            string remoteLicensePath = GetFolderPath(computer, osDisk + "\\ProgramData\\Obvilix Software\\Licenses");
 
             _logger.LogDebug("PrepareProfile - Creating folder " + remoteShellDir);
             _logger.LogDebug("PrepareProfile - Creating folder " + remoteConfiguratorDir);
@@ -498,14 +497,13 @@ namespace Obvilix.KioskManager.Plugins.KioskManager
             IRegistrySession registrySession = _registrySessionProvider.GetSession(computer);
             await CopyFiles(computer);
 
-            string computersName = computer;
             LabManagementConfiguratorProfile profile = (await GetProfiles())[profileName];
 
             IObvilixCimSession session = _sessionProvider.GetSession(computer, @"root\cimv2");
             IObvilixCimInstance operatingSystem = session.QueryInstances("select * from Win32_OperatingSystem").First();
             string osDisk = operatingSystem["SystemDrive"].Value as string;
 
-            string remoteShellDir = GetFolderPath(computersName, osDisk + "\\Program Files\\Obvilix Software\\Shell");
+            string remoteShellDir = GetFolderPath(computer, osDisk + "\\Program Files\\Obvilix Software\\Shell");
             string fileName = profileName + DateTime.Now.ToString("MM-dd-yyyy") + ".xml";
             string configPath = Path.Combine(osDisk + "\\", "Program Files", "Obvilix Software", "Shell", fileName);
             _logger.LogDebug("PrepareProfile - Writing config file to " + Path.Combine(remoteShellDir, fileName));
