@@ -55,10 +55,10 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
 
         public uint InstallUnifiedWriteFilter(string name, bool waitForExit = false, int timeout = 120)
         {
-            var os = GetOsDrive(name);
+            var osDrive = GetOsDrive(name);
             var session = _sessionProvider.GetSession(name, @"root\cimv2");
-            var installUwfCommand = os + @"\Windows\System32\dism.exe /online /enable-feature /featurename:Client-UnifiedWriteFilter /all /norestart";
-            var currentLocation = os + @"\Windows\System32";
+            var installUwfCommand = osDrive + @"\Windows\System32\dism.exe /online /enable-feature /featurename:Client-UnifiedWriteFilter /all /norestart";
+            var currentLocation = osDrive + @"\Windows\System32";
             var result = session.Win32_Process_CreateProcessHidden(installUwfCommand, currentLocation);
             if ((result.ReturnValue.Value as uint?) != 0)
             {
@@ -89,7 +89,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
 
         public uint RemoveUnifiedWriteFilter(string name, bool waitForExit = false, int timeout = 120)
         {
-            var os = GetOsDrive(name);
+            var osDrive = GetOsDrive(name);
             var session = _sessionProvider.GetSession(name, @"root\cimv2");
             var state = GetUnifiedWriteFilterFeatureStatus(name);
             if (state == UwfInstallState.Disabled)
@@ -97,8 +97,8 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                 return 0;
             }
 
-            var removeUwfCommand = os + @"\Windows\System32\dism.exe /online /disable-feature /featurename:Client-UnifiedWriteFilter /norestart";
-            var currentLocation = os + @"\Windows\System32";
+            var removeUwfCommand = osDrive + @"\Windows\System32\dism.exe /online /disable-feature /featurename:Client-UnifiedWriteFilter /norestart";
+            var currentLocation = osDrive + @"\Windows\System32";
             var result = session.Win32_Process_CreateProcessHidden(removeUwfCommand, currentLocation);
             if ((result.ReturnValue.Value as uint?) != 0)
             {
@@ -713,20 +713,20 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
             // we may have a DeviceID or volume name formatted as GUID, e.g. {33e1c7a8-0006-0000-0000-101f00000000}
             // We should attempt to get the mapped drive letter from the volume and then find the matching volume
             // in the list of protectable volumes.
-            var rootCIM = _sessionProvider.GetSession(name, @"root\cimv2");
-            var volumesCim = rootCIM.QueryInstances("select * from Win32_Volume");
+            var cimv2Session = _sessionProvider.GetSession(name, @"root\cimv2");
+            var volumesCim = cimv2Session.QueryInstances("select * from Win32_Volume");
 
             foreach (var volumeCim in volumesCim)
             {
-                var DriveLetter = volumeCim["DriveLetter"].Value as string;
-                var DeviceId = (volumeCim["DeviceID"].Value as string).ToLower().Substring(4, 44);
-                if (DriveLetter != null && (volume.ToLower() == DriveLetter.ToLower()))
+                var driveLetter = volumeCim["DriveLetter"].Value as string;
+                var volumeName = (volumeCim["DeviceID"].Value as string).ToLower().Substring(4, 44);
+                if (driveLetter != null && (volume.ToLower() == driveLetter.ToLower()))
                 {
                     foreach (var protectableVolume in protectableVolumes)
                     {
-                        if ((protectableVolume["VolumeName"].Value as string).ToLower() == DeviceId)
+                        if ((protectableVolume["VolumeName"].Value as string).ToLower() == volumeName)
                         {
-                            using (var o = GetUwfSession(name).CreateInstance("UWF_Volume", new Dictionary<string, object>
+                            using (var volumeInstance = GetUwfSession(name).CreateInstance("UWF_Volume", new Dictionary<string, object>
                             {
                                 { "CurrentSession", false },
                                 { "DriveLetter", protectableVolume["DriveLetter"].Value },
@@ -736,7 +736,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                                 { "Protected", protectableVolume["Protected"].Value }
                             }))
                             {
-                                var result = session.InvokeMethod(o, "Protect", null).ReturnValue.Value as uint?;
+                                var result = session.InvokeMethod(volumeInstance, "Protect", null).ReturnValue.Value as uint?;
                                 if (result != 0)
                                 {
                                     throw new Exception("Failed to protect volume with return value " + result);
@@ -754,21 +754,21 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
 
         public void ProtectAllVolumes(string name)
         {
-            var rootCIM = _sessionProvider.GetSession(name, @"root\cimv2");
-            var volumes = rootCIM.QueryInstances("select DeviceID from win32_volume where DriveLetter != null and drivetype = '3' and filesystem = 'NTFS'");
+            var cimv2Session = _sessionProvider.GetSession(name, @"root\cimv2");
+            var volumes = cimv2Session.QueryInstances("select DeviceID from win32_volume where DriveLetter != null and drivetype = '3' and filesystem = 'NTFS'");
             foreach (var volume in volumes)
             {
-                var OSVolume = volume["DeviceID"].Value as string;
-                string Volume = OSVolume.Replace("\\\\?\\", "").Replace("\\", ""); // required because OSVolume returned with scopes in different places
+                var deviceId = volume["DeviceID"].Value as string;
+                string volumeName = deviceId.Replace("\\\\?\\", "").Replace("\\", ""); // required because deviceId returned with scopes in different places
 
                 var session = GetUwfSession(name);
-                var uwfVolumes = session.QueryInstances("select * from uwf_volume where VolumeName = '" + Volume + "'");
+                var uwfVolumes = session.QueryInstances("select * from uwf_volume where VolumeName = '" + volumeName + "'");
 
                 foreach (var uwfVolume in uwfVolumes)
                 {
                     try
                     {
-                        var result = rootCIM.InvokeMethod(uwfVolume, "Protect", null).ReturnValue.Value as uint?;
+                        var result = cimv2Session.InvokeMethod(uwfVolume, "Protect", null).ReturnValue.Value as uint?;
                         if (result != 0)
                         {
                             throw new Exception("Failed to protect volume " + uwfVolume["VolumeName"]);
@@ -893,10 +893,10 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
 
         public IEnumerable<ObvilixResult<string>> AddFileExclusions(string name, IEnumerable<string> paths)
         {
-            var driveAndVolumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
+            var volumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
             var driveLetterPrefix = @"\w:"; // only Windows style paths
-            var driveLetterRegex = new Regex(driveAndVolumePrefix, RegexOptions.IgnoreCase);
-            var volumeRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
+            var volumePrefixRegex = new Regex(volumePrefix, RegexOptions.IgnoreCase);
+            var driveLetterPrefixRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
             var drive = "";
             var relativePath = "";
 
@@ -906,13 +906,13 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
             {
                 var exclusion = path.ToLower();
 
-                if (driveLetterRegex.IsMatch(exclusion))
+                if (volumePrefixRegex.IsMatch(exclusion))
                 {
-                    var matching = System.Text.RegularExpressions.Regex.Match(exclusion, driveAndVolumePrefix);
+                    var matching = System.Text.RegularExpressions.Regex.Match(exclusion, volumePrefix);
                     drive = matching.Groups[0].Value;
                     relativePath = exclusion.Substring(matching.Groups[0].Length);
                 }
-                else if (volumeRegex.IsMatch(exclusion))
+                else if (driveLetterPrefixRegex.IsMatch(exclusion))
                 {
                     var matching = System.Text.RegularExpressions.Regex.Match(exclusion, driveLetterPrefix);
                     drive = matching.Groups[0].Value;
@@ -977,10 +977,10 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
 
         public IEnumerable<ObvilixResult<string>> RemoveFileExclusions(string name, IEnumerable<string> paths)
         {
-            var driveAndVolumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
+            var volumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
             var driveLetterPrefix = @"\w:"; // only Windows style paths
-            var driveLetterRegex = new Regex(driveAndVolumePrefix, RegexOptions.IgnoreCase);
-            var volumeRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
+            var volumePrefixRegex = new Regex(volumePrefix, RegexOptions.IgnoreCase);
+            var driveLetterPrefixRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
             var drive = "";
             var relativePath = "";
 
@@ -990,13 +990,13 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
             {
                 var exclusion = path.ToLower();
 
-                if (driveLetterRegex.IsMatch(exclusion))
+                if (volumePrefixRegex.IsMatch(exclusion))
                 {
-                    var matching = System.Text.RegularExpressions.Regex.Match(exclusion, driveAndVolumePrefix);
+                    var matching = System.Text.RegularExpressions.Regex.Match(exclusion, volumePrefix);
                     drive = matching.Groups[0].Value;
                     relativePath = exclusion.Substring(matching.Groups[0].Length);
                 }
-                else if (volumeRegex.IsMatch(exclusion))
+                else if (driveLetterPrefixRegex.IsMatch(exclusion))
                 {
                     var matching = System.Text.RegularExpressions.Regex.Match(exclusion, driveLetterPrefix);
                     drive = matching.Groups[0].Value;
@@ -1068,10 +1068,10 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
         public IEnumerable<ObvilixResult<IDictionary<string, object>>> FindFileExclusions(string name, IEnumerable<string> filePaths)
         {
             var results = new List<ObvilixResult<IDictionary<string, object>>>();
-            var driveAndVolumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
+            var volumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
             var driveLetterPrefix = @"\w:"; // only Windows style paths
-            var driveLetterRegex = new Regex(driveAndVolumePrefix, RegexOptions.IgnoreCase);
-            var volumeRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
+            var volumePrefixRegex = new Regex(volumePrefix, RegexOptions.IgnoreCase);
+            var driveLetterPrefixRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
 
             var session = GetUwfSession(name);
             var uwfVolumes = session.QueryInstances("select * from uwf_volume");
@@ -1082,13 +1082,13 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                 var drive = "";
                 var relativePath = "";
 
-                if (driveLetterRegex.IsMatch(path))
+                if (volumePrefixRegex.IsMatch(path))
                 {
-                    var matching = System.Text.RegularExpressions.Regex.Match(path, driveAndVolumePrefix);
+                    var matching = System.Text.RegularExpressions.Regex.Match(path, volumePrefix);
                     drive = matching.Groups[0].Value;
                     relativePath = path.Substring(matching.Groups[0].Length);
                 }
-                else if (volumeRegex.IsMatch(path))
+                else if (driveLetterPrefixRegex.IsMatch(path))
                 {
                     var matching = System.Text.RegularExpressions.Regex.Match(path, driveLetterPrefix);
                     drive = matching.Groups[0].Value;
@@ -1139,20 +1139,20 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
             foreach (var filePath in paths)
             {
                 var path = filePath.ToLower();
-                var volumeOrDrivePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
+                var volumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
                 var driveLetterPrefix = @"\w:"; // only Windows style paths
-                var driveLetterRegex = new Regex(volumeOrDrivePrefix, RegexOptions.IgnoreCase);
-                var volumeRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
+                var volumePrefixRegex = new Regex(volumePrefix, RegexOptions.IgnoreCase);
+                var driveLetterPrefixRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
                 var drive = "";
                 var relativePath = "";
 
-                if (driveLetterRegex.IsMatch(path))
+                if (volumePrefixRegex.IsMatch(path))
                 {
-                    var matching = System.Text.RegularExpressions.Regex.Match(path, volumeOrDrivePrefix);
+                    var matching = System.Text.RegularExpressions.Regex.Match(path, volumePrefix);
                     drive = matching.Groups[0].Value;
                     relativePath = path.Substring(matching.Groups[0].Length);
                 }
-                else if (volumeRegex.IsMatch(path))
+                else if (driveLetterPrefixRegex.IsMatch(path))
                 {
                     var matching = System.Text.RegularExpressions.Regex.Match(path, driveLetterPrefix);
                     drive = matching.Groups[0].Value;
@@ -1206,20 +1206,20 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
             foreach (var filePath in paths)
             {
                 var path = filePath.ToLower();
-                var volumeOrDrivePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
+                var volumePrefix = @"\\\\\?\\[^\\]+"; // volume prefix
                 var driveLetterPrefix = @"\w:"; // only Windows style paths
-                var driveLetterRegex = new Regex(volumeOrDrivePrefix, RegexOptions.IgnoreCase);
-                var volumeRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
+                var volumePrefixRegex = new Regex(volumePrefix, RegexOptions.IgnoreCase);
+                var driveLetterPrefixRegex = new Regex(driveLetterPrefix, RegexOptions.IgnoreCase);
                 var drive = "";
                 var relativePath = "";
 
-                if (driveLetterRegex.IsMatch(path))
+                if (volumePrefixRegex.IsMatch(path))
                 {
-                    var matching = System.Text.RegularExpressions.Regex.Match(path, volumeOrDrivePrefix);
+                    var matching = System.Text.RegularExpressions.Regex.Match(path, volumePrefix);
                     drive = matching.Groups[0].Value;
                     relativePath = path.Substring(matching.Groups[0].Length);
                 }
-                else if (volumeRegex.IsMatch(path))
+                else if (driveLetterPrefixRegex.IsMatch(path))
                 {
                     var matching = System.Text.RegularExpressions.Regex.Match(path, driveLetterPrefix);
                     drive = matching.Groups[0].Value;
@@ -1439,9 +1439,9 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
         {
             try
             {
-                foreach (var drive in _sessionProvider.GetSession(computerName, @"root\cimv2").QueryInstances("select * from Win32_OperatingSystem"))
+                foreach (var operatingSystem in _sessionProvider.GetSession(computerName, @"root\cimv2").QueryInstances("select * from Win32_OperatingSystem"))
                 {
-                    return drive["SystemDrive"]?.Value?.ToString();
+                    return operatingSystem["SystemDrive"]?.Value?.ToString();
                 }
             }
             catch (Exception ex)
