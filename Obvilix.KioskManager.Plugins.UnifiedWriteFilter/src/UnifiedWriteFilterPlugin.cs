@@ -228,7 +228,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                         new ObvilixCimMethodParameter()
                         {
                             Name = "Type",
-                            Value = 1u,
+                            Value = (uint)OverlayType.Disk,
                         },
                     }).ReturnValue.Value as uint?;
                     if (result != 0)
@@ -252,7 +252,7 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
                         new ObvilixCimMethodParameter()
                         {
                             Name = "Type",
-                            Value = 0u,
+                            Value = (uint)OverlayType.Ram,
                         },
                     }).ReturnValue.Value as uint?;
                     if (result != 0)
