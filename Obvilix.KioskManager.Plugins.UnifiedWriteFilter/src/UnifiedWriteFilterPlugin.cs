@@ -67,20 +67,19 @@ namespace Obvilix.KioskManager.Plugins.UnifiedWriteFilter
 
             uint pid = (uint)result.OutParameters["ProcessId"].Value;
 
-            var procId = result.OutParameters["ProcessId"].Value;
             if (waitForExit)
             {
-                var proc = session.QueryInstances("select * from win32_process where ProcessId='" + procId + "'");
+                var proc = session.QueryInstances("select * from win32_process where ProcessId='" + pid + "'");
                 while (proc != null && proc.Count() > 0 && timeout > 0)
                 {
-                    proc = session.QueryInstances("select * from win32_process where ProcessId='" + procId + "'");
+                    proc = session.QueryInstances("select * from win32_process where ProcessId='" + pid + "'");
                     Thread.Sleep(1000);
                     timeout -= 1;
                 }
 
                 if (timeout <= 0)
                 {
-                    throw new Exception("Timed out waiting for " + procId + " to exit");
+                    throw new Exception("Timed out waiting for " + pid + " to exit");
                 }
             }
 
