@@ -57,17 +57,17 @@ namespace EvviBex.Plugins.Base
                         Log.Logger.Debug("GetConfigurationFilename() - Value: " + valueName);
                     }
 
-                    var r = key.GetValue("ConfigurationFilename") as string;
-                    Log.Logger.Debug("GetConfigurationFilename() - Found registry value " + r);
-                    if (r == null)
+                    var configurationFilename = key.GetValue("ConfigurationFilename") as string;
+                    Log.Logger.Debug("GetConfigurationFilename() - Found registry value " + configurationFilename);
+                    if (configurationFilename == null)
                     {
                         Log.Logger.Debug(
                             "GetConfigurationFilename() - Null registry value, setting to C:\\programdata\\Obvilix Software\\Configurator\\config.xml");
-                        r = @"C:\programdata\Obvilix Software\Configurator\config.xml";
+                        configurationFilename = @"C:\programdata\Obvilix Software\Configurator\config.xml";
                     }
 
-                    Log.Logger.Debug("GetConfigurationFilename() - Returning " + r);
-                    return r.ToLower();
+                    Log.Logger.Debug("GetConfigurationFilename() - Returning " + configurationFilename);
+                    return configurationFilename.ToLower();
                 }
             }
         }
@@ -166,16 +166,16 @@ namespace EvviBex.Plugins.Base
             {
                 var hive = RegistryHive.LocalMachine;
                 var view = RegistryView.Registry64;
-                var path1 = @"Software\Microsoft\Windows\CurrentVersion\Run";
+                var runKeyPath = @"Software\Microsoft\Windows\CurrentVersion\Run";
                 using (var hklm = RegistryKey.OpenBaseKey(hive, view))
                 {
-                    using (var subkey1 = hklm.OpenSubKey(path1, true))
+                    using (var runKey = hklm.OpenSubKey(runKeyPath, true))
                     {
-                        if (subkey1 != null)
+                        if (runKey != null)
                         {
                             Log.Logger.Debug(
                                 "RemoveAppliedSystemProfiles() - Adding Undo key under " +
-                                subkey1.Name);
+                                runKey.Name);
                             var exePath = Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"),
                                 "Obvilix Software", "Configurator", "Configurator.exe");
                             if (!File.Exists(exePath))
@@ -184,12 +184,12 @@ namespace EvviBex.Plugins.Base
                                     "Configurator", "Configurator.exe");
                             }
 
-                            subkey1.SetValue("Undo", "\"" + exePath + "\" -Mode=Rollback",
+                            runKey.SetValue("Undo", "\"" + exePath + "\" -Mode=Rollback",
                                 RegistryValueKind.String);
                             Log.Logger.Debug(
                                 "RemoveAppliedSystemProfiles() - Deleting Apply key under " +
-                                subkey1.Name);
-                            subkey1.DeleteValue("Apply", false);
+                                runKey.Name);
+                            runKey.DeleteValue("Apply", false);
                         }
                     }
                 }
@@ -272,22 +272,22 @@ namespace EvviBex.Plugins.Base
         {
             try
             {
-                var f1 = Path.Combine(Environment.GetEnvironmentVariable("ProgramData"), "Obvilix Software");
-                if (!Directory.Exists(f1))
+                var obvilixFolder = Path.Combine(Environment.GetEnvironmentVariable("ProgramData"), "Obvilix Software");
+                if (!Directory.Exists(obvilixFolder))
                 {
-                    Directory.CreateDirectory(f1);
+                    Directory.CreateDirectory(obvilixFolder);
                 }
 
-                var f2 = Path.Combine(f1, "Configurator");
-                if (!Directory.Exists(f2))
+                var configuratorFolder = Path.Combine(obvilixFolder, "Configurator");
+                if (!Directory.Exists(configuratorFolder))
                 {
-                    Directory.CreateDirectory(f2);
+                    Directory.CreateDirectory(configuratorFolder);
                 }
 
-                var f3 = Path.Combine(f2, "Profiles");
-                if (!Directory.Exists(f3))
+                var profilesFolder = Path.Combine(configuratorFolder, "Profiles");
+                if (!Directory.Exists(profilesFolder))
                 {
-                    Directory.CreateDirectory(f3);
+                    Directory.CreateDirectory(profilesFolder);
                 }
 
                 var appData = Environment.GetEnvironmentVariable("APPDATA") + @"\RalriLor";
@@ -296,10 +296,10 @@ namespace EvviBex.Plugins.Base
                     Directory.CreateDirectory(appData);
                 }
 
-                var f4 = Path.Combine(f1, "Logs");
-                if (!Directory.Exists(f4))
+                var logsFolder = Path.Combine(obvilixFolder, "Logs");
+                if (!Directory.Exists(logsFolder))
                 {
-                    Directory.CreateDirectory(f4);
+                    Directory.CreateDirectory(logsFolder);
                 }
 
                 using (var hkcu = RegistryKey.OpenBaseKey(RegistryHive.CurrentUser, RegistryView.Registry64))
@@ -343,11 +343,11 @@ namespace EvviBex.Plugins.Base
         {
             var address = new Uri("net.pipe://localhost/ConfiguratorService");
 
-            var b = new NetNamedPipeBinding();
-            b.Security.Mode = NetNamedPipeSecurityMode.Transport;
+            var binding = new NetNamedPipeBinding();
+            binding.Security.Mode = NetNamedPipeSecurityMode.Transport;
 
-            var cf = new ChannelFactory<IConfiguratorService>(b, new EndpointAddress(address));
-            proxy = cf.CreateChannel();
+            var factory = new ChannelFactory<IConfiguratorService>(binding, new EndpointAddress(address));
+            proxy = factory.CreateChannel();
         }
 
         public ModelData GetConfigurationModels()
@@ -534,17 +534,17 @@ namespace EvviBex.Plugins.Base
 
                 var hive = RegistryHive.LocalMachine;
                 var view = RegistryView.Registry64;
-                var path1 = @"Software\Microsoft\Windows\CurrentVersion\Run";
+                var runKeyPath = @"Software\Microsoft\Windows\CurrentVersion\Run";
                 using (var hklm = RegistryKey.OpenBaseKey(hive, view))
                 {
-                    using (var subkey1 = hklm.OpenSubKey(path1, true))
+                    using (var runKey = hklm.OpenSubKey(runKeyPath, true))
                     {
-                        if (subkey1 != null)
+                        if (runKey != null)
                         {
-                            Log.Logger.Debug("ApplyConfiguration() - Deleting Undo key under " + subkey1.Name);
-                            subkey1.DeleteValue("Undo", false);
+                            Log.Logger.Debug("ApplyConfiguration() - Deleting Undo key under " + runKey.Name);
+                            runKey.DeleteValue("Undo", false);
 
-                            Log.Logger.Debug("ApplyConfiguration() - Adding Apply key under " + subkey1.Name);
+                            Log.Logger.Debug("ApplyConfiguration() - Adding Apply key under " + runKey.Name);
                             var exePath = Path.Combine(Environment.GetEnvironmentVariable("ProgramFiles"),
                                 "Obvilix Software", "Configurator", "Configurator.exe");
                             if (!File.Exists(exePath))
@@ -553,7 +553,7 @@ namespace EvviBex.Plugins.Base
                                     "Configurator", "Configurator.exe");
                             }
 
-                            subkey1.SetValue("Apply", "\"" + exePath + "\" -Mode=Apply",
+                            runKey.SetValue("Apply", "\"" + exePath + "\" -Mode=Apply",
                                 RegistryValueKind.String);
                         }
                     }
