@@ -75,24 +75,24 @@ namespace Configurator
             try
             {
                 _logger.LogDebug("OnStartup() " + string.Join(" ", e.Args));
-                var p = Process(e.Args);
+                var arguments = Process(e.Args);
 
                 WizardNodeLoader.LoadAllWizardNodes(_logger);
                 PluginLoader.LoadAllPlugins(_logger);
 
-                if (p.ContainsKey(Mode) == false)
+                if (arguments.ContainsKey(Mode) == false)
                 {
                     DisplayUsagePrompt();
                     _logger.LogError("Required arguments not supplied. {UsageString}", GetUsageString());
                     return;
                 }
 
-                var plugin = PluginLoader.Get(p[Mode].ToLower());
+                var plugin = PluginLoader.Get(arguments[Mode].ToLower());
                 _logger.LogInformation("Configurator plugin is: " + plugin?.GetType().ToString());
 
                 if (plugin != null)
                 {
-                    plugin.Load(p);
+                    plugin.Load(arguments);
                     return;
                 }
 
@@ -120,18 +120,18 @@ namespace Configurator
 
         private string GetUsageString()
         {
-            var s = $"Usage: Configurator.exe -Mode=<Option> (-<Parameter>=<ParameterOption>){Environment.NewLine}Options:";
+            var usage = $"Usage: Configurator.exe -Mode=<Option> (-<Parameter>=<ParameterOption>){Environment.NewLine}Options:";
 
             foreach (var plugin in PluginLoader.Get())
             {
-                s = $"{s}{Environment.NewLine}\t{plugin.CommandLineParameter}";
+                usage = $"{usage}{Environment.NewLine}\t{plugin.CommandLineParameter}";
                 if (string.IsNullOrEmpty(plugin.CommandLineArguments) == false)
                 {
-                    s = s + " " + plugin.CommandLineArguments;
+                    usage = usage + " " + plugin.CommandLineArguments;
                 }
             }
 
-            return s;
+            return usage;
         }
 
         public IDictionary<string, string> Process(string[] args)
