@@ -39,18 +39,18 @@ public class DirectoryEntry : IDirectoryEntry, IDisposable
 
     public IDirectoryEntry FindChild(string name, string schemaClassName)
     {
-        var res = _entry.Children.Find(name, schemaClassName);
+        var child = _entry.Children.Find(name, schemaClassName);
         // Find throws when no child matches, so this null check only guards the wrapper, not a
         // missing child.
-        if (res == null) return null;
-        return new DirectoryEntry(res);
+        if (child == null) return null;
+        return new DirectoryEntry(child);
     }
 
     public IDirectoryEntry AddChild(string name, string schemaClassName)
     {
         // The child is not written to the directory until CommitChanges is called on it.
-        var resEntry = _entry.Children.Add(name, schemaClassName);
-        return new DirectoryEntry(resEntry);
+        var child = _entry.Children.Add(name, schemaClassName);
+        return new DirectoryEntry(child);
     }
 
     /// <summary>
@@ -65,8 +65,8 @@ public class DirectoryEntry : IDirectoryEntry, IDisposable
             // enumeration.
             var members = _entry.Invoke("Members", null);
 
-            foreach (var obj in (IEnumerable)members)
-                yield return new DirectoryEntry(new System.DirectoryServices.DirectoryEntry(obj));
+            foreach (var member in (IEnumerable)members)
+                yield return new DirectoryEntry(new System.DirectoryServices.DirectoryEntry(member));
         }
     }
 

@@ -65,9 +65,9 @@ public abstract class NameFormatActions : INameFormatActions
             // Escaping the identifier keeps characters like '*' or ')' from changing the filter's
             // meaning.
             var filter = "(&(sAMAccountName=" + ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier) + "))";
-            var resolvedName = _directoryEntryProvider.SearchSingle(ldapPath, filter);
+            var searchResult = _directoryEntryProvider.SearchSingle(ldapPath, filter);
 
-            return resolvedName.GetDirectoryEntry();
+            return searchResult.GetDirectoryEntry();
         }
     }
 
@@ -118,9 +118,9 @@ public abstract class NameFormatActions : INameFormatActions
                 ActiveDirectoryUtils.DomainLdapPath(domain, ActiveDirectoryUtils.DomainDNStoDN(domain),
                     useGlobalCatalog);
             var filter = "(&(userPrincipalName=" + ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier) + "))";
-            var resolvedName = _directoryEntryProvider.SearchSingle(ldapPath, filter);
+            var searchResult = _directoryEntryProvider.SearchSingle(ldapPath, filter);
 
-            return resolvedName.GetDirectoryEntry();
+            return searchResult.GetDirectoryEntry();
         }
     }
 
@@ -158,9 +158,9 @@ public abstract class NameFormatActions : INameFormatActions
             var samAccountName =
                 ActiveDirectoryUtils.EscapeLDAPFilter(objectIdentifier.Split(new[] { '\\' }, 2)[1]);
             var filter = "(&(sAMAccountName=" + samAccountName + "))";
-            var resolvedName = _directoryEntryProvider.SearchSingle(ldapPath, filter);
+            var searchResult = _directoryEntryProvider.SearchSingle(ldapPath, filter);
 
-            return resolvedName.GetDirectoryEntry();
+            return searchResult.GetDirectoryEntry();
         }
     }
 }
