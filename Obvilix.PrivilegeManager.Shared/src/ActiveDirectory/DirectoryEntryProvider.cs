@@ -53,9 +53,7 @@ public class DirectoryEntryProvider : IDirectoryEntryProvider
             "GetSearcher(): Creating searcher. Path: {Path}, Filter: {filter}, Properties to load: {PropertiesToLoad}",
             path, filter, properties);
 
-        var searcher = new DirectorySearcher(entry, filter, propertiesToLoad);
-
-        return searcher;
+        return new DirectorySearcher(entry, filter, propertiesToLoad);
     }
 
     /// <summary>
