@@ -378,12 +378,12 @@ namespace Obvilix.PrivilegeManager.Agent
                     {
                         using (localGroup)
                         {
-                            string locasSid = TryGetSid(localGroup);
+                            string localSid = TryGetSid(localGroup);
                             // Entries whose SID could not be read give an empty string, which
                             // matches only a pattern that is just "*".
-                            if (locasSid.StartsWith(start) && locasSid.EndsWith(end))
+                            if (localSid.StartsWith(start) && localSid.EndsWith(end))
                             {
-                                sid = locasSid;
+                                sid = localSid;
                                 break;
                             }
                         }
@@ -427,9 +427,9 @@ namespace Obvilix.PrivilegeManager.Agent
 
             try
             {
-                using (IDirectoryEntry dir = _local.FindChild(groupName, "Group"))
+                using (IDirectoryEntry group = _local.FindChild(groupName, "Group"))
                 {
-                    if (dir == null)
+                    if (group == null)
                     {
                         // Although this should never happen, let's log the failure seperately if it does
                         _logger.LogError($"{Logging.ExecutingContext}, 0, group {groupName} not found");
@@ -447,7 +447,7 @@ namespace Obvilix.PrivilegeManager.Agent
                     }
 
                     _logger.LogInformation($"{Logging.ExecutingContext}, 0, user {memberName} found ({winNTLocalMemberPath})");
-                    dir.Add(winNTLocalMemberPath);
+                    group.Add(winNTLocalMemberPath);
 
                     _logger.LogInformation($"{Logging.ExecutingContext}, 0, Adding member '{member.Name}' to group '{groupName}': completed successfully");
                     _logging.WriteActionLog($"Member '{member.Name}' added to '{groupName}' group.");
