@@ -73,7 +73,7 @@ namespace Obvilix.PrivilegeManager.Agent
                     ? WindowsIdentity.GetCurrent().User.Value
                     : null;
 
-                var postacent = new StringContent(JsonConvert.SerializeObject(new Dto.Payloads.ActivationCode
+                var content = new StringContent(JsonConvert.SerializeObject(new Dto.Payloads.ActivationCode
                     {
                         ComputerDomain = computerDomain, ComputerName = _environment.MachineName, ReasonCategory = reasonCategory,
                         Reason = reason, TemporaryAccountName = accountToActivate, UserDomain = userDomain, UserName = activatedBy, UserID = userId, ValidityTime = validityTime,
@@ -83,7 +83,7 @@ namespace Obvilix.PrivilegeManager.Agent
                     "application/json");
 
                 // Blocks on .Result for both the post and the parse, so this call is synchronous.
-                ApiResponse<Dto.Responses.ActivationCode> response = ApiResponse<Dto.Responses.ActivationCode>.From(_client.PostAsync("/api/privilegemanager/agentgateway/activationcodes", postacent).Result).Result;
+                ApiResponse<Dto.Responses.ActivationCode> response = ApiResponse<Dto.Responses.ActivationCode>.From(_client.PostAsync("/api/privilegemanager/agentgateway/activationcodes", content).Result).Result;
 
                 if (response.Success && response.Result != null)
                 {
