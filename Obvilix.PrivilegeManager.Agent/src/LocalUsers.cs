@@ -238,8 +238,7 @@ namespace Obvilix.PrivilegeManager.Agent
       try
       {
         loginName = GetUserNameWithoutLocalMachine(loginName);
-        var u = _local.FindChild(loginName, "User");
-        return u;
+        return _local.FindChild(loginName, "User");
       }
       catch (Exception e)
       {

@@ -268,9 +268,7 @@ namespace Obvilix.PrivilegeManager.Agent
             }
 
             var now = _dateTime.Now.Ticks;
-            var ageMins = new TimeSpan(now - timestamp).TotalMinutes;
-
-            return ageMins;
+            return new TimeSpan(now - timestamp).TotalMinutes;
         }
 
         /// <summary>

@@ -101,8 +101,7 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
 
                     if (string.IsNullOrEmpty(encryptedParameter) == true)
                     {
-                        Exception exception = new Exception("Client has disconnected");
-                        throw exception;
+                        throw new Exception("Client has disconnected");
                     }
                     parameters.Add(Cryptography.Decrypt(encryptedParameter));
                 }
