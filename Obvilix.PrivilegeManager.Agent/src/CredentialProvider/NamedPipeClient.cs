@@ -165,7 +165,7 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
             try
             {
                 _log.LogDebug(Logging.ExecutingContext + ", 12505, CreateNamedPipe");
-                clientHandle = _win32api.CreateNamedPipe(@"\\.\pipe\" + PipeName, 3, 8, 1, 4096, 4096, 10, _securityAttributesPtr);
+                clientHandle = _win32api.CreateNamedPipe(@"\\.\pipe\" + PipeName, Win32Dll.PIPE_ACCESS_DUPLEX, Win32Dll.PIPE_REJECT_REMOTE_CLIENTS, 1, Win32Dll.BUFFER_SIZE, Win32Dll.BUFFER_SIZE, 10, _securityAttributesPtr);
 
                 if (clientHandle != null && !clientHandle.IsInvalid)
                     return true;
@@ -246,10 +246,10 @@ namespace Obvilix.PrivilegeManager.Agent.CredentialProvider
         /// <returns>The converted string is succesful, otherwise an empty string</returns>
         public string Read()
         {
-            var messageDataBuffer = new byte[4096];
+            var messageDataBuffer = new byte[Win32Dll.BUFFER_SIZE];
             try
             {
-                var bytesRead = _stream.Read(messageDataBuffer, 0, 4096);
+                var bytesRead = _stream.Read(messageDataBuffer, 0, Win32Dll.BUFFER_SIZE);
 
                 if (bytesRead > 0)
                     return Encoding.GetString(messageDataBuffer, 0, bytesRead);
