@@ -15,9 +15,9 @@ namespace Obvilix.PrivilegeManager.ConsoleExtension.Plugins.CreateActivationCode
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            if (DataContext is CreateActivationCodeViewModel ViewModel)
+            if (DataContext is CreateActivationCodeViewModel viewModel)
             {
-                ViewModel.CloseRequested += this.CloseRequested;
+                viewModel.CloseRequested += this.CloseRequested;
             }
         }
 
