@@ -19,7 +19,7 @@ namespace Obvilix.PrivilegeManager.Agent
   {
     string GetUserNameWithoutLocalMachine(string username);
     List<ReportUser> GetLocalUserReport(IEnumerable<ReportUser> changedUserPasswords);
-    void UpdateUsers(AgentSettings memberServerSettings, out List<ReportUser> changedUsers);
+    void UpdateUsers(AgentSettings settings, out List<ReportUser> changedUsers);
     IDirectoryEntry FindLocalUser(LocalUser user);
     IDirectoryEntry FindLocalUser(string loginName);
     bool SetUserProperties(IDirectoryEntry user, string password, string fullName = "", string description = "");
