@@ -129,8 +129,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // runs, and whatever class was stored under this name before is kept.
                             try
                             {
-                                ManagementClass wmiClass1 = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_CM12Application");
-                                EI_Plus.endpointInsightsScopeClasses["EI_CM12Application"] = wmiClass1;
+                                EI_Plus.endpointInsightsScopeClasses["EI_CM12Application"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_CM12Application");
                             }
                             catch (Exception ex)
                             {

@@ -92,8 +92,7 @@ namespace Obvilix.Agent.EndpointInsights.WmiProvider
                             // and the class stored earlier under this name, if any, is kept.
                             try
                             {
-                                ManagementClass wmiClass1 = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_CM12Package");
-                                EI_Plus.endpointInsightsScopeClasses["EI_CM12Package"] = wmiClass1;
+                                EI_Plus.endpointInsightsScopeClasses["EI_CM12Package"] = WmiOps.GetWmiClass(ComputerUtils.NamespacePath, "EI_CM12Package");
                             }
                             catch (Exception ex)
                             {
