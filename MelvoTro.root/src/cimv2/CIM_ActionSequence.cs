@@ -14,9 +14,9 @@ namespace MelvoTro.root.cimv2 {
         public ManagementObject ManagementObject { get; set; }
 		
 		/// <summary>Gets or sets CIM property: Next</summary>
-		public IntPtr? Next {
+		public string Next {
 			get {
-				return ManagementObject["Next"] as IntPtr?;
+				return ManagementObject["Next"] as string;
 			}
             set {
                 ManagementObject["Next"] = value;
@@ -24,9 +24,9 @@ namespace MelvoTro.root.cimv2 {
 		}
 		
 		/// <summary>Gets or sets CIM property: Prior</summary>
-		public IntPtr? Prior {
+		public string Prior {
 			get {
-				return ManagementObject["Prior"] as IntPtr?;
+				return ManagementObject["Prior"] as string;
 			}
             set {
                 ManagementObject["Prior"] = value;

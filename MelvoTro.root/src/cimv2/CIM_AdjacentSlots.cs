@@ -29,22 +29,22 @@ namespace MelvoTro.root.cimv2
 				ManagementObject["SharedSlots"] = value;
 			}
 		}
-		public IntPtr? SlotA
+		public string SlotA
 		{
 			get
 			{
-				return ManagementObject["SlotA"] as IntPtr?;
+				return ManagementObject["SlotA"] as string;
 			}
 			set
 			{
 				ManagementObject["SlotA"] = value;
 			}
 		}
-		public IntPtr? SlotB
+		public string SlotB
 		{
 			get
 			{
-				return ManagementObject["SlotB"] as IntPtr?;
+				return ManagementObject["SlotB"] as string;
 			}
 			set
 			{

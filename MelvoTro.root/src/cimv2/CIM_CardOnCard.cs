@@ -8,10 +8,10 @@ namespace MelvoTro.root.cimv2
     public class CIM_CardOnCard
     {
         public ManagementObject ManagementObject {get; set;}
-        public Nullable<System.IntPtr> GroupComponent { get { return ManagementObject["GroupComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["GroupComponent"] = value; } }
+        public string GroupComponent { get { return ManagementObject["GroupComponent"] as string; } set { ManagementObject["GroupComponent"] = value; } }
         public string LocationWithinContainer { get { return ManagementObject["LocationWithinContainer"] as string; } set { ManagementObject["LocationWithinContainer"] = value; } }
         public string MountOrSlotDescription { get { return ManagementObject["MountOrSlotDescription"] as string; } set { ManagementObject["MountOrSlotDescription"] = value; } }
-        public Nullable<System.IntPtr> PartComponent { get { return ManagementObject["PartComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["PartComponent"] = value; } }
+        public string PartComponent { get { return ManagementObject["PartComponent"] as string; } set { ManagementObject["PartComponent"] = value; } }
     
         public CIM_CardOnCard(ManagementObject obj)
         {

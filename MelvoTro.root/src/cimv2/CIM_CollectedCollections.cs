@@ -14,9 +14,9 @@ namespace MelvoTro.root.cimv2 {
         public ManagementObject ManagementObject { get; set; }
 		
 		/// <summary>Gets or sets CIM property: Collection</summary>
-		public IntPtr? Collection {
+		public string Collection {
 			get {
-				return ManagementObject["Collection"] as IntPtr?;
+				return ManagementObject["Collection"] as string;
 			}
             set {
                 ManagementObject["Collection"] = value;
@@ -24,9 +24,9 @@ namespace MelvoTro.root.cimv2 {
 		}
 		
 		/// <summary>Gets or sets CIM property: CollectionInCollection</summary>
-		public IntPtr? CollectionInCollection {
+		public string CollectionInCollection {
 			get {
-				return ManagementObject["CollectionInCollection"] as IntPtr?;
+				return ManagementObject["CollectionInCollection"] as string;
 			}
             set {
                 ManagementObject["CollectionInCollection"] = value;

@@ -6,8 +6,8 @@ namespace MelvoTro.root.cimv2
 {    public class CIM_DeviceSoftware
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? Antecedent { get { return ManagementObject["Antecedent"] as IntPtr?; } set { ManagementObject["Antecedent"] = value; } }
-        public IntPtr? Dependent { get { return ManagementObject["Dependent"] as IntPtr?; } set { ManagementObject["Dependent"] = value; } }
+        public string Antecedent { get { return ManagementObject["Antecedent"] as string; } set { ManagementObject["Antecedent"] = value; } }
+        public string Dependent { get { return ManagementObject["Dependent"] as string; } set { ManagementObject["Dependent"] = value; } }
         public UInt32? Purpose { get { object v = ManagementObject["Purpose"]; return v == null ? (UInt32?)null : Convert.ToUInt32(v); } set { ManagementObject["Purpose"] = value.HasValue ? (object)Convert.ToUInt16(value.Value) : null; } }
         public string PurposeDescription { get { return ManagementObject["PurposeDescription"] as string; } set { ManagementObject["PurposeDescription"] = value; } }
         public CIM_DeviceSoftware(System.Management.ManagementObject obj)

@@ -9,18 +9,18 @@ namespace MelvoTro.root.cimv2 {
             set;
         }
 
-        public IntPtr? Capacity {
+        public string Capacity {
             get {
-                return ManagementObject["Capacity"] as IntPtr?;
+                return ManagementObject["Capacity"] as string;
             }
             set {
                 ManagementObject["Capacity"] = value;
             }
         }
 
-        public IntPtr? Element {
+        public string Element {
             get {
-                return ManagementObject["Element"] as IntPtr?;
+                return ManagementObject["Element"] as string;
             }
             set {
                 ManagementObject["Element"] = value;

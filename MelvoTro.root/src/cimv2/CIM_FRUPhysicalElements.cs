@@ -9,18 +9,18 @@ namespace MelvoTro.root.cimv2 {
             set;
         }
 
-        public IntPtr? Component {
+        public string Component {
             get {
-                return ManagementObject["Component"] as IntPtr?;
+                return ManagementObject["Component"] as string;
             }
             set {
                 ManagementObject["Component"] = value;
             }
         }
 
-        public IntPtr? FRU {
+        public string FRU {
             get {
-                return ManagementObject["FRU"] as IntPtr?;
+                return ManagementObject["FRU"] as string;
             }
             set {
                 ManagementObject["FRU"] = value;

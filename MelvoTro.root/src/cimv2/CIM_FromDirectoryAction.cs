@@ -9,18 +9,18 @@ namespace MelvoTro.root.cimv2 {
             set;
         }
 
-        public IntPtr? FileName {
+        public string FileName {
             get {
-                return ManagementObject["FileName"] as IntPtr?;
+                return ManagementObject["FileName"] as string;
             }
             set {
                 ManagementObject["FileName"] = value;
             }
         }
 
-        public IntPtr? SourceDirectory {
+        public string SourceDirectory {
             get {
-                return ManagementObject["SourceDirectory"] as IntPtr?;
+                return ManagementObject["SourceDirectory"] as string;
             }
             set {
                 ManagementObject["SourceDirectory"] = value;

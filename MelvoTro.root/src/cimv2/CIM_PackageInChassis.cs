@@ -31,8 +31,8 @@ namespace MelvoTro.root.cimv2 {
 		///  <tr><td nowrap colspan="2">references</td><td nowrap colspan="1">[<a href="450.mspx">?</a>]</td><td nowrap>CIM_Chassis</td></tr>
 		/// </table>
 		/// </summary>
-		public System.IntPtr? GroupComponent {
-			get { return ManagementObject["GroupComponent"] as System.IntPtr?;  }
+		public string GroupComponent {
+			get { return ManagementObject["GroupComponent"] as string;  }
 			set { ManagementObject["GroupComponent"] = value; }
 		}
 		
@@ -68,8 +68,8 @@ namespace MelvoTro.root.cimv2 {
 		///  <tr><td nowrap colspan="2">read</td><td nowrap colspan="1">[<a href="449.mspx">?</a>]</td><td nowrap>True</td></tr>
 		/// </table>
 		/// </summary>
-		public System.IntPtr? PartComponent {
-			get { return ManagementObject["PartComponent"] as System.IntPtr?;  }
+		public string PartComponent {
+			get { return ManagementObject["PartComponent"] as string;  }
 			set { ManagementObject["PartComponent"] = value; }
 		}
 		

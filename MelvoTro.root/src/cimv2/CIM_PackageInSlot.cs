@@ -13,15 +13,15 @@ namespace MelvoTro.root.cimv2
 public class CIM_PackageInSlot
 {
     public ManagementObject ManagementObject { get; set; }
-    public IntPtr? Antecedent
+    public string Antecedent
     {
-        // The as cast gives null when the value is absent or is not a boxed IntPtr.
-        get { return ManagementObject["Antecedent"] as IntPtr?; }
+        // The as cast gives null when the value is absent or is not a string.
+        get { return ManagementObject["Antecedent"] as string; }
         set { ManagementObject["Antecedent"] = value; }
     }
-    public IntPtr? Dependent
+    public string Dependent
     {
-        get { return ManagementObject["Dependent"] as IntPtr?; }
+        get { return ManagementObject["Dependent"] as string; }
         set { ManagementObject["Dependent"] = value; }
     }
     public CIM_PackageInSlot(ManagementObject obj)

@@ -9,18 +9,18 @@ namespace MelvoTro.root.cimv2 {
             set;
         }
 
-        public IntPtr? Element {
+        public string Element {
             get {
-                return ManagementObject["Element"] as IntPtr?;
+                return ManagementObject["Element"] as string;
             }
             set {
                 ManagementObject["Element"] = value;
             }
         }
 
-        public IntPtr? Set {
+        public string Set {
             get {
-                return ManagementObject["Set"] as IntPtr?;
+                return ManagementObject["Set"] as string;
             }
             set {
                 ManagementObject["Set"] = value;

@@ -18,11 +18,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// <para>This property links an FRU to a product that may be installed on the FRU.</para>
         /// </summary>
-        public IntPtr? FRU
+        public string FRU
         { 
             get
             {
-                return ManagementObject["FRU"] as IntPtr?;
+                return ManagementObject["FRU"] as string;
             }
             set
             {
@@ -33,11 +33,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// <para>This property defines a product that may be installed on one or more FRUs.</para>
         /// </summary>
-        public IntPtr? Product
+        public string Product
         { 
             get
             {
-                return ManagementObject["Product"] as IntPtr?;
+                return ManagementObject["Product"] as string;
             }
             set
             {

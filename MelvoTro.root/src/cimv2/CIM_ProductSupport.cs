@@ -7,22 +7,22 @@ namespace MelvoTro.root.cimv2
     public class CIM_ProductSupport
     {
         public ManagementObject ManagementObject { get; set; }
-		public IntPtr? Product
+		public string Product
 		{
 			get
 			{
-				return ManagementObject["Product"] as IntPtr?;
+				return ManagementObject["Product"] as string;
 			}
 			set
 			{
 				ManagementObject["Product"] = value;
 			}
 		}
-		public IntPtr? Support
+		public string Support
 		{
 			get
 			{
-				return ManagementObject["Support"] as IntPtr?;
+				return ManagementObject["Support"] as string;
 			}
 			set
 			{

@@ -6,8 +6,8 @@ namespace MelvoTro.root.cimv2
 {    public class CIM_Realizes
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? Antecedent { get { return ManagementObject["Antecedent"] as IntPtr?; } set { ManagementObject["Antecedent"] = value; } }
-        public IntPtr? Dependent { get { return ManagementObject["Dependent"] as IntPtr?; } set { ManagementObject["Dependent"] = value; } }
+        public string Antecedent { get { return ManagementObject["Antecedent"] as string; } set { ManagementObject["Antecedent"] = value; } }
+        public string Dependent { get { return ManagementObject["Dependent"] as string; } set { ManagementObject["Dependent"] = value; } }
         public CIM_Realizes(System.Management.ManagementObject obj)
         {
             this.ManagementObject = obj;

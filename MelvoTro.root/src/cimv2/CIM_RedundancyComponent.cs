@@ -32,8 +32,8 @@ namespace MelvoTro.root.cimv2 {
 		///  <tr><td nowrap colspan="2">references</td><td nowrap colspan="1">[<a href="450.mspx">?</a>]</td><td nowrap>CIM_LogicalElement</td></tr>
 		/// </table>
 		/// </summary>
-		public System.IntPtr? GroupComponent {
-			get { return ManagementObject["GroupComponent"] as System.IntPtr?;  }
+		public string GroupComponent {
+			get { return ManagementObject["GroupComponent"] as string;  }
 			set { ManagementObject["GroupComponent"] = value; }
 		}
 		
@@ -49,8 +49,8 @@ namespace MelvoTro.root.cimv2 {
 		///  <tr><td nowrap colspan="2">references</td><td nowrap colspan="1">[<a href="450.mspx">?</a>]</td><td nowrap>CIM_LogicalElement</td></tr>
 		/// </table>
 		/// </summary>
-		public System.IntPtr? PartComponent {
-			get { return ManagementObject["PartComponent"] as System.IntPtr?;  }
+		public string PartComponent {
+			get { return ManagementObject["PartComponent"] as string;  }
 			set { ManagementObject["PartComponent"] = value; }
 		}
 		

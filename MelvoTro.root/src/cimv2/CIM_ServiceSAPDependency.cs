@@ -13,16 +13,16 @@ namespace MelvoTro.root.cimv2
 public class CIM_ServiceSAPDependency
 {
     public ManagementObject ManagementObject { get; set; }
-    public IntPtr? Antecedent
+    public string Antecedent
     {
-        get { return ManagementObject["Antecedent"] as IntPtr?; }
+        get { return ManagementObject["Antecedent"] as string; }
         // Setting only changes the local copy; nothing in this class sends it back to the
         // computer.
         set { ManagementObject["Antecedent"] = value; }
     }
-    public IntPtr? Dependent
+    public string Dependent
     {
-        get { return ManagementObject["Dependent"] as IntPtr?; }
+        get { return ManagementObject["Dependent"] as string; }
         set { ManagementObject["Dependent"] = value; }
     }
     public CIM_ServiceSAPDependency(ManagementObject obj)

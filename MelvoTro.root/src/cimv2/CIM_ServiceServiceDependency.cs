@@ -13,14 +13,14 @@ namespace MelvoTro.root.cimv2
 public class CIM_ServiceServiceDependency
 {
     public ManagementObject ManagementObject { get; set; }
-    public IntPtr? Antecedent
+    public string Antecedent
     {
-        get { return ManagementObject["Antecedent"] as IntPtr?; }
+        get { return ManagementObject["Antecedent"] as string; }
         set { ManagementObject["Antecedent"] = value; }
     }
-    public IntPtr? Dependent
+    public string Dependent
     {
-        get { return ManagementObject["Dependent"] as IntPtr?; }
+        get { return ManagementObject["Dependent"] as string; }
         set { ManagementObject["Dependent"] = value; }
     }
     public UInt32? TypeOfDependency

@@ -7,15 +7,15 @@ namespace MelvoTro.root.cimv2
     public class CIM_Statistics
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? Element
+        public string Element
         {
-            get { return ManagementObject["Element"] as IntPtr?; }
+            get { return ManagementObject["Element"] as string; }
             set { ManagementObject["Element"] = value; }
         }
                 
-        public IntPtr? Stats
+        public string Stats
         {
-            get { return ManagementObject["Stats"] as IntPtr?; }
+            get { return ManagementObject["Stats"] as string; }
             set { ManagementObject["Stats"] = value; }
         }
         

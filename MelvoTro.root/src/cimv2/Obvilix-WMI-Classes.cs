@@ -7,22 +7,22 @@ namespace MelvoTro.root.cimv2
     public class CIM_ProductProductDependency
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? DependentProduct
+        public string DependentProduct
         {
             get
             {
-                return (this.ManagementObject["DependentProduct"] as IntPtr?);
+                return (this.ManagementObject["DependentProduct"] as string);
             }
             set
             {
                 this.ManagementObject["DependentProduct"] = value;
             }
         }
-        public IntPtr? RequiredProduct
+        public string RequiredProduct
         {
             get
             {
-                return (this.ManagementObject["RequiredProduct"] as IntPtr?);
+                return (this.ManagementObject["RequiredProduct"] as string);
             }
             set
             {
@@ -132,22 +132,22 @@ namespace MelvoTro.root.cimv2
     public class Win32_CheckCheck
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? Check
+        public string Check
         {
             get
             {
-                return (this.ManagementObject["Check"] as IntPtr?);
+                return (this.ManagementObject["Check"] as string);
             }
             set
             {
                 this.ManagementObject["Check"] = value;
             }
         }
-        public IntPtr? Location
+        public string Location
         {
             get
             {
-                return (this.ManagementObject["Location"] as IntPtr?);
+                return (this.ManagementObject["Location"] as string);
             }
             set
             {
@@ -200,22 +200,22 @@ namespace MelvoTro.root.cimv2
                 this.ManagementObject["CompatibilityDescription"] = value;
             }
         }
-        public IntPtr? CompatibleProduct
+        public string CompatibleProduct
         {
             get
             {
-                return (this.ManagementObject["CompatibleProduct"] as IntPtr?);
+                return (this.ManagementObject["CompatibleProduct"] as string);
             }
             set
             {
                 this.ManagementObject["CompatibleProduct"] = value;
             }
         }
-        public IntPtr? Product
+        public string Product
         {
             get
             {
-                return (this.ManagementObject["Product"] as IntPtr?);
+                return (this.ManagementObject["Product"] as string);
             }
             set
             {
@@ -325,22 +325,22 @@ namespace MelvoTro.root.cimv2
     public class CIM_ToDirectoryAction
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? DestinationDirectory
+        public string DestinationDirectory
         {
             get
             {
-                return (this.ManagementObject["DestinationDirectory"] as IntPtr?);
+                return (this.ManagementObject["DestinationDirectory"] as string);
             }
             set
             {
                 this.ManagementObject["DestinationDirectory"] = value;
             }
         }
-        public IntPtr? FileName
+        public string FileName
         {
             get
             {
-                return (this.ManagementObject["FileName"] as IntPtr?);
+                return (this.ManagementObject["FileName"] as string);
             }
             set
             {
@@ -382,11 +382,11 @@ namespace MelvoTro.root.cimv2
     public class CIM_ActsAsSpare
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? Group
+        public string Group
         {
             get
             {
-                return (this.ManagementObject["Group"] as IntPtr?);
+                return (this.ManagementObject["Group"] as string);
             }
             set
             {
@@ -404,11 +404,11 @@ namespace MelvoTro.root.cimv2
                 this.ManagementObject["HotStandby"] = value;
             }
         }
-        public IntPtr? Spare
+        public string Spare
         {
             get
             {
-                return (this.ManagementObject["Spare"] as IntPtr?);
+                return (this.ManagementObject["Spare"] as string);
             }
             set
             {
@@ -810,22 +810,22 @@ namespace MelvoTro.root.cimv2
                 this.ManagementObject["Inheritance"] = value;
             }
         }
-        public IntPtr? SecuritySetting
+        public string SecuritySetting
         {
             get
             {
-                return (this.ManagementObject["SecuritySetting"] as IntPtr?);
+                return (this.ManagementObject["SecuritySetting"] as string);
             }
             set
             {
                 this.ManagementObject["SecuritySetting"] = value;
             }
         }
-        public IntPtr? Trustee
+        public string Trustee
         {
             get
             {
-                return (this.ManagementObject["Trustee"] as IntPtr?);
+                return (this.ManagementObject["Trustee"] as string);
             }
             set
             {
@@ -922,22 +922,22 @@ namespace MelvoTro.root.cimv2
                 this.ManagementObject["Inheritance"] = value;
             }
         }
-        public IntPtr? SecuritySetting
+        public string SecuritySetting
         {
             get
             {
-                return (this.ManagementObject["SecuritySetting"] as IntPtr?);
+                return (this.ManagementObject["SecuritySetting"] as string);
             }
             set
             {
                 this.ManagementObject["SecuritySetting"] = value;
             }
         }
-        public IntPtr? Trustee
+        public string Trustee
         {
             get
             {
-                return (this.ManagementObject["Trustee"] as IntPtr?);
+                return (this.ManagementObject["Trustee"] as string);
             }
             set
             {
@@ -1034,22 +1034,22 @@ namespace MelvoTro.root.cimv2
                 this.ManagementObject["Inheritance"] = value;
             }
         }
-        public IntPtr? SecuritySetting
+        public string SecuritySetting
         {
             get
             {
-                return (this.ManagementObject["SecuritySetting"] as IntPtr?);
+                return (this.ManagementObject["SecuritySetting"] as string);
             }
             set
             {
                 this.ManagementObject["SecuritySetting"] = value;
             }
         }
-        public IntPtr? Trustee
+        public string Trustee
         {
             get
             {
-                return (this.ManagementObject["Trustee"] as IntPtr?);
+                return (this.ManagementObject["Trustee"] as string);
             }
             set
             {

@@ -1025,10 +1025,10 @@ namespace MelvoTro.root.cimv2
         
         // Name: IntendedConsumer
         // SQL Type: object:__EventConsumer
-        // Data Type: Pointer
-        public IntPtr? IntendedConsumer
+        // Data Type: Reference
+        public string IntendedConsumer
          {
-            get { return ManagementObject["IntendedConsumer"] as IntPtr?; }
+            get { return ManagementObject["IntendedConsumer"] as string; }
                 set { ManagementObject["IntendedConsumer"] = value; }
         }
          
@@ -1114,10 +1114,10 @@ namespace MelvoTro.root.cimv2
         
         // Name: IntendedConsumer
         // SQL Type: object:__EventConsumer
-        // Data Type: Pointer
-        public IntPtr? IntendedConsumer
+        // Data Type: Reference
+        public string IntendedConsumer
          {
-            get { return ManagementObject["IntendedConsumer"] as IntPtr?; }
+            get { return ManagementObject["IntendedConsumer"] as string; }
                 set { ManagementObject["IntendedConsumer"] = value; }
         }
          

@@ -7,8 +7,8 @@ namespace MelvoTro.root.cimv2
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
         public UInt32? AccessState { get { return ManagementObject["AccessState"] as UInt32?; } set { ManagementObject["AccessState"] = value; } }
-        public IntPtr? Antecedent { get { return ManagementObject["Antecedent"] as IntPtr?; } set { ManagementObject["Antecedent"] = value; } }
-        public IntPtr? Dependent { get { return ManagementObject["Dependent"] as IntPtr?; } set { ManagementObject["Dependent"] = value; } }
+        public string Antecedent { get { return ManagementObject["Antecedent"] as string; } set { ManagementObject["Antecedent"] = value; } }
+        public string Dependent { get { return ManagementObject["Dependent"] as string; } set { ManagementObject["Dependent"] = value; } }
         public UInt32? NegotiatedDataWidth { get { return ManagementObject["NegotiatedDataWidth"] as UInt32?; } set { ManagementObject["NegotiatedDataWidth"] = value; } }
         public UInt64? NegotiatedSpeed { get { return ManagementObject["NegotiatedSpeed"] as UInt64?; } set { ManagementObject["NegotiatedSpeed"] = value; } }
         public UInt32? NumberOfHardResets { get { return ManagementObject["NumberOfHardResets"] as UInt32?; } set { ManagementObject["NumberOfHardResets"] = value; } }

@@ -9,18 +9,18 @@ namespace MelvoTro.root.cimv2 {
             set;
         }
 
-        public IntPtr? Action {
+        public string Action {
             get {
-                return ManagementObject["Action"] as IntPtr?;
+                return ManagementObject["Action"] as string;
             }
             set {
                 ManagementObject["Action"] = value;
             }
         }
 
-        public IntPtr? Check {
+        public string Check {
             get {
-                return ManagementObject["Check"] as IntPtr?;
+                return ManagementObject["Check"] as string;
             }
             set {
                 ManagementObject["Check"] = value;

@@ -12,18 +12,18 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// Reference to a device in the format: Handle=%WIN32-LOCALHOST/Win32_LogicalDeviceID, Tag=<tag>.
         /// </summary>
-        public IntPtr? Antecedent
+        public string Antecedent
         {
-            get { return this.ManagementObject["Antecedent"] as IntPtr?; }
+            get { return this.ManagementObject["Antecedent"] as string; }
             set { this.ManagementObject["Antecedent"] = value; }
         }
 
         /// <summary>
         /// Reference to the data file that is associated with the logical device.
         /// </summary>
-        public IntPtr? Dependent
+        public string Dependent
         {
-            get { return this.ManagementObject["Dependent"] as IntPtr?; }
+            get { return this.ManagementObject["Dependent"] as string; }
             set { this.ManagementObject["Dependent"] = value; }
         }
 

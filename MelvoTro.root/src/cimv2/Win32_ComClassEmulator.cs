@@ -6,13 +6,13 @@ namespace MelvoTro.root.cimv2 {
 	public class Win32_ComClassEmulator {
 		public ManagementObject ManagementObject { get; set; }
 
-		public IntPtr? NewVersion {
-			get => ManagementObject["NewVersion"] as IntPtr?;
+		public string NewVersion {
+			get => ManagementObject["NewVersion"] as string;
 			set => ManagementObject["NewVersion"] = value;
 		}
 
-		public IntPtr? OldVersion {
-			get => ManagementObject["OldVersion"] as IntPtr?;
+		public string OldVersion {
+			get => ManagementObject["OldVersion"] as string;
 			set => ManagementObject["OldVersion"] = value;
 		}
 

@@ -18,11 +18,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// <para>Security principal with this right.</para>
         /// </summary>
-        public IntPtr? Element
+        public string Element
         { 
             get
             {
-                return ManagementObject["Element"] as IntPtr?;
+                return ManagementObject["Element"] as string;
             }
             set
             {
@@ -33,11 +33,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// <para>Entry in the Discretionary ACL in a DCOM configuration. This is either the LaunchPermission or AccessPermission binary array data on a Win32_DCOMApplicationSetting instance.</para>
         /// </summary>
-        public IntPtr? Setting
+        public string Setting
         { 
             get
             {
-                return ManagementObject["Setting"] as IntPtr?;
+                return ManagementObject["Setting"] as string;
             }
             set
             {

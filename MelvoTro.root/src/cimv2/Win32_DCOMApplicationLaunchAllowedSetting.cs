@@ -6,13 +6,13 @@ namespace MelvoTro.root.cimv2 {
 	public class Win32_DCOMApplicationLaunchAllowedSetting {
 		public ManagementObject ManagementObject { get; set; }
 
-		public IntPtr? Element {
-			get => ManagementObject["Element"] as IntPtr?;
+		public string Element {
+			get => ManagementObject["Element"] as string;
 			set => ManagementObject["Element"] = value;
 		}
 
-		public IntPtr? Setting {
-			get => ManagementObject["Setting"] as IntPtr?;
+		public string Setting {
+			get => ManagementObject["Setting"] as string;
 			set => ManagementObject["Setting"] = value;
 		}
 

@@ -16,8 +16,8 @@ namespace MelvoTro.root.cimv2 {
 			set => ManagementObject["Limit"] = value;
 		}
 
-		public IntPtr? QuotaVolume {
-			get => ManagementObject["QuotaVolume"] as IntPtr?;
+		public string QuotaVolume {
+			get => ManagementObject["QuotaVolume"] as string;
 			set => ManagementObject["QuotaVolume"] = value;
 		}
 
@@ -26,8 +26,8 @@ namespace MelvoTro.root.cimv2 {
 			set => ManagementObject["Status"] = value;
 		}
 
-		public IntPtr? User {
-			get => ManagementObject["User"] as IntPtr?;
+		public string User {
+			get => ManagementObject["User"] as string;
 			set => ManagementObject["User"] = value;
 		}
 

@@ -11,22 +11,22 @@ namespace MelvoTro.root.cimv2
     public class Win32_LoadOrderGroupServiceMembers
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? GroupComponent
+        public string GroupComponent
         {
             get
             {
-                return this.ManagementObject["GroupComponent"] as IntPtr?;
+                return this.ManagementObject["GroupComponent"] as string;
             }
             set
             {
                 this.ManagementObject["GroupComponent"] = value;
             }
         }
-        public IntPtr? PartComponent
+        public string PartComponent
         {
             get
             {
-                return this.ManagementObject["PartComponent"] as IntPtr?;
+                return this.ManagementObject["PartComponent"] as string;
             }
             set
             {

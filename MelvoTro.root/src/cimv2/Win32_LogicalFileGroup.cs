@@ -6,13 +6,13 @@ namespace MelvoTro.root.cimv2 {
 	public class Win32_LogicalFileGroup {
 		public ManagementObject ManagementObject { get; set; }
 
-		public IntPtr? Group {
-			get => ManagementObject["Group"] as IntPtr?;
+		public string Group {
+			get => ManagementObject["Group"] as string;
 			set => ManagementObject["Group"] = value;
 		}
 
-		public IntPtr? SecuritySetting {
-			get => ManagementObject["SecuritySetting"] as IntPtr?;
+		public string SecuritySetting {
+			get => ManagementObject["SecuritySetting"] as string;
 			set => ManagementObject["SecuritySetting"] = value;
 		}
 

@@ -7,15 +7,15 @@ namespace MelvoTro.root.cimv2
     public class Win32_MountPoint
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? Directory
+        public string Directory
         {
-            get { return ManagementObject["Directory"] as IntPtr?; }
+            get { return ManagementObject["Directory"] as string; }
             set { ManagementObject["Directory"] = value; }
         }
                 
-        public IntPtr? Volume
+        public string Volume
         {
-            get { return ManagementObject["Volume"] as IntPtr?; }
+            get { return ManagementObject["Volume"] as string; }
             set { ManagementObject["Volume"] = value; }
         }
         

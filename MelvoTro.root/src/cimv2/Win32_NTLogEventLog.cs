@@ -6,13 +6,13 @@ namespace MelvoTro.root.cimv2 {
 	public class Win32_NTLogEventLog {
 		public ManagementObject ManagementObject { get; set; }
 
-		public IntPtr? Log {
-			get => ManagementObject["Log"] as IntPtr?;
+		public string Log {
+			get => ManagementObject["Log"] as string;
 			set => ManagementObject["Log"] = value;
 		}
 
-		public IntPtr? Record {
-			get => ManagementObject["Record"] as IntPtr?;
+		public string Record {
+			get => ManagementObject["Record"] as string;
 			set => ManagementObject["Record"] = value;
 		}
 

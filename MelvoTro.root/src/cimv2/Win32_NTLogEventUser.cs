@@ -14,9 +14,9 @@ namespace MelvoTro.root.cimv2 {
         public ManagementObject ManagementObject { get; set; }
 		
 		/// <summary>Gets or sets CIM property: Record</summary>
-		public IntPtr? Record {
+		public string Record {
 			get {
-				return ManagementObject["Record"] as IntPtr?;
+				return ManagementObject["Record"] as string;
 			}
             set {
                 ManagementObject["Record"] = value;
@@ -24,9 +24,9 @@ namespace MelvoTro.root.cimv2 {
 		}
 		
 		/// <summary>Gets or sets CIM property: User</summary>
-		public IntPtr? User {
+		public string User {
 			get {
-				return ManagementObject["User"] as IntPtr?;
+				return ManagementObject["User"] as string;
 			}
             set {
                 ManagementObject["User"] = value;

@@ -14,7 +14,7 @@ namespace MelvoTro.root.cimv2
         public System.Management.ManagementObject ManagementObject { get; set; }
 
         // property.declaration from property.bool
-        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
         public System.Nullable<nint> Collection
         {
             get
@@ -28,7 +28,7 @@ namespace MelvoTro.root.cimv2
         }
 
         // property.declaration from property.bool
-        /// <summary>The property value is either a System.Nullable `IntPtr` value or <c>null</c> if the propery value was not set.</summary>
+        /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
         public System.Nullable<nint> Setting
         {
             get

@@ -14,15 +14,15 @@ namespace MelvoTro.root.cimv2
 public class Win32_OperatingSystemQFE
 {
     public ManagementObject ManagementObject { get; set; }
-    public IntPtr? Antecedent
+    public string Antecedent
     {
-        // The as cast yields null when the value is missing or not a boxed IntPtr.
-        get { return ManagementObject["Antecedent"] as IntPtr?; }
+        // The as cast yields null when the value is missing or not a string.
+        get { return ManagementObject["Antecedent"] as string; }
         set { ManagementObject["Antecedent"] = value; }
     }
-    public IntPtr? Dependent
+    public string Dependent
     {
-        get { return ManagementObject["Dependent"] as IntPtr?; }
+        get { return ManagementObject["Dependent"] as string; }
         set { ManagementObject["Dependent"] = value; }
     }
     public Win32_OperatingSystemQFE(ManagementObject obj)

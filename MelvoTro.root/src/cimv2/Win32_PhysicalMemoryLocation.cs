@@ -8,9 +8,9 @@ namespace MelvoTro.root.cimv2
     public class Win32_PhysicalMemoryLocation
     {
         public ManagementObject ManagementObject {get; set;}
-        public Nullable<System.IntPtr> GroupComponent { get { return ManagementObject["GroupComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["GroupComponent"] = value; } }
+        public string GroupComponent { get { return ManagementObject["GroupComponent"] as string; } set { ManagementObject["GroupComponent"] = value; } }
         public string LocationWithinContainer { get { return ManagementObject["LocationWithinContainer"] as string; } set { ManagementObject["LocationWithinContainer"] = value; } }
-        public Nullable<System.IntPtr> PartComponent { get { return ManagementObject["PartComponent"] as Nullable<System.IntPtr>; } set { ManagementObject["PartComponent"] = value; } }
+        public string PartComponent { get { return ManagementObject["PartComponent"] as string; } set { ManagementObject["PartComponent"] = value; } }
     
         public Win32_PhysicalMemoryLocation(ManagementObject obj)
         {

@@ -14,9 +14,9 @@ namespace MelvoTro.root.cimv2 {
         public ManagementObject ManagementObject { get; set; }
 		
 		/// <summary>Gets or sets CIM property: Check</summary>
-		public IntPtr? Check {
+		public string Check {
 			get {
-				return ManagementObject["Check"] as IntPtr?;
+				return ManagementObject["Check"] as string;
 			}
             set {
                 ManagementObject["Check"] = value;
@@ -24,9 +24,9 @@ namespace MelvoTro.root.cimv2 {
 		}
 		
 		/// <summary>Gets or sets CIM property: Product</summary>
-		public IntPtr? Product {
+		public string Product {
 			get {
-				return ManagementObject["Product"] as IntPtr?;
+				return ManagementObject["Product"] as string;
 			}
             set {
                 ManagementObject["Product"] = value;

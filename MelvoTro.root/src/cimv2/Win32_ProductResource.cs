@@ -7,15 +7,15 @@ namespace MelvoTro.root.cimv2
     public class Win32_ProductResource
     {
         public ManagementObject ManagementObject { get; set; }
-        public IntPtr? Product
+        public string Product
         {
-            get { return ManagementObject["Product"] as IntPtr?; }
+            get { return ManagementObject["Product"] as string; }
             set { ManagementObject["Product"] = value; }
         }
                 
-        public IntPtr? Resource
+        public string Resource
         {
-            get { return ManagementObject["Resource"] as IntPtr?; }
+            get { return ManagementObject["Resource"] as string; }
             set { ManagementObject["Resource"] = value; }
         }
         

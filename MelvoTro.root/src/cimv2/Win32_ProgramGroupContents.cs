@@ -30,8 +30,8 @@ namespace MelvoTro.root.cimv2 {
 		///  <tr><td nowrap colspan="2">read</td><td nowrap colspan="1">[<a href="449.mspx">?</a>]</td><td nowrap>True</td></tr>
 		/// </table>
 		/// </summary>
-		public System.IntPtr? GroupComponent {
-			get { return ManagementObject["GroupComponent"] as System.IntPtr?;  }
+		public string GroupComponent {
+			get { return ManagementObject["GroupComponent"] as string;  }
 			set { ManagementObject["GroupComponent"] = value; }
 		}
 		
@@ -47,8 +47,8 @@ namespace MelvoTro.root.cimv2 {
 		///  <tr><td nowrap colspan="2">read</td><td nowrap colspan="1">[<a href="449.mspx">?</a>]</td><td nowrap>True</td></tr>
 		/// </table>
 		/// </summary>
-		public System.IntPtr? PartComponent {
-			get { return ManagementObject["PartComponent"] as System.IntPtr?;  }
+		public string PartComponent {
+			get { return ManagementObject["PartComponent"] as string;  }
 			set { ManagementObject["PartComponent"] = value; }
 		}
 		

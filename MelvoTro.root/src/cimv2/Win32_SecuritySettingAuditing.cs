@@ -11,8 +11,8 @@ namespace MelvoTro.root.cimv2
         public String GuidInheritedObjectType { get { return ManagementObject["GuidInheritedObjectType"] as String; } set { ManagementObject["GuidInheritedObjectType"] = value; } }
         public String GuidObjectType { get { return ManagementObject["GuidObjectType"] as String; } set { ManagementObject["GuidObjectType"] = value; } }
         public uint? Inheritance { get { return ManagementObject["Inheritance"] as uint?; } set { ManagementObject["Inheritance"] = value; } }
-        public IntPtr? SecuritySetting { get { return ManagementObject["SecuritySetting"] as IntPtr?; } set { ManagementObject["SecuritySetting"] = value; } }
-        public IntPtr? Trustee { get { return ManagementObject["Trustee"] as IntPtr?; } set { ManagementObject["Trustee"] = value; } }
+        public string SecuritySetting { get { return ManagementObject["SecuritySetting"] as string; } set { ManagementObject["SecuritySetting"] = value; } }
+        public string Trustee { get { return ManagementObject["Trustee"] as string; } set { ManagementObject["Trustee"] = value; } }
         public uint? Type { get { return ManagementObject["Type"] as uint?; } set { ManagementObject["Type"] = value; } }
 
         public Win32_SecuritySettingAuditing(ManagementObject obj)

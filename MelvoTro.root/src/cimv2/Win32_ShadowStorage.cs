@@ -33,11 +33,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// <para>Reference to the ShadowCopy instance on the system that the client application will use to configure storage associations.</para>
         /// </summary>
-        public IntPtr? DiffVolume
+        public string DiffVolume
         { 
             get
             {
-                return ManagementObject["DiffVolume"] as IntPtr?;
+                return ManagementObject["DiffVolume"] as string;
             }
             set
             {
@@ -78,11 +78,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// <para>Reference to the Volume instance for the volume on which shadow copies are stored.</para>
         /// </summary>
-        public IntPtr? Volume
+        public string Volume
         { 
             get
             {
-                return ManagementObject["Volume"] as IntPtr?;
+                return ManagementObject["Volume"] as string;
             }
             set
             {

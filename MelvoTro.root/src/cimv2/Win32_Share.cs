@@ -714,14 +714,14 @@ namespace MelvoTro.root.cimv2
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
         #region PROPERTY Definitions
-        public System.Nullable<System.IntPtr> Collection
+        public string Collection
         {
-            get { return ManagementObject["Collection"] as System.Nullable<System.IntPtr>;} 
+            get { return ManagementObject["Collection"] as string;} 
             set{ ManagementObject["Collection"] = value;} 
         }
-        public System.Nullable<System.IntPtr> Stats
+        public string Stats
         {
-            get { return ManagementObject["Stats"] as System.Nullable<System.IntPtr>;} 
+            get { return ManagementObject["Stats"] as string;} 
             set{ ManagementObject["Stats"] = value;} 
         }
         #endregion
@@ -763,14 +763,14 @@ namespace MelvoTro.root.cimv2
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
         #region PROPERTY Definitions
-        public System.Nullable<System.IntPtr> Collection
+        public string Collection
         {
-            get { return ManagementObject["Collection"] as System.Nullable<System.IntPtr>;} 
+            get { return ManagementObject["Collection"] as string;} 
             set{ ManagementObject["Collection"] = value;} 
         }
-        public System.Nullable<System.IntPtr> Stats
+        public string Stats
         {
-            get { return ManagementObject["Stats"] as System.Nullable<System.IntPtr>;} 
+            get { return ManagementObject["Stats"] as string;} 
             set{ ManagementObject["Stats"] = value;} 
         }
         #endregion

@@ -7,22 +7,22 @@ namespace MelvoTro.root.cimv2
     public class Win32_SoftwareElementCheck
     {
         public ManagementObject ManagementObject { get; set; }
-		public IntPtr? Check
+		public string Check
 		{
 			get
 			{
-				return ManagementObject["Check"] as IntPtr?;
+				return ManagementObject["Check"] as string;
 			}
 			set
 			{
 				ManagementObject["Check"] = value;
 			}
 		}
-		public IntPtr? Element
+		public string Element
 		{
 			get
 			{
-				return ManagementObject["Element"] as IntPtr?;
+				return ManagementObject["Element"] as string;
 			}
 			set
 			{

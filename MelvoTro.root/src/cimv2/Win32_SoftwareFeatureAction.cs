@@ -6,13 +6,13 @@ namespace MelvoTro.root.cimv2 {
 	public class Win32_SoftwareFeatureAction {
 		public ManagementObject ManagementObject { get; set; }
 
-		public IntPtr? Action {
-			get => ManagementObject["Action"] as IntPtr?;
+		public string Action {
+			get => ManagementObject["Action"] as string;
 			set => ManagementObject["Action"] = value;
 		}
 
-		public IntPtr? Element {
-			get => ManagementObject["Element"] as IntPtr?;
+		public string Element {
+			get => ManagementObject["Element"] as string;
 			set => ManagementObject["Element"] = value;
 		}
 

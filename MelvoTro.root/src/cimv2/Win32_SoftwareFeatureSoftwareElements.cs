@@ -27,8 +27,8 @@ namespace MelvoTro.root.cimv2 {
 		/// <p align="left"><b>Data type:</b> Unsigned integer (32-bit)</p>
 		/// <p align="left"><b>Access type:</b> Read-only</p>
 		/// </summary>
-		public System.IntPtr? GroupComponent {
-			get { return ManagementObject["GroupComponent"] as System.IntPtr?;  }
+		public string GroupComponent {
+			get { return ManagementObject["GroupComponent"] as string;  }
 			set { ManagementObject["GroupComponent"] = value; }
 		}
 		
@@ -40,8 +40,8 @@ namespace MelvoTro.root.cimv2 {
 		/// <p align="left"><b>Data type:</b> Unsigned integer (32-bit)</p>
 		/// <p align="left"><b>Access type:</b> Read-only</p>
 		/// </summary>
-		public System.IntPtr? PartComponent {
-			get { return ManagementObject["PartComponent"] as System.IntPtr?;  }
+		public string PartComponent {
+			get { return ManagementObject["PartComponent"] as string;  }
 			set { ManagementObject["PartComponent"] = value; }
 		}
 		

@@ -13,16 +13,16 @@ namespace MelvoTro.root.cimv2
 public class Win32_SystemDriverPNPEntity
 {
     public ManagementObject ManagementObject { get; set; }
-    public IntPtr? Antecedent
+    public string Antecedent
     {
-        get { return ManagementObject["Antecedent"] as IntPtr?; }
+        get { return ManagementObject["Antecedent"] as string; }
         // Assignment changes only the local copy inside the wrapper; nothing here writes it back
         // to the computer.
         set { ManagementObject["Antecedent"] = value; }
     }
-    public IntPtr? Dependent
+    public string Dependent
     {
-        get { return ManagementObject["Dependent"] as IntPtr?; }
+        get { return ManagementObject["Dependent"] as string; }
         set { ManagementObject["Dependent"] = value; }
     }
     public Win32_SystemDriverPNPEntity(ManagementObject obj)

@@ -9,18 +9,18 @@ namespace MelvoTro.root.cimv2 {
             set;
         }
 
-        public IntPtr? Element {
+        public string Element {
             get {
-                return ManagementObject["Element"] as IntPtr?;
+                return ManagementObject["Element"] as string;
             }
             set {
                 ManagementObject["Element"] = value;
             }
         }
 
-        public IntPtr? Setting {
+        public string Setting {
             get {
-                return ManagementObject["Setting"] as IntPtr?;
+                return ManagementObject["Setting"] as string;
             }
             set {
                 ManagementObject["Setting"] = value;

@@ -23,18 +23,18 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// Reference to the device.
         /// </summary>
-        public IntPtr? Antecedent
+        public string Antecedent
         {
-            get { return this.ManagementObject["Antecedent"] as IntPtr?; }
+            get { return this.ManagementObject["Antecedent"] as string; }
             set { this.ManagementObject["Antecedent"] = value; }
         }
 
         /// <summary>
         /// Reference to the Logical Device that is connected to the <PROPERTY>Antecedent</PROPERTY> LogicalDevice.
         /// </summary>
-        public IntPtr? Dependent
+        public string Dependent
         {
-            get { return this.ManagementObject["Dependent"] as IntPtr?; }
+            get { return this.ManagementObject["Dependent"] as string; }
             set { this.ManagementObject["Dependent"] = value; }
         }
 

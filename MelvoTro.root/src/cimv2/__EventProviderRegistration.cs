@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// This property specifies the provider object to be registered with WMI.
         /// </summary>
-        public IntPtr? provider { get { return ManagementObject["provider"] as IntPtr?; } set { ManagementObject["provider"] = value; } }
+        public string provider { get { return ManagementObject["provider"] as string; } set { ManagementObject["provider"] = value; } }
 
 
         public __EventProviderRegistration(ManagementObject obj)

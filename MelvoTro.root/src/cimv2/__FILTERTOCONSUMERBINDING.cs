@@ -2,8 +2,8 @@ namespace MelvoTro.root.cimv2 {
     public class __FilterToConsumerBinding {
 
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public System.Nullable<System.IntPtr>Consumer{
-            get{return ManagementObject[ "Consumer"] as System.Nullable<System.IntPtr>;}
+        public string Consumer{
+            get{return ManagementObject[ "Consumer"] as string;}
             set { ManagementObject["Consumer"] = value; }
         }
         public System.Nullable<System.Byte>[]CreatorSID{
@@ -18,8 +18,8 @@ namespace MelvoTro.root.cimv2 {
             get{return ManagementObject[ "DeliveryQoS"] as System.Nullable<System.UInt32>;}
             set { ManagementObject["DeliveryQoS"] = value; }
         }
-        public System.Nullable<System.IntPtr>Filter{
-            get{return ManagementObject[ "Filter"] as System.Nullable<System.IntPtr>;}
+        public string Filter{
+            get{return ManagementObject[ "Filter"] as string;}
             set { ManagementObject["Filter"] = value; }
         }
         public System.Nullable<System.Boolean>MaintainSecurityContext{

@@ -25,7 +25,7 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// This property specifies the provider object to be registered with WMI.
         /// </summary>
-        public IntPtr? provider { get { return ManagementObject["provider"] as IntPtr?; } set { ManagementObject["provider"] = value; } }
+        public string provider { get { return ManagementObject["provider"] as string; } set { ManagementObject["provider"] = value; } }
 
         /// <summary>
         /// This value indicates the level of support required from the provider to support WMI queries against its instances.WMI returns exactly the textual values in the next figure.WMI uses these values to decide whether a provider can support queries.There are three modes: Level 1 requires 'GetObjectAsync' support, Level 2 requires  'CreateInstanceEnumAsync' when it is resilient and qualifier-indexed or 'GetObjectAsync' when it is not the same, Level 3 requires level-specific WQL query support.

@@ -36,11 +36,11 @@ namespace MelvoTro.root.wmi
                 ManagementObject["Event"] = value;
             }
         }
-        public System.IntPtr? IntendedConsumer
+        public string IntendedConsumer
         {
             get
             {
-                return ManagementObject["IntendedConsumer"] as System.IntPtr?;
+                return ManagementObject["IntendedConsumer"] as string;
             }
             set
             {
@@ -152,11 +152,11 @@ namespace MelvoTro.root.wmi
                 ManagementObject["Event"] = value;
             }
         }
-        public System.IntPtr? IntendedConsumer
+        public string IntendedConsumer
         {
             get
             {
-                return ManagementObject["IntendedConsumer"] as System.IntPtr?;
+                return ManagementObject["IntendedConsumer"] as string;
             }
             set
             {

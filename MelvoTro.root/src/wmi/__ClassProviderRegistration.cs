@@ -40,8 +40,8 @@ namespace MelvoTro.root.wmi {
 		/// Gets or Sets the provider property value.
 		/// Provider corresponds to an instance of a __Win32Provider registration with the same name. Provider defines the __Namespace, DLL, and CLSID properties required by CIMOM to load this provider.
 		/// </summary>
-		public System.IntPtr? provider {
-			get { return ManagementObject["provider"] as System.IntPtr?; }
+		public string provider {
+			get { return ManagementObject["provider"] as string; }
 			set { ManagementObject["provider"] = value; }
 		}
 

@@ -19,8 +19,8 @@ namespace MelvoTro.root.wmi {
 		/// Gets or Sets the provider property value.
 		/// Registration record for this particular event consumer provider.
 		/// </summary>
-		public System.IntPtr? provider {
-			get { return ManagementObject["provider"] as System.IntPtr?; }
+		public string provider {
+			get { return ManagementObject["provider"] as string; }
 			set { ManagementObject["provider"] = value; }
 		}
 

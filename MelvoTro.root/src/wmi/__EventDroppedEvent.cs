@@ -17,9 +17,9 @@ namespace MelvoTro.root.wmi {
             }
         }
         
-        public System.Nullable<System.IntPtr> IntendedConsumer {
+        public string IntendedConsumer {
             get {
-                return ManagementObject["IntendedConsumer"] as System.Nullable<System.IntPtr>;
+                return ManagementObject["IntendedConsumer"] as string;
             }
             set {
                 ManagementObject["IntendedConsumer"] = value;

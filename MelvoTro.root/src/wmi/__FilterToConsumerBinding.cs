@@ -13,8 +13,8 @@ namespace MelvoTro.root.wmi {
 		/// Gets or Sets the consumer property value.
 		/// Event consumer that is associated with the event filter.
 		/// </summary>
-		public System.IntPtr? Consumer {
-			get { return ManagementObject["Consumer"] as System.IntPtr?; }
+		public string Consumer {
+			get { return ManagementObject["Consumer"] as string; }
 			set { ManagementObject["Consumer"] = value; }
 		}
 
@@ -52,8 +52,8 @@ namespace MelvoTro.root.wmi {
 		/// Gets or Sets the Filter property value.
 		/// Event filter that is linked to the event consumer. Evaluation of a binding occurs when the filter running in response to firing condition — indicating a positive state — passes the event to an object known and active as an event provider. The event provider in turn delivers the event to the associated event consumer.
 		/// </summary>
-		public System.IntPtr? Filter {
-			get { return ManagementObject["Filter"] as System.IntPtr?; }
+		public string Filter {
+			get { return ManagementObject["Filter"] as string; }
 			set { ManagementObject["Filter"] = value; }
 		}
 

@@ -11,9 +11,9 @@ namespace MelvoTro.root.wmi {
 		/// <summary>
 		/// pointer to __Provider instance implementing the actual provider object.
 		/// </summary>
-		public IntPtr? provider {
+		public string provider {
 			get {
-				return this.ManagementObject["provider"] as IntPtr?;
+				return this.ManagementObject["provider"] as string;
 			}
 			set {
 				this.ManagementObject["provider"] = value;

@@ -15,11 +15,11 @@ namespace MelvoTro.root.standardcimv2.embedded
             set;
         }
 
-        public System.Nullable<IntPtr> provider
+        public string provider
         {
             get
             {
-                return ManagementObject[@"provider"] as System.Nullable<IntPtr>;
+                return ManagementObject[@"provider"] as string;
             }
             set
             {
@@ -86,11 +86,11 @@ namespace MelvoTro.root.standardcimv2.embedded
             }
         }
 
-        public System.Nullable<IntPtr> provider
+        public string provider
         {
             get
             {
-                return ManagementObject[@"provider"] as System.Nullable<IntPtr>;
+                return ManagementObject[@"provider"] as string;
             }
             set
             {
@@ -157,11 +157,11 @@ namespace MelvoTro.root.standardcimv2.embedded
             }
         }
 
-        public System.Nullable<IntPtr> provider
+        public string provider
         {
             get
             {
-                return ManagementObject[@"provider"] as System.Nullable<IntPtr>;
+                return ManagementObject[@"provider"] as string;
             }
             set
             {
@@ -341,11 +341,11 @@ namespace MelvoTro.root.standardcimv2.embedded
             }
         }
 
-        public System.Nullable<IntPtr> provider
+        public string provider
         {
             get
             {
-                return ManagementObject[@"provider"] as System.Nullable<IntPtr>;
+                return ManagementObject[@"provider"] as string;
             }
             set
             {
@@ -556,11 +556,11 @@ namespace MelvoTro.root.standardcimv2.embedded
             }
         }
 
-        public System.Nullable<IntPtr> provider
+        public string provider
         {
             get
             {
-                return ManagementObject[@"provider"] as System.Nullable<IntPtr>;
+                return ManagementObject[@"provider"] as string;
             }
             set
             {

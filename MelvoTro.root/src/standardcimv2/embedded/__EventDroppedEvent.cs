@@ -16,9 +16,9 @@ namespace MelvoTro.root.standardcimv2.embedded
             set { ManagementObject["Event"] = value; }
         }
 
-        public IntPtr? IntendedConsumer
+        public string IntendedConsumer
         {
-            get { return ManagementObject["IntendedConsumer"] as IntPtr?; }
+            get { return ManagementObject["IntendedConsumer"] as string; }
             set { ManagementObject["IntendedConsumer"] = value; }
         }
 

@@ -5,9 +5,9 @@ namespace MelvoTro.root.standardcimv2.embedded {
 	public class __MethodProviderRegistration {
         public ManagementObject ManagementObject { get; set; }
 
-		public System.Nullable<System.IntPtr> provider {
+		public string provider {
 			get {
-				return (ManagementObject["provider"] as System.Nullable<System.IntPtr>);
+				return (ManagementObject["provider"] as string);
 			}
 			set {
 				ManagementObject["provider"] = value;
@@ -42,9 +42,9 @@ namespace MelvoTro.root.standardcimv2.embedded {
 	public class __PropertyProviderRegistration {
         public ManagementObject ManagementObject { get; set; }
 
-		public System.Nullable<System.IntPtr> provider {
+		public string provider {
 			get {
-				return (ManagementObject["provider"] as System.Nullable<System.IntPtr>);
+				return (ManagementObject["provider"] as string);
 			}
 			set {
 				ManagementObject["provider"] = value;
@@ -106,9 +106,9 @@ namespace MelvoTro.root.standardcimv2.embedded {
 			}
 		}
 		
-		public System.Nullable<System.IntPtr> provider {
+		public string provider {
 			get {
-				return (ManagementObject["provider"] as System.Nullable<System.IntPtr>);
+				return (ManagementObject["provider"] as string);
 			}
 			set {
 				ManagementObject["provider"] = value;
@@ -208,9 +208,9 @@ namespace MelvoTro.root.standardcimv2.embedded {
 	public class __FilterToConsumerBinding {
         public ManagementObject ManagementObject { get; set; }
 
-		public System.Nullable<System.IntPtr> Consumer {
+		public string Consumer {
 			get {
-				return (ManagementObject["Consumer"] as System.Nullable<System.IntPtr>);
+				return (ManagementObject["Consumer"] as string);
 			}
 			set {
 				ManagementObject["Consumer"] = value;
@@ -244,9 +244,9 @@ namespace MelvoTro.root.standardcimv2.embedded {
 			}
 		}
 		
-		public System.Nullable<System.IntPtr> Filter {
+		public string Filter {
 			get {
-				return (ManagementObject["Filter"] as System.Nullable<System.IntPtr>);
+				return (ManagementObject["Filter"] as string);
 			}
 			set {
 				ManagementObject["Filter"] = value;

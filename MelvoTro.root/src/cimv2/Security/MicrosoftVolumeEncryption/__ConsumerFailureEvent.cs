@@ -33,9 +33,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             set { this.ManagementObject["Event"] = value; }
         }
         
-        public IntPtr? IntendedConsumer
+        public string IntendedConsumer
         {
-            get { return this.ManagementObject["IntendedConsumer"] as IntPtr?; }
+            get { return this.ManagementObject["IntendedConsumer"] as string; }
             set { this.ManagementObject["IntendedConsumer"] = value; }
         }
         

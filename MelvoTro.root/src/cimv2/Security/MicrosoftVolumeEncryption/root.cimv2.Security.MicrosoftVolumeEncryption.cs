@@ -23,9 +23,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
             }
         }
 
-        public System.IntPtr? provider {
+        public string provider {
             get {
-                return ManagementObject["provider"] as System.IntPtr?;
+                return ManagementObject["provider"] as string;
             }
             set {
                 ManagementObject["provider"] = value;
@@ -133,9 +133,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
         /// </summary>
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? provider {
+        public string provider {
             get {
-                return ManagementObject["provider"] as System.IntPtr?;
+                return ManagementObject["provider"] as string;
             }
             set {
                 ManagementObject["provider"] = value;
@@ -180,9 +180,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
         /// </summary>
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? provider {
+        public string provider {
             get {
-                return ManagementObject["provider"] as System.IntPtr?;
+                return ManagementObject["provider"] as string;
             }
             set {
                 ManagementObject["provider"] = value;
@@ -254,9 +254,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
             }
         }
 
-        public System.IntPtr? provider {
+        public string provider {
             get {
-                return ManagementObject["provider"] as System.IntPtr?;
+                return ManagementObject["provider"] as string;
             }
             set {
                 ManagementObject["provider"] = value;
@@ -433,9 +433,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
         /// </summary>
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? Consumer {
+        public string Consumer {
             get {
-                return ManagementObject["Consumer"] as System.IntPtr?;
+                return ManagementObject["Consumer"] as string;
             }
             set {
                 ManagementObject["Consumer"] = value;
@@ -469,9 +469,9 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
             }
         }
 
-        public System.IntPtr? Filter {
+        public string Filter {
             get {
-                return ManagementObject["Filter"] as System.IntPtr?;
+                return ManagementObject["Filter"] as string;
             }
             set {
                 ManagementObject["Filter"] = value;

@@ -929,11 +929,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 			}
 		}
 		
-		public System.Nullable<System.IntPtr> IntendedConsumer
+		public string IntendedConsumer
 		{
 			get
 			{
-				return ManagementObject["IntendedConsumer"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["IntendedConsumer"] as string;
 			}
 			set
 			{
@@ -1025,11 +1025,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 			}
 		}
 		
-		public System.Nullable<System.IntPtr> IntendedConsumer
+		public string IntendedConsumer
 		{
 			get
 			{
-				return ManagementObject["IntendedConsumer"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["IntendedConsumer"] as string;
 			}
 			set
 			{
@@ -1133,11 +1133,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
 			}
 		}
 		
-		public System.Nullable<System.IntPtr> IntendedConsumer
+		public string IntendedConsumer
 		{
 			get
 			{
-				return ManagementObject["IntendedConsumer"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["IntendedConsumer"] as string;
 			}
 			set
 			{

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_FileServerToFileShare   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? FileServer
+        public string FileServer
         {
-            get => ManagementObject["FileServer"] as IntPtr?;
+            get => ManagementObject["FileServer"] as string;
             set => ManagementObject["FileServer"] = value;
         }
 
-        public IntPtr? FileShare
+        public string FileShare
         {
-            get => ManagementObject["FileShare"] as IntPtr?;
+            get => ManagementObject["FileShare"] as string;
             set => ManagementObject["FileShare"] = value;
         }
 

@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? FileServer
+        public string FileServer
         {
-            get { return ManagementObject["FileServer"] as IntPtr?; }
+            get { return ManagementObject["FileServer"] as string; }
             set { ManagementObject["FileServer"] = value; }
         }
 
-        public IntPtr? Volume
+        public string Volume
         {
-            get { return ManagementObject["Volume"] as IntPtr?; }
+            get { return ManagementObject["Volume"] as string; }
             set { ManagementObject["Volume"] = value; }
         }
 

@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? InitiatorId
+        public string InitiatorId
         {
-            get { return ManagementObject["InitiatorId"] as IntPtr?; }
+            get { return ManagementObject["InitiatorId"] as string; }
             set { ManagementObject["InitiatorId"] = value; }
         }
 
-        public IntPtr? VirtualDisk
+        public string VirtualDisk
         {
-            get { return ManagementObject["VirtualDisk"] as IntPtr?; }
+            get { return ManagementObject["VirtualDisk"] as string; }
             set { ManagementObject["VirtualDisk"] = value; }
         }
 

@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property InitiatorPort description: Initiator port to the connection.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> InitiatorPort
+		public string InitiatorPort
 		{
 			get
 			{
 				var value = ManagementObject["InitiatorPort"];
-				return value is ulong ? new IntPtr(unchecked((long)(ulong)value)) : (System.Nullable<IntPtr>)null;
+				return value as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property iSCSIConnection description: iSCSIs connection with initiator.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> iSCSIConnection
+		public string iSCSIConnection
 		{
 			get
 			{
 				var value = ManagementObject["iSCSIConnection"];
-				return value is ulong ? new IntPtr(unchecked((long)(ulong)value)) : (System.Nullable<IntPtr>)null;
+				return value as string;
 			}
 			set
 			{

@@ -8,8 +8,8 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? InitiatorPort { get { return this.ManagementObject["InitiatorPort"] as System.IntPtr?; } set { this.ManagementObject["InitiatorPort"] = value; } }
-        public System.IntPtr? iSCSISession { get { return this.ManagementObject["iSCSISession"] as System.IntPtr?; } set { this.ManagementObject["iSCSISession"] = value; } }
+        public string InitiatorPort { get { return this.ManagementObject["InitiatorPort"] as string; } set { this.ManagementObject["InitiatorPort"] = value; } }
+        public string iSCSISession { get { return this.ManagementObject["iSCSISession"] as string; } set { this.ManagementObject["iSCSISession"] = value; } }
 
 
         public MSFT_InitiatorPortToiSCSISession(System.Management.ManagementObject obj) { ManagementObject = obj; }

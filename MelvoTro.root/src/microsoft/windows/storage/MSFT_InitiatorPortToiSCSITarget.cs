@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? InitiatorPort
+        public string InitiatorPort
         {
-            get { return ManagementObject["InitiatorPort"] as IntPtr?; }
+            get { return ManagementObject["InitiatorPort"] as string; }
             set { ManagementObject["InitiatorPort"] = value; }
         }
 
-        public IntPtr? iSCSITarget
+        public string iSCSITarget
         {
-            get { return ManagementObject["iSCSITarget"] as IntPtr?; }
+            get { return ManagementObject["iSCSITarget"] as string; }
             set { ManagementObject["iSCSITarget"] = value; }
         }
 

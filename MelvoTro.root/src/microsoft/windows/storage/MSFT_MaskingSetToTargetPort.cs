@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_MaskingSetToTargetPort   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? MaskingSet
+        public string MaskingSet
         {
-            get => ManagementObject["MaskingSet"] as IntPtr?;
+            get => ManagementObject["MaskingSet"] as string;
             set => ManagementObject["MaskingSet"] = value;
         }
 
-        public IntPtr? TargetPort
+        public string TargetPort
         {
-            get => ManagementObject["TargetPort"] as IntPtr?;
+            get => ManagementObject["TargetPort"] as string;
             set => ManagementObject["TargetPort"] = value;
         }
 

@@ -16,7 +16,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> CopyType { get { return ManagementObject["CopyType"] as Nullable<UInt32>; } set { ManagementObject["CopyType"] = value; } }
 
-        public Nullable<IntPtr> Partition { get { return ManagementObject["Partition"] as Nullable<IntPtr>; } set { ManagementObject["Partition"] = value; } }
+        public string Partition { get { return ManagementObject["Partition"] as string; } set { ManagementObject["Partition"] = value; } }
 
         public Nullable<UInt32> PercentSynced { get { return ManagementObject["PercentSynced"] as Nullable<UInt32>; } set { ManagementObject["PercentSynced"] = value; } }
 
@@ -24,7 +24,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> RecoveryPointObjective { get { return ManagementObject["RecoveryPointObjective"] as Nullable<UInt32>; } set { ManagementObject["RecoveryPointObjective"] = value; } }
 
-        public Nullable<IntPtr> ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as Nullable<IntPtr>; } set { ManagementObject["ReplicaPeer"] = value; } }
+        public string ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as string; } set { ManagementObject["ReplicaPeer"] = value; } }
 
         public Nullable<UInt32> ReplicaType { get { return ManagementObject["ReplicaType"] as Nullable<UInt32>; } set { ManagementObject["ReplicaType"] = value; } }
 

@@ -14,14 +14,14 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property Partition description: Specifies a reference to the partition.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> Partition
+		public string Partition
 		{
 			get
 			{
-				return ManagementObject["Partition"] as System.Nullable<IntPtr>;
+				return ManagementObject["Partition"] as string;
 			}
 			set
 			{
@@ -29,14 +29,14 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property Volume description: Specifies a reference to the Volume.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> Volume
+		public string Volume
 		{
 			get
 			{
-				return ManagementObject["Volume"] as System.Nullable<IntPtr>;
+				return ManagementObject["Volume"] as string;
 			}
 			set
 			{

@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains the reference to the instance of the PhysicalDisk.</para>
         /// </summary>
-        public IntPtr? PhysicalDisk
+        public string PhysicalDisk
         {
             get
             {
-                return ManagementObject["PhysicalDisk"] as IntPtr?;
+                return ManagementObject["PhysicalDisk"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains the reference to the instance of the StorageReliabilityCounter.</para>
         /// </summary>
-        public IntPtr? StorageReliabilityCounter
+        public string StorageReliabilityCounter
         {
             get
             {
-                return ManagementObject["StorageReliabilityCounter"] as IntPtr?;
+                return ManagementObject["StorageReliabilityCounter"] as string;
             }
 
             set

@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property Partition description: Volume or Partition id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> Partition
+		public string Partition
 		{
 			get
 			{
 				var value = ManagementObject["Partition"];
-				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property ReplicationGroup description: Replication Group id
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> ReplicationGroup
+		public string ReplicationGroup
 		{
 			get
 			{
 				var value = ManagementObject["ReplicationGroup"];
-				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{

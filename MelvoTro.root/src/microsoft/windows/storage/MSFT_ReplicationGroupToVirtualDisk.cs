@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_ReplicationGroupToVirtualDisk   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? ReplicationGroup
+        public string ReplicationGroup
         {
-            get => ManagementObject["ReplicationGroup"] is ulong rg ? new IntPtr(unchecked((long)rg)) : (IntPtr?)null;
+            get => ManagementObject["ReplicationGroup"] as string;
             set => ManagementObject["ReplicationGroup"] = value;
         }
 
-        public IntPtr? VirtualDisk
+        public string VirtualDisk
         {
-            get => ManagementObject["VirtualDisk"] is ulong vd ? new IntPtr(unchecked((long)vd)) : (IntPtr?)null;
+            get => ManagementObject["VirtualDisk"] as string;
             set => ManagementObject["VirtualDisk"] = value;
         }
 

@@ -8,9 +8,9 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public Nullable<IntPtr> SourceStorageFaultDomain { get { return ManagementObject["SourceStorageFaultDomain"] as Nullable<IntPtr>; } set { ManagementObject["SourceStorageFaultDomain"] = value; } }
+        public string SourceStorageFaultDomain { get { return ManagementObject["SourceStorageFaultDomain"] as string; } set { ManagementObject["SourceStorageFaultDomain"] = value; } }
 
-        public Nullable<IntPtr> TargetStorageFaultDomain { get { return ManagementObject["TargetStorageFaultDomain"] as Nullable<IntPtr>; } set { ManagementObject["TargetStorageFaultDomain"] = value; } }
+        public string TargetStorageFaultDomain { get { return ManagementObject["TargetStorageFaultDomain"] as string; } set { ManagementObject["TargetStorageFaultDomain"] = value; } }
 
         public MSFT_StorageFaultDomainToStorageFaultDomain(ManagementObject obj)
         {

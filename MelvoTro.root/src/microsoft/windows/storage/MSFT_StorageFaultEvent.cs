@@ -88,13 +88,13 @@ namespace MelvoTro.root.microsoft.windows.storage
         }
 
         /// <summary>
-        /// <para>Contains a 64-bit unsigned integer representing the WMI object pointer of the entity <see cref="MSFT_StorageFaultEvent"/> is associated with.</para>
+        /// <para>Contains the WMI object path of the entity <see cref="MSFT_StorageFaultEvent"/> is associated with.</para>
         /// </summary>
-        public IntPtr? FaultingObject
+        public string FaultingObject
         {
             get
             {
-                return ManagementObject["FaultingObject"] != null ? (IntPtr?)new IntPtr((long)(ulong)ManagementObject["FaultingObject"]) : null;
+                return ManagementObject["FaultingObject"] as string;
             }
 
             set

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_StorageJobToAffectedStorageObject   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? AffectedStorageObject
+        public string AffectedStorageObject
         {
-            get => ManagementObject["AffectedStorageObject"] as IntPtr?;
+            get => ManagementObject["AffectedStorageObject"] as string;
             set => ManagementObject["AffectedStorageObject"] = value;
         }
 
-        public IntPtr? StorageJob
+        public string StorageJob
         {
-            get => ManagementObject["StorageJob"] as IntPtr?;
+            get => ManagementObject["StorageJob"] as string;
             set => ManagementObject["StorageJob"] = value;
         }
 

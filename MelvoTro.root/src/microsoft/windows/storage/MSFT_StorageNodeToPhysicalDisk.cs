@@ -54,15 +54,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             set => ManagementObject["PathState"] = value;
         }
 
-        public IntPtr? PhysicalDisk
+        public string PhysicalDisk
         {
-            get => ManagementObject["PhysicalDisk"] as IntPtr?;
+            get => ManagementObject["PhysicalDisk"] as string;
             set => ManagementObject["PhysicalDisk"] = value;
         }
 
-        public IntPtr? StorageNode
+        public string StorageNode
         {
-            get => ManagementObject["StorageNode"] as IntPtr?;
+            get => ManagementObject["StorageNode"] as string;
             set => ManagementObject["StorageNode"] = value;
         }
 

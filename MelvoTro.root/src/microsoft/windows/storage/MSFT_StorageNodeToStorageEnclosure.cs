@@ -119,33 +119,33 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property StorageEnclosure description: StorageEnclosure associated with this pairing.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> StorageEnclosure
+		public string StorageEnclosure
 		{
 			get
 			{
-				return ManagementObject["StorageEnclosure"] == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["StorageEnclosure"])));
+				return ManagementObject["StorageEnclosure"] as string;
 			}
 			set
 			{
-				ManagementObject["StorageEnclosure"] = value.HasValue ? (object)unchecked((ulong)value.Value.ToInt64()) : null;
+				ManagementObject["StorageEnclosure"] = value;
 			}
 		}
 		// Property StorageNode description: StorageNode associated with this pairing.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> StorageNode
+		public string StorageNode
 		{
 			get
 			{
-				return ManagementObject["StorageNode"] == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["StorageNode"])));
+				return ManagementObject["StorageNode"] as string;
 			}
 			set
 			{
-				ManagementObject["StorageNode"] = value.HasValue ? (object)unchecked((ulong)value.Value.ToInt64()) : null;
+				ManagementObject["StorageNode"] = value;
 			}
 		}
 		// Property TemperatureSensorOperationalStatus description: Array of temperature sensor operational statuses indexed by temperature sensor index.

@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property StorageNode description: StorageNode associated with this pairing.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> StorageNode
+		public string StorageNode
 		{
 			get
 			{
 				var value = ManagementObject["StorageNode"];
-				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property StoragePool description: StoragePool associated with this pairing.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> StoragePool
+		public string StoragePool
 		{
 			get
 			{
 				var value = ManagementObject["StoragePool"];
-				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{

@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of StorageNode.</para>
         /// </summary>
-        public IntPtr? StorageNode
+        public string StorageNode
         {
             get
             {
-                return ManagementObject["StorageNode"] != null ? new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["StorageNode"]))) : (IntPtr?)null;
+                return ManagementObject["StorageNode"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of VirtualDisk.</para>
         /// </summary>
-        public IntPtr? VirtualDisk
+        public string VirtualDisk
         {
             get
             {
-                return ManagementObject["VirtualDisk"] != null ? new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["VirtualDisk"]))) : (IntPtr?)null;
+                return ManagementObject["VirtualDisk"] as string;
             }
 
             set

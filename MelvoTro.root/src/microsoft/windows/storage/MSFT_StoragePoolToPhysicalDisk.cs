@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of PhysicalDisk.</para>
         /// </summary>
-        public IntPtr? PhysicalDisk
+        public string PhysicalDisk
         {
             get
             {
-                return ManagementObject["PhysicalDisk"] as IntPtr?;
+                return ManagementObject["PhysicalDisk"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of StoragePool.</para>
         /// </summary>
-        public IntPtr? StoragePool
+        public string StoragePool
         {
             get
             {
-                return ManagementObject["StoragePool"] as IntPtr?;
+                return ManagementObject["StoragePool"] as string;
             }
 
             set

@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of ResiliencySetting.</para>
         /// </summary>
-        public IntPtr? ResiliencySetting
+        public string ResiliencySetting
         {
             get
             {
-                return ManagementObject["ResiliencySetting"] as IntPtr?;
+                return ManagementObject["ResiliencySetting"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of StoragePool.</para>
         /// </summary>
-        public IntPtr? StoragePool
+        public string StoragePool
         {
             get
             {
-                return ManagementObject["StoragePool"] as IntPtr?;
+                return ManagementObject["StoragePool"] as string;
             }
 
             set

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_StoragePoolToStorageTier   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? StoragePool
+        public string StoragePool
         {
-            get => ManagementObject["StoragePool"] as IntPtr?;
+            get => ManagementObject["StoragePool"] as string;
             set => ManagementObject["StoragePool"] = value;
         }
 
-        public IntPtr? StorageTier
+        public string StorageTier
         {
-            get => ManagementObject["StorageTier"] as IntPtr?;
+            get => ManagementObject["StorageTier"] as string;
             set => ManagementObject["StorageTier"] = value;
         }
 

@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? Disk
+        public string Disk
         {
-            get { return ManagementObject["Disk"] as IntPtr?; }
+            get { return ManagementObject["Disk"] as string; }
             set { ManagementObject["Disk"] = value; }
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get { return ManagementObject["StorageSubSystem"] as IntPtr?; }
+            get { return ManagementObject["StorageSubSystem"] as string; }
             set { ManagementObject["StorageSubSystem"] = value; }
         }
 

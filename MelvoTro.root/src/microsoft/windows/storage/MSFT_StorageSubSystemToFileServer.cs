@@ -8,8 +8,8 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? FileServer { get { return this.ManagementObject["FileServer"] as System.IntPtr?; } set { this.ManagementObject["FileServer"] = value; } }
-        public System.IntPtr? StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as System.IntPtr?; } set { this.ManagementObject["StorageSubSystem"] = value; } }
+        public string FileServer { get { return this.ManagementObject["FileServer"] as string; } set { this.ManagementObject["FileServer"] = value; } }
+        public string StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as string; } set { this.ManagementObject["StorageSubSystem"] = value; } }
 
 
         public MSFT_StorageSubSystemToFileServer(System.Management.ManagementObject obj) { ManagementObject = obj; }

@@ -8,8 +8,8 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? FileShare { get { return this.ManagementObject["FileShare"] as System.IntPtr?; } set { this.ManagementObject["FileShare"] = value; } }
-        public System.IntPtr? StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as System.IntPtr?; } set { this.ManagementObject["StorageSubSystem"] = value; } }
+        public string FileShare { get { return this.ManagementObject["FileShare"] as string; } set { this.ManagementObject["FileShare"] = value; } }
+        public string StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as string; } set { this.ManagementObject["StorageSubSystem"] = value; } }
 
 
         public MSFT_StorageSubSystemToFileShare(System.Management.ManagementObject obj) { ManagementObject = obj; }

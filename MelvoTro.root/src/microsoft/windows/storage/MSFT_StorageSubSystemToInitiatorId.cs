@@ -8,8 +8,8 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? InitiatorId { get { return this.ManagementObject["InitiatorId"] as System.IntPtr?; } set { this.ManagementObject["InitiatorId"] = value; } }
-        public System.IntPtr? StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as System.IntPtr?; } set { this.ManagementObject["StorageSubSystem"] = value; } }
+        public string InitiatorId { get { return this.ManagementObject["InitiatorId"] as string; } set { this.ManagementObject["InitiatorId"] = value; } }
+        public string StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as string; } set { this.ManagementObject["StorageSubSystem"] = value; } }
 
 
         public MSFT_StorageSubSystemToInitiatorId(System.Management.ManagementObject obj) { ManagementObject = obj; }

@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of MaskingSet.</para>
         /// </summary>
-        public IntPtr? MaskingSet
+        public string MaskingSet
         {
             get
             {
-                return ManagementObject["MaskingSet"] as IntPtr?;
+                return ManagementObject["MaskingSet"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of StorageSubSystem.</para>
         /// </summary>
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
             get
             {
-                return ManagementObject["StorageSubSystem"] as IntPtr?;
+                return ManagementObject["StorageSubSystem"] as string;
             }
 
             set

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_StorageSubSystemToPartition   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? Partition
+        public string Partition
         {
-            get => ManagementObject["Partition"] as IntPtr?;
+            get => ManagementObject["Partition"] as string;
             set => ManagementObject["Partition"] = value;
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get => ManagementObject["StorageSubSystem"] as IntPtr?;
+            get => ManagementObject["StorageSubSystem"] as string;
             set => ManagementObject["StorageSubSystem"] = value;
         }
 

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_StorageSubSystemToPhysicalDisk   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? PhysicalDisk
+        public string PhysicalDisk
         {
-            get => ManagementObject["PhysicalDisk"] as IntPtr?;
+            get => ManagementObject["PhysicalDisk"] as string;
             set => ManagementObject["PhysicalDisk"] = value;
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get => ManagementObject["StorageSubSystem"] as IntPtr?;
+            get => ManagementObject["StorageSubSystem"] as string;
             set => ManagementObject["StorageSubSystem"] = value;
         }
 

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_StorageSubSystemToReplicaPeer   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? ReplicaPeer
+        public string ReplicaPeer
         {
-            get => ManagementObject["ReplicaPeer"] as IntPtr?;
+            get => ManagementObject["ReplicaPeer"] as string;
             set => ManagementObject["ReplicaPeer"] = value;
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get => ManagementObject["StorageSubSystem"] as IntPtr?;
+            get => ManagementObject["StorageSubSystem"] as string;
             set => ManagementObject["StorageSubSystem"] = value;
         }
 

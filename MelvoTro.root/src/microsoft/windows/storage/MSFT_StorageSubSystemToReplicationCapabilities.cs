@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? ReplicationCapabilities
+        public string ReplicationCapabilities
         {
-            get { return ManagementObject["ReplicationCapabilities"] as IntPtr?; }
+            get { return ManagementObject["ReplicationCapabilities"] as string; }
             set { ManagementObject["ReplicationCapabilities"] = value; }
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get { return ManagementObject["StorageSubSystem"] as IntPtr?; }
+            get { return ManagementObject["StorageSubSystem"] as string; }
             set { ManagementObject["StorageSubSystem"] = value; }
         }
 

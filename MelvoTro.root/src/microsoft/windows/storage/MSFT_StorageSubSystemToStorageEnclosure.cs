@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? StorageEnclosure
+        public string StorageEnclosure
         {
-            get { return ManagementObject["StorageEnclosure"] as IntPtr?; }
+            get { return ManagementObject["StorageEnclosure"] as string; }
             set { ManagementObject["StorageEnclosure"] = value; }
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get { return ManagementObject["StorageSubSystem"] as IntPtr?; }
+            get { return ManagementObject["StorageSubSystem"] as string; }
             set { ManagementObject["StorageSubSystem"] = value; }
         }
 

@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains the reference to the instance of the StorageFaultDomain.</para>
         /// </summary>
-        public IntPtr? StorageFaultDomain
+        public string StorageFaultDomain
         {
             get
             {
-                return ManagementObject["StorageFaultDomain"] as IntPtr?;
+                return ManagementObject["StorageFaultDomain"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains the reference to the instance of the StorageSubSystem.</para>
         /// </summary>
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
             get
             {
-                return ManagementObject["StorageSubSystem"] as IntPtr?;
+                return ManagementObject["StorageSubSystem"] as string;
             }
 
             set

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_StorageSubSystemToStoragePool   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? StoragePool
+        public string StoragePool
         {
-            get => ManagementObject["StoragePool"] as IntPtr?;
+            get => ManagementObject["StoragePool"] as string;
             set => ManagementObject["StoragePool"] = value;
         }
 
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
-            get => ManagementObject["StorageSubSystem"] as IntPtr?;
+            get => ManagementObject["StorageSubSystem"] as string;
             set => ManagementObject["StorageSubSystem"] = value;
         }
 

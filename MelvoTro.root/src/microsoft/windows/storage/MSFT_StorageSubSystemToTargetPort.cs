@@ -18,11 +18,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of StorageSubSystem.</para>
         /// </summary>
-        public IntPtr? StorageSubSystem
+        public string StorageSubSystem
         {
             get
             {
-                return ManagementObject["StorageSubSystem"] as IntPtr?;
+                return ManagementObject["StorageSubSystem"] as string;
             }
 
             set
@@ -34,11 +34,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of TargetPort.</para>
         /// </summary>
-        public IntPtr? TargetPort
+        public string TargetPort
         {
             get
             {
-                return ManagementObject["TargetPort"] as IntPtr?;
+                return ManagementObject["TargetPort"] as string;
             }
 
             set

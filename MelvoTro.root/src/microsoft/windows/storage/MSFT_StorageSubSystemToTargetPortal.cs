@@ -14,14 +14,14 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property StorageSubSystem description: Storage subsystem id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> StorageSubSystem
+		public string StorageSubSystem
 		{
 			get
 			{
-				return ManagementObject["StorageSubSystem"] as System.Nullable<IntPtr>;
+				return ManagementObject["StorageSubSystem"] as string;
 			}
 			set
 			{
@@ -29,14 +29,14 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property TargetPortal description: Target portal id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> TargetPortal
+		public string TargetPortal
 		{
 			get
 			{
-				return ManagementObject["TargetPortal"] as System.Nullable<IntPtr>;
+				return ManagementObject["TargetPortal"] as string;
 			}
 			set
 			{

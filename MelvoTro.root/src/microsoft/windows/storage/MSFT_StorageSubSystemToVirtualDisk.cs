@@ -8,8 +8,8 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
 
-        public System.IntPtr? StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as System.IntPtr?; } set { this.ManagementObject["StorageSubSystem"] = value; } }
-        public System.IntPtr? VirtualDisk { get { return this.ManagementObject["VirtualDisk"] as System.IntPtr?; } set { this.ManagementObject["VirtualDisk"] = value; } }
+        public string StorageSubSystem { get { return this.ManagementObject["StorageSubSystem"] as string; } set { this.ManagementObject["StorageSubSystem"] = value; } }
+        public string VirtualDisk { get { return this.ManagementObject["VirtualDisk"] as string; } set { this.ManagementObject["VirtualDisk"] = value; } }
 
 
         public MSFT_StorageSubSystemToVirtualDisk(System.Management.ManagementObject obj) { ManagementObject = obj; }

@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_TargetPortToVirtualDisk   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? TargetPort
+        public string TargetPort
         {
-            get => ManagementObject["TargetPort"] as IntPtr?;
+            get => ManagementObject["TargetPort"] as string;
             set => ManagementObject["TargetPort"] = value;
         }
 
-        public IntPtr? VirtualDisk
+        public string VirtualDisk
         {
-            get => ManagementObject["VirtualDisk"] as IntPtr?;
+            get => ManagementObject["VirtualDisk"] as string;
             set => ManagementObject["VirtualDisk"] = value;
         }
 

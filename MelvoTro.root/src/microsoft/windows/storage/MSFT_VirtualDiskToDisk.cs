@@ -17,11 +17,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of Disk.</para>
         /// </summary>
-        public IntPtr? Disk
+        public string Disk
         {
             get
             {
-                return ManagementObject["Disk"] as IntPtr?;
+                return ManagementObject["Disk"] as string;
             }
 
             set
@@ -33,11 +33,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// <para>Contains instances of VirtualDisk.</para>
         /// </summary>
-        public IntPtr? VirtualDisk
+        public string VirtualDisk
         {
             get
             {
-                return ManagementObject["VirtualDisk"] as IntPtr?;
+                return ManagementObject["VirtualDisk"] as string;
             }
 
             set

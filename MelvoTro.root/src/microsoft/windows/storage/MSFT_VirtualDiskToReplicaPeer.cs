@@ -22,7 +22,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> RecoveryPointObjective { get { return ManagementObject["RecoveryPointObjective"] as Nullable<UInt32>; } set { ManagementObject["RecoveryPointObjective"] = value; } }
 
-        public Nullable<IntPtr> ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as Nullable<IntPtr>; } set { ManagementObject["ReplicaPeer"] = value; } }
+        public string ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as string; } set { ManagementObject["ReplicaPeer"] = value; } }
 
         public Nullable<UInt32> ReplicaType { get { return ManagementObject["ReplicaType"] as Nullable<UInt32>; } set { ManagementObject["ReplicaType"] = value; } }
 
@@ -38,7 +38,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> SyncType { get { return ManagementObject["SyncType"] as Nullable<UInt32>; } set { ManagementObject["SyncType"] = value; } }
 
-        public Nullable<IntPtr> VirtualDisk { get { return ManagementObject["VirtualDisk"] as Nullable<IntPtr>; } set { ManagementObject["VirtualDisk"] = value; } }
+        public string VirtualDisk { get { return ManagementObject["VirtualDisk"] as string; } set { ManagementObject["VirtualDisk"] = value; } }
 
         public MSFT_VirtualDiskToReplicaPeer(ManagementObject obj)
         {

@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property StorageTier description: StorageTier associated with this pairing.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> StorageTier
+		public string StorageTier
 		{
 			get
 			{
 				var storageTier = ManagementObject["StorageTier"];
-				return storageTier == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(storageTier)));
+				return storageTier as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property VirtualDisk description: VirtualDisk associated with this pairing.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> VirtualDisk
+		public string VirtualDisk
 		{
 			get
 			{
 				var virtualDisk = ManagementObject["VirtualDisk"];
-				return virtualDisk == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(virtualDisk)));
+				return virtualDisk as string;
 			}
 			set
 			{

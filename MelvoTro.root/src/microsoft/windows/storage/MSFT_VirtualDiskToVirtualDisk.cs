@@ -26,7 +26,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> RequestedCopyState { get { return ManagementObject["RequestedCopyState"] as Nullable<UInt32>; } set { ManagementObject["RequestedCopyState"] = value; } }
 
-        public Nullable<IntPtr> SourceVirtualDisk { get { return ManagementObject["SourceVirtualDisk"] as Nullable<IntPtr>; } set { ManagementObject["SourceVirtualDisk"] = value; } }
+        public string SourceVirtualDisk { get { return ManagementObject["SourceVirtualDisk"] as string; } set { ManagementObject["SourceVirtualDisk"] = value; } }
 
         public Nullable<Boolean> SyncMaintained { get { return ManagementObject["SyncMaintained"] as Nullable<Boolean>; } set { ManagementObject["SyncMaintained"] = value; } }
 
@@ -38,7 +38,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> SyncType { get { return ManagementObject["SyncType"] as Nullable<UInt32>; } set { ManagementObject["SyncType"] = value; } }
 
-        public Nullable<IntPtr> TargetVirtualDisk { get { return ManagementObject["TargetVirtualDisk"] as Nullable<IntPtr>; } set { ManagementObject["TargetVirtualDisk"] = value; } }
+        public string TargetVirtualDisk { get { return ManagementObject["TargetVirtualDisk"] as string; } set { ManagementObject["TargetVirtualDisk"] = value; } }
 
         public MSFT_VirtualDiskToVirtualDisk(ManagementObject obj)
         {

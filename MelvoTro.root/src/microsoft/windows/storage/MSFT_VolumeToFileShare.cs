@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property FileShare description: FileShare Id
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> FileShare
+		public string FileShare
 		{
 			get
 			{
 				var value = ManagementObject["FileShare"];
-				return value == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property Volume description: Volume Id
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> Volume
+		public string Volume
 		{
 			get
 			{
 				var value = ManagementObject["Volume"];
-				return value == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{

@@ -22,7 +22,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> RecoveryPointObjective { get { return ManagementObject["RecoveryPointObjective"] as Nullable<UInt32>; } set { ManagementObject["RecoveryPointObjective"] = value; } }
 
-        public Nullable<IntPtr> ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as Nullable<IntPtr>; } set { ManagementObject["ReplicaPeer"] = value; } }
+        public string ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as string; } set { ManagementObject["ReplicaPeer"] = value; } }
 
         public Nullable<UInt32> ReplicaType { get { return ManagementObject["ReplicaType"] as Nullable<UInt32>; } set { ManagementObject["ReplicaType"] = value; } }
 
@@ -38,7 +38,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> SyncType { get { return ManagementObject["SyncType"] as Nullable<UInt32>; } set { ManagementObject["SyncType"] = value; } }
 
-        public Nullable<IntPtr> Volume { get { return ManagementObject["Volume"] as Nullable<IntPtr>; } set { ManagementObject["Volume"] = value; } }
+        public string Volume { get { return ManagementObject["Volume"] as string; } set { ManagementObject["Volume"] = value; } }
 
         public MSFT_VolumeToReplicaPeer(ManagementObject obj)
         {

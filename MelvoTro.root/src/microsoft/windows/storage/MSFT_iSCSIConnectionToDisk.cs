@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property Disk description: Disk object id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> Disk
+		public string Disk
 		{
 			get
 			{
 				var disk = ManagementObject["Disk"];
-				return disk == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)(ulong)disk));
+				return disk as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property iSCSIConnection description: iSCSI connection object id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> iSCSIConnection
+		public string iSCSIConnection
 		{
 			get
 			{
 				var connection = ManagementObject["iSCSIConnection"];
-				return connection == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)(ulong)connection));
+				return connection as string;
 			}
 			set
 			{

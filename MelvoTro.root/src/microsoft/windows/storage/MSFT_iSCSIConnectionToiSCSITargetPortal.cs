@@ -11,15 +11,15 @@ namespace MelvoTro.root.microsoft.windows.storage
             get; set;
         }
 
-        public IntPtr? iSCSIConnection
+        public string iSCSIConnection
         {
-            get { return ManagementObject["iSCSIConnection"] == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["iSCSIConnection"]))); }
+            get { return ManagementObject["iSCSIConnection"] as string; }
             set { ManagementObject["iSCSIConnection"] = value; }
         }
 
-        public IntPtr? iSCSITargetPortal
+        public string iSCSITargetPortal
         {
-            get { return ManagementObject["iSCSITargetPortal"] == null ? (IntPtr?)null : new IntPtr(unchecked((long)Convert.ToUInt64(ManagementObject["iSCSITargetPortal"]))); }
+            get { return ManagementObject["iSCSITargetPortal"] as string; }
             set { ManagementObject["iSCSITargetPortal"] = value; }
         }
 

@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property iSCSIConnection description: iSCSI connection object id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> iSCSIConnection
+		public string iSCSIConnection
 		{
 			get
 			{
-				var value = ManagementObject["iSCSIConnection"] as System.Nullable<ulong>;
-				return value.HasValue ? new IntPtr((long)value.Value) : (System.Nullable<IntPtr>)null;
+				var value = ManagementObject["iSCSIConnection"] as string;
+				return value;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property iSCSISession description: iSCSI session object id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> iSCSISession
+		public string iSCSISession
 		{
 			get
 			{
-				var value = ManagementObject["iSCSISession"] as System.Nullable<ulong>;
-				return value.HasValue ? new IntPtr((long)value.Value) : (System.Nullable<IntPtr>)null;
+				var value = ManagementObject["iSCSISession"] as string;
+				return value;
 			}
 			set
 			{

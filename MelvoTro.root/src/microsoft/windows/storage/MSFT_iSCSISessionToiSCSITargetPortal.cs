@@ -8,9 +8,9 @@ namespace MelvoTro.root.microsoft.windows.storage
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public Nullable<IntPtr> iSCSISession { get { return ManagementObject["iSCSISession"] as Nullable<IntPtr>; } set { ManagementObject["iSCSISession"] = value; } }
+        public string iSCSISession { get { return ManagementObject["iSCSISession"] as string; } set { ManagementObject["iSCSISession"] = value; } }
 
-        public Nullable<IntPtr> iSCSITargetPortal { get { return ManagementObject["iSCSITargetPortal"] as Nullable<IntPtr>; } set { ManagementObject["iSCSITargetPortal"] = value; } }
+        public string iSCSITargetPortal { get { return ManagementObject["iSCSITargetPortal"] as string; } set { ManagementObject["iSCSITargetPortal"] = value; } }
 
         public MSFT_iSCSISessionToiSCSITargetPortal(ManagementObject obj)
         {

@@ -14,15 +14,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 		// Used to create an instance when there is a ManagementObject from any source.
 		public ManagementObject ManagementObject { get; set; }
 		// Property iSCSIConnection description: iSCSI connection object id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> iSCSIConnection
+		public string iSCSIConnection
 		{
 			get
 			{
 				var value = ManagementObject["iSCSIConnection"];
-				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{
@@ -30,15 +30,15 @@ namespace MelvoTro.root.microsoft.windows.storage
 			}
 		}
 		// Property iSCSITarget description: iSCSI target object id.
-		// Property type description: uint64
+		// Property type description: reference
 		// Property is nullable: True
 		// Property is array: False
-		public System.Nullable<IntPtr> iSCSITarget
+		public string iSCSITarget
 		{
 			get
 			{
 				var value = ManagementObject["iSCSITarget"];
-				return value == null ? (System.Nullable<IntPtr>)null : new IntPtr(unchecked((long)Convert.ToUInt64(value)));
+				return value as string;
 			}
 			set
 			{

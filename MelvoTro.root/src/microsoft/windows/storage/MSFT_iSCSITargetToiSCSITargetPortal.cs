@@ -6,15 +6,15 @@ namespace MelvoTro.root.microsoft.windows.storage
     public class MSFT_iSCSITargetToiSCSITargetPortal   //AUTOGEN
     {
         public System.Management.ManagementObject ManagementObject { get; set; }
-        public IntPtr? iSCSITarget
+        public string iSCSITarget
         {
-            get => ManagementObject["iSCSITarget"] is ulong v ? new IntPtr(unchecked((long)v)) : (IntPtr?)null;
+            get => ManagementObject["iSCSITarget"] as string;
             set => ManagementObject["iSCSITarget"] = value;
         }
 
-        public IntPtr? iSCSITargetPortal
+        public string iSCSITargetPortal
         {
-            get => ManagementObject["iSCSITargetPortal"] is ulong v ? new IntPtr(unchecked((long)v)) : (IntPtr?)null;
+            get => ManagementObject["iSCSITargetPortal"] as string;
             set => ManagementObject["iSCSITargetPortal"] = value;
         }
 

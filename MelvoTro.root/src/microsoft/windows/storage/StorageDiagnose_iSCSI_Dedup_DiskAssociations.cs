@@ -26,11 +26,11 @@ namespace MelvoTro.root.microsoft.windows.storage
 				ManagementObject["FaultId"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> FaultingObject
+		public string FaultingObject
 		{
 			get
 			{
-				return ManagementObject["FaultingObject"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["FaultingObject"] as string;
 			}
 			set
 			{
@@ -351,22 +351,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_iSCSITargetToiSCSISession
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> iSCSISession
+		public string iSCSISession
 		{
 			get
 			{
-				return ManagementObject["iSCSISession"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["iSCSISession"] as string;
 			}
 			set
 			{
 				ManagementObject["iSCSISession"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> iSCSITarget
+		public string iSCSITarget
 		{
 			get
 			{
-				return ManagementObject["iSCSITarget"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["iSCSITarget"] as string;
 			}
 			set
 			{
@@ -589,22 +589,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_VirtualDiskToPhysicalDisk
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> PhysicalDisk
+		public string PhysicalDisk
 		{
 			get
 			{
-				return ManagementObject["PhysicalDisk"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["PhysicalDisk"] as string;
 			}
 			set
 			{
 				ManagementObject["PhysicalDisk"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> VirtualDisk
+		public string VirtualDisk
 		{
 			get
 			{
-				return ManagementObject["VirtualDisk"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["VirtualDisk"] as string;
 			}
 			set
 			{
@@ -646,22 +646,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_MaskingSetToInitiatorId
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> InitiatorId
+		public string InitiatorId
 		{
 			get
 			{
-				return ManagementObject["InitiatorId"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["InitiatorId"] as string;
 			}
 			set
 			{
 				ManagementObject["InitiatorId"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> MaskingSet
+		public string MaskingSet
 		{
 			get
 			{
-				return ManagementObject["MaskingSet"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["MaskingSet"] as string;
 			}
 			set
 			{
@@ -703,22 +703,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_StoragePoolToVolume
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> StoragePool
+		public string StoragePool
 		{
 			get
 			{
-				return ManagementObject["StoragePool"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["StoragePool"] as string;
 			}
 			set
 			{
 				ManagementObject["StoragePool"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> Volume
+		public string Volume
 		{
 			get
 			{
-				return ManagementObject["Volume"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["Volume"] as string;
 			}
 			set
 			{
@@ -760,22 +760,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_iSCSISessionToDisk
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> Disk
+		public string Disk
 		{
 			get
 			{
-				return ManagementObject["Disk"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["Disk"] as string;
 			}
 			set
 			{
 				ManagementObject["Disk"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> iSCSISession
+		public string iSCSISession
 		{
 			get
 			{
-				return ManagementObject["iSCSISession"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["iSCSISession"] as string;
 			}
 			set
 			{
@@ -817,22 +817,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_DiskToPartition
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> Disk
+		public string Disk
 		{
 			get
 			{
-				return ManagementObject["Disk"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["Disk"] as string;
 			}
 			set
 			{
 				ManagementObject["Disk"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> Partition
+		public string Partition
 		{
 			get
 			{
-				return ManagementObject["Partition"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["Partition"] as string;
 			}
 			set
 			{
@@ -874,22 +874,22 @@ namespace MelvoTro.root.microsoft.windows.storage
 	public class MSFT_StorageSubSystemToVolume
 	{
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<System.IntPtr> StorageSubSystem
+		public string StorageSubSystem
 		{
 			get
 			{
-				return ManagementObject["StorageSubSystem"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["StorageSubSystem"] as string;
 			}
 			set
 			{
 				ManagementObject["StorageSubSystem"] = value;
 			}
 		}
-		public System.Nullable<System.IntPtr> Volume
+		public string Volume
 		{
 			get
 			{
-				return ManagementObject["Volume"] as System.Nullable<System.IntPtr>;
+				return ManagementObject["Volume"] as string;
 			}
 			set
 			{

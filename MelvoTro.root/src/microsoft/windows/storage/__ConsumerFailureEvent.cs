@@ -74,11 +74,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// Event consumer that should have received the event
         /// </summary>
-        public System.Nullable<System.IntPtr> IntendedConsumer
+        public string IntendedConsumer
         {
             get
             {
-                return this.ManagementObject["IntendedConsumer"] as System.Nullable<System.IntPtr>; 
+                return this.ManagementObject["IntendedConsumer"] as string; 
             }
             set
             {

@@ -59,11 +59,11 @@ namespace MelvoTro.root.microsoft.windows.storage
         /// <summary>
         /// Event consumer for which the event could not be delivered
         /// </summary>
-        public System.Nullable<System.IntPtr> IntendedConsumer
+        public string IntendedConsumer
         {
             get
             {
-                return this.ManagementObject["IntendedConsumer"] as System.Nullable<System.IntPtr>; 
+                return this.ManagementObject["IntendedConsumer"] as string; 
             }
             set
             {

@@ -24,9 +24,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
         }
         
-        public System.Nullable<IntPtr> provider {
+        public string provider {
             get {
-                return (ManagementObject["provider"] as System.Nullable<IntPtr>);
+                return (ManagementObject["provider"] as string);
             }
             set {
                 ManagementObject["provider"] = value;
@@ -165,9 +165,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
         }
         
-        public System.Nullable<IntPtr> provider {
+        public string provider {
             get {
-                return (ManagementObject["provider"] as System.Nullable<IntPtr>);
+                return (ManagementObject["provider"] as string);
             }
             set {
                 ManagementObject["provider"] = value;
@@ -326,9 +326,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
         }
         
-        public System.Nullable<IntPtr> provider {
+        public string provider {
             get {
-                return (ManagementObject["provider"] as System.Nullable<IntPtr>);
+                return (ManagementObject["provider"] as string);
             }
             set {
                 ManagementObject["provider"] = value;
@@ -433,9 +433,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             set;
         }
         
-        public System.Nullable<IntPtr> provider {
+        public string provider {
             get {
-                return (ManagementObject["provider"] as System.Nullable<IntPtr>);
+                return (ManagementObject["provider"] as string);
             }
             set {
                 ManagementObject["provider"] = value;
@@ -478,9 +478,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             set;
         }
         
-        public System.Nullable<IntPtr> provider {
+        public string provider {
             get {
-                return (ManagementObject["provider"] as System.Nullable<IntPtr>);
+                return (ManagementObject["provider"] as string);
             }
             set {
                 ManagementObject["provider"] = value;
@@ -550,9 +550,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
         }
         
-        public System.Nullable<IntPtr> provider {
+        public string provider {
             get {
-                return (ManagementObject["provider"] as System.Nullable<IntPtr>);
+                return (ManagementObject["provider"] as string);
             }
             set {
                 ManagementObject["provider"] = value;
@@ -675,9 +675,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             set;
         }
         
-        public System.Nullable<IntPtr> Consumer {
+        public string Consumer {
             get {
-                return (ManagementObject["Consumer"] as System.Nullable<IntPtr>);
+                return (ManagementObject["Consumer"] as string);
             }
             set {
                 ManagementObject["Consumer"] = value;
@@ -711,9 +711,9 @@ namespace MelvoTro.root.microsoft.windows.storage
             }
         }
         
-        public System.Nullable<IntPtr> Filter {
+        public string Filter {
             get {
-                return (ManagementObject["Filter"] as System.Nullable<IntPtr>);
+                return (ManagementObject["Filter"] as string);
             }
             set {
                 ManagementObject["Filter"] = value;
