@@ -524,7 +524,7 @@ namespace MelvoTro.root.sms.site
         {
             get
             {
-                return ManagementObject["ISVData"] as System.Nullable<System.Byte>[];
+                return SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]);
             }
             set
             {

@@ -28,7 +28,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] ExtendedData
         {
-            get { return (ManagementObject["ExtendedData"] as byte?[]); }
+            get { return (SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"])); }
             set { ManagementObject["ExtendedData"] = value; }
         }
         public uint? ExtendedDataSize
@@ -53,7 +53,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] Icon
         {
-            get { return (ManagementObject["Icon"] as byte?[]); }
+            get { return (SiteServerHelper.ToNullableBytes(ManagementObject["Icon"])); }
             set { ManagementObject["Icon"] = value; }
         }
         public uint? IconSize
@@ -78,7 +78,7 @@ namespace MelvoTro.root.sms.site
         }
         public byte?[] ISVData
         {
-            get { return (ManagementObject["ISVData"] as byte?[]); }
+            get { return (SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"])); }
             set { ManagementObject["ISVData"] = value; }
         }
         public uint? ISVDataSize

@@ -41,7 +41,7 @@ namespace MelvoTro.root.sms.site
         public byte?[] ExtendedData
         {
             get
-            { return ManagementObject["ExtendedData"] as byte?[]; }
+            { return SiteServerHelper.ToNullableBytes(ManagementObject["ExtendedData"]); }
             set { ManagementObject["ExtendedData"] = value; }
         }
 
@@ -81,7 +81,7 @@ namespace MelvoTro.root.sms.site
         public byte?[] Icon
         {
             get
-            { return ManagementObject["Icon"] as byte?[]; }
+            { return SiteServerHelper.ToNullableBytes(ManagementObject["Icon"]); }
             set { ManagementObject["Icon"] = value; }
         }
 
@@ -109,7 +109,7 @@ namespace MelvoTro.root.sms.site
         public byte?[] ISVData
         {
             get
-            { return ManagementObject["ISVData"] as byte?[]; }
+            { return SiteServerHelper.ToNullableBytes(ManagementObject["ISVData"]); }
             set { ManagementObject["ISVData"] = value; }
         }
 

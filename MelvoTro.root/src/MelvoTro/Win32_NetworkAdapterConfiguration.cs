@@ -150,7 +150,7 @@ namespace MelvoTro
 
         public uint?[] GatewayCostMetric
         {
-            get => this.ManagementObject["GatewayCostMetric"] as uint?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["GatewayCostMetric"]);
             set => this.ManagementObject["GatewayCostMetric"] = value;
         }
 
@@ -246,7 +246,7 @@ namespace MelvoTro
 
         public uint?[] IPXFrameType
         {
-            get => this.ManagementObject["IPXFrameType"] as uint?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["IPXFrameType"]);
             set => this.ManagementObject["IPXFrameType"] = value;
         }
 

@@ -33,7 +33,7 @@ namespace MelvoTro.root.cimv2 {
 		public uint? MaxRechargeTime { get { return ManagementObject["MaxRechargeTime"] as uint?; } set { ManagementObject["MaxRechargeTime"] = value; } }
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public string SmartBatteryVersion { get { return ManagementObject["SmartBatteryVersion"] as string; } set { ManagementObject["SmartBatteryVersion"] = value; } }
 		public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }

@@ -314,7 +314,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

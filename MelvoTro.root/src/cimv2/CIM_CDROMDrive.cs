@@ -229,7 +229,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return (ManagementObject["Capabilities"] as System.Nullable<uint>[]);
+                return (CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]));
             }
             set
             {
@@ -733,7 +733,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return (ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]);
+                return (CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]));
             }
             set
             {

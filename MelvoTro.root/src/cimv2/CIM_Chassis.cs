@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 
 		public Nullable<uint>[] ChassisTypes {
-		   get => ManagementObject["ChassisTypes"] as Nullable<uint>[];
+		   get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ChassisTypes"]);
 		   set => ManagementObject["ChassisTypes"] = value;
 		}
 
@@ -147,7 +147,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 
 		public Nullable<uint>[] ServicePhilosophy {
-		   get => ManagementObject["ServicePhilosophy"] as Nullable<uint>[];
+		   get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ServicePhilosophy"]);
 		   set => ManagementObject["ServicePhilosophy"] = value;
 		}
 

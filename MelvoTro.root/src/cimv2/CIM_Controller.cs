@@ -95,7 +95,7 @@ namespace MelvoTro.root.cimv2
 
 		//Available, Property for retrieving/setting the 'PowerManagementCapabilities' property value
 		public uint?[] PowerManagementCapabilities {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

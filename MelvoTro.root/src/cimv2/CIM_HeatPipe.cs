@@ -52,7 +52,7 @@ using System.Collections.Generic;
 			 get {return ManagementObject["PNPDeviceID"] as string; }
 			 set { ManagementObject["PNPDeviceID"] = value; } }
 	public System.Nullable<uint>[] PowerManagementCapabilities {
-			 get {return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]; }
+			 get {return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
 			 set { ManagementObject["PowerManagementCapabilities"] = value; } }
 	public System.Nullable<bool> PowerManagementSupported {
 			 get {return ManagementObject["PowerManagementSupported"] as System.Nullable<bool>; }

@@ -193,7 +193,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return (ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]);
+                return (CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]));
             }
             set
             {

@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Capabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
             }
             set
             {
@@ -284,7 +284,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Capabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
             }
             set {
                 ManagementObject["Capabilities"] = value;
@@ -266,7 +266,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set {
                 ManagementObject["PowerManagementCapabilities"] = value;

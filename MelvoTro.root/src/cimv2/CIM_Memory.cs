@@ -32,7 +32,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public byte?[] AdditionalErrorData
         {
-            get { return ManagementObject["AdditionalErrorData"] as byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]); }
             set { ManagementObject["AdditionalErrorData"] = value; }  
         }
 

@@ -9,7 +9,7 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public uint?[] AcceleratorCapabilities { get => ManagementObject["AcceleratorCapabilities"] as uint?[]; set => ManagementObject["AcceleratorCapabilities"] = value; }
+        public uint?[] AcceleratorCapabilities { get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["AcceleratorCapabilities"]); set => ManagementObject["AcceleratorCapabilities"] = value; }
 
         public uint? Availability { get => ManagementObject["Availability"] as uint?; set => ManagementObject["Availability"] = value; }
 
@@ -67,7 +67,7 @@ namespace MelvoTro.root.cimv2
 
         public string PNPDeviceID { get => ManagementObject["PNPDeviceID"] as string; set => ManagementObject["PNPDeviceID"] = value; }
 
-        public uint?[] PowerManagementCapabilities { get => ManagementObject["PowerManagementCapabilities"] as uint?[]; set => ManagementObject["PowerManagementCapabilities"] = value; }
+        public uint?[] PowerManagementCapabilities { get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); set => ManagementObject["PowerManagementCapabilities"] = value; }
 
         public bool? PowerManagementSupported { get => ManagementObject["PowerManagementSupported"] as bool?; set => ManagementObject["PowerManagementSupported"] = value; }
 

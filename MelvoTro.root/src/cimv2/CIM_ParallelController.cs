@@ -18,7 +18,7 @@ namespace MelvoTro.root.cimv2 {
     
     public uint?[] Capabilities
     {
-        get { return ManagementObject["Capabilities"] as uint?[]; }
+        get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]); }
         set { ManagementObject["Capabilities"] = value; }
     }
     
@@ -124,7 +124,7 @@ namespace MelvoTro.root.cimv2 {
     
     public uint?[] PowerManagementCapabilities
     {
-        get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+        get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
         set { ManagementObject["PowerManagementCapabilities"] = value; }
     }
     

@@ -34,7 +34,7 @@ namespace MelvoTro.root.cimv2
     public UInt32? ModulationScheme { get => ManagementObject["ModulationScheme"] as UInt32?; set => ManagementObject["ModulationScheme"] = value; }
     public String Name { get => ManagementObject["Name"] as String; set => ManagementObject["Name"] = value; }
     public String PNPDeviceID { get => ManagementObject["PNPDeviceID"] as String; set => ManagementObject["PNPDeviceID"] = value; }
-    public UInt32?[] PowerManagementCapabilities { get => ManagementObject["PowerManagementCapabilities"] as UInt32?[]; set => ManagementObject["PowerManagementCapabilities"] = value; }
+    public UInt32?[] PowerManagementCapabilities { get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); set => ManagementObject["PowerManagementCapabilities"] = value; }
     public Boolean? PowerManagementSupported { get => ManagementObject["PowerManagementSupported"] as Boolean?; set => ManagementObject["PowerManagementSupported"] = value; }
     public Byte? RingsBeforeAnswer { get => ManagementObject["RingsBeforeAnswer"] as Byte?; set => ManagementObject["RingsBeforeAnswer"] = value; }
     public UInt32? SpeakerVolumeInfo { get => ManagementObject["SpeakerVolumeInfo"] as UInt32?; set => ManagementObject["SpeakerVolumeInfo"] = value; }

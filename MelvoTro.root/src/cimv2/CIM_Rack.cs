@@ -131,7 +131,7 @@ namespace MelvoTro.root.cimv2 {
 		}
 
 		public Nullable<uint>[] ServicePhilosophy {
-		   get => ManagementObject["ServicePhilosophy"] as Nullable<uint>[];
+		   get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ServicePhilosophy"]);
 		   set => ManagementObject["ServicePhilosophy"] = value;
 		}
 

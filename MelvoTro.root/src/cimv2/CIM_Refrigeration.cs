@@ -192,7 +192,7 @@ namespace MelvoTro
 			{ 
 				get
 				{
-					return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[];
+					return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 				}
 				set
 				{

@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
     public UInt32? LastErrorCode { get => ManagementObject["LastErrorCode"] as UInt32?; set => ManagementObject["LastErrorCode"] = value; }
     public String Name { get => ManagementObject["Name"] as String; set => ManagementObject["Name"] = value; }
     public String PNPDeviceID { get => ManagementObject["PNPDeviceID"] as String; set => ManagementObject["PNPDeviceID"] = value; }
-    public UInt32?[] PowerManagementCapabilities { get => ManagementObject["PowerManagementCapabilities"] as UInt32?[]; set => ManagementObject["PowerManagementCapabilities"] = value; }
+    public UInt32?[] PowerManagementCapabilities { get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); set => ManagementObject["PowerManagementCapabilities"] = value; }
     public Boolean? PowerManagementSupported { get => ManagementObject["PowerManagementSupported"] as Boolean?; set => ManagementObject["PowerManagementSupported"] = value; }
     public String Status { get => ManagementObject["Status"] as String; set => ManagementObject["Status"] = value; }
     public UInt32? StatusInfo { get => ManagementObject["StatusInfo"] as UInt32?; set => ManagementObject["StatusInfo"] = value; }

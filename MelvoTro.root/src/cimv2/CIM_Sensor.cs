@@ -257,7 +257,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return this.ManagementObject["PowerManagementCapabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

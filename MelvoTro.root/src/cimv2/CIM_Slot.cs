@@ -33,7 +33,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["ConnectorType"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ConnectorType"]);
             }
             set
             {
@@ -282,7 +282,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["VccMixedVoltageSupport"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VccMixedVoltageSupport"]);
             }
             set
             {
@@ -304,7 +304,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["VppMixedVoltageSupport"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VppMixedVoltageSupport"]);
             }
             set
             {

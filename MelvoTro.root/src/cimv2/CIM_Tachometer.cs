@@ -247,7 +247,7 @@ namespace MelvoTro.root.cimv2
         /// </summary>
         public uint?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -19,7 +19,7 @@ namespace MelvoTro.root.cimv2
         public string Caption { get { return ((ManagementObject["Caption"] as string)); } set { ManagementObject["Caption"] = value; } }
         public bool? CasePreserved { get { return ((ManagementObject["CasePreserved"] as bool?)); } set { ManagementObject["CasePreserved"] = value; } }
         public bool? CaseSensitive { get { return ((ManagementObject["CaseSensitive"] as bool?)); } set { ManagementObject["CaseSensitive"] = value; } }
-        public uint?[] CodeSet { get { return ((ManagementObject["CodeSet"] as uint?[])); } set { ManagementObject["CodeSet"] = value; } }
+        public uint?[] CodeSet { get { return ((CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CodeSet"]))); } set { ManagementObject["CodeSet"] = value; } }
         public string CompressionMethod { get { return ((ManagementObject["CompressionMethod"] as string)); } set { ManagementObject["CompressionMethod"] = value; } }
         public string CreationClassName { get { return ((ManagementObject["CreationClassName"] as string)); } set { ManagementObject["CreationClassName"] = value; } }
         public string CSCreationClassName { get { return ((ManagementObject["CSCreationClassName"] as string)); } set { ManagementObject["CSCreationClassName"] = value; } }
@@ -81,7 +81,7 @@ namespace MelvoTro.root.cimv2
         public string Caption { get { return ((ManagementObject["Caption"] as string)); } set { ManagementObject["Caption"] = value; } }
         public bool? CasePreserved { get { return ((ManagementObject["CasePreserved"] as bool?)); } set { ManagementObject["CasePreserved"] = value; } }
         public bool? CaseSensitive { get { return ((ManagementObject["CaseSensitive"] as bool?)); } set { ManagementObject["CaseSensitive"] = value; } }
-        public uint?[] CodeSet { get { return ((ManagementObject["CodeSet"] as uint?[])); } set { ManagementObject["CodeSet"] = value; } }
+        public uint?[] CodeSet { get { return ((CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["CodeSet"]))); } set { ManagementObject["CodeSet"] = value; } }
         public string CompressionMethod { get { return ((ManagementObject["CompressionMethod"] as string)); } set { ManagementObject["CompressionMethod"] = value; } }
         public string CreationClassName { get { return ((ManagementObject["CreationClassName"] as string)); } set { ManagementObject["CreationClassName"] = value; } }
         public string CSCreationClassName { get { return ((ManagementObject["CSCreationClassName"] as string)); } set { ManagementObject["CSCreationClassName"] = value; } }

@@ -12,7 +12,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[];
+                return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

@@ -33,7 +33,7 @@ namespace MelvoTro.root.cimv2 {
         /// </summary>
         public System.Nullable<byte>[] SECURITY_DESCRIPTOR
         {
-            get { return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { this.ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
         

@@ -26,7 +26,7 @@ namespace MelvoTro.root.cimv2
 
         public System.String QueryLanguage { get { return ManagementObject["QueryLanguage"] as System.String; } set { ManagementObject["QueryLanguage"] = value; } }
 
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 
         public Nullable<System.UInt64> TIME_CREATED { get { return ManagementObject["TIME_CREATED"] as Nullable<System.UInt64>; } set { ManagementObject["TIME_CREATED"] = value; } }
 

@@ -64,7 +64,7 @@ namespace MelvoTro.root.cimv2
 		public byte?[] SECURITY_DESCRIPTOR
 		{ 
 			get {
-				return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+				return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
 			} 
 			set { 
 				ManagementObject["SECURITY_DESCRIPTOR"]=value;

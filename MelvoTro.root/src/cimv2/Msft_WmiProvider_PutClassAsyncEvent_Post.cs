@@ -209,7 +209,7 @@ namespace MelvoTro.root.cimv2
             {
                 // The as cast gives null whenever the stored value is missing or is not a byte?[]
                 // array.
-                return (ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]);
+                return (CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]));
             }
             set
             {

@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2
 		/// </summary>
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		/// <summary>
 		/// The Status property is a string indicating the current status of the object. Various operational and non-operational statuses can be defined. Operational statuses are 'OK', 'Degraded', and 'Pred Fail' (an element, such as a SMART-enabled hard disk drive, may be functioning properly but predicting a failure in the near future). Non-operational statuses can also be specified. These are 'Error', 'Starting', 'Stopping', and 'Service'. The latter, 'Service', could apply during mirror-resilvering of a disk, reload of a user permissions list, or other administrative work. Not all such work is on-line, yet the managed element is neither 'OK' nor in one of the other states.

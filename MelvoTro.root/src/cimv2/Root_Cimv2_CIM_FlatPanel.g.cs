@@ -27,7 +27,7 @@ namespace MelvoTro.root.cimv2
 		public uint? LightSource { get { return ManagementObject["LightSource"] as uint?; } set { ManagementObject["LightSource"] = value; } }
 		public string Name { get { return ManagementObject["Name"] as string; } set { ManagementObject["Name"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public uint? ScanMode { get { return ManagementObject["ScanMode"] as uint?; } set { ManagementObject["ScanMode"] = value; } }
 		/// <summary>

@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2
 		public uint? NumberOfFunctionKeys { get { return ManagementObject["NumberOfFunctionKeys"] as uint?; } set { ManagementObject["NumberOfFunctionKeys"] = value; } }
 		public uint? Password { get { return ManagementObject["Password"] as uint?; } set { ManagementObject["Password"] = value; } }
 		public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-		public uint?[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+		public uint?[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
 		public bool? PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as bool?; } set { ManagementObject["PowerManagementSupported"] = value; } }
 		public string Status { get { return ManagementObject["Status"] as string; } set { ManagementObject["Status"] = value; } }
 		public uint? StatusInfo { get { return ManagementObject["StatusInfo"] as uint?; } set { ManagementObject["StatusInfo"] = value; } }

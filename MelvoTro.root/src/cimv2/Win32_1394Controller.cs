@@ -86,7 +86,7 @@ namespace MelvoTro.root.cimv2
         }
         public uint?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
         public bool? PowerManagementSupported

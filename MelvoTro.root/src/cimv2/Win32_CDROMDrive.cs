@@ -1511,7 +1511,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return (ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]);
+                return (MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]));
             }
             set
             {

@@ -190,7 +190,7 @@ namespace MelvoTro.root.cimv2
 
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

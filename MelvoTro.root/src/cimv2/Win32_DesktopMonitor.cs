@@ -23,7 +23,7 @@ namespace MelvoTro.root.cimv2
         public System.Nullable<uint> PixelsPerXLogicalInch { get { return ManagementObject["PixelsPerXLogicalInch"] as System.Nullable<uint>; } set { ManagementObject["PixelsPerXLogicalInch"] = value; } }
         public System.Nullable<uint> PixelsPerYLogicalInch { get { return ManagementObject["PixelsPerYLogicalInch"] as System.Nullable<uint>; } set { ManagementObject["PixelsPerYLogicalInch"] = value; } }
         public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
-        public System.Nullable<uint>[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+        public System.Nullable<uint>[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
         public System.Nullable<bool> PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as System.Nullable<bool>; } set { ManagementObject["PowerManagementSupported"] = value; } }
         public System.Nullable<uint> ScreenHeight { get { return ManagementObject["ScreenHeight"] as System.Nullable<uint>; } set { ManagementObject["ScreenHeight"] = value; } }
         public System.Nullable<uint> ScreenWidth { get { return ManagementObject["ScreenWidth"] as System.Nullable<uint>; } set { ManagementObject["ScreenWidth"] = value; } }

@@ -39,7 +39,7 @@ namespace MelvoTro.root.cimv2
 
         public string PNPDeviceID { get => ManagementObject["PNPDeviceID"] as string; set => ManagementObject["PNPDeviceID"] = value; }
 
-        public uint?[] PowerManagementCapabilities { get => ManagementObject["PowerManagementCapabilities"] as uint?[]; set => ManagementObject["PowerManagementCapabilities"] = value; }
+        public uint?[] PowerManagementCapabilities { get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); set => ManagementObject["PowerManagementCapabilities"] = value; }
 
         public bool? PowerManagementSupported { get => ManagementObject["PowerManagementSupported"] as bool?; set => ManagementObject["PowerManagementSupported"] = value; }
 

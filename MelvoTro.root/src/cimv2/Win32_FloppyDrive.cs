@@ -22,7 +22,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] Capabilities {
 				get
 				{
-					return ManagementObject["Capabilities"] as System.UInt32?[];
+					return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
 				}
 				set
 				{
@@ -259,7 +259,7 @@ namespace MelvoTro.root.cimv2
 			public System.UInt32?[] PowerManagementCapabilities {
 				get
 				{
-					return ManagementObject["PowerManagementCapabilities"] as System.UInt32?[];
+					return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 				}
 				set
 				{

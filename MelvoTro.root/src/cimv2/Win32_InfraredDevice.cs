@@ -101,7 +101,7 @@ namespace MelvoTro.root.cimv2 {
 
     // Default Property for InfraredDevice
     public uint?[] PowerManagementCapabilities {
-      get {return ManagementObject["PowerManagementCapabilities"] as uint?[];}
+      get {return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);}
       set { ManagementObject["PowerManagementCapabilities"] = value; }
     }
 

@@ -40,7 +40,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public Byte?[] AdditionalErrorData
         {
-            get { return ManagementObject["AdditionalErrorData"] as Byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AdditionalErrorData"]); }
             set { ManagementObject["AdditionalErrorData"] = value; }
         }
 
@@ -244,7 +244,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public Byte?[] ErrorData
         {
-            get { return ManagementObject["ErrorData"] as Byte?[]; }
+            get { return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ErrorData"]); }
             set { ManagementObject["ErrorData"] = value; }
         }
 
@@ -488,7 +488,7 @@ namespace MelvoTro.root.cimv2
         /// </remarks>
         public UInt32?[] PowerManagementCapabilities
         {
-            get { return ManagementObject["PowerManagementCapabilities"] as UInt32?[]; }
+            get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
             set { ManagementObject["PowerManagementCapabilities"] = value; }
         }
 

@@ -61,10 +61,10 @@ using System.Collections.Generic;
 			 get {return ManagementObject["CurrentPasswords"] as string[]; }
 			 set { ManagementObject["CurrentPasswords"] = value; } }
 	public System.Nullable<byte>[] DCB {
-			 get {return ManagementObject["DCB"] as System.Nullable<byte>[]; }
+			 get {return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["DCB"]); }
 			 set { ManagementObject["DCB"] = value; } }
 	public System.Nullable<byte>[] Default {
-			 get {return ManagementObject["Default"] as System.Nullable<byte>[]; }
+			 get {return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Default"]); }
 			 set { ManagementObject["Default"] = value; } }
 	public string Description {
 			 get {return ManagementObject["Description"] as string; }
@@ -163,7 +163,7 @@ using System.Collections.Generic;
 			 get {return ManagementObject["PortSubClass"] as string; }
 			 set { ManagementObject["PortSubClass"] = value; } }
 	public System.Nullable<uint>[] PowerManagementCapabilities {
-			 get {return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]; }
+			 get {return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
 			 set { ManagementObject["PowerManagementCapabilities"] = value; } }
 	public System.Nullable<bool> PowerManagementSupported {
 			 get {return ManagementObject["PowerManagementSupported"] as System.Nullable<bool>; }
@@ -172,7 +172,7 @@ using System.Collections.Generic;
 			 get {return ManagementObject["Prefix"] as string; }
 			 set { ManagementObject["Prefix"] = value; } }
 	public System.Nullable<byte>[] Properties {
-			 get {return ManagementObject["Properties"] as System.Nullable<byte>[]; }
+			 get {return CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Properties"]); }
 			 set { ManagementObject["Properties"] = value; } }
 	public string ProviderName {
 			 get {return ManagementObject["ProviderName"] as string; }

@@ -26,7 +26,7 @@ namespace MelvoTro.root.cimv2
     public String Manufacturer { get => ManagementObject["Manufacturer"] as String; set => ManagementObject["Manufacturer"] = value; }
     public String Name { get => ManagementObject["Name"] as String; set => ManagementObject["Name"] = value; }
     public String PNPDeviceID { get => ManagementObject["PNPDeviceID"] as String; set => ManagementObject["PNPDeviceID"] = value; }
-    public UInt32?[] PowerManagementCapabilities { get => ManagementObject["PowerManagementCapabilities"] as UInt32?[]; set => ManagementObject["PowerManagementCapabilities"] = value; }
+    public UInt32?[] PowerManagementCapabilities { get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); set => ManagementObject["PowerManagementCapabilities"] = value; }
     public Boolean? PowerManagementSupported { get => ManagementObject["PowerManagementSupported"] as Boolean?; set => ManagementObject["PowerManagementSupported"] = value; }
     public String Service { get => ManagementObject["Service"] as String; set => ManagementObject["Service"] = value; }
     public String Status { get => ManagementObject["Status"] as String; set => ManagementObject["Status"] = value; }

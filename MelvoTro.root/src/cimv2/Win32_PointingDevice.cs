@@ -26,7 +26,7 @@ namespace MelvoTro.root.cimv2
         public System.Nullable<byte> NumberOfButtons { get { return ManagementObject["NumberOfButtons"] as System.Nullable<byte>; } set { ManagementObject["NumberOfButtons"] = value; } }
         public string PNPDeviceID { get { return ManagementObject["PNPDeviceID"] as string; } set { ManagementObject["PNPDeviceID"] = value; } }
         public System.Nullable<uint> PointingType { get { return ManagementObject["PointingType"] as System.Nullable<uint>; } set { ManagementObject["PointingType"] = value; } }
-        public System.Nullable<uint>[] PowerManagementCapabilities { get { return ManagementObject["PowerManagementCapabilities"] as System.Nullable<uint>[]; } set { ManagementObject["PowerManagementCapabilities"] = value; } }
+        public System.Nullable<uint>[] PowerManagementCapabilities { get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); } set { ManagementObject["PowerManagementCapabilities"] = value; } }
         public System.Nullable<bool> PowerManagementSupported { get { return ManagementObject["PowerManagementSupported"] as System.Nullable<bool>; } set { ManagementObject["PowerManagementSupported"] = value; } }
         public System.Nullable<uint> QuadSpeedThreshold { get { return ManagementObject["QuadSpeedThreshold"] as System.Nullable<uint>; } set { ManagementObject["QuadSpeedThreshold"] = value; } }
         public System.Nullable<uint> Resolution { get { return ManagementObject["Resolution"] as System.Nullable<uint>; } set { ManagementObject["Resolution"] = value; } }

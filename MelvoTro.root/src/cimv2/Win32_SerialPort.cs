@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2 {
     
     public uint?[] Capabilities
     {
-        get { return ManagementObject["Capabilities"] as uint?[]; }
+        get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]); }
         set { ManagementObject["Capabilities"] = value; }
     }
     
@@ -148,7 +148,7 @@ namespace MelvoTro.root.cimv2 {
     
     public uint?[] PowerManagementCapabilities
     {
-        get { return ManagementObject["PowerManagementCapabilities"] as uint?[]; }
+        get { return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]); }
         set { ManagementObject["PowerManagementCapabilities"] = value; }
     }
     

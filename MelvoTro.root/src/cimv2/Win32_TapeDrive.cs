@@ -20,7 +20,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["Capabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["Capabilities"]);
             }
             set
             {
@@ -404,7 +404,7 @@ namespace MelvoTro.root.cimv2
         {
             get
             {
-                return ManagementObject["PowerManagementCapabilities"] as uint?[];
+                return CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
             }
             set
             {

@@ -24,7 +24,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<UInt32>[] PowerManagementCapabilities
 		{
-			get => ManagementObject["PowerManagementCapabilities"] as System.Nullable<UInt32>[];
+			get => CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PowerManagementCapabilities"]);
 			set => ManagementObject["PowerManagementCapabilities"] = value;
 		}
 
@@ -60,7 +60,7 @@ namespace MelvoTro.root.cimv2 {
 		/// </summary>
 		public System.Nullable<Byte>[] CurrentAlternateSettings
 		{
-			get => ManagementObject["CurrentAlternateSettings"] as System.Nullable<Byte>[];
+			get => CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CurrentAlternateSettings"]);
 			set => ManagementObject["CurrentAlternateSettings"] = value;
 		}
 

@@ -475,7 +475,7 @@ namespace MelvoTro.root.wmi
 
 		public byte?[] TimeZoneInformation
 		{
-			get => ManagementObject["TimeZoneInformation"] as byte?[];
+			get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["TimeZoneInformation"]);
 			set => ManagementObject["TimeZoneInformation"] = value;
 		}
 
@@ -958,7 +958,7 @@ namespace MelvoTro.root.wmi
 
 		public char?[] DriveLetterString
 		{
-			get => ManagementObject["DriveLetterString"] as char?[];
+			get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DriveLetterString"]);
 			set => ManagementObject["DriveLetterString"] = value;
 		}
 
@@ -972,7 +972,7 @@ namespace MelvoTro.root.wmi
 
 		public char?[] FileSystem
 		{
-			get => ManagementObject["FileSystem"] as char?[];
+			get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["FileSystem"]);
 			set => ManagementObject["FileSystem"] = value;
 		}
 

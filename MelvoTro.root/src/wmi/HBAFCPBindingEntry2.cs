@@ -29,7 +29,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] Luid {
 			get {
-				return ManagementObject["Luid"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Luid"]);
 			}
 			set {
 				ManagementObject["Luid"] = value;

@@ -38,7 +38,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {				
-                return ManagementObject["NodeWWN"] as System.Nullable<byte>[];	
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NodeWWN"]);	
             }
 			set
             {
@@ -50,7 +50,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {				
-                return ManagementObject["PortWWN"] as System.Nullable<byte>[];	
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortWWN"]);	
             }
 			set
             {

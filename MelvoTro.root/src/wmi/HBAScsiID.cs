@@ -30,7 +30,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return this.ManagementObject["OSDeviceName"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["OSDeviceName"]);
             }
             set
             {

@@ -6,7 +6,7 @@ namespace MelvoTro.root.wmi {
 		//Property SECURITY_DESCRIPTOR
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get  {
-				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;

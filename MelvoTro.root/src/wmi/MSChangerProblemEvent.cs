@@ -20,7 +20,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["ChangerData"] as byte?[]; 
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ChangerData"]); 
             }
             set
             {
@@ -53,7 +53,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; 
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); 
             }
             set
             {

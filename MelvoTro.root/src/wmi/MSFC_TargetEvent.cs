@@ -15,7 +15,7 @@ namespace MelvoTro.root.wmi {
 		//Property DiscoveredPortWWN
 		public System.Nullable<byte>[] DiscoveredPortWWN {
 			get  {
-				return this.ManagementObject["DiscoveredPortWWN"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["DiscoveredPortWWN"]);
 			}
 			set {
 				this.ManagementObject["DiscoveredPortWWN"] = value;
@@ -42,7 +42,7 @@ namespace MelvoTro.root.wmi {
 		//Property PortWWN
 		public System.Nullable<byte>[] PortWWN {
 			get  {
-				return this.ManagementObject["PortWWN"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["PortWWN"]);
 			}
 			set {
 				this.ManagementObject["PortWWN"] = value;
@@ -51,7 +51,7 @@ namespace MelvoTro.root.wmi {
 		//Property SECURITY_DESCRIPTOR
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get  {
-				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;

@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["FabricWWN"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["FabricWWN"]);
             }
             
             set
@@ -49,7 +49,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Tag"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Tag"]);
             }
             
             set
@@ -62,7 +62,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["VirtualName"] as uint?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["VirtualName"]);
             }
             
             set
@@ -75,7 +75,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["WWNN"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWNN"]);
             }
             
             set
@@ -88,7 +88,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["WWPN"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["WWPN"]);
             }
             
             set

@@ -139,14 +139,14 @@ namespace MelvoTro.root.wmi
         /// <summary> FabricName: { read (get), write (set) } </summary>
         public byte?[] FabricName
         {
-            get { return ManagementObject["FabricName"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["FabricName"]); }
             set { ManagementObject["FabricName"] = value; }
         }
         
         /// <summary> NodeWWN: { read (get), write (set) } </summary>
         public byte?[] NodeWWN
         {
-            get { return ManagementObject["NodeWWN"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NodeWWN"]); }
             set { ManagementObject["NodeWWN"] = value; }
         }
         
@@ -160,7 +160,7 @@ namespace MelvoTro.root.wmi
         /// <summary> PortActiveFc4Types: { read (get), write (set) } </summary>
         public byte?[] PortActiveFc4Types
         {
-            get { return ManagementObject["PortActiveFc4Types"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortActiveFc4Types"]); }
             set { ManagementObject["PortActiveFc4Types"] = value; }
         }
         
@@ -202,7 +202,7 @@ namespace MelvoTro.root.wmi
         /// <summary> PortSupportedFc4Types: { read (get), write (set) } </summary>
         public byte?[] PortSupportedFc4Types
         {
-            get { return ManagementObject["PortSupportedFc4Types"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortSupportedFc4Types"]); }
             set { ManagementObject["PortSupportedFc4Types"] = value; }
         }
         
@@ -223,7 +223,7 @@ namespace MelvoTro.root.wmi
         /// <summary> PortWWN: { read (get), write (set) } </summary>
         public byte?[] PortWWN
         {
-            get { return ManagementObject["PortWWN"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortWWN"]); }
             set { ManagementObject["PortWWN"] = value; }
         }
         
@@ -444,7 +444,7 @@ namespace MelvoTro.root.wmi
         /// <summary> IpV6Address: { read (get), write (set) } </summary>
         public byte?[] IpV6Address
         {
-            get { return ManagementObject["IpV6Address"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["IpV6Address"]); }
             set { ManagementObject["IpV6Address"] = value; }
         }
         
@@ -1091,14 +1091,14 @@ namespace MelvoTro.root.wmi
         /// <summary> domainPortWWN: { read (get), write (set) } </summary>
         public byte?[] domainPortWWN
         {
-            get { return ManagementObject["domainPortWWN"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["domainPortWWN"]); }
             set { ManagementObject["domainPortWWN"] = value; }
         }
         
         /// <summary> PortWWN: { read (get), write (set) } </summary>
         public byte?[] PortWWN
         {
-            get { return ManagementObject["PortWWN"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortWWN"]); }
             set { ManagementObject["PortWWN"] = value; }
         }
         
@@ -1197,7 +1197,7 @@ namespace MelvoTro.root.wmi
         /// <summary> MacAddress: { read (get), write (set) } </summary>
         public byte?[] MacAddress
         {
-            get { return ManagementObject["MacAddress"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["MacAddress"]); }
             set { ManagementObject["MacAddress"] = value; }
         }
         

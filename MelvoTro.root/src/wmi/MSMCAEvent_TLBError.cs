@@ -78,7 +78,7 @@ namespace MelvoTro.root.wmi {
 		//Property RawRecord
 		public System.Nullable<byte>[] RawRecord {
 			get  {
-				return this.ManagementObject["RawRecord"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["RawRecord"]);
 			}
 			set {
 				this.ManagementObject["RawRecord"] = value;
@@ -96,7 +96,7 @@ namespace MelvoTro.root.wmi {
 		//Property SECURITY_DESCRIPTOR
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get  {
-				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;

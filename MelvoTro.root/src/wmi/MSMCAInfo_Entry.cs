@@ -25,7 +25,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public System.Nullable<byte>[] Data
         {
-            get { return ManagementObject["Data"] as System.Nullable<byte>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Data"]); }
             set { ManagementObject["Data"] = value; }
         }
         

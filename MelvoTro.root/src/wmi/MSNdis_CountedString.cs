@@ -33,7 +33,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["String"] as System.Nullable<char>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["String"]);
                 
             }
             set

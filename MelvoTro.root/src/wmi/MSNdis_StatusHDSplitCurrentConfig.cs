@@ -22,7 +22,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["HDSplitCurrentConfig"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["HDSplitCurrentConfig"]);
             }
             set
             {
@@ -55,7 +55,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

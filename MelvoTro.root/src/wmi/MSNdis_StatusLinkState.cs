@@ -24,7 +24,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'NdisLinkStateStatusIndication' property. </summary>
         public byte?[] NdisLinkStateStatusIndication
         {
-            get => ManagementObject["NdisLinkStateStatusIndication"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisLinkStateStatusIndication"]);
             set => ManagementObject["NdisLinkStateStatusIndication"] = value;
         }
 
@@ -38,7 +38,7 @@ namespace MelvoTro.root.wmi
         /// <summary> Provides a concrete property accessing the WMI 'SECURITY_DESCRIPTOR' property. </summary>
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get => ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             set => ManagementObject["SECURITY_DESCRIPTOR"] = value;
         }
 

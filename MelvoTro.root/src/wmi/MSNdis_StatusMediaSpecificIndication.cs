@@ -33,7 +33,7 @@ namespace MelvoTro.root.wmi
         {
             get 
                 {
-                return ManagementObject["NdisStatusMediaSpecificIndication"] as System.Nullable<System.Byte>[];}
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusMediaSpecificIndication"]);}
             set 
             { ManagementObject["NdisStatusMediaSpecificIndication"] = value; }
         }
@@ -51,7 +51,7 @@ namespace MelvoTro.root.wmi
         {
             get 
                 {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];}
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);}
             set 
             { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }

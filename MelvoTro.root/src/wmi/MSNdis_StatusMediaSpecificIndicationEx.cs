@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["NdisStatusMediaSpecificIndication"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusMediaSpecificIndication"]);
             }
             set
             {
@@ -61,7 +61,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set
             {

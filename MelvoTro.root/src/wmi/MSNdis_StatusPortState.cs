@@ -24,7 +24,7 @@ namespace MelvoTro.root.wmi {
 		//Property NdisPortStateStatusIndication
 		public System.Nullable<byte>[] NdisPortStateStatusIndication {
 			get  {
-				return this.ManagementObject["NdisPortStateStatusIndication"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["NdisPortStateStatusIndication"]);
 			}
 			set {
 				this.ManagementObject["NdisPortStateStatusIndication"] = value;
@@ -42,7 +42,7 @@ namespace MelvoTro.root.wmi {
 		//Property SECURITY_DESCRIPTOR
 		public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
 			get  {
-				return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]);
 			}
 			set {
 				this.ManagementObject["SECURITY_DESCRIPTOR"] = value;

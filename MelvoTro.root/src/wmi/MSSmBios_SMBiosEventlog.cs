@@ -35,12 +35,12 @@ public class MSSmBios_SMBiosEventlog
     }
     public Nullable<Byte>[] ListLogTypeDesc
     {
-        get { return  ManagementObject["ListLogTypeDesc"] as Nullable<Byte>[]; }
+        get { return  MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ListLogTypeDesc"]); }
         set{ ManagementObject["ListLogTypeDesc"] = value; }
     }
     public Nullable<Byte>[] LogArea
     {
-        get { return  ManagementObject["LogArea"] as Nullable<Byte>[]; }
+        get { return  MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["LogArea"]); }
         set{ ManagementObject["LogArea"] = value; }
     }
     public UInt32? LogAreaLength

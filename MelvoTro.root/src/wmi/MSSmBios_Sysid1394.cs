@@ -43,7 +43,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] x1394
         {
-            get { return ManagementObject["x1394"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["x1394"]); }
             set { ManagementObject["x1394"] = value; }
         }
     }

@@ -10,7 +10,7 @@ public class MSSmBios_SysidUUID
     
     public Nullable<Byte>[] Uuid
     {
-        get { return  ManagementObject["Uuid"] as Nullable<Byte>[]; }
+        get { return  MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Uuid"]); }
         set{ ManagementObject["Uuid"] = value; }
     }
         public MSSmBios_SysidUUID(ManagementObject obj)

@@ -51,7 +51,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] Reserved {
-            get => ManagementObject["Reserved"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Reserved"]);
             set => ManagementObject["Reserved"] = value;
         }
 
@@ -76,7 +76,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] VendorSpecific {
-            get => ManagementObject["VendorSpecific"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["VendorSpecific"]);
             set => ManagementObject["VendorSpecific"] = value;
         }
 
@@ -91,7 +91,7 @@ namespace MelvoTro.root.wmi {
         }
 
         public byte?[] VendorSpecific4 {
-            get => ManagementObject["VendorSpecific4"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["VendorSpecific4"]);
             set => ManagementObject["VendorSpecific4"] = value;
         }
 

@@ -17,7 +17,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return (ManagementObject["Guid"] as System.Byte?[]);
+                return (MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Guid"]));
             }
             set
             {

@@ -14,7 +14,7 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] BinaryMofData
         {
-            get { return ManagementObject["BinaryMofData"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["BinaryMofData"]); }
             set { ManagementObject["BinaryMofData"] = value; }
         }
         public string InstanceName

@@ -14,7 +14,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {				
-                return ManagementObject["LUID"] as System.Nullable<byte>[];	
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["LUID"]);	
             }
 			set
             {

@@ -26,7 +26,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {				
-                return ManagementObject["PortSpecificAttributes"] as System.Nullable<byte>[];	
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortSpecificAttributes"]);	
             }
 			set
             {

@@ -20,7 +20,7 @@ namespace MelvoTro.root.wmi {
 		
 		public System.Nullable<byte>[] domainPortWWN {
 			get {
-				return ManagementObject["domainPortWWN"] as System.Nullable<byte>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["domainPortWWN"]);
 			}
 			set {
 				ManagementObject["domainPortWWN"] = value;

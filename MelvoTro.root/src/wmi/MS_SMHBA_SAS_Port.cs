@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["AttachedSASAddress"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["AttachedSASAddress"]);
             }
 
             set
@@ -32,7 +32,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["LocalSASAddress"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["LocalSASAddress"]);
             }
 
             set

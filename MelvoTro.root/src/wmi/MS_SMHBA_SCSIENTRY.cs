@@ -8,7 +8,7 @@ namespace MelvoTro.root.wmi
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public byte?[] LUID { get { return ManagementObject["LUID"] as byte?[]; } set { ManagementObject["LUID"] = value; } }
+        public byte?[] LUID { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["LUID"]); } set { ManagementObject["LUID"] = value; } }
 
         public object PortLun { get { return ManagementObject["PortLun"]; } set { ManagementObject["PortLun"] = value; } }
 

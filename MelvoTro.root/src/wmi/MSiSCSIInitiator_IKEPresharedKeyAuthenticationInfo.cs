@@ -20,7 +20,7 @@ namespace MelvoTro.root.wmi
         }
         
         public byte?[] Id {
-            get => ManagementObject["Id"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Id"]);
             set => ManagementObject["Id"] = value;
         }
         
@@ -30,7 +30,7 @@ namespace MelvoTro.root.wmi
         }
         
         public byte?[] key {
-            get => ManagementObject["key"] as byte?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["key"]);
             set => ManagementObject["key"] = value;
         }
         

@@ -49,12 +49,12 @@ namespace MelvoTro.root.wmi
         }
         public byte?[] Password
         {
-            get { return ManagementObject["Password"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Password"]); }
             set { ManagementObject["Password"] = value; }
         }
         public byte?[] Username
         {
-            get { return ManagementObject["Username"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Username"]); }
             set { ManagementObject["Username"] = value; }
         }
         public uint? Version

@@ -77,7 +77,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Password"] as System.Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Password"]);
             }
             set
             {
@@ -132,7 +132,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Username"] as System.Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["Username"]);
             }
             set
             {

@@ -61,7 +61,7 @@ namespace MelvoTro.root.wmi
         {
             get
             {
-                return ManagementObject["Padding"] as Char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Padding"]);
             }
             set
             {

@@ -22,12 +22,12 @@ namespace MelvoTro.root.wmi
         }
         public char?[] ComputerName
         {
-            get { return ManagementObject["ComputerName"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ComputerName"]); }
             set { ManagementObject["ComputerName"] = value; }
         }
         public char?[] DomainName
         {
-            get { return ManagementObject["DomainName"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DomainName"]); }
             set { ManagementObject["DomainName"] = value; }
         }
         public uint? Flags

@@ -27,7 +27,7 @@ namespace MelvoTro.root.wmi
         }
         public char?[] DriveLetterString
         {
-            get { return ManagementObject["DriveLetterString"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DriveLetterString"]); }
             set { ManagementObject["DriveLetterString"] = value; }
         }
         public uint? DriveType
@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         }
         public char?[] FileSystem
         {
-            get { return ManagementObject["FileSystem"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["FileSystem"]); }
             set { ManagementObject["FileSystem"] = value; }
         }
         public uint? Flags

@@ -67,12 +67,12 @@ namespace MelvoTro.root.wmi
         }
         public char?[] NICName
         {
-            get { return ManagementObject["NICName"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["NICName"]); }
             set { ManagementObject["NICName"] = value; }
         }
         public char?[] PhysicalAddr
         {
-            get { return ManagementObject["PhysicalAddr"] as char?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["PhysicalAddr"]); }
             set { ManagementObject["PhysicalAddr"] = value; }
         }
         public uint? PhysicalAddrLen

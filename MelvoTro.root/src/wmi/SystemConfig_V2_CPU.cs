@@ -26,7 +26,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<char>[] ComputerName
         {
-            get { return ManagementObject["ComputerName"] as Nullable<char>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ComputerName"]); }
             set { ManagementObject["ComputerName"] = value; }
         }
 
@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<char>[] DomainName
         {
-            get { return ManagementObject["DomainName"] as Nullable<char>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DomainName"]); }
             set { ManagementObject["DomainName"] = value; }
         }
 

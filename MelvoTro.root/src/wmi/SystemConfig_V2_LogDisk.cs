@@ -37,7 +37,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<char>[] DriveLetterString
         {
-            get { return ManagementObject["DriveLetterString"] as Nullable<char>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DriveLetterString"]); }
             set { ManagementObject["DriveLetterString"] = value; }
         }
 
@@ -59,7 +59,7 @@ namespace MelvoTro.root.wmi
         /// </summary>
         public Nullable<char>[] FileSystem
         {
-            get { return ManagementObject["FileSystem"] as Nullable<char>[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["FileSystem"]); }
             set { ManagementObject["FileSystem"] = value; }
         }
 

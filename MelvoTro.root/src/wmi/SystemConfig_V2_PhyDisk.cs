@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["BootDriveLetter"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["BootDriveLetter"]);
             }
 
 			set
@@ -76,7 +76,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["Manufacturer"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Manufacturer"]);
             }
 
 			set
@@ -172,7 +172,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["Spare"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["Spare"]);
             }
 
 			set

@@ -16,7 +16,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["AdapterString"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["AdapterString"]);
             }
 
 			set
@@ -28,7 +28,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["BiosString"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["BiosString"]);
             }
 
 			set
@@ -52,7 +52,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["ChipType"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["ChipType"]);
             }
 
 			set
@@ -64,7 +64,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["DACType"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DACType"]);
             }
 
 			set
@@ -76,7 +76,7 @@ namespace MelvoTro.root.wmi
 		{
             get
             { 
-                return ManagementObject["DeviceId"] as char?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableCharArray(ManagementObject["DeviceId"]);
             }
 
 			set

@@ -15,13 +15,13 @@ namespace MelvoTro.root.wmi
         public System.Nullable<long> LastAccessTime { get { return (ManagementObject["LastAccessTime"] as System.Nullable<long>); } set { ManagementObject["LastAccessTime"] = value; } }
         public System.Nullable<byte> MinorOperation { get { return (ManagementObject["MinorOperation"] as System.Nullable<byte>); } set { ManagementObject["MinorOperation"] = value; } }
         public System.Nullable<byte> Operation { get { return (ManagementObject["Operation"] as System.Nullable<byte>); } set { ManagementObject["Operation"] = value; } }
-        public System.Nullable<byte>[] OperationalParameters { get { return (ManagementObject["OperationalParameters"] as System.Nullable<byte>[]); } set { ManagementObject["OperationalParameters"] = value; } }
+        public System.Nullable<byte>[] OperationalParameters { get { return (MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["OperationalParameters"])); } set { ManagementObject["OperationalParameters"] = value; } }
         public System.Nullable<uint> ParametersLength { get { return (ManagementObject["ParametersLength"] as System.Nullable<uint>); } set { ManagementObject["ParametersLength"] = value; } }
-        public System.Nullable<byte>[] PreviousValue { get { return (ManagementObject["PreviousValue"] as System.Nullable<byte>[]); } set { ManagementObject["PreviousValue"] = value; } }
+        public System.Nullable<byte>[] PreviousValue { get { return (MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PreviousValue"])); } set { ManagementObject["PreviousValue"] = value; } }
         public System.Nullable<uint> PreviousValueLength { get { return (ManagementObject["PreviousValueLength"] as System.Nullable<uint>); } set { ManagementObject["PreviousValueLength"] = value; } }
         public System.Nullable<long> ProcessCreateTime { get { return (ManagementObject["ProcessCreateTime"] as System.Nullable<long>); } set { ManagementObject["ProcessCreateTime"] = value; } }
         public System.Nullable<uint> ProcessId { get { return (ManagementObject["ProcessId"] as System.Nullable<uint>); } set { ManagementObject["ProcessId"] = value; } }
-        public System.Nullable<byte>[] ResultData { get { return (ManagementObject["ResultData"] as System.Nullable<byte>[]); } set { ManagementObject["ResultData"] = value; } }
+        public System.Nullable<byte>[] ResultData { get { return (MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["ResultData"])); } set { ManagementObject["ResultData"] = value; } }
         public System.Nullable<uint> ResultLength { get { return (ManagementObject["ResultLength"] as System.Nullable<uint>); } set { ManagementObject["ResultLength"] = value; } }
         public System.Nullable<uint> SequenceNumber { get { return (ManagementObject["SequenceNumber"] as System.Nullable<uint>); } set { ManagementObject["SequenceNumber"] = value; } }
         public System.Nullable<uint> SessionId { get { return (ManagementObject["SessionId"] as System.Nullable<uint>); } set { ManagementObject["SessionId"] = value; } }

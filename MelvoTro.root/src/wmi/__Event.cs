@@ -14,7 +14,7 @@ namespace MelvoTro.root.wmi {
 		/// Security descriptor of the object.
 		/// </summary>
 		public System.Byte?[] SECURITY_DESCRIPTOR {
-			get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Byte?[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
 			set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
 		}
 

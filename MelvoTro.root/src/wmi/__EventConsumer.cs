@@ -11,7 +11,7 @@ namespace MelvoTro.root.wmi {
 		/// SID of the event consumer creator – WMI maintains this.
 		/// </summary>
 		public System.Byte?[] CreatorSID {
-			get { return ManagementObject["CreatorSID"] as System.Byte?[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]); }
 			set { ManagementObject["CreatorSID"] = value; }
 		}
 

@@ -14,7 +14,7 @@ namespace MelvoTro.root.wmi {
 		/// Contains the security identifier (SID) of the process that creates the event filter so that WMI can perform security checks before activating event filters.
 		/// </summary>
 		public System.Byte?[] CreatorSID {
-			get { return ManagementObject["CreatorSID"] as System.Byte?[]; }
+			get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]); }
 			set { ManagementObject["CreatorSID"] = value; }
 		}
 

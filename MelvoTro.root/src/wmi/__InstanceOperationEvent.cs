@@ -10,7 +10,7 @@ namespace MelvoTro.root.wmi {
 
         public System.Nullable<byte>[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;

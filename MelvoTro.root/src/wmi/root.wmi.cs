@@ -5,8 +5,8 @@
         public System.Nullable<System.UInt32> EventType { get {return ManagementObject["EventType"] as System.Nullable<System.UInt32>;} set { ManagementObject["EventType"] = value;}}
         public System.Nullable<System.UInt32> FabricPortId { get {return ManagementObject["FabricPortId"] as System.Nullable<System.UInt32>;} set { ManagementObject["FabricPortId"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] PortWWN { get {return ManagementObject["PortWWN"] as System.Nullable<System.Byte>[];} set { ManagementObject["PortWWN"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] PortWWN { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["PortWWN"]);} set { ManagementObject["PortWWN"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MS_SM_PortEvent(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -45,7 +45,7 @@ namespace MelvoTro.root.wmi {
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String Device { get {return ManagementObject["Device"] as System.String;} set { ManagementObject["Device"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusDevicePowerOff(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -84,7 +84,7 @@ namespace MelvoTro.root.wmi {
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
         public System.Nullable<System.UInt32> NdisMediaConnectStatus { get {return ManagementObject["NdisMediaConnectStatus"] as System.Nullable<System.UInt32>;} set { ManagementObject["NdisMediaConnectStatus"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusExternalConnectivityChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -122,9 +122,9 @@ namespace MelvoTro.root.wmi {
         public System.Management.ManagementObject ManagementObject {get;set;}
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] NdisStatusDot11MPDUMaxLengthChangeIndication { get {return ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] = value;}}
+        public System.Nullable<System.Byte>[] NdisStatusDot11MPDUMaxLengthChangeIndication { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"]);} set { ManagementObject["NdisStatusDot11MPDUMaxLengthChangeIndication"] = value;}}
         public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusDot11MPDUMaxLengthChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -162,7 +162,7 @@ namespace MelvoTro.root.wmi {
         public System.Management.ManagementObject ManagementObject {get;set;}
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_NotifyVcRemoval(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -201,7 +201,7 @@ namespace MelvoTro.root.wmi {
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.Nullable<System.UInt32> HighestState { get {return ManagementObject["HighestState"] as System.Nullable<System.UInt32>;} set { ManagementObject["HighestState"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public ProcessorPerfStateEvent(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -240,8 +240,8 @@ namespace MelvoTro.root.wmi {
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.Nullable<System.UInt32> DriveProblemType { get {return ManagementObject["DriveProblemType"] as System.Nullable<System.UInt32>;} set { ManagementObject["DriveProblemType"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
-        public System.Nullable<System.Byte>[] TapeData { get {return ManagementObject["TapeData"] as System.Nullable<System.Byte>[];} set { ManagementObject["TapeData"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] TapeData { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["TapeData"]);} set { ManagementObject["TapeData"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSTapeDriveProblemEvent(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -279,9 +279,9 @@ namespace MelvoTro.root.wmi {
         public System.Management.ManagementObject ManagementObject {get;set;}
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] NdisStatusDot11DisassociationIndication { get {return ManagementObject["NdisStatusDot11DisassociationIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisStatusDot11DisassociationIndication"] = value;}}
+        public System.Nullable<System.Byte>[] NdisStatusDot11DisassociationIndication { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisStatusDot11DisassociationIndication"]);} set { ManagementObject["NdisStatusDot11DisassociationIndication"] = value;}}
         public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusDot11Disassociation(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -319,9 +319,9 @@ namespace MelvoTro.root.wmi {
         public System.Management.ManagementObject ManagementObject {get;set;}
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] NdisPacketFilterStatusIndication { get {return ManagementObject["NdisPacketFilterStatusIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisPacketFilterStatusIndication"] = value;}}
+        public System.Nullable<System.Byte>[] NdisPacketFilterStatusIndication { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisPacketFilterStatusIndication"]);} set { ManagementObject["NdisPacketFilterStatusIndication"] = value;}}
         public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusPacketFilterChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -361,7 +361,7 @@ namespace MelvoTro.root.wmi {
         public System.Nullable<System.Byte> CoolingMode { get {return ManagementObject["CoolingMode"] as System.Nullable<System.Byte>;} set { ManagementObject["CoolingMode"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
         public System.Nullable<System.UInt64> Processors { get {return ManagementObject["Processors"] as System.Nullable<System.UInt64>;} set { ManagementObject["Processors"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public KernelThermalPolicyChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;
@@ -399,9 +399,9 @@ namespace MelvoTro.root.wmi {
         public System.Management.ManagementObject ManagementObject {get;set;}
         public System.Nullable<System.Boolean> Active { get {return ManagementObject["Active"] as System.Nullable<System.Boolean>;} set { ManagementObject["Active"] = value;}}
         public System.String InstanceName { get {return ManagementObject["InstanceName"] as System.String;} set { ManagementObject["InstanceName"] = value;}}
-        public System.Nullable<System.Byte>[] NdisNetworkChangeStatusIndication { get {return ManagementObject["NdisNetworkChangeStatusIndication"] as System.Nullable<System.Byte>[];} set { ManagementObject["NdisNetworkChangeStatusIndication"] = value;}}
+        public System.Nullable<System.Byte>[] NdisNetworkChangeStatusIndication { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["NdisNetworkChangeStatusIndication"]);} set { ManagementObject["NdisNetworkChangeStatusIndication"] = value;}}
         public System.Nullable<System.UInt32> NumberElements { get {return ManagementObject["NumberElements"] as System.Nullable<System.UInt32>;} set { ManagementObject["NumberElements"] = value;}}
-        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<System.Byte>[];} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
+        public System.Nullable<System.Byte>[] SECURITY_DESCRIPTOR { get {return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);} set { ManagementObject["SECURITY_DESCRIPTOR"] = value;}}
         public System.Nullable<System.UInt64> TIME_CREATED { get {return ManagementObject["TIME_CREATED"] as System.Nullable<System.UInt64>;} set { ManagementObject["TIME_CREATED"] = value;}}
         public MSNdis_StatusNetworkChange(System.Management.ManagementObject obj) {
             ManagementObject = obj;

@@ -30,7 +30,7 @@ namespace MelvoTro.root.standardcimv2.embedded
 
         public byte?[] SECURITY_DESCRIPTOR
         {
-            get { return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); }
             set { ManagementObject["SECURITY_DESCRIPTOR"] = value; }
         }
 

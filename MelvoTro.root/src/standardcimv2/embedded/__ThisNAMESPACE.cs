@@ -19,7 +19,7 @@ namespace MelvoTro.root.standardcimv2.embedded
         {
             get
             {
-                return ManagementObject[@"SECURITY_DESCRIPTOR"] as Byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject[@"SECURITY_DESCRIPTOR"]);
             }
             set
             {

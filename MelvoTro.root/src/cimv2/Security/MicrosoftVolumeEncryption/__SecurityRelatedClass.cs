@@ -62,7 +62,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
         {
             get
             {
-                return this.ManagementObject["SID"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SID"]);
             }
             set
             {

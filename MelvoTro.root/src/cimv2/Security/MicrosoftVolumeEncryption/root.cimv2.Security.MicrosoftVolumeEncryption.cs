@@ -303,7 +303,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -444,7 +444,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] CreatorSID {
             get {
-                return ManagementObject["CreatorSID"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
             }
             set {
                 ManagementObject["CreatorSID"] = value;
@@ -536,7 +536,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] CreatorSID {
             get {
-                return ManagementObject["CreatorSID"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
             }
             set {
                 ManagementObject["CreatorSID"] = value;
@@ -713,7 +713,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] CreatorSID {
             get {
-                return ManagementObject["CreatorSID"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["CreatorSID"]);
             }
             set {
                 ManagementObject["CreatorSID"] = value;
@@ -805,7 +805,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -861,7 +861,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -935,7 +935,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -1000,7 +1000,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;
@@ -1065,7 +1065,7 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption {
 
         public byte?[] SECURITY_DESCRIPTOR {
             get {
-                return ManagementObject["SECURITY_DESCRIPTOR"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]);
             }
             set {
                 ManagementObject["SECURITY_DESCRIPTOR"] = value;

@@ -383,7 +383,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		///</Summary>
 		public System.Nullable<uint>[] OperationalStatus {
 			get {
-				return ManagementObject["OperationalStatus"] as System.Nullable<uint>[];
+				return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
 			}
 			set {
 				ManagementObject["OperationalStatus"] =  value;

@@ -1124,7 +1124,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return ManagementObject["SID"] as byte?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SID"]);
             }
             set
             {

@@ -137,7 +137,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         public UInt32?[] OperationalStatus
         {
             set { ManagementObject["OperationalStatus"] = value; }
-            get { return ManagementObject["OperationalStatus"] as UInt32?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
         }
 
         /// <p>Description of the other recovery action, if the value of the RecoveryAction property is '<b>1</b> = Other'.</p>
@@ -439,7 +439,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             public UInt32?[] Channels
             {
                 set { ManagementBaseObject["Channels"] = value; }
-                get { return ManagementBaseObject["Channels"] as UInt32?[]; }
+                get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementBaseObject["Channels"]); }
             }
 
             public String[] Messages

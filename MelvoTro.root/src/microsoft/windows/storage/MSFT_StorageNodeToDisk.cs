@@ -71,7 +71,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
         
         public uint?[] OperationalStatus {
             get {
-                return ManagementObject["OperationalStatus"] as uint?[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
             }
             set {
                 ManagementObject["OperationalStatus"] = value;

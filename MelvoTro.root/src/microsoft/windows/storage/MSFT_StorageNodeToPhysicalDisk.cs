@@ -38,7 +38,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public uint?[] OperationalStatus
         {
-            get => ManagementObject["OperationalStatus"] as uint?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]);
             set => ManagementObject["OperationalStatus"] = value;
         }
 
@@ -50,7 +50,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public uint?[] PathState
         {
-            get => ManagementObject["PathState"] as uint?[];
+            get => MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PathState"]);
             set => ManagementObject["PathState"] = value;
         }
 

@@ -272,7 +272,7 @@ namespace MelvoTro.root.microsoft.windows.storage
       /// </summary>
       public uint?[] SupportedProvisioningTypes
       {
-         get { return ManagementObject["SupportedProvisioningTypes"] as uint?[]; }
+         get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["SupportedProvisioningTypes"]); }
          set { ManagementObject["SupportedProvisioningTypes"] = value; }
       }
 
@@ -291,7 +291,7 @@ namespace MelvoTro.root.microsoft.windows.storage
       /// </summary>
       public uint?[] ThinProvisioningAlertThresholds
       {
-         get { return ManagementObject["ThinProvisioningAlertThresholds"] as uint?[]; }
+         get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["ThinProvisioningAlertThresholds"]); }
          set { ManagementObject["ThinProvisioningAlertThresholds"] = value; }
       }
 
@@ -645,7 +645,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
          public ulong?[] SupportedSizes
          {
-            get { return ManagementBaseObject["SupportedSizes"] as ulong?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableULongArray(ManagementBaseObject["SupportedSizes"]); }
             set { ManagementBaseObject["SupportedSizes"] = value; }
          }
 

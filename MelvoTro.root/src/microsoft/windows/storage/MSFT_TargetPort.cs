@@ -72,7 +72,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public uint?[] OperationalStatus
         {
-            get { return ManagementObject["OperationalStatus"] as uint?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["OperationalStatus"]); }
             set { ManagementObject["OperationalStatus"] = value; }
         }
 
@@ -126,7 +126,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public uint?[] PortNumbers
         {
-            get { return ManagementObject["PortNumbers"] as uint?[]; }
+            get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(ManagementObject["PortNumbers"]); }
             set { ManagementObject["PortNumbers"] = value; }
         }
 

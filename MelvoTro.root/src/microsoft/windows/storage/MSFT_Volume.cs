@@ -121,7 +121,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return this.ManagementObject["OperationalStatus"] as System.Nullable<uint>[];
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(this.ManagementObject["OperationalStatus"]);
             }
             set
             {
@@ -755,7 +755,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             {
                 get
                 {
-                    return this.ManagementBaseObject["SupportedClusterSizes"] as System.Nullable<uint>[];
+                    return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableUIntArray(this.ManagementBaseObject["SupportedClusterSizes"]);
                 }
                 set
                 {

@@ -63,7 +63,7 @@ namespace MelvoTro.root.microsoft.windows.storage
         {
             get
             {
-                return this.ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; 
+                return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(this.ManagementObject["SECURITY_DESCRIPTOR"]); 
             }
             set
             {

@@ -13,7 +13,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		public System.Management.ManagementObject ManagementObject { get; set; }
 		
 		/// Property: The security descriptor of the event would indicates the identity of the user/applcation that generated the event. 
-		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 		
 		/// Property: Time indicating when the object was created. The intrinsic event will return a MOF DateTime. In the case where timestamps are being projected in the extrinsic events, this value will be 100-nanosecond intervals since January 1, 1601.  This projection is controlled by the parameter NamespaceAndClassOperationTimestampInFILETIME.
 		public System.Nullable<ulong> TIME_CREATED { get { return ManagementObject["TIME_CREATED"] as System.Nullable<ulong>; } set { ManagementObject["TIME_CREATED"] = value; } }

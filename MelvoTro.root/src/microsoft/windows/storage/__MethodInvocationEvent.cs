@@ -22,7 +22,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		public System.Nullable<bool> PreCall { get { return ManagementObject["PreCall"] as System.Nullable<bool>; } set { ManagementObject["PreCall"] = value; } }
 		
 		/// Property: The security descriptor of the event would indicates the identity of the user/applcation that generated the event. 
-		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 		
 		/// Property: The object which generated the event; containing the full details. 
 		public object TargetInstance { get { return ManagementObject["TargetInstance"]; } set { ManagementObject["TargetInstance"] = value; } }

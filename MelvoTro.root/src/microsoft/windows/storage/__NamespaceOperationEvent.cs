@@ -13,7 +13,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		public System.Management.ManagementObject ManagementObject { get; set; }
 		
 		/// Property: The security descriptor of the event would indicates the identity of the user/applcation that generated the event. 
-		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return ManagementObject["SECURITY_DESCRIPTOR"] as System.Nullable<byte>[]; } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
+		public System.Nullable<byte>[] SECURITY_DESCRIPTOR { get { return MelvoTro.root.cimv2.CIM_VolatileStorage.ToNullableByteArray(ManagementObject["SECURITY_DESCRIPTOR"]); } set { ManagementObject["SECURITY_DESCRIPTOR"] = value; } }
 		
 		/// Property: Indicates that the object involved in the event is a namespace. 
 		public object TargetNamespace { get { return ManagementObject["TargetNamespace"]; } set { ManagementObject["TargetNamespace"] = value; } }
