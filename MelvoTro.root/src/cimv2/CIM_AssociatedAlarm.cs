@@ -52,13 +52,13 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the alarm device associated with a sensor.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
 				// The as cast returns null for a missing or differently typed value rather than
 				// throwing.
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -69,11 +69,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the Sensor instance what has the Alarm device associated with it.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -54,11 +54,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the cooling device that cools another device
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -69,11 +69,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the device that is being cooled by another device
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

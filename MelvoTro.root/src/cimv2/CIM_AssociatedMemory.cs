@@ -8,15 +8,15 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public nint? Antecedent
+        public string Antecedent
         {
-            get { return ManagementObject["Antecedent"] as nint?; }
+            get { return ManagementObject["Antecedent"] as string; }
             set { ManagementObject["Antecedent"] = value; }
         }
 
-        public nint? Dependent
+        public string Dependent
         {
-            get { return ManagementObject["Dependent"] as nint?; }
+            get { return ManagementObject["Dependent"] as string; }
             set { ManagementObject["Dependent"] = value; }
         }
 

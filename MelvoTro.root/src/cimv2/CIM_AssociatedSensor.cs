@@ -54,11 +54,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the Sensor associated with a ManagedSystemObject.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -69,13 +69,13 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the ManagedSystemElement having a Sensor 
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				// Read fresh on every call; null means the value is absent or not boxed as an
-				// nint.
-				return ManagementObject["Dependent"] as nint?;
+				// Read fresh on every call; null means the value is absent or not a
+				// string.
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -59,11 +59,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The reference to the current sensor that is monitoring the Dependent power supply.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -74,11 +74,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The power supply that is being monitored with current sensors.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -58,13 +58,13 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The device containing the BIOS
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
 				// The as cast yields null instead of throwing when the property is absent, null,
-				// or boxed as a type other than nint.
-				return ManagementObject["Antecedent"] as nint?;
+				// or not a string.
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -75,11 +75,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The BIOS (or software element) that is installed in the device
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

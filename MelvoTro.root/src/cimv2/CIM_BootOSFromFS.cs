@@ -56,11 +56,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The LogicalDevice hosting the FileSystem instance
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -71,11 +71,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The FileSystem that contains an OperatingSystem boot image
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

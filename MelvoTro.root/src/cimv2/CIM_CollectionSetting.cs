@@ -15,11 +15,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Collection
+        public string Collection
         {
             get
             {
-                return ManagementObject["Collection"] as System.Nullable<nint>;
+                return ManagementObject["Collection"] as string;
             }
             set
             {
@@ -29,11 +29,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Setting
+        public string Setting
         {
             get
             {
-                return ManagementObject["Setting"] as System.Nullable<nint>;
+                return ManagementObject["Setting"] as string;
             }
             set
             {

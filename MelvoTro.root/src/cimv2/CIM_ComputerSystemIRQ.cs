@@ -6,8 +6,8 @@ namespace MelvoTro.root.cimv2
     public class CIM_ComputerSystemIRQ
     {
         public ManagementObject ManagementObject { get; set; }
-        public nint? GroupComponent { get => this.ManagementObject["GroupComponent"] as nint?; set => this.ManagementObject["GroupComponent"] = value; }
-        public nint? PartComponent { get => this.ManagementObject["PartComponent"] as nint?; set => this.ManagementObject["PartComponent"] = value; }
+        public string GroupComponent { get => this.ManagementObject["GroupComponent"] as string; set => this.ManagementObject["GroupComponent"] = value; }
+        public string PartComponent { get => this.ManagementObject["PartComponent"] as string; set => this.ManagementObject["PartComponent"] = value; }
 
         public CIM_ComputerSystemIRQ(ManagementObject obj)
         {

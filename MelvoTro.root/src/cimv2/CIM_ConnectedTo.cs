@@ -54,11 +54,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The first (peer) device in this relationship
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -69,11 +69,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The second (peer) device in this relationship
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

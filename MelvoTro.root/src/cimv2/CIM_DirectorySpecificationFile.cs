@@ -9,11 +9,11 @@ namespace MelvoTro.root.cimv2
         
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? DirectorySpecification
+        public string DirectorySpecification
         {
             get
             {
-                return (this.ManagementObject["DirectorySpecification"] as nint?);
+                return (this.ManagementObject["DirectorySpecification"] as string);
             }
             set
             {
@@ -21,11 +21,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? FileSpecification
+        public string FileSpecification
         {
             get
             {
-                return (this.ManagementObject["FileSpecification"] as nint?);
+                return (this.ManagementObject["FileSpecification"] as string);
             }
             set
             {

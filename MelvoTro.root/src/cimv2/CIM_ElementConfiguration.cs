@@ -9,11 +9,11 @@ namespace MelvoTro.root.cimv2
         
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Configuration
+        public string Configuration
         {
             get
             {
-                return (this.ManagementObject["Configuration"] as nint?);
+                return (this.ManagementObject["Configuration"] as string);
             }
             set
             {
@@ -21,11 +21,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? Element
+        public string Element
         {
             get
             {
-                return (this.ManagementObject["Element"] as nint?);
+                return (this.ManagementObject["Element"] as string);
             }
             set
             {

@@ -14,9 +14,9 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// ManagementObject.Directory
         /// </summary>
-        public nint? Directory
+        public string Directory
         {
-            get { return ManagementObject["Directory"] as nint?; }
+            get { return ManagementObject["Directory"] as string; }
             set { ManagementObject["Directory"] = value; }
         }
 
@@ -32,9 +32,9 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// ManagementObject.LocalFS
         /// </summary>
-        public nint? LocalFS
+        public string LocalFS
         {
-            get { return ManagementObject["LocalFS"] as nint?; }
+            get { return ManagementObject["LocalFS"] as string; }
             set { ManagementObject["LocalFS"] = value; }
         }
 

@@ -15,11 +15,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Child
+        public string Child
         {
             get
             {
-                return ManagementObject["Child"] as System.Nullable<nint>;
+                return ManagementObject["Child"] as string;
             }
             set
             {
@@ -29,11 +29,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Parent
+        public string Parent
         {
             get
             {
-                return ManagementObject["Parent"] as System.Nullable<nint>;
+                return ManagementObject["Parent"] as string;
             }
             set
             {

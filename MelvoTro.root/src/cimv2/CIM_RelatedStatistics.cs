@@ -14,18 +14,18 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         /// ManagementObject.RelatedStats
         /// </summary>
-        public nint? RelatedStats
+        public string RelatedStats
         {
-            get { return ManagementObject["RelatedStats"] as nint?; }
+            get { return ManagementObject["RelatedStats"] as string; }
             set { ManagementObject["RelatedStats"] = value; }
         }
 
         /// <summary>
         /// ManagementObject.Stats
         /// </summary>
-        public nint? Stats
+        public string Stats
         {
-            get { return ManagementObject["Stats"] as nint?; }
+            get { return ManagementObject["Stats"] as string; }
             set { ManagementObject["Stats"] = value; }
         }
 

@@ -9,11 +9,11 @@ namespace MelvoTro.root.cimv2
         
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Context
+        public string Context
         {
             get
             {
-                return (this.ManagementObject["Context"] as nint?);
+                return (this.ManagementObject["Context"] as string);
             }
             set
             {
@@ -21,11 +21,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? Setting
+        public string Setting
         {
             get
             {
-                return (this.ManagementObject["Setting"] as nint?);
+                return (this.ManagementObject["Setting"] as string);
             }
             set
             {

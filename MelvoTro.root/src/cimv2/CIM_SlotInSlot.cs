@@ -53,11 +53,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the CIM_Slot instance that can host one or more cards.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -68,13 +68,13 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to the CIM_Slot that will be hosted by the Antecedent slot
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
 				// Each read goes back to the indexer; the as cast gives null rather than an
 				// exception on a type mismatch.
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -8,11 +8,11 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
 
-        public nint? Error
+        public string Error
         {
             get
             {
-                return ManagementObject["Error"] as nint?;
+                return ManagementObject["Error"] as string;
             }
             set
             {
@@ -20,11 +20,11 @@ namespace MelvoTro.root.cimv2
             }
         }
 
-        public nint? Extent
+        public string Extent
         {
             get
             {
-                return ManagementObject["Extent"] as nint?;
+                return ManagementObject["Extent"] as string;
             }
             set
             {

@@ -3,8 +3,8 @@ namespace MelvoTro.root.cimv2 {
     
 public class CIM_LogicalIdentity {
     public System.Management.ManagementObject ManagementObject { get; set; }
-    public nint? SameElement { get => ManagementObject["SameElement"] as nint?; set => ManagementObject["SameElement"] = value; }
-    public nint? SystemElement { get => ManagementObject["SystemElement"] as nint?; set => ManagementObject["SystemElement"] = value; }
+    public string SameElement { get => ManagementObject["SameElement"] as string; set => ManagementObject["SameElement"] = value; }
+    public string SystemElement { get => ManagementObject["SystemElement"] as string; set => ManagementObject["SystemElement"] = value; }
 
 
     public CIM_LogicalIdentity(System.Management.ManagementObject obj) {
@@ -40,8 +40,8 @@ public class CIM_LogicalIdentity {
     
 public class Win32_ActiveRoute {
     public System.Management.ManagementObject ManagementObject { get; set; }
-    public nint? SameElement { get => ManagementObject["SameElement"] as nint?; set => ManagementObject["SameElement"] = value; }
-    public nint? SystemElement { get => ManagementObject["SystemElement"] as nint?; set => ManagementObject["SystemElement"] = value; }
+    public string SameElement { get => ManagementObject["SameElement"] as string; set => ManagementObject["SameElement"] = value; }
+    public string SystemElement { get => ManagementObject["SystemElement"] as string; set => ManagementObject["SystemElement"] = value; }
 
 
     public Win32_ActiveRoute(System.Management.ManagementObject obj) {
@@ -116,8 +116,8 @@ public class Win32_OfflineFilesUserConfiguration {
     
 public class Win32_AccountSID {
     public System.Management.ManagementObject ManagementObject { get; set; }
-    public nint? Element { get => ManagementObject["Element"] as nint?; set => ManagementObject["Element"] = value; }
-    public nint? Setting { get => ManagementObject["Setting"] as nint?; set => ManagementObject["Setting"] = value; }
+    public string Element { get => ManagementObject["Element"] as string; set => ManagementObject["Element"] = value; }
+    public string Setting { get => ManagementObject["Setting"] as string; set => ManagementObject["Setting"] = value; }
 
 
     public Win32_AccountSID(System.Management.ManagementObject obj) {
@@ -191,8 +191,8 @@ public class CIM_Location {
     
 public class CIM_DependencyContext {
     public System.Management.ManagementObject ManagementObject { get; set; }
-    public nint? Context { get => ManagementObject["Context"] as nint?; set => ManagementObject["Context"] = value; }
-    public nint? Dependency { get => ManagementObject["Dependency"] as nint?; set => ManagementObject["Dependency"] = value; }
+    public string Context { get => ManagementObject["Context"] as string; set => ManagementObject["Context"] = value; }
+    public string Dependency { get => ManagementObject["Dependency"] as string; set => ManagementObject["Dependency"] = value; }
 
 
     public CIM_DependencyContext(System.Management.ManagementObject obj) {

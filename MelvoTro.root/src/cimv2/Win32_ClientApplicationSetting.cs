@@ -9,11 +9,11 @@ namespace MelvoTro.root.cimv2
         
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Application
+        public string Application
         {
             get
             {
-                return (this.ManagementObject["Application"] as nint?);
+                return (this.ManagementObject["Application"] as string);
             }
             set
             {
@@ -21,11 +21,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? Client
+        public string Client
         {
             get
             {
-                return (this.ManagementObject["Client"] as nint?);
+                return (this.ManagementObject["Client"] as string);
             }
             set
             {

@@ -52,12 +52,12 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to Win32_Share instance.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				// Null comes back when the value is absent or not boxed as an nint.
-				return ManagementObject["Antecedent"] as nint?;
+				// Null comes back when the value is absent or not a string.
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -68,11 +68,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to Win32_ClientConnection instance.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -57,11 +57,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The hardware component into which the battery is inserted
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -74,11 +74,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  The battery that is connected to the hardware component
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -53,11 +53,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to instance of the Win32_LoadOrderGroup class.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -69,11 +69,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  Reference to a Win32_BaseService instance that has a dependency.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

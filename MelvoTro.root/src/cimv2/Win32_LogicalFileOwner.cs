@@ -9,11 +9,11 @@ namespace MelvoTro.root.cimv2
         
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Owner
+        public string Owner
         {
             get
             {
-                return (this.ManagementObject["Owner"] as nint?);
+                return (this.ManagementObject["Owner"] as string);
             }
             set
             {
@@ -21,11 +21,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? SecuritySetting
+        public string SecuritySetting
         {
             get
             {
-                return (this.ManagementObject["SecuritySetting"] as nint?);
+                return (this.ManagementObject["SecuritySetting"] as string);
             }
             set
             {

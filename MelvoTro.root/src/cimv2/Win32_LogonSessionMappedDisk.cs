@@ -51,13 +51,13 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to a Win32_LogonSession instance.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				// Returns null both when the property is null and when its boxed value is not an
-				// nint, so null alone does not tell the two cases apart.
-				return ManagementObject["Antecedent"] as nint?;
+				// Returns null both when the property is null and when its value is not a
+				// string, so null alone does not tell the two cases apart.
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -68,11 +68,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to a Win32_MappedLogicalDisk instance.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

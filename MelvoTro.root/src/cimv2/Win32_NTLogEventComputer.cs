@@ -15,11 +15,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Computer
+        public string Computer
         {
             get
             {
-                return ManagementObject["Computer"] as System.Nullable<nint>;
+                return ManagementObject["Computer"] as string;
             }
             set
             {
@@ -29,11 +29,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Record
+        public string Record
         {
             get
             {
-                return ManagementObject["Record"] as System.Nullable<nint>;
+                return ManagementObject["Record"] as string;
             }
             set
             {

@@ -52,11 +52,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to the Win32_PnPSignedDriver instance.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -67,11 +67,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to the associated file.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -52,11 +52,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to Win32_Printer instance.
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -67,15 +67,15 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to Win32_PrinterConfiguration instance.
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{
-				// Null clears the property, since a null nint? boxes to a null reference.
+				// Null clears the property.
 				ManagementObject["Dependent"] = value;
 			}
 		}

@@ -15,11 +15,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Antecedent
+        public string Antecedent
         {
             get
             {
-                return ManagementObject["Antecedent"] as System.Nullable<nint>;
+                return ManagementObject["Antecedent"] as string;
             }
             set
             {
@@ -29,11 +29,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Dependent
+        public string Dependent
         {
             get
             {
-                return ManagementObject["Dependent"] as System.Nullable<nint>;
+                return ManagementObject["Dependent"] as string;
             }
             set
             {
@@ -43,11 +43,11 @@ namespace MelvoTro.root.cimv2
 
         // property.declaration from property.bool
         /// <summary>The property value is either an object path `string` or <c>null</c> if the propery value was not set.</summary>
-        public System.Nullable<nint> Device
+        public string Device
         {
             get
             {
-                return ManagementObject["Device"] as System.Nullable<nint>;
+                return ManagementObject["Device"] as string;
             }
             set
             {

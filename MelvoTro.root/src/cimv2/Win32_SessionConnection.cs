@@ -1,6 +1,6 @@
 /*
  * Queries the session-to-client-connection links on a computer and gives each result a typed
- * wrapper with both ends as nint? properties. GetInstances drives the flow; a wrapper shares no
+ * wrapper with both ends as string properties. GetInstances drives the flow; a wrapper shares no
  * state beyond its one management object, which callers may also replace through the public
  * setter.
  */
@@ -52,13 +52,13 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to a Win32_ClientConnection instance participating in the session
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
 				// Reads through the indexer on each call, so the value follows any write made to
 				// the same object, including through the setter below.
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -69,11 +69,11 @@ namespace MelvoTro.root.cimv2
 		/// <summary>
 		///  A reference to a Win32_LogonSession instance for which a client computer connection is made
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

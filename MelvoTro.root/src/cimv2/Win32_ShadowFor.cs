@@ -55,11 +55,11 @@ namespace MelvoTro.root.cimv2
 		///            The volume that was 'cloned' to create the shadow copy
 		///         
 		/// </summary>
-		public nint? Antecedent
+		public string Antecedent
 		{
 			get 
 			{
-				return ManagementObject["Antecedent"] as nint?;
+				return ManagementObject["Antecedent"] as string;
 			}
 			set 
 			{
@@ -74,11 +74,11 @@ namespace MelvoTro.root.cimv2
 		///            The corresponding shadow copy made by the shadow copy agent.
 		///         
 		/// </summary>
-		public nint? Dependent
+		public string Dependent
 		{
 			get 
 			{
-				return ManagementObject["Dependent"] as nint?;
+				return ManagementObject["Dependent"] as string;
 			}
 			set 
 			{

@@ -9,11 +9,11 @@ namespace MelvoTro.root.cimv2
         
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Action
+        public string Action
         {
             get
             {
-                return (this.ManagementObject["Action"] as nint?);
+                return (this.ManagementObject["Action"] as string);
             }
             set
             {
@@ -21,11 +21,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? Element
+        public string Element
         {
             get
             {
-                return (this.ManagementObject["Element"] as nint?);
+                return (this.ManagementObject["Element"] as string);
             }
             set
             {

@@ -16,11 +16,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         ///     Reference to NamedJobObject that the criteria applies to.
         /// </summary>
-        public nint? Collection
+        public string Collection
         {
             get
             {
-                return this.ManagementObject["Collection"] as nint?;
+                return this.ManagementObject["Collection"] as string;
             }
             set
             {
@@ -31,11 +31,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         ///     Reference to ProcessStartupInformation instance which represents a criteria.
         /// </summary>
-        public nint? Member
+        public string Member
         {
             get
             {
-                return this.ManagementObject["Member"] as nint?;
+                return this.ManagementObject["Member"] as string;
             }
             set
             {
@@ -84,11 +84,11 @@ namespace MelvoTro.root.cimv2
         ///         One of the related elements.
         ///     </para>
         /// </summary>
-        public nint? Element
+        public string Element
         {
             get
             {
-                return this.ManagementObject["Element"] as nint?;
+                return this.ManagementObject["Element"] as string;
             }
             set
             {
@@ -101,11 +101,11 @@ namespace MelvoTro.root.cimv2
         ///         The Location of the managed element referenced by the Element property
         ///     </para>
         /// </summary>
-        public nint? PhysicalLocation
+        public string PhysicalLocation
         {
             get
             {
-                return this.ManagementObject["PhysicalLocation"] as nint?;
+                return this.ManagementObject["PhysicalLocation"] as string;
             }
             set
             {
@@ -392,11 +392,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         ///     <para>The LogicalFile whose directory is identified.</para>
         /// </summary>
-        public nint? FileName
+        public string FileName
         {
             get
             {
-                return this.ManagementObject["FileName"] as nint?;
+                return this.ManagementObject["FileName"] as string;
             }
             set
             {
@@ -407,11 +407,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         ///     <para>The Directory or Directory- like LogicalFile.</para>
         /// </summary>
-        public nint? SourceDirectory
+        public string SourceDirectory
         {
             get
             {
-                return this.ManagementObject["SourceDirectory"] as nint?;
+                return this.ManagementObject["SourceDirectory"] as string;
             }
             set
             {
@@ -445,11 +445,11 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? SameElement
+        public string SameElement
         {
             get
             {
-                return this.ManagementObject["SameElement"] as nint?;
+                return this.ManagementObject["SameElement"] as string;
             }
             set
             {
@@ -457,11 +457,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? SystemElement
+        public string SystemElement
         {
             get
             {
-                return this.ManagementObject["SystemElement"] as nint?;
+                return this.ManagementObject["SystemElement"] as string;
             }
             set
             {
@@ -688,11 +688,11 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Check
+        public string Check
         {
             get
             {
-                return this.ManagementObject["Check"] as nint?;
+                return this.ManagementObject["Check"] as string;
             }
             set
             {
@@ -700,11 +700,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? Element
+        public string Element
         {
             get
             {
-                return this.ManagementObject["Element"] as nint?;
+                return this.ManagementObject["Element"] as string;
             }
             set
             {
@@ -1066,11 +1066,11 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Share
+        public string Share
         {
             get
             {
-                return this.ManagementObject["Share"] as nint?;
+                return this.ManagementObject["Share"] as string;
             }
             set
             {
@@ -1078,11 +1078,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? SharedElement
+        public string SharedElement
         {
             get
             {
-                return this.ManagementObject["SharedElement"] as nint?;
+                return this.ManagementObject["SharedElement"] as string;
             }
             set
             {
@@ -1217,11 +1217,11 @@ namespace MelvoTro.root.cimv2
     {
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Check
+        public string Check
         {
             get
             {
-                return this.ManagementObject["Check"] as nint?;
+                return this.ManagementObject["Check"] as string;
             }
             set
             {
@@ -1229,11 +1229,11 @@ namespace MelvoTro.root.cimv2
             }
         }
         
-        public nint? Setting
+        public string Setting
         {
             get
             {
-                return this.ManagementObject["Setting"] as nint?;
+                return this.ManagementObject["Setting"] as string;
             }
             set
             {
@@ -1270,11 +1270,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         ///     <para>Reference to the SettingCheck that detects this file.</para>
         /// </summary>
-        public nint? Check
+        public string Check
         {
             get
             {
-                return this.ManagementObject["Check"] as nint?;
+                return this.ManagementObject["Check"] as string;
             }
             set
             {
@@ -1285,11 +1285,11 @@ namespace MelvoTro.root.cimv2
         /// <summary>
         ///     <para>Reference to the MSP product this file is installed by.</para>
         /// </summary>
-        public nint? Setting
+        public string Setting
         {
             get
             {
-                return this.ManagementObject["Setting"] as nint?;
+                return this.ManagementObject["Setting"] as string;
             }
             set
             {

@@ -474,11 +474,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
     public class __ProviderRegistration
     {
         public ManagementObject ManagementObject { get; set; }
-        public nint? provider
+        public string provider
         {
             get
             {
-                return this.ManagementObject["provider"] as nint?;
+                return this.ManagementObject["provider"] as string;
             }
             set
             {
@@ -525,11 +525,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
                 this.ManagementObject["EventQueryList"] = value;
             }
         }
-        public nint? provider
+        public string provider
         {
             get
             {
-                return this.ManagementObject["provider"] as nint?;
+                return this.ManagementObject["provider"] as string;
             }
             set
             {
@@ -576,11 +576,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
                 this.ManagementObject["InteractionType"] = value;
             }
         }
-        public nint? provider
+        public string provider
         {
             get
             {
-                return this.ManagementObject["provider"] as nint?;
+                return this.ManagementObject["provider"] as string;
             }
             set
             {
@@ -733,11 +733,11 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
                 this.ManagementObject["PerUserSchema"] = value;
             }
         }
-        public nint? provider
+        public string provider
         {
             get
             {
-                return this.ManagementObject["provider"] as nint?;
+                return this.ManagementObject["provider"] as string;
             }
             set
             {

@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? DiskImage {
+        public string DiskImage {
             get {
-                return ManagementObject["DiskImage"] as nint?;
+                return ManagementObject["DiskImage"] as string;
             }
             set {
                 ManagementObject["DiskImage"] = value;
             }
         }
         
-        public nint? Volume {
+        public string Volume {
             get {
-                return ManagementObject["Volume"] as nint?;
+                return ManagementObject["Volume"] as string;
             }
             set {
                 ManagementObject["Volume"] = value;

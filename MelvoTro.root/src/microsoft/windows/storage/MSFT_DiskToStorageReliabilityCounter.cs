@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Disk {
+        public string Disk {
             get {
-                return ManagementObject["Disk"] as nint?;
+                return ManagementObject["Disk"] as string;
             }
             set {
                 ManagementObject["Disk"] = value;
             }
         }
         
-        public nint? StorageReliabilityCounter {
+        public string StorageReliabilityCounter {
             get {
-                return ManagementObject["StorageReliabilityCounter"] as nint?;
+                return ManagementObject["StorageReliabilityCounter"] as string;
             }
             set {
                 ManagementObject["StorageReliabilityCounter"] = value;

@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? MaskingSet {
+        public string MaskingSet {
             get {
-                return ManagementObject["MaskingSet"] as nint?;
+                return ManagementObject["MaskingSet"] as string;
             }
             set {
                 ManagementObject["MaskingSet"] = value;
             }
         }
         
-        public nint? VirtualDisk {
+        public string VirtualDisk {
             get {
-                return ManagementObject["VirtualDisk"] as nint?;
+                return ManagementObject["VirtualDisk"] as string;
             }
             set {
                 ManagementObject["VirtualDisk"] = value;

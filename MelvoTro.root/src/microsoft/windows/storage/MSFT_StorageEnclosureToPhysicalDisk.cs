@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? PhysicalDisk {
+        public string PhysicalDisk {
             get {
-                return ManagementObject["PhysicalDisk"] as nint?;
+                return ManagementObject["PhysicalDisk"] as string;
             }
             set {
                 ManagementObject["PhysicalDisk"] = value;
             }
         }
         
-        public nint? StorageEnclosure {
+        public string StorageEnclosure {
             get {
-                return ManagementObject["StorageEnclosure"] as nint?;
+                return ManagementObject["StorageEnclosure"] as string;
             }
             set {
                 ManagementObject["StorageEnclosure"] = value;

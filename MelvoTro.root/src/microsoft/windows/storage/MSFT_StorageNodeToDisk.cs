@@ -15,9 +15,9 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? Disk {
+        public string Disk {
             get {
-                return ManagementObject["Disk"] as nint?;
+                return ManagementObject["Disk"] as string;
             }
             set {
                 ManagementObject["Disk"] = value;
@@ -78,9 +78,9 @@ namespace MelvoTro.root.microsoft.windows.storage {
             }
         }
         
-        public nint? StorageNode {
+        public string StorageNode {
             get {
-                return ManagementObject["StorageNode"] as nint?;
+                return ManagementObject["StorageNode"] as string;
             }
             set {
                 ManagementObject["StorageNode"] = value;

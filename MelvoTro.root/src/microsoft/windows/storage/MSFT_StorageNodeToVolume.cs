@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? StorageNode {
+        public string StorageNode {
             get {
-                return ManagementObject["StorageNode"] as nint?;
+                return ManagementObject["StorageNode"] as string;
             }
             set {
                 ManagementObject["StorageNode"] = value;
             }
         }
         
-        public nint? Volume {
+        public string Volume {
             get {
-                return ManagementObject["Volume"] as nint?;
+                return ManagementObject["Volume"] as string;
             }
             set {
                 ManagementObject["Volume"] = value;

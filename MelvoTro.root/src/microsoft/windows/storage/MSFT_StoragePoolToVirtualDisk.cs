@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? StoragePool {
+        public string StoragePool {
             get {
-                return ManagementObject["StoragePool"] as nint?;
+                return ManagementObject["StoragePool"] as string;
             }
             set {
                 ManagementObject["StoragePool"] = value;
             }
         }
         
-        public nint? VirtualDisk {
+        public string VirtualDisk {
             get {
-                return ManagementObject["VirtualDisk"] as nint?;
+                return ManagementObject["VirtualDisk"] as string;
             }
             set {
                 ManagementObject["VirtualDisk"] = value;

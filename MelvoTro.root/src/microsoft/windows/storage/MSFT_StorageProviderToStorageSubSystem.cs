@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? StorageProvider {
+        public string StorageProvider {
             get {
-                return ManagementObject["StorageProvider"] as nint?;
+                return ManagementObject["StorageProvider"] as string;
             }
             set {
                 ManagementObject["StorageProvider"] = value;
             }
         }
         
-        public nint? StorageSubSystem {
+        public string StorageSubSystem {
             get {
-                return ManagementObject["StorageSubSystem"] as nint?;
+                return ManagementObject["StorageSubSystem"] as string;
             }
             set {
                 ManagementObject["StorageSubSystem"] = value;

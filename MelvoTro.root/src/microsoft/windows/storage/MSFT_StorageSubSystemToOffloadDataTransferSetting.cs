@@ -12,17 +12,17 @@ namespace MelvoTro.root.microsoft.windows.storage
 		public System.Management.ManagementObject ManagementObject {get; set;}
 			
 		// Property OffloadDataTransferSetting
-		public System.Nullable<nint> OffloadDataTransferSetting
+		public string OffloadDataTransferSetting
 		{
 			set { ManagementObject["OffloadDataTransferSetting"] = value; } 
-			get { return ManagementObject["OffloadDataTransferSetting"] as System.Nullable<nint>; } 
+			get { return ManagementObject["OffloadDataTransferSetting"] as string; } 
 		} 
 			
 		// Property StorageSubSystem
-		public System.Nullable<nint> StorageSubSystem
+		public string StorageSubSystem
 		{
 			set { ManagementObject["StorageSubSystem"] = value; } 
-			get { return ManagementObject["StorageSubSystem"] as System.Nullable<nint>; } 
+			get { return ManagementObject["StorageSubSystem"] as string; } 
 		} 
 			
 		// Method if needed to setup the wmi object with a connection etc.

@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? ReplicationGroup {
+        public string ReplicationGroup {
             get {
-                return ManagementObject["ReplicationGroup"] as nint?;
+                return ManagementObject["ReplicationGroup"] as string;
             }
             set {
                 ManagementObject["ReplicationGroup"] = value;
             }
         }
         
-        public nint? StorageSubSystem {
+        public string StorageSubSystem {
             get {
-                return ManagementObject["StorageSubSystem"] as nint?;
+                return ManagementObject["StorageSubSystem"] as string;
             }
             set {
                 ManagementObject["StorageSubSystem"] = value;

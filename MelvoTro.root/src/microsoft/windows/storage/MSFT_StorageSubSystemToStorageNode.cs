@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? StorageNode {
+        public string StorageNode {
             get {
-                return ManagementObject["StorageNode"] as nint?;
+                return ManagementObject["StorageNode"] as string;
             }
             set {
                 ManagementObject["StorageNode"] = value;
             }
         }
         
-        public nint? StorageSubSystem {
+        public string StorageSubSystem {
             get {
-                return ManagementObject["StorageSubSystem"] as nint?;
+                return ManagementObject["StorageSubSystem"] as string;
             }
             set {
                 ManagementObject["StorageSubSystem"] = value;

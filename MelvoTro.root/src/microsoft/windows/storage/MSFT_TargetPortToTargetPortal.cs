@@ -15,18 +15,18 @@ namespace MelvoTro.root.microsoft.windows.storage {
         /// </summary>
         public ManagementObject ManagementObject { get; set; }
         
-        public nint? TargetPort {
+        public string TargetPort {
             get {
-                return ManagementObject["TargetPort"] as nint?;
+                return ManagementObject["TargetPort"] as string;
             }
             set {
                 ManagementObject["TargetPort"] = value;
             }
         }
         
-        public nint? TargetPortal {
+        public string TargetPortal {
             get {
-                return ManagementObject["TargetPortal"] as nint?;
+                return ManagementObject["TargetPortal"] as string;
             }
             set {
                 ManagementObject["TargetPortal"] = value;

@@ -58,9 +58,9 @@ namespace MelvoTro.root.microsoft.windows.storage {
 	}
 	public class __ProviderRegistration {
 		public System.Management.ManagementObject ManagementObject { get; set; }
-		public System.Nullable<nint> provider {
+		public string provider {
 			get {
-				return ManagementObject[@"provider"] as System.Nullable<nint>;
+				return ManagementObject[@"provider"] as string;
 			}
 			set {
 				ManagementObject[@"provider"] = value;
@@ -98,9 +98,9 @@ namespace MelvoTro.root.microsoft.windows.storage {
 				ManagementObject[@"EventQueryList"] = value;
 			}
 		}
-		public System.Nullable<nint> provider {
+		public string provider {
 			get {
-				return ManagementObject[@"provider"] as System.Nullable<nint>;
+				return ManagementObject[@"provider"] as string;
 			}
 			set {
 				ManagementObject[@"provider"] = value;
