@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["InitiatorPort"];
-				return value as string;
+				return ManagementObject["InitiatorPort"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["iSCSIConnection"];
-				return value as string;
+				return ManagementObject["iSCSIConnection"] as string;
 			}
 			set
 			{

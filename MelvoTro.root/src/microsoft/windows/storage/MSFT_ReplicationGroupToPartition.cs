@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["Partition"];
-				return value as string;
+				return ManagementObject["Partition"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["ReplicationGroup"];
-				return value as string;
+				return ManagementObject["ReplicationGroup"] as string;
 			}
 			set
 			{

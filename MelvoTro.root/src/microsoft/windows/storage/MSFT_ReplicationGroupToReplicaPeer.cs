@@ -26,9 +26,9 @@ namespace MelvoTro.root.microsoft.windows.storage
 
         public Nullable<UInt32> RecoveryPointObjective { get { return ManagementObject["RecoveryPointObjective"] as Nullable<UInt32>; } set { ManagementObject["RecoveryPointObjective"] = value; } }
 
-        public string ReplicaPeer { get { if (ManagementObject["ReplicaPeer"] != null) { return (string)ManagementObject["ReplicaPeer"]; } else { return null; } } set { ManagementObject["ReplicaPeer"] = value; } }
+        public string ReplicaPeer { get { return ManagementObject["ReplicaPeer"] as string; } set { ManagementObject["ReplicaPeer"] = value; } }
 
-        public string ReplicationGroup { get { if (ManagementObject["ReplicationGroup"] != null) { return (string)ManagementObject["ReplicationGroup"]; } else { return null; } } set { ManagementObject["ReplicationGroup"] = value; } }
+        public string ReplicationGroup { get { return ManagementObject["ReplicationGroup"] as string; } set { ManagementObject["ReplicationGroup"] = value; } }
 
         public Nullable<UInt32> ReplicaType { get { return ManagementObject["ReplicaType"] as Nullable<UInt32>; } set { ManagementObject["ReplicaType"] = value; } }
 

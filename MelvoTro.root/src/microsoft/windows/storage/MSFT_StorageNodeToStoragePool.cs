@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["StorageNode"];
-				return value as string;
+				return ManagementObject["StorageNode"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["StoragePool"];
-				return value as string;
+				return ManagementObject["StoragePool"] as string;
 			}
 			set
 			{

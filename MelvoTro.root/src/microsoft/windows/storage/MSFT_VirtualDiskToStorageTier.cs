@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var storageTier = ManagementObject["StorageTier"];
-				return storageTier as string;
+				return ManagementObject["StorageTier"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var virtualDisk = ManagementObject["VirtualDisk"];
-				return virtualDisk as string;
+				return ManagementObject["VirtualDisk"] as string;
 			}
 			set
 			{

@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["FileShare"];
-				return value as string;
+				return ManagementObject["FileShare"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["Volume"];
-				return value as string;
+				return ManagementObject["Volume"] as string;
 			}
 			set
 			{

@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var disk = ManagementObject["Disk"];
-				return disk as string;
+				return ManagementObject["Disk"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var connection = ManagementObject["iSCSIConnection"];
-				return connection as string;
+				return ManagementObject["iSCSIConnection"] as string;
 			}
 			set
 			{

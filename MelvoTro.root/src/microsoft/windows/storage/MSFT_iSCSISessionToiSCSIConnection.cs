@@ -21,8 +21,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["iSCSIConnection"] as string;
-				return value;
+				return ManagementObject["iSCSIConnection"] as string;
 			}
 			set
 			{
@@ -37,8 +36,7 @@ namespace MelvoTro.root.microsoft.windows.storage
 		{
 			get
 			{
-				var value = ManagementObject["iSCSISession"] as string;
-				return value;
+				return ManagementObject["iSCSISession"] as string;
 			}
 			set
 			{
