@@ -80,7 +80,7 @@ namespace MelvoTro.root.cimv2
 		{
 			/// <summary>
 			/// <para>Gets or sets the security descriptor for the object.</para></summary>
-			public Win32_SecurityDescriptor Descriptor { get { return ManagementBaseObject["Descriptor"] as Win32_SecurityDescriptor; } set { ManagementBaseObject["Descriptor"] = value; } }
+			public Win32_SecurityDescriptor Descriptor { get { ManagementBaseObject embedded = ManagementBaseObject["Descriptor"] as ManagementBaseObject; return embedded == null ? null : new Win32_SecurityDescriptor(CIM_VolatileStorage.ToInstance("\\\\.\\root\\cimv2", embedded)); } set { ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject; } }
 
 			/// <summary>
 			/// <para>Gets or sets the return code for the method invocation.</para></summary>
@@ -100,7 +100,7 @@ namespace MelvoTro.root.cimv2
 		public System.Nullable<uint> SetSecurityDescriptor(Win32_SecurityDescriptor Descriptor)
 		{
 			ManagementBaseObject param = ManagementObject.GetMethodParameters("SetSecurityDescriptor");
-			param["Descriptor"] = Descriptor;
+			param["Descriptor"] = Descriptor == null ? null : Descriptor.ManagementObject;
 			return ManagementObject.InvokeMethod("SetSecurityDescriptor", param, null)["ReturnValue"] as System.Nullable<uint>;
 		}
 	};

@@ -245,8 +245,8 @@ namespace MelvoTro.root.cimv2 {
     public class Win32_TerminalService_GetSecurityDescriptorReturnValue {
       public ManagementBaseObject ManagementBaseObject { get; set; }
       public Win32_SecurityDescriptor Descriptor {
-        get { return ManagementBaseObject["Descriptor"] as Win32_SecurityDescriptor; }
-        set { ManagementBaseObject["Descriptor"] = value; }
+        get { var embedded = ManagementBaseObject["Descriptor"] as ManagementBaseObject; return embedded == null ? null : new Win32_SecurityDescriptor(CIM_VolatileStorage.ToInstance("\\\\.\\root\\cimv2", embedded)); }
+        set { ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject; }
       }
       public uint? ReturnValue {
         get { return ManagementBaseObject["ReturnValue"] as uint?; }
@@ -260,7 +260,7 @@ namespace MelvoTro.root.cimv2 {
 
     public uint? SetSecurityDescriptor(Win32_SecurityDescriptor Descriptor) {
       var wmiParams = ManagementObject.GetMethodParameters("SetSecurityDescriptor");
-      wmiParams["Descriptor"] = Descriptor;
+      wmiParams["Descriptor"] = Descriptor == null ? null : Descriptor.ManagementObject;
       return ManagementObject.InvokeMethod("SetSecurityDescriptor", wmiParams, null)["ReturnValue"] as uint?;
     }
   }

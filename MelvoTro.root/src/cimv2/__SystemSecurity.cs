@@ -112,7 +112,7 @@ namespace MelvoTro.root.cimv2 {
             ManagementClass mgmtClass = new ManagementClass(("\\\\" 
                             + (computerName + "\\:__SystemSecurity")));
             ManagementBaseObject inParams = mgmtClass.GetMethodParameters("SetSecurityDescriptor");
-            inParams["Descriptor"] = Descriptor;
+            inParams["Descriptor"] = ((Descriptor == null) ? null : Descriptor.ManagementObject);
             return (mgmtClass.InvokeMethod("SetSecurityDescriptor", inParams, null)["ReturnValue"] as System.Nullable<uint>);
         }
         
@@ -178,10 +178,11 @@ namespace MelvoTro.root.cimv2 {
             
             public __SecurityDescriptor Descriptor {
                 get {
-                    return (ManagementBaseObject["Descriptor"] as __SecurityDescriptor);
+                    ManagementBaseObject embedded = (ManagementBaseObject["Descriptor"] as ManagementBaseObject);
+                    return ((embedded == null) ? null : new __SecurityDescriptor(CIM_VolatileStorage.ToInstance("\\\\.\\root\\cimv2", embedded)));
                 }
                 set {
-                    ManagementBaseObject["Descriptor"] = value;
+                    ManagementBaseObject["Descriptor"] = ((value == null) ? null : value.ManagementObject);
                 }
             }
             

@@ -138,10 +138,11 @@ namespace MelvoTro.root.microsoft.windows.storage {
             
             public MSFT_FileIntegrity FileIntegrity {
                 get {
-                    return ManagementBaseObject["FileIntegrity"] as MSFT_FileIntegrity;
+                    var embedded = ManagementBaseObject["FileIntegrity"] as ManagementBaseObject;
+                    return embedded == null ? null : new MSFT_FileIntegrity(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\Microsoft\\Windows\\Storage", embedded));
                 }
                 set {
-                    ManagementBaseObject["FileIntegrity"] = value;
+                    ManagementBaseObject["FileIntegrity"] = value == null ? null : value.ManagementObject;
                 }
             }
             

@@ -205,7 +205,7 @@ namespace MelvoTro.root.microsoft.windows.storage
             inParams["FileSharingProtocol"] = FileSharingProtocol;
             inParams["Name"] = Name;
             inParams["RunAsJob"] = RunAsJob;
-            inParams["SourceVolume"] = SourceVolume;
+            inParams["SourceVolume"] = SourceVolume == null ? null : SourceVolume.ManagementObject;
             inParams["VolumeRelativePath"] = VolumeRelativePath;
 
             // Execute the method and obtain the return values.
@@ -238,8 +238,8 @@ namespace MelvoTro.root.microsoft.windows.storage
 
             public MSFT_FileShare CreatedFileShare
             {
-                set { ManagementBaseObject["CreatedFileShare"] = value; }
-                get { return ManagementBaseObject["CreatedFileShare"] as MSFT_FileShare; }
+                set { ManagementBaseObject["CreatedFileShare"] = value == null ? null : value.ManagementObject; }
+                get { var embedded = ManagementBaseObject["CreatedFileShare"] as ManagementBaseObject; return embedded == null ? null : new MSFT_FileShare(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\Microsoft\\Windows\\Storage", embedded)); }
             }
 
             public String CreatedStorageJob
