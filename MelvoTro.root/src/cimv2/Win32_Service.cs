@@ -541,7 +541,7 @@ namespace MelvoTro
             public uint? SetSecurityDescriptor(Win32_SecurityDescriptor Descriptor)
             {
                 var inParams = ManagementObject.GetMethodParameters("SetSecurityDescriptor");
-                inParams["Descriptor"] = Descriptor;
+                inParams["Descriptor"] = Descriptor == null ? null : Descriptor.ManagementObject;
                 var outParams = ManagementObject.InvokeMethod("SetSecurityDescriptor", inParams, null);
                 return outParams["ReturnValue"] as uint?;
             }
@@ -557,12 +557,13 @@ namespace MelvoTro
                 {
                     get
                     {
-                        return ManagementBaseObject["Descriptor"] as Win32_SecurityDescriptor;
+                        var embedded = ManagementBaseObject["Descriptor"] as ManagementBaseObject;
+                        return embedded == null ? null : new Win32_SecurityDescriptor(CIM_VolatileStorage.ToInstance("\\\\.\\root\\cimv2", embedded));
                     }
 
                     set
                     {
-                        ManagementBaseObject["Descriptor"] = value;
+                        ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject;
                     }
                 }
 

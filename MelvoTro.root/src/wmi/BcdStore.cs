@@ -76,11 +76,12 @@ namespace MelvoTro.root.wmi
             {
                 get
                 {
-                    return ManagementBaseObject["Store"] as BcdStore;
+                    var embedded = ManagementBaseObject["Store"] as ManagementBaseObject;
+                    return embedded == null ? null : new BcdStore(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
                 }
                 set
                 {
-                    ManagementBaseObject["Store"] = value;
+                    ManagementBaseObject["Store"] = value == null ? null : value.ManagementObject;
                 }
             }
 
@@ -110,11 +111,12 @@ namespace MelvoTro.root.wmi
             {
                 get
                 {
-                    return ManagementBaseObject["Store"] as BcdStore;
+                    var embedded = ManagementBaseObject["Store"] as ManagementBaseObject;
+                    return embedded == null ? null : new BcdStore(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
                 }
                 set
                 {
-                    ManagementBaseObject["Store"] = value;
+                    ManagementBaseObject["Store"] = value == null ? null : value.ManagementObject;
                 }
             }
 
@@ -196,15 +198,16 @@ namespace MelvoTro.root.wmi
         {
             public ManagementBaseObject ManagementBaseObject { get; set; }
 
-            public BcdObject[][] Objects
+            public BcdObject[] Objects
             {
                 get
                 {
-                    return ManagementBaseObject["Objects"] as BcdObject[][];
+                    var embedded = ManagementBaseObject["Objects"] as ManagementBaseObject[];
+                    return embedded == null ? null : Array.ConvertAll(embedded, e => new BcdObject(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", e)));
                 }
                 set
                 {
-                    ManagementBaseObject["Objects"] = value;
+                    ManagementBaseObject["Objects"] = value == null ? null : Array.ConvertAll(value, v => v.ManagementObject);
                 }
             }
 
@@ -234,11 +237,12 @@ namespace MelvoTro.root.wmi
             {
                 get
                 {
-                    return ManagementBaseObject["Object"] as BcdObject;
+                    var embedded = ManagementBaseObject["Object"] as ManagementBaseObject;
+                    return embedded == null ? null : new BcdObject(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
                 }
                 set
                 {
-                    ManagementBaseObject["Object"] = value;
+                    ManagementBaseObject["Object"] = value == null ? null : value.ManagementObject;
                 }
             }
 
@@ -268,11 +272,12 @@ namespace MelvoTro.root.wmi
             {
                 get
                 {
-                    return ManagementBaseObject["Object"] as BcdObject;
+                    var embedded = ManagementBaseObject["Object"] as ManagementBaseObject;
+                    return embedded == null ? null : new BcdObject(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
                 }
                 set
                 {
-                    ManagementBaseObject["Object"] = value;
+                    ManagementBaseObject["Object"] = value == null ? null : value.ManagementObject;
                 }
             }
 
@@ -302,11 +307,12 @@ namespace MelvoTro.root.wmi
             {
                 get
                 {
-                    return ManagementBaseObject["Object"] as BcdObject;
+                    var embedded = ManagementBaseObject["Object"] as ManagementBaseObject;
+                    return embedded == null ? null : new BcdObject(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
                 }
                 set
                 {
-                    ManagementBaseObject["Object"] = value;
+                    ManagementBaseObject["Object"] = value == null ? null : value.ManagementObject;
                 }
             }
 

@@ -46,9 +46,10 @@ namespace MelvoTro.root.wmi
         public MSNdis_PortArray WmiEnumeratePorts(MSNdis_WmiMethodHeader Header)
         {
             var mParams = ManagementObject.GetMethodParameters("WmiEnumeratePorts");
-            mParams["Header"] = Header;
+            mParams["Header"] = Header == null ? null : Header.ManagementObject;
             var result = ManagementObject.InvokeMethod("WmiEnumeratePorts", mParams, null);
-            return result["Ports"] as MSNdis_PortArray;
+            var embedded = result["Ports"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_PortArray(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

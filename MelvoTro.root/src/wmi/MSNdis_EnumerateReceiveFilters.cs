@@ -47,11 +47,12 @@ namespace MelvoTro.root.wmi {
             
             ManagementBaseObject inParams = ManagementObject.GetMethodParameters("WmiEnumReceiveFilters");
             
-            inParams["Header"] = Header;
-            inParams["ReceiveFilterInfoArray"] = ReceiveFilterInfoArray;
+            inParams["Header"] = Header == null ? null : Header.ManagementObject;
+            inParams["ReceiveFilterInfoArray"] = ReceiveFilterInfoArray == null ? null : ReceiveFilterInfoArray.ManagementObject;
             
             ManagementBaseObject outParams = ManagementObject.InvokeMethod("WmiEnumReceiveFilters", inParams, null);
-            return outParams["ReceiveFilterInfoArray"] as MSNdis_ReceiveFilterInfoArray;
+            ManagementBaseObject embedded = outParams["ReceiveFilterInfoArray"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_ReceiveFilterInfoArray(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

@@ -72,10 +72,11 @@ namespace MelvoTro.root.wmi
         
 	public root.wmi.MSNdis_ReceiveQueueInfoArray WmiEnumReceiveQueues(root.wmi.MSNdis_WmiMethodHeader Header, root.wmi.MSNdis_ReceiveQueueInfoArray ReceiveQueueInfoArray) {
 		ManagementBaseObject __inParams = this.ManagementObject.GetMethodParameters("WmiEnumReceiveQueues");
-		__inParams["Header"] = Header;
-		__inParams["ReceiveQueueInfoArray"] = ReceiveQueueInfoArray;
+		__inParams["Header"] = Header == null ? null : Header.ManagementObject;
+		__inParams["ReceiveQueueInfoArray"] = ReceiveQueueInfoArray == null ? null : ReceiveQueueInfoArray.ManagementObject;
 		ManagementBaseObject __result = this.ManagementObject.InvokeMethod("WmiEnumReceiveQueues", __inParams, null);
-		return __result[@"ReceiveQueueInfoArray"] as root.wmi.MSNdis_ReceiveQueueInfoArray;
+		ManagementBaseObject __embedded = __result[@"ReceiveQueueInfoArray"] as ManagementBaseObject;
+		return __embedded == null ? null : new root.wmi.MSNdis_ReceiveQueueInfoArray(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", __embedded));
 	}
       
       

@@ -47,9 +47,10 @@ namespace MelvoTro.root.wmi
         public MSNdis_WmiHDSplitCurrentConfig WmiQueryHDSplitCurrentConfig(MSNdis_WmiMethodHeader Header)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiQueryHDSplitCurrentConfig");
-            methodParams["Header"] = Header;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
             var retval = ManagementObject.InvokeMethod("WmiQueryHDSplitCurrentConfig", methodParams, null);
-            return retval["HdSplitCurrentConfig"] as MSNdis_WmiHDSplitCurrentConfig;
+            var embedded = retval["HdSplitCurrentConfig"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_WmiHDSplitCurrentConfig(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

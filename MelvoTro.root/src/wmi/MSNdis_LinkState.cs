@@ -53,12 +53,13 @@ namespace MelvoTro.root.wmi
         ///<summary>Method <c>WmiQueryLinkState</c> is mapped to WMI method WmiQueryLinkState </summary>
         public MSNdis_LinkStateData WmiQueryLinkState(MSNdis_WmiMethodHeader Header)
         {
-            // Fetches the method's input parameter template, fills in Header, invokes the method
-            // on this instance and reads the LinkState output. The as-cast yields null when that
-            // output is not an MSNdis_LinkStateData.
+            // Fetches the method's input parameter template, fills in Header's ManagementObject,
+            // invokes the method on this instance and copies the embedded LinkState output into
+            // an MSNdis_LinkStateData; a missing output gives null.
             var methodParams = this.ManagementObject.GetMethodParameters("WmiQueryLinkState");
-            methodParams["Header"] = Header;
-            return this.ManagementObject.InvokeMethod("WmiQueryLinkState", methodParams, null)["LinkState"] as MSNdis_LinkStateData;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
+            var embedded = this.ManagementObject.InvokeMethod("WmiQueryLinkState", methodParams, null)["LinkState"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_LinkStateData(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

@@ -55,9 +55,10 @@ public class MSNdis_QueryInterruptModeration
     public MSNdis_InterruptModerationParameters WmiQueryInterruptModeration(MSNdis_WmiMethodHeader Header)
     {
         var inParams = ManagementObject.GetMethodParameters("WmiQueryInterruptModeration");
-        inParams["Header"] = Header;
+        inParams["Header"] = Header == null ? null : Header.ManagementObject;
         var result = ManagementObject.InvokeMethod("WmiQueryInterruptModeration", inParams, null);
-        return result["InterruptModeration"] as MSNdis_InterruptModerationParameters;
+        var embedded = result["InterruptModeration"] as ManagementBaseObject;
+        return embedded == null ? null : new MSNdis_InterruptModerationParameters(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
     }
 }
 }

@@ -48,9 +48,10 @@ namespace MelvoTro.root.wmi
         public MSNdis_NicSwitchCapabilities WmiQueryNICSwitchHardwareCapabilities(MSNdis_WmiMethodHeader Header)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiQueryNICSwitchHardwareCapabilities");
-            methodParams["Header"] = Header;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
             var retval = ManagementObject.InvokeMethod("WmiQueryNICSwitchHardwareCapabilities", methodParams, null);
-            return retval["NicSwitchHardwareCapabilities"] as MSNdis_NicSwitchCapabilities;
+            var embedded = retval["NicSwitchHardwareCapabilities"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_NicSwitchCapabilities(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

@@ -58,10 +58,11 @@ namespace MelvoTro.root.wmi
         public MSNdis_PciDeviceProperty WmiQueryPciDeviceCustomProperty(MSNdis_WmiMethodHeader Header)
         {
             var inParams = ManagementObject.GetMethodParameters("WmiQueryPciDeviceCustomProperty");
-            inParams["Header"] = Header;
+            inParams["Header"] = Header == null ? null : Header.ManagementObject;
             var outParams = ManagementObject.InvokeMethod("WmiQueryPciDeviceCustomProperty", inParams, null);
             
-            return outParams["PciDeviceProperty"] as MSNdis_PciDeviceProperty;
+            var embedded = outParams["PciDeviceProperty"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_PciDeviceProperty(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
 
     }

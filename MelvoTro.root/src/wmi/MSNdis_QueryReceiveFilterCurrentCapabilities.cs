@@ -58,10 +58,11 @@ namespace MelvoTro.root.wmi
         public MSNdis_ReceiveFilterCapabilities WmiQueryReceiveFilterCurrentCapabilities(MSNdis_WmiMethodHeader Header)
         {
             var _inParams = ManagementObject.GetMethodParameters(@"WmiQueryReceiveFilterCurrentCapabilities");
-_inParams["Header"] = Header;
+_inParams["Header"] = Header == null ? null : Header.ManagementObject;
 
             var _result = ManagementObject.InvokeMethod(@"WmiQueryReceiveFilterCurrentCapabilities", _inParams, null);
-            return _result["ReceiveFilterCurrentCapabilities"] as MSNdis_ReceiveFilterCapabilities ;
+            var _embedded = _result["ReceiveFilterCurrentCapabilities"] as ManagementBaseObject;
+            return _embedded == null ? null : new MSNdis_ReceiveFilterCapabilities(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", _embedded));
         }
     }
 }

@@ -58,10 +58,11 @@ namespace MelvoTro.root.wmi
         public MSNdis_ReceiveFilterGlobalParameters WmiQueryReceiveFilterGlobalParameters(MSNdis_WmiMethodHeader Header)
         {
             var _inParams = ManagementObject.GetMethodParameters(@"WmiQueryReceiveFilterGlobalParameters");
-_inParams["Header"] = Header;
+_inParams["Header"] = Header == null ? null : Header.ManagementObject;
 
             var _result = ManagementObject.InvokeMethod(@"WmiQueryReceiveFilterGlobalParameters", _inParams, null);
-            return _result["ReceiveFilterGlobalParameters"] as MSNdis_ReceiveFilterGlobalParameters ;
+            var _embedded = _result["ReceiveFilterGlobalParameters"] as ManagementBaseObject;
+            return _embedded == null ? null : new MSNdis_ReceiveFilterGlobalParameters(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", _embedded));
         }
     }
 }

@@ -48,9 +48,10 @@ namespace MelvoTro.root.wmi
         public MSNdis_ReceiveFilterCapabilities WmiQueryReceiveFilterHardwareCapabilities(MSNdis_WmiMethodHeader Header)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiQueryReceiveFilterHardwareCapabilities");
-            methodParams["Header"] = Header;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
             var retval = ManagementObject.InvokeMethod("WmiQueryReceiveFilterHardwareCapabilities", methodParams, null);
-            return retval["ReceiveFilterHardwareCapabilities"] as MSNdis_ReceiveFilterCapabilities;
+            var embedded = retval["ReceiveFilterHardwareCapabilities"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_ReceiveFilterCapabilities(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

@@ -72,10 +72,11 @@ namespace MelvoTro.root.wmi
         
 	public root.wmi.MSNdis_ReceiveFilterParameters WmiQueryReceiveFilterParameters(root.wmi.MSNdis_WmiMethodHeader Header, root.wmi.MSNdis_ReceiveFilterParameters ReceiveFilterParameters) {
 		ManagementBaseObject __inParams = this.ManagementObject.GetMethodParameters("WmiQueryReceiveFilterParameters");
-		__inParams["Header"] = Header;
-		__inParams["ReceiveFilterParameters"] = ReceiveFilterParameters;
+		__inParams["Header"] = Header == null ? null : Header.ManagementObject;
+		__inParams["ReceiveFilterParameters"] = ReceiveFilterParameters == null ? null : ReceiveFilterParameters.ManagementObject;
 		ManagementBaseObject __result = this.ManagementObject.InvokeMethod("WmiQueryReceiveFilterParameters", __inParams, null);
-		return __result[@"ReceiveFilterParameters"] as root.wmi.MSNdis_ReceiveFilterParameters;
+		ManagementBaseObject __embedded = __result[@"ReceiveFilterParameters"] as ManagementBaseObject;
+		return __embedded == null ? null : new root.wmi.MSNdis_ReceiveFilterParameters(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", __embedded));
 	}
       
       

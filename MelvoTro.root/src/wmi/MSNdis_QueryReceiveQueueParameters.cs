@@ -69,11 +69,12 @@ namespace MelvoTro.root.wmi
 		public MSNdis_ReceiveQueueParameters WmiQueryReceiveQueueParameters(MSNdis_WmiMethodHeader Header, MSNdis_ReceiveQueueParameters ReceiveQueueParameters)
 		{
 			ManagementBaseObject inParams = ManagementObject.GetMethodParameters("WmiQueryReceiveQueueParameters");
-			inParams["Header"] = Header;
-			inParams["ReceiveQueueParameters"] = ReceiveQueueParameters;
+			inParams["Header"] = Header == null ? null : Header.ManagementObject;
+			inParams["ReceiveQueueParameters"] = ReceiveQueueParameters == null ? null : ReceiveQueueParameters.ManagementObject;
 
 			ManagementBaseObject outParams = ManagementObject.InvokeMethod("WmiQueryReceiveQueueParameters", inParams, null);
-			return outParams["ReceiveQueueParameters"] as MSNdis_ReceiveQueueParameters;
+			ManagementBaseObject embedded = outParams["ReceiveQueueParameters"] as ManagementBaseObject;
+			return embedded == null ? null : new MSNdis_ReceiveQueueParameters(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
 		}
 #endregion
 	}

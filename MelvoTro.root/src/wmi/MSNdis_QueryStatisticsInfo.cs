@@ -45,8 +45,9 @@ namespace MelvoTro.root.wmi
         public MSNdis_StatisticsInfo WmiQueryStatisticsInfo(MSNdis_WmiMethodHeader Header)
         {
             ManagementBaseObject mbo = ManagementObject.GetMethodParameters("WmiQueryStatisticsInfo");
-            mbo["Header"] = Header;
-            return ManagementObject.InvokeMethod("WmiQueryStatisticsInfo", mbo, null)["StatisticsInfo"] as MSNdis_StatisticsInfo;
+            mbo["Header"] = Header == null ? null : Header.ManagementObject;
+            ManagementBaseObject embedded = ManagementObject.InvokeMethod("WmiQueryStatisticsInfo", mbo, null)["StatisticsInfo"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_StatisticsInfo(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

@@ -55,12 +55,13 @@ namespace MelvoTro.root.wmi
         ///<summary>Method <c>WmiQueryReceiveScaleCapabilities</c> is mapped to WMI method WmiQueryReceiveScaleCapabilities </summary>
         public MSNdis_WmiReceiveScaleCapabilities WmiQueryReceiveScaleCapabilities(MSNdis_WmiMethodHeader Header)
         {
-            // The parameter template comes from the class definition. Header goes into it, the
-            // method runs on this instance, and the RssCaps output is as-cast, which gives null on
-            // a type mismatch.
+            // The parameter template comes from the class definition. Header's ManagementObject
+            // goes into it, the method runs on this instance, and the embedded RssCaps output is
+            // copied into an MSNdis_WmiReceiveScaleCapabilities, or gives null when missing.
             var methodParams = this.ManagementObject.GetMethodParameters("WmiQueryReceiveScaleCapabilities");
-            methodParams["Header"] = Header;
-            return this.ManagementObject.InvokeMethod("WmiQueryReceiveScaleCapabilities", methodParams, null)["RssCaps"] as MSNdis_WmiReceiveScaleCapabilities;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
+            var embedded = this.ManagementObject.InvokeMethod("WmiQueryReceiveScaleCapabilities", methodParams, null)["RssCaps"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_WmiReceiveScaleCapabilities(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

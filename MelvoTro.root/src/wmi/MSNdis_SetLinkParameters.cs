@@ -55,10 +55,11 @@ public class MSNdis_SetLinkParameters
     public MSNdis_WmiOutputInfo WmiSetLinkParameters(MSNdis_LinkParameters LinkParameters, MSNdis_WmiMethodHeader MethodHeader)
     {
         var inParams = ManagementObject.GetMethodParameters("WmiSetLinkParameters");
-        inParams["LinkParameters"] = LinkParameters;
-        inParams["MethodHeader"] = MethodHeader;
+        inParams["LinkParameters"] = LinkParameters == null ? null : LinkParameters.ManagementObject;
+        inParams["MethodHeader"] = MethodHeader == null ? null : MethodHeader.ManagementObject;
         var result = ManagementObject.InvokeMethod("WmiSetLinkParameters", inParams, null);
-        return result["OutputInfo"] as MSNdis_WmiOutputInfo;
+        var embedded = result["OutputInfo"] as ManagementBaseObject;
+        return embedded == null ? null : new MSNdis_WmiOutputInfo(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
     }
 }
 }

@@ -46,10 +46,11 @@ namespace MelvoTro.root.wmi
         public MSNdis_WmiOutputInfo WmiSetPortParameters(MSNdis_WmiMethodHeader MethodHeader, MSNdis_PortAuthParameters PortParameters)
         {
             var mParams = ManagementObject.GetMethodParameters("WmiSetPortParameters");
-            mParams["MethodHeader"] = MethodHeader;
-            mParams["PortParameters"] = PortParameters;
+            mParams["MethodHeader"] = MethodHeader == null ? null : MethodHeader.ManagementObject;
+            mParams["PortParameters"] = PortParameters == null ? null : PortParameters.ManagementObject;
             var result = ManagementObject.InvokeMethod("WmiSetPortParameters", mParams, null);
-            return result["OutputInfo"] as MSNdis_WmiOutputInfo;
+            var embedded = result["OutputInfo"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_WmiOutputInfo(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
         }
     }
 }

@@ -50,11 +50,12 @@ namespace MelvoTro.root.wmi {
 
         public MelvoTro.root.wmi.MSNdis_WmiTcpConnectionOffload WmiQueryTcpConnectionOffloadCurrentConfig(MelvoTro.root.wmi.MSNdis_WmiMethodHeader Header) {
             System.Management.ManagementBaseObject inParams = ManagementObject.GetMethodParameters("WmiQueryTcpConnectionOffloadCurrentConfig");
-            inParams["Header"] = Header;
+            inParams["Header"] = Header == null ? null : Header.ManagementObject;
 
             System.Management.ManagementBaseObject outParams = ManagementObject.InvokeMethod("WmiQueryTcpConnectionOffloadCurrentConfig", inParams, null);
 
-            return outParams["Offload"] as MelvoTro.root.wmi.MSNdis_WmiTcpConnectionOffload;
+            System.Management.ManagementBaseObject embedded = outParams["Offload"] as System.Management.ManagementBaseObject;
+            return embedded == null ? null : new MelvoTro.root.wmi.MSNdis_WmiTcpConnectionOffload(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
         }
     }
 }

@@ -55,9 +55,10 @@ public class MSNdis_TcpOffloadHardwareConfig
     public MSNdis_WmiOffload WmiQueryHardwareOffloadConfig(MSNdis_WmiMethodHeader Header)
     {
         var inParams = ManagementObject.GetMethodParameters("WmiQueryHardwareOffloadConfig");
-        inParams["Header"] = Header;
+        inParams["Header"] = Header == null ? null : Header.ManagementObject;
         var result = ManagementObject.InvokeMethod("WmiQueryHardwareOffloadConfig", inParams, null);
-        return result["Offload"] as MSNdis_WmiOffload;
+        var embedded = result["Offload"] as ManagementBaseObject;
+        return embedded == null ? null : new MSNdis_WmiOffload(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded));
     }
 }
 }

@@ -122,16 +122,16 @@ namespace MelvoTro.root.wmi {
         }
 
 		
-		public MSiSCSIInitiator_TargetClass_LoginReturnValue Login(System.Nullable<uint> InitiatorPortNumber, System.Nullable<bool> IsInformationalSession, System.Nullable<bool> IsPersistent, byte[] key, MSiSCSIInitiator_TargetLoginOptions LoginOptions, MSiSCSIInitiator_TargetMappings[][] Mappings, System.Nullable<ulong> SecurityFlags, MSiSCSIInitiator_Portal TargetPortal) {
+		public MSiSCSIInitiator_TargetClass_LoginReturnValue Login(System.Nullable<uint> InitiatorPortNumber, System.Nullable<bool> IsInformationalSession, System.Nullable<bool> IsPersistent, byte[] key, MSiSCSIInitiator_TargetLoginOptions LoginOptions, MSiSCSIInitiator_TargetMappings[] Mappings, System.Nullable<ulong> SecurityFlags, MSiSCSIInitiator_Portal TargetPortal) {
 			System.Management.ManagementBaseObject inParams = ManagementObject.GetMethodParameters("Login");
 			inParams["InitiatorPortNumber"] = InitiatorPortNumber;
 			inParams["IsInformationalSession"] = IsInformationalSession;
 			inParams["IsPersistent"] = IsPersistent;
 			inParams["key"] = key;
-			inParams["LoginOptions"] = LoginOptions;
-			inParams["Mappings"] = Mappings;
+			inParams["LoginOptions"] = LoginOptions == null ? null : LoginOptions.ManagementObject;
+			inParams["Mappings"] = Mappings == null ? null : Array.ConvertAll(Mappings, m => m.ManagementObject);
 			inParams["SecurityFlags"] = SecurityFlags;
-			inParams["TargetPortal"] = TargetPortal;
+			inParams["TargetPortal"] = TargetPortal == null ? null : TargetPortal.ManagementObject;
 			System.Management.ManagementBaseObject result = ManagementObject.InvokeMethod("Login", inParams, null);
 			return new MSiSCSIInitiator_TargetClass_LoginReturnValue(result);
 			

@@ -170,10 +170,11 @@ namespace MelvoTro.root.wmi
         public MSNdis_WmiOutputInfo WmiSetTcpOffloadParameters(MSNdis_WmiMethodHeader MethodHeader, MSNdis_TcpOffloadParameters TcpOffloadParameters)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiSetTcpOffloadParameters");
-            methodParams["MethodHeader"] = MethodHeader;
-            methodParams["TcpOffloadParameters"] = TcpOffloadParameters;
+            methodParams["MethodHeader"] = MethodHeader == null ? null : MethodHeader.ManagementObject;
+            methodParams["TcpOffloadParameters"] = TcpOffloadParameters == null ? null : TcpOffloadParameters.ManagementObject;
             var result = ManagementObject.InvokeMethod("WmiSetTcpOffloadParameters", methodParams, null);
-            return result["OutputInfo"] as MSNdis_WmiOutputInfo;
+            var embedded = result["OutputInfo"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_WmiOutputInfo(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
         }
 
     }
@@ -322,10 +323,11 @@ namespace MelvoTro.root.wmi
         public MSNdis_WmiOutputInfo WmiSetInterruptModeration(MSNdis_InterruptModerationParameters InterruptModeration, MSNdis_WmiMethodHeader MethodHeader)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiSetInterruptModeration");
-            methodParams["InterruptModeration"] = InterruptModeration;
-            methodParams["MethodHeader"] = MethodHeader;
+            methodParams["InterruptModeration"] = InterruptModeration == null ? null : InterruptModeration.ManagementObject;
+            methodParams["MethodHeader"] = MethodHeader == null ? null : MethodHeader.ManagementObject;
             var result = ManagementObject.InvokeMethod("WmiSetInterruptModeration", methodParams, null);
-            return result["OutputInfo"] as MSNdis_WmiOutputInfo;
+            var embedded = result["OutputInfo"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_WmiOutputInfo(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
         }
 
     }
@@ -462,9 +464,10 @@ namespace MelvoTro.root.wmi
         public MSNdis_WmiOffload WmiQueryCurrentOffloadConfig(MSNdis_WmiMethodHeader Header)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiQueryCurrentOffloadConfig");
-            methodParams["Header"] = Header;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
             var result = ManagementObject.InvokeMethod("WmiQueryCurrentOffloadConfig", methodParams, null);
-            return result["Offload"] as MSNdis_WmiOffload;
+            var embedded = result["Offload"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_WmiOffload(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
         }
 
     }
@@ -666,9 +669,10 @@ namespace MelvoTro.root.wmi
         public MSNdis_PortStateData WmiQueryPortState(MSNdis_WmiMethodHeader Header)
         {
             var methodParams = ManagementObject.GetMethodParameters("WmiQueryPortState");
-            methodParams["Header"] = Header;
+            methodParams["Header"] = Header == null ? null : Header.ManagementObject;
             var result = ManagementObject.InvokeMethod("WmiQueryPortState", methodParams, null);
-            return result["PortState"] as MSNdis_PortStateData;
+            var embedded = result["PortState"] as ManagementBaseObject;
+            return embedded == null ? null : new MSNdis_PortStateData(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance("\\\\.\\Root\\WMI", embedded));
         }
 
     }

@@ -82,7 +82,7 @@ namespace MelvoTro.root.wmi
             var classPath = new System.Management.ManagementPath($@"\\{computerName}\Root\WMI:__SystemSecurity");
             var classInstance = new System.Management.ManagementClass(classPath);
             System.Management.ManagementBaseObject inParams = classInstance.GetMethodParameters("SetSecurityDescriptor");
-            inParams["Descriptor"] = Descriptor;
+            inParams["Descriptor"] = Descriptor == null ? null : Descriptor.ManagementObject;
             var result = classInstance.InvokeMethod("SetSecurityDescriptor", inParams, null);
             return result["ReturnValue"] as uint?;
         }
@@ -117,8 +117,8 @@ namespace MelvoTro.root.wmi
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
             public __SecurityDescriptor Descriptor
             {
-                get { return ManagementBaseObject["Descriptor"] as __SecurityDescriptor; }
-                set { ManagementBaseObject["Descriptor"] = value; }
+                get { var embedded = ManagementBaseObject["Descriptor"] as System.Management.ManagementBaseObject; return embedded == null ? null : new __SecurityDescriptor(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\WMI", embedded)); }
+                set { ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject; }
             }
             public uint? ReturnValue
             {

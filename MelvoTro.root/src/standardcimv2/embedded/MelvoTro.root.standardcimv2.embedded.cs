@@ -155,12 +155,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 		}
 		public class UWF_Volume_GetExclusionsReturnValue {
 			public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
-			public UWF_ExcludedFile[][] ExcludedFiles {
+			public UWF_ExcludedFile[] ExcludedFiles {
 				get {
-					return ManagementBaseObject[@"ExcludedFiles"] as UWF_ExcludedFile[][];
+					System.Management.ManagementBaseObject[] embedded = ManagementBaseObject[@"ExcludedFiles"] as System.Management.ManagementBaseObject[];
+					return embedded == null ? null : System.Array.ConvertAll(embedded, e => new UWF_ExcludedFile(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\StandardCimv2\embedded", e)));
 				}
 				set {
-					ManagementBaseObject[@"ExcludedFiles"] = value;
+					ManagementBaseObject[@"ExcludedFiles"] = value == null ? null : System.Array.ConvertAll(value, v => v.ManagementObject);
 				}
 			}
 			public System.Nullable<uint> ReturnValue {
@@ -354,12 +355,13 @@ namespace MelvoTro.root.standardcimv2.embedded {
 		}
 		public class UWF_RegistryFilter_GetExclusionsReturnValue {
 			public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
-			public UWF_ExcludedRegistryKey[][] ExcludedKeys {
+			public UWF_ExcludedRegistryKey[] ExcludedKeys {
 				get {
-					return ManagementBaseObject[@"ExcludedKeys"] as UWF_ExcludedRegistryKey[][];
+					System.Management.ManagementBaseObject[] embedded = ManagementBaseObject[@"ExcludedKeys"] as System.Management.ManagementBaseObject[];
+					return embedded == null ? null : System.Array.ConvertAll(embedded, e => new UWF_ExcludedRegistryKey(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\StandardCimv2\embedded", e)));
 				}
 				set {
-					ManagementBaseObject[@"ExcludedKeys"] = value;
+					ManagementBaseObject[@"ExcludedKeys"] = value == null ? null : System.Array.ConvertAll(value, v => v.ManagementObject);
 				}
 			}
 			public System.Nullable<uint> ReturnValue {

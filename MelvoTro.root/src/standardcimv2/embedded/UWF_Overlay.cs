@@ -58,7 +58,7 @@ namespace MelvoTro.root.standardcimv2.embedded
         {
             public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
 
-            public UWF_OverlayFile[][] OverlayFiles { get { return ManagementBaseObject["OverlayFiles"] as UWF_OverlayFile[][]; } set { ManagementBaseObject["OverlayFiles"] = value; } }
+            public UWF_OverlayFile[] OverlayFiles { get { var embedded = ManagementBaseObject["OverlayFiles"] as ManagementBaseObject[]; return embedded == null ? null : Array.ConvertAll(embedded, e => new UWF_OverlayFile(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\StandardCimv2\embedded", e))); } set { ManagementBaseObject["OverlayFiles"] = value == null ? null : Array.ConvertAll(value, v => v.ManagementObject); } }
             public System.Nullable<uint> ReturnValue { get { return ManagementBaseObject["ReturnValue"] as System.Nullable<uint>; } set { ManagementBaseObject["ReturnValue"] = value; } }
 
             public UWF_Overlay_GetOverlayFilesReturnValue(System.Management.ManagementBaseObject obj)

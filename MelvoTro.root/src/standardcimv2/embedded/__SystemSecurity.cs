@@ -81,11 +81,12 @@ namespace MelvoTro.root.standardcimv2.embedded
             {
                 get
                 {
-                    return ManagementBaseObject["Descriptor"] as __SecurityDescriptor;
+                    var embedded = ManagementBaseObject["Descriptor"] as ManagementBaseObject;
+                    return embedded == null ? null : new __SecurityDescriptor(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\StandardCimv2\embedded", embedded));
                 }
                 set
                 {
-                    ManagementBaseObject["Descriptor"] = value;
+                    ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject;
                 }
             }
 
@@ -156,7 +157,7 @@ namespace MelvoTro.root.standardcimv2.embedded
         {
             ManagementClass mgmtClass = new ManagementClass($@"\\{computerName}\Root\StandardCimv2\embedded:__SystemSecurity");
             ManagementBaseObject inParams = mgmtClass.GetMethodParameters("SetSecurityDescriptor");
-            inParams["Descriptor"] = Descriptor;
+            inParams["Descriptor"] = Descriptor == null ? null : Descriptor.ManagementObject;
             ManagementBaseObject outParams = mgmtClass.InvokeMethod("SetSecurityDescriptor", inParams, null);
             return outParams["ReturnValue"] as uint?;
         }

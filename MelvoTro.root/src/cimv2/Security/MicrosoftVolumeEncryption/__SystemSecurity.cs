@@ -92,8 +92,8 @@ namespace MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption
             
             public MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.__SecurityDescriptor Descriptor
             {
-                get { return this.ManagementBaseObject["Descriptor"] as MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.__SecurityDescriptor; }
-                set { this.ManagementBaseObject["Descriptor"] = value; }
+                get { var embedded = this.ManagementBaseObject["Descriptor"] as ManagementBaseObject; return embedded == null ? null : new MelvoTro.root.cimv2.Security.MicrosoftVolumeEncryption.__SecurityDescriptor(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\cimv2\Security\MicrosoftVolumeEncryption", embedded)); }
+                set { this.ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject; }
             }
             
             public uint? ReturnValue

@@ -69,7 +69,7 @@ namespace MelvoTro.root.microsoft.windows.storage {
 			
 			var mc = new System.Management.ManagementClass(@"\\" + computerName + @"\Root\Microsoft\Windows\Storage:__SystemSecurity");
 			var inputParams = mc.GetMethodParameters("SetSecurityDescriptor");
-			inputParams["Descriptor"] = Descriptor;
+			inputParams["Descriptor"] = Descriptor == null ? null : Descriptor.ManagementObject;
 			return mc.InvokeMethod("SetSecurityDescriptor", inputParams, null).Properties["ReturnValue"].Value as uint?;
 		}
 
@@ -103,8 +103,8 @@ namespace MelvoTro.root.microsoft.windows.storage {
 		public class __SystemSecurity_GetSecurityDescriptorReturnValue {
 			public System.Management.ManagementBaseObject ManagementBaseObject { get; set; }
 			public __SecurityDescriptor Descriptor {
-				get { return ManagementBaseObject["Descriptor"] as __SecurityDescriptor; }
-				set { ManagementBaseObject["Descriptor"] = value; }
+				get { var embedded = ManagementBaseObject["Descriptor"] as System.Management.ManagementBaseObject; return embedded == null ? null : new __SecurityDescriptor(MelvoTro.root.cimv2.CIM_VolatileStorage.ToInstance(@"\\.\Root\Microsoft\Windows\Storage", embedded)); }
+				set { ManagementBaseObject["Descriptor"] = value == null ? null : value.ManagementObject; }
 			}
 			public uint? ReturnValue {
 				get { return ManagementBaseObject["ReturnValue"] as uint?; }
