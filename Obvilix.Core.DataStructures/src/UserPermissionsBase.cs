@@ -52,7 +52,7 @@ namespace Obvilix.Core.DataStructures
             {
                 using (var reader = XmlReader.Create(new StringReader(serializedType)))
                 {
-                    var deserializer = new DataContractSerializer(typeof(IUserPermissions));
+                    var deserializer = new DataContractSerializer(typeof(UserPermissions));
                     try
                     {
                         userPermission = (IUserPermissions)deserializer.ReadObject(reader, false);

@@ -3,6 +3,7 @@ using System.Threading.RateLimiting;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
+using Obvilix.Core.DataStructures;
 using Obvilix.Core.Licensing.DataStructures;
 using Obvilix.Core.Plugins.Base;
 using Obvilix.Core.Plugins.Base.Abstractions;
@@ -212,6 +213,18 @@ public class PluginFrameworkTests : IDisposable
         Assert.Equal("true", rows.Single(r => r.Name == GlobalSettings.PingComputerBeforeRunningTools).Value);
 
         await host.StopAsync();
+    }
+
+    [Fact]
+    public void User_permissions_survive_a_round_trip_through_Serialize_and_Deserialize()
+    {
+        var permissions = new UserPermissions { Username = "alice" };
+        permissions.Permissions.Add(new UserPermission("Sample", "Repeat", "", true));
+
+        var restored = UserPermissionsBase.Deserialize(permissions.Serialize());
+
+        Assert.Equal("alice", restored?.Username);
+        Assert.True(restored.UserHasPermission("Sample", "Repeat"));
     }
 
     public class CountedItem
