@@ -8,6 +8,7 @@ using Obvilix.Core.Common.Diagnostics;
 using Obvilix.Core.Common.Entry;
 using Obvilix.Core.Common.Entry.Extensions;
 using Obvilix.Core.Common.Extensions;
+using Obvilix.Core.Common.Reactive;
 using Xunit;
 
 namespace Obvilix.Core.Common.Tests;
@@ -86,6 +87,17 @@ public class HelpersTests
         Assert.True(calls.TryTake(out var bounces, TimeSpan.FromSeconds(5)));
         Assert.Equal(2, bounces);
         Assert.False(calls.TryTake(out _, TimeSpan.FromMilliseconds(400)));
+    }
+
+    [Fact]
+    public async Task Loop_runs_the_method_again_until_it_returns_true()
+    {
+        var runs = 0;
+
+        var loop = Loop.LoopMillisecondDelay(1, () => Task.FromResult(++runs == 3));
+
+        Assert.Same(loop, await Task.WhenAny(loop, Task.Delay(5_000)));
+        Assert.Equal(3, runs);
     }
 
     [Fact]

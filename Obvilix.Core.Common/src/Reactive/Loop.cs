@@ -9,7 +9,7 @@ namespace Obvilix.Core.Common.Reactive
     public static class Loop
     {
         /// <summary>
-        /// Basic looping method that takes a bool returning <see cref="Task"/> (Task&lt;bool&gt;),
+        /// Basic looping method that takes a method returning a bool <see cref="Task"/> (Task&lt;bool&gt;),
         /// and a <see cref="TimeSpan"/> to loop on a delay
         /// </summary>
         /// <param name="timeDelay">TimeSpan to wait between execution of the method</param>
@@ -19,30 +19,30 @@ namespace Obvilix.Core.Common.Reactive
         /// False == Keep Looping
         /// True == Stop
         /// </remarks>
-        public static async Task LoopTimeSpanDelay(TimeSpan timeDelay, Task<bool> loopMethod)
+        public static async Task LoopTimeSpanDelay(TimeSpan timeDelay, Func<Task<bool>> loopMethod)
         {
             bool result = false;
             while (!result)
             {
                 await Task.Delay(timeDelay);
-                result = loopMethod.Result;
+                result = await loopMethod();
             }
         }
 
         /// <summary>
-        /// Basic looping method that takes a bool returning <see cref="Task"/> (Task&lt;bool&gt;),
+        /// Basic looping method that takes a method returning a bool <see cref="Task"/> (Task&lt;bool&gt;),
         /// and a miliseconds value to loop on a delay
         /// </summary>
         /// <param name="milliseconds">Interval in miliseconds to wait between execution</param>
         /// <param name="loopMethod">Looping method</param>
         /// <returns></returns>
-        public static async Task LoopMillisecondDelay(int milliseconds, Task<bool> loopMethod)
+        public static async Task LoopMillisecondDelay(int milliseconds, Func<Task<bool>> loopMethod)
         {
             bool result = false;
             while (!result)
             {
                 await Task.Delay(milliseconds);
-                result = loopMethod.Result;
+                result = await loopMethod();
             }
         }
     }
