@@ -27,20 +27,20 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity.Abstractions
         Task<AllVbsSettings> GetAllVirtualizationBasedSecuritySettings([InputParameter("ComputerName")] string ComputerName);
 
         [DeviceAction(LicenseType.Enterprise, Name = nameof(EnableVirtualizationBasedSecurity))]
-        void EnableVirtualizationBasedSecurity([InputParameter("ComputerName")] string ComputerName, [InputParameter(Parameters.PlatformSecurityLevel)] PlatformSecurityFeatures platformSecurityLevel);
+        Task EnableVirtualizationBasedSecurity([InputParameter("ComputerName")] string ComputerName, [InputParameter(Parameters.PlatformSecurityLevel)] PlatformSecurityFeatures platformSecurityLevel);
 
         [DeviceAction(LicenseType.Enterprise, Name = nameof(GetCredentialGuardSettings), IsDestructive = false)]
         Task<LsaCfgFlags> GetCredentialGuardSettings([InputParameter("ComputerName")] string ComputerName);
 
         [DeviceAction(LicenseType.Enterprise, Name = "EnableCredentialGuardSettings")]
-        void EnableCredentialGuard([InputParameter("ComputerName")] string ComputerName, [InputParameter(Parameters.PlatformSecurityLevel)] PlatformSecurityFeatures platformSecurityLevel,
+        Task EnableCredentialGuard([InputParameter("ComputerName")] string ComputerName, [InputParameter(Parameters.PlatformSecurityLevel)] PlatformSecurityFeatures platformSecurityLevel,
             [InputParameter(Parameters.LsaCfgFlags)] LsaCfgFlags lsaCfgFlags);
 
         [DeviceAction(LicenseType.Enterprise, Name = nameof(GetSystemGuardSecureLaunchSettings), IsDestructive = false)]
         Task<Enabled> GetSystemGuardSecureLaunchSettings([InputParameter("ComputerName")] string ComputerName);
 
         [DeviceAction(LicenseType.Enterprise, Name = nameof(EnableSystemGuardSecureLaunch))]
-        void EnableSystemGuardSecureLaunch([InputParameter("ComputerName")] string ComputerName, [InputParameter(Parameters.PlatformSecurityLevel)] PlatformSecurityFeatures platformSecurityLevel);
+        Task EnableSystemGuardSecureLaunch([InputParameter("ComputerName")] string ComputerName, [InputParameter(Parameters.PlatformSecurityLevel)] PlatformSecurityFeatures platformSecurityLevel);
 
         [DeviceAction(LicenseType.Enterprise, Name = nameof(GetTpmStatus), IsDestructive = false)]
         TPM GetTpmStatus([InputParameter("ComputerName")] string ComputerName);

@@ -141,7 +141,7 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
         /// </summary>
         /// <param name="ComputerName"></param>
         /// <param name="platformSecurityLevel"></param>
-        public async void EnableVirtualizationBasedSecurity(string ComputerName, PlatformSecurityFeatures platformSecurityLevel)
+        public async Task EnableVirtualizationBasedSecurity(string ComputerName, PlatformSecurityFeatures platformSecurityLevel)
         {
             var session = _registrySessionProvider.GetSession(ComputerName);
             var subKey = @"System\CurrentControlSet\Control\DeviceGuard";
@@ -202,9 +202,9 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
         /// </summary>
         /// <param name="ComputerName"></param>
         /// <param name="platformSecurityLevel"></param>
-        public async void EnableCredentialGuard(string ComputerName, PlatformSecurityFeatures platformSecurityLevel, LsaCfgFlags lsaCfgFlags)
+        public async Task EnableCredentialGuard(string ComputerName, PlatformSecurityFeatures platformSecurityLevel, LsaCfgFlags lsaCfgFlags)
         {
-            EnableVirtualizationBasedSecurity(ComputerName, platformSecurityLevel);
+            await EnableVirtualizationBasedSecurity(ComputerName, platformSecurityLevel);
 
             var session = _registrySessionProvider.GetSession(ComputerName);
             var subKey = @"System\CurrentControlSet\Control\Lsa";
@@ -263,9 +263,9 @@ namespace Obvilix.RightClickTools.Plugins.WindowsSecurity
         /// </summary>
         /// <param name="ComputerName"></param>
         /// <param name="platformSecurityLevel"></param>
-        public async void EnableSystemGuardSecureLaunch(string ComputerName, PlatformSecurityFeatures platformSecurityLevel)
+        public async Task EnableSystemGuardSecureLaunch(string ComputerName, PlatformSecurityFeatures platformSecurityLevel)
         {
-            EnableVirtualizationBasedSecurity(ComputerName, platformSecurityLevel);
+            await EnableVirtualizationBasedSecurity(ComputerName, platformSecurityLevel);
 
             var session = _registrySessionProvider.GetSession(ComputerName);
             var subKey = @"System\CurrentControlSet\Control\DeviceGuard\Scenarios\SystemGuard";

@@ -150,6 +150,19 @@ public class RightClickToolsPluginTests : IDisposable
         Assert.Contains("Obvilix Agent is required", result.ErrorMessage);
     }
 
+    [Fact]
+    public void Enabling_VBS_on_an_unreachable_computer_is_reported_as_a_failure()
+    {
+        _state.License(LicenseType.Enterprise);
+
+        var result = Assert.Single(Run(Host(), "WindowsSecurity", "EnableVirtualizationBasedSecurity", new()
+        {
+            ["ComputerName"] = "unreachable.invalid", [WindowsSecurity.Abstractions.Parameters.PlatformSecurityLevel] = WindowsSecurity.Abstractions.PlatformSecurityFeatures.SecureBoot
+        }));
+
+        Assert.False(result.IsSuccessful);
+    }
+
     private sealed class ClientFactory(IObvilixClient client) : IObvilixClientFactory
     {
         public IObvilixClient CreateClient() => client;
